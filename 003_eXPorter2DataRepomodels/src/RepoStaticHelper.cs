@@ -1,0 +1,12 @@
+namespace eXPorter2DataRepo.models
+{
+    /// <summary>
+    /// Has only an empty constructor and no members.
+    /// </summary>
+    public class RepoStaticHelper
+    {
+        public RepoStaticHelper()
+        {
+        }
+    }
+}

@@ -1,0 +1,697 @@
+using System;
+
+using eXPorter2Common;
+
+namespace eXPorter2Common {
+	/// <summary>
+	/// This class carries both [Serializable] and DataContract. The DataContractSerializer writes
+	/// only members marked DataMember, and none of the fields here are marked.
+	/// </summary>
+	[Serializable]
+	[System.Runtime.Serialization.DataContractAttribute]
+	public class ReportExportOptions {
+		
+		public TrimCaseSettings trimCaseSettings;
+
+		public ReportExportOptions(TrimCaseSettings trimCaseSettings) {
+			this.trimCaseSettings = trimCaseSettings;
+		}
+
+		/// <summary>
+		/// Only trimCaseSettings is assigned. Derived classes copy their own fields after calling
+		/// this.
+		/// </summary>
+		public void CopyTo(ReportExportOptions reportExportOptions) {
+			reportExportOptions.trimCaseSettings = this.trimCaseSettings;
+		}
+
+		public ReportExportOptions Copy() {
+			return new ReportExportOptions(this.trimCaseSettings);
+		}
+
+	}
+
+	[Serializable]
+	[System.Runtime.Serialization.DataContractAttribute]
+	public class ViewExportOptions : ReportExportOptions {
+		
+		public bool allowModify;
+
+		public ViewExportOptions(TrimCaseSettings trimCaseSettings) : base(trimCaseSettings) {
+		}
+
+		public ViewExportOptions(bool allowModify, TrimCaseSettings trimCaseSettings) : base(trimCaseSettings) {
+			this.allowModify = allowModify;
+		}
+
+		/// <summary>
+		/// This hides ReportExportOptions.Copy rather than overriding it. Through a
+		/// ReportExportOptions reference, Copy returns a plain ReportExportOptions without
+		/// allowModify.
+		/// </summary>
+		public ViewExportOptions Copy() {
+			ViewExportOptions viewExportOptions = new ViewExportOptions(
+				this.trimCaseSettings
+			);
+			// This repeats the trimCaseSettings assignment already done by the constructor.
+			// allowModify must be set separately, because the base CopyTo does not know about it.
+			CopyTo(viewExportOptions);
+			viewExportOptions.allowModify = this.allowModify;
+			return viewExportOptions;
+		}
+
+		/// <summary>
+		/// Takes only trimCaseSettings from the source and leaves allowModify unchanged.
+		/// </summary>
+		public void CopyFrom(ReportExportOptions reportExportOptions) {
+			this.trimCaseSettings = reportExportOptions.trimCaseSettings;
+		}
+
+	}
+	
+	[Serializable]
+	[System.Runtime.Serialization.DataContractAttribute]
+	public class EPExportOptions : ReportExportOptions {
+		
+		/// <summary>
+		/// Declaration order gives excel 0 through description 7, so excel is the default for
+		/// fields of this type.
+		/// </summary>
+		public enum EExportType {excel, access, xml, html, txt, csv, sqlServer, description};
+		
+		public string description;
+		
+		public EPExcelExportOptions excelOptions;
+		public EPAccessExportOptions accessOptions;
+		public EPXmlExportOptions xmlOptions;
+		public EPHtmlExportOptions htmlOptions;
+		public EPTextExportOptions textOptions;
+		public EPCsvExportOptions csvOptions;
+		public EPSqlServerExportOptions sqlServerOptions;
+
+		public string epName;
+		public string epType;
+		public bool allowModify;
+		
+		public string dateTimeFormat;
+		
+		public bool usableInDrilldown;
+		public bool isHiddenFromMediumUsers;
+
+		/// <summary>
+		/// Defaults to none (0) when no constructor sets it.
+		/// </summary>
+		public ESimpleTimePeriod simpleTimePeriod;
+
+		public EPExportOptions.EExportType currentExportType;
+		
+		public bool isDemo;
+		
+		/// <summary>
+		/// currentExportType is left at its default, which is excel, the first member.
+		/// </summary>
+		public EPExportOptions(TrimCaseSettings trimCaseSettings) : base(trimCaseSettings) {
+		}
+
+		public EPExportOptions(EPExcelExportOptions excelOptions, TrimCaseSettings trimCaseSettings) : base(trimCaseSettings) {
+			this.excelOptions = excelOptions;
+		}
+		
+		/// <summary>
+		/// currentExportType is not a parameter here, so it stays at excel until it is assigned.
+		/// </summary>
+		public EPExportOptions(EPExcelExportOptions excelOptions, EPAccessExportOptions accessOptions, EPXmlExportOptions xmlOptions, EPHtmlExportOptions htmlOptions, EPTextExportOptions textOptions, EPCsvExportOptions csvOptions, EPSqlServerExportOptions sqlServerOptions, string epName, string description, string epType, bool allowModify, TrimCaseSettings trimCaseSettings, string dateTimeFormat, bool usableInDrilldown, bool isHiddenFromMediumUsers, ESimpleTimePeriod simpleTimePeriod) : base(trimCaseSettings) {
+			this.excelOptions = excelOptions;
+			this.accessOptions = accessOptions;
+			this.xmlOptions = xmlOptions;
+			this.htmlOptions = htmlOptions;
+			this.textOptions = textOptions;
+			this.csvOptions = csvOptions;
+			this.sqlServerOptions = sqlServerOptions;
+			this.epName = epName;
+			this.description = description;
+			this.epType = epType;
+			this.allowModify = allowModify;
+			this.dateTimeFormat = dateTimeFormat;
+			this.usableInDrilldown = usableInDrilldown;
+			this.isHiddenFromMediumUsers = isHiddenFromMediumUsers;
+			this.simpleTimePeriod = simpleTimePeriod;
+		}
+		
+		/// <summary>
+		/// This also returns true when every target is null but usableInDrilldown is set. Having
+		/// drilldown use alone counts as an export here.
+		/// </summary>
+		public bool HasAnyExportApartFromKpi() {
+			return excelOptions != null || accessOptions != null || xmlOptions != null || htmlOptions != null || textOptions != null || csvOptions != null || sqlServerOptions != null || this.usableInDrilldown;
+		}
+
+		/// <summary>
+		/// Each non-null target is copied through its own Copy, so the copy does not share those
+		/// option objects with this instance. A null target stays null in the copy.
+		/// </summary>
+		public EPExportOptions Copy() {
+			EPExportOptions ep = new EPExportOptions(this.trimCaseSettings);
+			CopyTo(ep);
+			
+			if(this.excelOptions != null) {
+				ep.excelOptions = this.excelOptions.Copy();
+			}
+			if(this.accessOptions != null) {
+				ep.accessOptions = this.accessOptions.Copy();
+			}
+			if(this.xmlOptions != null) {
+				ep.xmlOptions = this.xmlOptions.Copy();
+			}
+			if(this.htmlOptions != null) {
+				ep.htmlOptions = this.htmlOptions.Copy();
+			}
+			if(this.textOptions != null) {
+				ep.textOptions = this.textOptions.Copy();
+			}
+			if(this.csvOptions != null) {
+				ep.csvOptions = this.csvOptions.Copy();
+			}
+			if(this.sqlServerOptions != null) {
+				ep.sqlServerOptions = this.sqlServerOptions.Copy();
+			}
+			ep.epName = this.epName;
+			ep.description = this.description;
+			ep.epType = this.epType;
+			ep.allowModify = this.allowModify;
+			ep.currentExportType = this.currentExportType;
+			ep.dateTimeFormat = this.dateTimeFormat;
+			ep.usableInDrilldown = this.usableInDrilldown;
+			ep.isHiddenFromMediumUsers = this.isHiddenFromMediumUsers;
+			ep.simpleTimePeriod = this.simpleTimePeriod;
+			
+			return ep;
+		}
+
+		/// <summary>
+		/// Same as ViewExportOptions.CopyFrom: only trimCaseSettings is taken from the source.
+		/// </summary>
+		public void CopyFrom(ReportExportOptions reportExportOptions) {
+			this.trimCaseSettings = reportExportOptions.trimCaseSettings;
+		}
+
+	}
+	
+	[Serializable]
+	[System.Runtime.Serialization.DataContractAttribute]
+	public class EPExcelExportOptions {
+		
+		public string destFolder;
+		public string workbookName;
+		public string sheetName;
+		public int column;
+		public int row;
+		public bool suppressHeaders;
+		public bool allowMacros;
+		public int numOfRecords;
+		public EExcelReplace replace;
+		public bool useStyles;
+		public bool clearFormatting;
+		public bool noDataUpdating;
+		public string outputFileCopyFormula;
+		public string epName;
+		public string dictName;
+		
+		public bool usedInLP;
+		public bool usedInPreview;
+		public EPOutputFileCopy fileCopy;
+
+		/// <summary>
+		/// epName and dictName stay null with this overload.
+		/// </summary>
+		public EPExcelExportOptions(string destFolder, string workbookName, string sheetName, int column, int row, bool suppressHeaders, bool allowMacros, int numOfRecords, EExcelReplace replace, bool useStyles, bool clearFormatting, bool noDataUpdating, string outputFileCopyFormula) {
+			this.destFolder = destFolder;
+			this.workbookName = workbookName;
+			this.sheetName = sheetName;
+			this.column = column;
+			this.row = row;
+			this.suppressHeaders = suppressHeaders;
+			this.allowMacros = allowMacros;
+			this.numOfRecords = numOfRecords;
+			this.replace = replace;
+			this.useStyles = useStyles;
+			this.clearFormatting = clearFormatting;
+			this.noDataUpdating = noDataUpdating;
+			this.outputFileCopyFormula = outputFileCopyFormula;
+		}
+
+		public EPExcelExportOptions(string destFolder, string workbookName, string sheetName, int column, int row, bool suppressHeaders, bool allowMacros, int numOfRecords, EExcelReplace replace, bool useStyles, bool clearFormatting, bool noDataUpdating, string outputFileCopyFormula, string epName, string dictName) {
+			this.destFolder = destFolder;
+			this.workbookName = workbookName;
+			this.sheetName = sheetName;
+			this.column = column;
+			this.row = row;
+			this.suppressHeaders = suppressHeaders;
+			this.allowMacros = allowMacros;
+			this.numOfRecords = numOfRecords;
+			this.replace = replace;
+			this.useStyles = useStyles;
+			this.clearFormatting = clearFormatting;
+			this.noDataUpdating = noDataUpdating;
+			this.outputFileCopyFormula = outputFileCopyFormula;
+			this.epName = epName;
+			this.dictName = dictName;
+		}
+
+		/// <summary>
+		/// The second constructor is used so that epName and dictName survive. usedInLP and
+		/// usedInPreview are not constructor parameters, so the initializer copies them.
+		/// </summary>
+		public EPExcelExportOptions Copy() {
+			return new EPExcelExportOptions(destFolder, workbookName, sheetName, column, row, suppressHeaders, allowMacros, numOfRecords, replace, useStyles, clearFormatting, noDataUpdating, outputFileCopyFormula, epName, dictName) {
+				usedInLP = this.usedInLP,
+				usedInPreview = this.usedInPreview
+			};
+		}
+	}
+	
+	[Serializable]
+	[System.Runtime.Serialization.DataContractAttribute]
+	public class EPAccessExportOptions {
+		
+		public string destFolder;
+		public string databaseName;
+		public string tableName;
+		public EAccessReplace replace;
+		public bool use2007FileFormat;
+
+		/// <summary>
+		/// The replace value decides between replacing and appending. See EAccessReplace.
+		/// </summary>
+		public EPAccessExportOptions(string destFolder, string databaseName, string tableName, EAccessReplace replace, bool use2007FileFormat) {
+			this.destFolder = destFolder;
+			this.databaseName = databaseName;
+			this.tableName = tableName;
+			this.replace = replace;
+			this.use2007FileFormat = use2007FileFormat;
+		}
+
+		public EPAccessExportOptions Copy() {
+			return new EPAccessExportOptions(destFolder, databaseName, tableName, replace, use2007FileFormat);
+		}
+
+	}
+
+	[Serializable]
+	[System.Runtime.Serialization.DataContractAttribute]
+	public class EPXmlExportOptions {
+
+		public string destFolder;
+		public string fileName;
+		public string outputFileCopyFormula;
+		
+		public EPOutputFileCopy fileCopy;
+
+		public EPXmlExportOptions(string destFolder, string fileName, string outputFileCopyFormula) {
+			this.destFolder = destFolder;
+			this.fileName = fileName;
+			this.outputFileCopyFormula = outputFileCopyFormula;
+		}
+
+		public EPXmlExportOptions Copy() {
+			return new EPXmlExportOptions(destFolder, fileName, outputFileCopyFormula);
+		}
+	}
+	
+	[Serializable]
+	[System.Runtime.Serialization.DataContractAttribute]
+	public class EPHtmlExportOptions {
+		
+		public string destFolder;
+		public string fileName;
+
+		public EPHtmlExportOptions(string destFolder, string fileName) {
+			this.destFolder = destFolder;
+			this.fileName = fileName;
+		}
+
+		public EPHtmlExportOptions Copy() {
+			return new EPHtmlExportOptions(destFolder, fileName);
+		}
+
+	}
+
+	[Serializable]
+	[System.Runtime.Serialization.DataContractAttribute]
+	public class EPTextExportOptions {
+		
+		public string destFolder;
+		public string fileName;
+		public string colDelimiter;
+		public string rowDelimiter;
+		public string fileExt;
+		public string outputFileCopyFormula;
+		
+		public EPOutputFileCopy fileCopy;
+
+		public EPTextExportOptions(string destFolder, string fileName, string colDelimiter, string rowDelimiter, string fileExt, string outputFileCopyFormula) {
+			this.destFolder = destFolder;
+			this.fileName = fileName;
+			this.colDelimiter = colDelimiter;
+			this.rowDelimiter = rowDelimiter;
+			this.fileExt = fileExt;
+			this.outputFileCopyFormula = outputFileCopyFormula;
+		}
+
+		public EPTextExportOptions Copy() {
+			return new EPTextExportOptions(destFolder, fileName, colDelimiter, rowDelimiter, fileExt, outputFileCopyFormula);
+		}
+
+	}
+	
+	[Serializable]
+	[System.Runtime.Serialization.DataContractAttribute]
+	public class EPCsvExportOptions {
+		
+		public string destFolder;
+		public string fileName;
+		public bool includeHeaders;
+		public string colDelimiter;
+		public string outputFileCopyFormula;
+		
+		public EPOutputFileCopy fileCopy;
+
+		public EPCsvExportOptions(string destFolder, string fileName, bool includeHeaders, string colDelimiter, string outputFileCopyFormula) {
+			this.destFolder = destFolder;
+			this.fileName = fileName;
+			this.includeHeaders = includeHeaders;
+			this.colDelimiter = colDelimiter;
+			this.outputFileCopyFormula = outputFileCopyFormula;
+		}
+
+		public EPCsvExportOptions Copy() {
+			return new EPCsvExportOptions(destFolder, fileName, includeHeaders, colDelimiter, outputFileCopyFormula);
+		}
+
+	}
+
+	[Serializable]
+	[System.Runtime.Serialization.DataContractAttribute]
+	public class EPSqlServerExportOptions {
+		
+		public string username;
+		public string password;
+		public bool ntAuth;
+		public string server;
+		public string databaseName;
+		public string tableName;
+		public ESqlReplace replace;
+
+		/// <summary>
+		/// This overload sets Windows authentication: ntAuth is true and username and password stay
+		/// null.
+		/// </summary>
+		public EPSqlServerExportOptions(string server, string databaseName, string tableName, ESqlReplace replace) {
+			this.ntAuth = true;
+			this.server = server;
+			this.databaseName = databaseName;
+			this.tableName = tableName;
+			this.replace = replace;
+		}
+
+		/// <summary>
+		/// This overload uses a login: ntAuth is false and username and password are supplied.
+		/// </summary>
+		public EPSqlServerExportOptions(string username, string password, string server, string databaseName, string tableName, ESqlReplace replace) {
+			this.username = username;
+			this.password = password;
+			this.ntAuth = false;
+			this.server = server;
+			this.databaseName = databaseName;
+			this.tableName = tableName;
+			this.replace = replace;
+		}
+
+		/// <summary>
+		/// The Windows authentication constructor sets ntAuth to true. The initializer then
+		/// overwrites ntAuth, username and password, so a copy of a login-based instance keeps
+		/// ntAuth false.
+		/// </summary>
+		public EPSqlServerExportOptions Copy() {
+			return new EPSqlServerExportOptions(server, databaseName, tableName, replace) {
+				username = this.username,
+				password = this.password,
+				ntAuth = this.ntAuth
+			};
+		}
+
+	}
+	
+	[Serializable]
+	[System.Runtime.Serialization.DataContractAttribute]
+	public class EPOutputFileCopy {
+		
+		public string destFolder;
+		public string fileName;
+
+		public EPOutputFileCopy(string destFolder, string fileName) {
+			this.destFolder = destFolder;
+			this.fileName = fileName;
+		}
+	}
+
+	/// <summary>
+	/// Name, Driver, IsWow and Description are fixed at construction and have no setters. Only
+	/// RegistryODBC can change later.
+	/// </summary>
+	[Serializable]
+	[System.Runtime.Serialization.DataContractAttribute]
+	public class ODBCItem {
+		
+		public ODBCItem(string name, string driver, bool isWow, string description) {
+			this.name = name;
+			this.driver = driver;
+			this.isWow = isWow;
+			this.description = description;
+		}
+		
+		private string name;
+		private string driver;
+		private bool isWow;
+		private string description;
+		private IRegistryODBC registryODBC;
+
+		#region Public properties
+
+		[System.Runtime.Serialization.DataMemberAttribute]
+		public string Name
+		{
+			get { return name; }
+		}
+
+		[System.Runtime.Serialization.DataMemberAttribute]
+		public string Driver
+		{
+			get { return driver; }
+		}
+
+		[System.Runtime.Serialization.DataMemberAttribute]
+		public bool IsWow
+		{
+			get { return isWow; }
+		}
+
+		[System.Runtime.Serialization.DataMemberAttribute]
+		public string Description
+		{
+			get { return description; }
+		}
+
+		/// <summary>
+		/// This is not set by the constructor and stays null until assigned.
+		/// </summary>
+		[System.Runtime.Serialization.DataMemberAttribute]
+		public IRegistryODBC RegistryODBC {
+			get { return registryODBC; }
+			set { registryODBC = value; }
+		}
+
+		#endregion
+	}
+
+	#region Public enums
+
+	public enum EADMode {noSync, full, container}
+	/// <summary>
+	/// replace is 0 and is the default.
+	/// </summary>
+	public enum EAccessReplace {replace, append}
+	public enum EAddDashTypeResult {OK, NameTaken}
+	public enum EAddEPTypeResult {OK, NameTaken}
+	public enum EAddLPTypeResult {OK, NameTaken}
+	public enum EAddRelationResult {duplicate, typeConflict, ok}
+	public enum EAddUserGroupResult {OK, NameTaken}
+	/// <summary>
+	/// Keyword and PureAdmin are failure results alongside UsernameTaken. Only OK means success.
+	/// </summary>
+	public enum EAddUserResult {OK, UsernameTaken, Keyword, PureAdmin}
+	public enum EAggrFun {avg, count, max, min, sum}
+	public enum EArrowType {standard, triangle}
+	/// <summary>
+	/// Declaration order gives none 0, basic 1 and full 2. Inserting a member shifts the numbers
+	/// that follow.
+	/// </summary>
+	public enum EAuthLevel {none, basic,full}
+	public enum EBrowseType {source, destFolder, destFile}
+	/// <summary>
+	/// Only yes permits initialisation. The other members give the reason it is refused.
+	/// </summary>
+	public enum ECanInitKpi {initAlreadyExecuted, notPossibleAnymore_ScoresExist, notPossibleYet_NoDataAtLowerLevel, yes}
+	public enum ECmd {create, basedOn, update}
+	public enum EColumnFunction {groupBy, min, max, average, count, sum}
+	public enum EColumnType {number, date, text, longtext, other}
+	public enum EContinuation {and, or}
+	public enum EConvertType {rangeToImage, chartToImage, fileToHtml, rangeToHtml, sheetToHtml}
+	public enum ECopyType {copy, move, copyAndRename, moveAndRename}
+	public enum ECriteriaType {beginsWith, contains, doesNotBeginWith, doesNotContain, doesNotEndWith, doesNotEqual, endsWith, equals, inList, isGreaterThanOrEqualTo, isGreaterThan, isLessThanOrEqualTo, isLessThan, notInList, range}
+	/// <summary>
+	/// on is 0 and is the default.
+	/// </summary>
+	public enum ECsvEscapeType {on, nonEmptyOnly, off}
+	public enum EDashDetailsMode {create, createBasedOn, edit}
+	public enum EDashboardImportAction {create, replace}
+	public enum EDataType {text, number, date}
+	/// <summary>
+	/// Deactivated is a separate outcome from OK and Error.
+	/// </summary>
+	public enum EDeleteUserResult {OK, Deactivated, Error}
+	/// <summary>
+	/// includeDemo is 0 and is the default.
+	/// </summary>
+	public enum EDemoInclude {includeDemo, onlyDemo, excludeDemo}
+	public enum EDictCFOperation {divide, multiply, add, subtract}
+	/// <summary>
+	/// Values follow declaration order, so hNvM equals (N-1)*4 + (M-1). For example h1v1 is 0, h2v3
+	/// is 6 and h4v4 is 15. Reordering changes every number after the moved entry.
+	/// </summary>
+	public enum EDisplayGrid {h1v1, h1v2, h1v3, h1v4,
+							 h2v1, h2v2, h2v3, h2v4,
+	                         h3v1, h3v2, h3v3, h3v4,
+	                         h4v1, h4v2, h4v3, h4v4}
+	/// <summary>
+	/// The DataContractSerializer writes EnumMember values by name, so renaming or removing a
+	/// member breaks data written with the old name.
+	/// </summary>
+	[System.Runtime.Serialization.DataContractAttribute]
+	public enum EEPResultType {[System.Runtime.Serialization.EnumMember]excel, [System.Runtime.Serialization.EnumMember]access, [System.Runtime.Serialization.EnumMember]html, [System.Runtime.Serialization.EnumMember]xml, [System.Runtime.Serialization.EnumMember]csv, [System.Runtime.Serialization.EnumMember]text, [System.Runtime.Serialization.EnumMember]sql, [System.Runtime.Serialization.EnumMember]sqlForDrilldowns, [System.Runtime.Serialization.EnumMember]sqlForKpi}
+	/// <summary>
+	/// appendSheet is 0 and is the default when an EExcelReplace is never assigned.
+	/// </summary>
+	public enum EExcelReplace {appendSheet, replaceWorkbook, replaceSheet, updateSheet}
+	public enum EGraphType {linePoints, line, area, linePointsSmooth, lineSmooth, areaSmooth, bars, barsTop}
+	public enum EImportType {dict, ep, lp, dash, user}
+	public enum ELPImportAction {create, replace, useExisting}
+	/// <summary>
+	/// Numbering starts at 1, so OpenText is 1 and SapImport is 19. A default or zero value matches
+	/// no member.
+	/// </summary>
+	public enum ELPLineProcessType {OpenText = 1, OpenExcel, Rename, CopyRename, MoveRename, Copy, Move, Mail, Zip, Xsl, SMS, Convert, OpenHtml, Pdf, PrintExcel, UploadFtpFile, DownloadFtpFile, Csv, SapImport}
+	public enum ELPLineType {OpenEP, Macro, SystemProcess, ProcessControl}
+	/// <summary>
+	/// success is 0 and is the default.
+	/// </summary>
+	public enum ELPSaveResult {success, failure, ownerDoesntAllow}
+	public enum ELPSchedulerRepeatUnit {minute, hour, day}
+	public enum ELPVarIgnoreMode {canIgnore, usedInView, usedInCF, usedInUserQuery}
+	/// <summary>
+	/// Only none (0) and d45 (45) are defined. The value of d45 equals the angle in degrees.
+	/// </summary>
+	public enum ELabelRotation {none, d45 = 45}
+	/// <summary>
+	/// Only valid means the license passed. Every other member names a specific failure, including
+	/// trialLicense.
+	/// </summary>
+	public enum ELicenseStatus {expiredLicense, blankLicense, invalidLicense, trialLicense, valid, invalidNIC, invalidNumberOfDesigners, invalidNumberOfNonDesigners, invalidNumberOfDashDesigners, invalidNumberOfDashUsers, invalidNumberOfDrillDesigners, invalidNumberOfDrillUsers, invalidNumberOfKpiDesigners, invalidNumberOfKpiUsers, invalidNumberOfProDesigners, invalidNumberOfProUsers, invalidBuildVer, invalidAccountsCount, invalidDesignerAccountsCount, win2003HotFixRequired}
+	/// <summary>
+	/// Only OK is 0. The other members are named failure reasons.
+	/// </summary>
+	public enum ELoginStatus {OK, ALREADY_LOGGED_IN, NOT_AUTHORIZED_IN_ACTIVE_DIRECTORY, CANT_CREATE_USER_LICENSE_LIMIT, CANT_CREATE_USER_IN_EXPORTER_DB}
+	public enum EOperator {equal, notEqual, lessOrEqual, greaterOrEqual, less, greater}
+	public enum EPdfType {fileToPdf, rangeToPdf, sheetToPdf}
+	/// <summary>
+	/// Declaration order runs from h1 (0) to y1 (14). Members are ordered by length, not
+	/// alphabetically.
+	/// </summary>
+	public enum EProperTimePeriod {h1, h2, h3, h4, h6, h8, h12, d1, w1, m1, m2, m3, m4, m6, y1}
+	public enum ERelationType {innerJoin, leftJoin, rightJoin, fullJoin}
+	public enum EReport {view, ep, unsaved}
+	public enum EReportItemImportAction {create, replace, useExisting}
+	/// <summary>
+	/// Values follow declaration order from edit (0) to scorecardsInit (9).
+	/// </summary>
+	public enum ERuntimeVarParamsMode {edit, run, schedulerDetails, editInst, userProcessEP, userProcessLP, schedulerDetailsUserProcess, editInstUserProcess, dashboard, scorecardsInit}
+	/// <summary>
+	/// Members after an explicit value continue from it, so the numbers do not follow position. For
+	/// example ChangePercValue is 23 while TrendImg is 4, PrevExecDate 5, DiffNoColor 12,
+	/// ChangeNoColor 13, DiffPlusTarget 14 and Actions 18. The last three run on from 27
+	/// (ChangeSpeedo) to 29. Check a new member's value against every existing one, since C# allows
+	/// duplicates.
+	/// </summary>
+	public enum EScColumnType {Name, POT, DiffValue, ChangeValue, ChangePercValue = 23, TrendImg = 4, PrevExecDate, LatestExecDate, PrevScore, LatestScore, TargetScore, AggrFun, DateRange, DiffNoColor, ChangeNoColor, ChangePercNoColor = 24, DiffPlusTarget = 14, DiffPlusTargetNoColor, ChangeWithArrow, ChangePercWithArrow = 25, ChangeWithTriangle = 17, ChangePercWithTriangle = 26, Actions = 18, DiffSmoothValue, DiffSmoothNoColor, DiffSmoothPlusTarget, DiffSmoothPlusTargetNoColor, ChangeSpeedo = 27, DiffSpeedo, DiffSmoothSpeedo}
+	/// <summary>
+	/// disabled is 0, so an unset status reads as disabled.
+	/// </summary>
+	public enum EScheduleInstStatus {disabled, enabledYetToRun, notExecuted, executedSuccessfully, executedWithError}
+	/// <summary>
+	/// Explicit -2 makes noAndDisabled -1, no 0 and yes 1, so default(ESelState3) is no.
+	/// </summary>
+	public enum ESelState3 {yesAndDisabled = -2, noAndDisabled, no, yes}
+	public enum ESimpleKpiAF {weekly, monthly}
+	/// <summary>
+	/// none is 0, so an unset field of this type reads as none.
+	/// </summary>
+	public enum ESimpleTimePeriod {none, daily, weekly, monthly}
+	public enum ESpeedoType {change, diffTotal, diffSmooth}
+	/// <summary>
+	/// replaceTable is 0 and is the default.
+	/// </summary>
+	public enum ESqlReplace {replaceTable, appendData, replaceData}
+	/// <summary>
+	/// All values are explicit and start at 1, so zero names no task.
+	/// </summary>
+	public enum EStartupTask {recreateDemoDrilldowns = 1, createDemoDashboards = 2, createSysLPsSchedule = 3, recreateDemoKpis = 4}
+	public enum EThousandSep {none, space, comma}
+	public enum ETimeUnit {hours, days, weeks, months, years}
+	public enum EUpdateDashTypeResult {OK, NameTaken}
+	public enum EUpdateEPTypeResult {OK, NameTaken}
+	public enum EUpdateLPTypeResult {OK, NameTaken}
+	public enum EUpdateUserGroupResult {OK, NameTaken}
+	public enum EUserProcessImportAction {create, replace, useExisting}
+	public enum EUserRole {UserProcess, Dashboard, Designer, Administrator, Drilldown, Scorecard}
+	/// <summary>
+	/// Names are serialized, as for EEPResultType. Renaming basic, medium or advanced breaks stored
+	/// data.
+	/// </summary>
+	[System.Runtime.Serialization.DataContractAttribute]
+	public enum EUserType {[System.Runtime.Serialization.EnumMember]basic, [System.Runtime.Serialization.EnumMember]medium, [System.Runtime.Serialization.EnumMember]advanced}
+	public enum EValidateDataPathResult {ok, wrongPath, localPathNotAllowed, wrongFormat}
+	public enum EValidateDictNameResult {OK, keyword, taken}
+	public enum EVarImportAction {create, replace, useExisting}
+	public enum EVariableType {runtime, predefined}
+	/// <summary>
+	/// NOT_SET comes last, so it is 2 rather than the default. A field of this type starts as
+	/// STANDALONE.
+	/// </summary>
+	public enum ExporterMode {STANDALONE, IBUILDER, NOT_SET}
+
+	#endregion
+
+	/// <summary>
+	/// IsChecked is read-only through this interface, so implementers decide how it changes.
+	/// </summary>
+	public interface ICheckBoxGridViewItem {
+		bool IsChecked {get;}
+	}
+	/// <summary>
+	/// Read receives an open registry key. How the key is opened and disposed is left to the
+	/// caller.
+	/// </summary>
+	public interface IRegistryODBC {	
+		bool Read(Microsoft.Win32.RegistryKey regkey);
+	}
+}

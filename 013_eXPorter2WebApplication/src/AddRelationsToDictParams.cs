@@ -1,0 +1,9 @@
+namespace eXPorter2WebApplication
+{
+    /// <summary>
+    /// Takes designer parameters unchanged.
+    /// </summary>
+    public class AddRelationsToDictParams : EPDesignerParams
+    {
+    }
+}

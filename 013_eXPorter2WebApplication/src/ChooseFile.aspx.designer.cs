@@ -1,0 +1,5 @@
+namespace eXPorter2WebApplication {
+    public partial class ChooseFile {
+        protected ChooseFileCtrl ChooseFile1;
+    }
+}

@@ -1,0 +1,7 @@
+namespace eXPorter2WebApplication
+{
+    public partial class DashTypes
+    {
+        protected DashTypesCtrl DashTypes1;
+    }
+}

@@ -1,0 +1,7 @@
+namespace eXPorter2WebApplication
+{
+    public partial class DecimalFixStart
+    {
+        protected DecimalFixStartCtrl DecimalFixStart1;
+    }
+}

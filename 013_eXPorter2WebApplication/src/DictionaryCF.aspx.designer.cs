@@ -1,0 +1,7 @@
+namespace eXPorter2WebApplication
+{
+    public partial class DictionaryCF
+    {
+        protected DictionaryCFCtrl DictionaryCF1;
+    }
+}

@@ -1,0 +1,7 @@
+namespace eXPorter2WebApplication
+{
+    public partial class EditProcess
+    {
+        protected global::eXPorter2WebApplication.EditProcessCtrl EditProcess1;
+    }
+}

@@ -1,0 +1,23 @@
+namespace eXPorter2WebApplication
+{
+    public partial class ExportDictResultCtrl
+    {
+        protected global::System.Web.UI.WebControls.Label LabelTitle;
+
+        protected global::System.Web.UI.WebControls.Label Label1;
+
+        protected global::System.Web.UI.WebControls.Repeater RepeaterDicts;
+
+        protected global::System.Web.UI.WebControls.Label Label3;
+
+        protected global::System.Web.UI.WebControls.Label Label4;
+
+        protected global::System.Web.UI.WebControls.HyperLink HyperLinkImg;
+
+        protected global::System.Web.UI.WebControls.Image ImageDownload;
+
+        protected global::System.Web.UI.WebControls.HyperLink LinkDownload;
+
+        protected global::System.Web.UI.WebControls.Button ButtonBack;
+    }
+}

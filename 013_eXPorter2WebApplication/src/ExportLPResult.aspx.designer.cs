@@ -1,0 +1,7 @@
+namespace eXPorter2WebApplication
+{
+    public partial class ExportLPResult
+    {
+        protected global::eXPorter2WebApplication.ExportLPResultCtrl ExportLPResult1;
+    }
+}

@@ -1,0 +1,7 @@
+namespace eXPorter2WebApplication
+{
+    public partial class ImportEPResult
+    {
+        protected ImportEPResultCtrl ImportEPResult1;
+    }
+}

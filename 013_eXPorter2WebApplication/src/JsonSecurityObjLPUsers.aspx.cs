@@ -1,0 +1,106 @@
+using eXPorter2DataRepo.models;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.UI;
+using System.Linq.Dynamic;
+using System.Reflection;
+using System.Web.Script.Serialization;
+using eXPorter2WebApplication.WebLogic;
+using eXPorter2Common;
+
+namespace eXPorter2WebApplication
+{
+    public partial class JsonSecurityObjLPUsers : System.Web.UI.Page
+    {
+        /// <summary>
+        /// Serves one page of users for the launch pad rights grid as jqGrid JSON, in the same
+        /// format as the dictionary users grid.
+        /// </summary>
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            Response.ContentType = "text/json";
+
+            //Parsing search parameters
+            string sidx = Request["sidx"];
+            string sord = Request["sord"];
+            int page = Int32.Parse(Request["page"]);
+            int rows = Int32.Parse(Request["rows"]);
+            string lpName = Request["lpName"];
+            string name = Request["UserName"];
+            string usergroupName = Request["UsergroupName"];
+
+            bool? searchChecked, allSelected;
+            Dictionary<string, bool> rowSelectionInfo;
+            JqGridHelper.JqGrid_Chk_ParseSearch(Request, out searchChecked, out allSelected, out rowSelectionInfo);
+            string[] arrName = FilterHelper.SplitSearchString(name);
+            string[] arrUserGroup = FilterHelper.SplitSearchString(usergroupName);
+            
+            WriteResponse(lpName, arrName, arrUserGroup, searchChecked, allSelected, rowSelectionInfo, 
+                sidx, sord, page, rows);
+        }
+        /// <summary>
+        /// Checks that sidx names a public instance property or field, following dotted paths, and
+        /// that sord is empty or a known direction, before the text reaches the dynamic OrderBy.
+        /// Anything else throws ArgumentException.
+        /// </summary>
+        private static string GetSortExpression(Type rowType, string sidx, string sord)
+        {
+            const BindingFlags flags = BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase;
+            Type memberType = rowType;
+            foreach (string part in (sidx ?? "").Trim().Split('.'))
+            {
+                PropertyInfo property = memberType.GetProperty(part, flags);
+                FieldInfo field = property == null ? memberType.GetField(part, flags) : null;
+                if (property == null && field == null)
+                    throw new ArgumentException("Unknown sort column: " + sidx);
+                memberType = property != null ? property.PropertyType : field.FieldType;
+            }
+            string order = (sord ?? "").Trim();
+            if (order.Length > 0 && !new[] { "asc", "desc", "ascending", "descending" }.Contains(order, StringComparer.OrdinalIgnoreCase))
+                throw new ArgumentException("Unknown sort order: " + sord);
+            return String.Format("{0} {1}", sidx.Trim(), order);
+        }
+        private void WriteResponse(string lpName, string[] arrName, string[] arrUserGroup, bool? searchChecked, bool? allSelected, Dictionary<string, bool> rowSelectionInfo, 
+            string sidx, string sord, int page, int rows)
+        {
+            var repo = new RepoSecurity();
+            // The system administrator account is filtered out before paging and counting, so it
+            // is never listed.
+            var rowsAll = repo.SearchLPUsers(lpName, arrName, arrUserGroup, searchChecked, allSelected, rowSelectionInfo)
+                            .Where(u => u.UserName != Constants.sysAdminUserName);
+            
+            int pageIndex = Convert.ToInt32(page) - 1;
+            int pageSize = rows;
+            int totalRecords = rowsAll.Count();
+            // Rounds up, for example 21 records with 10 rows per page gives 3 pages. A rows value
+            // of 0 is not guarded.
+            int totalPages = (int)Math.Ceiling((float)totalRecords / (float)pageSize);
+
+            string sExpr = GetSortExpression(typeof(User), sidx, sord);
+            List<User> rowList = rowsAll.AsQueryable().OrderBy(sExpr).Skip(pageIndex * pageSize).Take(pageSize).ToList();
+
+            var jsonData = new
+            {
+                total = totalPages,
+                page = page,
+                records = totalRecords,
+                rows = rowList.Select(row => new
+                {
+                    id = row.UserName,
+                    cell = new string[] {
+                        row.HasRightToLP(lpName) ? "1" : "0",
+                        row.UserName,
+                        row.UsergroupName
+                    }
+                }).ToArray()
+            };
+
+            JavaScriptSerializer serializer = new JavaScriptSerializer();
+            string json = serializer.Serialize(jsonData);
+
+            Response.Write(json);
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace eXPorter2WebApplication
+{
+
+  public partial class RuntimeVariableValueListByHand
+  {
+      
+      protected global::eXPorter2WebApplication.VariableValueListByHand VariableValueListByHand1;
+  }
+}

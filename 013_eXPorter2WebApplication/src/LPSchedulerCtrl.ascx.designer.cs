@@ -1,0 +1,7 @@
+namespace eXPorter2WebApplication
+{
+    public partial class LPSchedulerCtrl
+    {
+        protected global::eXPorter2WebApplication.controls.LPSchedulerCtrl LPSchedulerCtrl1;
+    }
+}

@@ -1,0 +1,51 @@
+using System;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+using eXPorter2Controls;
+using eXPorter2Logic;
+using eXPorter2WebApplication.controls;
+using eXPorter2WebApplication.WebLogic;
+
+namespace eXPorter2WebApplication
+{
+    public partial class LPSchedulerDetailsUserProcessCtrl : eControl
+    {
+        protected LPSchedulerDetailsCtrl LPSchedulerDetailsCtrl1;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (Parameters == null)
+            {
+                HistoryManager.Redirect(LPList.GetRedirectAddress(), true);
+            }
+        }
+
+        private LPSchedulerDetailsUserProcessParams Parameters
+        {
+            get
+            {
+                return ((LPSchedulerDetailsUserProcess)Page).Parameters;
+            }
+        }
+
+        #region IPageCtrl Members
+
+        public string GetMenuTitle()
+        {
+			string title = string.Empty;
+
+			object o = GetLocalResourceObject("MenuTitle");
+			if (o != null)
+			{
+				title = o.ToString();
+			}
+			return title;
+		}
+
+        public object GetPageTitle()
+        {
+			return GetLocalResourceObject("PageTitle");
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,7 @@
+namespace eXPorter2WebApplication
+{
+    public partial class LPStepParamsPdf
+    {
+        protected global::eXPorter2WebApplication.LPStepParamsPdfCtrl LPStepParamsPdf1;
+    }
+}

@@ -1,0 +1,5 @@
+namespace eXPorter2WebApplication {
+	public partial class OpenLP {
+		protected OpenLPCtrl OpenLP1;
+	}
+}

@@ -1,0 +1,11 @@
+namespace eXPorter2WebApplication
+{
+    public partial class OwnershipDrilldownSetGrid
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlTable grid;
+
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl pager;
+
+        protected global::System.Web.UI.WebControls.HiddenField hfData;
+    }
+}

@@ -1,0 +1,9 @@
+namespace eXPorter2WebApplication
+{
+    public partial class OwnershipScorecardGrid
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlTable grid;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl pager;
+        protected global::System.Web.UI.WebControls.HiddenField hfData;
+    }
+}

@@ -1,0 +1,13 @@
+using System.Web;
+using eXPorter2Logic.eps;
+
+namespace eXPorter2WebApplication {
+	/// <summary>
+	/// Base for the relation pages' parameters; adds nothing to EPDesignerParams.
+	/// </summary>
+	public class RelationsParams : EPDesignerParams {
+
+		public RelationsParams() : base() {
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace eXPorter2WebApplication
+{
+    public partial class RuntimeVariablesUserProcess
+    {
+        protected global::eXPorter2WebApplication.RuntimeVariablesUserProcessCtrl RuntimeVariablesUserProcess1;
+    }
+}

@@ -1,0 +1,7 @@
+namespace eXPorter2WebApplication
+{
+    public partial class SaveLP
+    {
+        protected global::eXPorter2WebApplication.SaveLPCtrl SaveLP1;
+    }
+}

@@ -1,0 +1,7 @@
+namespace eXPorter2WebApplication
+{
+    public partial class SecurityDictUser
+    {
+        protected global::eXPorter2WebApplication.SecurityDictUserCtrl SecurityDictUser1;
+    }
+}

@@ -1,0 +1,7 @@
+namespace eXPorter2WebApplication
+{
+    public partial class SecurityEPGroup
+    {
+        protected SecurityEPGroupCtrl SecurityEPGroup1;
+    }
+}

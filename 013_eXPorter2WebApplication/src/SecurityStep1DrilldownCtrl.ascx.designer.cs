@@ -1,0 +1,5 @@
+namespace eXPorter2WebApplication {
+    public partial class SecurityStep1DrilldownCtrl {
+        protected global::eXPorter2WebApplication.controls.SecurityStep1Ctrl SecurityStep1Ctrl1;
+    }
+}

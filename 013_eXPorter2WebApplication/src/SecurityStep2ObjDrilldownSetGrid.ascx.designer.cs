@@ -1,0 +1,9 @@
+namespace eXPorter2WebApplication
+{
+    public partial class SecurityStep2ObjDrilldownSetGrid
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlTable grid;
+
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl pager;
+    }
+}

@@ -1,0 +1,6 @@
+namespace eXPorter2WebApplication {
+    public partial class SecurityStep2ObjEPGrid {
+        protected global::System.Web.UI.HtmlControls.HtmlTable grid;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl pager;
+    }
+}

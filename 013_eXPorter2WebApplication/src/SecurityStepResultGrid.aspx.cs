@@ -1,0 +1,16 @@
+using System;
+using eXPorter2Controls;
+using eXPorter2Logic;
+using eXPorter2Utils;
+using System.Web.UI.HtmlControls;
+
+namespace eXPorter2WebApplication
+{
+    public partial class SecurityStepResultGrid : eControl
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+           
+        }
+    }
+}

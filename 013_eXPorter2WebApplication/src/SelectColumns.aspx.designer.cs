@@ -1,0 +1,7 @@
+namespace eXPorter2WebApplication
+{
+	public partial class SelectColumns
+	{
+		protected global::eXPorter2WebApplication.SelectColumnsCtrl SelectColumns1;
+	}
+}

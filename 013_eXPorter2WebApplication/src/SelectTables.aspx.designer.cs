@@ -1,0 +1,7 @@
+namespace eXPorter2WebApplication
+{
+    public partial class SelectTables
+    {
+        protected SelectTablesCtrl SelectTables1;
+    }
+}

@@ -1,0 +1,18 @@
+#pragma warning disable 1591
+
+namespace eXPorter2WebApplication {
+    
+    
+    public partial class UserGroups {
+        
+        /// <summary>
+        /// UserGroups1 control.
+        /// </summary>
+        /// <remarks>
+        /// Campo generato automaticamente.
+        /// Per modificare, spostare la dichiarazione del campo dal file di progettazione al file code-behind.
+        /// </remarks>
+        protected global::eXPorter2WebApplication.UserGroupsCtrl UserGroups1;
+    }
+}
+#pragma warning restore 1591

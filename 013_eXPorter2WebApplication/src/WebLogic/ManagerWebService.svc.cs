@@ -1,0 +1,38 @@
+using System;
+using System.Linq;
+using System.Web;
+using System.Text;
+using eXPorter2Logic;
+
+namespace eXPorter2WebApplication.WebLogic
+{
+    public class ManagerWebService
+    {
+        public static String Decrypt(String data, String timeStamp)
+        {
+            String key = GetDecryptionKey(timeStamp);
+            return HelperEncryption.Decrypt(data, key);
+        }
+
+        private static String GetDecryptionKey(String timeStamp)
+        {
+            StringBuilder key = new StringBuilder(WebServiceAuthorizationClass.GetAuthenticationKey());
+            key.Append(timeStamp);
+            return key.ToString();
+        }
+
+        public static bool RequestIsAuthorized(String userName, String timeStamp)
+        {
+            bool result = false;
+            String decryptionKey = GetDecryptionKey(timeStamp);
+            String decryptedUserName = HelperEncryption.Decrypt(userName, decryptionKey);
+            if (decryptedUserName != null)
+            {
+                result = true;
+            }
+            return result;
+        }
+
+    }
+
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+namespace eXPorter2WebApplication.controls
+{
+    public partial class KpiLPMonthlyDefGrid : eXPorter2Controls.eControl
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+        }
+    }
+}

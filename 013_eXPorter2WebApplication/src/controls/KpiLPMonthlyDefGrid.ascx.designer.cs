@@ -1,0 +1,8 @@
+namespace eXPorter2WebApplication.controls
+{
+    public partial class KpiLPMonthlyDefGrid
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlTable grid;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl pager;
+    }
+}

@@ -1,0 +1,9 @@
+namespace eXPorter2WebApplication.controls
+{
+    public partial class OwnershipRemoveDictCtrl
+    {
+        protected global::System.Web.UI.WebControls.Image ImageWarning;
+        protected global::System.Web.UI.WebControls.Label LabelDependency1;
+        protected global::System.Web.UI.WebControls.GridView GridViewDep;
+    }
+}

@@ -1,0 +1,64 @@
+using System;
+using System.Xml;
+using eXPorter2DataSets;
+
+namespace eXPorter2WebApplication.designer
+{
+    public partial class AjaxVariableDB : System.Web.UI.Page
+    {
+		protected void Page_Load(object sender, EventArgs e)
+        {
+            Response.ContentType = "text/xml";
+            string resp = GetResponse();
+            if (resp == null || resp == string.Empty)
+            {
+                Response.Write("<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?><root />");
+                return;
+            }
+            Response.Write(resp);
+		}
+        private static string GetResponse()
+        {
+            string dictValue = WebUtils.Request("dict");
+            string schemaValue = WebUtils.Request("schema");
+            string tableDescValue = WebUtils.Request("tableDisplayName");
+			if (
+                dictValue != null
+                && dictValue.Trim() != string.Empty
+                && tableDescValue != null
+                && tableDescValue.Trim() != string.Empty
+			)
+			{
+                return GetColumns(dictValue, schemaValue, tableDescValue);
+			}
+            return null;
+        }
+        private static string SendColumns
+        (
+            string dictName,
+            string schemaName,
+            string tableDesc, 
+            dsViewReport.ViewReportItemColumnDataTable dtColumns
+        )
+        {
+            XmlDocument x = new XmlDocument();
+            XmlElement root = x.CreateElement("columns");
+            root.SetAttribute("dict", dictName);
+            root.SetAttribute("schema", schemaName);
+            root.SetAttribute("tableDisplayName", tableDesc);
+            x.AppendChild(root);
+            XmlNode xn = x.DocumentElement;
+            foreach (dsViewReport.ViewReportItemColumnRow column in dtColumns)
+            {
+                XmlElement columnEl = x.CreateElement("column");
+                columnEl.SetAttribute("columnDisplayName", column.Description);
+                columnEl.SetAttribute(
+                    "columnType",
+                    column.ColumnType.ToString()
+                );
+                xn.AppendChild(columnEl);
+            }
+            return x.OuterXml;
+        }
+    }
+}

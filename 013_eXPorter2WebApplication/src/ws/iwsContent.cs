@@ -1,0 +1,3 @@
+namespace eXPorter2WebApplication.ws
+{
+}
