@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Ionic.Utils.Zip;
+using Ionic.Zip;
 
 namespace eXPorter2Utils
 {

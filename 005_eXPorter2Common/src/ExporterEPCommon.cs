@@ -530,7 +530,7 @@ namespace eXPorter2Common {
 	/// Keyword and PureAdmin are failure results alongside UsernameTaken. Only OK means success.
 	/// </summary>
 	public enum EAddUserResult {OK, UsernameTaken, Keyword, PureAdmin}
-	public enum EAggrFun {avg, count, max, min, sum}
+	public enum EAggrFun {avg, count, max, min, sum, Avg = avg, Count = count, Max = max, Min = min, Sum = sum}
 	public enum EArrowType {standard, triangle}
 	/// <summary>
 	/// Declaration order gives none 0, basic 1 and full 2. Inserting a member shifts the numbers
@@ -544,9 +544,9 @@ namespace eXPorter2Common {
 	public enum ECanInitKpi {initAlreadyExecuted, notPossibleAnymore_ScoresExist, notPossibleYet_NoDataAtLowerLevel, yes}
 	public enum ECmd {create, basedOn, update}
 	public enum EColumnFunction {groupBy, min, max, average, count, sum}
-	public enum EColumnType {number, date, text, longtext, other}
+	public enum EColumnType {number, date, text, longtext, other, others = other, dateTime = date}
 	public enum EContinuation {and, or}
-	public enum EConvertType {rangeToImage, chartToImage, fileToHtml, rangeToHtml, sheetToHtml}
+	public enum EConvertType {rangeToImage, chartToImage, fileToHtml, rangeToHtml, sheetToHtml, CT_Thumb = rangeToImage, CT_Full = chartToImage}
 	public enum ECopyType {copy, move, copyAndRename, moveAndRename}
 	public enum ECriteriaType {beginsWith, contains, doesNotBeginWith, doesNotContain, doesNotEndWith, doesNotEqual, endsWith, equals, inList, isGreaterThanOrEqualTo, isGreaterThan, isLessThanOrEqualTo, isLessThan, notInList, range}
 	/// <summary>
@@ -611,14 +611,14 @@ namespace eXPorter2Common {
 	/// Only OK is 0. The other members are named failure reasons.
 	/// </summary>
 	public enum ELoginStatus {OK, ALREADY_LOGGED_IN, NOT_AUTHORIZED_IN_ACTIVE_DIRECTORY, CANT_CREATE_USER_LICENSE_LIMIT, CANT_CREATE_USER_IN_EXPORTER_DB}
-	public enum EOperator {equal, notEqual, lessOrEqual, greaterOrEqual, less, greater}
+	public enum EOperator {equal, notEqual, lessOrEqual, greaterOrEqual, less, greater, OP_Equals = equal, OP_NotEquals = notEqual, OP_LE = lessOrEqual, OP_GE = greaterOrEqual, OP_LT = less, OP_GT = greater}
 	public enum EPdfType {fileToPdf, rangeToPdf, sheetToPdf}
 	/// <summary>
 	/// Declaration order runs from h1 (0) to y1 (14). Members are ordered by length, not
 	/// alphabetically.
 	/// </summary>
-	public enum EProperTimePeriod {h1, h2, h3, h4, h6, h8, h12, d1, w1, m1, m2, m3, m4, m6, y1}
-	public enum ERelationType {innerJoin, leftJoin, rightJoin, fullJoin}
+	public enum EProperTimePeriod {h1, h2, h3, h4, h6, h8, h12, d1, w1, m1, m2, m3, m4, m6, y1, Hourly = h1, _2Hourly = h2, _3Hourly = h3, _4Hourly = h4, _6Hourly = h6, _8Hourly = h8, _12Hourly = h12, Daily = d1, Weekly = w1, Monthly = m1, _2Monthly = m2, _3Monthly = m3, _4Monthly = m4, _6Monthly = m6, Yearly = y1, OneHour = h1, TwoHours = h2, ThreeHours = h3, FourHours = h4, SixHours = h6, EightHours = h8, TwelveHours = h12, OneDay = d1, OneWeek = w1, OneMonth = m1, TwoMonths = m2, ThreeMonths = m3, FourMonths = m4, SixMonths = m6, OneYear = y1}
+	public enum ERelationType {innerJoin, leftJoin, rightJoin, fullJoin, RT_Inner = innerJoin, RT_LeftOuter = leftJoin, RT_RightOuter = rightJoin}
 	public enum EReport {view, ep, unsaved}
 	public enum EReportItemImportAction {create, replace, useExisting}
 	/// <summary>
@@ -645,7 +645,7 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// none is 0, so an unset field of this type reads as none.
 	/// </summary>
-	public enum ESimpleTimePeriod {none, daily, weekly, monthly}
+	public enum ESimpleTimePeriod {none, daily, weekly, monthly, Day = daily, Week = weekly, Month = monthly, Adapt = none}
 	public enum ESpeedoType {change, diffTotal, diffSmooth}
 	/// <summary>
 	/// replaceTable is 0 and is the default.
@@ -656,7 +656,7 @@ namespace eXPorter2Common {
 	/// </summary>
 	public enum EStartupTask {recreateDemoDrilldowns = 1, createDemoDashboards = 2, createSysLPsSchedule = 3, recreateDemoKpis = 4}
 	public enum EThousandSep {none, space, comma}
-	public enum ETimeUnit {hours, days, weeks, months, years}
+	public enum ETimeUnit {hours, days, weeks, months, years, Hours = hours, Days = days, Weeks = weeks, Months = months, Years = years}
 	public enum EUpdateDashTypeResult {OK, NameTaken}
 	public enum EUpdateEPTypeResult {OK, NameTaken}
 	public enum EUpdateLPTypeResult {OK, NameTaken}

@@ -28,6 +28,11 @@ namespace eXPorter2Configuration
                 {
                     appDirectory = appDirectory.Substring(6);
                 }
+                else if (appDirectory.StartsWith("file:"))
+                {
+                    // Mono keeps the root slash: "file:/site/bin".
+                    appDirectory = appDirectory.Substring(5);
+                }
                 appDirectory = Directory.GetParent(appDirectory).ToString();
 
                 // Always ends in a backslash so callers can append names, as in AppDirectory +
