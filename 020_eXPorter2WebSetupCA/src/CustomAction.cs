@@ -10,6 +10,7 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using eXPorter2WebSetupCA.SysConfig;
+using EAppName = eXPorter2Common.Common.EAppName;
 
 
 

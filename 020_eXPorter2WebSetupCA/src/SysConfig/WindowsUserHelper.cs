@@ -3,6 +3,7 @@ using System.DirectoryServices;
 using System.Diagnostics;
 using System.Windows.Forms;
 using System.Management;
+using eXPorter2Configuration;
 
 namespace eXPorter2WebSetupCA.SysConfig
 {
