@@ -1,0 +1,58 @@
+#!/bin/bash
+# Stand-in for SQL Server used only on this platform: starts/stops the TDS server over PostgreSQL (as root).
+# Usage: run.sh start|stop|status. Settings: env SQLSTANDIN_* or stubs/SqlServer/standin.settings (KEY=VALUE).
+set -e
+DIR="$(cd "$(dirname "$0")" && pwd)"
+LOGS="$DIR/logs"; PIDF="$LOGS/standin.pid"; LOG="$LOGS/standin.log"
+SETTINGS="${SQLSTANDIN_SETTINGS:-$DIR/standin.settings}"
+DLL="$DIR/bin/Release/net10.0/SqlServerStandIn.dll"
+setting() { # env SQLSTANDIN_$1, else the settings file, else $2
+  local v; v="$(printenv "SQLSTANDIN_$1" || true)"
+  [ -z "$v" ] && [ -f "$SETTINGS" ] && v="$(grep -i "^$1=" "$SETTINGS" | tail -1 | cut -d= -f2- || true)"
+  echo "${v:-$2}"
+}
+PORT="$(setting PORT 1433)"; PGPORT="$(setting PGPORT 5432)"; PGPW="$(setting PGPASSWORD postgres)"
+running() { [ -f "$PIDF" ] && kill -0 "$(cat "$PIDF")" 2>/dev/null; }
+
+start_postgres() {
+  if ! pg_isready -q -h 127.0.0.1 -p "$PGPORT"; then
+    if [ -z "$(pg_lsclusters -h 2>/dev/null)" ]; then
+      pg_createcluster "$(ls /usr/lib/postgresql | sort -V | tail -1)" main >/dev/null
+    fi
+    service postgresql start >/dev/null 2>&1 || pg_lsclusters -h | while read -r ver name _; do pg_ctlcluster "$ver" "$name" start || true; done
+    for _ in $(seq 60); do pg_isready -q -h 127.0.0.1 -p "$PGPORT" && break; sleep 0.5; done
+  fi
+  pg_isready -q -h 127.0.0.1 -p "$PGPORT" || { echo "PostgreSQL is not answering on 127.0.0.1:$PGPORT" >&2; exit 1; }
+  # The stand-in logs in as the postgres superuser with a password (local socket: peer auth as root -> postgres).
+  su postgres -c "psql -q -p $PGPORT -c \"ALTER USER postgres PASSWORD '${PGPW//\'/\'\'}'\"" >/dev/null
+}
+
+build() {
+  if [ ! -f "$DLL" ] || [ -n "$(find "$DIR" -maxdepth 1 \( -name '*.cs' -o -name '*.csproj' \) -newer "$DLL")" ]; then
+    dotnet build "$DIR" -c Release -nologo -v q >"$LOGS/build.log" 2>&1 || { cat "$LOGS/build.log" >&2; exit 1; }
+  fi
+}
+
+case "$1" in
+  start)
+    mkdir -p "$LOGS"
+    if running; then echo "SQL Server stand-in already running (pid $(cat "$PIDF"))"; exit 0; fi
+    start_postgres
+    build
+    SQLSTANDIN_PGPASSWORD="$PGPW" nohup dotnet "$DLL" "$SETTINGS" >>"$LOG" 2>&1 </dev/null &
+    echo $! >"$PIDF"
+    for _ in $(seq 120); do
+      if (exec 3<>"/dev/tcp/127.0.0.1/$PORT") 2>/dev/null; then echo "SQL Server stand-in on 127.0.0.1:$PORT (pid $(cat "$PIDF"), log $LOG)"; exit 0; fi
+      running || break; sleep 0.5
+    done
+    echo "SQL Server stand-in did not start; see $LOG" >&2; tail -20 "$LOG" >&2; exit 1 ;;
+  stop)
+    if running; then
+      kill "$(cat "$PIDF")"
+      for _ in $(seq 20); do running || break; sleep 0.25; done
+      running && kill -9 "$(cat "$PIDF")"
+    fi
+    rm -f "$PIDF"; echo "SQL Server stand-in stopped" ;;
+  status) if running; then echo "running (pid $(cat "$PIDF"))"; else echo "stopped"; exit 1; fi ;;
+  *) echo "usage: $0 start|stop|status" >&2; exit 2 ;;
+esac
