@@ -7,8 +7,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.ComponentModel;
 using eXPorter2Common;
-using Utilities;
-using eXPorter2Config;
 using eXPorter2DataRepo;
 
 namespace eXPorter2DataRepo.models {

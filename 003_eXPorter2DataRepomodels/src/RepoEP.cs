@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using eXPorter2Common.eXPtypes;
 
 namespace eXPorter2DataRepo.models
 {

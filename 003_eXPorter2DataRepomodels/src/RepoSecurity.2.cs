@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using eXPorter2Common.Com.Focus.BI.BIDesigner.Things;
-using eXPorter2DataRepo.util;
 
 namespace eXPorter2DataRepo.models
   {

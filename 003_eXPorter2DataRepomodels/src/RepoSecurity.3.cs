@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using eXPorter2Common.common;
 using eXPorter2Configuration;
 
 namespace eXPorter2DataRepo.models

@@ -4,12 +4,10 @@ using System.Linq;
 
 using System.Data.Linq;
 
-using exportercom.models;
 
 using eXPorter2Utils;
 using eXPorter2Common;
 
-using exportercom.utils;
 
 namespace eXPorter2DataRepo.models
 {
