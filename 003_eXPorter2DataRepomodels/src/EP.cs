@@ -424,7 +424,7 @@ namespace eXPorter2DataRepo.models {
 			// group columns.
 			var valueCols = from rt in Report.ReportTables
 							from rc in rt.ReportColumns
-							where !rc.Exclude && rc.GroupFunction != null && rc.GroupFunction != (byte)Enums.EGroupFunction.None
+							where !rc.Exclude && rc.GroupFunction != null && rc.GroupFunction != (byte)EColumnFunction.NONE
 							orderby rc.GroupByOrder
 							select rc;
 			return valueCols.ToList();
@@ -433,7 +433,7 @@ namespace eXPorter2DataRepo.models {
 			// Unlike the value and output lists, this list also keeps columns marked Exclude.
 			var valueCols = from rt in Report.ReportTables
 							from rc in rt.ReportColumns
-							where rc.GroupFunction != null && rc.GroupFunction == (byte)Enums.EGroupFunction.None
+							where rc.GroupFunction != null && rc.GroupFunction == (byte)EColumnFunction.NONE
 							orderby rc.GroupByOrder
 							select rc;
 			return valueCols.ToList();

@@ -16,6 +16,15 @@ namespace eXPorter2DataRepo.models {
 
         protected T dataContext;
 
+        // The repositories name their context in several ways; each of these is dataContext.
+        protected T db { get { return dataContext; } }
+        protected T Context { get { return dataContext; } }
+        protected T dbContext { get { return dataContext; } }
+        protected T biDBContext { get { return dataContext; } }
+        protected T biData { get { return dataContext; } }
+        protected T dc { get { return dataContext; } }
+        protected T iy { get { return dataContext; } }
+
         /// <summary>
         /// T must have a public constructor taking one string, else GetConstructor returns null and
         /// Invoke throws.

@@ -135,7 +135,7 @@ namespace eXPorter2DataRepo.models {
                 result.Child(userResult);
             }
             else {
-                List<EP> listEPsToGrant = this.GetEPByKpiToGrant(kpi, groupNewlyAssigned);
+                List<EP> listEPsToGrant = GetEPByKpiToGrant(kpi, groupNewlyAssigned);
                 foreach (EP ep in listEPsToGrant) {
                     SecurityResultGroup userResult = AssignGroupToEP(groupNewlyAssigned, ep);
                     result.Child(userResult);

@@ -14,7 +14,7 @@ namespace eXPorter2Utils
     /// Shared static helpers for SQL text, encoding, parsing, formatting and time-period
     /// conversion.
     /// </summary>
-    public class Utils
+    public static class Utils
     {
         /// <summary>
         /// This is a single shared instance. Random is not thread-safe, so concurrent requests that
@@ -520,7 +520,7 @@ namespace eXPorter2Utils
 
         #region Formatting
 
-        public static string IntColorToHex(int intColor, bool withHash)
+        public static string IntColorToHex(this int intColor, bool withHash)
         {
             // ToString("X") drops leading zeros, so a value such as 0x0000ff gives "FF", not
             // "0000FF". Only values over six digits are trimmed.

@@ -541,10 +541,10 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// Only yes permits initialisation. The other members give the reason it is refused.
 	/// </summary>
-	public enum ECanInitKpi {initAlreadyExecuted, notPossibleAnymore_ScoresExist, notPossibleYet_NoDataAtLowerLevel, yes}
+	public enum ECanInitKpi {initAlreadyExecuted, notPossibleAnymore_ScoresExist, notPossibleYet_NoDataAtLowerLevel, yes, AlreadyDone = initAlreadyExecuted, NotPossible = notPossibleAnymore_ScoresExist, NotReadyYet = notPossibleYet_NoDataAtLowerLevel, IsPossible = yes}
 	public enum ECmd {create, basedOn, update}
-	public enum EColumnFunction {groupBy, min, max, average, count, sum}
-	public enum EColumnType {number, date, text, longtext, other, others = other, dateTime = date}
+	public enum EColumnFunction {groupBy, min, max, average, count, sum, NONE = groupBy}
+	public enum EColumnType {number, date, text, longtext, other, others = other, dateTime = date, STRING = text, NUMBER = number, DATE = date, NUMBER_COLOR = other+1, NUMBER_COLOR_CUSTOM = other+2}
 	public enum EContinuation {and, or}
 	public enum EConvertType {rangeToImage, chartToImage, fileToHtml, rangeToHtml, sheetToHtml, CT_Thumb = rangeToImage, CT_Full = chartToImage}
 	public enum ECopyType {copy, move, copyAndRename, moveAndRename}
@@ -555,7 +555,7 @@ namespace eXPorter2Common {
 	public enum ECsvEscapeType {on, nonEmptyOnly, off}
 	public enum EDashDetailsMode {create, createBasedOn, edit}
 	public enum EDashboardImportAction {create, replace}
-	public enum EDataType {text, number, date}
+	public enum EDataType {text, number, date, STRING = text, NUMBER = number, DATE = date}
 	/// <summary>
 	/// Deactivated is a separate outcome from OK and Error.
 	/// </summary>
@@ -563,7 +563,7 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// includeDemo is 0 and is the default.
 	/// </summary>
-	public enum EDemoInclude {includeDemo, onlyDemo, excludeDemo}
+	public enum EDemoInclude {includeDemo, onlyDemo, excludeDemo, Include = includeDemo, Both = includeDemo, Exclude = excludeDemo, DemoExcluded = excludeDemo, OnlyDemos = onlyDemo, DemoOnly = onlyDemo}
 	public enum EDictCFOperation {divide, multiply, add, subtract}
 	/// <summary>
 	/// Values follow declaration order, so hNvM equals (N-1)*4 + (M-1). For example h1v1 is 0, h2v3
@@ -617,7 +617,7 @@ namespace eXPorter2Common {
 	/// Declaration order runs from h1 (0) to y1 (14). Members are ordered by length, not
 	/// alphabetically.
 	/// </summary>
-	public enum EProperTimePeriod {h1, h2, h3, h4, h6, h8, h12, d1, w1, m1, m2, m3, m4, m6, y1, Hourly = h1, _2Hourly = h2, _3Hourly = h3, _4Hourly = h4, _6Hourly = h6, _8Hourly = h8, _12Hourly = h12, Daily = d1, Weekly = w1, Monthly = m1, _2Monthly = m2, _3Monthly = m3, _4Monthly = m4, _6Monthly = m6, Yearly = y1, OneHour = h1, TwoHours = h2, ThreeHours = h3, FourHours = h4, SixHours = h6, EightHours = h8, TwelveHours = h12, OneDay = d1, OneWeek = w1, OneMonth = m1, TwoMonths = m2, ThreeMonths = m3, FourMonths = m4, SixMonths = m6, OneYear = y1}
+	public enum EProperTimePeriod {h1, h2, h3, h4, h6, h8, h12, d1, w1, m1, m2, m3, m4, m6, y1, Hourly = h1, _2Hourly = h2, _3Hourly = h3, _4Hourly = h4, _6Hourly = h6, _8Hourly = h8, _12Hourly = h12, Daily = d1, Weekly = w1, Monthly = m1, _2Monthly = m2, _3Monthly = m3, _4Monthly = m4, _6Monthly = m6, Yearly = y1, OneHour = h1, TwoHours = h2, ThreeHours = h3, FourHours = h4, SixHours = h6, EightHours = h8, TwelveHours = h12, OneDay = d1, OneWeek = w1, OneMonth = m1, TwoMonths = m2, ThreeMonths = m3, FourMonths = m4, SixMonths = m6, OneYear = y1, Twice_Daily = h12, Three_Times_Daily = h8, Four_Times_Daily = h6, Six_Times_Daily = h4, Eight_Times_Daily = h3, Twelve_Times_Daily = h2, Bi_Monthly = m2, Quarterly = m3, Tri_Annual = m4, Semi_Annual = m6, Annually = y1}
 	public enum ERelationType {innerJoin, leftJoin, rightJoin, fullJoin, RT_Inner = innerJoin, RT_LeftOuter = leftJoin, RT_RightOuter = rightJoin}
 	public enum EReport {view, ep, unsaved}
 	public enum EReportItemImportAction {create, replace, useExisting}
@@ -636,7 +636,7 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// disabled is 0, so an unset status reads as disabled.
 	/// </summary>
-	public enum EScheduleInstStatus {disabled, enabledYetToRun, notExecuted, executedSuccessfully, executedWithError}
+	public enum EScheduleInstStatus {disabled, enabledYetToRun, notExecuted, executedSuccessfully, executedWithError, pending = enabledYetToRun, expired = notExecuted, success = executedSuccessfully, failure = executedWithError}
 	/// <summary>
 	/// Explicit -2 makes noAndDisabled -1, no 0 and yes 1, so default(ESelState3) is no.
 	/// </summary>
@@ -645,7 +645,7 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// none is 0, so an unset field of this type reads as none.
 	/// </summary>
-	public enum ESimpleTimePeriod {none, daily, weekly, monthly, Day = daily, Week = weekly, Month = monthly, Adapt = none}
+	public enum ESimpleTimePeriod {none, daily, weekly, monthly, Day = daily, Week = weekly, Month = monthly, Adapt = none, Manual = none, Daily = daily, Weekly = weekly, Monthly = monthly}
 	public enum ESpeedoType {change, diffTotal, diffSmooth}
 	/// <summary>
 	/// replaceTable is 0 and is the default.
@@ -656,7 +656,7 @@ namespace eXPorter2Common {
 	/// </summary>
 	public enum EStartupTask {recreateDemoDrilldowns = 1, createDemoDashboards = 2, createSysLPsSchedule = 3, recreateDemoKpis = 4}
 	public enum EThousandSep {none, space, comma}
-	public enum ETimeUnit {hours, days, weeks, months, years, Hours = hours, Days = days, Weeks = weeks, Months = months, Years = years}
+	public enum ETimeUnit {hours, days, weeks, months, years, Hours = hours, Days = days, Weeks = weeks, Months = months, Years = years, Hr = hours, Day = days, Wk = weeks, Mon = months, Yr = years}
 	public enum EUpdateDashTypeResult {OK, NameTaken}
 	public enum EUpdateEPTypeResult {OK, NameTaken}
 	public enum EUpdateLPTypeResult {OK, NameTaken}
