@@ -159,9 +159,9 @@ namespace eXPorter2Driver
 				case ECriteriaType.IS_LESS_THAN:
 					return "< '{0}'";
 				case ECriteriaType.IS_GREATER_OR_EQUAL_THAN:
-					return "<= '{0}'";
-				case ECriteriaType.IS_LESS_OR_EQUAL_THAN:
 					return ">= '{0}'";
+				case ECriteriaType.IS_LESS_OR_EQUAL_THAN:
+					return "<= '{0}'";
 				default:
 					throw new Exception("Date does not allow this criteriaType.");
 			}
@@ -184,9 +184,9 @@ namespace eXPorter2Driver
 				case ECriteriaType.IS_LESS_THAN:
 					return "< {0}";
 				case ECriteriaType.IS_GREATER_OR_EQUAL_THAN:
-					return "<= {0}";
-				case ECriteriaType.IS_LESS_OR_EQUAL_THAN:
 					return ">= {0}";
+				case ECriteriaType.IS_LESS_OR_EQUAL_THAN:
+					return "<= {0}";
 				default:
 					throw new Exception("Date does not allow this criteriaType.");
 			}
@@ -209,9 +209,9 @@ namespace eXPorter2Driver
 				case ECriteriaType.IS_LESS_THAN:
 					return "&lt; '{0}'";
 				case ECriteriaType.IS_GREATER_OR_EQUAL_THAN:
-					return "&lt;= '{0}'";
-				case ECriteriaType.IS_LESS_OR_EQUAL_THAN:
 					return "&gt;= '{0}'";
+				case ECriteriaType.IS_LESS_OR_EQUAL_THAN:
+					return "&lt;= '{0}'";
 				case ECriteriaType.BEGINS_WITH:
 					return "LIKE '{0}%'";
 				case ECriteriaType.NOT_BEGINS_WITH:
@@ -246,9 +246,9 @@ namespace eXPorter2Driver
 				case ECriteriaType.IS_LESS_THAN:
 					return "&lt; {0}";
 				case ECriteriaType.IS_GREATER_OR_EQUAL_THAN:
-					return "&lt;= {0}";
-				case ECriteriaType.IS_LESS_OR_EQUAL_THAN:
 					return "&gt;= {0}";
+				case ECriteriaType.IS_LESS_OR_EQUAL_THAN:
+					return "&lt;= {0}";
 				case ECriteriaType.BEGINS_WITH:
 					return "LIKE {0} || '%'";
 				case ECriteriaType.NOT_BEGINS_WITH:

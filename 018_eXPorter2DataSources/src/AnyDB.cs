@@ -22,7 +22,7 @@ namespace eXPorter2DataSources
         public enum ECaseSupport
         {
             both,
-            insensitive
+            insensitive, Both = both, Insensitive = insensitive, AlwaysCaseInsensitive = insensitive, None = insensitive, NONE = insensitive
         }
         /// <summary>
         /// Cached in a static field, so the first call fixes the value for every AnyDB subclass in

@@ -22,6 +22,6 @@ namespace eXPorter2DataSources
     {
         table,
         view,
-        other
+        other, Table = table, View = view, Other = other, Unknown = other, Invalid = other
     }
 }

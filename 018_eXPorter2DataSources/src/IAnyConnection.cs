@@ -23,7 +23,7 @@ namespace eXPorter2DataSources
             tableSchema,
             tableName,
             tableType,
-            remarks
+            remarks, TableName = tableName, Name = tableName, DBObjectName = tableName, ObjectName = tableName, TableSchema = tableSchema, Schema = tableSchema, schemaName = tableSchema, OwnerName = tableSchema, TableType = tableType, Type = tableType, DBObjectType = tableType, ObjectType = tableType, Remarks = remarks, tableRemarks = remarks
         }
         abstract public bool SupportsRemarks { get; }
         abstract public string GetSchemaColumnName(ESchemaColumnType schemaColumnType);
