@@ -27,7 +27,7 @@ namespace eXPorter2Driver
 		/// are given. Every value passes through EscapeValueForSqlQuotes before it goes into the
 		/// key=value string.
 		/// </summary>
-		private string GetConnectionString(ODBCItem odbcItem, string username, string password)
+		protected string GetConnectionString(ODBCItem odbcItem, string username, string password)
 		{
 			string connString;
 			string dsn = odbcItem.Name;
