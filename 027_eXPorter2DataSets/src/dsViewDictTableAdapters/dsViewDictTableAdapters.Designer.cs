@@ -1,0 +1,386 @@
+#pragma warning disable 1591
+
+namespace eXPorter2DataSets.dsViewDictTableAdapters {
+    
+    
+    /// <summary>
+    ///Represents the connection and commands used to retrieve and save data.
+    ///</summary>
+    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
+    [global::System.ComponentModel.ToolboxItem(true)]
+    [global::System.ComponentModel.DataObjectAttribute(true)]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+    public partial class ViewUsersTableAdapter : global::eXPorter2DataSets.TableAdapterBase {
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override string[] CommandTexts() {
+            return new string[] {
+                    "SELECT ARTProUserType FROM dbo.[ViewUsers]"};
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
+            MapTable(adapter, "ViewUsers", new string[] {
+                        "ARTProUserType"});
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Fill, true)]
+        public virtual int Fill(global::eXPorter2DataSets.dsViewDict.ViewUsersDataTable dataTable) {
+            return this.FillBy(0, dataTable, new string[0]);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, true)]
+        public virtual global::eXPorter2DataSets.dsViewDict.ViewUsersDataTable GetData() {
+            global::eXPorter2DataSets.dsViewDict.ViewUsersDataTable dataTable = new global::eXPorter2DataSets.dsViewDict.ViewUsersDataTable();
+            this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+    }
+    
+    /// <summary>
+    ///Represents the connection and commands used to retrieve and save data.
+    ///</summary>
+    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
+    [global::System.ComponentModel.ToolboxItem(true)]
+    [global::System.ComponentModel.DataObjectAttribute(true)]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+    public partial class ViewDictionariesTableAdapter : global::eXPorter2DataSets.TableAdapterBase {
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override string[] CommandTexts() {
+            return new string[] {
+                    "SELECT DictName, DSN, DatabaseType, DateCreated, DateModified, CreatorName, Owner FROM dbo.[ViewDictionaries]"};
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
+            MapTable(adapter, "ViewDictionaries", new string[] {
+                        "DictName",
+                        "DSN",
+                        "DatabaseType",
+                        "DateCreated",
+                        "DateModified",
+                        "CreatorName",
+                        "Owner"});
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Fill, true)]
+        public virtual int Fill(global::eXPorter2DataSets.dsViewDict.ViewDictionariesDataTable dataTable) {
+            return this.FillBy(0, dataTable, new string[0]);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, true)]
+        public virtual global::eXPorter2DataSets.dsViewDict.ViewDictionariesDataTable GetData() {
+            global::eXPorter2DataSets.dsViewDict.ViewDictionariesDataTable dataTable = new global::eXPorter2DataSets.dsViewDict.ViewDictionariesDataTable();
+            this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+    }
+    
+    /// <summary>
+    ///Represents the connection and commands used to retrieve and save data.
+    ///</summary>
+    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
+    [global::System.ComponentModel.ToolboxItem(true)]
+    [global::System.ComponentModel.DataObjectAttribute(true)]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+    public partial class ViewDictsAvailViaGroupTableAdapter : global::eXPorter2DataSets.TableAdapterBase {
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override string[] CommandTexts() {
+            return new string[] {
+                    "SELECT DictName, OwnerName, UsergroupName FROM dbo.[ViewDictsAvailViaGroup]"};
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
+            MapTable(adapter, "ViewDictsAvailViaGroup", new string[] {
+                        "DictName",
+                        "OwnerName",
+                        "UsergroupName"});
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Fill, true)]
+        public virtual int Fill(global::eXPorter2DataSets.dsViewDict.ViewDictsAvailViaGroupDataTable dataTable) {
+            return this.FillBy(0, dataTable, new string[0]);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, true)]
+        public virtual global::eXPorter2DataSets.dsViewDict.ViewDictsAvailViaGroupDataTable GetData() {
+            global::eXPorter2DataSets.dsViewDict.ViewDictsAvailViaGroupDataTable dataTable = new global::eXPorter2DataSets.dsViewDict.ViewDictsAvailViaGroupDataTable();
+            this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+    }
+    
+    /// <summary>
+    ///Represents the connection and commands used to retrieve and save data.
+    ///</summary>
+    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
+    [global::System.ComponentModel.ToolboxItem(true)]
+    [global::System.ComponentModel.DataObjectAttribute(true)]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+    public partial class ViewCriteriasTableAdapter : global::eXPorter2DataSets.TableAdapterBase {
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override string[] CommandTexts() {
+            return new string[] {
+                    "SELECT AndOr, CriteriaType, ValueSingle, ValueMin, ValueMax, ValueList, ApplyToAllTables, TableDescription, ColumnDescription, ARTcriteria, ARToperation, TableName, TableSchema, ColumnName, Sequence FROM dbo.[ViewCriterias]"};
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
+            MapTable(adapter, "ViewCriterias", new string[] {
+                        "AndOr",
+                        "CriteriaType",
+                        "ValueSingle",
+                        "ValueMin",
+                        "ValueMax",
+                        "ValueList",
+                        "ApplyToAllTables",
+                        "TableDescription",
+                        "ColumnDescription",
+                        "ARTcriteria",
+                        "ARToperation",
+                        "TableName",
+                        "TableSchema",
+                        "ColumnName",
+                        "Sequence"});
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Fill, true)]
+        public virtual int Fill(global::eXPorter2DataSets.dsViewDict.ViewCriteriasDataTable dataTable) {
+            return this.FillBy(0, dataTable, new string[0]);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, true)]
+        public virtual global::eXPorter2DataSets.dsViewDict.ViewCriteriasDataTable GetData() {
+            global::eXPorter2DataSets.dsViewDict.ViewCriteriasDataTable dataTable = new global::eXPorter2DataSets.dsViewDict.ViewCriteriasDataTable();
+            this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+    }
+    
+    /// <summary>
+    ///Represents the connection and commands used to retrieve and save data.
+    ///</summary>
+    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
+    [global::System.ComponentModel.ToolboxItem(true)]
+    [global::System.ComponentModel.DataObjectAttribute(true)]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+    public partial class ViewDictRelationsTableAdapter : global::eXPorter2DataSets.TableAdapterBase {
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override string[] CommandTexts() {
+            return new string[] {
+                    "SELECT IDDictRelation, RelationType, TableSchemaPrimary, TableNamePrimary, TableDescriptionPrimary, TableSchemaSecondary, TableNameSecondary, TableDescriptionSecondary FROM dbo.[ViewDictRelations]"};
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
+            MapTable(adapter, "ViewDictRelations", new string[] {
+                        "IDDictRelation",
+                        "RelationType",
+                        "TableSchemaPrimary",
+                        "TableNamePrimary",
+                        "TableDescriptionPrimary",
+                        "TableSchemaSecondary",
+                        "TableNameSecondary",
+                        "TableDescriptionSecondary"});
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Fill, true)]
+        public virtual int Fill(global::eXPorter2DataSets.dsViewDict.ViewDictRelationsDataTable dataTable) {
+            return this.FillBy(0, dataTable, new string[0]);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, true)]
+        public virtual global::eXPorter2DataSets.dsViewDict.ViewDictRelationsDataTable GetData() {
+            global::eXPorter2DataSets.dsViewDict.ViewDictRelationsDataTable dataTable = new global::eXPorter2DataSets.dsViewDict.ViewDictRelationsDataTable();
+            this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+    }
+    
+    /// <summary>
+    ///Represents the connection and commands used to retrieve and save data.
+    ///</summary>
+    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
+    [global::System.ComponentModel.ToolboxItem(true)]
+    [global::System.ComponentModel.DataObjectAttribute(true)]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+    public partial class ViewDictRelationDetailsTableAdapter : global::eXPorter2DataSets.TableAdapterBase {
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override string[] CommandTexts() {
+            return new string[] {
+                    "SELECT Operator, ColumnNamePrimary, ColumnDescriptionPrimary, ColumnDataTypePrimary, ColumnNameSecondary, ColumnDescriptionSecondary, ColumnDataTypeSecondary FROM dbo.[ViewDictRelationDetails]"};
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
+            MapTable(adapter, "ViewDictRelationDetails", new string[] {
+                        "Operator",
+                        "ColumnNamePrimary",
+                        "ColumnDescriptionPrimary",
+                        "ColumnDataTypePrimary",
+                        "ColumnNameSecondary",
+                        "ColumnDescriptionSecondary",
+                        "ColumnDataTypeSecondary"});
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Fill, true)]
+        public virtual int Fill(global::eXPorter2DataSets.dsViewDict.ViewDictRelationDetailsDataTable dataTable) {
+            return this.FillBy(0, dataTable, new string[0]);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, true)]
+        public virtual global::eXPorter2DataSets.dsViewDict.ViewDictRelationDetailsDataTable GetData() {
+            global::eXPorter2DataSets.dsViewDict.ViewDictRelationDetailsDataTable dataTable = new global::eXPorter2DataSets.dsViewDict.ViewDictRelationDetailsDataTable();
+            this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+    }
+    
+    /// <summary>
+    ///Represents the connection and commands used to retrieve and save data.
+    ///</summary>
+    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
+    [global::System.ComponentModel.ToolboxItem(true)]
+    [global::System.ComponentModel.DataObjectAttribute(true)]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+    public partial class ViewCFsTableAdapter : global::eXPorter2DataSets.TableAdapterBase {
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override string[] CommandTexts() {
+            return new string[] {
+                    "SELECT TableSchema, TableName, TableDescription, ColumnName, ColumnDescription, CFOperation, CFValue, ARTid FROM dbo.[ViewCFs]"};
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
+            MapTable(adapter, "ViewCFs", new string[] {
+                        "TableSchema",
+                        "TableName",
+                        "TableDescription",
+                        "ColumnName",
+                        "ColumnDescription",
+                        "CFOperation",
+                        "CFValue",
+                        "ARTid"});
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Fill, true)]
+        public virtual int Fill(global::eXPorter2DataSets.dsViewDict.ViewCFsDataTable dataTable) {
+            return this.FillBy(0, dataTable, new string[0]);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, true)]
+        public virtual global::eXPorter2DataSets.dsViewDict.ViewCFsDataTable GetData() {
+            global::eXPorter2DataSets.dsViewDict.ViewCFsDataTable dataTable = new global::eXPorter2DataSets.dsViewDict.ViewCFsDataTable();
+            this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+    }
+    
+    /// <summary>
+    ///Represents the connection and commands used to retrieve and save data.
+    ///</summary>
+    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
+    [global::System.ComponentModel.ToolboxItem(true)]
+    [global::System.ComponentModel.DataObjectAttribute(true)]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+    public partial class SysTablesViewsTableAdapter : global::eXPorter2DataSets.TableAdapterBase {
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override string[] CommandTexts() {
+            return new string[] {
+                    "SELECT name, owner, ARTchecked, ARTdescription, ARTname, isView, ARTsequence, remarks FROM dbo.[SysTablesViews]"};
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
+            MapTable(adapter, "SysTablesViews", new string[] {
+                        "name",
+                        "owner",
+                        "ARTchecked",
+                        "ARTdescription",
+                        "ARTname",
+                        "isView",
+                        "ARTsequence",
+                        "remarks"});
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Fill, true)]
+        public virtual int Fill(global::eXPorter2DataSets.dsViewDict.SysTablesViewsDataTable dataTable) {
+            return this.FillBy(0, dataTable, new string[0]);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, true)]
+        public virtual global::eXPorter2DataSets.dsViewDict.SysTablesViewsDataTable GetData() {
+            global::eXPorter2DataSets.dsViewDict.SysTablesViewsDataTable dataTable = new global::eXPorter2DataSets.dsViewDict.SysTablesViewsDataTable();
+            this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+    }
+    
+    /// <summary>
+    ///Represents the connection and commands used to retrieve and save data.
+    ///</summary>
+    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
+    [global::System.ComponentModel.ToolboxItem(true)]
+    [global::System.ComponentModel.DataObjectAttribute(true)]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+    public partial class SysColumnsTableAdapter : global::eXPorter2DataSets.TableAdapterBase {
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override string[] CommandTexts() {
+            return new string[] {
+                    "SELECT name, type, length, selected, ARTdescription, ARTsequence, remarks FROM dbo.[SysColumns]"};
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
+            MapTable(adapter, "SysColumns", new string[] {
+                        "name",
+                        "type",
+                        "length",
+                        "selected",
+                        "ARTdescription",
+                        "ARTsequence",
+                        "remarks"});
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Fill, true)]
+        public virtual int Fill(global::eXPorter2DataSets.dsViewDict.SysColumnsDataTable dataTable) {
+            return this.FillBy(0, dataTable, new string[0]);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, true)]
+        public virtual global::eXPorter2DataSets.dsViewDict.SysColumnsDataTable GetData() {
+            global::eXPorter2DataSets.dsViewDict.SysColumnsDataTable dataTable = new global::eXPorter2DataSets.dsViewDict.SysColumnsDataTable();
+            this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+    }
+}
+
+#pragma warning restore 1591

@@ -1,0 +1,223 @@
+#pragma warning disable 1591
+
+namespace eXPorter2DataSets.dsViewLPTableAdapters {
+    
+    
+    /// <summary>
+    ///Represents the connection and commands used to retrieve and save data.
+    ///</summary>
+    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
+    [global::System.ComponentModel.ToolboxItem(true)]
+    [global::System.ComponentModel.DataObjectAttribute(true)]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+    public partial class ViewLPListTableAdapter : global::eXPorter2DataSets.TableAdapterBase {
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override string[] CommandTexts() {
+            return new string[] {
+                    "SELECT  FROM dbo.[ViewLPList]"};
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
+            MapTable(adapter, "ViewLPList", new string[] {
+                        });
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Fill, true)]
+        public virtual int Fill(global::eXPorter2DataSets.dsViewLP.ViewLPListDataTable dataTable) {
+            return this.FillBy(0, dataTable, new string[0]);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, true)]
+        public virtual global::eXPorter2DataSets.dsViewLP.ViewLPListDataTable GetData() {
+            global::eXPorter2DataSets.dsViewLP.ViewLPListDataTable dataTable = new global::eXPorter2DataSets.dsViewLP.ViewLPListDataTable();
+            this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+    }
+    
+    /// <summary>
+    ///Represents the connection and commands used to retrieve and save data.
+    ///</summary>
+    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
+    [global::System.ComponentModel.ToolboxItem(true)]
+    [global::System.ComponentModel.DataObjectAttribute(true)]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+    public partial class ViewLPsAvailViaGroupTableAdapter : global::eXPorter2DataSets.TableAdapterBase {
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override string[] CommandTexts() {
+            return new string[] {
+                    "SELECT  FROM dbo.[ViewLPsAvailViaGroup]"};
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
+            MapTable(adapter, "ViewLPsAvailViaGroup", new string[] {
+                        });
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Fill, true)]
+        public virtual int Fill(global::eXPorter2DataSets.dsViewLP.ViewLPsAvailViaGroupDataTable dataTable) {
+            return this.FillBy(0, dataTable, new string[0]);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, true)]
+        public virtual global::eXPorter2DataSets.dsViewLP.ViewLPsAvailViaGroupDataTable GetData() {
+            global::eXPorter2DataSets.dsViewLP.ViewLPsAvailViaGroupDataTable dataTable = new global::eXPorter2DataSets.dsViewLP.ViewLPsAvailViaGroupDataTable();
+            this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+    }
+    
+    /// <summary>
+    ///Represents the connection and commands used to retrieve and save data.
+    ///</summary>
+    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
+    [global::System.ComponentModel.ToolboxItem(true)]
+    [global::System.ComponentModel.DataObjectAttribute(true)]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+    public partial class LPDetailsTableAdapter : global::eXPorter2DataSets.TableAdapterBase {
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override string[] CommandTexts() {
+            return new string[] {
+                    "SELECT  FROM dbo.[LPDetails]"};
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
+            MapTable(adapter, "LPDetails", new string[] {
+                        });
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Fill, true)]
+        public virtual int Fill(global::eXPorter2DataSets.dsViewLP.LPDetailsDataTable dataTable) {
+            return this.FillBy(0, dataTable, new string[0]);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, true)]
+        public virtual global::eXPorter2DataSets.dsViewLP.LPDetailsDataTable GetData() {
+            global::eXPorter2DataSets.dsViewLP.LPDetailsDataTable dataTable = new global::eXPorter2DataSets.dsViewLP.LPDetailsDataTable();
+            this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+    }
+    
+    /// <summary>
+    ///Represents the connection and commands used to retrieve and save data.
+    ///</summary>
+    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
+    [global::System.ComponentModel.ToolboxItem(true)]
+    [global::System.ComponentModel.DataObjectAttribute(true)]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+    public partial class ScheduleInstancesTableAdapter : global::eXPorter2DataSets.TableAdapterBase {
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override string[] CommandTexts() {
+            return new string[] {
+                    "SELECT  FROM dbo.[ScheduleInstances]"};
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
+            MapTable(adapter, "ScheduleInstances", new string[] {
+                        });
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Fill, true)]
+        public virtual int Fill(global::eXPorter2DataSets.dsViewLP.ScheduleInstancesDataTable dataTable) {
+            return this.FillBy(0, dataTable, new string[0]);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, true)]
+        public virtual global::eXPorter2DataSets.dsViewLP.ScheduleInstancesDataTable GetData() {
+            global::eXPorter2DataSets.dsViewLP.ScheduleInstancesDataTable dataTable = new global::eXPorter2DataSets.dsViewLP.ScheduleInstancesDataTable();
+            this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+    }
+    
+    /// <summary>
+    ///Represents the connection and commands used to retrieve and save data.
+    ///</summary>
+    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
+    [global::System.ComponentModel.ToolboxItem(true)]
+    [global::System.ComponentModel.DataObjectAttribute(true)]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+    public partial class SchedulesUsingEPTableAdapter : global::eXPorter2DataSets.TableAdapterBase {
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override string[] CommandTexts() {
+            return new string[] {
+                    "SELECT  FROM dbo.[SchedulesUsingEP]"};
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
+            MapTable(adapter, "SchedulesUsingEP", new string[] {
+                        });
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Fill, true)]
+        public virtual int Fill(global::eXPorter2DataSets.dsViewLP.SchedulesUsingEPDataTable dataTable) {
+            return this.FillBy(0, dataTable, new string[0]);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, true)]
+        public virtual global::eXPorter2DataSets.dsViewLP.SchedulesUsingEPDataTable GetData() {
+            global::eXPorter2DataSets.dsViewLP.SchedulesUsingEPDataTable dataTable = new global::eXPorter2DataSets.dsViewLP.SchedulesUsingEPDataTable();
+            this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+    }
+    
+    /// <summary>
+    ///Represents the connection and commands used to retrieve and save data.
+    ///</summary>
+    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
+    [global::System.ComponentModel.ToolboxItem(true)]
+    [global::System.ComponentModel.DataObjectAttribute(true)]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+    public partial class DEP_EP_LPScheduleTableAdapter : global::eXPorter2DataSets.TableAdapterBase {
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override string[] CommandTexts() {
+            return new string[] {
+                    "SELECT  FROM dbo.[DEP_EP_LPSchedule]"};
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
+            MapTable(adapter, "DEP_EP_LPSchedule", new string[] {
+                        });
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Fill, true)]
+        public virtual int Fill(global::eXPorter2DataSets.dsViewLP.DEP_EP_LPScheduleDataTable dataTable) {
+            return this.FillBy(0, dataTable, new string[0]);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, true)]
+        public virtual global::eXPorter2DataSets.dsViewLP.DEP_EP_LPScheduleDataTable GetData() {
+            global::eXPorter2DataSets.dsViewLP.DEP_EP_LPScheduleDataTable dataTable = new global::eXPorter2DataSets.dsViewLP.DEP_EP_LPScheduleDataTable();
+            this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+    }
+}
+
+#pragma warning restore 1591
