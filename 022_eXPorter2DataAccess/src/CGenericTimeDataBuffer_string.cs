@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading;
 using eXPorter2DataSets;
 using eXPorter2Utils;
-using TallaBex.eXPorter2.Utils;
 
 namespace eXPorter2DataAccess
 {

@@ -1,6 +1,5 @@
 using eXPorter2DataSets;
 using eXPorter2Utils;
-using TallaBex.eXPorter2.Utils;
 
 namespace eXPorter2DataAccess
 {

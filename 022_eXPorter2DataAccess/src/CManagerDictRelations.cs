@@ -6,7 +6,6 @@ using System.Transactions;
 using eXPorter2Utils;
 using System.Threading;
 using eXPorter2DataSets;
-using TallaBex.eXPorter2.Utils;
 using eXPorter2Common;
 
 namespace eXPorter2DataAccess

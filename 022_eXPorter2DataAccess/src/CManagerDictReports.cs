@@ -3,7 +3,6 @@ using System.Transactions;
 using System.Threading;
 using eXPorter2DataSets;
 using eXPorter2Utils;
-using TallaBex.eXPorter2.Utils;
 using eXPorter2Common;
 
 namespace eXPorter2DataAccess

@@ -1,4 +1,3 @@
-using eXPorter2DataAccess.DataSources;
 using eXPorter2DataSets;
 using eXPorter2DataSets.ds1TableAdapters;
 using System.Threading;

@@ -4,7 +4,6 @@ using System.Data;
 using System.Threading;
 using eXPorter2DataSets;
 using eXPorter2Utils;
-using TallaBex.eXPorter2.Utils;
 using eXPorter2Common;
 
 namespace eXPorter2DataAccess

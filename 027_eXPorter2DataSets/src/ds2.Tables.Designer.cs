@@ -872,6 +872,10 @@ namespace eXPorter2DataSets {
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
         public partial class OwnershipDictDataTable : global::System.Data.TypedTableBase<OwnershipDictRow> {
             
+            private global::System.Data.DataColumn columnDictName;
+            
+            private global::System.Data.DataColumn columnUserName;
+            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public OwnershipDictDataTable() {
                 this.TableName = "OwnershipDict";
@@ -903,6 +907,20 @@ namespace eXPorter2DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn DictNameColumn {
+                get {
+                    return this.columnDictName;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn UserNameColumn {
+                get {
+                    return this.columnUserName;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
                 get {
@@ -923,6 +941,12 @@ namespace eXPorter2DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public OwnershipDictRow FindByDictName(string DictName) {
+                return ((OwnershipDictRow)(this.Rows.Find(new object[] {
+                            DictName})));
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 OwnershipDictDataTable cln = ((OwnershipDictDataTable)(base.Clone()));
                 cln.InitVars();
@@ -936,10 +960,20 @@ namespace eXPorter2DataSets {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
+                this.columnDictName = base.Columns["DictName"];
+                this.columnUserName = base.Columns["UserName"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
+                this.columnDictName = new global::System.Data.DataColumn("DictName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnDictName);
+                this.columnUserName = new global::System.Data.DataColumn("UserName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnUserName);
+                this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
+                                this.columnDictName}, true));
+                this.columnDictName.AllowDBNull = false;
+                this.columnDictName.Unique = true;
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -976,6 +1010,56 @@ namespace eXPorter2DataSets {
                     base(rb) {
                 this.tableOwnershipDict = ((OwnershipDictDataTable)(this.Table));
             }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string DictName {
+                get {
+                    try {
+                        return ((string)(this[this.tableOwnershipDict.DictNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'DictName\' in table \'OwnershipDict\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableOwnershipDict.DictNameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string UserName {
+                get {
+                    try {
+                        return ((string)(this[this.tableOwnershipDict.UserNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'UserName\' in table \'OwnershipDict\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableOwnershipDict.UserNameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsDictNameNull() {
+                return this.IsNull(this.tableOwnershipDict.DictNameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetDictNameNull() {
+                this[this.tableOwnershipDict.DictNameColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsUserNameNull() {
+                return this.IsNull(this.tableOwnershipDict.UserNameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetUserNameNull() {
+                this[this.tableOwnershipDict.UserNameColumn] = global::System.Convert.DBNull;
+            }
         }
         
         /// <summary>
@@ -984,6 +1068,10 @@ namespace eXPorter2DataSets {
         [global::System.Serializable()]
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
         public partial class OwnershipEPDataTable : global::System.Data.TypedTableBase<OwnershipEPRow> {
+            
+            private global::System.Data.DataColumn columnIDReport;
+            
+            private global::System.Data.DataColumn columnUserName;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public OwnershipEPDataTable() {
@@ -1016,6 +1104,20 @@ namespace eXPorter2DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IDReportColumn {
+                get {
+                    return this.columnIDReport;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn UserNameColumn {
+                get {
+                    return this.columnUserName;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
                 get {
@@ -1036,6 +1138,12 @@ namespace eXPorter2DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public OwnershipEPRow FindByIDReport(int IDReport) {
+                return ((OwnershipEPRow)(this.Rows.Find(new object[] {
+                            IDReport})));
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 OwnershipEPDataTable cln = ((OwnershipEPDataTable)(base.Clone()));
                 cln.InitVars();
@@ -1049,10 +1157,20 @@ namespace eXPorter2DataSets {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
+                this.columnIDReport = base.Columns["IDReport"];
+                this.columnUserName = base.Columns["UserName"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
+                this.columnIDReport = new global::System.Data.DataColumn("IDReport", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIDReport);
+                this.columnUserName = new global::System.Data.DataColumn("UserName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnUserName);
+                this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
+                                this.columnIDReport}, true));
+                this.columnIDReport.AllowDBNull = false;
+                this.columnIDReport.Unique = true;
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1089,6 +1207,56 @@ namespace eXPorter2DataSets {
                     base(rb) {
                 this.tableOwnershipEP = ((OwnershipEPDataTable)(this.Table));
             }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public int IDReport {
+                get {
+                    try {
+                        return ((int)(this[this.tableOwnershipEP.IDReportColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'IDReport\' in table \'OwnershipEP\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableOwnershipEP.IDReportColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string UserName {
+                get {
+                    try {
+                        return ((string)(this[this.tableOwnershipEP.UserNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'UserName\' in table \'OwnershipEP\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableOwnershipEP.UserNameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsIDReportNull() {
+                return this.IsNull(this.tableOwnershipEP.IDReportColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetIDReportNull() {
+                this[this.tableOwnershipEP.IDReportColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsUserNameNull() {
+                return this.IsNull(this.tableOwnershipEP.UserNameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetUserNameNull() {
+                this[this.tableOwnershipEP.UserNameColumn] = global::System.Convert.DBNull;
+            }
         }
         
         /// <summary>
@@ -1097,6 +1265,10 @@ namespace eXPorter2DataSets {
         [global::System.Serializable()]
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
         public partial class OwnershipLPDataTable : global::System.Data.TypedTableBase<OwnershipLPRow> {
+            
+            private global::System.Data.DataColumn columnLPName;
+            
+            private global::System.Data.DataColumn columnUserName;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public OwnershipLPDataTable() {
@@ -1129,6 +1301,20 @@ namespace eXPorter2DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn LPNameColumn {
+                get {
+                    return this.columnLPName;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn UserNameColumn {
+                get {
+                    return this.columnUserName;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
                 get {
@@ -1149,6 +1335,12 @@ namespace eXPorter2DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public OwnershipLPRow FindByLPName(string LPName) {
+                return ((OwnershipLPRow)(this.Rows.Find(new object[] {
+                            LPName})));
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 OwnershipLPDataTable cln = ((OwnershipLPDataTable)(base.Clone()));
                 cln.InitVars();
@@ -1162,10 +1354,20 @@ namespace eXPorter2DataSets {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
+                this.columnLPName = base.Columns["LPName"];
+                this.columnUserName = base.Columns["UserName"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
+                this.columnLPName = new global::System.Data.DataColumn("LPName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnLPName);
+                this.columnUserName = new global::System.Data.DataColumn("UserName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnUserName);
+                this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
+                                this.columnLPName}, true));
+                this.columnLPName.AllowDBNull = false;
+                this.columnLPName.Unique = true;
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1202,6 +1404,56 @@ namespace eXPorter2DataSets {
                     base(rb) {
                 this.tableOwnershipLP = ((OwnershipLPDataTable)(this.Table));
             }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string LPName {
+                get {
+                    try {
+                        return ((string)(this[this.tableOwnershipLP.LPNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'LPName\' in table \'OwnershipLP\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableOwnershipLP.LPNameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string UserName {
+                get {
+                    try {
+                        return ((string)(this[this.tableOwnershipLP.UserNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'UserName\' in table \'OwnershipLP\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableOwnershipLP.UserNameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsLPNameNull() {
+                return this.IsNull(this.tableOwnershipLP.LPNameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetLPNameNull() {
+                this[this.tableOwnershipLP.LPNameColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsUserNameNull() {
+                return this.IsNull(this.tableOwnershipLP.UserNameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetUserNameNull() {
+                this[this.tableOwnershipLP.UserNameColumn] = global::System.Convert.DBNull;
+            }
         }
         
         /// <summary>
@@ -1210,6 +1462,20 @@ namespace eXPorter2DataSets {
         [global::System.Serializable()]
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
         public partial class SMSViaEmailSettingsDataTable : global::System.Data.TypedTableBase<SMSViaEmailSettingsRow> {
+            
+            private global::System.Data.DataColumn columnAddressFrom;
+            
+            private global::System.Data.DataColumn columnSmtpAddress;
+            
+            private global::System.Data.DataColumn columnSmtpUsername;
+            
+            private global::System.Data.DataColumn columnSmtpPassword;
+            
+            private global::System.Data.DataColumn columnPort;
+            
+            private global::System.Data.DataColumn columnSSL;
+            
+            private global::System.Data.DataColumn columnAddressSuffix;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public SMSViaEmailSettingsDataTable() {
@@ -1239,6 +1505,55 @@ namespace eXPorter2DataSets {
             protected SMSViaEmailSettingsDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn AddressFromColumn {
+                get {
+                    return this.columnAddressFrom;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn SmtpAddressColumn {
+                get {
+                    return this.columnSmtpAddress;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn SmtpUsernameColumn {
+                get {
+                    return this.columnSmtpUsername;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn SmtpPasswordColumn {
+                get {
+                    return this.columnSmtpPassword;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn PortColumn {
+                get {
+                    return this.columnPort;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn SSLColumn {
+                get {
+                    return this.columnSSL;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn AddressSuffixColumn {
+                get {
+                    return this.columnAddressSuffix;
+                }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1275,10 +1590,31 @@ namespace eXPorter2DataSets {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
+                this.columnAddressFrom = base.Columns["AddressFrom"];
+                this.columnSmtpAddress = base.Columns["SmtpAddress"];
+                this.columnSmtpUsername = base.Columns["SmtpUsername"];
+                this.columnSmtpPassword = base.Columns["SmtpPassword"];
+                this.columnPort = base.Columns["Port"];
+                this.columnSSL = base.Columns["SSL"];
+                this.columnAddressSuffix = base.Columns["AddressSuffix"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
+                this.columnAddressFrom = new global::System.Data.DataColumn("AddressFrom", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnAddressFrom);
+                this.columnSmtpAddress = new global::System.Data.DataColumn("SmtpAddress", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnSmtpAddress);
+                this.columnSmtpUsername = new global::System.Data.DataColumn("SmtpUsername", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnSmtpUsername);
+                this.columnSmtpPassword = new global::System.Data.DataColumn("SmtpPassword", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnSmtpPassword);
+                this.columnPort = new global::System.Data.DataColumn("Port", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnPort);
+                this.columnSSL = new global::System.Data.DataColumn("SSL", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnSSL);
+                this.columnAddressSuffix = new global::System.Data.DataColumn("AddressSuffix", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnAddressSuffix);
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1314,6 +1650,181 @@ namespace eXPorter2DataSets {
             internal SMSViaEmailSettingsRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableSMSViaEmailSettings = ((SMSViaEmailSettingsDataTable)(this.Table));
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string AddressFrom {
+                get {
+                    try {
+                        return ((string)(this[this.tableSMSViaEmailSettings.AddressFromColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'AddressFrom\' in table \'SMSViaEmailSettings\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableSMSViaEmailSettings.AddressFromColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string SmtpAddress {
+                get {
+                    try {
+                        return ((string)(this[this.tableSMSViaEmailSettings.SmtpAddressColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'SmtpAddress\' in table \'SMSViaEmailSettings\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableSMSViaEmailSettings.SmtpAddressColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string SmtpUsername {
+                get {
+                    try {
+                        return ((string)(this[this.tableSMSViaEmailSettings.SmtpUsernameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'SmtpUsername\' in table \'SMSViaEmailSettings\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableSMSViaEmailSettings.SmtpUsernameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string SmtpPassword {
+                get {
+                    try {
+                        return ((string)(this[this.tableSMSViaEmailSettings.SmtpPasswordColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'SmtpPassword\' in table \'SMSViaEmailSettings\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableSMSViaEmailSettings.SmtpPasswordColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public int Port {
+                get {
+                    try {
+                        return ((int)(this[this.tableSMSViaEmailSettings.PortColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'Port\' in table \'SMSViaEmailSettings\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableSMSViaEmailSettings.PortColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool SSL {
+                get {
+                    try {
+                        return ((bool)(this[this.tableSMSViaEmailSettings.SSLColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'SSL\' in table \'SMSViaEmailSettings\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableSMSViaEmailSettings.SSLColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string AddressSuffix {
+                get {
+                    try {
+                        return ((string)(this[this.tableSMSViaEmailSettings.AddressSuffixColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'AddressSuffix\' in table \'SMSViaEmailSettings\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableSMSViaEmailSettings.AddressSuffixColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsAddressFromNull() {
+                return this.IsNull(this.tableSMSViaEmailSettings.AddressFromColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetAddressFromNull() {
+                this[this.tableSMSViaEmailSettings.AddressFromColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsSmtpAddressNull() {
+                return this.IsNull(this.tableSMSViaEmailSettings.SmtpAddressColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetSmtpAddressNull() {
+                this[this.tableSMSViaEmailSettings.SmtpAddressColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsSmtpUsernameNull() {
+                return this.IsNull(this.tableSMSViaEmailSettings.SmtpUsernameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetSmtpUsernameNull() {
+                this[this.tableSMSViaEmailSettings.SmtpUsernameColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsSmtpPasswordNull() {
+                return this.IsNull(this.tableSMSViaEmailSettings.SmtpPasswordColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetSmtpPasswordNull() {
+                this[this.tableSMSViaEmailSettings.SmtpPasswordColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsPortNull() {
+                return this.IsNull(this.tableSMSViaEmailSettings.PortColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetPortNull() {
+                this[this.tableSMSViaEmailSettings.PortColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsSSLNull() {
+                return this.IsNull(this.tableSMSViaEmailSettings.SSLColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetSSLNull() {
+                this[this.tableSMSViaEmailSettings.SSLColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsAddressSuffixNull() {
+                return this.IsNull(this.tableSMSViaEmailSettings.AddressSuffixColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetAddressSuffixNull() {
+                this[this.tableSMSViaEmailSettings.AddressSuffixColumn] = global::System.Convert.DBNull;
             }
         }
         
@@ -1674,6 +2185,12 @@ namespace eXPorter2DataSets {
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
         public partial class UserDashDataTable : global::System.Data.TypedTableBase<UserDashRow> {
             
+            private global::System.Data.DataColumn columnUserName;
+            
+            private global::System.Data.DataColumn columnDashboardName;
+            
+            private global::System.Data.DataColumn columnDateAssigned;
+            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public UserDashDataTable() {
                 this.TableName = "UserDash";
@@ -1705,6 +2222,27 @@ namespace eXPorter2DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn UserNameColumn {
+                get {
+                    return this.columnUserName;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn DashboardNameColumn {
+                get {
+                    return this.columnDashboardName;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn DateAssignedColumn {
+                get {
+                    return this.columnDateAssigned;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
                 get {
@@ -1725,6 +2263,13 @@ namespace eXPorter2DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public UserDashRow FindByUserNameDashboardName(string UserName, string DashboardName) {
+                return ((UserDashRow)(this.Rows.Find(new object[] {
+                            UserName,
+                            DashboardName})));
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 UserDashDataTable cln = ((UserDashDataTable)(base.Clone()));
                 cln.InitVars();
@@ -1738,10 +2283,24 @@ namespace eXPorter2DataSets {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
+                this.columnUserName = base.Columns["UserName"];
+                this.columnDashboardName = base.Columns["DashboardName"];
+                this.columnDateAssigned = base.Columns["DateAssigned"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
+                this.columnUserName = new global::System.Data.DataColumn("UserName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnUserName);
+                this.columnDashboardName = new global::System.Data.DataColumn("DashboardName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnDashboardName);
+                this.columnDateAssigned = new global::System.Data.DataColumn("DateAssigned", typeof(System.DateTime), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnDateAssigned);
+                this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
+                                this.columnUserName,
+                                this.columnDashboardName}, true));
+                this.columnUserName.AllowDBNull = false;
+                this.columnDashboardName.AllowDBNull = false;
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1778,6 +2337,81 @@ namespace eXPorter2DataSets {
                     base(rb) {
                 this.tableUserDash = ((UserDashDataTable)(this.Table));
             }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string UserName {
+                get {
+                    try {
+                        return ((string)(this[this.tableUserDash.UserNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'UserName\' in table \'UserDash\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableUserDash.UserNameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string DashboardName {
+                get {
+                    try {
+                        return ((string)(this[this.tableUserDash.DashboardNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'DashboardName\' in table \'UserDash\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableUserDash.DashboardNameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public System.DateTime DateAssigned {
+                get {
+                    try {
+                        return ((System.DateTime)(this[this.tableUserDash.DateAssignedColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'DateAssigned\' in table \'UserDash\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableUserDash.DateAssignedColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsUserNameNull() {
+                return this.IsNull(this.tableUserDash.UserNameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetUserNameNull() {
+                this[this.tableUserDash.UserNameColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsDashboardNameNull() {
+                return this.IsNull(this.tableUserDash.DashboardNameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetDashboardNameNull() {
+                this[this.tableUserDash.DashboardNameColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsDateAssignedNull() {
+                return this.IsNull(this.tableUserDash.DateAssignedColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetDateAssignedNull() {
+                this[this.tableUserDash.DateAssignedColumn] = global::System.Convert.DBNull;
+            }
         }
         
         /// <summary>
@@ -1786,6 +2420,12 @@ namespace eXPorter2DataSets {
         [global::System.Serializable()]
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
         public partial class UserDictDataTable : global::System.Data.TypedTableBase<UserDictRow> {
+            
+            private global::System.Data.DataColumn columnUserName;
+            
+            private global::System.Data.DataColumn columnDictName;
+            
+            private global::System.Data.DataColumn columnDateAssigned;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public UserDictDataTable() {
@@ -1818,6 +2458,27 @@ namespace eXPorter2DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn UserNameColumn {
+                get {
+                    return this.columnUserName;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn DictNameColumn {
+                get {
+                    return this.columnDictName;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn DateAssignedColumn {
+                get {
+                    return this.columnDateAssigned;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
                 get {
@@ -1838,6 +2499,13 @@ namespace eXPorter2DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public UserDictRow FindByUserNameDictName(string UserName, string DictName) {
+                return ((UserDictRow)(this.Rows.Find(new object[] {
+                            UserName,
+                            DictName})));
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 UserDictDataTable cln = ((UserDictDataTable)(base.Clone()));
                 cln.InitVars();
@@ -1851,10 +2519,24 @@ namespace eXPorter2DataSets {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
+                this.columnUserName = base.Columns["UserName"];
+                this.columnDictName = base.Columns["DictName"];
+                this.columnDateAssigned = base.Columns["DateAssigned"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
+                this.columnUserName = new global::System.Data.DataColumn("UserName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnUserName);
+                this.columnDictName = new global::System.Data.DataColumn("DictName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnDictName);
+                this.columnDateAssigned = new global::System.Data.DataColumn("DateAssigned", typeof(System.DateTime), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnDateAssigned);
+                this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
+                                this.columnUserName,
+                                this.columnDictName}, true));
+                this.columnUserName.AllowDBNull = false;
+                this.columnDictName.AllowDBNull = false;
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1890,6 +2572,81 @@ namespace eXPorter2DataSets {
             internal UserDictRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableUserDict = ((UserDictDataTable)(this.Table));
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string UserName {
+                get {
+                    try {
+                        return ((string)(this[this.tableUserDict.UserNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'UserName\' in table \'UserDict\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableUserDict.UserNameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string DictName {
+                get {
+                    try {
+                        return ((string)(this[this.tableUserDict.DictNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'DictName\' in table \'UserDict\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableUserDict.DictNameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public System.DateTime DateAssigned {
+                get {
+                    try {
+                        return ((System.DateTime)(this[this.tableUserDict.DateAssignedColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'DateAssigned\' in table \'UserDict\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableUserDict.DateAssignedColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsUserNameNull() {
+                return this.IsNull(this.tableUserDict.UserNameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetUserNameNull() {
+                this[this.tableUserDict.UserNameColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsDictNameNull() {
+                return this.IsNull(this.tableUserDict.DictNameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetDictNameNull() {
+                this[this.tableUserDict.DictNameColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsDateAssignedNull() {
+                return this.IsNull(this.tableUserDict.DateAssignedColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetDateAssignedNull() {
+                this[this.tableUserDict.DateAssignedColumn] = global::System.Convert.DBNull;
             }
         }
         

@@ -223,6 +223,116 @@ namespace eXPorter2DataSets {
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
         public partial class ViewUsersDataTable : global::System.Data.TypedTableBase<ViewUsersRow> {
             
+            private global::System.Data.DataColumn columnUserName;
+            
+            private global::System.Data.DataColumn columnPassword;
+            
+            private global::System.Data.DataColumn columnFullName;
+            
+            private global::System.Data.DataColumn columnEmail;
+            
+            private global::System.Data.DataColumn columnIsAdmin;
+            
+            private global::System.Data.DataColumn columnIsDesigner;
+            
+            private global::System.Data.DataColumn columnIsNonDesigner;
+            
+            private global::System.Data.DataColumn columnIsDashDesigner;
+            
+            private global::System.Data.DataColumn columnIsDashUser;
+            
+            private global::System.Data.DataColumn columnUsergroupName;
+            
+            private global::System.Data.DataColumn columnLastRole;
+            
+            private global::System.Data.DataColumn columnLang;
+            
+            private global::System.Data.DataColumn columnDefWorkbook;
+            
+            private global::System.Data.DataColumn columnDefSheet;
+            
+            private global::System.Data.DataColumn columnPreviewRecCount;
+            
+            private global::System.Data.DataColumn columnUserType;
+            
+            private global::System.Data.DataColumn columnRuntimeVarListLimit;
+            
+            private global::System.Data.DataColumn columnDashboardNameDef;
+            
+            private global::System.Data.DataColumn columnAllowModifySQL;
+            
+            private global::System.Data.DataColumn columnAllowInteractiveFileCopy;
+            
+            private global::System.Data.DataColumn columnSMSAddress;
+            
+            private global::System.Data.DataColumn columnCSSName;
+            
+            private global::System.Data.DataColumn columnPagesizeEPs;
+            
+            private global::System.Data.DataColumn columnPagesizeLPs;
+            
+            private global::System.Data.DataColumn columnPagesizeOutputs;
+            
+            private global::System.Data.DataColumn columnShowColDictName;
+            
+            private global::System.Data.DataColumn columnShowColRunVar;
+            
+            private global::System.Data.DataColumn columnShowColEPType;
+            
+            private global::System.Data.DataColumn columnShowColLPType;
+            
+            private global::System.Data.DataColumn columnShowColSize;
+            
+            private global::System.Data.DataColumn columnShowColType;
+            
+            private global::System.Data.DataColumn columnShowColDateMod;
+            
+            private global::System.Data.DataColumn columnShowColEPLastRun;
+            
+            private global::System.Data.DataColumn columnShowColLPLastRun;
+            
+            private global::System.Data.DataColumn columnActive;
+            
+            private global::System.Data.DataColumn columnReplaceNullColumnsDef;
+            
+            private global::System.Data.DataColumn columnTrimColumnsDef;
+            
+            private global::System.Data.DataColumn columnCriteriasCIDef;
+            
+            private global::System.Data.DataColumn columnTrimCriteriasDef;
+            
+            private global::System.Data.DataColumn columnIsDrillDesigner;
+            
+            private global::System.Data.DataColumn columnIsDrillUser;
+            
+            private global::System.Data.DataColumn columnCountAllRowsInPreview;
+            
+            private global::System.Data.DataColumn columnDisplayDemoDashboards;
+            
+            private global::System.Data.DataColumn columnDisplayDemoDrilldowns;
+            
+            private global::System.Data.DataColumn columnIsKpiDesigner;
+            
+            private global::System.Data.DataColumn columnIsKpiUser;
+            
+            private global::System.Data.DataColumn columnIsProDesigner;
+            
+            private global::System.Data.DataColumn columnIsProUser;
+            
+            private global::System.Data.DataColumn columnDisplayDemoKpis;
+            
+            private global::System.Data.DataColumn columnARTRole;
+            
+            private global::System.Data.DataColumn columnARTUserType;
+            
+            private global::System.Data.DataColumn columnARTReportRole;
+            
+            private global::System.Data.DataColumn columnARTDashboardUserType;
+            
+            private global::System.Data.DataColumn columnARTDrilldownUserType;
+            
+            private global::System.Data.DataColumn columnARTScorecardUserType;
+            
             private global::System.Data.DataColumn columnARTProUserType;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -253,6 +363,391 @@ namespace eXPorter2DataSets {
             protected ViewUsersDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn UserNameColumn {
+                get {
+                    return this.columnUserName;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn PasswordColumn {
+                get {
+                    return this.columnPassword;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn FullNameColumn {
+                get {
+                    return this.columnFullName;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn EmailColumn {
+                get {
+                    return this.columnEmail;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IsAdminColumn {
+                get {
+                    return this.columnIsAdmin;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IsDesignerColumn {
+                get {
+                    return this.columnIsDesigner;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IsNonDesignerColumn {
+                get {
+                    return this.columnIsNonDesigner;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IsDashDesignerColumn {
+                get {
+                    return this.columnIsDashDesigner;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IsDashUserColumn {
+                get {
+                    return this.columnIsDashUser;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn UsergroupNameColumn {
+                get {
+                    return this.columnUsergroupName;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn LastRoleColumn {
+                get {
+                    return this.columnLastRole;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn LangColumn {
+                get {
+                    return this.columnLang;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn DefWorkbookColumn {
+                get {
+                    return this.columnDefWorkbook;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn DefSheetColumn {
+                get {
+                    return this.columnDefSheet;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn PreviewRecCountColumn {
+                get {
+                    return this.columnPreviewRecCount;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn UserTypeColumn {
+                get {
+                    return this.columnUserType;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn RuntimeVarListLimitColumn {
+                get {
+                    return this.columnRuntimeVarListLimit;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn DashboardNameDefColumn {
+                get {
+                    return this.columnDashboardNameDef;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn AllowModifySQLColumn {
+                get {
+                    return this.columnAllowModifySQL;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn AllowInteractiveFileCopyColumn {
+                get {
+                    return this.columnAllowInteractiveFileCopy;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn SMSAddressColumn {
+                get {
+                    return this.columnSMSAddress;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn CSSNameColumn {
+                get {
+                    return this.columnCSSName;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn PagesizeEPsColumn {
+                get {
+                    return this.columnPagesizeEPs;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn PagesizeLPsColumn {
+                get {
+                    return this.columnPagesizeLPs;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn PagesizeOutputsColumn {
+                get {
+                    return this.columnPagesizeOutputs;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ShowColDictNameColumn {
+                get {
+                    return this.columnShowColDictName;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ShowColRunVarColumn {
+                get {
+                    return this.columnShowColRunVar;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ShowColEPTypeColumn {
+                get {
+                    return this.columnShowColEPType;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ShowColLPTypeColumn {
+                get {
+                    return this.columnShowColLPType;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ShowColSizeColumn {
+                get {
+                    return this.columnShowColSize;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ShowColTypeColumn {
+                get {
+                    return this.columnShowColType;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ShowColDateModColumn {
+                get {
+                    return this.columnShowColDateMod;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ShowColEPLastRunColumn {
+                get {
+                    return this.columnShowColEPLastRun;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ShowColLPLastRunColumn {
+                get {
+                    return this.columnShowColLPLastRun;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ActiveColumn {
+                get {
+                    return this.columnActive;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ReplaceNullColumnsDefColumn {
+                get {
+                    return this.columnReplaceNullColumnsDef;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn TrimColumnsDefColumn {
+                get {
+                    return this.columnTrimColumnsDef;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn CriteriasCIDefColumn {
+                get {
+                    return this.columnCriteriasCIDef;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn TrimCriteriasDefColumn {
+                get {
+                    return this.columnTrimCriteriasDef;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IsDrillDesignerColumn {
+                get {
+                    return this.columnIsDrillDesigner;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IsDrillUserColumn {
+                get {
+                    return this.columnIsDrillUser;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn CountAllRowsInPreviewColumn {
+                get {
+                    return this.columnCountAllRowsInPreview;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn DisplayDemoDashboardsColumn {
+                get {
+                    return this.columnDisplayDemoDashboards;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn DisplayDemoDrilldownsColumn {
+                get {
+                    return this.columnDisplayDemoDrilldowns;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IsKpiDesignerColumn {
+                get {
+                    return this.columnIsKpiDesigner;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IsKpiUserColumn {
+                get {
+                    return this.columnIsKpiUser;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IsProDesignerColumn {
+                get {
+                    return this.columnIsProDesigner;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IsProUserColumn {
+                get {
+                    return this.columnIsProUser;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn DisplayDemoKpisColumn {
+                get {
+                    return this.columnDisplayDemoKpis;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ARTRoleColumn {
+                get {
+                    return this.columnARTRole;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ARTUserTypeColumn {
+                get {
+                    return this.columnARTUserType;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ARTReportRoleColumn {
+                get {
+                    return this.columnARTReportRole;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ARTDashboardUserTypeColumn {
+                get {
+                    return this.columnARTDashboardUserType;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ARTDrilldownUserTypeColumn {
+                get {
+                    return this.columnARTDrilldownUserType;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ARTScorecardUserTypeColumn {
+                get {
+                    return this.columnARTScorecardUserType;
+                }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -296,11 +791,176 @@ namespace eXPorter2DataSets {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
+                this.columnUserName = base.Columns["UserName"];
+                this.columnPassword = base.Columns["Password"];
+                this.columnFullName = base.Columns["FullName"];
+                this.columnEmail = base.Columns["Email"];
+                this.columnIsAdmin = base.Columns["IsAdmin"];
+                this.columnIsDesigner = base.Columns["IsDesigner"];
+                this.columnIsNonDesigner = base.Columns["IsNonDesigner"];
+                this.columnIsDashDesigner = base.Columns["IsDashDesigner"];
+                this.columnIsDashUser = base.Columns["IsDashUser"];
+                this.columnUsergroupName = base.Columns["UsergroupName"];
+                this.columnLastRole = base.Columns["LastRole"];
+                this.columnLang = base.Columns["Lang"];
+                this.columnDefWorkbook = base.Columns["DefWorkbook"];
+                this.columnDefSheet = base.Columns["DefSheet"];
+                this.columnPreviewRecCount = base.Columns["PreviewRecCount"];
+                this.columnUserType = base.Columns["UserType"];
+                this.columnRuntimeVarListLimit = base.Columns["RuntimeVarListLimit"];
+                this.columnDashboardNameDef = base.Columns["DashboardNameDef"];
+                this.columnAllowModifySQL = base.Columns["AllowModifySQL"];
+                this.columnAllowInteractiveFileCopy = base.Columns["AllowInteractiveFileCopy"];
+                this.columnSMSAddress = base.Columns["SMSAddress"];
+                this.columnCSSName = base.Columns["CSSName"];
+                this.columnPagesizeEPs = base.Columns["PagesizeEPs"];
+                this.columnPagesizeLPs = base.Columns["PagesizeLPs"];
+                this.columnPagesizeOutputs = base.Columns["PagesizeOutputs"];
+                this.columnShowColDictName = base.Columns["ShowColDictName"];
+                this.columnShowColRunVar = base.Columns["ShowColRunVar"];
+                this.columnShowColEPType = base.Columns["ShowColEPType"];
+                this.columnShowColLPType = base.Columns["ShowColLPType"];
+                this.columnShowColSize = base.Columns["ShowColSize"];
+                this.columnShowColType = base.Columns["ShowColType"];
+                this.columnShowColDateMod = base.Columns["ShowColDateMod"];
+                this.columnShowColEPLastRun = base.Columns["ShowColEPLastRun"];
+                this.columnShowColLPLastRun = base.Columns["ShowColLPLastRun"];
+                this.columnActive = base.Columns["Active"];
+                this.columnReplaceNullColumnsDef = base.Columns["ReplaceNullColumnsDef"];
+                this.columnTrimColumnsDef = base.Columns["TrimColumnsDef"];
+                this.columnCriteriasCIDef = base.Columns["CriteriasCIDef"];
+                this.columnTrimCriteriasDef = base.Columns["TrimCriteriasDef"];
+                this.columnIsDrillDesigner = base.Columns["IsDrillDesigner"];
+                this.columnIsDrillUser = base.Columns["IsDrillUser"];
+                this.columnCountAllRowsInPreview = base.Columns["CountAllRowsInPreview"];
+                this.columnDisplayDemoDashboards = base.Columns["DisplayDemoDashboards"];
+                this.columnDisplayDemoDrilldowns = base.Columns["DisplayDemoDrilldowns"];
+                this.columnIsKpiDesigner = base.Columns["IsKpiDesigner"];
+                this.columnIsKpiUser = base.Columns["IsKpiUser"];
+                this.columnIsProDesigner = base.Columns["IsProDesigner"];
+                this.columnIsProUser = base.Columns["IsProUser"];
+                this.columnDisplayDemoKpis = base.Columns["DisplayDemoKpis"];
+                this.columnARTRole = base.Columns["ARTRole"];
+                this.columnARTUserType = base.Columns["ARTUserType"];
+                this.columnARTReportRole = base.Columns["ARTReportRole"];
+                this.columnARTDashboardUserType = base.Columns["ARTDashboardUserType"];
+                this.columnARTDrilldownUserType = base.Columns["ARTDrilldownUserType"];
+                this.columnARTScorecardUserType = base.Columns["ARTScorecardUserType"];
                 this.columnARTProUserType = base.Columns["ARTProUserType"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
+                this.columnUserName = new global::System.Data.DataColumn("UserName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnUserName);
+                this.columnPassword = new global::System.Data.DataColumn("Password", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnPassword);
+                this.columnFullName = new global::System.Data.DataColumn("FullName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnFullName);
+                this.columnEmail = new global::System.Data.DataColumn("Email", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnEmail);
+                this.columnIsAdmin = new global::System.Data.DataColumn("IsAdmin", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIsAdmin);
+                this.columnIsDesigner = new global::System.Data.DataColumn("IsDesigner", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIsDesigner);
+                this.columnIsNonDesigner = new global::System.Data.DataColumn("IsNonDesigner", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIsNonDesigner);
+                this.columnIsDashDesigner = new global::System.Data.DataColumn("IsDashDesigner", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIsDashDesigner);
+                this.columnIsDashUser = new global::System.Data.DataColumn("IsDashUser", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIsDashUser);
+                this.columnUsergroupName = new global::System.Data.DataColumn("UsergroupName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnUsergroupName);
+                this.columnLastRole = new global::System.Data.DataColumn("LastRole", typeof(byte), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnLastRole);
+                this.columnLang = new global::System.Data.DataColumn("Lang", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnLang);
+                this.columnDefWorkbook = new global::System.Data.DataColumn("DefWorkbook", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnDefWorkbook);
+                this.columnDefSheet = new global::System.Data.DataColumn("DefSheet", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnDefSheet);
+                this.columnPreviewRecCount = new global::System.Data.DataColumn("PreviewRecCount", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnPreviewRecCount);
+                this.columnUserType = new global::System.Data.DataColumn("UserType", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnUserType);
+                this.columnRuntimeVarListLimit = new global::System.Data.DataColumn("RuntimeVarListLimit", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnRuntimeVarListLimit);
+                this.columnDashboardNameDef = new global::System.Data.DataColumn("DashboardNameDef", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnDashboardNameDef);
+                this.columnAllowModifySQL = new global::System.Data.DataColumn("AllowModifySQL", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnAllowModifySQL);
+                this.columnAllowInteractiveFileCopy = new global::System.Data.DataColumn("AllowInteractiveFileCopy", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnAllowInteractiveFileCopy);
+                this.columnSMSAddress = new global::System.Data.DataColumn("SMSAddress", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnSMSAddress);
+                this.columnCSSName = new global::System.Data.DataColumn("CSSName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnCSSName);
+                this.columnPagesizeEPs = new global::System.Data.DataColumn("PagesizeEPs", typeof(short), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnPagesizeEPs);
+                this.columnPagesizeLPs = new global::System.Data.DataColumn("PagesizeLPs", typeof(short), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnPagesizeLPs);
+                this.columnPagesizeOutputs = new global::System.Data.DataColumn("PagesizeOutputs", typeof(short), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnPagesizeOutputs);
+                this.columnShowColDictName = new global::System.Data.DataColumn("ShowColDictName", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnShowColDictName);
+                this.columnShowColRunVar = new global::System.Data.DataColumn("ShowColRunVar", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnShowColRunVar);
+                this.columnShowColEPType = new global::System.Data.DataColumn("ShowColEPType", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnShowColEPType);
+                this.columnShowColLPType = new global::System.Data.DataColumn("ShowColLPType", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnShowColLPType);
+                this.columnShowColSize = new global::System.Data.DataColumn("ShowColSize", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnShowColSize);
+                this.columnShowColType = new global::System.Data.DataColumn("ShowColType", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnShowColType);
+                this.columnShowColDateMod = new global::System.Data.DataColumn("ShowColDateMod", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnShowColDateMod);
+                this.columnShowColEPLastRun = new global::System.Data.DataColumn("ShowColEPLastRun", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnShowColEPLastRun);
+                this.columnShowColLPLastRun = new global::System.Data.DataColumn("ShowColLPLastRun", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnShowColLPLastRun);
+                this.columnActive = new global::System.Data.DataColumn("Active", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnActive);
+                this.columnReplaceNullColumnsDef = new global::System.Data.DataColumn("ReplaceNullColumnsDef", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnReplaceNullColumnsDef);
+                this.columnTrimColumnsDef = new global::System.Data.DataColumn("TrimColumnsDef", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnTrimColumnsDef);
+                this.columnCriteriasCIDef = new global::System.Data.DataColumn("CriteriasCIDef", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnCriteriasCIDef);
+                this.columnTrimCriteriasDef = new global::System.Data.DataColumn("TrimCriteriasDef", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnTrimCriteriasDef);
+                this.columnIsDrillDesigner = new global::System.Data.DataColumn("IsDrillDesigner", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIsDrillDesigner);
+                this.columnIsDrillUser = new global::System.Data.DataColumn("IsDrillUser", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIsDrillUser);
+                this.columnCountAllRowsInPreview = new global::System.Data.DataColumn("CountAllRowsInPreview", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnCountAllRowsInPreview);
+                this.columnDisplayDemoDashboards = new global::System.Data.DataColumn("DisplayDemoDashboards", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnDisplayDemoDashboards);
+                this.columnDisplayDemoDrilldowns = new global::System.Data.DataColumn("DisplayDemoDrilldowns", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnDisplayDemoDrilldowns);
+                this.columnIsKpiDesigner = new global::System.Data.DataColumn("IsKpiDesigner", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIsKpiDesigner);
+                this.columnIsKpiUser = new global::System.Data.DataColumn("IsKpiUser", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIsKpiUser);
+                this.columnIsProDesigner = new global::System.Data.DataColumn("IsProDesigner", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIsProDesigner);
+                this.columnIsProUser = new global::System.Data.DataColumn("IsProUser", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIsProUser);
+                this.columnDisplayDemoKpis = new global::System.Data.DataColumn("DisplayDemoKpis", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnDisplayDemoKpis);
+                this.columnARTRole = new global::System.Data.DataColumn("ARTRole", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnARTRole);
+                this.columnARTUserType = new global::System.Data.DataColumn("ARTUserType", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnARTUserType);
+                this.columnARTReportRole = new global::System.Data.DataColumn("ARTReportRole", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnARTReportRole);
+                this.columnARTDashboardUserType = new global::System.Data.DataColumn("ARTDashboardUserType", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnARTDashboardUserType);
+                this.columnARTDrilldownUserType = new global::System.Data.DataColumn("ARTDrilldownUserType", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnARTDrilldownUserType);
+                this.columnARTScorecardUserType = new global::System.Data.DataColumn("ARTScorecardUserType", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnARTScorecardUserType);
                 this.columnARTProUserType = new global::System.Data.DataColumn("ARTProUserType", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnARTProUserType);
             }
@@ -334,6 +994,1396 @@ namespace eXPorter2DataSets {
             internal ViewUsersRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableViewUsers = ((ViewUsersDataTable)(this.Table));
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string UserName {
+                get {
+                    try {
+                        return ((string)(this[this.tableViewUsers.UserNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'UserName\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.UserNameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string Password {
+                get {
+                    try {
+                        return ((string)(this[this.tableViewUsers.PasswordColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'Password\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.PasswordColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string FullName {
+                get {
+                    try {
+                        return ((string)(this[this.tableViewUsers.FullNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'FullName\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.FullNameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string Email {
+                get {
+                    try {
+                        return ((string)(this[this.tableViewUsers.EmailColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'Email\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.EmailColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsAdmin {
+                get {
+                    try {
+                        return ((bool)(this[this.tableViewUsers.IsAdminColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'IsAdmin\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.IsAdminColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsDesigner {
+                get {
+                    try {
+                        return ((bool)(this[this.tableViewUsers.IsDesignerColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'IsDesigner\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.IsDesignerColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsNonDesigner {
+                get {
+                    try {
+                        return ((bool)(this[this.tableViewUsers.IsNonDesignerColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'IsNonDesigner\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.IsNonDesignerColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsDashDesigner {
+                get {
+                    try {
+                        return ((bool)(this[this.tableViewUsers.IsDashDesignerColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'IsDashDesigner\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.IsDashDesignerColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsDashUser {
+                get {
+                    try {
+                        return ((bool)(this[this.tableViewUsers.IsDashUserColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'IsDashUser\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.IsDashUserColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string UsergroupName {
+                get {
+                    try {
+                        return ((string)(this[this.tableViewUsers.UsergroupNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'UsergroupName\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.UsergroupNameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public byte LastRole {
+                get {
+                    try {
+                        return ((byte)(this[this.tableViewUsers.LastRoleColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'LastRole\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.LastRoleColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public int Lang {
+                get {
+                    try {
+                        return ((int)(this[this.tableViewUsers.LangColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'Lang\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.LangColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string DefWorkbook {
+                get {
+                    try {
+                        return ((string)(this[this.tableViewUsers.DefWorkbookColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'DefWorkbook\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.DefWorkbookColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string DefSheet {
+                get {
+                    try {
+                        return ((string)(this[this.tableViewUsers.DefSheetColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'DefSheet\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.DefSheetColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public int PreviewRecCount {
+                get {
+                    try {
+                        return ((int)(this[this.tableViewUsers.PreviewRecCountColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'PreviewRecCount\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.PreviewRecCountColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public int UserType {
+                get {
+                    try {
+                        return ((int)(this[this.tableViewUsers.UserTypeColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'UserType\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.UserTypeColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public int RuntimeVarListLimit {
+                get {
+                    try {
+                        return ((int)(this[this.tableViewUsers.RuntimeVarListLimitColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'RuntimeVarListLimit\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.RuntimeVarListLimitColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string DashboardNameDef {
+                get {
+                    try {
+                        return ((string)(this[this.tableViewUsers.DashboardNameDefColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'DashboardNameDef\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.DashboardNameDefColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool AllowModifySQL {
+                get {
+                    try {
+                        return ((bool)(this[this.tableViewUsers.AllowModifySQLColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'AllowModifySQL\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.AllowModifySQLColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool AllowInteractiveFileCopy {
+                get {
+                    try {
+                        return ((bool)(this[this.tableViewUsers.AllowInteractiveFileCopyColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'AllowInteractiveFileCopy\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.AllowInteractiveFileCopyColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string SMSAddress {
+                get {
+                    try {
+                        return ((string)(this[this.tableViewUsers.SMSAddressColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'SMSAddress\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.SMSAddressColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string CSSName {
+                get {
+                    try {
+                        return ((string)(this[this.tableViewUsers.CSSNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'CSSName\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.CSSNameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public short PagesizeEPs {
+                get {
+                    try {
+                        return ((short)(this[this.tableViewUsers.PagesizeEPsColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'PagesizeEPs\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.PagesizeEPsColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public short PagesizeLPs {
+                get {
+                    try {
+                        return ((short)(this[this.tableViewUsers.PagesizeLPsColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'PagesizeLPs\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.PagesizeLPsColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public short PagesizeOutputs {
+                get {
+                    try {
+                        return ((short)(this[this.tableViewUsers.PagesizeOutputsColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'PagesizeOutputs\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.PagesizeOutputsColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool ShowColDictName {
+                get {
+                    try {
+                        return ((bool)(this[this.tableViewUsers.ShowColDictNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'ShowColDictName\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.ShowColDictNameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool ShowColRunVar {
+                get {
+                    try {
+                        return ((bool)(this[this.tableViewUsers.ShowColRunVarColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'ShowColRunVar\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.ShowColRunVarColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool ShowColEPType {
+                get {
+                    try {
+                        return ((bool)(this[this.tableViewUsers.ShowColEPTypeColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'ShowColEPType\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.ShowColEPTypeColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool ShowColLPType {
+                get {
+                    try {
+                        return ((bool)(this[this.tableViewUsers.ShowColLPTypeColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'ShowColLPType\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.ShowColLPTypeColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool ShowColSize {
+                get {
+                    try {
+                        return ((bool)(this[this.tableViewUsers.ShowColSizeColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'ShowColSize\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.ShowColSizeColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool ShowColType {
+                get {
+                    try {
+                        return ((bool)(this[this.tableViewUsers.ShowColTypeColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'ShowColType\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.ShowColTypeColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool ShowColDateMod {
+                get {
+                    try {
+                        return ((bool)(this[this.tableViewUsers.ShowColDateModColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'ShowColDateMod\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.ShowColDateModColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool ShowColEPLastRun {
+                get {
+                    try {
+                        return ((bool)(this[this.tableViewUsers.ShowColEPLastRunColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'ShowColEPLastRun\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.ShowColEPLastRunColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool ShowColLPLastRun {
+                get {
+                    try {
+                        return ((bool)(this[this.tableViewUsers.ShowColLPLastRunColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'ShowColLPLastRun\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.ShowColLPLastRunColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool Active {
+                get {
+                    try {
+                        return ((bool)(this[this.tableViewUsers.ActiveColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'Active\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.ActiveColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool ReplaceNullColumnsDef {
+                get {
+                    try {
+                        return ((bool)(this[this.tableViewUsers.ReplaceNullColumnsDefColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'ReplaceNullColumnsDef\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.ReplaceNullColumnsDefColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool TrimColumnsDef {
+                get {
+                    try {
+                        return ((bool)(this[this.tableViewUsers.TrimColumnsDefColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'TrimColumnsDef\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.TrimColumnsDefColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool CriteriasCIDef {
+                get {
+                    try {
+                        return ((bool)(this[this.tableViewUsers.CriteriasCIDefColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'CriteriasCIDef\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.CriteriasCIDefColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool TrimCriteriasDef {
+                get {
+                    try {
+                        return ((bool)(this[this.tableViewUsers.TrimCriteriasDefColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'TrimCriteriasDef\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.TrimCriteriasDefColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsDrillDesigner {
+                get {
+                    try {
+                        return ((bool)(this[this.tableViewUsers.IsDrillDesignerColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'IsDrillDesigner\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.IsDrillDesignerColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsDrillUser {
+                get {
+                    try {
+                        return ((bool)(this[this.tableViewUsers.IsDrillUserColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'IsDrillUser\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.IsDrillUserColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool CountAllRowsInPreview {
+                get {
+                    try {
+                        return ((bool)(this[this.tableViewUsers.CountAllRowsInPreviewColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'CountAllRowsInPreview\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.CountAllRowsInPreviewColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool DisplayDemoDashboards {
+                get {
+                    try {
+                        return ((bool)(this[this.tableViewUsers.DisplayDemoDashboardsColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'DisplayDemoDashboards\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.DisplayDemoDashboardsColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool DisplayDemoDrilldowns {
+                get {
+                    try {
+                        return ((bool)(this[this.tableViewUsers.DisplayDemoDrilldownsColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'DisplayDemoDrilldowns\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.DisplayDemoDrilldownsColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsKpiDesigner {
+                get {
+                    try {
+                        return ((bool)(this[this.tableViewUsers.IsKpiDesignerColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'IsKpiDesigner\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.IsKpiDesignerColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsKpiUser {
+                get {
+                    try {
+                        return ((bool)(this[this.tableViewUsers.IsKpiUserColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'IsKpiUser\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.IsKpiUserColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsProDesigner {
+                get {
+                    try {
+                        return ((bool)(this[this.tableViewUsers.IsProDesignerColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'IsProDesigner\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.IsProDesignerColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsProUser {
+                get {
+                    try {
+                        return ((bool)(this[this.tableViewUsers.IsProUserColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'IsProUser\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.IsProUserColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool DisplayDemoKpis {
+                get {
+                    try {
+                        return ((bool)(this[this.tableViewUsers.DisplayDemoKpisColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'DisplayDemoKpis\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.DisplayDemoKpisColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string ARTRole {
+                get {
+                    try {
+                        return ((string)(this[this.tableViewUsers.ARTRoleColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'ARTRole\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.ARTRoleColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string ARTUserType {
+                get {
+                    try {
+                        return ((string)(this[this.tableViewUsers.ARTUserTypeColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'ARTUserType\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.ARTUserTypeColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string ARTReportRole {
+                get {
+                    try {
+                        return ((string)(this[this.tableViewUsers.ARTReportRoleColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'ARTReportRole\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.ARTReportRoleColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string ARTDashboardUserType {
+                get {
+                    try {
+                        return ((string)(this[this.tableViewUsers.ARTDashboardUserTypeColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'ARTDashboardUserType\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.ARTDashboardUserTypeColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string ARTDrilldownUserType {
+                get {
+                    try {
+                        return ((string)(this[this.tableViewUsers.ARTDrilldownUserTypeColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'ARTDrilldownUserType\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.ARTDrilldownUserTypeColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string ARTScorecardUserType {
+                get {
+                    try {
+                        return ((string)(this[this.tableViewUsers.ARTScorecardUserTypeColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'ARTScorecardUserType\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.ARTScorecardUserTypeColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string ARTProUserType {
+                get {
+                    try {
+                        return ((string)(this[this.tableViewUsers.ARTProUserTypeColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'ARTProUserType\' in table \'ViewUsers\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewUsers.ARTProUserTypeColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsUserNameNull() {
+                return this.IsNull(this.tableViewUsers.UserNameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetUserNameNull() {
+                this[this.tableViewUsers.UserNameColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsPasswordNull() {
+                return this.IsNull(this.tableViewUsers.PasswordColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetPasswordNull() {
+                this[this.tableViewUsers.PasswordColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsFullNameNull() {
+                return this.IsNull(this.tableViewUsers.FullNameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetFullNameNull() {
+                this[this.tableViewUsers.FullNameColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsEmailNull() {
+                return this.IsNull(this.tableViewUsers.EmailColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetEmailNull() {
+                this[this.tableViewUsers.EmailColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsIsAdminNull() {
+                return this.IsNull(this.tableViewUsers.IsAdminColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetIsAdminNull() {
+                this[this.tableViewUsers.IsAdminColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsIsDesignerNull() {
+                return this.IsNull(this.tableViewUsers.IsDesignerColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetIsDesignerNull() {
+                this[this.tableViewUsers.IsDesignerColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsIsNonDesignerNull() {
+                return this.IsNull(this.tableViewUsers.IsNonDesignerColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetIsNonDesignerNull() {
+                this[this.tableViewUsers.IsNonDesignerColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsIsDashDesignerNull() {
+                return this.IsNull(this.tableViewUsers.IsDashDesignerColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetIsDashDesignerNull() {
+                this[this.tableViewUsers.IsDashDesignerColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsIsDashUserNull() {
+                return this.IsNull(this.tableViewUsers.IsDashUserColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetIsDashUserNull() {
+                this[this.tableViewUsers.IsDashUserColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsUsergroupNameNull() {
+                return this.IsNull(this.tableViewUsers.UsergroupNameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetUsergroupNameNull() {
+                this[this.tableViewUsers.UsergroupNameColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsLastRoleNull() {
+                return this.IsNull(this.tableViewUsers.LastRoleColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetLastRoleNull() {
+                this[this.tableViewUsers.LastRoleColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsLangNull() {
+                return this.IsNull(this.tableViewUsers.LangColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetLangNull() {
+                this[this.tableViewUsers.LangColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsDefWorkbookNull() {
+                return this.IsNull(this.tableViewUsers.DefWorkbookColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetDefWorkbookNull() {
+                this[this.tableViewUsers.DefWorkbookColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsDefSheetNull() {
+                return this.IsNull(this.tableViewUsers.DefSheetColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetDefSheetNull() {
+                this[this.tableViewUsers.DefSheetColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsPreviewRecCountNull() {
+                return this.IsNull(this.tableViewUsers.PreviewRecCountColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetPreviewRecCountNull() {
+                this[this.tableViewUsers.PreviewRecCountColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsUserTypeNull() {
+                return this.IsNull(this.tableViewUsers.UserTypeColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetUserTypeNull() {
+                this[this.tableViewUsers.UserTypeColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsRuntimeVarListLimitNull() {
+                return this.IsNull(this.tableViewUsers.RuntimeVarListLimitColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetRuntimeVarListLimitNull() {
+                this[this.tableViewUsers.RuntimeVarListLimitColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsDashboardNameDefNull() {
+                return this.IsNull(this.tableViewUsers.DashboardNameDefColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetDashboardNameDefNull() {
+                this[this.tableViewUsers.DashboardNameDefColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsAllowModifySQLNull() {
+                return this.IsNull(this.tableViewUsers.AllowModifySQLColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetAllowModifySQLNull() {
+                this[this.tableViewUsers.AllowModifySQLColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsAllowInteractiveFileCopyNull() {
+                return this.IsNull(this.tableViewUsers.AllowInteractiveFileCopyColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetAllowInteractiveFileCopyNull() {
+                this[this.tableViewUsers.AllowInteractiveFileCopyColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsSMSAddressNull() {
+                return this.IsNull(this.tableViewUsers.SMSAddressColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetSMSAddressNull() {
+                this[this.tableViewUsers.SMSAddressColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsCSSNameNull() {
+                return this.IsNull(this.tableViewUsers.CSSNameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetCSSNameNull() {
+                this[this.tableViewUsers.CSSNameColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsPagesizeEPsNull() {
+                return this.IsNull(this.tableViewUsers.PagesizeEPsColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetPagesizeEPsNull() {
+                this[this.tableViewUsers.PagesizeEPsColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsPagesizeLPsNull() {
+                return this.IsNull(this.tableViewUsers.PagesizeLPsColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetPagesizeLPsNull() {
+                this[this.tableViewUsers.PagesizeLPsColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsPagesizeOutputsNull() {
+                return this.IsNull(this.tableViewUsers.PagesizeOutputsColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetPagesizeOutputsNull() {
+                this[this.tableViewUsers.PagesizeOutputsColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsShowColDictNameNull() {
+                return this.IsNull(this.tableViewUsers.ShowColDictNameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetShowColDictNameNull() {
+                this[this.tableViewUsers.ShowColDictNameColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsShowColRunVarNull() {
+                return this.IsNull(this.tableViewUsers.ShowColRunVarColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetShowColRunVarNull() {
+                this[this.tableViewUsers.ShowColRunVarColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsShowColEPTypeNull() {
+                return this.IsNull(this.tableViewUsers.ShowColEPTypeColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetShowColEPTypeNull() {
+                this[this.tableViewUsers.ShowColEPTypeColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsShowColLPTypeNull() {
+                return this.IsNull(this.tableViewUsers.ShowColLPTypeColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetShowColLPTypeNull() {
+                this[this.tableViewUsers.ShowColLPTypeColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsShowColSizeNull() {
+                return this.IsNull(this.tableViewUsers.ShowColSizeColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetShowColSizeNull() {
+                this[this.tableViewUsers.ShowColSizeColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsShowColTypeNull() {
+                return this.IsNull(this.tableViewUsers.ShowColTypeColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetShowColTypeNull() {
+                this[this.tableViewUsers.ShowColTypeColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsShowColDateModNull() {
+                return this.IsNull(this.tableViewUsers.ShowColDateModColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetShowColDateModNull() {
+                this[this.tableViewUsers.ShowColDateModColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsShowColEPLastRunNull() {
+                return this.IsNull(this.tableViewUsers.ShowColEPLastRunColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetShowColEPLastRunNull() {
+                this[this.tableViewUsers.ShowColEPLastRunColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsShowColLPLastRunNull() {
+                return this.IsNull(this.tableViewUsers.ShowColLPLastRunColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetShowColLPLastRunNull() {
+                this[this.tableViewUsers.ShowColLPLastRunColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsActiveNull() {
+                return this.IsNull(this.tableViewUsers.ActiveColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetActiveNull() {
+                this[this.tableViewUsers.ActiveColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsReplaceNullColumnsDefNull() {
+                return this.IsNull(this.tableViewUsers.ReplaceNullColumnsDefColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetReplaceNullColumnsDefNull() {
+                this[this.tableViewUsers.ReplaceNullColumnsDefColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsTrimColumnsDefNull() {
+                return this.IsNull(this.tableViewUsers.TrimColumnsDefColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetTrimColumnsDefNull() {
+                this[this.tableViewUsers.TrimColumnsDefColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsCriteriasCIDefNull() {
+                return this.IsNull(this.tableViewUsers.CriteriasCIDefColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetCriteriasCIDefNull() {
+                this[this.tableViewUsers.CriteriasCIDefColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsTrimCriteriasDefNull() {
+                return this.IsNull(this.tableViewUsers.TrimCriteriasDefColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetTrimCriteriasDefNull() {
+                this[this.tableViewUsers.TrimCriteriasDefColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsIsDrillDesignerNull() {
+                return this.IsNull(this.tableViewUsers.IsDrillDesignerColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetIsDrillDesignerNull() {
+                this[this.tableViewUsers.IsDrillDesignerColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsIsDrillUserNull() {
+                return this.IsNull(this.tableViewUsers.IsDrillUserColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetIsDrillUserNull() {
+                this[this.tableViewUsers.IsDrillUserColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsCountAllRowsInPreviewNull() {
+                return this.IsNull(this.tableViewUsers.CountAllRowsInPreviewColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetCountAllRowsInPreviewNull() {
+                this[this.tableViewUsers.CountAllRowsInPreviewColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsDisplayDemoDashboardsNull() {
+                return this.IsNull(this.tableViewUsers.DisplayDemoDashboardsColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetDisplayDemoDashboardsNull() {
+                this[this.tableViewUsers.DisplayDemoDashboardsColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsDisplayDemoDrilldownsNull() {
+                return this.IsNull(this.tableViewUsers.DisplayDemoDrilldownsColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetDisplayDemoDrilldownsNull() {
+                this[this.tableViewUsers.DisplayDemoDrilldownsColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsIsKpiDesignerNull() {
+                return this.IsNull(this.tableViewUsers.IsKpiDesignerColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetIsKpiDesignerNull() {
+                this[this.tableViewUsers.IsKpiDesignerColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsIsKpiUserNull() {
+                return this.IsNull(this.tableViewUsers.IsKpiUserColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetIsKpiUserNull() {
+                this[this.tableViewUsers.IsKpiUserColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsIsProDesignerNull() {
+                return this.IsNull(this.tableViewUsers.IsProDesignerColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetIsProDesignerNull() {
+                this[this.tableViewUsers.IsProDesignerColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsIsProUserNull() {
+                return this.IsNull(this.tableViewUsers.IsProUserColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetIsProUserNull() {
+                this[this.tableViewUsers.IsProUserColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsDisplayDemoKpisNull() {
+                return this.IsNull(this.tableViewUsers.DisplayDemoKpisColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetDisplayDemoKpisNull() {
+                this[this.tableViewUsers.DisplayDemoKpisColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsARTRoleNull() {
+                return this.IsNull(this.tableViewUsers.ARTRoleColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetARTRoleNull() {
+                this[this.tableViewUsers.ARTRoleColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsARTUserTypeNull() {
+                return this.IsNull(this.tableViewUsers.ARTUserTypeColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetARTUserTypeNull() {
+                this[this.tableViewUsers.ARTUserTypeColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsARTReportRoleNull() {
+                return this.IsNull(this.tableViewUsers.ARTReportRoleColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetARTReportRoleNull() {
+                this[this.tableViewUsers.ARTReportRoleColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsARTDashboardUserTypeNull() {
+                return this.IsNull(this.tableViewUsers.ARTDashboardUserTypeColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetARTDashboardUserTypeNull() {
+                this[this.tableViewUsers.ARTDashboardUserTypeColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsARTDrilldownUserTypeNull() {
+                return this.IsNull(this.tableViewUsers.ARTDrilldownUserTypeColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetARTDrilldownUserTypeNull() {
+                this[this.tableViewUsers.ARTDrilldownUserTypeColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsARTScorecardUserTypeNull() {
+                return this.IsNull(this.tableViewUsers.ARTScorecardUserTypeColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetARTScorecardUserTypeNull() {
+                this[this.tableViewUsers.ARTScorecardUserTypeColumn] = global::System.Convert.DBNull;
             }
         }
         

@@ -175,6 +175,28 @@ namespace eXPorter2DataSets {
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
         public partial class ViewLPListDataTable : global::System.Data.TypedTableBase<ViewLPListRow> {
             
+            private global::System.Data.DataColumn columnLPName;
+            
+            private global::System.Data.DataColumn columnDescription;
+            
+            private global::System.Data.DataColumn columnLPTypeName;
+            
+            private global::System.Data.DataColumn columnAllowModify;
+            
+            private global::System.Data.DataColumn columnCreatorName;
+            
+            private global::System.Data.DataColumn columnDateCreated;
+            
+            private global::System.Data.DataColumn columnModificatorName;
+            
+            private global::System.Data.DataColumn columnDateModified;
+            
+            private global::System.Data.DataColumn columnDateLastRun;
+            
+            private global::System.Data.DataColumn columnIsSystemLP;
+            
+            private global::System.Data.DataColumn columnOwner;
+            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public ViewLPListDataTable() {
                 this.TableName = "ViewLPList";
@@ -203,6 +225,83 @@ namespace eXPorter2DataSets {
             protected ViewLPListDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn LPNameColumn {
+                get {
+                    return this.columnLPName;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn DescriptionColumn {
+                get {
+                    return this.columnDescription;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn LPTypeNameColumn {
+                get {
+                    return this.columnLPTypeName;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn AllowModifyColumn {
+                get {
+                    return this.columnAllowModify;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn CreatorNameColumn {
+                get {
+                    return this.columnCreatorName;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn DateCreatedColumn {
+                get {
+                    return this.columnDateCreated;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ModificatorNameColumn {
+                get {
+                    return this.columnModificatorName;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn DateModifiedColumn {
+                get {
+                    return this.columnDateModified;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn DateLastRunColumn {
+                get {
+                    return this.columnDateLastRun;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IsSystemLPColumn {
+                get {
+                    return this.columnIsSystemLP;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn OwnerColumn {
+                get {
+                    return this.columnOwner;
+                }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -239,10 +338,43 @@ namespace eXPorter2DataSets {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
+                this.columnLPName = base.Columns["LPName"];
+                this.columnDescription = base.Columns["Description"];
+                this.columnLPTypeName = base.Columns["LPTypeName"];
+                this.columnAllowModify = base.Columns["AllowModify"];
+                this.columnCreatorName = base.Columns["CreatorName"];
+                this.columnDateCreated = base.Columns["DateCreated"];
+                this.columnModificatorName = base.Columns["ModificatorName"];
+                this.columnDateModified = base.Columns["DateModified"];
+                this.columnDateLastRun = base.Columns["DateLastRun"];
+                this.columnIsSystemLP = base.Columns["IsSystemLP"];
+                this.columnOwner = base.Columns["Owner"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
+                this.columnLPName = new global::System.Data.DataColumn("LPName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnLPName);
+                this.columnDescription = new global::System.Data.DataColumn("Description", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnDescription);
+                this.columnLPTypeName = new global::System.Data.DataColumn("LPTypeName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnLPTypeName);
+                this.columnAllowModify = new global::System.Data.DataColumn("AllowModify", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnAllowModify);
+                this.columnCreatorName = new global::System.Data.DataColumn("CreatorName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnCreatorName);
+                this.columnDateCreated = new global::System.Data.DataColumn("DateCreated", typeof(System.DateTime), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnDateCreated);
+                this.columnModificatorName = new global::System.Data.DataColumn("ModificatorName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnModificatorName);
+                this.columnDateModified = new global::System.Data.DataColumn("DateModified", typeof(System.DateTime), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnDateModified);
+                this.columnDateLastRun = new global::System.Data.DataColumn("DateLastRun", typeof(System.DateTime), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnDateLastRun);
+                this.columnIsSystemLP = new global::System.Data.DataColumn("IsSystemLP", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIsSystemLP);
+                this.columnOwner = new global::System.Data.DataColumn("Owner", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnOwner);
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -279,6 +411,281 @@ namespace eXPorter2DataSets {
                     base(rb) {
                 this.tableViewLPList = ((ViewLPListDataTable)(this.Table));
             }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string LPName {
+                get {
+                    try {
+                        return ((string)(this[this.tableViewLPList.LPNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'LPName\' in table \'ViewLPList\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewLPList.LPNameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string Description {
+                get {
+                    try {
+                        return ((string)(this[this.tableViewLPList.DescriptionColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'Description\' in table \'ViewLPList\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewLPList.DescriptionColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string LPTypeName {
+                get {
+                    try {
+                        return ((string)(this[this.tableViewLPList.LPTypeNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'LPTypeName\' in table \'ViewLPList\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewLPList.LPTypeNameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool AllowModify {
+                get {
+                    try {
+                        return ((bool)(this[this.tableViewLPList.AllowModifyColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'AllowModify\' in table \'ViewLPList\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewLPList.AllowModifyColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string CreatorName {
+                get {
+                    try {
+                        return ((string)(this[this.tableViewLPList.CreatorNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'CreatorName\' in table \'ViewLPList\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewLPList.CreatorNameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public System.DateTime DateCreated {
+                get {
+                    try {
+                        return ((System.DateTime)(this[this.tableViewLPList.DateCreatedColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'DateCreated\' in table \'ViewLPList\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewLPList.DateCreatedColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string ModificatorName {
+                get {
+                    try {
+                        return ((string)(this[this.tableViewLPList.ModificatorNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'ModificatorName\' in table \'ViewLPList\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewLPList.ModificatorNameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public System.DateTime DateModified {
+                get {
+                    try {
+                        return ((System.DateTime)(this[this.tableViewLPList.DateModifiedColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'DateModified\' in table \'ViewLPList\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewLPList.DateModifiedColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public System.DateTime DateLastRun {
+                get {
+                    try {
+                        return ((System.DateTime)(this[this.tableViewLPList.DateLastRunColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'DateLastRun\' in table \'ViewLPList\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewLPList.DateLastRunColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsSystemLP {
+                get {
+                    try {
+                        return ((bool)(this[this.tableViewLPList.IsSystemLPColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'IsSystemLP\' in table \'ViewLPList\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewLPList.IsSystemLPColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string Owner {
+                get {
+                    try {
+                        return ((string)(this[this.tableViewLPList.OwnerColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'Owner\' in table \'ViewLPList\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewLPList.OwnerColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsLPNameNull() {
+                return this.IsNull(this.tableViewLPList.LPNameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetLPNameNull() {
+                this[this.tableViewLPList.LPNameColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsDescriptionNull() {
+                return this.IsNull(this.tableViewLPList.DescriptionColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetDescriptionNull() {
+                this[this.tableViewLPList.DescriptionColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsLPTypeNameNull() {
+                return this.IsNull(this.tableViewLPList.LPTypeNameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetLPTypeNameNull() {
+                this[this.tableViewLPList.LPTypeNameColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsAllowModifyNull() {
+                return this.IsNull(this.tableViewLPList.AllowModifyColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetAllowModifyNull() {
+                this[this.tableViewLPList.AllowModifyColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsCreatorNameNull() {
+                return this.IsNull(this.tableViewLPList.CreatorNameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetCreatorNameNull() {
+                this[this.tableViewLPList.CreatorNameColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsDateCreatedNull() {
+                return this.IsNull(this.tableViewLPList.DateCreatedColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetDateCreatedNull() {
+                this[this.tableViewLPList.DateCreatedColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsModificatorNameNull() {
+                return this.IsNull(this.tableViewLPList.ModificatorNameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetModificatorNameNull() {
+                this[this.tableViewLPList.ModificatorNameColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsDateModifiedNull() {
+                return this.IsNull(this.tableViewLPList.DateModifiedColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetDateModifiedNull() {
+                this[this.tableViewLPList.DateModifiedColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsDateLastRunNull() {
+                return this.IsNull(this.tableViewLPList.DateLastRunColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetDateLastRunNull() {
+                this[this.tableViewLPList.DateLastRunColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsIsSystemLPNull() {
+                return this.IsNull(this.tableViewLPList.IsSystemLPColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetIsSystemLPNull() {
+                this[this.tableViewLPList.IsSystemLPColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsOwnerNull() {
+                return this.IsNull(this.tableViewLPList.OwnerColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetOwnerNull() {
+                this[this.tableViewLPList.OwnerColumn] = global::System.Convert.DBNull;
+            }
         }
         
         /// <summary>
@@ -287,6 +694,12 @@ namespace eXPorter2DataSets {
         [global::System.Serializable()]
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
         public partial class ViewLPsAvailViaGroupDataTable : global::System.Data.TypedTableBase<ViewLPsAvailViaGroupRow> {
+            
+            private global::System.Data.DataColumn columnLPName;
+            
+            private global::System.Data.DataColumn columnOwnerName;
+            
+            private global::System.Data.DataColumn columnUsergroupName;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public ViewLPsAvailViaGroupDataTable() {
@@ -316,6 +729,27 @@ namespace eXPorter2DataSets {
             protected ViewLPsAvailViaGroupDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn LPNameColumn {
+                get {
+                    return this.columnLPName;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn OwnerNameColumn {
+                get {
+                    return this.columnOwnerName;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn UsergroupNameColumn {
+                get {
+                    return this.columnUsergroupName;
+                }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -352,10 +786,19 @@ namespace eXPorter2DataSets {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
+                this.columnLPName = base.Columns["LPName"];
+                this.columnOwnerName = base.Columns["OwnerName"];
+                this.columnUsergroupName = base.Columns["UsergroupName"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
+                this.columnLPName = new global::System.Data.DataColumn("LPName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnLPName);
+                this.columnOwnerName = new global::System.Data.DataColumn("OwnerName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnOwnerName);
+                this.columnUsergroupName = new global::System.Data.DataColumn("UsergroupName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnUsergroupName);
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -392,6 +835,81 @@ namespace eXPorter2DataSets {
                     base(rb) {
                 this.tableViewLPsAvailViaGroup = ((ViewLPsAvailViaGroupDataTable)(this.Table));
             }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string LPName {
+                get {
+                    try {
+                        return ((string)(this[this.tableViewLPsAvailViaGroup.LPNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'LPName\' in table \'ViewLPsAvailViaGroup\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewLPsAvailViaGroup.LPNameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string OwnerName {
+                get {
+                    try {
+                        return ((string)(this[this.tableViewLPsAvailViaGroup.OwnerNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'OwnerName\' in table \'ViewLPsAvailViaGroup\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewLPsAvailViaGroup.OwnerNameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string UsergroupName {
+                get {
+                    try {
+                        return ((string)(this[this.tableViewLPsAvailViaGroup.UsergroupNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'UsergroupName\' in table \'ViewLPsAvailViaGroup\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewLPsAvailViaGroup.UsergroupNameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsLPNameNull() {
+                return this.IsNull(this.tableViewLPsAvailViaGroup.LPNameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetLPNameNull() {
+                this[this.tableViewLPsAvailViaGroup.LPNameColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsOwnerNameNull() {
+                return this.IsNull(this.tableViewLPsAvailViaGroup.OwnerNameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetOwnerNameNull() {
+                this[this.tableViewLPsAvailViaGroup.OwnerNameColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsUsergroupNameNull() {
+                return this.IsNull(this.tableViewLPsAvailViaGroup.UsergroupNameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetUsergroupNameNull() {
+                this[this.tableViewLPsAvailViaGroup.UsergroupNameColumn] = global::System.Convert.DBNull;
+            }
         }
         
         /// <summary>
@@ -400,6 +918,28 @@ namespace eXPorter2DataSets {
         [global::System.Serializable()]
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
         public partial class LPDetailsDataTable : global::System.Data.TypedTableBase<LPDetailsRow> {
+            
+            private global::System.Data.DataColumn columnLPName;
+            
+            private global::System.Data.DataColumn columnDescription;
+            
+            private global::System.Data.DataColumn columnLPTypeName;
+            
+            private global::System.Data.DataColumn columnAllowModify;
+            
+            private global::System.Data.DataColumn columnCreatorName;
+            
+            private global::System.Data.DataColumn columnDateCreated;
+            
+            private global::System.Data.DataColumn columnModificatorName;
+            
+            private global::System.Data.DataColumn columnDateModified;
+            
+            private global::System.Data.DataColumn columnDateLastRun;
+            
+            private global::System.Data.DataColumn columnIsSystemLP;
+            
+            private global::System.Data.DataColumn columnOwner;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public LPDetailsDataTable() {
@@ -429,6 +969,83 @@ namespace eXPorter2DataSets {
             protected LPDetailsDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn LPNameColumn {
+                get {
+                    return this.columnLPName;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn DescriptionColumn {
+                get {
+                    return this.columnDescription;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn LPTypeNameColumn {
+                get {
+                    return this.columnLPTypeName;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn AllowModifyColumn {
+                get {
+                    return this.columnAllowModify;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn CreatorNameColumn {
+                get {
+                    return this.columnCreatorName;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn DateCreatedColumn {
+                get {
+                    return this.columnDateCreated;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ModificatorNameColumn {
+                get {
+                    return this.columnModificatorName;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn DateModifiedColumn {
+                get {
+                    return this.columnDateModified;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn DateLastRunColumn {
+                get {
+                    return this.columnDateLastRun;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IsSystemLPColumn {
+                get {
+                    return this.columnIsSystemLP;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn OwnerColumn {
+                get {
+                    return this.columnOwner;
+                }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -465,10 +1082,43 @@ namespace eXPorter2DataSets {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
+                this.columnLPName = base.Columns["LPName"];
+                this.columnDescription = base.Columns["Description"];
+                this.columnLPTypeName = base.Columns["LPTypeName"];
+                this.columnAllowModify = base.Columns["AllowModify"];
+                this.columnCreatorName = base.Columns["CreatorName"];
+                this.columnDateCreated = base.Columns["DateCreated"];
+                this.columnModificatorName = base.Columns["ModificatorName"];
+                this.columnDateModified = base.Columns["DateModified"];
+                this.columnDateLastRun = base.Columns["DateLastRun"];
+                this.columnIsSystemLP = base.Columns["IsSystemLP"];
+                this.columnOwner = base.Columns["Owner"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
+                this.columnLPName = new global::System.Data.DataColumn("LPName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnLPName);
+                this.columnDescription = new global::System.Data.DataColumn("Description", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnDescription);
+                this.columnLPTypeName = new global::System.Data.DataColumn("LPTypeName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnLPTypeName);
+                this.columnAllowModify = new global::System.Data.DataColumn("AllowModify", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnAllowModify);
+                this.columnCreatorName = new global::System.Data.DataColumn("CreatorName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnCreatorName);
+                this.columnDateCreated = new global::System.Data.DataColumn("DateCreated", typeof(System.DateTime), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnDateCreated);
+                this.columnModificatorName = new global::System.Data.DataColumn("ModificatorName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnModificatorName);
+                this.columnDateModified = new global::System.Data.DataColumn("DateModified", typeof(System.DateTime), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnDateModified);
+                this.columnDateLastRun = new global::System.Data.DataColumn("DateLastRun", typeof(System.DateTime), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnDateLastRun);
+                this.columnIsSystemLP = new global::System.Data.DataColumn("IsSystemLP", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIsSystemLP);
+                this.columnOwner = new global::System.Data.DataColumn("Owner", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnOwner);
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -504,6 +1154,281 @@ namespace eXPorter2DataSets {
             internal LPDetailsRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableLPDetails = ((LPDetailsDataTable)(this.Table));
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string LPName {
+                get {
+                    try {
+                        return ((string)(this[this.tableLPDetails.LPNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'LPName\' in table \'LPDetails\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableLPDetails.LPNameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string Description {
+                get {
+                    try {
+                        return ((string)(this[this.tableLPDetails.DescriptionColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'Description\' in table \'LPDetails\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableLPDetails.DescriptionColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string LPTypeName {
+                get {
+                    try {
+                        return ((string)(this[this.tableLPDetails.LPTypeNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'LPTypeName\' in table \'LPDetails\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableLPDetails.LPTypeNameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool AllowModify {
+                get {
+                    try {
+                        return ((bool)(this[this.tableLPDetails.AllowModifyColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'AllowModify\' in table \'LPDetails\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableLPDetails.AllowModifyColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string CreatorName {
+                get {
+                    try {
+                        return ((string)(this[this.tableLPDetails.CreatorNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'CreatorName\' in table \'LPDetails\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableLPDetails.CreatorNameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public System.DateTime DateCreated {
+                get {
+                    try {
+                        return ((System.DateTime)(this[this.tableLPDetails.DateCreatedColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'DateCreated\' in table \'LPDetails\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableLPDetails.DateCreatedColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string ModificatorName {
+                get {
+                    try {
+                        return ((string)(this[this.tableLPDetails.ModificatorNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'ModificatorName\' in table \'LPDetails\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableLPDetails.ModificatorNameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public System.DateTime DateModified {
+                get {
+                    try {
+                        return ((System.DateTime)(this[this.tableLPDetails.DateModifiedColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'DateModified\' in table \'LPDetails\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableLPDetails.DateModifiedColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public System.DateTime DateLastRun {
+                get {
+                    try {
+                        return ((System.DateTime)(this[this.tableLPDetails.DateLastRunColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'DateLastRun\' in table \'LPDetails\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableLPDetails.DateLastRunColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsSystemLP {
+                get {
+                    try {
+                        return ((bool)(this[this.tableLPDetails.IsSystemLPColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'IsSystemLP\' in table \'LPDetails\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableLPDetails.IsSystemLPColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string Owner {
+                get {
+                    try {
+                        return ((string)(this[this.tableLPDetails.OwnerColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'Owner\' in table \'LPDetails\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableLPDetails.OwnerColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsLPNameNull() {
+                return this.IsNull(this.tableLPDetails.LPNameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetLPNameNull() {
+                this[this.tableLPDetails.LPNameColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsDescriptionNull() {
+                return this.IsNull(this.tableLPDetails.DescriptionColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetDescriptionNull() {
+                this[this.tableLPDetails.DescriptionColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsLPTypeNameNull() {
+                return this.IsNull(this.tableLPDetails.LPTypeNameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetLPTypeNameNull() {
+                this[this.tableLPDetails.LPTypeNameColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsAllowModifyNull() {
+                return this.IsNull(this.tableLPDetails.AllowModifyColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetAllowModifyNull() {
+                this[this.tableLPDetails.AllowModifyColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsCreatorNameNull() {
+                return this.IsNull(this.tableLPDetails.CreatorNameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetCreatorNameNull() {
+                this[this.tableLPDetails.CreatorNameColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsDateCreatedNull() {
+                return this.IsNull(this.tableLPDetails.DateCreatedColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetDateCreatedNull() {
+                this[this.tableLPDetails.DateCreatedColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsModificatorNameNull() {
+                return this.IsNull(this.tableLPDetails.ModificatorNameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetModificatorNameNull() {
+                this[this.tableLPDetails.ModificatorNameColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsDateModifiedNull() {
+                return this.IsNull(this.tableLPDetails.DateModifiedColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetDateModifiedNull() {
+                this[this.tableLPDetails.DateModifiedColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsDateLastRunNull() {
+                return this.IsNull(this.tableLPDetails.DateLastRunColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetDateLastRunNull() {
+                this[this.tableLPDetails.DateLastRunColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsIsSystemLPNull() {
+                return this.IsNull(this.tableLPDetails.IsSystemLPColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetIsSystemLPNull() {
+                this[this.tableLPDetails.IsSystemLPColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsOwnerNull() {
+                return this.IsNull(this.tableLPDetails.OwnerColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetOwnerNull() {
+                this[this.tableLPDetails.OwnerColumn] = global::System.Convert.DBNull;
             }
         }
         

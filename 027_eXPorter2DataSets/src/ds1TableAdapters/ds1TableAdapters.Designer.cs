@@ -374,7 +374,10 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT DashboardName, LPName, Sequence FROM dbo.[DashLP]"};
+                    "SELECT DashboardName, LPName, Sequence FROM dbo.[DashLP]",
+                    "SELECT DashboardName, LPName, Sequence FROM dbo.DashLP WHERE (DashboardName = @dashboardName) ORDER BY Sequence",
+                    "DELETE FROM dbo.DashLP WHERE (DashboardName = @dashboardName)",
+                    "INSERT INTO dbo.DashLP (DashboardName, LPName, Sequence) VALUES (@dashboardName, @lpName, @sequence)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -413,6 +416,24 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.DashLPDataTable GetDataByDashboardName(string dashboardName) {
+            global::eXPorter2DataSets.ds1.DashLPDataTable dataTable = new global::eXPorter2DataSets.ds1.DashLPDataTable();
+            this.FillBy(1, dataTable, new string[] {"@dashboardName"}, dashboardName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteByDashboardName(string dashboardName) {
+            return this.NonQuery(2, new string[] {"@dashboardName"}, dashboardName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(string dashboardName, string lpName, short sequence) {
+            return this.NonQuery(3, new string[] {"@dashboardName", "@lpName", "@sequence"}, dashboardName, lpName, sequence);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.DashLPDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -446,7 +467,9 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT DashboardName, DashTypeName, ColumnsCount, Summary, DashletBGColour, DashletFGColour, CreatorName, DateCreated, ModificatorName, DateModified, AllowMultipleInstances, AllowRefresh, IsDemo FROM dbo.[Dashboard]"};
+                    "SELECT DashboardName, DashTypeName, ColumnsCount, Summary, DashletBGColour, DashletFGColour, CreatorName, DateCreated, ModificatorName, DateModified, AllowMultipleInstances, AllowRefresh, IsDemo FROM dbo.[Dashboard]",
+                    "SELECT * FROM dbo.Dashboard WHERE (DashboardName = @dashboardName)",
+                    "UPDATE dbo.Dashboard SET DashboardName = @dashboardName, DashTypeName = @dashTypeName, ColumnsCount = @columnsCount, Summary = @summary, DashletBGColour = @dashletBGColour, DashletFGColour = @dashletFGColour, ModificatorName = @modificatorName, DateModified = GETDATE(), AllowMultipleInstances = @allowMultipleInstances, AllowRefresh = @allowRefresh, IsDemo = @isDemo WHERE (DashboardName = @oldDashboardName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -513,6 +536,19 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.DashboardDataTable GetDataByDashboardName(string dashboardName) {
+            global::eXPorter2DataSets.ds1.DashboardDataTable dataTable = new global::eXPorter2DataSets.ds1.DashboardDataTable();
+            this.FillBy(1, dataTable, new string[] {"@dashboardName"}, dashboardName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateQuery(string dashboardName, string dashTypeName, short columnsCount, string summary, int? dashletBGColour, int? dashletFGColour, string modificatorName, bool allowMultipleInstances, bool allowRefresh, bool isDemo, string oldDashboardName) {
+            return this.NonQuery(2, new string[] {"@dashboardName", "@dashTypeName", "@columnsCount", "@summary", "@dashletBGColour", "@dashletFGColour", "@modificatorName", "@allowMultipleInstances", "@allowRefresh", "@isDemo", "@oldDashboardName"}, dashboardName, dashTypeName, columnsCount, summary, dashletBGColour, dashletFGColour, modificatorName, allowMultipleInstances, allowRefresh, isDemo, oldDashboardName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.DashboardDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -546,7 +582,10 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT DashboardName, Name, Sequence, PathImage, PathLevelsXml, Summary FROM dbo.[Dashlet]"};
+                    "SELECT DashboardName, Name, Sequence, PathImage, PathLevelsXml, Summary FROM dbo.[Dashlet]",
+                    "SELECT * FROM dbo.Dashlet WHERE (DashboardName = @dashboardName) ORDER BY Sequence",
+                    "DELETE FROM dbo.Dashlet WHERE (DashboardName = @dashboardName)",
+                    "INSERT INTO dbo.Dashlet (DashboardName, Name, Sequence, PathImage, PathLevelsXml, Summary) VALUES (@dashboardName, @name, @sequence, @pathImage, @pathLevelsXml, @summary)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -594,6 +633,24 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.DashletDataTable GetDataByDashboardName(string dashboardName) {
+            global::eXPorter2DataSets.ds1.DashletDataTable dataTable = new global::eXPorter2DataSets.ds1.DashletDataTable();
+            this.FillBy(1, dataTable, new string[] {"@dashboardName"}, dashboardName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteByDashboardName(string dashboardName) {
+            return this.NonQuery(2, new string[] {"@dashboardName"}, dashboardName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(string dashboardName, string name, short sequence, string pathImage, string pathLevelsXml, string summary) {
+            return this.NonQuery(3, new string[] {"@dashboardName", "@name", "@sequence", "@pathImage", "@pathLevelsXml", "@summary"}, dashboardName, name, sequence, pathImage, pathLevelsXml, summary);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.DashletDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -627,7 +684,9 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDDictColumn, IDDictTable, Name, DataType, Description, MaxLength, Selected, Sequence, CFOperation, CFValue FROM dbo.[DictColumn]"};
+                    "SELECT IDDictColumn, IDDictTable, Name, DataType, Description, MaxLength, Selected, Sequence, CFOperation, CFValue FROM dbo.[DictColumn]",
+                    "SELECT * FROM dbo.DictColumn WHERE (IDDictColumn = @idDictColumn)",
+                    "SELECT c.* FROM dbo.DictColumn c INNER JOIN dbo.DictTable t ON t.IDDictTable = c.IDDictTable WHERE (t.DictName = @dictName) AND (ISNULL(t.TableSchema, '') = ISNULL(@tableSchema, '')) AND (t.TableName = @tableName) ORDER BY c.Sequence"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -679,6 +738,22 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         public virtual global::eXPorter2DataSets.ds1.DictColumnDataTable GetData() {
             global::eXPorter2DataSets.ds1.DictColumnDataTable dataTable = new global::eXPorter2DataSets.ds1.DictColumnDataTable();
             this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.DictColumnDataTable GetDataByIdColumn(int idDictColumn) {
+            global::eXPorter2DataSets.ds1.DictColumnDataTable dataTable = new global::eXPorter2DataSets.ds1.DictColumnDataTable();
+            this.FillBy(1, dataTable, new string[] {"@idDictColumn"}, idDictColumn);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.DictColumnDataTable GetDataByTable(string dictName, string tableSchema, string tableName) {
+            global::eXPorter2DataSets.ds1.DictColumnDataTable dataTable = new global::eXPorter2DataSets.ds1.DictColumnDataTable();
+            this.FillBy(2, dataTable, new string[] {"@dictName", "@tableSchema", "@tableName"}, dictName, tableSchema, tableName);
             return dataTable;
         }
         
@@ -956,7 +1031,8 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDDictTable, DictName, TableSchema, TableName, Description, IsView, Sequence FROM dbo.[DictTable]"};
+                    "SELECT IDDictTable, DictName, TableSchema, TableName, Description, IsView, Sequence FROM dbo.[DictTable]",
+                    "SELECT * FROM dbo.DictTable WHERE (DictName = @dictName) ORDER BY Sequence"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1003,6 +1079,14 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.DictTableDataTable GetDataByDictionary(string dictName) {
+            global::eXPorter2DataSets.ds1.DictTableDataTable dataTable = new global::eXPorter2DataSets.ds1.DictTableDataTable();
+            this.FillBy(1, dataTable, new string[] {"@dictName"}, dictName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.DictTableDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -1036,7 +1120,8 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT DictName, DSN, CreatorName, DateCreated, ModificatorName, DateModified, DriverName, Username, Password, IsDemo FROM dbo.[Dictionary]"};
+                    "SELECT DictName, DSN, CreatorName, DateCreated, ModificatorName, DateModified, DriverName, Username, Password, IsDemo FROM dbo.[Dictionary]",
+                    "SELECT * FROM dbo.Dictionary WHERE (DictName = @dictName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1094,6 +1179,14 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.DictionaryDataTable GetDataByDictName(string dictName) {
+            global::eXPorter2DataSets.ds1.DictionaryDataTable dataTable = new global::eXPorter2DataSets.ds1.DictionaryDataTable();
+            this.FillBy(1, dataTable, new string[] {"@dictName"}, dictName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.DictionaryDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -1127,7 +1220,8 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDReport, EPName, EPTypeName, UserQuery, Description, AllowModify, DateTimeFormat, UsableInDrilldown, DateLastRun, IsHiddenFromMediumUsers, IsDemo, SimpleTimePeriod FROM dbo.[EP]"};
+                    "SELECT IDReport, EPName, EPTypeName, UserQuery, Description, AllowModify, DateTimeFormat, UsableInDrilldown, DateLastRun, IsHiddenFromMediumUsers, IsDemo, SimpleTimePeriod FROM dbo.[EP]",
+                    "SELECT * FROM dbo.EP WHERE (IDReport = @idReport)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1187,6 +1281,14 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         public virtual global::eXPorter2DataSets.ds1.EPDataTable GetData() {
             global::eXPorter2DataSets.ds1.EPDataTable dataTable = new global::eXPorter2DataSets.ds1.EPDataTable();
             this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.EPDataTable GetDataByIDReport(int idReport) {
+            global::eXPorter2DataSets.ds1.EPDataTable dataTable = new global::eXPorter2DataSets.ds1.EPDataTable();
+            this.FillBy(1, dataTable, new string[] {"@idReport"}, idReport);
             return dataTable;
         }
         
@@ -1807,7 +1909,8 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT LPName, Description, LPTypeName, AllowModify, CreatorName, DateCreated, ModificatorName, DateModified, DateLastRun, IsSystemLP FROM dbo.[LP]"};
+                    "SELECT LPName, Description, LPTypeName, AllowModify, CreatorName, DateCreated, ModificatorName, DateModified, DateLastRun, IsSystemLP FROM dbo.[LP]",
+                    "SELECT * FROM dbo.LP WHERE (LPName = @lpName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1865,6 +1968,14 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.LPDataTable GetDataByLPName(string lpName) {
+            global::eXPorter2DataSets.ds1.LPDataTable dataTable = new global::eXPorter2DataSets.ds1.LPDataTable();
+            this.FillBy(1, dataTable, new string[] {"@lpName"}, lpName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.LPDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -1898,7 +2009,9 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDLPLine, LPName, Sequence, LPLineType, Name, OnSuccess, OnFailure, OnNoData FROM dbo.[LPLine]"};
+                    "SELECT IDLPLine, LPName, Sequence, LPLineType, Name, OnSuccess, OnFailure, OnNoData FROM dbo.[LPLine]",
+                    "SELECT * FROM dbo.LPLine WHERE (LPName = @lpName) ORDER BY Sequence",
+                    "SELECT l.* FROM dbo.LPLine l INNER JOIN dbo.Schedule s ON s.LPName = l.LPName INNER JOIN dbo.ScheduleInst i ON i.IDSchedule = s.IDSchedule WHERE (i.IDScheduleInst = @idScheduleInst) ORDER BY l.Sequence"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1948,6 +2061,22 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.LPLineDataTable GetDataByLPName(string lpName) {
+            global::eXPorter2DataSets.ds1.LPLineDataTable dataTable = new global::eXPorter2DataSets.ds1.LPLineDataTable();
+            this.FillBy(1, dataTable, new string[] {"@lpName"}, lpName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.LPLineDataTable GetDataByIdScheduleInst(int idScheduleInst) {
+            global::eXPorter2DataSets.ds1.LPLineDataTable dataTable = new global::eXPorter2DataSets.ds1.LPLineDataTable();
+            this.FillBy(2, dataTable, new string[] {"@idScheduleInst"}, idScheduleInst);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.LPLineDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -1981,7 +2110,8 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDLPLine, IDReport FROM dbo.[LPLineParamEP]"};
+                    "SELECT IDLPLine, IDReport FROM dbo.[LPLineParamEP]",
+                    "SELECT * FROM dbo.LPLineParamEP WHERE (IDLPLine = @idLPLine)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2011,6 +2141,14 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         public virtual global::eXPorter2DataSets.ds1.LPLineParamEPDataTable GetData() {
             global::eXPorter2DataSets.ds1.LPLineParamEPDataTable dataTable = new global::eXPorter2DataSets.ds1.LPLineParamEPDataTable();
             this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.LPLineParamEPDataTable GetDataByIDLPLine(int idLPLine) {
+            global::eXPorter2DataSets.ds1.LPLineParamEPDataTable dataTable = new global::eXPorter2DataSets.ds1.LPLineParamEPDataTable();
+            this.FillBy(1, dataTable, new string[] {"@idLPLine"}, idLPLine);
             return dataTable;
         }
         
@@ -2048,7 +2186,8 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDLPLine, Filename, MacroName FROM dbo.[LPLineParamMacro]"};
+                    "SELECT IDLPLine, Filename, MacroName FROM dbo.[LPLineParamMacro]",
+                    "SELECT * FROM dbo.LPLineParamMacro WHERE (IDLPLine = @idLPLine)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2081,6 +2220,14 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         public virtual global::eXPorter2DataSets.ds1.LPLineParamMacroDataTable GetData() {
             global::eXPorter2DataSets.ds1.LPLineParamMacroDataTable dataTable = new global::eXPorter2DataSets.ds1.LPLineParamMacroDataTable();
             this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.LPLineParamMacroDataTable GetDataByIDLPLine(int idLPLine) {
+            global::eXPorter2DataSets.ds1.LPLineParamMacroDataTable dataTable = new global::eXPorter2DataSets.ds1.LPLineParamMacroDataTable();
+            this.FillBy(1, dataTable, new string[] {"@idLPLine"}, idLPLine);
             return dataTable;
         }
         
@@ -2118,7 +2265,8 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDLPLine, Command, GotoStepIndex, WaitForSeconds, WaitUntilHour, WaitUntilMinute, WaitUntilSecond, WaitUntilDayNight FROM dbo.[LPLineParamProcControl]"};
+                    "SELECT IDLPLine, Command, GotoStepIndex, WaitForSeconds, WaitUntilHour, WaitUntilMinute, WaitUntilSecond, WaitUntilDayNight FROM dbo.[LPLineParamProcControl]",
+                    "SELECT * FROM dbo.LPLineParamProcControl WHERE (IDLPLine = @idLPLine)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2170,6 +2318,14 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.LPLineParamProcControlDataTable GetDataByIDLPLine(int idLPLine) {
+            global::eXPorter2DataSets.ds1.LPLineParamProcControlDataTable dataTable = new global::eXPorter2DataSets.ds1.LPLineParamProcControlDataTable();
+            this.FillBy(1, dataTable, new string[] {"@idLPLine"}, idLPLine);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.LPLineParamProcControlDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -2203,7 +2359,8 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDLPLine, IDProcess FROM dbo.[LPLineParamSystemProc]"};
+                    "SELECT IDLPLine, IDProcess FROM dbo.[LPLineParamSystemProc]",
+                    "SELECT * FROM dbo.LPLineParamSystemProc WHERE (IDLPLine = @idLPLine)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2233,6 +2390,14 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         public virtual global::eXPorter2DataSets.ds1.LPLineParamSystemProcDataTable GetData() {
             global::eXPorter2DataSets.ds1.LPLineParamSystemProcDataTable dataTable = new global::eXPorter2DataSets.ds1.LPLineParamSystemProcDataTable();
             this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.LPLineParamSystemProcDataTable GetDataByIDLPLine(int idLPLine) {
+            global::eXPorter2DataSets.ds1.LPLineParamSystemProcDataTable dataTable = new global::eXPorter2DataSets.ds1.LPLineParamSystemProcDataTable();
+            this.FillBy(1, dataTable, new string[] {"@idLPLine"}, idLPLine);
             return dataTable;
         }
         
@@ -2270,7 +2435,8 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDLPLine, Sequence, ParamValue FROM dbo.[LPLineParamSystemProcParams]"};
+                    "SELECT IDLPLine, Sequence, ParamValue FROM dbo.[LPLineParamSystemProcParams]",
+                    "SELECT * FROM dbo.LPLineParamSystemProcParams WHERE (IDLPLine = @idLPLine)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2305,6 +2471,14 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         public virtual global::eXPorter2DataSets.ds1.LPLineParamSystemProcParamsDataTable GetData() {
             global::eXPorter2DataSets.ds1.LPLineParamSystemProcParamsDataTable dataTable = new global::eXPorter2DataSets.ds1.LPLineParamSystemProcParamsDataTable();
             this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.LPLineParamSystemProcParamsDataTable GetDataByIDLPLine(int idLPLine) {
+            global::eXPorter2DataSets.ds1.LPLineParamSystemProcParamsDataTable dataTable = new global::eXPorter2DataSets.ds1.LPLineParamSystemProcParamsDataTable();
+            this.FillBy(1, dataTable, new string[] {"@idLPLine"}, idLPLine);
             return dataTable;
         }
         
@@ -2406,7 +2580,8 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDLPLine, IDVarRuntime, Value, IDLPLineCopy, IDVarRuntimeCopy FROM dbo.[LPVariable]"};
+                    "SELECT IDLPLine, IDVarRuntime, Value, IDLPLineCopy, IDVarRuntimeCopy FROM dbo.[LPVariable]",
+                    "SELECT v.* FROM dbo.LPVariable v INNER JOIN dbo.LPLine l ON l.IDLPLine = v.IDLPLine WHERE (l.LPName = @lpName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2451,6 +2626,14 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.LPVariableDataTable GetDataByLPName(string lpName) {
+            global::eXPorter2DataSets.ds1.LPVariableDataTable dataTable = new global::eXPorter2DataSets.ds1.LPVariableDataTable();
+            this.FillBy(1, dataTable, new string[] {"@lpName"}, lpName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.LPVariableDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -2484,7 +2667,14 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDProcess, SystemProcId, Name, ProgramName, ClassName, FuncName, IsDLL, CreatorName, CreatesLink FROM dbo.[Process]"};
+                    "SELECT IDProcess, SystemProcId, Name, ProgramName, ClassName, FuncName, IsDLL, CreatorName, CreatesLink FROM dbo.[Process]",
+                    "SELECT * FROM dbo.Process WHERE (Name = @name)",
+                    "SELECT * FROM dbo.Process WHERE (IDProcess = @idProcess)",
+                    "DELETE FROM dbo.Process WHERE (IDProcess = @idProcess)",
+                    "INSERT INTO dbo.Process (Name, ProgramName, IsDll, UserName, CreatesFile, DateCreated) VALUES (@name, @programName, 0, @userName, 0, GETDATE()); SELECT SCOPE_IDENTITY()",
+                    "INSERT INTO dbo.Process (Name, ProgramName, ClassName, FunctionName, IsDll, UserName, CreatesFile, DateCreated) VALUES (@name, @programName, @className, @functionName, 1, @userName, @createsFile, GETDATE()); SELECT SCOPE_IDENTITY()",
+                    "UPDATE dbo.Process SET Name = @name, ProgramName = @programName, ClassName = NULL, FunctionName = NULL, IsDll = 0 WHERE (IDProcess = @idProcess)",
+                    "UPDATE dbo.Process SET Name = @name, ProgramName = @programName, ClassName = @className, FunctionName = @functionName, CreatesFile = @createsFile, IsDll = 1 WHERE (IDProcess = @idProcess)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2514,6 +2704,47 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.ProcessDataTable GetDataByName(string name) {
+            global::eXPorter2DataSets.ds1.ProcessDataTable dataTable = new global::eXPorter2DataSets.ds1.ProcessDataTable();
+            this.FillBy(1, dataTable, new string[] {"@name"}, name);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.ProcessDataTable GetDataByIDProcess(int idProcess) {
+            global::eXPorter2DataSets.ds1.ProcessDataTable dataTable = new global::eXPorter2DataSets.ds1.ProcessDataTable();
+            this.FillBy(2, dataTable, new string[] {"@idProcess"}, idProcess);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteQuery(int idProcess) {
+            return this.NonQuery(3, new string[] {"@idProcess"}, idProcess);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual object ScalarInsertQueryForExe(string name, string programName, string userName) {
+            return this.ScalarQuery(4, new string[] {"@name", "@programName", "@userName"}, name, programName, userName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual object ScalarInsertQueryForDll(string name, string programName, string className, string functionName, string userName, bool createsFile) {
+            return this.ScalarQuery(5, new string[] {"@name", "@programName", "@className", "@functionName", "@userName", "@createsFile"}, name, programName, className, functionName, userName, createsFile);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateQueryForExe(string name, string programName, int idProcess) {
+            return this.NonQuery(6, new string[] {"@name", "@programName", "@idProcess"}, name, programName, idProcess);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateQueryForDll(string name, string programName, string className, string functionName, bool createsFile, int idProcess) {
+            return this.NonQuery(7, new string[] {"@name", "@programName", "@className", "@functionName", "@createsFile", "@idProcess"}, name, programName, className, functionName, createsFile, idProcess);
+        }
     }
     
     /// <summary>
@@ -2528,7 +2759,10 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDProcess, Sequence, Name, Required, DefaultValue, ExtFilter FROM dbo.[ProcessParam]"};
+                    "SELECT IDProcess, Sequence, Name, Required, DefaultValue, ExtFilter FROM dbo.[ProcessParam]",
+                    "SELECT * FROM dbo.ProcessParam WHERE (IDProcess = @idProcess) ORDER BY Sequence",
+                    "DELETE FROM dbo.ProcessParam WHERE (IDProcess = @idProcess)",
+                    "INSERT INTO dbo.ProcessParam (IDProcess, Sequence, ParamName, Required, DefaultValue, FileFilter) VALUES (@idProcess, @sequence, @paramName, @required, @defaultValue, @fileFilter)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2554,6 +2788,24 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             global::eXPorter2DataSets.ds1.ProcessParamDataTable dataTable = new global::eXPorter2DataSets.ds1.ProcessParamDataTable();
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.ProcessParamDataTable GetDataByIDProcess(int idProcess) {
+            global::eXPorter2DataSets.ds1.ProcessParamDataTable dataTable = new global::eXPorter2DataSets.ds1.ProcessParamDataTable();
+            this.FillBy(1, dataTable, new string[] {"@idProcess"}, idProcess);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteQuery(int idProcess) {
+            return this.NonQuery(2, new string[] {"@idProcess"}, idProcess);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(int idProcess, int sequence, string paramName, bool required, string defaultValue, string fileFilter) {
+            return this.NonQuery(3, new string[] {"@idProcess", "@sequence", "@paramName", "@required", "@defaultValue", "@fileFilter"}, idProcess, sequence, paramName, required, defaultValue, fileFilter);
         }
     }
     
@@ -3047,7 +3299,9 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDReportTable, IDReport, IDDictTable, ViewIDReport, Sequence FROM dbo.[ReportTable]"};
+                    "SELECT IDReportTable, IDReport, IDDictTable, ViewIDReport, Sequence FROM dbo.[ReportTable]",
+                    "SELECT rt.* FROM dbo.ReportTable rt WHERE (rt.IDReport = @idReport) AND (rt.IDDictTable IS NULL) AND (rt.ViewIDReport IS NULL)",
+                    "SELECT rt.* FROM dbo.ReportTable rt WHERE (rt.IDReport = (SELECT e.IDReport FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport WHERE e.EPName = @epName AND r.DictName = @dictName)) AND (rt.IDDictTable IS NULL) AND (rt.ViewIDReport IS NULL)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -3084,6 +3338,22 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         public virtual global::eXPorter2DataSets.ds1.ReportTableDataTable GetData() {
             global::eXPorter2DataSets.ds1.ReportTableDataTable dataTable = new global::eXPorter2DataSets.ds1.ReportTableDataTable();
             this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.ReportTableDataTable GetComputedFieldReportTable(int idReport) {
+            global::eXPorter2DataSets.ds1.ReportTableDataTable dataTable = new global::eXPorter2DataSets.ds1.ReportTableDataTable();
+            this.FillBy(1, dataTable, new string[] {"@idReport"}, idReport);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.ReportTableDataTable GetComputedFieldReportTableByEp(string epName, string dictName) {
+            global::eXPorter2DataSets.ds1.ReportTableDataTable dataTable = new global::eXPorter2DataSets.ds1.ReportTableDataTable();
+            this.FillBy(2, dataTable, new string[] {"@epName", "@dictName"}, epName, dictName);
             return dataTable;
         }
         
@@ -3440,7 +3710,8 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDScheduleInst, IDLPLine, IDVarRuntime, Value, IDLPLineCopy, IDVarRuntimeCopy FROM dbo.[ScheduleInstLPVariable]"};
+                    "SELECT IDScheduleInst, IDLPLine, IDVarRuntime, Value, IDLPLineCopy, IDVarRuntimeCopy FROM dbo.[ScheduleInstLPVariable]",
+                    "SELECT * FROM dbo.ScheduleInstLPVariable WHERE (IDScheduleInst = @idScheduleInst)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -3486,6 +3757,14 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         public virtual global::eXPorter2DataSets.ds1.ScheduleInstLPVariableDataTable GetData() {
             global::eXPorter2DataSets.ds1.ScheduleInstLPVariableDataTable dataTable = new global::eXPorter2DataSets.ds1.ScheduleInstLPVariableDataTable();
             this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.ScheduleInstLPVariableDataTable GetDataByIDScheduleInst(int idScheduleInst) {
+            global::eXPorter2DataSets.ds1.ScheduleInstLPVariableDataTable dataTable = new global::eXPorter2DataSets.ds1.ScheduleInstLPVariableDataTable();
+            this.FillBy(1, dataTable, new string[] {"@idScheduleInst"}, idScheduleInst);
             return dataTable;
         }
         
@@ -3596,7 +3875,9 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT UserName, ServerAddress FROM dbo.[ServerAddress]"};
+                    "SELECT UserName, ServerAddress FROM dbo.[ServerAddress]",
+                    "SELECT UserName, ServerAddress FROM dbo.ServerAddress WHERE (UserName = @userName)",
+                    "INSERT INTO dbo.ServerAddress (UserName, ServerAddress) VALUES (@userName, @serverAddress)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -3619,6 +3900,19 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.ServerAddressDataTable GetDataByUserName(string userName) {
+            global::eXPorter2DataSets.ds1.ServerAddressDataTable dataTable = new global::eXPorter2DataSets.ds1.ServerAddressDataTable();
+            this.FillBy(1, dataTable, new string[] {"@userName"}, userName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(string userName, string serverAddress) {
+            return this.NonQuery(2, new string[] {"@userName", "@serverAddress"}, userName, serverAddress);
+        }
     }
     
     /// <summary>
@@ -3633,7 +3927,10 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT UserName, Password, FullName, Email, IsAdmin, IsDesigner, IsNonDesigner, IsDashDesigner, IsDashUser, UsergroupName, LastRole, Lang, DefWorkbook, DefSheet, PreviewRecCount, UserType, RuntimeVarListLimit, DashboardNameDef, AllowModifySQL, AllowInteractiveFileCopy, SMSAddress, CSSName, PagesizeEPs, PagesizeLPs, PagesizeOutputs, ShowColDictName, ShowColRunVar, ShowColEPType, ShowColLPType, ShowColSize, ShowColType, ShowColDateMod, ShowColEPLastRun, ShowColLPLastRun, Active, ReplaceNullColumnsDef, TrimColumnsDef, CriteriasCIDef, TrimCriteriasDef, IsDrillDesigner, IsDrillUser, CountAllRowsInPreview, DisplayDemoDashboards, DisplayDemoDrilldowns, IsKpiDesigner, IsKpiUser, IsProDesigner, IsProUser, DisplayDemoKpis FROM dbo.[User]"};
+                    "SELECT UserName, Password, FullName, Email, IsAdmin, IsDesigner, IsNonDesigner, IsDashDesigner, IsDashUser, UsergroupName, LastRole, Lang, DefWorkbook, DefSheet, PreviewRecCount, UserType, RuntimeVarListLimit, DashboardNameDef, AllowModifySQL, AllowInteractiveFileCopy, SMSAddress, CSSName, PagesizeEPs, PagesizeLPs, PagesizeOutputs, ShowColDictName, ShowColRunVar, ShowColEPType, ShowColLPType, ShowColSize, ShowColType, ShowColDateMod, ShowColEPLastRun, ShowColLPLastRun, Active, ReplaceNullColumnsDef, TrimColumnsDef, CriteriasCIDef, TrimCriteriasDef, IsDrillDesigner, IsDrillUser, CountAllRowsInPreview, DisplayDemoDashboards, DisplayDemoDrilldowns, IsKpiDesigner, IsKpiUser, IsProDesigner, IsProUser, DisplayDemoKpis FROM dbo.[User]",
+                    "SELECT * FROM dbo.[User] WHERE (DashboardNameDef = @dashboardName)",
+                    "UPDATE dbo.[User] SET DashboardNameDef = @dashboardName WHERE (UserName = @userName)",
+                    "UPDATE dbo.[User] SET DashboardNameDef = NULL WHERE (DashboardNameDef = @dashboardName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -3805,6 +4102,24 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             global::eXPorter2DataSets.ds1.UserDataTable dataTable = new global::eXPorter2DataSets.ds1.UserDataTable();
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.UserDataTable GetDataByDefDashboardName(string dashboardName) {
+            global::eXPorter2DataSets.ds1.UserDataTable dataTable = new global::eXPorter2DataSets.ds1.UserDataTable();
+            this.FillBy(1, dataTable, new string[] {"@dashboardName"}, dashboardName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int ChangeDefDashboard(string dashboardName, string userName) {
+            return this.NonQuery(2, new string[] {"@dashboardName", "@userName"}, dashboardName, userName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int RemoveDefDashboard(string dashboardName) {
+            return this.NonQuery(3, new string[] {"@dashboardName"}, dashboardName);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -124,13 +124,24 @@ namespace eXPorter2DataSets.ds2TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT  FROM dbo.[OwnershipDict]"};
+                    "SELECT DictName, UserName FROM dbo.[OwnershipDict]",
+                    "SELECT DictName, UserName FROM dbo.OwnershipDict WHERE (UserName = @userName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
             MapTable(adapter, "OwnershipDict", new string[] {
-                        });
+                        "DictName",
+                        "UserName"});
+            adapter.DeleteCommand = this.NewCommand("DELETE FROM [dbo].[OwnershipDict] WHERE ([DictName] = @Original_DictName)");
+            AddParameter(adapter.DeleteCommand, "@Original_DictName", global::System.Data.SqlDbType.NVarChar, "DictName", global::System.Data.DataRowVersion.Original);
+            adapter.InsertCommand = this.NewCommand("INSERT INTO [dbo].[OwnershipDict] ([DictName], [UserName]) VALUES (@DictName, @UserName)");
+            AddParameter(adapter.InsertCommand, "@DictName", global::System.Data.SqlDbType.NVarChar, "DictName", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@UserName", global::System.Data.SqlDbType.NVarChar, "UserName", global::System.Data.DataRowVersion.Current);
+            adapter.UpdateCommand = this.NewCommand("UPDATE [dbo].[OwnershipDict] SET [DictName] = @DictName, [UserName] = @UserName WHERE ([DictName] = @Original_DictName)");
+            AddParameter(adapter.UpdateCommand, "@DictName", global::System.Data.SqlDbType.NVarChar, "DictName", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@UserName", global::System.Data.SqlDbType.NVarChar, "UserName", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@Original_DictName", global::System.Data.SqlDbType.NVarChar, "DictName", global::System.Data.DataRowVersion.Original);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -146,6 +157,35 @@ namespace eXPorter2DataSets.ds2TableAdapters {
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds2.OwnershipDictDataTable GetDataByUserName(string userName) {
+            global::eXPorter2DataSets.ds2.OwnershipDictDataTable dataTable = new global::eXPorter2DataSets.ds2.OwnershipDictDataTable();
+            this.FillBy(1, dataTable, new string[] {"@userName"}, userName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::eXPorter2DataSets.ds2.OwnershipDictDataTable dataTable) {
+            return this.UpdateTable(dataTable);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::System.Data.DataRow dataRow) {
+            return this.UpdateRows(new global::System.Data.DataRow[] {
+                        dataRow});
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::System.Data.DataRow[] dataRows) {
+            return this.UpdateRows(dataRows);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::eXPorter2DataSets.ds2 dataSet) {
+            return this.UpdateTable(dataSet.OwnershipDict);
+        }
     }
     
     /// <summary>
@@ -160,13 +200,23 @@ namespace eXPorter2DataSets.ds2TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT  FROM dbo.[OwnershipLP]"};
+                    "SELECT LPName, UserName FROM dbo.[OwnershipLP]"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
             MapTable(adapter, "OwnershipLP", new string[] {
-                        });
+                        "LPName",
+                        "UserName"});
+            adapter.DeleteCommand = this.NewCommand("DELETE FROM [dbo].[OwnershipLP] WHERE ([LPName] = @Original_LPName)");
+            AddParameter(adapter.DeleteCommand, "@Original_LPName", global::System.Data.SqlDbType.NVarChar, "LPName", global::System.Data.DataRowVersion.Original);
+            adapter.InsertCommand = this.NewCommand("INSERT INTO [dbo].[OwnershipLP] ([LPName], [UserName]) VALUES (@LPName, @UserName)");
+            AddParameter(adapter.InsertCommand, "@LPName", global::System.Data.SqlDbType.NVarChar, "LPName", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@UserName", global::System.Data.SqlDbType.NVarChar, "UserName", global::System.Data.DataRowVersion.Current);
+            adapter.UpdateCommand = this.NewCommand("UPDATE [dbo].[OwnershipLP] SET [LPName] = @LPName, [UserName] = @UserName WHERE ([LPName] = @Original_LPName)");
+            AddParameter(adapter.UpdateCommand, "@LPName", global::System.Data.SqlDbType.NVarChar, "LPName", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@UserName", global::System.Data.SqlDbType.NVarChar, "UserName", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@Original_LPName", global::System.Data.SqlDbType.NVarChar, "LPName", global::System.Data.DataRowVersion.Original);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -182,6 +232,27 @@ namespace eXPorter2DataSets.ds2TableAdapters {
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::eXPorter2DataSets.ds2.OwnershipLPDataTable dataTable) {
+            return this.UpdateTable(dataTable);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::System.Data.DataRow dataRow) {
+            return this.UpdateRows(new global::System.Data.DataRow[] {
+                        dataRow});
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::System.Data.DataRow[] dataRows) {
+            return this.UpdateRows(dataRows);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::eXPorter2DataSets.ds2 dataSet) {
+            return this.UpdateTable(dataSet.OwnershipLP);
+        }
     }
     
     /// <summary>
@@ -196,13 +267,19 @@ namespace eXPorter2DataSets.ds2TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT  FROM dbo.[SMSViaEmailSettings]"};
+                    "SELECT AddressFrom, SmtpAddress, SmtpUsername, SmtpPassword, Port, SSL, AddressSuffix FROM dbo.[SMSViaEmailSettings]"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
             MapTable(adapter, "SMSViaEmailSettings", new string[] {
-                        });
+                        "AddressFrom",
+                        "SmtpAddress",
+                        "SmtpUsername",
+                        "SmtpPassword",
+                        "Port",
+                        "SSL",
+                        "AddressSuffix"});
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -315,13 +392,30 @@ namespace eXPorter2DataSets.ds2TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT  FROM dbo.[UserDash]"};
+                    "SELECT UserName, DashboardName, DateAssigned FROM dbo.[UserDash]",
+                    "INSERT INTO dbo.UserDash (UserName, DashboardName, DateAssigned) VALUES (@userName, @dashboardName, GETDATE())",
+                    "DELETE FROM dbo.UserDash WHERE (UserName = @userName) AND (DashboardName = @dashboardName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
             MapTable(adapter, "UserDash", new string[] {
-                        });
+                        "UserName",
+                        "DashboardName",
+                        "DateAssigned"});
+            adapter.DeleteCommand = this.NewCommand("DELETE FROM [dbo].[UserDash] WHERE ([UserName] = @Original_UserName) AND ([DashboardName] = @Original_DashboardName)");
+            AddParameter(adapter.DeleteCommand, "@Original_UserName", global::System.Data.SqlDbType.NVarChar, "UserName", global::System.Data.DataRowVersion.Original);
+            AddParameter(adapter.DeleteCommand, "@Original_DashboardName", global::System.Data.SqlDbType.NVarChar, "DashboardName", global::System.Data.DataRowVersion.Original);
+            adapter.InsertCommand = this.NewCommand("INSERT INTO [dbo].[UserDash] ([UserName], [DashboardName], [DateAssigned]) VALUES (@UserName, @DashboardName, @DateAssigned)");
+            AddParameter(adapter.InsertCommand, "@UserName", global::System.Data.SqlDbType.NVarChar, "UserName", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@DashboardName", global::System.Data.SqlDbType.NVarChar, "DashboardName", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@DateAssigned", global::System.Data.SqlDbType.DateTime, "DateAssigned", global::System.Data.DataRowVersion.Current);
+            adapter.UpdateCommand = this.NewCommand("UPDATE [dbo].[UserDash] SET [UserName] = @UserName, [DashboardName] = @DashboardName, [DateAssigned] = @DateAssigned WHERE ([UserName] = @Original_UserName) AND ([DashboardName] = @Original_DashboardName)");
+            AddParameter(adapter.UpdateCommand, "@UserName", global::System.Data.SqlDbType.NVarChar, "UserName", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@DashboardName", global::System.Data.SqlDbType.NVarChar, "DashboardName", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@DateAssigned", global::System.Data.SqlDbType.DateTime, "DateAssigned", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@Original_UserName", global::System.Data.SqlDbType.NVarChar, "UserName", global::System.Data.DataRowVersion.Original);
+            AddParameter(adapter.UpdateCommand, "@Original_DashboardName", global::System.Data.SqlDbType.NVarChar, "DashboardName", global::System.Data.DataRowVersion.Original);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -337,6 +431,37 @@ namespace eXPorter2DataSets.ds2TableAdapters {
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(string userName, string dashboardName) {
+            return this.NonQuery(1, new string[] {"@userName", "@dashboardName"}, userName, dashboardName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteQuery(string userName, string dashboardName) {
+            return this.NonQuery(2, new string[] {"@userName", "@dashboardName"}, userName, dashboardName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::eXPorter2DataSets.ds2.UserDashDataTable dataTable) {
+            return this.UpdateTable(dataTable);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::System.Data.DataRow dataRow) {
+            return this.UpdateRows(new global::System.Data.DataRow[] {
+                        dataRow});
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::System.Data.DataRow[] dataRows) {
+            return this.UpdateRows(dataRows);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::eXPorter2DataSets.ds2 dataSet) {
+            return this.UpdateTable(dataSet.UserDash);
+        }
     }
     
     /// <summary>
@@ -351,13 +476,31 @@ namespace eXPorter2DataSets.ds2TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT  FROM dbo.[UserDict]"};
+                    "SELECT UserName, DictName, DateAssigned FROM dbo.[UserDict]",
+                    "SELECT * FROM dbo.UserDict WHERE (UserName = @userName) AND (DictName = @dictName)",
+                    "INSERT INTO dbo.UserDict (UserName, DictName, DateAssigned) VALUES (@userName, @dictName, GETDATE())",
+                    "DELETE FROM dbo.UserDict WHERE (UserName = @userName) AND (DictName = @dictName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
             MapTable(adapter, "UserDict", new string[] {
-                        });
+                        "UserName",
+                        "DictName",
+                        "DateAssigned"});
+            adapter.DeleteCommand = this.NewCommand("DELETE FROM [dbo].[UserDict] WHERE ([UserName] = @Original_UserName) AND ([DictName] = @Original_DictName)");
+            AddParameter(adapter.DeleteCommand, "@Original_UserName", global::System.Data.SqlDbType.NVarChar, "UserName", global::System.Data.DataRowVersion.Original);
+            AddParameter(adapter.DeleteCommand, "@Original_DictName", global::System.Data.SqlDbType.NVarChar, "DictName", global::System.Data.DataRowVersion.Original);
+            adapter.InsertCommand = this.NewCommand("INSERT INTO [dbo].[UserDict] ([UserName], [DictName], [DateAssigned]) VALUES (@UserName, @DictName, @DateAssigned)");
+            AddParameter(adapter.InsertCommand, "@UserName", global::System.Data.SqlDbType.NVarChar, "UserName", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@DictName", global::System.Data.SqlDbType.NVarChar, "DictName", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@DateAssigned", global::System.Data.SqlDbType.DateTime, "DateAssigned", global::System.Data.DataRowVersion.Current);
+            adapter.UpdateCommand = this.NewCommand("UPDATE [dbo].[UserDict] SET [UserName] = @UserName, [DictName] = @DictName, [DateAssigned] = @DateAssigned WHERE ([UserName] = @Original_UserName) AND ([DictName] = @Original_DictName)");
+            AddParameter(adapter.UpdateCommand, "@UserName", global::System.Data.SqlDbType.NVarChar, "UserName", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@DictName", global::System.Data.SqlDbType.NVarChar, "DictName", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@DateAssigned", global::System.Data.SqlDbType.DateTime, "DateAssigned", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@Original_UserName", global::System.Data.SqlDbType.NVarChar, "UserName", global::System.Data.DataRowVersion.Original);
+            AddParameter(adapter.UpdateCommand, "@Original_DictName", global::System.Data.SqlDbType.NVarChar, "DictName", global::System.Data.DataRowVersion.Original);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -373,6 +516,45 @@ namespace eXPorter2DataSets.ds2TableAdapters {
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds2.UserDictDataTable CheckIfExists(string userName, string dictName) {
+            global::eXPorter2DataSets.ds2.UserDictDataTable dataTable = new global::eXPorter2DataSets.ds2.UserDictDataTable();
+            this.FillBy(1, dataTable, new string[] {"@userName", "@dictName"}, userName, dictName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(string userName, string dictName) {
+            return this.NonQuery(2, new string[] {"@userName", "@dictName"}, userName, dictName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteQuery(string userName, string dictName) {
+            return this.NonQuery(3, new string[] {"@userName", "@dictName"}, userName, dictName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::eXPorter2DataSets.ds2.UserDictDataTable dataTable) {
+            return this.UpdateTable(dataTable);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::System.Data.DataRow dataRow) {
+            return this.UpdateRows(new global::System.Data.DataRow[] {
+                        dataRow});
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::System.Data.DataRow[] dataRows) {
+            return this.UpdateRows(dataRows);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::eXPorter2DataSets.ds2 dataSet) {
+            return this.UpdateTable(dataSet.UserDict);
+        }
     }
     
     /// <summary>
@@ -387,7 +569,9 @@ namespace eXPorter2DataSets.ds2TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT UserName, EPIDReport, DateAssigned FROM dbo.[UserEP]"};
+                    "SELECT UserName, EPIDReport, DateAssigned FROM dbo.[UserEP]",
+                    "INSERT INTO dbo.UserEP (UserName, EPIDReport, DateAssigned) VALUES (@userName, (SELECT e.IDReport FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport WHERE e.EPName = @epName AND r.DictName = @dictName), GETDATE())",
+                    "DELETE FROM dbo.UserEP WHERE (UserName = @userName) AND (EPIDReport = (SELECT e.IDReport FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport WHERE e.EPName = @epName AND r.DictName = @dictName))"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -426,6 +610,16 @@ namespace eXPorter2DataSets.ds2TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(string userName, string dictName, string epName) {
+            return this.NonQuery(1, new string[] {"@userName", "@dictName", "@epName"}, userName, dictName, epName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteQuery(string userName, string dictName, string epName) {
+            return this.NonQuery(2, new string[] {"@userName", "@dictName", "@epName"}, userName, dictName, epName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds2.UserEPDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -459,7 +653,9 @@ namespace eXPorter2DataSets.ds2TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT UserName, LPName, DateAssigned FROM dbo.[UserLP]"};
+                    "SELECT UserName, LPName, DateAssigned FROM dbo.[UserLP]",
+                    "INSERT INTO dbo.UserLP (UserName, LPName, DateAssigned) VALUES (@userName, @lpName, GETDATE())",
+                    "DELETE FROM dbo.UserLP WHERE (UserName = @userName) AND (LPName = @lpName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -498,6 +694,16 @@ namespace eXPorter2DataSets.ds2TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(string userName, string lpName) {
+            return this.NonQuery(1, new string[] {"@userName", "@lpName"}, userName, lpName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteQuery(string userName, string lpName) {
+            return this.NonQuery(2, new string[] {"@userName", "@lpName"}, userName, lpName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds2.UserLPDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -531,7 +737,10 @@ namespace eXPorter2DataSets.ds2TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT UsergroupName, DashboardName, DateAssigned FROM dbo.[UsergroupDash]"};
+                    "SELECT UsergroupName, DashboardName, DateAssigned FROM dbo.[UsergroupDash]",
+                    "SELECT * FROM dbo.UsergroupDash WHERE (UsergroupName = @usergroupName)",
+                    "INSERT INTO dbo.UsergroupDash (UsergroupName, DashboardName, DateAssigned) VALUES (@usergroupName, @dashboardName, GETDATE())",
+                    "DELETE FROM dbo.UsergroupDash WHERE (UsergroupName = @usergroupName) AND (DashboardName = @dashboardName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -570,6 +779,24 @@ namespace eXPorter2DataSets.ds2TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds2.UsergroupDashDataTable GetDataByUsergroupName(string usergroupName) {
+            global::eXPorter2DataSets.ds2.UsergroupDashDataTable dataTable = new global::eXPorter2DataSets.ds2.UsergroupDashDataTable();
+            this.FillBy(1, dataTable, new string[] {"@usergroupName"}, usergroupName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(string usergroupName, string dashboardName) {
+            return this.NonQuery(2, new string[] {"@usergroupName", "@dashboardName"}, usergroupName, dashboardName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteQuery(string usergroupName, string dashboardName) {
+            return this.NonQuery(3, new string[] {"@usergroupName", "@dashboardName"}, usergroupName, dashboardName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds2.UsergroupDashDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -603,7 +830,11 @@ namespace eXPorter2DataSets.ds2TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT UsergroupName, DictName, DateAssigned FROM dbo.[UsergroupDict]"};
+                    "SELECT UsergroupName, DictName, DateAssigned FROM dbo.[UsergroupDict]",
+                    "SELECT * FROM dbo.UsergroupDict WHERE (UsergroupName = @usergroupName)",
+                    "SELECT * FROM dbo.UsergroupDict WHERE (UsergroupName = @usergroupName) AND (DictName = @dictName)",
+                    "INSERT INTO dbo.UsergroupDict (UsergroupName, DictName, DateAssigned) VALUES (@usergroupName, @dictName, GETDATE())",
+                    "DELETE FROM dbo.UsergroupDict WHERE (UsergroupName = @usergroupName) AND (DictName = @dictName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -642,6 +873,32 @@ namespace eXPorter2DataSets.ds2TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds2.UsergroupDictDataTable GetDataByUsergroupName(string usergroupName) {
+            global::eXPorter2DataSets.ds2.UsergroupDictDataTable dataTable = new global::eXPorter2DataSets.ds2.UsergroupDictDataTable();
+            this.FillBy(1, dataTable, new string[] {"@usergroupName"}, usergroupName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds2.UsergroupDictDataTable CheckIfExists(string usergroupName, string dictName) {
+            global::eXPorter2DataSets.ds2.UsergroupDictDataTable dataTable = new global::eXPorter2DataSets.ds2.UsergroupDictDataTable();
+            this.FillBy(2, dataTable, new string[] {"@usergroupName", "@dictName"}, usergroupName, dictName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(string usergroupName, string dictName) {
+            return this.NonQuery(3, new string[] {"@usergroupName", "@dictName"}, usergroupName, dictName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteQuery(string usergroupName, string dictName) {
+            return this.NonQuery(4, new string[] {"@usergroupName", "@dictName"}, usergroupName, dictName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds2.UsergroupDictDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -675,7 +932,10 @@ namespace eXPorter2DataSets.ds2TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT UsergroupName, EPIDReport, DateAssigned FROM dbo.[UsergroupEP]"};
+                    "SELECT UsergroupName, EPIDReport, DateAssigned FROM dbo.[UsergroupEP]",
+                    "SELECT g.* FROM dbo.UsergroupEP g INNER JOIN dbo.Report r ON r.IDReport = g.EPIDReport WHERE (g.UsergroupName = @usergroupName) AND (r.DictName = @dictName)",
+                    "INSERT INTO dbo.UsergroupEP (UsergroupName, EPIDReport, DateAssigned) VALUES (@usergroupName, (SELECT e.IDReport FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport WHERE e.EPName = @epName AND r.DictName = @dictName), GETDATE())",
+                    "DELETE FROM dbo.UsergroupEP WHERE (UsergroupName = @usergroupName) AND (EPIDReport = (SELECT e.IDReport FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport WHERE e.EPName = @epName AND r.DictName = @dictName))"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -714,6 +974,24 @@ namespace eXPorter2DataSets.ds2TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds2.UsergroupEPDataTable GetDataByUsergroupName(string usergroupName, string dictName) {
+            global::eXPorter2DataSets.ds2.UsergroupEPDataTable dataTable = new global::eXPorter2DataSets.ds2.UsergroupEPDataTable();
+            this.FillBy(1, dataTable, new string[] {"@usergroupName", "@dictName"}, usergroupName, dictName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(string usergroupName, string epName, string dictName) {
+            return this.NonQuery(2, new string[] {"@usergroupName", "@epName", "@dictName"}, usergroupName, epName, dictName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteQuery(string usergroupName, string epName, string dictName) {
+            return this.NonQuery(3, new string[] {"@usergroupName", "@epName", "@dictName"}, usergroupName, epName, dictName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds2.UsergroupEPDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -747,7 +1025,10 @@ namespace eXPorter2DataSets.ds2TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT UsergroupName, LPName, DateAssigned FROM dbo.[UsergroupLP]"};
+                    "SELECT UsergroupName, LPName, DateAssigned FROM dbo.[UsergroupLP]",
+                    "SELECT * FROM dbo.UsergroupLP WHERE (UsergroupName = @usergroupName)",
+                    "INSERT INTO dbo.UsergroupLP (UsergroupName, LPName, DateAssigned) VALUES (@usergroupName, @lpName, GETDATE())",
+                    "DELETE FROM dbo.UsergroupLP WHERE (UsergroupName = @usergroupName) AND (LPName = @lpName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -783,6 +1064,24 @@ namespace eXPorter2DataSets.ds2TableAdapters {
             global::eXPorter2DataSets.ds2.UsergroupLPDataTable dataTable = new global::eXPorter2DataSets.ds2.UsergroupLPDataTable();
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds2.UsergroupLPDataTable GetDataByUsergroupName(string usergroupName) {
+            global::eXPorter2DataSets.ds2.UsergroupLPDataTable dataTable = new global::eXPorter2DataSets.ds2.UsergroupLPDataTable();
+            this.FillBy(1, dataTable, new string[] {"@usergroupName"}, usergroupName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(string usergroupName, string lpName) {
+            return this.NonQuery(2, new string[] {"@usergroupName", "@lpName"}, usergroupName, lpName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteQuery(string usergroupName, string lpName) {
+            return this.NonQuery(3, new string[] {"@usergroupName", "@lpName"}, usergroupName, lpName);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -652,7 +652,8 @@ namespace eXPorter2DataSets.dsDependencyTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT UserName FROM dbo.[DEP_Dict_User]"};
+                    "SELECT UserName FROM dbo.[DEP_Dict_User]",
+                    "SELECT UserName FROM dbo.UserDict WHERE (DictName = @dictName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -672,6 +673,14 @@ namespace eXPorter2DataSets.dsDependencyTableAdapters {
         public virtual global::eXPorter2DataSets.dsDependency.DEP_Dict_UserDataTable GetData() {
             global::eXPorter2DataSets.dsDependency.DEP_Dict_UserDataTable dataTable = new global::eXPorter2DataSets.dsDependency.DEP_Dict_UserDataTable();
             this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsDependency.DEP_Dict_UserDataTable GetDataByDictName(string dictName) {
+            global::eXPorter2DataSets.dsDependency.DEP_Dict_UserDataTable dataTable = new global::eXPorter2DataSets.dsDependency.DEP_Dict_UserDataTable();
+            this.FillBy(1, dataTable, new string[] {"@dictName"}, dictName);
             return dataTable;
         }
     }

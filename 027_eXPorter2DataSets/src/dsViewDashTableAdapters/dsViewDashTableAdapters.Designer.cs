@@ -15,13 +15,26 @@ namespace eXPorter2DataSets.dsViewDashTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT  FROM dbo.[ViewDashboard]"};
+                    "SELECT DashboardName, DashTypeName, ColumnsCount, Summary, DashletBGColour, DashletFGColour, CreatorName, DateCreated, ModificatorName, DateModified, AllowMultipleInstances, AllowRefresh, IsDemo, Owner FROM dbo.[ViewDashboard]"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
             MapTable(adapter, "ViewDashboard", new string[] {
-                        });
+                        "DashboardName",
+                        "DashTypeName",
+                        "ColumnsCount",
+                        "Summary",
+                        "DashletBGColour",
+                        "DashletFGColour",
+                        "CreatorName",
+                        "DateCreated",
+                        "ModificatorName",
+                        "DateModified",
+                        "AllowMultipleInstances",
+                        "AllowRefresh",
+                        "IsDemo",
+                        "Owner"});
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -51,13 +64,15 @@ namespace eXPorter2DataSets.dsViewDashTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT  FROM dbo.[ViewDashAvailViaGroup]"};
+                    "SELECT DashboardName, OwnerName, UsergroupName FROM dbo.[ViewDashAvailViaGroup]"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
             MapTable(adapter, "ViewDashAvailViaGroup", new string[] {
-                        });
+                        "DashboardName",
+                        "OwnerName",
+                        "UsergroupName"});
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

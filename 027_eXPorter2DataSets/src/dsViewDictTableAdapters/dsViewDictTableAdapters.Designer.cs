@@ -15,12 +15,67 @@ namespace eXPorter2DataSets.dsViewDictTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT ARTProUserType FROM dbo.[ViewUsers]"};
+                    "SELECT u.*, CAST(NULL AS nvarchar(50)) AS ARTRole, CAST(NULL AS nvarchar(50)) AS ARTUserType, CAST(NULL AS nvarchar(50)) AS ARTReportRole, CAST(NULL AS nvarchar(50)) AS ARTDashboardUserType, CAST(NULL AS nvarchar(50)) AS ARTDrilldownUserType, CAST(NULL AS nvarchar(50)) AS ARTScorecardUserType, CAST(NULL AS nvarchar(50)) AS ARTProUserType FROM dbo.[User] u"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
             MapTable(adapter, "ViewUsers", new string[] {
+                        "UserName",
+                        "Password",
+                        "FullName",
+                        "Email",
+                        "IsAdmin",
+                        "IsDesigner",
+                        "IsNonDesigner",
+                        "IsDashDesigner",
+                        "IsDashUser",
+                        "UsergroupName",
+                        "LastRole",
+                        "Lang",
+                        "DefWorkbook",
+                        "DefSheet",
+                        "PreviewRecCount",
+                        "UserType",
+                        "RuntimeVarListLimit",
+                        "DashboardNameDef",
+                        "AllowModifySQL",
+                        "AllowInteractiveFileCopy",
+                        "SMSAddress",
+                        "CSSName",
+                        "PagesizeEPs",
+                        "PagesizeLPs",
+                        "PagesizeOutputs",
+                        "ShowColDictName",
+                        "ShowColRunVar",
+                        "ShowColEPType",
+                        "ShowColLPType",
+                        "ShowColSize",
+                        "ShowColType",
+                        "ShowColDateMod",
+                        "ShowColEPLastRun",
+                        "ShowColLPLastRun",
+                        "Active",
+                        "ReplaceNullColumnsDef",
+                        "TrimColumnsDef",
+                        "CriteriasCIDef",
+                        "TrimCriteriasDef",
+                        "IsDrillDesigner",
+                        "IsDrillUser",
+                        "CountAllRowsInPreview",
+                        "DisplayDemoDashboards",
+                        "DisplayDemoDrilldowns",
+                        "IsKpiDesigner",
+                        "IsKpiUser",
+                        "IsProDesigner",
+                        "IsProUser",
+                        "DisplayDemoKpis",
+                        "ARTRole",
+                        "ARTUserType",
+                        "ARTReportRole",
+                        "ARTDashboardUserType",
+                        "ARTDrilldownUserType",
+                        "ARTScorecardUserType",
                         "ARTProUserType"});
         }
         
@@ -51,7 +106,10 @@ namespace eXPorter2DataSets.dsViewDictTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT DictName, DSN, DatabaseType, DateCreated, DateModified, CreatorName, Owner FROM dbo.[ViewDictionaries]"};
+                    "SELECT d.DictName, d.DSN, d.DriverName AS DatabaseType, d.DateCreated, d.DateModified, d.CreatorName, o.UserName AS Owner FROM dbo.Dictionary d LEFT OUTER JOIN dbo.OwnershipDict o ON o.DictName = d.DictName",
+                    "SELECT d.DictName, d.DSN, d.DriverName AS DatabaseType, d.DateCreated, d.DateModified, d.CreatorName, o.UserName AS Owner FROM dbo.Dictionary d LEFT OUTER JOIN dbo.OwnershipDict o ON o.DictName = d.DictName WHERE (o.UserName = @userName) OR d.DictName IN (SELECT DictName FROM dbo.UserDict WHERE UserName = @userName) OR d.DictName IN (SELECT gd.DictName FROM dbo.UsergroupDict gd INNER JOIN dbo.[User] u ON u.UsergroupName = gd.UsergroupName WHERE u.UserName = @userName)",
+                    "SELECT d.DictName, d.DSN, d.DriverName AS DatabaseType, d.DateCreated, d.DateModified, d.CreatorName, o.UserName AS Owner FROM dbo.Dictionary d LEFT OUTER JOIN dbo.OwnershipDict o ON o.DictName = d.DictName WHERE (o.UserName = @userName) OR d.DictName IN (SELECT DictName FROM dbo.UserDict WHERE UserName = @userName)",
+                    "SELECT d.DictName, d.DSN, d.DriverName AS DatabaseType, d.DateCreated, d.DateModified, d.CreatorName, o.UserName AS Owner FROM dbo.Dictionary d LEFT OUTER JOIN dbo.OwnershipDict o ON o.DictName = d.DictName WHERE d.DictName IN (SELECT DictName FROM dbo.UsergroupDict WHERE UsergroupName = @usergroupName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -79,6 +137,30 @@ namespace eXPorter2DataSets.dsViewDictTableAdapters {
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewDict.ViewDictionariesDataTable GetDataByUserNameAndGroup(string userName) {
+            global::eXPorter2DataSets.dsViewDict.ViewDictionariesDataTable dataTable = new global::eXPorter2DataSets.dsViewDict.ViewDictionariesDataTable();
+            this.FillBy(1, dataTable, new string[] {"@userName"}, userName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewDict.ViewDictionariesDataTable GetDataByUserNameOnly(string userName) {
+            global::eXPorter2DataSets.dsViewDict.ViewDictionariesDataTable dataTable = new global::eXPorter2DataSets.dsViewDict.ViewDictionariesDataTable();
+            this.FillBy(2, dataTable, new string[] {"@userName"}, userName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewDict.ViewDictionariesDataTable GetDataByUsergroup(string usergroupName) {
+            global::eXPorter2DataSets.dsViewDict.ViewDictionariesDataTable dataTable = new global::eXPorter2DataSets.dsViewDict.ViewDictionariesDataTable();
+            this.FillBy(3, dataTable, new string[] {"@usergroupName"}, usergroupName);
+            return dataTable;
+        }
     }
     
     /// <summary>
@@ -93,7 +175,8 @@ namespace eXPorter2DataSets.dsViewDictTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT DictName, OwnerName, UsergroupName FROM dbo.[ViewDictsAvailViaGroup]"};
+                    "SELECT DictName, OwnerName, UsergroupName FROM dbo.[ViewDictsAvailViaGroup]",
+                    "SELECT gd.DictName, o.UserName AS OwnerName, gd.UsergroupName FROM dbo.UsergroupDict gd INNER JOIN dbo.[User] u ON u.UsergroupName = gd.UsergroupName LEFT OUTER JOIN dbo.OwnershipDict o ON o.DictName = gd.DictName WHERE (u.UserName = @userName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -117,6 +200,14 @@ namespace eXPorter2DataSets.dsViewDictTableAdapters {
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewDict.ViewDictsAvailViaGroupDataTable GetDataByUsername(string userName) {
+            global::eXPorter2DataSets.dsViewDict.ViewDictsAvailViaGroupDataTable dataTable = new global::eXPorter2DataSets.dsViewDict.ViewDictsAvailViaGroupDataTable();
+            this.FillBy(1, dataTable, new string[] {"@userName"}, userName);
+            return dataTable;
+        }
     }
     
     /// <summary>
@@ -131,7 +222,8 @@ namespace eXPorter2DataSets.dsViewDictTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT AndOr, CriteriaType, ValueSingle, ValueMin, ValueMax, ValueList, ApplyToAllTables, TableDescription, ColumnDescription, ARTcriteria, ARToperation, TableName, TableSchema, ColumnName, Sequence FROM dbo.[ViewCriterias]"};
+                    "SELECT dc.AndOr, dc.CriteriaType, dc.ValueSingle, dc.ValueMin, dc.ValueMax, dc.ValueList, dc.ApplyToAllTables, t.Description AS TableDescription, c.Description AS ColumnDescription, CAST(NULL AS nvarchar(50)) AS ARTcriteria, CAST(NULL AS nvarchar(50)) AS ARToperation, t.TableName, t.TableSchema, c.Name AS ColumnName, dc.Sequence FROM dbo.DictCriteria dc INNER JOIN dbo.DictColumn c ON c.IDDictColumn = dc.IDDictColumn INNER JOIN dbo.DictTable t ON t.IDDictTable = c.IDDictTable",
+                    "SELECT dc.AndOr, dc.CriteriaType, dc.ValueSingle, dc.ValueMin, dc.ValueMax, dc.ValueList, dc.ApplyToAllTables, t.Description AS TableDescription, c.Description AS ColumnDescription, CAST(NULL AS nvarchar(50)) AS ARTcriteria, CAST(NULL AS nvarchar(50)) AS ARToperation, t.TableName, t.TableSchema, c.Name AS ColumnName, dc.Sequence FROM dbo.DictCriteria dc INNER JOIN dbo.DictColumn c ON c.IDDictColumn = dc.IDDictColumn INNER JOIN dbo.DictTable t ON t.IDDictTable = c.IDDictTable WHERE (t.DictName = @dictName) ORDER BY dc.Sequence"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -165,6 +257,14 @@ namespace eXPorter2DataSets.dsViewDictTableAdapters {
         public virtual global::eXPorter2DataSets.dsViewDict.ViewCriteriasDataTable GetData() {
             global::eXPorter2DataSets.dsViewDict.ViewCriteriasDataTable dataTable = new global::eXPorter2DataSets.dsViewDict.ViewCriteriasDataTable();
             this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewDict.ViewCriteriasDataTable GetDataByDictName(string dictName) {
+            global::eXPorter2DataSets.dsViewDict.ViewCriteriasDataTable dataTable = new global::eXPorter2DataSets.dsViewDict.ViewCriteriasDataTable();
+            this.FillBy(1, dataTable, new string[] {"@dictName"}, dictName);
             return dataTable;
         }
     }
@@ -266,7 +366,8 @@ namespace eXPorter2DataSets.dsViewDictTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT TableSchema, TableName, TableDescription, ColumnName, ColumnDescription, CFOperation, CFValue, ARTid FROM dbo.[ViewCFs]"};
+                    "SELECT t.TableSchema, t.TableName, t.Description AS TableDescription, c.Name AS ColumnName, c.Description AS ColumnDescription, c.CFOperation, c.CFValue, c.IDDictColumn AS ARTid FROM dbo.DictColumn c INNER JOIN dbo.DictTable t ON t.IDDictTable = c.IDDictTable WHERE (c.CFOperation IS NOT NULL)",
+                    "SELECT t.TableSchema, t.TableName, t.Description AS TableDescription, c.Name AS ColumnName, c.Description AS ColumnDescription, c.CFOperation, c.CFValue, c.IDDictColumn AS ARTid FROM dbo.DictColumn c INNER JOIN dbo.DictTable t ON t.IDDictTable = c.IDDictTable WHERE (c.CFOperation IS NOT NULL) AND (t.DictName = @dictName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -293,6 +394,14 @@ namespace eXPorter2DataSets.dsViewDictTableAdapters {
         public virtual global::eXPorter2DataSets.dsViewDict.ViewCFsDataTable GetData() {
             global::eXPorter2DataSets.dsViewDict.ViewCFsDataTable dataTable = new global::eXPorter2DataSets.dsViewDict.ViewCFsDataTable();
             this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewDict.ViewCFsDataTable GetDataByDictName(string dictName) {
+            global::eXPorter2DataSets.dsViewDict.ViewCFsDataTable dataTable = new global::eXPorter2DataSets.dsViewDict.ViewCFsDataTable();
+            this.FillBy(1, dataTable, new string[] {"@dictName"}, dictName);
             return dataTable;
         }
     }

@@ -15,13 +15,23 @@ namespace eXPorter2DataSets.dsViewLPTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT  FROM dbo.[ViewLPList]"};
+                    "SELECT LPName, Description, LPTypeName, AllowModify, CreatorName, DateCreated, ModificatorName, DateModified, DateLastRun, IsSystemLP, Owner FROM dbo.[ViewLPList]"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
             MapTable(adapter, "ViewLPList", new string[] {
-                        });
+                        "LPName",
+                        "Description",
+                        "LPTypeName",
+                        "AllowModify",
+                        "CreatorName",
+                        "DateCreated",
+                        "ModificatorName",
+                        "DateModified",
+                        "DateLastRun",
+                        "IsSystemLP",
+                        "Owner"});
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -51,13 +61,15 @@ namespace eXPorter2DataSets.dsViewLPTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT  FROM dbo.[ViewLPsAvailViaGroup]"};
+                    "SELECT LPName, OwnerName, UsergroupName FROM dbo.[ViewLPsAvailViaGroup]"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
             MapTable(adapter, "ViewLPsAvailViaGroup", new string[] {
-                        });
+                        "LPName",
+                        "OwnerName",
+                        "UsergroupName"});
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -87,13 +99,23 @@ namespace eXPorter2DataSets.dsViewLPTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT  FROM dbo.[LPDetails]"};
+                    "SELECT LPName, Description, LPTypeName, AllowModify, CreatorName, DateCreated, ModificatorName, DateModified, DateLastRun, IsSystemLP, Owner FROM dbo.[LPDetails]"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
             MapTable(adapter, "LPDetails", new string[] {
-                        });
+                        "LPName",
+                        "Description",
+                        "LPTypeName",
+                        "AllowModify",
+                        "CreatorName",
+                        "DateCreated",
+                        "ModificatorName",
+                        "DateModified",
+                        "DateLastRun",
+                        "IsSystemLP",
+                        "Owner"});
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
