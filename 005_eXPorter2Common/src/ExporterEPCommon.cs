@@ -525,7 +525,7 @@ namespace eXPorter2Common {
 	public enum EAddEPTypeResult {OK, NameTaken}
 	public enum EAddLPTypeResult {OK, NameTaken}
 	public enum EAddRelationResult {duplicate, typeConflict, ok}
-	public enum EAddUserGroupResult {OK, NameTaken}
+	public enum EAddUserGroupResult {OK, NameTaken, success = OK, unexpectedFail}
 	/// <summary>
 	/// Keyword and PureAdmin are failure results alongside UsernameTaken. Only OK means success.
 	/// </summary>
@@ -563,7 +563,7 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// includeDemo is 0 and is the default.
 	/// </summary>
-	public enum EDemoInclude {includeDemo, onlyDemo, excludeDemo}
+	public enum EDemoInclude {includeDemo, onlyDemo, excludeDemo, Only = onlyDemo, With = includeDemo, Without = excludeDemo}
 	public enum EDictCFOperation {divide, multiply, add, subtract}
 	/// <summary>
 	/// Values follow declaration order, so hNvM equals (N-1)*4 + (M-1). For example h1v1 is 0, h2v3
@@ -660,7 +660,7 @@ namespace eXPorter2Common {
 	public enum EUpdateDashTypeResult {OK, NameTaken}
 	public enum EUpdateEPTypeResult {OK, NameTaken}
 	public enum EUpdateLPTypeResult {OK, NameTaken}
-	public enum EUpdateUserGroupResult {OK, NameTaken}
+	public enum EUpdateUserGroupResult {OK, NameTaken, success = OK, unexpectedFail}
 	public enum EUserProcessImportAction {create, replace, useExisting}
 	public enum EUserRole {UserProcess, Dashboard, Designer, Administrator, Drilldown, Scorecard}
 	/// <summary>

@@ -209,7 +209,7 @@ namespace eXPorter2DataAccess
         public static void ClearDashletsBuffer(bool useMutex, string dashboardName)
         {
             if (useMutex) dashletsMutex.WaitOne();
-            CDashboardBuffer.Dashlets.Clear(dashboardName);
+            CDashboardBuffer.Dashlets.Clear(new[] { dashboardName });
             if (useMutex) dashletsMutex.ReleaseMutex();
         }
 
@@ -259,7 +259,7 @@ namespace eXPorter2DataAccess
         public static void ClearRelatedLPsBuffer(bool useMutex, string dashboardName)
         {
             if (useMutex) relatedLPsMutex.WaitOne();
-            CDashboardBuffer.RelatedLPs.Clear(dashboardName);
+            CDashboardBuffer.RelatedLPs.Clear(new[] { dashboardName });
             if (useMutex) relatedLPsMutex.ReleaseMutex();
         }
 

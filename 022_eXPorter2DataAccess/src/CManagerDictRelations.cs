@@ -6,6 +6,8 @@ using System.Transactions;
 using eXPorter2Utils;
 using System.Threading;
 using eXPorter2DataSets;
+using ds1TableAdapters = eXPorter2DataSets.ds1TableAdapters;
+using dsViewDictTableAdapters = eXPorter2DataSets.dsViewDictTableAdapters;
 using eXPorter2Common;
 
 namespace eXPorter2DataAccess

@@ -54,7 +54,7 @@ namespace eXPorter2DataAccess
         public static void ClearLPVariablesBuffer(bool useMutex, string lpName)
         {
             if (useMutex) lpVariableMutex.WaitOne();
-            CLPBuffer.LPVariables.Clear(lpName);
+            CLPBuffer.LPVariables.Clear(new[] { lpName });
             if (useMutex) lpVariableMutex.ReleaseMutex();            
         }
 

@@ -400,7 +400,7 @@ namespace eXPorter2DataAccess
         public static void ClearLPProcessParamsBuffer(bool useMutex, int idProcess)
         {
             if (useMutex) lpProcessParamsMutex.WaitOne();
-            CDesignerBuffer.ProcessParams.Clear(idProcess);
+            CDesignerBuffer.ProcessParams.Clear(new[] { idProcess });
             if (useMutex) lpProcessParamsMutex.ReleaseMutex();
         }
 

@@ -190,7 +190,7 @@ namespace eXPorter2DataAccess
                 viewUseDistinctMutex.WaitOne();
             }
 
-            CDesignerBuffer.ViewDetails.Clear(dictName);
+            CDesignerBuffer.ViewDetails.Clear(new[] { dictName });
 
             if (useMutex)
             {
@@ -264,7 +264,7 @@ namespace eXPorter2DataAccess
                 epDetailsMutex.WaitOne();
             }
 
-            CDesignerBuffer.EPDetails.Clear(dictName);
+            CDesignerBuffer.EPDetails.Clear(new[] { dictName });
 
             if (useMutex)
             {
@@ -467,7 +467,7 @@ namespace eXPorter2DataAccess
                 viewEPListMutex.WaitOne();
             }
 
-            CDesignerBuffer.EPList.Clear(dictName);
+            CDesignerBuffer.EPList.Clear(new[] { dictName });
 
             if (useMutex)
             {
@@ -571,7 +571,7 @@ namespace eXPorter2DataAccess
                 epUserQueryMutex.WaitOne();
             }
 
-            CDesignerBuffer.EPUserQuery.Clear(idReport);
+            CDesignerBuffer.EPUserQuery.Clear(new[] { idReport });
 
             if (useMutex)
             {

@@ -57,7 +57,7 @@ namespace eXPorter2DataAccess
             }
 
             // There is no try/finally here. If Clear throws, the mutex stays held by this thread.
-            CDesignerBuffer.ViewDictRelations.Clear(dictName);
+            CDesignerBuffer.ViewDictRelations.Clear(new[] { dictName });
 
             if (useMutex)
             {

@@ -2,6 +2,8 @@ using System;
 using System.Threading;
 using eXPorter2Common;
 using eXPorter2DataSets;
+using ds1TableAdapters = eXPorter2DataSets.ds1TableAdapters;
+using dsViewDictTableAdapters = eXPorter2DataSets.dsViewDictTableAdapters;
 using System.Data;
 
 namespace eXPorter2DataAccess {
@@ -14,17 +16,17 @@ namespace eXPorter2DataAccess {
 		// Users table methods
 
 		public static  ds1.UserDataTable GetUsers() {
-			ds1.UserDataTable dt = CAdminBuffer.Users.GetFromBuffer();
+			ds1.UserDataTable dt = CAdminBuffer.Users.GetFromBuffer(0);
 
 			if (dt == null) {
  
 				usersMutex.WaitOne();
 				try {
-					dt = CAdminBuffer.Users.GetFromBuffer();
+					dt = CAdminBuffer.Users.GetFromBuffer(0);
 
 					if (dt == null) {
 						dt = FetchUsers();
-						CAdminBuffer.Users.AddToBuffer(dt);
+						CAdminBuffer.Users.AddToBuffer(dt, 0);
 					}
 				}
 				finally {
@@ -279,17 +281,17 @@ namespace eXPorter2DataAccess {
 		private static  Mutex usergroupsMutex = new Mutex();
 
 		public static ds1.UsergroupDataTable GetUsergroups() {
-			ds1.UsergroupDataTable dt = CAdminBuffer.Usergroups.GetFromBuffer();
+			ds1.UsergroupDataTable dt = CAdminBuffer.Usergroups.GetFromBuffer(0);
 
 			if (dt == null) {
 
 				usergroupsMutex.WaitOne();
 				try {
-					dt = CAdminBuffer.Usergroups.GetFromBuffer();
+					dt = CAdminBuffer.Usergroups.GetFromBuffer(0);
 
 					if (dt == null) {
 						dt = FetchUsergroups();
-						CAdminBuffer.Usergroups.AddToBuffer(dt);
+						CAdminBuffer.Usergroups.AddToBuffer(dt, 0);
 					}
 				}
 				finally {
@@ -405,16 +407,16 @@ namespace eXPorter2DataAccess {
 		/// Same double-checked load as GetUsers, guarded by its own mutex.
 		/// </summary>
 		public static dsViewDict.ViewUsersDataTable GetViewUsers() {
-			dsViewDict.ViewUsersDataTable dt = CAdminBuffer.ViewUsers.GetFromBuffer();
+			dsViewDict.ViewUsersDataTable dt = CAdminBuffer.ViewUsers.GetFromBuffer(0);
 
 			if (dt == null) {
 				fetchViewUsersMutex.WaitOne();
 				try {
-					dt = CAdminBuffer.ViewUsers.GetFromBuffer();
+					dt = CAdminBuffer.ViewUsers.GetFromBuffer(0);
 
 					if (dt == null) {
 						dt = FetchViewUsers();
-						CAdminBuffer.ViewUsers.AddToBuffer(dt);
+						CAdminBuffer.ViewUsers.AddToBuffer(dt, 0);
 					}
 				}
 				finally {

@@ -12702,6 +12702,12 @@ namespace eXPorter2DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public UserDefDictRow FindByUserName(string UserName) {
+                return ((UserDefDictRow)(this.Rows.Find(new object[] {
+                            UserName})));
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 UserDefDictDataTable cln = ((UserDefDictDataTable)(base.Clone()));
                 cln.InitVars();
@@ -12725,6 +12731,10 @@ namespace eXPorter2DataSets {
                 base.Columns.Add(this.columnUserName);
                 this.columnDictName = new global::System.Data.DataColumn("DictName", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnDictName);
+                this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
+                                this.columnUserName}, true));
+                this.columnUserName.AllowDBNull = false;
+                this.columnUserName.Unique = true;
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -469,7 +469,7 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             return new string[] {
                     "SELECT DashboardName, DashTypeName, ColumnsCount, Summary, DashletBGColour, DashletFGColour, CreatorName, DateCreated, ModificatorName, DateModified, AllowMultipleInstances, AllowRefresh, IsDemo FROM dbo.[Dashboard]",
                     "SELECT * FROM dbo.Dashboard WHERE (DashboardName = @dashboardName)",
-                    "UPDATE dbo.Dashboard SET DashboardName = @dashboardName, DashTypeName = @dashTypeName, ColumnsCount = @columnsCount, Summary = @summary, DashletBGColour = @dashletBGColour, DashletFGColour = @dashletFGColour, ModificatorName = @modificatorName, DateModified = GETDATE(), AllowMultipleInstances = @allowMultipleInstances, AllowRefresh = @allowRefresh, IsDemo = @isDemo WHERE (DashboardName = @oldDashboardName)"};
+                    "UPDATE dbo.Dashboard SET DashboardName = @dashboardName, DashTypeName = @dashTypeName, ColumnsCount = @columnsCount, Summary = @summary, DashletBGColour = @dashletBGColour, DashletFGColour = @dashletFGColour, ModificatorName = @modificatorName, DateModified = GETDATE(), AllowMultipleInstances = @allowMultipleInstances, AllowRefresh = @allowRefresh WHERE (DashboardName = @oldDashboardName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -544,8 +544,8 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        public virtual int UpdateQuery(string dashboardName, string dashTypeName, short columnsCount, string summary, int? dashletBGColour, int? dashletFGColour, string modificatorName, bool allowMultipleInstances, bool allowRefresh, bool isDemo, string oldDashboardName) {
-            return this.NonQuery(2, new string[] {"@dashboardName", "@dashTypeName", "@columnsCount", "@summary", "@dashletBGColour", "@dashletFGColour", "@modificatorName", "@allowMultipleInstances", "@allowRefresh", "@isDemo", "@oldDashboardName"}, dashboardName, dashTypeName, columnsCount, summary, dashletBGColour, dashletFGColour, modificatorName, allowMultipleInstances, allowRefresh, isDemo, oldDashboardName);
+        public virtual int UpdateQuery(string dashboardName, string dashTypeName, short columnsCount, string summary, int? dashletBGColour, int? dashletFGColour, string modificatorName, bool allowMultipleInstances, bool allowRefresh, string oldDashboardName) {
+            return this.NonQuery(2, new string[] {"@dashboardName", "@dashTypeName", "@columnsCount", "@summary", "@dashletBGColour", "@dashletFGColour", "@modificatorName", "@allowMultipleInstances", "@allowRefresh", "@oldDashboardName"}, dashboardName, dashTypeName, columnsCount, summary, dashletBGColour, dashletFGColour, modificatorName, allowMultipleInstances, allowRefresh, oldDashboardName);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -880,7 +880,9 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDDictRelation, IDTablePrimary, IDTableSecondary, RelationType, Sequence FROM dbo.[DictRelation]"};
+                    "SELECT IDDictRelation, IDTablePrimary, IDTableSecondary, RelationType, Sequence FROM dbo.[DictRelation]",
+                    "SELECT * FROM dbo.DictRelation WHERE (IDTablePrimary = @idTablePrimary) AND (IDTableSecondary = @idTableSecondary)",
+                    "INSERT INTO dbo.DictRelation (IDTablePrimary, IDTableSecondary, RelationType, Sequence) VALUES (@idTablePrimary, @idTableSecondary, @relationType, 0); SELECT SCOPE_IDENTITY()"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -921,6 +923,19 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.DictRelationDataTable GetDataByIDs(int idTablePrimary, int idTableSecondary) {
+            global::eXPorter2DataSets.ds1.DictRelationDataTable dataTable = new global::eXPorter2DataSets.ds1.DictRelationDataTable();
+            this.FillBy(1, dataTable, new string[] {"@idTablePrimary", "@idTableSecondary"}, idTablePrimary, idTableSecondary);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual object ScalarInsertByIDs(int idTablePrimary, int idTableSecondary, short relationType) {
+            return this.ScalarQuery(2, new string[] {"@idTablePrimary", "@idTableSecondary", "@relationType"}, idTablePrimary, idTableSecondary, relationType);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.DictRelationDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -954,7 +969,8 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDDictRelation, IDColumnPrimary, IDColumnSecondary, Operator FROM dbo.[DictRelationDetails]"};
+                    "SELECT IDDictRelation, IDColumnPrimary, IDColumnSecondary, Operator FROM dbo.[DictRelationDetails]",
+                    "INSERT INTO dbo.DictRelationDetails (IDDictRelation, IDColumnPrimary, IDColumnSecondary, Operator) SELECT @idDictRelation, cp.IDDictColumn, cs.IDDictColumn, @operator_ FROM dbo.DictColumn cp INNER JOIN dbo.DictColumn cs ON cs.IDDictTable = @idTableSecondary AND cs.Name = @secondaryColumnName WHERE (cp.IDDictTable = @idTablePrimary) AND (cp.Name = @primaryColumnName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -995,6 +1011,11 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             global::eXPorter2DataSets.ds1.DictRelationDetailsDataTable dataTable = new global::eXPorter2DataSets.ds1.DictRelationDetailsDataTable();
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQueryByColDesc(int idDictRelation, string primaryColumnName, int idTablePrimary, string secondaryColumnName, int idTableSecondary, short operator_) {
+            return this.NonQuery(1, new string[] {"@idDictRelation", "@primaryColumnName", "@idTablePrimary", "@secondaryColumnName", "@idTableSecondary", "@operator_"}, idDictRelation, primaryColumnName, idTablePrimary, secondaryColumnName, idTableSecondary, operator_);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -3930,7 +3951,14 @@ namespace eXPorter2DataSets.ds1TableAdapters {
                     "SELECT UserName, Password, FullName, Email, IsAdmin, IsDesigner, IsNonDesigner, IsDashDesigner, IsDashUser, UsergroupName, LastRole, Lang, DefWorkbook, DefSheet, PreviewRecCount, UserType, RuntimeVarListLimit, DashboardNameDef, AllowModifySQL, AllowInteractiveFileCopy, SMSAddress, CSSName, PagesizeEPs, PagesizeLPs, PagesizeOutputs, ShowColDictName, ShowColRunVar, ShowColEPType, ShowColLPType, ShowColSize, ShowColType, ShowColDateMod, ShowColEPLastRun, ShowColLPLastRun, Active, ReplaceNullColumnsDef, TrimColumnsDef, CriteriasCIDef, TrimCriteriasDef, IsDrillDesigner, IsDrillUser, CountAllRowsInPreview, DisplayDemoDashboards, DisplayDemoDrilldowns, IsKpiDesigner, IsKpiUser, IsProDesigner, IsProUser, DisplayDemoKpis FROM dbo.[User]",
                     "SELECT * FROM dbo.[User] WHERE (DashboardNameDef = @dashboardName)",
                     "UPDATE dbo.[User] SET DashboardNameDef = @dashboardName WHERE (UserName = @userName)",
-                    "UPDATE dbo.[User] SET DashboardNameDef = NULL WHERE (DashboardNameDef = @dashboardName)"};
+                    "UPDATE dbo.[User] SET DashboardNameDef = NULL WHERE (DashboardNameDef = @dashboardName)",
+                    "UPDATE dbo.[User] SET UserName = @userName, FullName = @fullName, Email = @email, IsAdmin = @isAdmin, IsDesigner = @report, IsNonDesigner = @reportUser, IsDashDesigner = @isDashDesigner, IsDashUser = @isDashUser, IsDrillDesigner = @isDrillDesigner, IsDrillUser = @isDrillUser, IsKpiDesigner = @isKpiDesigner, IsKpiUser = @isKpiUser, IsProDesigner = @isProDesigner, IsProUser = @isProUser, UsergroupName = @usergroupName, UserType = @userType, SMSAddress = @smsAddress, Active = @active, Password = @password WHERE (UserName = @originalUserName)",
+                    "UPDATE dbo.[User] SET UserName = @userName, FullName = @fullName, Email = @email, IsAdmin = @isAdmin, IsDesigner = @report, IsNonDesigner = @reportUser, IsDashDesigner = @isDashDesigner, IsDashUser = @isDashUser, IsDrillDesigner = @isDrillDesigner, IsDrillUser = @isDrillUser, IsKpiDesigner = @isKpiDesigner, IsKpiUser = @isKpiUser, IsProDesigner = @isProDesigner, IsProUser = @isProUser, UsergroupName = @usergroupName, UserType = @userType, SMSAddress = @smsAddress, Active = @active WHERE (UserName = @originalUserName)",
+                    "UPDATE dbo.[User] SET Password = @password WHERE (UserName = @userName)",
+                    "UPDATE dbo.[User] SET LastRole = @lastRole WHERE (UserName = @userName)",
+                    "UPDATE dbo.[User] SET DefWorkbook = @defWorkbook, DefSheet = @defSheet, PreviewRecCount = @previewRecCount, RuntimeVarListLimit = @runtimeVarListLimit, Lang = @lang, ReplaceNullColumnsDef = @replaceNullColumnsDef, TrimColumnsDef = @trimColumnsDef, CriteriasCIDef = @criteriasCIDef, TrimCriteriasDef = @trimCriteriasDef, CountAllRowsInPreview = @countAllRowsInPreview, DisplayDemoDashboards = @displayDemoDashboards, DisplayDemoDrilldowns = @displayDemoDrilldowns, DisplayDemoKpis = @displayDemoKpis WHERE (UserName = @userName)",
+                    "UPDATE dbo.[User] SET UsergroupName = NULL WHERE (UsergroupName = @usergroupName)",
+                    "UPDATE dbo.[User] SET PagesizeEPs = @pagesizeEPs, PagesizeLPs = @pagesizeLPs, ShowColDictName = @showColDictName, ShowColRunVar = @showColRunVar, ShowColEPType = @showColEPType, ShowColLPType = @showColLPType, ShowColEPLastRun = @showColEPLastRun, ShowColLPLastRun = @showColLPLastRun WHERE (UserName = @userName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -4123,6 +4151,41 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateUser(string userName, string password, string fullName, string email, bool isAdmin, bool isDesigner, bool isNonDesigner, bool isDashDesigner, bool isDashUser, bool isDrillDesigner, bool isDrillUser, bool isKpiDesigner, bool isKpiUser, bool isProDesigner, bool isProUser, string usergroupName, int userType, bool report, bool reportUser, string smsAddress, bool active, string originalUserName) {
+            return this.NonQuery(4, new string[] {"@userName", "@password", "@fullName", "@email", "@isAdmin", "@isDesigner", "@isNonDesigner", "@isDashDesigner", "@isDashUser", "@isDrillDesigner", "@isDrillUser", "@isKpiDesigner", "@isKpiUser", "@isProDesigner", "@isProUser", "@usergroupName", "@userType", "@report", "@reportUser", "@smsAddress", "@active", "@originalUserName"}, userName, password, fullName, email, isAdmin, isDesigner, isNonDesigner, isDashDesigner, isDashUser, isDrillDesigner, isDrillUser, isKpiDesigner, isKpiUser, isProDesigner, isProUser, usergroupName, userType, report, reportUser, smsAddress, active, originalUserName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateUserWithoutPwd(string userName, string fullName, string email, bool isAdmin, bool isDesigner, bool isNonDesigner, bool isDashDesigner, bool isDashUser, bool isDrillDesigner, bool isDrillUser, bool isKpiDesigner, bool isKpiUser, bool isProDesigner, bool isProUser, string usergroupName, int userType, bool report, bool reportUser, string smsAddress, bool active, string originalUserName) {
+            return this.NonQuery(5, new string[] {"@userName", "@fullName", "@email", "@isAdmin", "@isDesigner", "@isNonDesigner", "@isDashDesigner", "@isDashUser", "@isDrillDesigner", "@isDrillUser", "@isKpiDesigner", "@isKpiUser", "@isProDesigner", "@isProUser", "@usergroupName", "@userType", "@report", "@reportUser", "@smsAddress", "@active", "@originalUserName"}, userName, fullName, email, isAdmin, isDesigner, isNonDesigner, isDashDesigner, isDashUser, isDrillDesigner, isDrillUser, isKpiDesigner, isKpiUser, isProDesigner, isProUser, usergroupName, userType, report, reportUser, smsAddress, active, originalUserName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateUserPassword(string password, string userName) {
+            return this.NonQuery(6, new string[] {"@password", "@userName"}, password, userName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int ChangeLastRole(byte lastRole, string userName) {
+            return this.NonQuery(7, new string[] {"@lastRole", "@userName"}, lastRole, userName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateSettings(string defWorkbook, string defSheet, int? previewRecCount, int? runtimeVarListLimit, int lang, bool replaceNullColumnsDef, bool trimColumnsDef, bool criteriasCIDef, bool trimCriteriasDef, bool countAllRowsInPreview, bool displayDemoDashboards, bool displayDemoDrilldowns, bool displayDemoKpis, string userName) {
+            return this.NonQuery(8, new string[] {"@defWorkbook", "@defSheet", "@previewRecCount", "@runtimeVarListLimit", "@lang", "@replaceNullColumnsDef", "@trimColumnsDef", "@criteriasCIDef", "@trimCriteriasDef", "@countAllRowsInPreview", "@displayDemoDashboards", "@displayDemoDrilldowns", "@displayDemoKpis", "@userName"}, defWorkbook, defSheet, previewRecCount, runtimeVarListLimit, lang, replaceNullColumnsDef, trimColumnsDef, criteriasCIDef, trimCriteriasDef, countAllRowsInPreview, displayDemoDashboards, displayDemoDrilldowns, displayDemoKpis, userName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int SetUsergroupsNullForAll(string usergroupName) {
+            return this.NonQuery(9, new string[] {"@usergroupName"}, usergroupName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateUserPreferences(short pagesizeEPs, short pagesizeLPs, bool showColDictName, bool showColRunVar, bool showColEPType, bool showColLPType, bool showColEPLastRun, bool showColLPLastRun, string userName) {
+            return this.NonQuery(10, new string[] {"@pagesizeEPs", "@pagesizeLPs", "@showColDictName", "@showColRunVar", "@showColEPType", "@showColLPType", "@showColEPLastRun", "@showColLPLastRun", "@userName"}, pagesizeEPs, pagesizeLPs, showColDictName, showColRunVar, showColEPType, showColLPType, showColEPLastRun, showColLPLastRun, userName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.UserDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -4156,7 +4219,8 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT UserName, DictName FROM dbo.[UserDefDict]"};
+                    "SELECT UserName, DictName FROM dbo.[UserDefDict]",
+                    "DELETE FROM dbo.UserDefDict WHERE (UserName = @userName); INSERT INTO dbo.UserDefDict (UserName, DictName) VALUES (@userName, @dictName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -4164,6 +4228,15 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             MapTable(adapter, "UserDefDict", new string[] {
                         "UserName",
                         "DictName"});
+            adapter.DeleteCommand = this.NewCommand("DELETE FROM [dbo].[UserDefDict] WHERE ([UserName] = @Original_UserName)");
+            AddParameter(adapter.DeleteCommand, "@Original_UserName", global::System.Data.SqlDbType.NVarChar, "UserName", global::System.Data.DataRowVersion.Original);
+            adapter.InsertCommand = this.NewCommand("INSERT INTO [dbo].[UserDefDict] ([UserName], [DictName]) VALUES (@UserName, @DictName)");
+            AddParameter(adapter.InsertCommand, "@UserName", global::System.Data.SqlDbType.NVarChar, "UserName", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@DictName", global::System.Data.SqlDbType.NVarChar, "DictName", global::System.Data.DataRowVersion.Current);
+            adapter.UpdateCommand = this.NewCommand("UPDATE [dbo].[UserDefDict] SET [UserName] = @UserName, [DictName] = @DictName WHERE ([UserName] = @Original_UserName)");
+            AddParameter(adapter.UpdateCommand, "@UserName", global::System.Data.SqlDbType.NVarChar, "UserName", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@DictName", global::System.Data.SqlDbType.NVarChar, "DictName", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@Original_UserName", global::System.Data.SqlDbType.NVarChar, "UserName", global::System.Data.DataRowVersion.Original);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -4178,6 +4251,32 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             global::eXPorter2DataSets.ds1.UserDefDictDataTable dataTable = new global::eXPorter2DataSets.ds1.UserDefDictDataTable();
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int ChangeDefDict(string userName, string dictName) {
+            return this.NonQuery(1, new string[] {"@userName", "@dictName"}, userName, dictName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::eXPorter2DataSets.ds1.UserDefDictDataTable dataTable) {
+            return this.UpdateTable(dataTable);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::System.Data.DataRow dataRow) {
+            return this.UpdateRows(new global::System.Data.DataRow[] {
+                        dataRow});
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::System.Data.DataRow[] dataRows) {
+            return this.UpdateRows(dataRows);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::eXPorter2DataSets.ds1 dataSet) {
+            return this.UpdateTable(dataSet.UserDefDict);
         }
     }
     
@@ -4340,7 +4439,10 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT UsergroupName FROM dbo.[Usergroup]"};
+                    "SELECT UsergroupName FROM dbo.[Usergroup]",
+                    "UPDATE dbo.Usergroup SET UsergroupName = @usergroupName WHERE (UsergroupName = @originalUsergroupName)",
+                    "DELETE FROM dbo.Usergroup WHERE (UsergroupName = @usergroupName)",
+                    "INSERT INTO dbo.Usergroup (UsergroupName) VALUES (@usergroupName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -4368,6 +4470,21 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             global::eXPorter2DataSets.ds1.UsergroupDataTable dataTable = new global::eXPorter2DataSets.ds1.UsergroupDataTable();
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateQuery(string usergroupName, string originalUsergroupName) {
+            return this.NonQuery(1, new string[] {"@usergroupName", "@originalUsergroupName"}, usergroupName, originalUsergroupName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteQuery(string usergroupName) {
+            return this.NonQuery(2, new string[] {"@usergroupName"}, usergroupName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(string usergroupName) {
+            return this.NonQuery(3, new string[] {"@usergroupName"}, usergroupName);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

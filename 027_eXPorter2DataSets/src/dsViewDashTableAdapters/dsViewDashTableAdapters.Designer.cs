@@ -15,7 +15,12 @@ namespace eXPorter2DataSets.dsViewDashTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT DashboardName, DashTypeName, ColumnsCount, Summary, DashletBGColour, DashletFGColour, CreatorName, DateCreated, ModificatorName, DateModified, AllowMultipleInstances, AllowRefresh, IsDemo, Owner FROM dbo.[ViewDashboard]"};
+                    "SELECT d.*, o.UserName AS Owner FROM dbo.Dashboard d LEFT OUTER JOIN dbo.OwnershipDashboard o ON o.DashboardName = d.DashboardName",
+                    "SELECT d.*, o.UserName AS Owner FROM dbo.Dashboard d LEFT OUTER JOIN dbo.OwnershipDashboard o ON o.DashboardName = d.DashboardName",
+                    "SELECT d.*, o.UserName AS Owner FROM dbo.Dashboard d LEFT OUTER JOIN dbo.OwnershipDashboard o ON o.DashboardName = d.DashboardName WHERE (d.IsDemo = 1)",
+                    "SELECT d.*, o.UserName AS Owner FROM dbo.Dashboard d LEFT OUTER JOIN dbo.OwnershipDashboard o ON o.DashboardName = d.DashboardName WHERE (d.IsDemo = 1) OR ((o.UserName = @userName) OR d.DashboardName IN (SELECT DashboardName FROM dbo.UserDash WHERE UserName = @userName)) OR d.DashboardName IN (SELECT g.DashboardName FROM dbo.UsergroupDash g INNER JOIN dbo.[User] u ON u.UsergroupName = g.UsergroupName WHERE u.UserName = @userName)",
+                    "SELECT d.*, o.UserName AS Owner FROM dbo.Dashboard d LEFT OUTER JOIN dbo.OwnershipDashboard o ON o.DashboardName = d.DashboardName WHERE (d.IsDemo = 0) AND (((o.UserName = @userName) OR d.DashboardName IN (SELECT DashboardName FROM dbo.UserDash WHERE UserName = @userName)) OR d.DashboardName IN (SELECT g.DashboardName FROM dbo.UsergroupDash g INNER JOIN dbo.[User] u ON u.UsergroupName = g.UsergroupName WHERE u.UserName = @userName))",
+                    "SELECT d.*, o.UserName AS Owner FROM dbo.Dashboard d LEFT OUTER JOIN dbo.OwnershipDashboard o ON o.DashboardName = d.DashboardName WHERE ((o.UserName = @userName) OR d.DashboardName IN (SELECT DashboardName FROM dbo.UserDash WHERE UserName = @userName))"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -50,6 +55,46 @@ namespace eXPorter2DataSets.dsViewDashTableAdapters {
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewDash.ViewDashboardDataTable GetAllDashboards() {
+            global::eXPorter2DataSets.dsViewDash.ViewDashboardDataTable dataTable = new global::eXPorter2DataSets.dsViewDash.ViewDashboardDataTable();
+            this.FillBy(1, dataTable, new string[] {});
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewDash.ViewDashboardDataTable GetDataDemoOnly() {
+            global::eXPorter2DataSets.dsViewDash.ViewDashboardDataTable dataTable = new global::eXPorter2DataSets.dsViewDash.ViewDashboardDataTable();
+            this.FillBy(2, dataTable, new string[] {});
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewDash.ViewDashboardDataTable GetDataByUserNameWithDemo(string userName) {
+            global::eXPorter2DataSets.dsViewDash.ViewDashboardDataTable dataTable = new global::eXPorter2DataSets.dsViewDash.ViewDashboardDataTable();
+            this.FillBy(3, dataTable, new string[] {"@userName"}, userName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewDash.ViewDashboardDataTable GetDataByUserNameWithoutDemo(string userName) {
+            global::eXPorter2DataSets.dsViewDash.ViewDashboardDataTable dataTable = new global::eXPorter2DataSets.dsViewDash.ViewDashboardDataTable();
+            this.FillBy(4, dataTable, new string[] {"@userName"}, userName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewDash.ViewDashboardDataTable GetDataByUserOnly(string userName) {
+            global::eXPorter2DataSets.dsViewDash.ViewDashboardDataTable dataTable = new global::eXPorter2DataSets.dsViewDash.ViewDashboardDataTable();
+            this.FillBy(5, dataTable, new string[] {"@userName"}, userName);
+            return dataTable;
+        }
     }
     
     /// <summary>
@@ -64,7 +109,8 @@ namespace eXPorter2DataSets.dsViewDashTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT DashboardName, OwnerName, UsergroupName FROM dbo.[ViewDashAvailViaGroup]"};
+                    "SELECT g.DashboardName, o.UserName AS OwnerName, g.UsergroupName FROM dbo.UsergroupDash g LEFT OUTER JOIN dbo.OwnershipDashboard o ON o.DashboardName = g.DashboardName",
+                    "SELECT g.DashboardName, o.UserName AS OwnerName, g.UsergroupName FROM dbo.UsergroupDash g INNER JOIN dbo.[User] u ON u.UsergroupName = g.UsergroupName LEFT OUTER JOIN dbo.OwnershipDashboard o ON o.DashboardName = g.DashboardName WHERE (u.UserName = @userName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -86,6 +132,14 @@ namespace eXPorter2DataSets.dsViewDashTableAdapters {
         public virtual global::eXPorter2DataSets.dsViewDash.ViewDashAvailViaGroupDataTable GetData() {
             global::eXPorter2DataSets.dsViewDash.ViewDashAvailViaGroupDataTable dataTable = new global::eXPorter2DataSets.dsViewDash.ViewDashAvailViaGroupDataTable();
             this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewDash.ViewDashAvailViaGroupDataTable GetDataByUserName(string userName) {
+            global::eXPorter2DataSets.dsViewDash.ViewDashAvailViaGroupDataTable dataTable = new global::eXPorter2DataSets.dsViewDash.ViewDashAvailViaGroupDataTable();
+            this.FillBy(1, dataTable, new string[] {"@userName"}, userName);
             return dataTable;
         }
     }

@@ -281,7 +281,8 @@ namespace eXPorter2DataSets.dsViewDictTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDDictRelation, RelationType, TableSchemaPrimary, TableNamePrimary, TableDescriptionPrimary, TableSchemaSecondary, TableNameSecondary, TableDescriptionSecondary FROM dbo.[ViewDictRelations]"};
+                    "SELECT r.IDDictRelation, r.RelationType, tp.TableSchema AS TableSchemaPrimary, tp.TableName AS TableNamePrimary, tp.Description AS TableDescriptionPrimary, ts.TableSchema AS TableSchemaSecondary, ts.TableName AS TableNameSecondary, ts.Description AS TableDescriptionSecondary FROM dbo.DictRelation r INNER JOIN dbo.DictTable tp ON tp.IDDictTable = r.IDTablePrimary INNER JOIN dbo.DictTable ts ON ts.IDDictTable = r.IDTableSecondary",
+                    "SELECT r.IDDictRelation, r.RelationType, tp.TableSchema AS TableSchemaPrimary, tp.TableName AS TableNamePrimary, tp.Description AS TableDescriptionPrimary, ts.TableSchema AS TableSchemaSecondary, ts.TableName AS TableNameSecondary, ts.Description AS TableDescriptionSecondary FROM dbo.DictRelation r INNER JOIN dbo.DictTable tp ON tp.IDDictTable = r.IDTablePrimary INNER JOIN dbo.DictTable ts ON ts.IDDictTable = r.IDTableSecondary WHERE (tp.DictName = @dictName) ORDER BY r.Sequence"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -310,6 +311,14 @@ namespace eXPorter2DataSets.dsViewDictTableAdapters {
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewDict.ViewDictRelationsDataTable GetDataByDictName(string dictName) {
+            global::eXPorter2DataSets.dsViewDict.ViewDictRelationsDataTable dataTable = new global::eXPorter2DataSets.dsViewDict.ViewDictRelationsDataTable();
+            this.FillBy(1, dataTable, new string[] {"@dictName"}, dictName);
+            return dataTable;
+        }
     }
     
     /// <summary>
@@ -324,7 +333,8 @@ namespace eXPorter2DataSets.dsViewDictTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT Operator, ColumnNamePrimary, ColumnDescriptionPrimary, ColumnDataTypePrimary, ColumnNameSecondary, ColumnDescriptionSecondary, ColumnDataTypeSecondary FROM dbo.[ViewDictRelationDetails]"};
+                    "SELECT d.Operator, cp.Name AS ColumnNamePrimary, cp.Description AS ColumnDescriptionPrimary, cp.DataType AS ColumnDataTypePrimary, cs.Name AS ColumnNameSecondary, cs.Description AS ColumnDescriptionSecondary, cs.DataType AS ColumnDataTypeSecondary FROM dbo.DictRelationDetails d INNER JOIN dbo.DictColumn cp ON cp.IDDictColumn = d.IDColumnPrimary INNER JOIN dbo.DictColumn cs ON cs.IDDictColumn = d.IDColumnSecondary",
+                    "SELECT d.Operator, cp.Name AS ColumnNamePrimary, cp.Description AS ColumnDescriptionPrimary, cp.DataType AS ColumnDataTypePrimary, cs.Name AS ColumnNameSecondary, cs.Description AS ColumnDescriptionSecondary, cs.DataType AS ColumnDataTypeSecondary FROM dbo.DictRelationDetails d INNER JOIN dbo.DictColumn cp ON cp.IDDictColumn = d.IDColumnPrimary INNER JOIN dbo.DictColumn cs ON cs.IDDictColumn = d.IDColumnSecondary WHERE (d.IDDictRelation = @idDictRelation)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -350,6 +360,14 @@ namespace eXPorter2DataSets.dsViewDictTableAdapters {
         public virtual global::eXPorter2DataSets.dsViewDict.ViewDictRelationDetailsDataTable GetData() {
             global::eXPorter2DataSets.dsViewDict.ViewDictRelationDetailsDataTable dataTable = new global::eXPorter2DataSets.dsViewDict.ViewDictRelationDetailsDataTable();
             this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewDict.ViewDictRelationDetailsDataTable GetDataByIDDictRelation(int idDictRelation) {
+            global::eXPorter2DataSets.dsViewDict.ViewDictRelationDetailsDataTable dataTable = new global::eXPorter2DataSets.dsViewDict.ViewDictRelationDetailsDataTable();
+            this.FillBy(1, dataTable, new string[] {"@idDictRelation"}, idDictRelation);
             return dataTable;
         }
     }

@@ -15,7 +15,12 @@ namespace eXPorter2DataSets.dsViewLPTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT LPName, Description, LPTypeName, AllowModify, CreatorName, DateCreated, ModificatorName, DateModified, DateLastRun, IsSystemLP, Owner FROM dbo.[ViewLPList]"};
+                    "SELECT l.*, o.UserName AS Owner FROM dbo.LP l LEFT OUTER JOIN dbo.OwnershipLP o ON o.LPName = l.LPName",
+                    "SELECT l.*, o.UserName AS Owner FROM dbo.LP l LEFT OUTER JOIN dbo.OwnershipLP o ON o.LPName = l.LPName WHERE (l.IsSystemLP = 0)",
+                    "SELECT l.*, o.UserName AS Owner FROM dbo.LP l LEFT OUTER JOIN dbo.OwnershipLP o ON o.LPName = l.LPName",
+                    "SELECT l.*, o.UserName AS Owner FROM dbo.LP l LEFT OUTER JOIN dbo.OwnershipLP o ON o.LPName = l.LPName WHERE (l.IsSystemLP = 0) AND (((o.UserName = @userName) OR l.LPName IN (SELECT LPName FROM dbo.UserLP WHERE UserName = @userName)) OR l.LPName IN (SELECT g.LPName FROM dbo.UsergroupLP g INNER JOIN dbo.[User] u ON u.UsergroupName = g.UsergroupName WHERE u.UserName = @userName))",
+                    "SELECT l.*, o.UserName AS Owner FROM dbo.LP l LEFT OUTER JOIN dbo.OwnershipLP o ON o.LPName = l.LPName WHERE (l.IsSystemLP = 0) AND ((o.UserName = @userName) OR l.LPName IN (SELECT LPName FROM dbo.UserLP WHERE UserName = @userName))",
+                    "SELECT l.*, o.UserName AS Owner FROM dbo.LP l LEFT OUTER JOIN dbo.OwnershipLP o ON o.LPName = l.LPName WHERE l.LPName IN (SELECT ll.LPName FROM dbo.LPLine ll INNER JOIN dbo.LPLineParamSystemProc p ON p.IDLPLine = ll.IDLPLine WHERE p.IDProcess = @idProcess)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -47,6 +52,46 @@ namespace eXPorter2DataSets.dsViewLPTableAdapters {
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewLP.ViewLPListDataTable GetAllData() {
+            global::eXPorter2DataSets.dsViewLP.ViewLPListDataTable dataTable = new global::eXPorter2DataSets.dsViewLP.ViewLPListDataTable();
+            this.FillBy(1, dataTable, new string[] {});
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewLP.ViewLPListDataTable GetAllDataWithSysLPs() {
+            global::eXPorter2DataSets.dsViewLP.ViewLPListDataTable dataTable = new global::eXPorter2DataSets.dsViewLP.ViewLPListDataTable();
+            this.FillBy(2, dataTable, new string[] {});
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewLP.ViewLPListDataTable GetDataByUserName(string userName) {
+            global::eXPorter2DataSets.dsViewLP.ViewLPListDataTable dataTable = new global::eXPorter2DataSets.dsViewLP.ViewLPListDataTable();
+            this.FillBy(3, dataTable, new string[] {"@userName"}, userName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewLP.ViewLPListDataTable GetDataByUserOnly(string userName) {
+            global::eXPorter2DataSets.dsViewLP.ViewLPListDataTable dataTable = new global::eXPorter2DataSets.dsViewLP.ViewLPListDataTable();
+            this.FillBy(4, dataTable, new string[] {"@userName"}, userName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewLP.ViewLPListDataTable GetDataByByIDProcess(int idProcess) {
+            global::eXPorter2DataSets.dsViewLP.ViewLPListDataTable dataTable = new global::eXPorter2DataSets.dsViewLP.ViewLPListDataTable();
+            this.FillBy(5, dataTable, new string[] {"@idProcess"}, idProcess);
+            return dataTable;
+        }
     }
     
     /// <summary>
@@ -61,7 +106,8 @@ namespace eXPorter2DataSets.dsViewLPTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT LPName, OwnerName, UsergroupName FROM dbo.[ViewLPsAvailViaGroup]"};
+                    "SELECT g.LPName, o.UserName AS OwnerName, g.UsergroupName FROM dbo.UsergroupLP g LEFT OUTER JOIN dbo.OwnershipLP o ON o.LPName = g.LPName",
+                    "SELECT g.LPName, o.UserName AS OwnerName, g.UsergroupName FROM dbo.UsergroupLP g INNER JOIN dbo.[User] u ON u.UsergroupName = g.UsergroupName LEFT OUTER JOIN dbo.OwnershipLP o ON o.LPName = g.LPName WHERE (u.UserName = @userName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -85,6 +131,14 @@ namespace eXPorter2DataSets.dsViewLPTableAdapters {
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewLP.ViewLPsAvailViaGroupDataTable GetDataByUserName(string userName) {
+            global::eXPorter2DataSets.dsViewLP.ViewLPsAvailViaGroupDataTable dataTable = new global::eXPorter2DataSets.dsViewLP.ViewLPsAvailViaGroupDataTable();
+            this.FillBy(1, dataTable, new string[] {"@userName"}, userName);
+            return dataTable;
+        }
     }
     
     /// <summary>
@@ -99,7 +153,8 @@ namespace eXPorter2DataSets.dsViewLPTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT LPName, Description, LPTypeName, AllowModify, CreatorName, DateCreated, ModificatorName, DateModified, DateLastRun, IsSystemLP, Owner FROM dbo.[LPDetails]"};
+                    "SELECT l.*, o.UserName AS Owner FROM dbo.LP l LEFT OUTER JOIN dbo.OwnershipLP o ON o.LPName = l.LPName",
+                    "SELECT l.*, o.UserName AS Owner FROM dbo.LP l LEFT OUTER JOIN dbo.OwnershipLP o ON o.LPName = l.LPName WHERE (l.LPName = @lpName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -129,6 +184,14 @@ namespace eXPorter2DataSets.dsViewLPTableAdapters {
         public virtual global::eXPorter2DataSets.dsViewLP.LPDetailsDataTable GetData() {
             global::eXPorter2DataSets.dsViewLP.LPDetailsDataTable dataTable = new global::eXPorter2DataSets.dsViewLP.LPDetailsDataTable();
             this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewLP.LPDetailsDataTable GetDataByLPName(string lpName) {
+            global::eXPorter2DataSets.dsViewLP.LPDetailsDataTable dataTable = new global::eXPorter2DataSets.dsViewLP.LPDetailsDataTable();
+            this.FillBy(1, dataTable, new string[] {"@lpName"}, lpName);
             return dataTable;
         }
     }

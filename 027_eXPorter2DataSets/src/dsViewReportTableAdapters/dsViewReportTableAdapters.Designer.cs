@@ -15,7 +15,10 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDItem, TableSchema, Name, Description, IsView, IDReportTable, DictTableName FROM dbo.[ViewReportItem]"};
+                    "SELECT IDDictTable AS IDItem, TableSchema, TableName AS Name, Description, CAST(0 AS bit) AS IsView, CAST(NULL AS int) AS IDReportTable, TableName AS DictTableName FROM dbo.DictTable",
+                    "SELECT t.IDDictTable AS IDItem, t.TableSchema, t.TableName AS Name, t.Description, CAST(0 AS bit) AS IsView, CAST(NULL AS int) AS IDReportTable, t.TableName AS DictTableName FROM dbo.DictTable t WHERE (t.DictName = @dictName) UNION ALL SELECT v.IDReport, NULL, v.ViewName, v.ViewName, CAST(1 AS bit), NULL, NULL FROM dbo.[View] v INNER JOIN dbo.Report r ON r.IDReport = v.IDReport WHERE (r.DictName = @dictName)",
+                    "SELECT COALESCE(rt.IDDictTable, rt.ViewIDReport) AS IDItem, t.TableSchema, COALESCE(t.TableName, v.ViewName) AS Name, COALESCE(t.Description, v.ViewName) AS Description, CAST(CASE WHEN rt.ViewIDReport IS NULL THEN 0 ELSE 1 END AS bit) AS IsView, rt.IDReportTable, t.TableName AS DictTableName FROM dbo.ReportTable rt LEFT OUTER JOIN dbo.DictTable t ON t.IDDictTable = rt.IDDictTable LEFT OUTER JOIN dbo.[View] v ON v.IDReport = rt.ViewIDReport WHERE (rt.IDReport = (SELECT e.IDReport FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport WHERE e.EPName = @epName AND r.DictName = @dictName)) AND (rt.IDDictTable IS NOT NULL OR rt.ViewIDReport IS NOT NULL) ORDER BY rt.Sequence",
+                    "SELECT COALESCE(rt.IDDictTable, rt.ViewIDReport) AS IDItem, t.TableSchema, COALESCE(t.TableName, v.ViewName) AS Name, COALESCE(t.Description, v.ViewName) AS Description, CAST(CASE WHEN rt.ViewIDReport IS NULL THEN 0 ELSE 1 END AS bit) AS IsView, rt.IDReportTable, t.TableName AS DictTableName FROM dbo.ReportTable rt LEFT OUTER JOIN dbo.DictTable t ON t.IDDictTable = rt.IDDictTable LEFT OUTER JOIN dbo.[View] v ON v.IDReport = rt.ViewIDReport WHERE (rt.IDReport = (SELECT v.IDReport FROM dbo.[View] v INNER JOIN dbo.Report r ON r.IDReport = v.IDReport WHERE v.ViewName = @viewName AND r.DictName = @dictName)) AND (rt.IDDictTable IS NOT NULL OR rt.ViewIDReport IS NOT NULL) ORDER BY rt.Sequence"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -43,6 +46,30 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters {
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.ViewReportItemDataTable GetDataByDictName(string dictName) {
+            global::eXPorter2DataSets.dsViewReport.ViewReportItemDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.ViewReportItemDataTable();
+            this.FillBy(1, dataTable, new string[] {"@dictName"}, dictName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.ViewReportItemDataTable GetDataByEPName(string epName, string dictName) {
+            global::eXPorter2DataSets.dsViewReport.ViewReportItemDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.ViewReportItemDataTable();
+            this.FillBy(2, dataTable, new string[] {"@epName", "@dictName"}, epName, dictName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.ViewReportItemDataTable GetDataByViewName(string viewName, string dictName) {
+            global::eXPorter2DataSets.dsViewReport.ViewReportItemDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.ViewReportItemDataTable();
+            this.FillBy(3, dataTable, new string[] {"@viewName", "@dictName"}, viewName, dictName);
+            return dataTable;
+        }
     }
     
     /// <summary>
@@ -57,7 +84,11 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT Description, GroupByOrder, GroupFunction, SortNum, SortDirection, Sequence, OutputSequence, SubtotalFunction, Name, DataType, MaxLength, IDColumn, TableDescription, IsComputedField, IsSelected, Exclude, ColumnType, IDViewReportColumn, Formula, ReplaceNull, ForceDataType, IDReportColumn, IsUsedInDrilldowns FROM dbo.[ViewReportItemColumn]"};
+                    "SELECT c.Description, CAST(NULL AS int) AS GroupByOrder, CAST(NULL AS tinyint) AS GroupFunction, CAST(NULL AS int) AS SortNum, CAST(NULL AS bit) AS SortDirection, c.Sequence, c.Sequence AS OutputSequence, CAST(NULL AS int) AS SubtotalFunction, c.Name, c.DataType, c.MaxLength, c.IDDictColumn AS IDColumn, t.Description AS TableDescription, CAST(0 AS bit) AS IsComputedField, c.Selected AS IsSelected, CAST(0 AS bit) AS Exclude, CAST(NULL AS tinyint) AS ColumnType, CAST(NULL AS int) AS IDViewReportColumn, CAST(NULL AS nvarchar(max)) AS Formula, CAST(0 AS bit) AS ReplaceNull, CAST(0 AS bit) AS ForceDataType, CAST(NULL AS int) AS IDReportColumn, CAST(0 AS bit) AS IsUsedInDrilldowns FROM dbo.DictColumn c INNER JOIN dbo.DictTable t ON t.IDDictTable = c.IDDictTable",
+                    "SELECT rc.Description, rc.GroupByOrder, rc.GroupFunction, rc.SortNum, rc.SortDirection, rc.Sequence, rc.OutputSequence, rc.SubtotalFunction, COALESCE(c.Name, cf.Name, vc.Description) AS Name, c.DataType, c.MaxLength, COALESCE(rc.IDDictColumn, rc.IDComputedField, rc.IDViewReportColumn) AS IDColumn, COALESCE(t.Description, v.ViewName) AS TableDescription, CAST(CASE WHEN rc.IDComputedField IS NULL THEN 0 ELSE 1 END AS bit) AS IsComputedField, rc.IsSelected, rc.Exclude, rc.ColumnType, rc.IDViewReportColumn, CAST(cf.Formula AS nvarchar(max)) AS Formula, ISNULL(cf.ReplaceNULL, 0) AS ReplaceNull, ISNULL(cf.ForceDataType, 0) AS ForceDataType, rc.IDReportColumn, CAST(0 AS bit) AS IsUsedInDrilldowns FROM dbo.ReportColumn rc INNER JOIN dbo.ReportTable rt ON rt.IDReportTable = rc.IDReportTable LEFT OUTER JOIN dbo.DictColumn c ON c.IDDictColumn = rc.IDDictColumn LEFT OUTER JOIN dbo.DictTable t ON t.IDDictTable = c.IDDictTable LEFT OUTER JOIN dbo.ComputedField cf ON cf.IDComputedField = rc.IDComputedField LEFT OUTER JOIN dbo.ReportColumn vc ON vc.IDReportColumn = rc.IDViewReportColumn LEFT OUTER JOIN dbo.[View] v ON v.IDReport = rt.ViewIDReport WHERE (rt.IDReport = (SELECT e.IDReport FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport WHERE e.EPName = @epName AND r.DictName = @dictName)) ORDER BY rc.Sequence",
+                    "SELECT c.Description, CAST(NULL AS int) AS GroupByOrder, CAST(NULL AS tinyint) AS GroupFunction, CAST(NULL AS int) AS SortNum, CAST(NULL AS bit) AS SortDirection, c.Sequence, c.Sequence AS OutputSequence, CAST(NULL AS int) AS SubtotalFunction, c.Name, c.DataType, c.MaxLength, c.IDDictColumn AS IDColumn, t.Description AS TableDescription, CAST(0 AS bit) AS IsComputedField, c.Selected AS IsSelected, CAST(0 AS bit) AS Exclude, CAST(NULL AS tinyint) AS ColumnType, CAST(NULL AS int) AS IDViewReportColumn, CAST(NULL AS nvarchar(max)) AS Formula, CAST(0 AS bit) AS ReplaceNull, CAST(0 AS bit) AS ForceDataType, CAST(NULL AS int) AS IDReportColumn, CAST(0 AS bit) AS IsUsedInDrilldowns FROM dbo.DictColumn c INNER JOIN dbo.DictTable t ON t.IDDictTable = c.IDDictTable WHERE (c.IDDictTable = @idDictTable) ORDER BY c.Sequence",
+                    "SELECT rc.Description, rc.GroupByOrder, rc.GroupFunction, rc.SortNum, rc.SortDirection, rc.Sequence, rc.OutputSequence, rc.SubtotalFunction, COALESCE(c.Name, cf.Name, vc.Description) AS Name, c.DataType, c.MaxLength, COALESCE(rc.IDDictColumn, rc.IDComputedField, rc.IDViewReportColumn) AS IDColumn, COALESCE(t.Description, v.ViewName) AS TableDescription, CAST(CASE WHEN rc.IDComputedField IS NULL THEN 0 ELSE 1 END AS bit) AS IsComputedField, rc.IsSelected, rc.Exclude, rc.ColumnType, rc.IDViewReportColumn, CAST(cf.Formula AS nvarchar(max)) AS Formula, ISNULL(cf.ReplaceNULL, 0) AS ReplaceNull, ISNULL(cf.ForceDataType, 0) AS ForceDataType, rc.IDReportColumn, CAST(0 AS bit) AS IsUsedInDrilldowns FROM dbo.ReportColumn rc INNER JOIN dbo.ReportTable rt ON rt.IDReportTable = rc.IDReportTable LEFT OUTER JOIN dbo.DictColumn c ON c.IDDictColumn = rc.IDDictColumn LEFT OUTER JOIN dbo.DictTable t ON t.IDDictTable = c.IDDictTable LEFT OUTER JOIN dbo.ComputedField cf ON cf.IDComputedField = rc.IDComputedField LEFT OUTER JOIN dbo.ReportColumn vc ON vc.IDReportColumn = rc.IDViewReportColumn LEFT OUTER JOIN dbo.[View] v ON v.IDReport = rt.ViewIDReport WHERE (rt.IDReport = (SELECT v.IDReport FROM dbo.[View] v INNER JOIN dbo.Report r ON r.IDReport = v.IDReport WHERE v.ViewName = @viewName AND r.DictName = @dictName)) ORDER BY rc.Sequence",
+                    "SELECT rc.Description, rc.GroupByOrder, rc.GroupFunction, rc.SortNum, rc.SortDirection, rc.Sequence, rc.OutputSequence, rc.SubtotalFunction, COALESCE(c.Name, cf.Name, vc.Description) AS Name, c.DataType, c.MaxLength, COALESCE(rc.IDDictColumn, rc.IDComputedField, rc.IDViewReportColumn) AS IDColumn, COALESCE(t.Description, v.ViewName) AS TableDescription, CAST(CASE WHEN rc.IDComputedField IS NULL THEN 0 ELSE 1 END AS bit) AS IsComputedField, rc.IsSelected, rc.Exclude, rc.ColumnType, rc.IDViewReportColumn, CAST(cf.Formula AS nvarchar(max)) AS Formula, ISNULL(cf.ReplaceNULL, 0) AS ReplaceNull, ISNULL(cf.ForceDataType, 0) AS ForceDataType, rc.IDReportColumn, CAST(0 AS bit) AS IsUsedInDrilldowns FROM dbo.ReportColumn rc INNER JOIN dbo.ReportTable rt ON rt.IDReportTable = rc.IDReportTable LEFT OUTER JOIN dbo.DictColumn c ON c.IDDictColumn = rc.IDDictColumn LEFT OUTER JOIN dbo.DictTable t ON t.IDDictTable = c.IDDictTable LEFT OUTER JOIN dbo.ComputedField cf ON cf.IDComputedField = rc.IDComputedField LEFT OUTER JOIN dbo.ReportColumn vc ON vc.IDReportColumn = rc.IDViewReportColumn LEFT OUTER JOIN dbo.[View] v ON v.IDReport = rt.ViewIDReport WHERE (rc.IDReportTable = @idReportTable) ORDER BY rc.Sequence"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -101,6 +132,38 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters {
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.ViewReportItemColumnDataTable GetDataByEPName(string dictName, string epName) {
+            global::eXPorter2DataSets.dsViewReport.ViewReportItemColumnDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.ViewReportItemColumnDataTable();
+            this.FillBy(1, dataTable, new string[] {"@dictName", "@epName"}, dictName, epName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.ViewReportItemColumnDataTable GetDataByIDDictTable(int idDictTable) {
+            global::eXPorter2DataSets.dsViewReport.ViewReportItemColumnDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.ViewReportItemColumnDataTable();
+            this.FillBy(2, dataTable, new string[] {"@idDictTable"}, idDictTable);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.ViewReportItemColumnDataTable GetDataByViewName(string viewName, string dictName) {
+            global::eXPorter2DataSets.dsViewReport.ViewReportItemColumnDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.ViewReportItemColumnDataTable();
+            this.FillBy(3, dataTable, new string[] {"@viewName", "@dictName"}, viewName, dictName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.ViewReportItemColumnDataTable OpenReportTable(int idReportTable) {
+            global::eXPorter2DataSets.dsViewReport.ViewReportItemColumnDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.ViewReportItemColumnDataTable();
+            this.FillBy(4, dataTable, new string[] {"@idReportTable"}, idReportTable);
+            return dataTable;
+        }
     }
     
     /// <summary>
@@ -115,7 +178,10 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT ARTtablePrimaryDesc, ARTtableSecondaryDesc, ARTcolumnPrimaryDesc, ARTcolumnSecondaryDesc, IDItemPrimary, IDItemSecondary, PrimaryColumnName, SecondaryColumnName, RelationType, Operator, CanAddToDictionary, IsViewPrimary, IsViewSecondary, IDReportTablePrimary, IDReportTableSecondary FROM dbo.[ViewReportRelation]"};
+                    "SELECT tp.Description AS ARTtablePrimaryDesc, ts.Description AS ARTtableSecondaryDesc, cp.Description AS ARTcolumnPrimaryDesc, cs.Description AS ARTcolumnSecondaryDesc, r.IDTablePrimary AS IDItemPrimary, r.IDTableSecondary AS IDItemSecondary, cp.Name AS PrimaryColumnName, cs.Name AS SecondaryColumnName, r.RelationType, d.Operator, CAST(1 AS bit) AS CanAddToDictionary, CAST(0 AS bit) AS IsViewPrimary, CAST(0 AS bit) AS IsViewSecondary, CAST(NULL AS int) AS IDReportTablePrimary, CAST(NULL AS int) AS IDReportTableSecondary FROM dbo.DictRelation r INNER JOIN dbo.DictRelationDetails d ON d.IDDictRelation = r.IDDictRelation INNER JOIN dbo.DictTable tp ON tp.IDDictTable = r.IDTablePrimary INNER JOIN dbo.DictTable ts ON ts.IDDictTable = r.IDTableSecondary INNER JOIN dbo.DictColumn cp ON cp.IDDictColumn = d.IDColumnPrimary INNER JOIN dbo.DictColumn cs ON cs.IDDictColumn = d.IDColumnSecondary",
+                    "SELECT tp.Description AS ARTtablePrimaryDesc, ts.Description AS ARTtableSecondaryDesc, cp.Description AS ARTcolumnPrimaryDesc, cs.Description AS ARTcolumnSecondaryDesc, r.IDTablePrimary AS IDItemPrimary, r.IDTableSecondary AS IDItemSecondary, cp.Name AS PrimaryColumnName, cs.Name AS SecondaryColumnName, r.RelationType, d.Operator, CAST(1 AS bit) AS CanAddToDictionary, CAST(0 AS bit) AS IsViewPrimary, CAST(0 AS bit) AS IsViewSecondary, CAST(NULL AS int) AS IDReportTablePrimary, CAST(NULL AS int) AS IDReportTableSecondary FROM dbo.DictRelation r INNER JOIN dbo.DictRelationDetails d ON d.IDDictRelation = r.IDDictRelation INNER JOIN dbo.DictTable tp ON tp.IDDictTable = r.IDTablePrimary INNER JOIN dbo.DictTable ts ON ts.IDDictTable = r.IDTableSecondary INNER JOIN dbo.DictColumn cp ON cp.IDDictColumn = d.IDColumnPrimary INNER JOIN dbo.DictColumn cs ON cs.IDDictColumn = d.IDColumnSecondary WHERE (tp.DictName = @dictName)",
+                    "SELECT COALESCE(tp.Description, vp.ViewName) AS ARTtablePrimaryDesc, COALESCE(ts.Description, vs.ViewName) AS ARTtableSecondaryDesc, cp.Description AS ARTcolumnPrimaryDesc, cs.Description AS ARTcolumnSecondaryDesc, COALESCE(rtp.IDDictTable, rtp.ViewIDReport) AS IDItemPrimary, COALESCE(rts.IDDictTable, rts.ViewIDReport) AS IDItemSecondary, COALESCE(dcp.Name, cp.Description) AS PrimaryColumnName, COALESCE(dcs.Name, cs.Description) AS SecondaryColumnName, r.RelationType, d.Operator, CAST(CASE WHEN rtp.ViewIDReport IS NULL AND rts.ViewIDReport IS NULL THEN 1 ELSE 0 END AS bit) AS CanAddToDictionary, CAST(CASE WHEN rtp.ViewIDReport IS NULL THEN 0 ELSE 1 END AS bit) AS IsViewPrimary, CAST(CASE WHEN rts.ViewIDReport IS NULL THEN 0 ELSE 1 END AS bit) AS IsViewSecondary, r.IDReportTablePrimary, r.IDReportTableSecondary FROM dbo.ReportRelation r INNER JOIN dbo.ReportRelationDetails d ON d.IDReportRelation = r.IDReportRelation INNER JOIN dbo.ReportTable rtp ON rtp.IDReportTable = r.IDReportTablePrimary INNER JOIN dbo.ReportTable rts ON rts.IDReportTable = r.IDReportTableSecondary LEFT OUTER JOIN dbo.DictTable tp ON tp.IDDictTable = rtp.IDDictTable LEFT OUTER JOIN dbo.DictTable ts ON ts.IDDictTable = rts.IDDictTable LEFT OUTER JOIN dbo.[View] vp ON vp.IDReport = rtp.ViewIDReport LEFT OUTER JOIN dbo.[View] vs ON vs.IDReport = rts.ViewIDReport INNER JOIN dbo.ReportColumn cp ON cp.IDReportColumn = d.IDReportColumnPrimary INNER JOIN dbo.ReportColumn cs ON cs.IDReportColumn = d.IDReportColumnSecondary LEFT OUTER JOIN dbo.DictColumn dcp ON dcp.IDDictColumn = cp.IDDictColumn LEFT OUTER JOIN dbo.DictColumn dcs ON dcs.IDDictColumn = cs.IDDictColumn WHERE (rtp.IDReport = (SELECT e.IDReport FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport WHERE e.EPName = @epName AND r.DictName = @dictName))",
+                    "SELECT COALESCE(tp.Description, vp.ViewName) AS ARTtablePrimaryDesc, COALESCE(ts.Description, vs.ViewName) AS ARTtableSecondaryDesc, cp.Description AS ARTcolumnPrimaryDesc, cs.Description AS ARTcolumnSecondaryDesc, COALESCE(rtp.IDDictTable, rtp.ViewIDReport) AS IDItemPrimary, COALESCE(rts.IDDictTable, rts.ViewIDReport) AS IDItemSecondary, COALESCE(dcp.Name, cp.Description) AS PrimaryColumnName, COALESCE(dcs.Name, cs.Description) AS SecondaryColumnName, r.RelationType, d.Operator, CAST(CASE WHEN rtp.ViewIDReport IS NULL AND rts.ViewIDReport IS NULL THEN 1 ELSE 0 END AS bit) AS CanAddToDictionary, CAST(CASE WHEN rtp.ViewIDReport IS NULL THEN 0 ELSE 1 END AS bit) AS IsViewPrimary, CAST(CASE WHEN rts.ViewIDReport IS NULL THEN 0 ELSE 1 END AS bit) AS IsViewSecondary, r.IDReportTablePrimary, r.IDReportTableSecondary FROM dbo.ReportRelation r INNER JOIN dbo.ReportRelationDetails d ON d.IDReportRelation = r.IDReportRelation INNER JOIN dbo.ReportTable rtp ON rtp.IDReportTable = r.IDReportTablePrimary INNER JOIN dbo.ReportTable rts ON rts.IDReportTable = r.IDReportTableSecondary LEFT OUTER JOIN dbo.DictTable tp ON tp.IDDictTable = rtp.IDDictTable LEFT OUTER JOIN dbo.DictTable ts ON ts.IDDictTable = rts.IDDictTable LEFT OUTER JOIN dbo.[View] vp ON vp.IDReport = rtp.ViewIDReport LEFT OUTER JOIN dbo.[View] vs ON vs.IDReport = rts.ViewIDReport INNER JOIN dbo.ReportColumn cp ON cp.IDReportColumn = d.IDReportColumnPrimary INNER JOIN dbo.ReportColumn cs ON cs.IDReportColumn = d.IDReportColumnSecondary LEFT OUTER JOIN dbo.DictColumn dcp ON dcp.IDDictColumn = cp.IDDictColumn LEFT OUTER JOIN dbo.DictColumn dcs ON dcs.IDDictColumn = cs.IDDictColumn WHERE (rtp.IDReport = (SELECT v.IDReport FROM dbo.[View] v INNER JOIN dbo.Report r ON r.IDReport = v.IDReport WHERE v.ViewName = @viewName AND r.DictName = @dictName))"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -151,6 +217,30 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters {
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.ViewReportRelationDataTable GetDataByDictName(string dictName) {
+            global::eXPorter2DataSets.dsViewReport.ViewReportRelationDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.ViewReportRelationDataTable();
+            this.FillBy(1, dataTable, new string[] {"@dictName"}, dictName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.ViewReportRelationDataTable OpenEP(string epName, string dictName) {
+            global::eXPorter2DataSets.dsViewReport.ViewReportRelationDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.ViewReportRelationDataTable();
+            this.FillBy(2, dataTable, new string[] {"@epName", "@dictName"}, epName, dictName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.ViewReportRelationDataTable OpenView(string viewName, string dictName) {
+            global::eXPorter2DataSets.dsViewReport.ViewReportRelationDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.ViewReportRelationDataTable();
+            this.FillBy(3, dataTable, new string[] {"@viewName", "@dictName"}, viewName, dictName);
+            return dataTable;
+        }
     }
     
     /// <summary>
@@ -165,7 +255,9 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT ViewName, CreatorName, DictName, AllowModify, IDReport FROM dbo.[ViewViewList]"};
+                    "SELECT v.ViewName, r.CreatorName, r.DictName, v.AllowModify, v.IDReport FROM dbo.[View] v INNER JOIN dbo.Report r ON r.IDReport = v.IDReport",
+                    "SELECT v.ViewName, r.CreatorName, r.DictName, v.AllowModify, v.IDReport FROM dbo.[View] v INNER JOIN dbo.Report r ON r.IDReport = v.IDReport",
+                    "SELECT v.ViewName, r.CreatorName, r.DictName, v.AllowModify, v.IDReport FROM dbo.[View] v INNER JOIN dbo.Report r ON r.IDReport = v.IDReport WHERE (r.DictName = @dictName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -191,6 +283,22 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters {
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.ViewViewListDataTable GetAllData() {
+            global::eXPorter2DataSets.dsViewReport.ViewViewListDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.ViewViewListDataTable();
+            this.FillBy(1, dataTable, new string[] {});
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.ViewViewListDataTable GetDataByDictName(string dictName) {
+            global::eXPorter2DataSets.dsViewReport.ViewViewListDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.ViewViewListDataTable();
+            this.FillBy(2, dataTable, new string[] {"@dictName"}, dictName);
+            return dataTable;
+        }
     }
     
     /// <summary>
@@ -205,7 +313,9 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDReport FROM dbo.[DepReports]"};
+                    "SELECT DISTINCT ViewIDReport AS IDReport FROM dbo.ReportTable WHERE (ViewIDReport IS NOT NULL)",
+                    "SELECT DISTINCT IDReport FROM dbo.ReportTable WHERE (ViewIDReport = @idReport)",
+                    "SELECT DISTINCT ViewIDReport AS IDReport FROM dbo.ReportTable WHERE (IDReport = @idReport) AND (ViewIDReport IS NOT NULL)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -227,6 +337,22 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters {
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.DepReportsDataTable GetParentReports(int idReport) {
+            global::eXPorter2DataSets.dsViewReport.DepReportsDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.DepReportsDataTable();
+            this.FillBy(1, dataTable, new string[] {"@idReport"}, idReport);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.DepReportsDataTable GetChildReports(int idReport) {
+            global::eXPorter2DataSets.dsViewReport.DepReportsDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.DepReportsDataTable();
+            this.FillBy(2, dataTable, new string[] {"@idReport"}, idReport);
+            return dataTable;
+        }
     }
     
     /// <summary>
@@ -241,7 +367,11 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT EPName, Owner, DateCreated, DateModified, EPTypeName, DictName, IDReport, CreatorName, SqlModified, AllowModify, DateLastRun, IsHiddenFromMediumUsers FROM dbo.[ViewEPList]"};
+                    "SELECT e.EPName, o.UserName AS Owner, r.DateCreated, r.DateModified, e.EPTypeName, r.DictName, e.IDReport, r.CreatorName, CAST(CASE WHEN e.UserQuery IS NULL THEN 0 ELSE 1 END AS bit) AS SqlModified, e.AllowModify, e.DateLastRun, e.IsHiddenFromMediumUsers FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport LEFT OUTER JOIN dbo.OwnershipEP o ON o.IDReport = e.IDReport",
+                    "SELECT e.EPName, o.UserName AS Owner, r.DateCreated, r.DateModified, e.EPTypeName, r.DictName, e.IDReport, r.CreatorName, CAST(CASE WHEN e.UserQuery IS NULL THEN 0 ELSE 1 END AS bit) AS SqlModified, e.AllowModify, e.DateLastRun, e.IsHiddenFromMediumUsers FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport LEFT OUTER JOIN dbo.OwnershipEP o ON o.IDReport = e.IDReport",
+                    "SELECT e.EPName, o.UserName AS Owner, r.DateCreated, r.DateModified, e.EPTypeName, r.DictName, e.IDReport, r.CreatorName, CAST(CASE WHEN e.UserQuery IS NULL THEN 0 ELSE 1 END AS bit) AS SqlModified, e.AllowModify, e.DateLastRun, e.IsHiddenFromMediumUsers FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport LEFT OUTER JOIN dbo.OwnershipEP o ON o.IDReport = e.IDReport WHERE ((o.UserName = @userName) OR e.IDReport IN (SELECT EPIDReport FROM dbo.UserEP WHERE UserName = @userName)) OR e.IDReport IN (SELECT g.EPIDReport FROM dbo.UsergroupEP g INNER JOIN dbo.[User] u ON u.UsergroupName = g.UsergroupName WHERE u.UserName = @userName)",
+                    "SELECT e.EPName, o.UserName AS Owner, r.DateCreated, r.DateModified, e.EPTypeName, r.DictName, e.IDReport, r.CreatorName, CAST(CASE WHEN e.UserQuery IS NULL THEN 0 ELSE 1 END AS bit) AS SqlModified, e.AllowModify, e.DateLastRun, e.IsHiddenFromMediumUsers FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport LEFT OUTER JOIN dbo.OwnershipEP o ON o.IDReport = e.IDReport WHERE (r.DictName = @dictName) AND (((o.UserName = @userName) OR e.IDReport IN (SELECT EPIDReport FROM dbo.UserEP WHERE UserName = @userName)) OR e.IDReport IN (SELECT g.EPIDReport FROM dbo.UsergroupEP g INNER JOIN dbo.[User] u ON u.UsergroupName = g.UsergroupName WHERE u.UserName = @userName))",
+                    "SELECT e.EPName, o.UserName AS Owner, r.DateCreated, r.DateModified, e.EPTypeName, r.DictName, e.IDReport, r.CreatorName, CAST(CASE WHEN e.UserQuery IS NULL THEN 0 ELSE 1 END AS bit) AS SqlModified, e.AllowModify, e.DateLastRun, e.IsHiddenFromMediumUsers FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport LEFT OUTER JOIN dbo.OwnershipEP o ON o.IDReport = e.IDReport WHERE (r.DictName = @dictName) AND ((o.UserName = @userName) OR e.IDReport IN (SELECT EPIDReport FROM dbo.UserEP WHERE UserName = @userName))"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -274,6 +404,38 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters {
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.ViewEPListDataTable GetAllData() {
+            global::eXPorter2DataSets.dsViewReport.ViewEPListDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.ViewEPListDataTable();
+            this.FillBy(1, dataTable, new string[] {});
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.ViewEPListDataTable GetDataByUserName(string userName) {
+            global::eXPorter2DataSets.dsViewReport.ViewEPListDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.ViewEPListDataTable();
+            this.FillBy(2, dataTable, new string[] {"@userName"}, userName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.ViewEPListDataTable GetDataByUserNameAndDictName(string dictName, string userName) {
+            global::eXPorter2DataSets.dsViewReport.ViewEPListDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.ViewEPListDataTable();
+            this.FillBy(3, dataTable, new string[] {"@dictName", "@userName"}, dictName, userName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.ViewEPListDataTable GetDataByUserAndDictOnly(string dictName, string userName) {
+            global::eXPorter2DataSets.dsViewReport.ViewEPListDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.ViewEPListDataTable();
+            this.FillBy(4, dataTable, new string[] {"@dictName", "@userName"}, dictName, userName);
+            return dataTable;
+        }
     }
     
     /// <summary>
@@ -288,7 +450,8 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDReportCriteria, AndOr, BracketLevel, AndOrLevel, Operation, IDComputedField, IDReportColumn_list, IDVarRuntimeMin, IDVarRuntimeMax, IDVarPredefinedMin, IDVarPredefinedMax, IDVarRuntime, IDVarPredefined, IDReportColumnValue, ValueList, ValueMin, ValueMax, ValueSingle, Sequence, IDReportTable, ColumnDesc, ColumnType FROM dbo.[ViewReportCriteria]"};
+                    "SELECT rc.IDReportCriteria, rc.AndOr, rc.BracketLevel, rc.AndOrLevel, rc.Operation, rc.IDComputedField, rc.IDReportColumn_list, rc.IDVarRuntimeMin, rc.IDVarRuntimeMax, rc.IDVarPredefinedMin, rc.IDVarPredefinedMax, rc.IDVarRuntime, rc.IDVarPredefined, rc.IDReportColumnValue, rc.ValueList, rc.ValueMin, rc.ValueMax, rc.ValueSingle, rc.Sequence, rc.IDReportColumn, col.IDReportTable, col.Description AS ColumnDesc, col.ColumnType FROM dbo.ReportCriteria rc LEFT OUTER JOIN dbo.ReportColumn col ON col.IDReportColumn = rc.IDReportColumn",
+                    "SELECT rc.IDReportCriteria, rc.AndOr, rc.BracketLevel, rc.AndOrLevel, rc.Operation, rc.IDComputedField, rc.IDReportColumn_list, rc.IDVarRuntimeMin, rc.IDVarRuntimeMax, rc.IDVarPredefinedMin, rc.IDVarPredefinedMax, rc.IDVarRuntime, rc.IDVarPredefined, rc.IDReportColumnValue, rc.ValueList, rc.ValueMin, rc.ValueMax, rc.ValueSingle, rc.Sequence, rc.IDReportColumn, col.IDReportTable, col.Description AS ColumnDesc, col.ColumnType FROM dbo.ReportCriteria rc LEFT OUTER JOIN dbo.ReportColumn col ON col.IDReportColumn = rc.IDReportColumn WHERE rc.IDReportCriteria IN (SELECT c2.IDReportCriteria FROM dbo.ReportCriteria c2 INNER JOIN dbo.ReportColumn k ON k.IDReportColumn = c2.IDReportColumn INNER JOIN dbo.ReportTable t ON t.IDReportTable = k.IDReportTable WHERE t.IDReport = @idReport) OR rc.IDComputedField IN (SELECT IDComputedField FROM dbo.ComputedField WHERE IDReport = @idReport) ORDER BY rc.Sequence"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -331,6 +494,14 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters {
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.ViewReportCriteriaDataTable GetDataByIDReport(int idReport) {
+            global::eXPorter2DataSets.dsViewReport.ViewReportCriteriaDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.ViewReportCriteriaDataTable();
+            this.FillBy(1, dataTable, new string[] {"@idReport"}, idReport);
+            return dataTable;
+        }
     }
     
     /// <summary>
@@ -345,7 +516,8 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDReport, UserQuery FROM dbo.[EPUserQuery]"};
+                    "SELECT IDReport, UserQuery FROM dbo.EP",
+                    "SELECT IDReport, UserQuery FROM dbo.EP WHERE (IDReport = @idReport)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -368,6 +540,14 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters {
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.EPUserQueryDataTable GetDataByEPIDReport(int idReport) {
+            global::eXPorter2DataSets.dsViewReport.EPUserQueryDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.EPUserQueryDataTable();
+            this.FillBy(1, dataTable, new string[] {"@idReport"}, idReport);
+            return dataTable;
+        }
     }
     
     /// <summary>
@@ -382,7 +562,8 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT Query, IDReport, QueryForUseInUserQuery, QueryForDrilldown FROM dbo.[ReportQuery]"};
+                    "SELECT Query, IDReport, QueryForUseInUserQuery, QueryForDrilldown FROM dbo.Report",
+                    "SELECT Query, IDReport, QueryForUseInUserQuery, QueryForDrilldown FROM dbo.Report WHERE (IDReport = @idReport)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -405,6 +586,14 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters {
         public virtual global::eXPorter2DataSets.dsViewReport.ReportQueryDataTable GetData() {
             global::eXPorter2DataSets.dsViewReport.ReportQueryDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.ReportQueryDataTable();
             this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.ReportQueryDataTable GetDataByIDReport(int idReport) {
+            global::eXPorter2DataSets.dsViewReport.ReportQueryDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.ReportQueryDataTable();
+            this.FillBy(1, dataTable, new string[] {"@idReport"}, idReport);
             return dataTable;
         }
     }
@@ -458,7 +647,8 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT EPName, OwnerName, UsergroupName FROM dbo.[ViewEPsAvailViaGroup]"};
+                    "SELECT EPName, OwnerName, UsergroupName FROM dbo.[ViewEPsAvailViaGroup]",
+                    "SELECT e.EPName, o.UserName AS OwnerName, g.UsergroupName FROM dbo.UsergroupEP g INNER JOIN dbo.[User] u ON u.UsergroupName = g.UsergroupName INNER JOIN dbo.EP e ON e.IDReport = g.EPIDReport INNER JOIN dbo.Report r ON r.IDReport = e.IDReport LEFT OUTER JOIN dbo.OwnershipEP o ON o.IDReport = e.IDReport WHERE (u.UserName = @userName) AND (r.DictName = @dictName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -482,6 +672,14 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters {
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.ViewEPsAvailViaGroupDataTable GetDataByUserNameAndDictName(string userName, string dictName) {
+            global::eXPorter2DataSets.dsViewReport.ViewEPsAvailViaGroupDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.ViewEPsAvailViaGroupDataTable();
+            this.FillBy(1, dataTable, new string[] {"@userName", "@dictName"}, userName, dictName);
+            return dataTable;
+        }
     }
     
     /// <summary>
@@ -496,7 +694,9 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDReport, UseDistinct, Owner, AllowModify FROM dbo.[ReportDetails]"};
+                    "SELECT r.IDReport, r.UseDistinct, r.CreatorName AS Owner, CAST(1 AS bit) AS AllowModify FROM dbo.Report r",
+                    "SELECT r.IDReport, r.UseDistinct, r.CreatorName AS Owner, v.AllowModify FROM dbo.Report r INNER JOIN dbo.[View] v ON v.IDReport = r.IDReport WHERE (r.IDReport = (SELECT v.IDReport FROM dbo.[View] v INNER JOIN dbo.Report r ON r.IDReport = v.IDReport WHERE v.ViewName = @viewName AND r.DictName = @dictName))",
+                    "SELECT r.IDReport, r.UseDistinct, o.UserName AS Owner, e.AllowModify FROM dbo.Report r INNER JOIN dbo.EP e ON e.IDReport = r.IDReport LEFT OUTER JOIN dbo.OwnershipEP o ON o.IDReport = r.IDReport WHERE (r.IDReport = (SELECT e.IDReport FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport WHERE e.EPName = @epName AND r.DictName = @dictName))"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -519,6 +719,22 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters {
         public virtual global::eXPorter2DataSets.dsViewReport.ReportDetailsDataTable GetData() {
             global::eXPorter2DataSets.dsViewReport.ReportDetailsDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.ReportDetailsDataTable();
             this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.ReportDetailsDataTable GetDataByViewName(string viewName, string dictName) {
+            global::eXPorter2DataSets.dsViewReport.ReportDetailsDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.ReportDetailsDataTable();
+            this.FillBy(1, dataTable, new string[] {"@viewName", "@dictName"}, viewName, dictName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.ReportDetailsDataTable GetDataByEPName(string epName, string dictName) {
+            global::eXPorter2DataSets.dsViewReport.ReportDetailsDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.ReportDetailsDataTable();
+            this.FillBy(2, dataTable, new string[] {"@epName", "@dictName"}, epName, dictName);
             return dataTable;
         }
     }
@@ -687,7 +903,9 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT EPName, Owner, DateCreated, DateModified, EPTypeName, DictName, IDReport, LPName, CreatorName FROM dbo.[OwnEPList]"};
+                    "SELECT DISTINCT e.EPName, o.UserName AS Owner, r.DateCreated, r.DateModified, e.EPTypeName, r.DictName, e.IDReport, l.LPName, r.CreatorName FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport LEFT OUTER JOIN dbo.OwnershipEP o ON o.IDReport = e.IDReport LEFT OUTER JOIN dbo.LPLineParamEP p ON p.IDReport = e.IDReport LEFT OUTER JOIN dbo.LPLine l ON l.IDLPLine = p.IDLPLine",
+                    "SELECT DISTINCT e.EPName, o.UserName AS Owner, r.DateCreated, r.DateModified, e.EPTypeName, r.DictName, e.IDReport, l.LPName, r.CreatorName FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport LEFT OUTER JOIN dbo.OwnershipEP o ON o.IDReport = e.IDReport LEFT OUTER JOIN dbo.LPLineParamEP p ON p.IDReport = e.IDReport LEFT OUTER JOIN dbo.LPLine l ON l.IDLPLine = p.IDLPLine",
+                    "SELECT DISTINCT e.EPName, o.UserName AS Owner, r.DateCreated, r.DateModified, e.EPTypeName, r.DictName, e.IDReport, l.LPName, r.CreatorName FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport LEFT OUTER JOIN dbo.OwnershipEP o ON o.IDReport = e.IDReport LEFT OUTER JOIN dbo.LPLineParamEP p ON p.IDReport = e.IDReport LEFT OUTER JOIN dbo.LPLine l ON l.IDLPLine = p.IDLPLine WHERE l.LPName IN (SELECT n.x.value('@LPName', 'nvarchar(200)') FROM (SELECT CAST(@xmlData AS xml) AS d) AS t CROSS APPLY t.d.nodes('/ROOT/data') AS n(x))"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -715,6 +933,22 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters {
         public virtual global::eXPorter2DataSets.dsViewReport.OwnEPListDataTable GetData() {
             global::eXPorter2DataSets.dsViewReport.OwnEPListDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.OwnEPListDataTable();
             this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.OwnEPListDataTable GetAllData() {
+            global::eXPorter2DataSets.dsViewReport.OwnEPListDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.OwnEPListDataTable();
+            this.FillBy(1, dataTable, new string[] {});
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.OwnEPListDataTable GetDataByLPs(string xmlData) {
+            global::eXPorter2DataSets.dsViewReport.OwnEPListDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.OwnEPListDataTable();
+            this.FillBy(2, dataTable, new string[] {"@xmlData"}, xmlData);
             return dataTable;
         }
     }
