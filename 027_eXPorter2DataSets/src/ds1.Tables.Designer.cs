@@ -2204,6 +2204,12 @@ namespace eXPorter2DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public ProcessRow FindByIDProcess(int IDProcess) {
+                return ((ProcessRow)(this.Rows.Find(new object[] {
+                            IDProcess})));
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 ProcessDataTable cln = ((ProcessDataTable)(base.Clone()));
                 cln.InitVars();
@@ -2248,6 +2254,12 @@ namespace eXPorter2DataSets {
                 base.Columns.Add(this.columnCreatorName);
                 this.columnCreatesLink = new global::System.Data.DataColumn("CreatesLink", typeof(bool), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnCreatesLink);
+                this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
+                                this.columnIDProcess}, true));
+                this.columnIDProcess.AutoIncrement = true;
+                this.columnIDProcess.AutoIncrementSeed = -1;
+                this.columnIDProcess.AutoIncrementStep = -1;
+                this.columnIDProcess.AllowDBNull = false;
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2384,6 +2396,13 @@ namespace eXPorter2DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public ProcessParamRow FindByIDProcessSequence(int IDProcess, short Sequence) {
+                return ((ProcessParamRow)(this.Rows.Find(new object[] {
+                            IDProcess,
+                            Sequence})));
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 ProcessParamDataTable cln = ((ProcessParamDataTable)(base.Clone()));
                 cln.InitVars();
@@ -2419,6 +2438,11 @@ namespace eXPorter2DataSets {
                 base.Columns.Add(this.columnDefaultValue);
                 this.columnExtFilter = new global::System.Data.DataColumn("ExtFilter", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnExtFilter);
+                this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
+                                this.columnIDProcess,
+                                this.columnSequence}, true));
+                this.columnIDProcess.AllowDBNull = false;
+                this.columnSequence.AllowDBNull = false;
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -6079,6 +6103,12 @@ namespace eXPorter2DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public VarPredefinedRow FindByIDVarPredefined(int IDVarPredefined) {
+                return ((VarPredefinedRow)(this.Rows.Find(new object[] {
+                            IDVarPredefined})));
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 VarPredefinedDataTable cln = ((VarPredefinedDataTable)(base.Clone()));
                 cln.InitVars();
@@ -6123,6 +6153,12 @@ namespace eXPorter2DataSets {
                 base.Columns.Add(this.columnDateCreated);
                 this.columnOwnerName = new global::System.Data.DataColumn("OwnerName", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnOwnerName);
+                this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
+                                this.columnIDVarPredefined}, true));
+                this.columnIDVarPredefined.AutoIncrement = true;
+                this.columnIDVarPredefined.AutoIncrementSeed = -1;
+                this.columnIDVarPredefined.AutoIncrementStep = -1;
+                this.columnIDVarPredefined.AllowDBNull = false;
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -12844,6 +12880,13 @@ namespace eXPorter2DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public VariableSequenceRow FindByIDReportIDVarRuntime(int IDReport, int IDVarRuntime) {
+                return ((VariableSequenceRow)(this.Rows.Find(new object[] {
+                            IDReport,
+                            IDVarRuntime})));
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 VariableSequenceDataTable cln = ((VariableSequenceDataTable)(base.Clone()));
                 cln.InitVars();
@@ -12870,6 +12913,11 @@ namespace eXPorter2DataSets {
                 base.Columns.Add(this.columnIDVarRuntime);
                 this.columnSequence = new global::System.Data.DataColumn("Sequence", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnSequence);
+                this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
+                                this.columnIDReport,
+                                this.columnIDVarRuntime}, true));
+                this.columnIDReport.AllowDBNull = false;
+                this.columnIDVarRuntime.AllowDBNull = false;
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -2692,10 +2692,10 @@ namespace eXPorter2DataSets.ds1TableAdapters {
                     "SELECT * FROM dbo.Process WHERE (Name = @name)",
                     "SELECT * FROM dbo.Process WHERE (IDProcess = @idProcess)",
                     "DELETE FROM dbo.Process WHERE (IDProcess = @idProcess)",
-                    "INSERT INTO dbo.Process (Name, ProgramName, IsDll, UserName, CreatesFile, DateCreated) VALUES (@name, @programName, 0, @userName, 0, GETDATE()); SELECT SCOPE_IDENTITY()",
-                    "INSERT INTO dbo.Process (Name, ProgramName, ClassName, FunctionName, IsDll, UserName, CreatesFile, DateCreated) VALUES (@name, @programName, @className, @functionName, 1, @userName, @createsFile, GETDATE()); SELECT SCOPE_IDENTITY()",
-                    "UPDATE dbo.Process SET Name = @name, ProgramName = @programName, ClassName = NULL, FunctionName = NULL, IsDll = 0 WHERE (IDProcess = @idProcess)",
-                    "UPDATE dbo.Process SET Name = @name, ProgramName = @programName, ClassName = @className, FunctionName = @functionName, CreatesFile = @createsFile, IsDll = 1 WHERE (IDProcess = @idProcess)"};
+                    "INSERT INTO dbo.Process (Name, ProgramName, IsDLL, CreatorName, CreatesLink) VALUES (@name, @programName, 0, @creatorName, 0); SELECT SCOPE_IDENTITY()",
+                    "INSERT INTO dbo.Process (Name, ProgramName, ClassName, FuncName, IsDLL, CreatorName, CreatesLink) VALUES (@name, @programName, @className, @funcName, 1, @creatorName, @createsLink); SELECT SCOPE_IDENTITY()",
+                    "UPDATE dbo.Process SET Name = @name, ProgramName = @programName, ClassName = NULL, FuncName = NULL, IsDLL = 0 WHERE (IDProcess = @idProcess)",
+                    "UPDATE dbo.Process SET Name = @name, ProgramName = @programName, ClassName = @className, FuncName = @funcName, CreatesLink = @createsLink, IsDLL = 1 WHERE (IDProcess = @idProcess)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2710,6 +2710,27 @@ namespace eXPorter2DataSets.ds1TableAdapters {
                         "IsDLL",
                         "CreatorName",
                         "CreatesLink"});
+            adapter.DeleteCommand = this.NewCommand("DELETE FROM [dbo].[Process] WHERE ([IDProcess] = @Original_IDProcess)");
+            AddParameter(adapter.DeleteCommand, "@Original_IDProcess", global::System.Data.SqlDbType.Int, "IDProcess", global::System.Data.DataRowVersion.Original);
+            adapter.InsertCommand = this.NewCommand("INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [ClassName], [FuncName], [IsDLL], [CreatorName], [CreatesLink]) VALUES (@SystemProcId, @Name, @ProgramName, @ClassName, @FuncName, @IsDLL, @CreatorName, @CreatesLink); SELECT IDProcess, SystemProcId, Name, ProgramName, ClassName, FuncName, IsDLL, CreatorName, CreatesLink FROM dbo.[Process] WHERE (IDProcess = SCOPE_IDENTITY())");
+            AddParameter(adapter.InsertCommand, "@SystemProcId", global::System.Data.SqlDbType.Int, "SystemProcId", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@Name", global::System.Data.SqlDbType.NVarChar, "Name", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@ProgramName", global::System.Data.SqlDbType.NVarChar, "ProgramName", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@ClassName", global::System.Data.SqlDbType.NVarChar, "ClassName", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@FuncName", global::System.Data.SqlDbType.NVarChar, "FuncName", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@IsDLL", global::System.Data.SqlDbType.Bit, "IsDLL", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@CreatorName", global::System.Data.SqlDbType.NVarChar, "CreatorName", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@CreatesLink", global::System.Data.SqlDbType.Bit, "CreatesLink", global::System.Data.DataRowVersion.Current);
+            adapter.UpdateCommand = this.NewCommand("UPDATE [dbo].[Process] SET [SystemProcId] = @SystemProcId, [Name] = @Name, [ProgramName] = @ProgramName, [ClassName] = @ClassName, [FuncName] = @FuncName, [IsDLL] = @IsDLL, [CreatorName] = @CreatorName, [CreatesLink] = @CreatesLink WHERE ([IDProcess] = @Original_IDProcess)");
+            AddParameter(adapter.UpdateCommand, "@SystemProcId", global::System.Data.SqlDbType.Int, "SystemProcId", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@Name", global::System.Data.SqlDbType.NVarChar, "Name", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@ProgramName", global::System.Data.SqlDbType.NVarChar, "ProgramName", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@ClassName", global::System.Data.SqlDbType.NVarChar, "ClassName", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@FuncName", global::System.Data.SqlDbType.NVarChar, "FuncName", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@IsDLL", global::System.Data.SqlDbType.Bit, "IsDLL", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@CreatorName", global::System.Data.SqlDbType.NVarChar, "CreatorName", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@CreatesLink", global::System.Data.SqlDbType.Bit, "CreatesLink", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@Original_IDProcess", global::System.Data.SqlDbType.Int, "IDProcess", global::System.Data.DataRowVersion.Original);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2748,13 +2769,13 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        public virtual object ScalarInsertQueryForExe(string name, string programName, string userName) {
-            return this.ScalarQuery(4, new string[] {"@name", "@programName", "@userName"}, name, programName, userName);
+        public virtual object ScalarInsertQueryForExe(string name, string programName, string creatorName) {
+            return this.ScalarQuery(4, new string[] {"@name", "@programName", "@creatorName"}, name, programName, creatorName);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        public virtual object ScalarInsertQueryForDll(string name, string programName, string className, string functionName, string userName, bool createsFile) {
-            return this.ScalarQuery(5, new string[] {"@name", "@programName", "@className", "@functionName", "@userName", "@createsFile"}, name, programName, className, functionName, userName, createsFile);
+        public virtual object ScalarInsertQueryForDll(string name, string programName, string className, string funcName, string creatorName, bool createsLink) {
+            return this.ScalarQuery(5, new string[] {"@name", "@programName", "@className", "@funcName", "@creatorName", "@createsLink"}, name, programName, className, funcName, creatorName, createsLink);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2763,8 +2784,29 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        public virtual int UpdateQueryForDll(string name, string programName, string className, string functionName, bool createsFile, int idProcess) {
-            return this.NonQuery(7, new string[] {"@name", "@programName", "@className", "@functionName", "@createsFile", "@idProcess"}, name, programName, className, functionName, createsFile, idProcess);
+        public virtual int UpdateQueryForDll(string name, string programName, string className, string funcName, bool createsLink, int idProcess) {
+            return this.NonQuery(7, new string[] {"@name", "@programName", "@className", "@funcName", "@createsLink", "@idProcess"}, name, programName, className, funcName, createsLink, idProcess);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::eXPorter2DataSets.ds1.ProcessDataTable dataTable) {
+            return this.UpdateTable(dataTable);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::System.Data.DataRow dataRow) {
+            return this.UpdateRows(new global::System.Data.DataRow[] {
+                        dataRow});
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::System.Data.DataRow[] dataRows) {
+            return this.UpdateRows(dataRows);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::eXPorter2DataSets.ds1 dataSet) {
+            return this.UpdateTable(dataSet.Process);
         }
     }
     
@@ -2783,7 +2825,7 @@ namespace eXPorter2DataSets.ds1TableAdapters {
                     "SELECT IDProcess, Sequence, Name, Required, DefaultValue, ExtFilter FROM dbo.[ProcessParam]",
                     "SELECT * FROM dbo.ProcessParam WHERE (IDProcess = @idProcess) ORDER BY Sequence",
                     "DELETE FROM dbo.ProcessParam WHERE (IDProcess = @idProcess)",
-                    "INSERT INTO dbo.ProcessParam (IDProcess, Sequence, ParamName, Required, DefaultValue, FileFilter) VALUES (@idProcess, @sequence, @paramName, @required, @defaultValue, @fileFilter)"};
+                    "INSERT INTO dbo.ProcessParam (IDProcess, Sequence, Name, Required, DefaultValue, ExtFilter) VALUES (@idProcess, @sequence, @name, @required, @defaultValue, @extFilter)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2795,6 +2837,25 @@ namespace eXPorter2DataSets.ds1TableAdapters {
                         "Required",
                         "DefaultValue",
                         "ExtFilter"});
+            adapter.DeleteCommand = this.NewCommand("DELETE FROM [dbo].[ProcessParam] WHERE ([IDProcess] = @Original_IDProcess) AND ([Sequence] = @Original_Sequence)");
+            AddParameter(adapter.DeleteCommand, "@Original_IDProcess", global::System.Data.SqlDbType.Int, "IDProcess", global::System.Data.DataRowVersion.Original);
+            AddParameter(adapter.DeleteCommand, "@Original_Sequence", global::System.Data.SqlDbType.SmallInt, "Sequence", global::System.Data.DataRowVersion.Original);
+            adapter.InsertCommand = this.NewCommand("INSERT INTO [dbo].[ProcessParam] ([IDProcess], [Sequence], [Name], [Required], [DefaultValue], [ExtFilter]) VALUES (@IDProcess, @Sequence, @Name, @Required, @DefaultValue, @ExtFilter)");
+            AddParameter(adapter.InsertCommand, "@IDProcess", global::System.Data.SqlDbType.Int, "IDProcess", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@Sequence", global::System.Data.SqlDbType.SmallInt, "Sequence", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@Name", global::System.Data.SqlDbType.NVarChar, "Name", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@Required", global::System.Data.SqlDbType.Bit, "Required", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@DefaultValue", global::System.Data.SqlDbType.NVarChar, "DefaultValue", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@ExtFilter", global::System.Data.SqlDbType.NVarChar, "ExtFilter", global::System.Data.DataRowVersion.Current);
+            adapter.UpdateCommand = this.NewCommand("UPDATE [dbo].[ProcessParam] SET [IDProcess] = @IDProcess, [Sequence] = @Sequence, [Name] = @Name, [Required] = @Required, [DefaultValue] = @DefaultValue, [ExtFilter] = @ExtFilter WHERE ([IDProcess] = @Original_IDProcess) AND ([Sequence] = @Original_Sequence)");
+            AddParameter(adapter.UpdateCommand, "@IDProcess", global::System.Data.SqlDbType.Int, "IDProcess", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@Sequence", global::System.Data.SqlDbType.SmallInt, "Sequence", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@Name", global::System.Data.SqlDbType.NVarChar, "Name", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@Required", global::System.Data.SqlDbType.Bit, "Required", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@DefaultValue", global::System.Data.SqlDbType.NVarChar, "DefaultValue", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@ExtFilter", global::System.Data.SqlDbType.NVarChar, "ExtFilter", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@Original_IDProcess", global::System.Data.SqlDbType.Int, "IDProcess", global::System.Data.DataRowVersion.Original);
+            AddParameter(adapter.UpdateCommand, "@Original_Sequence", global::System.Data.SqlDbType.SmallInt, "Sequence", global::System.Data.DataRowVersion.Original);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2825,8 +2886,29 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        public virtual int InsertQuery(int idProcess, int sequence, string paramName, bool required, string defaultValue, string fileFilter) {
-            return this.NonQuery(3, new string[] {"@idProcess", "@sequence", "@paramName", "@required", "@defaultValue", "@fileFilter"}, idProcess, sequence, paramName, required, defaultValue, fileFilter);
+        public virtual int InsertQuery(int idProcess, short sequence, string name, bool required, string defaultValue, string extFilter) {
+            return this.NonQuery(3, new string[] {"@idProcess", "@sequence", "@name", "@required", "@defaultValue", "@extFilter"}, idProcess, sequence, name, required, defaultValue, extFilter);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::eXPorter2DataSets.ds1.ProcessParamDataTable dataTable) {
+            return this.UpdateTable(dataTable);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::System.Data.DataRow dataRow) {
+            return this.UpdateRows(new global::System.Data.DataRow[] {
+                        dataRow});
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::System.Data.DataRow[] dataRows) {
+            return this.UpdateRows(dataRows);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::eXPorter2DataSets.ds1 dataSet) {
+            return this.UpdateTable(dataSet.ProcessParam);
         }
     }
     
@@ -4536,6 +4618,27 @@ namespace eXPorter2DataSets.ds1TableAdapters {
                         "CreatorName",
                         "DateCreated",
                         "OwnerName"});
+            adapter.DeleteCommand = this.NewCommand("DELETE FROM [dbo].[VarPredefined] WHERE ([IDVarPredefined] = @Original_IDVarPredefined)");
+            AddParameter(adapter.DeleteCommand, "@Original_IDVarPredefined", global::System.Data.SqlDbType.Int, "IDVarPredefined", global::System.Data.DataRowVersion.Original);
+            adapter.InsertCommand = this.NewCommand("INSERT INTO [dbo].[VarPredefined] ([Name], [ColumnType], [SystemVariable], [VarValue], [Description], [CreatorName], [DateCreated], [OwnerName]) VALUES (@Name, @ColumnType, @SystemVariable, @VarValue, @Description, @CreatorName, @DateCreated, @OwnerName); SELECT IDVarPredefined, Name, ColumnType, SystemVariable, VarValue, Description, CreatorName, DateCreated, OwnerName FROM dbo.[VarPredefined] WHERE (IDVarPredefined = SCOPE_IDENTITY())");
+            AddParameter(adapter.InsertCommand, "@Name", global::System.Data.SqlDbType.NVarChar, "Name", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@ColumnType", global::System.Data.SqlDbType.TinyInt, "ColumnType", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@SystemVariable", global::System.Data.SqlDbType.Bit, "SystemVariable", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@VarValue", global::System.Data.SqlDbType.NVarChar, "VarValue", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@Description", global::System.Data.SqlDbType.NVarChar, "Description", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@CreatorName", global::System.Data.SqlDbType.NVarChar, "CreatorName", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@DateCreated", global::System.Data.SqlDbType.DateTime, "DateCreated", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@OwnerName", global::System.Data.SqlDbType.NVarChar, "OwnerName", global::System.Data.DataRowVersion.Current);
+            adapter.UpdateCommand = this.NewCommand("UPDATE [dbo].[VarPredefined] SET [Name] = @Name, [ColumnType] = @ColumnType, [SystemVariable] = @SystemVariable, [VarValue] = @VarValue, [Description] = @Description, [CreatorName] = @CreatorName, [DateCreated] = @DateCreated, [OwnerName] = @OwnerName WHERE ([IDVarPredefined] = @Original_IDVarPredefined)");
+            AddParameter(adapter.UpdateCommand, "@Name", global::System.Data.SqlDbType.NVarChar, "Name", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@ColumnType", global::System.Data.SqlDbType.TinyInt, "ColumnType", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@SystemVariable", global::System.Data.SqlDbType.Bit, "SystemVariable", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@VarValue", global::System.Data.SqlDbType.NVarChar, "VarValue", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@Description", global::System.Data.SqlDbType.NVarChar, "Description", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@CreatorName", global::System.Data.SqlDbType.NVarChar, "CreatorName", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@DateCreated", global::System.Data.SqlDbType.DateTime, "DateCreated", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@OwnerName", global::System.Data.SqlDbType.NVarChar, "OwnerName", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@Original_IDVarPredefined", global::System.Data.SqlDbType.Int, "IDVarPredefined", global::System.Data.DataRowVersion.Original);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -4550,6 +4653,27 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             global::eXPorter2DataSets.ds1.VarPredefinedDataTable dataTable = new global::eXPorter2DataSets.ds1.VarPredefinedDataTable();
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::eXPorter2DataSets.ds1.VarPredefinedDataTable dataTable) {
+            return this.UpdateTable(dataTable);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::System.Data.DataRow dataRow) {
+            return this.UpdateRows(new global::System.Data.DataRow[] {
+                        dataRow});
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::System.Data.DataRow[] dataRows) {
+            return this.UpdateRows(dataRows);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::eXPorter2DataSets.ds1 dataSet) {
+            return this.UpdateTable(dataSet.VarPredefined);
         }
     }
     
@@ -4663,6 +4787,19 @@ namespace eXPorter2DataSets.ds1TableAdapters {
                         "IDReport",
                         "IDVarRuntime",
                         "Sequence"});
+            adapter.DeleteCommand = this.NewCommand("DELETE FROM [dbo].[VariableSequence] WHERE ([IDReport] = @Original_IDReport) AND ([IDVarRuntime] = @Original_IDVarRuntime)");
+            AddParameter(adapter.DeleteCommand, "@Original_IDReport", global::System.Data.SqlDbType.Int, "IDReport", global::System.Data.DataRowVersion.Original);
+            AddParameter(adapter.DeleteCommand, "@Original_IDVarRuntime", global::System.Data.SqlDbType.Int, "IDVarRuntime", global::System.Data.DataRowVersion.Original);
+            adapter.InsertCommand = this.NewCommand("INSERT INTO [dbo].[VariableSequence] ([IDReport], [IDVarRuntime], [Sequence]) VALUES (@IDReport, @IDVarRuntime, @Sequence)");
+            AddParameter(adapter.InsertCommand, "@IDReport", global::System.Data.SqlDbType.Int, "IDReport", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@IDVarRuntime", global::System.Data.SqlDbType.Int, "IDVarRuntime", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@Sequence", global::System.Data.SqlDbType.Int, "Sequence", global::System.Data.DataRowVersion.Current);
+            adapter.UpdateCommand = this.NewCommand("UPDATE [dbo].[VariableSequence] SET [IDReport] = @IDReport, [IDVarRuntime] = @IDVarRuntime, [Sequence] = @Sequence WHERE ([IDReport] = @Original_IDReport) AND ([IDVarRuntime] = @Original_IDVarRuntime)");
+            AddParameter(adapter.UpdateCommand, "@IDReport", global::System.Data.SqlDbType.Int, "IDReport", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@IDVarRuntime", global::System.Data.SqlDbType.Int, "IDVarRuntime", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@Sequence", global::System.Data.SqlDbType.Int, "Sequence", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@Original_IDReport", global::System.Data.SqlDbType.Int, "IDReport", global::System.Data.DataRowVersion.Original);
+            AddParameter(adapter.UpdateCommand, "@Original_IDVarRuntime", global::System.Data.SqlDbType.Int, "IDVarRuntime", global::System.Data.DataRowVersion.Original);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -4677,6 +4814,27 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             global::eXPorter2DataSets.ds1.VariableSequenceDataTable dataTable = new global::eXPorter2DataSets.ds1.VariableSequenceDataTable();
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::eXPorter2DataSets.ds1.VariableSequenceDataTable dataTable) {
+            return this.UpdateTable(dataTable);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::System.Data.DataRow dataRow) {
+            return this.UpdateRows(new global::System.Data.DataRow[] {
+                        dataRow});
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::System.Data.DataRow[] dataRows) {
+            return this.UpdateRows(dataRows);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::eXPorter2DataSets.ds1 dataSet) {
+            return this.UpdateTable(dataSet.VariableSequence);
         }
     }
     

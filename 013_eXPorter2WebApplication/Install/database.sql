@@ -1,0 +1,1103 @@
+-- eXPorter2 repository: tables of a new database (InstallManagerSqlServer.CreateDatabase runs it, then writes eXPorterDBVersion).
+CREATE TABLE [dbo].[ComputedField] (
+	[IDComputedField] Int NOT NULL IDENTITY(1,1),
+	[IDReport] Int NOT NULL,
+	[Name] NVarChar(50) NOT NULL,
+	[Description] NText NOT NULL,
+	[Formula] NText NOT NULL,
+	[ColumnType] TinyInt NOT NULL,
+	[ReplaceNULL] Bit NOT NULL DEFAULT (0),
+	[ForceDataType] Bit NOT NULL DEFAULT (0),
+	CONSTRAINT [PK_ComputedField] PRIMARY KEY CLUSTERED ([IDComputedField])
+)
+GO
+CREATE TABLE [dbo].[ComputedFieldComputedField] (
+	[IDComputedField] Int NOT NULL,
+	[IDComputedFieldUsed] Int NOT NULL,
+	CONSTRAINT [PK_ComputedFieldComputedField] PRIMARY KEY CLUSTERED ([IDComputedField], [IDComputedFieldUsed])
+)
+GO
+CREATE TABLE [dbo].[ComputedFieldReportColumn] (
+	[IDComputedField] Int NOT NULL,
+	[IDReportColumn] Int NOT NULL,
+	CONSTRAINT [PK_ComputedFieldReportColumn] PRIMARY KEY CLUSTERED ([IDComputedField], [IDReportColumn])
+)
+GO
+CREATE TABLE [dbo].[ComputedFieldVarPredefined] (
+	[IDComputedField] Int NOT NULL,
+	[IDVarPredefined] Int NOT NULL,
+	CONSTRAINT [PK_ComputedFieldVarPredefined] PRIMARY KEY CLUSTERED ([IDComputedField], [IDVarPredefined])
+)
+GO
+CREATE TABLE [dbo].[ComputedFieldVarRuntime] (
+	[IDComputedField] Int NOT NULL,
+	[IDVarRuntime] Int NOT NULL,
+	CONSTRAINT [PK_ComputedFieldVarRuntime] PRIMARY KEY CLUSTERED ([IDComputedField], [IDVarRuntime])
+)
+GO
+CREATE TABLE [dbo].[DashLP] (
+	[DashboardName] NVarChar(200) NOT NULL,
+	[LPName] NVarChar(200) NOT NULL,
+	[Sequence] SmallInt NOT NULL,
+	CONSTRAINT [PK_DashLP] PRIMARY KEY CLUSTERED ([DashboardName], [LPName])
+)
+GO
+CREATE TABLE [dbo].[DashType] (
+	[DashTypeName] NVarChar(50) NOT NULL,
+	CONSTRAINT [PK_DashType] PRIMARY KEY CLUSTERED ([DashTypeName])
+)
+GO
+CREATE TABLE [dbo].[Dashboard] (
+	[DashboardName] NVarChar(200) NOT NULL,
+	[DashTypeName] NVarChar(50) NULL,
+	[ColumnsCount] SmallInt NOT NULL,
+	[Summary] NVarChar(500) NULL,
+	[DashletBGColour] Int NULL,
+	[DashletFGColour] Int NULL,
+	[CreatorName] NVarChar(50) NULL,
+	[DateCreated] SmallDateTime NOT NULL,
+	[ModificatorName] NVarChar(50) NULL,
+	[DateModified] SmallDateTime NULL,
+	[AllowMultipleInstances] Bit NOT NULL DEFAULT (0),
+	[AllowRefresh] Bit NOT NULL DEFAULT (0),
+	[IsDemo] Bit NOT NULL DEFAULT (0),
+	CONSTRAINT [PK_Dashboard] PRIMARY KEY CLUSTERED ([DashboardName])
+)
+GO
+CREATE TABLE [dbo].[Dashlet] (
+	[DashboardName] NVarChar(200) NOT NULL,
+	[Name] NVarChar(200) NOT NULL,
+	[Sequence] SmallInt NOT NULL,
+	[PathImage] NText NOT NULL,
+	[PathLevelsXml] NText NULL,
+	[Summary] NText NULL,
+	CONSTRAINT [PK_Dashlet] PRIMARY KEY CLUSTERED ([DashboardName], [Name])
+)
+GO
+CREATE TABLE [dbo].[DictColumn] (
+	[IDDictColumn] Int NOT NULL IDENTITY(1,1),
+	[IDDictTable] Int NOT NULL,
+	[Name] NVarChar(256) NOT NULL,
+	[DataType] Int NOT NULL,
+	[Description] NVarChar(100) NOT NULL,
+	[MaxLength] Int NULL,
+	[Selected] Bit NOT NULL DEFAULT (0),
+	[Sequence] Int NOT NULL,
+	[CFOperation] SmallInt NULL,
+	[CFValue] Float NULL,
+	CONSTRAINT [PK_DictColumn] PRIMARY KEY CLUSTERED ([IDDictColumn])
+)
+GO
+CREATE TABLE [dbo].[DictCriteria] (
+	[IDDictCriteria] Int NOT NULL IDENTITY(1,1),
+	[IDDictColumn] Int NOT NULL,
+	[AndOr] Bit NULL,
+	[CriteriaType] SmallInt NOT NULL,
+	[ValueSingle] NVarChar(50) NULL,
+	[ValueMin] NVarChar(50) NULL,
+	[ValueMax] NVarChar(50) NULL,
+	[ValueList] NVarChar(3500) NULL,
+	[ApplyToAllTables] Bit NOT NULL DEFAULT (0),
+	[Sequence] Int NOT NULL,
+	CONSTRAINT [PK_DictCriteria] PRIMARY KEY CLUSTERED ([IDDictCriteria])
+)
+GO
+CREATE TABLE [dbo].[DictRelation] (
+	[IDDictRelation] Int NOT NULL IDENTITY(1,1),
+	[IDTablePrimary] Int NOT NULL,
+	[IDTableSecondary] Int NOT NULL,
+	[RelationType] SmallInt NOT NULL,
+	[Sequence] Int NULL,
+	CONSTRAINT [PK_DictRelation] PRIMARY KEY CLUSTERED ([IDDictRelation])
+)
+GO
+CREATE TABLE [dbo].[DictRelationDetails] (
+	[IDDictRelation] Int NOT NULL,
+	[IDColumnPrimary] Int NOT NULL,
+	[IDColumnSecondary] Int NOT NULL,
+	[Operator] SmallInt NOT NULL,
+	CONSTRAINT [PK_DictRelationDetails] PRIMARY KEY CLUSTERED ([IDDictRelation], [IDColumnPrimary], [IDColumnSecondary])
+)
+GO
+CREATE TABLE [dbo].[DictTable] (
+	[IDDictTable] Int NOT NULL IDENTITY(1,1),
+	[DictName] NVarChar(256) NOT NULL,
+	[TableSchema] NVarChar(64) NOT NULL,
+	[TableName] NVarChar(128) NOT NULL,
+	[Description] NVarChar(100) NOT NULL,
+	[IsView] Bit NOT NULL DEFAULT (0),
+	[Sequence] Int NOT NULL,
+	CONSTRAINT [PK_DictTable] PRIMARY KEY CLUSTERED ([IDDictTable])
+)
+GO
+CREATE TABLE [dbo].[Dictionary] (
+	[DictName] NVarChar(256) NOT NULL,
+	[DSN] NVarChar(100) NOT NULL,
+	[CreatorName] NVarChar(50) NULL,
+	[DateCreated] SmallDateTime NOT NULL,
+	[ModificatorName] NVarChar(50) NULL,
+	[DateModified] SmallDateTime NULL,
+	[DriverName] NVarChar(50) NOT NULL,
+	[Username] NVarChar(50) NULL,
+	[Password] VarChar(512) NULL,
+	[IsDemo] bit NULL,
+	CONSTRAINT [PK_Dictionary] PRIMARY KEY CLUSTERED ([DictName])
+)
+GO
+CREATE TABLE [dbo].[Drilldown] (
+	[IDDrilldown] Int NOT NULL IDENTITY(1,1),
+	[Name] NVarChar(150) NOT NULL,
+	[Summary] NVarChar(MAX) NULL,
+	[CreatorName] NVarChar(50) NOT NULL,
+	[DateCreated] DateTime NOT NULL,
+	[ModificatorName] NVarChar(50) NULL,
+	[DateModified] DateTime NULL,
+	[ThemeId] Int NOT NULL,
+	[Owner] NVarChar(50) NULL,
+	[AllowModify] Bit NOT NULL DEFAULT (0),
+	[IsDemo] Bit NOT NULL DEFAULT (0),
+	[DecimalPlaces] Int NOT NULL,
+	[ThousandSep] Int NOT NULL,
+	[DefineValueColumnColors] Bit NOT NULL DEFAULT (0),
+	CONSTRAINT [PK_Drilldown] PRIMARY KEY CLUSTERED ([IDDrilldown])
+)
+GO
+CREATE TABLE [dbo].[DrilldownCust] (
+	[IDDrilldownCust] Int NOT NULL IDENTITY(1,1),
+	[IDDrilldown] Int NOT NULL,
+	[UserName] NVarChar(50) NOT NULL,
+	[ThemeId] Int NOT NULL,
+	[DecimalPlaces] Int NOT NULL,
+	[ThousandSep] Int NOT NULL,
+	[DefineValueColumnColors] Bit NOT NULL DEFAULT (0),
+	CONSTRAINT [PK_DrilldownCust] PRIMARY KEY CLUSTERED ([IDDrilldownCust])
+)
+GO
+CREATE TABLE [dbo].[DrilldownGroupColumn] (
+	[IDDrilldownGroupColumn] Int NOT NULL IDENTITY(1,1),
+	[IDReportColumn] Int NOT NULL,
+	[DisplayName] NVarChar(150) NOT NULL,
+	CONSTRAINT [PK_DrilldownGroupColumn] PRIMARY KEY CLUSTERED ([IDDrilldownGroupColumn])
+)
+GO
+CREATE TABLE [dbo].[DrilldownLayer] (
+	[IDDrilldownLayer] Int NOT NULL IDENTITY(1,1),
+	[IDDrilldown] Int NOT NULL,
+	[IDDrilldownGroupColumn] Int NOT NULL,
+	[Sequence] Int NOT NULL,
+	[Title] NVarChar(150) NOT NULL,
+	[ChartType] Int NOT NULL,
+	[xTitle] NVarChar(100) NOT NULL,
+	[yTitle] NVarChar(100) NOT NULL,
+	[Legend] Bit NOT NULL DEFAULT (0),
+	[Rotation] Int NOT NULL,
+	[ShowDataLabels] Bit NOT NULL DEFAULT (0),
+	CONSTRAINT [PK_DrilldownLayer] PRIMARY KEY CLUSTERED ([IDDrilldownLayer])
+)
+GO
+CREATE TABLE [dbo].[DrilldownLayerCust] (
+	[IDDrilldownLayerCust] Int NOT NULL IDENTITY(1,1),
+	[IDDrilldownLayer] Int NOT NULL,
+	[UserName] NVarChar(50) NOT NULL,
+	[Title] NVarChar(150) NULL,
+	[ChartType] Int NULL,
+	[xTitle] NVarChar(100) NULL,
+	[yTitle] NVarChar(100) NULL,
+	[Legend] Bit NULL,
+	[Rotation] Int NULL,
+	[ShowDataLabels] Bit NULL,
+	CONSTRAINT [PK_DrilldownLayerCust] PRIMARY KEY CLUSTERED ([IDDrilldownLayerCust])
+)
+GO
+CREATE TABLE [dbo].[DrilldownSet] (
+	[IDDrilldownSet] Int NOT NULL IDENTITY(1,1),
+	[Name] NVarChar(150) NOT NULL,
+	[Summary] NVarChar(MAX) NULL,
+	[CreatorName] NVarChar(50) NOT NULL,
+	[DateCreated] DateTime NOT NULL,
+	[ModificatorName] NVarChar(50) NULL,
+	[DateModified] DateTime NULL,
+	[ThemeId] Int NOT NULL,
+	[DisplayGridIdx] Int NOT NULL,
+	[Owner] NVarChar(50) NULL,
+	[AllowModify] Bit NOT NULL DEFAULT (0),
+	[IsDemo] Bit NOT NULL DEFAULT (0),
+	CONSTRAINT [PK_DrilldownSet] PRIMARY KEY CLUSTERED ([IDDrilldownSet])
+)
+GO
+CREATE TABLE [dbo].[DrilldownSetCust] (
+	[IDDrilldownSetCust] Int NOT NULL IDENTITY(1,1),
+	[IDDrilldownSet] Int NOT NULL,
+	[UserName] NVarChar(50) NOT NULL,
+	[ThemeId] Int NULL,
+	[DisplayGridIdx] Int NULL,
+	CONSTRAINT [PK_DrilldownSetCust] PRIMARY KEY CLUSTERED ([IDDrilldownSetCust])
+)
+GO
+CREATE TABLE [dbo].[DrilldownSetItem] (
+	[IDDrilldownSetItem] Int NOT NULL IDENTITY(1,1),
+	[IDDrilldownSet] Int NOT NULL,
+	[IDDrilldown] Int NOT NULL,
+	[Sequence] Int NOT NULL,
+	CONSTRAINT [PK_DrilldownSetItem] PRIMARY KEY CLUSTERED ([IDDrilldownSetItem])
+)
+GO
+CREATE TABLE [dbo].[DrilldownSetItemCust] (
+	[IDDrilldownSetItemCust] Int NOT NULL IDENTITY(1,1),
+	[IDDrilldownSetItem] Int NOT NULL,
+	[UserName] NVarChar(50) NOT NULL,
+	[Sequence] Int NOT NULL,
+	CONSTRAINT [PK_DrilldownSetItemCust] PRIMARY KEY CLUSTERED ([IDDrilldownSetItemCust])
+)
+GO
+CREATE TABLE [dbo].[DrilldownValueColumn] (
+	[IDDrilldownValueColumn] Int NOT NULL IDENTITY(1,1),
+	[IDDrilldownLayer] Int NOT NULL,
+	[IDReportColumn] Int NOT NULL,
+	[DisplayName] NVarChar(150) NOT NULL,
+	[Sequence] Int NOT NULL,
+	[Caption] NVarChar(150) NOT NULL,
+	[IsVisible] Bit NOT NULL DEFAULT (0),
+	[Color] NVarChar(50) NULL,
+	CONSTRAINT [PK_DrilldownValueColumn] PRIMARY KEY CLUSTERED ([IDDrilldownValueColumn])
+)
+GO
+CREATE TABLE [dbo].[DrilldownValueColumnCust] (
+	[IDDrilldownValueColumnCust] Int NOT NULL IDENTITY(1,1),
+	[IDDrilldownValueColumn] Int NOT NULL,
+	[UserName] NVarChar(50) NOT NULL,
+	[Caption] NVarChar(150) NULL,
+	[IsVisible] Bit NULL,
+	[Color] NVarChar(50) NULL,
+	CONSTRAINT [PK_DrilldownValueColumnCust] PRIMARY KEY CLUSTERED ([IDDrilldownValueColumnCust])
+)
+GO
+CREATE TABLE [dbo].[EP] (
+	[IDReport] Int NOT NULL,
+	[EPName] NVarChar(200) NOT NULL,
+	[EPTypeName] NVarChar(50) NULL,
+	[UserQuery] NText NULL,
+	[Description] NText NULL,
+	[AllowModify] Bit NOT NULL DEFAULT (0),
+	[DateTimeFormat] NVarChar(50) NULL,
+	[UsableInDrilldown] Bit NOT NULL DEFAULT (0),
+	[DateLastRun] SmallDateTime NULL,
+	[IsHiddenFromMediumUsers] Bit NOT NULL DEFAULT (0),
+	[IsDemo] Bit NOT NULL DEFAULT (0),
+	[SimpleTimePeriod] Int NOT NULL,
+	CONSTRAINT [PK_EP] PRIMARY KEY CLUSTERED ([IDReport])
+)
+GO
+CREATE TABLE [dbo].[EPAccess] (
+	[EPIDReport] Int NOT NULL,
+	[DestFolder] NText NOT NULL,
+	[DatabaseName] NText NOT NULL,
+	[TableName] NText NOT NULL,
+	[Replace] TinyInt NOT NULL,
+	[Use2007FileFormat] Bit NOT NULL DEFAULT (0),
+	CONSTRAINT [PK_EPAccess] PRIMARY KEY CLUSTERED ([EPIDReport])
+)
+GO
+CREATE TABLE [dbo].[EPExcel] (
+	[EPIDReport] Int NOT NULL,
+	[DestFolder] NText NOT NULL,
+	[Filename] NText NOT NULL,
+	[Sheetname] NText NOT NULL,
+	[RowNum] Int NOT NULL,
+	[ColumnNum] Int NOT NULL,
+	[Replace] TinyInt NOT NULL,
+	[SuppressHeaders] Bit NOT NULL DEFAULT (0),
+	[NumOfRecords] Int NOT NULL,
+	[AllowMacros] Bit NOT NULL DEFAULT (0),
+	[UseStyles] Bit NOT NULL DEFAULT (0),
+	CONSTRAINT [PK_EPExcel] PRIMARY KEY CLUSTERED ([EPIDReport])
+)
+GO
+CREATE TABLE [dbo].[EPHTML] (
+	[EPIDReport] Int NOT NULL,
+	[DestFolder] NText NOT NULL,
+	[Filename] NText NOT NULL,
+	CONSTRAINT [PK_EPHTML] PRIMARY KEY CLUSTERED ([EPIDReport])
+)
+GO
+CREATE TABLE [dbo].[EPSQLServer] (
+	[EPIDReport] Int NOT NULL,
+	[WindowsAuth] Bit NOT NULL DEFAULT (0),
+	[Username] NText NULL,
+	[Password] NText NULL,
+	[Server] NText NOT NULL,
+	[DatabaseName] NText NOT NULL,
+	[TableName] NText NOT NULL,
+	[Replace] TinyInt NOT NULL,
+	CONSTRAINT [PK_EPSQLServer] PRIMARY KEY CLUSTERED ([EPIDReport])
+)
+GO
+CREATE TABLE [dbo].[EPText] (
+	[EPIDReport] Int NOT NULL,
+	[DestFolder] NText NOT NULL,
+	[Filename] NText NOT NULL,
+	[ColumnDelimiter] NVarChar(50) NOT NULL,
+	[RowDelimiter] NVarChar(50) NOT NULL,
+	[FileExt] NVarChar(50) NOT NULL,
+	[OutputFileCopyFormula] nvarchar(256) NULL,
+	CONSTRAINT [PK_EPText] PRIMARY KEY CLUSTERED ([EPIDReport])
+)
+GO
+CREATE TABLE [dbo].[EPType] (
+	[EPTypeName] NVarChar(50) NOT NULL,
+	CONSTRAINT [PK_EPType] PRIMARY KEY CLUSTERED ([EPTypeName])
+)
+GO
+CREATE TABLE [dbo].[EPXML] (
+	[EPIDReport] Int NOT NULL,
+	[DestFolder] NText NOT NULL,
+	[Filename] NText NOT NULL,
+	[OutputFileCopyFormula] nvarchar(256) NULL,
+	CONSTRAINT [PK_EPXML] PRIMARY KEY CLUSTERED ([EPIDReport])
+)
+GO
+CREATE TABLE [dbo].[EmailSettings] (
+	[AddressFrom] NText NOT NULL,
+	[AddressToList] NText NOT NULL,
+	[SmtpAddress] NText NOT NULL,
+	[SmtpUsername] NText NULL,
+	[SmtpPassword] NText NULL,
+	[Port] Int NOT NULL,
+	[SSL] Bit NOT NULL DEFAULT (0)
+)
+GO
+CREATE TABLE [dbo].[FileCopy] (
+	[UserName] NVarChar(50) NOT NULL,
+	[EPIDReport] Int NOT NULL,
+	[LastCopied] SmallDateTime NOT NULL,
+	CONSTRAINT [PK_FileCopy] PRIMARY KEY CLUSTERED ([UserName], [EPIDReport])
+)
+GO
+CREATE TABLE [dbo].[Kpi] (
+	[KpiId] Int NOT NULL IDENTITY(1,1),
+	[Name] NVarChar(200) NOT NULL,
+	[IsKpiBased] Bit NOT NULL DEFAULT (0),
+	[AggrFun] Int NOT NULL,
+	[UnitOfMeasure] NVarChar(100) NULL,
+	[ProperPot] Int NOT NULL,
+	[TargetValue] Decimal(14,4) NULL,
+	[TargetValueIsFixed] Bit NOT NULL DEFAULT (0),
+	[CreatorName] NVarChar(50) NOT NULL,
+	[DateCreated] DateTime NOT NULL,
+	[ModificatorName] NVarChar(50) NULL,
+	[DateModified] DateTime NOT NULL,
+	[DecimalPlaces] Int NOT NULL,
+	[InitialImportDone] Bit NOT NULL DEFAULT (0),
+	[InitialImportPossible] Bit NOT NULL DEFAULT (0),
+	[IsDemo] Bit NOT NULL DEFAULT (0),
+	[AllowModify] Bit NOT NULL DEFAULT (0),
+	[Owner] NVarChar(50) NULL,
+	CONSTRAINT [PK_Kpi] PRIMARY KEY CLUSTERED ([KpiId])
+)
+GO
+CREATE TABLE [dbo].[KpiEPExecution] (
+	[KpiEPExecutionId] Int NOT NULL IDENTITY(1,1),
+	[IDReport] Int NOT NULL,
+	[ExecutionStarted] DateTime NOT NULL,
+	[ExecutionEnded] DateTime NULL,
+	[XmlDataDesc] NVarChar(MAX) NULL,
+	[ErrorMsg] NVarChar(MAX) NULL,
+	[InitForKpiId] Int NULL,
+	CONSTRAINT [PK_KpiEPExecution] PRIMARY KEY CLUSTERED ([KpiEPExecutionId])
+)
+GO
+CREATE TABLE [dbo].[KpiHistory] (
+	[KpiHistoryId] Int NOT NULL IDENTITY(1,1),
+	[UserName] NVarChar(50) NOT NULL,
+	[ColumnFittingOn] Bit NOT NULL DEFAULT (0),
+	CONSTRAINT [PK_KpiHistory] PRIMARY KEY CLUSTERED ([KpiHistoryId])
+)
+GO
+CREATE TABLE [dbo].[KpiOnEP] (
+	[KpiOnEPId] Int NOT NULL IDENTITY(1,1),
+	[KpiId] Int NOT NULL,
+	[IDReport] Int NOT NULL,
+	[IDReportColumn] Int NOT NULL,
+	[IDReportColumnDate] Int NULL,
+	CONSTRAINT [PK_KpiOnEP] PRIMARY KEY CLUSTERED ([KpiOnEPId])
+)
+GO
+CREATE TABLE [dbo].[KpiOnKpi] (
+	[KpiOnKpiId] Int NOT NULL IDENTITY(1,1),
+	[KpiId] Int NOT NULL,
+	[BaseKpiId] Int NOT NULL,
+	[ProperAggrFreq] Int NOT NULL,
+	[NextAggrTimeFrameStart] DateTime NOT NULL,
+	[FamilyEPBasedKpiId] Int NULL,
+	[FamilySimpleAF] Int NULL,
+	CONSTRAINT [PK_KpiOnKpi] PRIMARY KEY CLUSTERED ([KpiOnKpiId])
+)
+GO
+CREATE TABLE [dbo].[KpiResult] (
+	[KpiResultId] Int NOT NULL IDENTITY(1,1),
+	[KpiId] Int NOT NULL,
+	[LastKpiId] Int NULL,
+	[KpiEPExecutionId] Int NULL,
+	[AggrTimeFrameStart] DateTime NOT NULL,
+	[ExecutionDate] DateTime NOT NULL,
+	[AggrValue] Decimal(14,4) NOT NULL,
+	[AggrFun] Int NOT NULL,
+	[IsOpen] Bit NOT NULL DEFAULT (0),
+	[UnitOfMeasure] NVarChar(100) NULL,
+	[ProperPot] Int NOT NULL,
+	[ProperAggrFreq] Int NOT NULL,
+	[TargetValue] Decimal(14,4) NULL,
+	[TargetSmoothValue] Decimal(14,4) NULL,
+	[Difference] Decimal(14,4) NULL,
+	[DifferenceSmooth] Decimal(14,4) NULL,
+	[Change] Decimal(14,4) NULL,
+	[ChangePerc] Decimal(14,4) NULL,
+	[PrevKpiResultExecDate] DateTime NULL,
+	[PrevKpiResultAggrValue] Decimal(14,4) NULL,
+	[PrevKpiResultUnitOfMeasure] NVarChar(100) NULL,
+	[PrevKpiResultId] Int NULL,
+	[ColValueDesc] NVarChar(100) NULL,
+	[ColDateDesc] NVarChar(100) NULL,
+	[KpiName] NVarChar(200) NOT NULL,
+	CONSTRAINT [PK_KpiResult] PRIMARY KEY CLUSTERED ([KpiResultId])
+)
+GO
+CREATE TABLE [dbo].[KpiResultLowerKpiResult] (
+	[KpiResultLowerKpiResultId] Int NOT NULL IDENTITY(1,1),
+	[KpiResultId] Int NOT NULL,
+	[LowerKpiResultId] Int NOT NULL,
+	CONSTRAINT [PK_KpiResultLowerKpiResult] PRIMARY KEY CLUSTERED ([KpiResultLowerKpiResultId])
+)
+GO
+CREATE TABLE [dbo].[KpiResultThresholdConf] (
+	[KpiResultThresholdConfId] Int NOT NULL IDENTITY(1,1),
+	[KpiResultId] Int NOT NULL,
+	[T1DiffColor] Int NULL,
+	[T12DiffValue] Decimal(14,4) NULL,
+	[T2DiffColor] Int NULL,
+	[T23DiffValue] Decimal(14,4) NULL,
+	[T3DiffColor] Int NULL,
+	[T34DiffValue] Decimal(14,4) NULL,
+	[T4DiffColor] Int NULL,
+	[T45DiffValue] Decimal(14,4) NULL,
+	[T5DiffColor] Int NULL,
+	[T1ChangeColor] Int NULL,
+	[T12ChangeValue] Decimal(14,4) NULL,
+	[T2ChangeColor] Int NULL,
+	[T23ChangeValue] Decimal(14,4) NULL,
+	[T3ChangeColor] Int NULL,
+	[T34ChangeValue] Decimal(14,4) NULL,
+	[T4ChangeColor] Int NULL,
+	[T45ChangeValue] Decimal(14,4) NULL,
+	[T5ChangeColor] Int NULL,
+	CONSTRAINT [PK_KpiResultThresholdConf] PRIMARY KEY CLUSTERED ([KpiResultThresholdConfId])
+)
+GO
+CREATE TABLE [dbo].[KpiThresholdConf] (
+	[KpiThresholdConfId] Int NOT NULL IDENTITY(1,1),
+	[KpiId] Int NOT NULL,
+	[T1DiffColor] Int NULL,
+	[T12DiffValue] Decimal(14,4) NULL,
+	[T2DiffColor] Int NULL,
+	[T23DiffValue] Decimal(14,4) NULL,
+	[T3DiffColor] Int NULL,
+	[T34DiffValue] Decimal(14,4) NULL,
+	[T4DiffColor] Int NULL,
+	[T45DiffValue] Decimal(14,4) NULL,
+	[T5DiffColor] Int NULL,
+	[T1ChangeColor] Int NULL,
+	[T12ChangeValue] Decimal(14,4) NULL,
+	[T2ChangeColor] Int NULL,
+	[T23ChangeValue] Decimal(14,4) NULL,
+	[T3ChangeColor] Int NULL,
+	[T34ChangeValue] Decimal(14,4) NULL,
+	[T4ChangeColor] Int NULL,
+	[T45ChangeValue] Decimal(14,4) NULL,
+	[T5ChangeColor] Int NULL,
+	CONSTRAINT [PK_KpiThresholdConf] PRIMARY KEY CLUSTERED ([KpiThresholdConfId])
+)
+GO
+CREATE TABLE [dbo].[LP] (
+	[LPName] NVarChar(200) NOT NULL,
+	[Description] NVarChar(500) NULL,
+	[LPTypeName] NVarChar(50) NULL,
+	[AllowModify] Bit NOT NULL DEFAULT (0),
+	[CreatorName] NVarChar(50) NULL,
+	[DateCreated] SmallDateTime NOT NULL,
+	[ModificatorName] NVarChar(50) NULL,
+	[DateModified] SmallDateTime NULL,
+	[DateLastRun] SmallDateTime NULL,
+	[IsSystemLP] Bit NOT NULL DEFAULT (0),
+	CONSTRAINT [PK_LP] PRIMARY KEY CLUSTERED ([LPName])
+)
+GO
+CREATE TABLE [dbo].[LPLine] (
+	[IDLPLine] Int NOT NULL IDENTITY(1,1),
+	[LPName] NVarChar(200) NOT NULL,
+	[Sequence] Int NOT NULL,
+	[LPLineType] TinyInt NOT NULL,
+	[Name] NVarChar(50) NOT NULL,
+	[OnSuccess] Int NULL,
+	[OnFailure] Int NULL,
+	[OnNoData] Int NULL,
+	CONSTRAINT [PK_LPLine] PRIMARY KEY CLUSTERED ([IDLPLine])
+)
+GO
+CREATE TABLE [dbo].[LPLineParamEP] (
+	[IDLPLine] Int NOT NULL,
+	[IDReport] Int NOT NULL,
+	CONSTRAINT [PK_LPLineParamEP] PRIMARY KEY CLUSTERED ([IDLPLine])
+)
+GO
+CREATE TABLE [dbo].[LPLineParamMacro] (
+	[IDLPLine] Int NOT NULL,
+	[Filename] NVarChar(250) NOT NULL,
+	[MacroName] NVarChar(150) NOT NULL,
+	CONSTRAINT [PK_LPLineParamMacro] PRIMARY KEY CLUSTERED ([IDLPLine])
+)
+GO
+CREATE TABLE [dbo].[LPLineParamProcControl] (
+	[IDLPLine] Int NOT NULL,
+	[Command] TinyInt NOT NULL,
+	[GotoStepIndex] Int NULL,
+	[WaitForSeconds] Int NULL,
+	[WaitUntilHour] SmallInt NULL,
+	[WaitUntilMinute] SmallInt NULL,
+	[WaitUntilSecond] SmallInt NULL,
+	[WaitUntilDayNight] Bit NULL,
+	CONSTRAINT [PK_LPLineParamProcControl] PRIMARY KEY CLUSTERED ([IDLPLine])
+)
+GO
+CREATE TABLE [dbo].[LPLineParamSystemProc] (
+	[IDLPLine] Int NOT NULL,
+	[IDProcess] Int NOT NULL,
+	CONSTRAINT [PK_LPLineParamSystemProc] PRIMARY KEY CLUSTERED ([IDLPLine])
+)
+GO
+CREATE TABLE [dbo].[LPLineParamSystemProcParams] (
+	[IDLPLine] Int NOT NULL,
+	[Sequence] Int NOT NULL,
+	[ParamValue] NText NOT NULL,
+	CONSTRAINT [PK_LPLineParamSystemProcParams] PRIMARY KEY CLUSTERED ([IDLPLine], [Sequence])
+)
+GO
+CREATE TABLE [dbo].[LPType] (
+	[LPTypeName] NVarChar(50) NOT NULL,
+	CONSTRAINT [PK_LPType] PRIMARY KEY CLUSTERED ([LPTypeName])
+)
+GO
+CREATE TABLE [dbo].[LPVariable] (
+	[IDLPLine] Int NOT NULL,
+	[IDVarRuntime] Int NOT NULL,
+	[Value] NText NOT NULL,
+	[IDLPLineCopy] Int NULL,
+	[IDVarRuntimeCopy] Int NULL,
+	CONSTRAINT [PK_LPVariable] PRIMARY KEY CLUSTERED ([IDLPLine], [IDVarRuntime])
+)
+GO
+CREATE TABLE [dbo].[OwnershipDashboard] (
+	[DashboardName] NVarChar(200) NOT NULL,
+	[UserName] NVarChar(50) NOT NULL,
+	CONSTRAINT [PK_OwnershipDashboard] PRIMARY KEY CLUSTERED ([DashboardName])
+)
+GO
+CREATE TABLE [dbo].[Report] (
+	[IDReport] Int NOT NULL IDENTITY(1,1),
+	[DictName] NVarChar(256) NOT NULL,
+	[CreatorName] NVarChar(50) NULL,
+	[DateCreated] SmallDateTime NOT NULL,
+	[ModificatorName] NVarChar(50) NULL,
+	[DateModified] SmallDateTime NULL,
+	[UseDistinct] Bit NOT NULL DEFAULT (0),
+	[Query] NText NULL,
+	[QueryForUseInUserQuery] Text NULL,
+	[ReplaceNullColumns] Bit NOT NULL DEFAULT (0),
+	[TrimColumns] Bit NOT NULL DEFAULT (0),
+	[CriteriasCI] Bit NOT NULL DEFAULT (0),
+	[TrimCriterias] Bit NOT NULL DEFAULT (0),
+	[QueryForDrilldown] NText NULL,
+	CONSTRAINT [PK_Report] PRIMARY KEY CLUSTERED ([IDReport])
+)
+GO
+CREATE TABLE [dbo].[ReportColumn] (
+	[IDReportColumn] Int NOT NULL IDENTITY(1,1),
+	[IDReportTable] Int NOT NULL,
+	[IDDictColumn] Int NULL,
+	[IDComputedField] Int NULL,
+	[IDViewReportColumn] Int NULL,
+	[Description] NVarChar(100) NULL,
+	[GroupByOrder] Int NULL,
+	[GroupFunction] TinyInt NULL,
+	[SortNum] Int NULL,
+	[SortDirection] Bit NULL,
+	[Sequence] Int NOT NULL,
+	[OutputSequence] Int NOT NULL,
+	[SubtotalFunction] Int NULL,
+	[Exclude] Bit NOT NULL DEFAULT (0),
+	[IsSelected] Bit NOT NULL DEFAULT (0),
+	[ColumnType] TinyInt NOT NULL,
+	CONSTRAINT [PK_ReportColumn] PRIMARY KEY CLUSTERED ([IDReportColumn])
+)
+GO
+CREATE TABLE [dbo].[ReportCriteria] (
+	[IDReportCriteria] Int NOT NULL IDENTITY(1,1),
+	[IDReportColumn] Int NOT NULL,
+	[AndOr] Bit NOT NULL DEFAULT (0),
+	[BracketLevel] SmallInt NOT NULL,
+	[AndOrLevel] SmallInt NOT NULL,
+	[Operation] SmallInt NOT NULL,
+	[IDComputedField] Int NULL,
+	[IDReportColumn_list] Int NULL,
+	[IDVarRuntimeMin] Int NULL,
+	[IDVarRuntimeMax] Int NULL,
+	[IDVarPredefinedMin] Int NULL,
+	[IDVarPredefinedMax] Int NULL,
+	[IDVarRuntime] Int NULL,
+	[IDVarPredefined] Int NULL,
+	[IDReportColumnValue] Int NULL,
+	[ValueList] NVarChar(3500) NULL,
+	[ValueMin] NVarChar(50) NULL,
+	[ValueMax] NVarChar(50) NULL,
+	[ValueSingle] NVarChar(50) NULL,
+	[Sequence] Int NOT NULL,
+	CONSTRAINT [PK_ReportCriteria] PRIMARY KEY CLUSTERED ([IDReportCriteria])
+)
+GO
+CREATE TABLE [dbo].[ReportRelation] (
+	[IDReportRelation] Int NOT NULL IDENTITY(1,1),
+	[IDReportTablePrimary] Int NOT NULL,
+	[IDReportTableSecondary] Int NOT NULL,
+	[RelationType] SmallInt NOT NULL,
+	[Sequence] Int NULL,
+	CONSTRAINT [PK_ReportRelation] PRIMARY KEY CLUSTERED ([IDReportRelation])
+)
+GO
+CREATE TABLE [dbo].[ReportRelationDetails] (
+	[IDReportRelation] Int NOT NULL,
+	[IDReportColumnPrimary] Int NOT NULL,
+	[IDReportColumnSecondary] Int NOT NULL,
+	[Operator] SmallInt NOT NULL,
+	CONSTRAINT [PK_ReportRelationDetails] PRIMARY KEY CLUSTERED ([IDReportRelation], [IDReportColumnPrimary], [IDReportColumnSecondary])
+)
+GO
+CREATE TABLE [dbo].[ReportTable] (
+	[IDReportTable] Int NOT NULL IDENTITY(1,1),
+	[IDReport] Int NOT NULL,
+	[IDDictTable] Int NULL,
+	[ViewIDReport] Int NULL,
+	[Sequence] Int NOT NULL,
+	CONSTRAINT [PK_ReportTable] PRIMARY KEY CLUSTERED ([IDReportTable])
+)
+GO
+CREATE TABLE [dbo].[SMSAddress] (
+	[Address] NText NOT NULL
+)
+GO
+CREATE TABLE [dbo].[Schedule] (
+	[IDSchedule] Int NOT NULL IDENTITY(1,1),
+	[LPName] NVarChar(200) NOT NULL,
+	[UserName] NVarChar(50) NOT NULL,
+	[TaskName] NText NOT NULL,
+	[StartDate] DateTime NOT NULL,
+	[EndDate] DateTime NULL,
+	[MDayIndex] SmallInt NULL,
+	[WDays] TinyInt NULL,
+	[RepeatTaskEvery] Int NULL,
+	[RepeatTaskEveryUnit] Int NULL,
+	[RepeatForADurationOf] Int NULL,
+	[RepeatForADurationOfUnit] Int NULL,
+	[RepeatForever] Bit NOT NULL DEFAULT (0),
+	CONSTRAINT [PK_Schedule] PRIMARY KEY CLUSTERED ([IDSchedule])
+)
+GO
+CREATE TABLE [dbo].[ScheduleDefLPVar] (
+	[IDScheduleDefLPVar] Int NOT NULL IDENTITY(1,1),
+	[IDSchedule] Int NOT NULL,
+	[IDLPLine] Int NOT NULL,
+	[IDVarRuntime] Int NOT NULL,
+	[Value] NVarChar(MAX) NULL,
+	[IDLPLineCopy] Int NULL,
+	[IDVarRuntimeCopy] Int NULL,
+	CONSTRAINT [PK_ScheduleDefLPVar] PRIMARY KEY CLUSTERED ([IDScheduleDefLPVar])
+)
+GO
+CREATE TABLE [dbo].[ScheduleExpand] (
+	[IDSchedule] Int NOT NULL,
+	[LastExpandDate] DateTime NULL,
+	[LastExpandedInstDate] DateTime NULL,
+	CONSTRAINT [PK_ScheduleExpand] PRIMARY KEY CLUSTERED ([IDSchedule])
+)
+GO
+CREATE TABLE [dbo].[ScheduleInst] (
+	[IDScheduleInst] Int NOT NULL IDENTITY(1,1),
+	[IDSchedule] Int NOT NULL,
+	[DateTime] SmallDateTime NOT NULL,
+	[Enabled] Bit NOT NULL DEFAULT (0),
+	CONSTRAINT [PK_ScheduleInst] PRIMARY KEY CLUSTERED ([IDScheduleInst])
+)
+GO
+CREATE TABLE [dbo].[ScheduleInstLPVariable] (
+	[IDScheduleInst] Int NOT NULL,
+	[IDLPLine] Int NOT NULL,
+	[IDVarRuntime] Int NOT NULL,
+	[Value] NText NULL,
+	[IDLPLineCopy] Int NULL,
+	[IDVarRuntimeCopy] Int NULL,
+	CONSTRAINT [PK_ScheduleInstLPVariable] PRIMARY KEY CLUSTERED ([IDScheduleInst], [IDLPLine], [IDVarRuntime])
+)
+GO
+CREATE TABLE [dbo].[ScheduleInstResults] (
+	[IDScheduleInst] Int NOT NULL,
+	[Successful] Bit NOT NULL DEFAULT (0),
+	[MessageHtml] NText NULL,
+	[FilenamesXml] NText NULL,
+	CONSTRAINT [PK_ScheduleInstResults] PRIMARY KEY CLUSTERED ([IDScheduleInst])
+)
+GO
+CREATE TABLE [dbo].[Scorecard] (
+
+)
+GO
+CREATE TABLE [dbo].[ScorecardColumn] (
+	[ScorecardColumnId] Int NOT NULL IDENTITY(1,1),
+	[ScorecardId] Int NOT NULL,
+	[ColumnType] Int NOT NULL,
+	[Sequence] Int NOT NULL,
+	[IsHidden] Bit NOT NULL DEFAULT (0),
+	[Width] Int NOT NULL,
+	CONSTRAINT [PK_ScorecardColumn] PRIMARY KEY CLUSTERED ([ScorecardColumnId])
+)
+GO
+CREATE TABLE [dbo].[ScorecardKpi] (
+	[ScorecardKpiId] Int NOT NULL IDENTITY(1,1),
+	[ScorecardId] Int NOT NULL,
+	[KpiId] Int NOT NULL,
+	CONSTRAINT [PK_ScorecardKpi] PRIMARY KEY CLUSTERED ([ScorecardKpiId])
+)
+GO
+CREATE TABLE [dbo].[ServerAddress] (
+	[UserName] NVarChar(50) NOT NULL,
+	[ServerAddress] NVarChar(250) NOT NULL
+)
+GO
+CREATE TABLE [dbo].[Settings] (
+	[LicenseKey] NVarChar(MAX) NULL,
+	[ADSynchronizationMode] Int NOT NULL,
+	[ADContainerPath] NVarChar(MAX) NULL,
+	[LicenceAgreementUsername] NVarChar(50) NULL,
+	[KpiLPDailyDefId] Int NOT NULL,
+	[KpiLPWeeklyDefId] Int NOT NULL,
+	[KpiLPMonthlyDefId] Int NOT NULL,
+	[SettingsId] Int NOT NULL IDENTITY(1,1),
+	CONSTRAINT [PK_Settings] PRIMARY KEY CLUSTERED ([SettingsId])
+)
+GO
+CREATE TABLE [dbo].[SettingsDrilldown] (
+	[SettingsDrilldownId] Int NOT NULL IDENTITY(1,1),
+	[Server] NVarChar(MAX) NOT NULL,
+	[DatabaseName] NVarChar(250) NOT NULL,
+	[NTAuth] Bit NOT NULL DEFAULT (0),
+	[Username] NVarChar(250) NULL,
+	[Password] NVarChar(250) NULL,
+	CONSTRAINT [PK_SettingsDrilldown] PRIMARY KEY CLUSTERED ([SettingsDrilldownId])
+)
+GO
+CREATE TABLE [dbo].[StartupTask] (
+	[IDStartupTask] Int NOT NULL IDENTITY(1,1),
+	[TaskType] Int NOT NULL,
+	[Completed] Bit NOT NULL DEFAULT (0),
+	[ErrorMsg] NVarChar(MAX) NULL,
+	CONSTRAINT [PK_StartupTask] PRIMARY KEY CLUSTERED ([IDStartupTask])
+)
+GO
+CREATE TABLE [dbo].[User] (
+	[UserName] NVarChar(50) NOT NULL,
+	[Password] VarChar(512) NOT NULL,
+	[FullName] NVarChar(50) NOT NULL,
+	[Email] NVarChar(256) NULL,
+	[IsAdmin] Bit NOT NULL DEFAULT (0),
+	[IsDesigner] Bit NOT NULL DEFAULT (0),
+	[IsNonDesigner] Bit NOT NULL DEFAULT (0),
+	[IsDashDesigner] Bit NOT NULL DEFAULT (0),
+	[IsDashUser] Bit NOT NULL DEFAULT (0),
+	[UsergroupName] NVarChar(50) NULL,
+	[LastRole] TinyInt NULL,
+	[Lang] Int NULL,
+	[DefWorkbook] NText NULL,
+	[DefSheet] NText NULL,
+	[PreviewRecCount] Int NULL,
+	[UserType] Int NOT NULL,
+	[RuntimeVarListLimit] Int NULL,
+	[DashboardNameDef] NVarChar(200) NULL,
+	[AllowModifySQL] Bit NOT NULL DEFAULT (0),
+	[AllowInteractiveFileCopy] Bit NOT NULL DEFAULT (0),
+	[SMSAddress] NVarChar(256) NULL,
+	[CSSName] NText NULL,
+	[PagesizeEPs] SmallInt NOT NULL,
+	[PagesizeLPs] SmallInt NOT NULL,
+	[PagesizeOutputs] SmallInt NOT NULL,
+	[ShowColDictName] Bit NOT NULL DEFAULT (0),
+	[ShowColRunVar] Bit NOT NULL DEFAULT (0),
+	[ShowColEPType] Bit NOT NULL DEFAULT (0),
+	[ShowColLPType] Bit NOT NULL DEFAULT (0),
+	[ShowColSize] Bit NOT NULL DEFAULT (0),
+	[ShowColType] Bit NOT NULL DEFAULT (0),
+	[ShowColDateMod] Bit NOT NULL DEFAULT (0),
+	[ShowColEPLastRun] Bit NOT NULL DEFAULT (0),
+	[ShowColLPLastRun] Bit NOT NULL DEFAULT (0),
+	[Active] Bit NOT NULL DEFAULT (0),
+	[ReplaceNullColumnsDef] Bit NOT NULL DEFAULT (0),
+	[TrimColumnsDef] Bit NOT NULL DEFAULT (0),
+	[CriteriasCIDef] Bit NOT NULL DEFAULT (0),
+	[TrimCriteriasDef] Bit NOT NULL DEFAULT (0),
+	[IsDrillDesigner] Bit NOT NULL DEFAULT (0),
+	[IsDrillUser] Bit NOT NULL DEFAULT (0),
+	[CountAllRowsInPreview] Bit NOT NULL DEFAULT (0),
+	[DisplayDemoDashboards] Bit NOT NULL DEFAULT (0),
+	[DisplayDemoDrilldowns] Bit NOT NULL DEFAULT (0),
+	[IsKpiDesigner] Bit NOT NULL DEFAULT (0),
+	[IsKpiUser] Bit NOT NULL DEFAULT (0),
+	[IsProDesigner] Bit NOT NULL DEFAULT (0),
+	[IsProUser] Bit NOT NULL DEFAULT (0),
+	[DisplayDemoKpis] Bit NOT NULL DEFAULT (0),
+	CONSTRAINT [PK_User] PRIMARY KEY CLUSTERED ([UserName])
+)
+GO
+CREATE TABLE [dbo].[UserEP] (
+	[UserName] NVarChar(50) NOT NULL,
+	[EPIDReport] Int NOT NULL,
+	[DateAssigned] SmallDateTime NOT NULL,
+	CONSTRAINT [PK_UserEP] PRIMARY KEY CLUSTERED ([UserName], [EPIDReport])
+)
+GO
+CREATE TABLE [dbo].[UserKpi] (
+	[IDUserKpi] Int NOT NULL IDENTITY(1,1),
+	[UserName] NVarChar(50) NOT NULL,
+	[KpiId] Int NOT NULL,
+	[DateAssigned] SmallDateTime NOT NULL,
+	CONSTRAINT [PK_UserKpi] PRIMARY KEY CLUSTERED ([IDUserKpi])
+)
+GO
+CREATE TABLE [dbo].[UserLP] (
+	[UserName] NVarChar(50) NOT NULL,
+	[LPName] NVarChar(200) NOT NULL,
+	[DateAssigned] SmallDateTime NOT NULL,
+	CONSTRAINT [PK_UserLP] PRIMARY KEY CLUSTERED ([UserName], [LPName])
+)
+GO
+CREATE TABLE [dbo].[UserLPPreferences] (
+	[UserName] NVarChar(50) NOT NULL,
+	[LPName] NVarChar(200) NOT NULL,
+	[copy] Bit NOT NULL DEFAULT (0),
+	CONSTRAINT [PK_UserLPPreferences] PRIMARY KEY CLUSTERED ([UserName], [LPName])
+)
+GO
+CREATE TABLE [dbo].[UserLastLPUsed] (
+	[IDUserLastLPUsed] Int NOT NULL IDENTITY(1,1),
+	[UserName] NVarChar(50) NOT NULL,
+	[LPName] NVarChar(200) NOT NULL,
+	CONSTRAINT [PK_UserLastLPUsed] PRIMARY KEY CLUSTERED ([IDUserLastLPUsed])
+)
+GO
+CREATE TABLE [dbo].[UserReportPreferences] (
+	[UserName] NVarChar(50) NOT NULL,
+	[IDReport] Int NOT NULL,
+	[skip] Bit NOT NULL DEFAULT (0),
+	[copy] Bit NOT NULL DEFAULT (0),
+	CONSTRAINT [PK_UserReportPreferences] PRIMARY KEY CLUSTERED ([UserName], [IDReport])
+)
+GO
+CREATE TABLE [dbo].[UserScorecard] (
+	[IDUserScorecard] Int NOT NULL IDENTITY(1,1),
+	[UserName] NVarChar(50) NOT NULL,
+	[ScorecardId] Int NOT NULL,
+	[DateAssigned] SmallDateTime NOT NULL,
+	CONSTRAINT [PK_UserScorecard] PRIMARY KEY CLUSTERED ([IDUserScorecard])
+)
+GO
+CREATE TABLE [dbo].[Usergroup] (
+	[UsergroupName] NVarChar(50) NOT NULL,
+	CONSTRAINT [PK_Usergroup] PRIMARY KEY CLUSTERED ([UsergroupName])
+)
+GO
+CREATE TABLE [dbo].[UsergroupDash] (
+	[UsergroupName] NVarChar(50) NOT NULL,
+	[DashboardName] NVarChar(200) NOT NULL,
+	[DateAssigned] SmallDateTime NOT NULL,
+	CONSTRAINT [PK_UsergroupDash] PRIMARY KEY CLUSTERED ([UsergroupName], [DashboardName])
+)
+GO
+CREATE TABLE [dbo].[UsergroupDict] (
+	[UsergroupName] NVarChar(50) NOT NULL,
+	[DictName] NVarChar(256) NOT NULL,
+	[DateAssigned] SmallDateTime NOT NULL,
+	CONSTRAINT [PK_UsergroupDict] PRIMARY KEY CLUSTERED ([UsergroupName], [DictName])
+)
+GO
+CREATE TABLE [dbo].[UsergroupDrilldown] (
+	[IDUsergroupDrilldown] Int NOT NULL IDENTITY(1,1),
+	[UsergroupName] NVarChar(50) NOT NULL,
+	[IDDrilldown] Int NOT NULL,
+	[DateAssigned] SmallDateTime NOT NULL,
+	CONSTRAINT [PK_UsergroupDrilldown] PRIMARY KEY CLUSTERED ([IDUsergroupDrilldown])
+)
+GO
+CREATE TABLE [dbo].[UsergroupDrilldownSet] (
+	[IDUsergroupDrilldownSet] Int NOT NULL IDENTITY(1,1),
+	[UsergroupName] NVarChar(50) NOT NULL,
+	[IDDrilldownSet] Int NOT NULL,
+	[DateAssigned] SmallDateTime NOT NULL,
+	CONSTRAINT [PK_UsergroupDrilldownSet] PRIMARY KEY CLUSTERED ([IDUsergroupDrilldownSet])
+)
+GO
+CREATE TABLE [dbo].[UsergroupEP] (
+	[UsergroupName] NVarChar(50) NOT NULL,
+	[EPIDReport] Int NOT NULL,
+	[DateAssigned] SmallDateTime NOT NULL,
+	CONSTRAINT [PK_UsergroupEP] PRIMARY KEY CLUSTERED ([UsergroupName], [EPIDReport])
+)
+GO
+CREATE TABLE [dbo].[UsergroupKpi] (
+	[IDUsergroupKpi] Int NOT NULL IDENTITY(1,1),
+	[UsergroupName] NVarChar(50) NOT NULL,
+	[KpiId] Int NOT NULL,
+	[DateAssigned] SmallDateTime NOT NULL,
+	CONSTRAINT [PK_UsergroupKpi] PRIMARY KEY CLUSTERED ([IDUsergroupKpi])
+)
+GO
+CREATE TABLE [dbo].[UsergroupLP] (
+	[UsergroupName] NVarChar(50) NOT NULL,
+	[LPName] NVarChar(200) NOT NULL,
+	[DateAssigned] SmallDateTime NOT NULL,
+	CONSTRAINT [PK_UsergroupLP] PRIMARY KEY CLUSTERED ([UsergroupName], [LPName])
+)
+GO
+CREATE TABLE [dbo].[UsergroupScorecard] (
+	[IDUsergroupScorecard] Int NOT NULL IDENTITY(1,1),
+	[UsergroupName] NVarChar(50) NOT NULL,
+	[ScorecardId] Int NOT NULL,
+	[DateAssigned] SmallDateTime NOT NULL,
+	CONSTRAINT [PK_UsergroupScorecard] PRIMARY KEY CLUSTERED ([IDUsergroupScorecard])
+)
+GO
+CREATE TABLE [dbo].[VarRuntime] (
+	[IDVarRuntime] Int NOT NULL IDENTITY(1,1),
+	[Name] NVarChar(50) NOT NULL,
+	[ColumnType] TinyInt NOT NULL,
+	[ValueList] NVarChar(3500) NULL,
+	[IDDictColumn_value] Int NULL,
+	[IDDictColumn_desc] Int NULL,
+	[Description] NText NULL,
+	[CreatorName] NVarChar(50) NOT NULL,
+	[DateCreated] SmallDateTime NOT NULL,
+	[OwnerName] NVarChar(50) NOT NULL,
+	CONSTRAINT [PK_VarRuntime] PRIMARY KEY CLUSTERED ([IDVarRuntime])
+)
+GO
+CREATE TABLE [dbo].[View] (
+	[IDReport] Int NOT NULL,
+	[ViewName] NVarChar(200) NOT NULL,
+	[AllowModify] Bit NOT NULL DEFAULT (0),
+	CONSTRAINT [PK_View] PRIMARY KEY CLUSTERED ([IDReport])
+)
+GO
+CREATE TABLE [dbo].[eXPorterDBVersion] (
+	[Version] VarChar(50) NOT NULL,
+	[FirstVersion] VarChar(50) NULL
+)
+GO
+CREATE TABLE [dbo].[Process] (
+	[IDProcess] int IDENTITY(1,1) NOT NULL,
+	[SystemProcId] int NULL,
+	[Name] nvarchar(256) NULL,
+	[ProgramName] nvarchar(256) NULL,
+	[ClassName] nvarchar(256) NULL,
+	[FuncName] nvarchar(256) NULL,
+	[IsDLL] bit NULL,
+	[CreatorName] nvarchar(256) NULL,
+	[CreatesLink] bit NULL,
+	CONSTRAINT [PK_Process] PRIMARY KEY CLUSTERED ([IDProcess])
+)
+GO
+CREATE TABLE [dbo].[ProcessParam] (
+	[IDProcess] int NOT NULL,
+	[Sequence] smallint NOT NULL,
+	[Name] nvarchar(256) NULL,
+	[Required] bit NULL,
+	[DefaultValue] nvarchar(256) NULL,
+	[ExtFilter] nvarchar(256) NULL,
+	CONSTRAINT [PK_ProcessParam] PRIMARY KEY CLUSTERED ([IDProcess], [Sequence])
+)
+GO
+CREATE TABLE [dbo].[VarPredefined] (
+	[IDVarPredefined] int IDENTITY(1,1) NOT NULL,
+	[Name] nvarchar(256) NULL,
+	[ColumnType] tinyint NULL,
+	[SystemVariable] bit NULL,
+	[VarValue] nvarchar(256) NULL,
+	[Description] nvarchar(256) NULL,
+	[CreatorName] nvarchar(256) NULL,
+	[DateCreated] datetime NULL,
+	[OwnerName] nvarchar(256) NULL,
+	CONSTRAINT [PK_VarPredefined] PRIMARY KEY CLUSTERED ([IDVarPredefined])
+)
+GO
+CREATE TABLE [dbo].[EPCSV] (
+	[EPIDReport] nvarchar(256) NULL
+)
+GO
+CREATE TABLE [dbo].[UserDefDict] (
+	[UserName] nvarchar(256) NOT NULL,
+	[DictName] nvarchar(256) NULL,
+	CONSTRAINT [PK_UserDefDict] PRIMARY KEY CLUSTERED ([UserName])
+)
+GO
+CREATE TABLE [dbo].[VariableSequence] (
+	[IDReport] int NOT NULL,
+	[IDVarRuntime] int NOT NULL,
+	[Sequence] int NULL,
+	CONSTRAINT [PK_VariableSequence] PRIMARY KEY CLUSTERED ([IDReport], [IDVarRuntime])
+)
+GO
+CREATE TABLE [dbo].[OwnershipDict] (
+	[DictName] nvarchar(256) NOT NULL,
+	[UserName] nvarchar(256) NULL,
+	CONSTRAINT [PK_OwnershipDict] PRIMARY KEY CLUSTERED ([DictName])
+)
+GO
+CREATE TABLE [dbo].[OwnershipEP] (
+	[IDReport] int NOT NULL,
+	[UserName] nvarchar(256) NULL,
+	CONSTRAINT [PK_OwnershipEP] PRIMARY KEY CLUSTERED ([IDReport])
+)
+GO
+CREATE TABLE [dbo].[OwnershipLP] (
+	[LPName] nvarchar(256) NOT NULL,
+	[UserName] nvarchar(256) NULL,
+	CONSTRAINT [PK_OwnershipLP] PRIMARY KEY CLUSTERED ([LPName])
+)
+GO
+CREATE TABLE [dbo].[SMSViaEmailSettings] (
+	[AddressFrom] nvarchar(256) NULL,
+	[SmtpAddress] nvarchar(256) NULL,
+	[SmtpUsername] nvarchar(256) NULL,
+	[SmtpPassword] nvarchar(256) NULL,
+	[Port] int NULL,
+	[SSL] bit NULL,
+	[AddressSuffix] nvarchar(256) NULL
+)
+GO
+CREATE TABLE [dbo].[UserDash] (
+	[UserName] nvarchar(256) NOT NULL,
+	[DashboardName] nvarchar(256) NOT NULL,
+	[DateAssigned] datetime NULL,
+	CONSTRAINT [PK_UserDash] PRIMARY KEY CLUSTERED ([UserName], [DashboardName])
+)
+GO
+CREATE TABLE [dbo].[UserDict] (
+	[UserName] nvarchar(256) NOT NULL,
+	[DictName] nvarchar(256) NOT NULL,
+	[DateAssigned] datetime NULL,
+	CONSTRAINT [PK_UserDict] PRIMARY KEY CLUSTERED ([UserName], [DictName])
+)
+GO
