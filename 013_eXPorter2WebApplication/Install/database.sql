@@ -1,6 +1,6 @@
 -- eXPorter2 repository: tables of a new database (InstallManagerSqlServer.CreateDatabase runs it, then writes eXPorterDBVersion).
 CREATE TABLE [dbo].[ComputedField] (
-	[IDComputedField] Int NOT NULL IDENTITY(1,1),
+	[IDComputedField] Int IDENTITY(1,1) NOT NULL,
 	[IDReport] Int NOT NULL,
 	[Name] NVarChar(50) NOT NULL,
 	[Description] NText NOT NULL,
@@ -75,7 +75,7 @@ CREATE TABLE [dbo].[Dashlet] (
 )
 GO
 CREATE TABLE [dbo].[DictColumn] (
-	[IDDictColumn] Int NOT NULL IDENTITY(1,1),
+	[IDDictColumn] Int IDENTITY(1,1) NOT NULL,
 	[IDDictTable] Int NOT NULL,
 	[Name] NVarChar(256) NOT NULL,
 	[DataType] Int NOT NULL,
@@ -89,7 +89,7 @@ CREATE TABLE [dbo].[DictColumn] (
 )
 GO
 CREATE TABLE [dbo].[DictCriteria] (
-	[IDDictCriteria] Int NOT NULL IDENTITY(1,1),
+	[IDDictCriteria] Int IDENTITY(1,1) NOT NULL,
 	[IDDictColumn] Int NOT NULL,
 	[AndOr] Bit NULL,
 	[CriteriaType] SmallInt NOT NULL,
@@ -103,7 +103,7 @@ CREATE TABLE [dbo].[DictCriteria] (
 )
 GO
 CREATE TABLE [dbo].[DictRelation] (
-	[IDDictRelation] Int NOT NULL IDENTITY(1,1),
+	[IDDictRelation] Int IDENTITY(1,1) NOT NULL,
 	[IDTablePrimary] Int NOT NULL,
 	[IDTableSecondary] Int NOT NULL,
 	[RelationType] SmallInt NOT NULL,
@@ -120,7 +120,7 @@ CREATE TABLE [dbo].[DictRelationDetails] (
 )
 GO
 CREATE TABLE [dbo].[DictTable] (
-	[IDDictTable] Int NOT NULL IDENTITY(1,1),
+	[IDDictTable] Int IDENTITY(1,1) NOT NULL,
 	[DictName] NVarChar(256) NOT NULL,
 	[TableSchema] NVarChar(64) NOT NULL,
 	[TableName] NVarChar(128) NOT NULL,
@@ -145,7 +145,7 @@ CREATE TABLE [dbo].[Dictionary] (
 )
 GO
 CREATE TABLE [dbo].[Drilldown] (
-	[IDDrilldown] Int NOT NULL IDENTITY(1,1),
+	[IDDrilldown] Int IDENTITY(1,1) NOT NULL,
 	[Name] NVarChar(150) NOT NULL,
 	[Summary] NVarChar(MAX) NULL,
 	[CreatorName] NVarChar(50) NOT NULL,
@@ -163,7 +163,7 @@ CREATE TABLE [dbo].[Drilldown] (
 )
 GO
 CREATE TABLE [dbo].[DrilldownCust] (
-	[IDDrilldownCust] Int NOT NULL IDENTITY(1,1),
+	[IDDrilldownCust] Int IDENTITY(1,1) NOT NULL,
 	[IDDrilldown] Int NOT NULL,
 	[UserName] NVarChar(50) NOT NULL,
 	[ThemeId] Int NOT NULL,
@@ -174,14 +174,14 @@ CREATE TABLE [dbo].[DrilldownCust] (
 )
 GO
 CREATE TABLE [dbo].[DrilldownGroupColumn] (
-	[IDDrilldownGroupColumn] Int NOT NULL IDENTITY(1,1),
+	[IDDrilldownGroupColumn] Int IDENTITY(1,1) NOT NULL,
 	[IDReportColumn] Int NOT NULL,
 	[DisplayName] NVarChar(150) NOT NULL,
 	CONSTRAINT [PK_DrilldownGroupColumn] PRIMARY KEY CLUSTERED ([IDDrilldownGroupColumn])
 )
 GO
 CREATE TABLE [dbo].[DrilldownLayer] (
-	[IDDrilldownLayer] Int NOT NULL IDENTITY(1,1),
+	[IDDrilldownLayer] Int IDENTITY(1,1) NOT NULL,
 	[IDDrilldown] Int NOT NULL,
 	[IDDrilldownGroupColumn] Int NOT NULL,
 	[Sequence] Int NOT NULL,
@@ -196,7 +196,7 @@ CREATE TABLE [dbo].[DrilldownLayer] (
 )
 GO
 CREATE TABLE [dbo].[DrilldownLayerCust] (
-	[IDDrilldownLayerCust] Int NOT NULL IDENTITY(1,1),
+	[IDDrilldownLayerCust] Int IDENTITY(1,1) NOT NULL,
 	[IDDrilldownLayer] Int NOT NULL,
 	[UserName] NVarChar(50) NOT NULL,
 	[Title] NVarChar(150) NULL,
@@ -210,7 +210,7 @@ CREATE TABLE [dbo].[DrilldownLayerCust] (
 )
 GO
 CREATE TABLE [dbo].[DrilldownSet] (
-	[IDDrilldownSet] Int NOT NULL IDENTITY(1,1),
+	[IDDrilldownSet] Int IDENTITY(1,1) NOT NULL,
 	[Name] NVarChar(150) NOT NULL,
 	[Summary] NVarChar(MAX) NULL,
 	[CreatorName] NVarChar(50) NOT NULL,
@@ -226,7 +226,7 @@ CREATE TABLE [dbo].[DrilldownSet] (
 )
 GO
 CREATE TABLE [dbo].[DrilldownSetCust] (
-	[IDDrilldownSetCust] Int NOT NULL IDENTITY(1,1),
+	[IDDrilldownSetCust] Int IDENTITY(1,1) NOT NULL,
 	[IDDrilldownSet] Int NOT NULL,
 	[UserName] NVarChar(50) NOT NULL,
 	[ThemeId] Int NULL,
@@ -235,7 +235,7 @@ CREATE TABLE [dbo].[DrilldownSetCust] (
 )
 GO
 CREATE TABLE [dbo].[DrilldownSetItem] (
-	[IDDrilldownSetItem] Int NOT NULL IDENTITY(1,1),
+	[IDDrilldownSetItem] Int IDENTITY(1,1) NOT NULL,
 	[IDDrilldownSet] Int NOT NULL,
 	[IDDrilldown] Int NOT NULL,
 	[Sequence] Int NOT NULL,
@@ -243,7 +243,7 @@ CREATE TABLE [dbo].[DrilldownSetItem] (
 )
 GO
 CREATE TABLE [dbo].[DrilldownSetItemCust] (
-	[IDDrilldownSetItemCust] Int NOT NULL IDENTITY(1,1),
+	[IDDrilldownSetItemCust] Int IDENTITY(1,1) NOT NULL,
 	[IDDrilldownSetItem] Int NOT NULL,
 	[UserName] NVarChar(50) NOT NULL,
 	[Sequence] Int NOT NULL,
@@ -251,7 +251,7 @@ CREATE TABLE [dbo].[DrilldownSetItemCust] (
 )
 GO
 CREATE TABLE [dbo].[DrilldownValueColumn] (
-	[IDDrilldownValueColumn] Int NOT NULL IDENTITY(1,1),
+	[IDDrilldownValueColumn] Int IDENTITY(1,1) NOT NULL,
 	[IDDrilldownLayer] Int NOT NULL,
 	[IDReportColumn] Int NOT NULL,
 	[DisplayName] NVarChar(150) NOT NULL,
@@ -263,7 +263,7 @@ CREATE TABLE [dbo].[DrilldownValueColumn] (
 )
 GO
 CREATE TABLE [dbo].[DrilldownValueColumnCust] (
-	[IDDrilldownValueColumnCust] Int NOT NULL IDENTITY(1,1),
+	[IDDrilldownValueColumnCust] Int IDENTITY(1,1) NOT NULL,
 	[IDDrilldownValueColumn] Int NOT NULL,
 	[UserName] NVarChar(50) NOT NULL,
 	[Caption] NVarChar(150) NULL,
@@ -374,7 +374,7 @@ CREATE TABLE [dbo].[FileCopy] (
 )
 GO
 CREATE TABLE [dbo].[Kpi] (
-	[KpiId] Int NOT NULL IDENTITY(1,1),
+	[KpiId] Int IDENTITY(1,1) NOT NULL,
 	[Name] NVarChar(200) NOT NULL,
 	[IsKpiBased] Bit NOT NULL DEFAULT (0),
 	[AggrFun] Int NOT NULL,
@@ -396,7 +396,7 @@ CREATE TABLE [dbo].[Kpi] (
 )
 GO
 CREATE TABLE [dbo].[KpiEPExecution] (
-	[KpiEPExecutionId] Int NOT NULL IDENTITY(1,1),
+	[KpiEPExecutionId] Int IDENTITY(1,1) NOT NULL,
 	[IDReport] Int NOT NULL,
 	[ExecutionStarted] DateTime NOT NULL,
 	[ExecutionEnded] DateTime NULL,
@@ -407,14 +407,14 @@ CREATE TABLE [dbo].[KpiEPExecution] (
 )
 GO
 CREATE TABLE [dbo].[KpiHistory] (
-	[KpiHistoryId] Int NOT NULL IDENTITY(1,1),
+	[KpiHistoryId] Int IDENTITY(1,1) NOT NULL,
 	[UserName] NVarChar(50) NOT NULL,
 	[ColumnFittingOn] Bit NOT NULL DEFAULT (0),
 	CONSTRAINT [PK_KpiHistory] PRIMARY KEY CLUSTERED ([KpiHistoryId])
 )
 GO
 CREATE TABLE [dbo].[KpiOnEP] (
-	[KpiOnEPId] Int NOT NULL IDENTITY(1,1),
+	[KpiOnEPId] Int IDENTITY(1,1) NOT NULL,
 	[KpiId] Int NOT NULL,
 	[IDReport] Int NOT NULL,
 	[IDReportColumn] Int NOT NULL,
@@ -423,7 +423,7 @@ CREATE TABLE [dbo].[KpiOnEP] (
 )
 GO
 CREATE TABLE [dbo].[KpiOnKpi] (
-	[KpiOnKpiId] Int NOT NULL IDENTITY(1,1),
+	[KpiOnKpiId] Int IDENTITY(1,1) NOT NULL,
 	[KpiId] Int NOT NULL,
 	[BaseKpiId] Int NOT NULL,
 	[ProperAggrFreq] Int NOT NULL,
@@ -434,7 +434,7 @@ CREATE TABLE [dbo].[KpiOnKpi] (
 )
 GO
 CREATE TABLE [dbo].[KpiResult] (
-	[KpiResultId] Int NOT NULL IDENTITY(1,1),
+	[KpiResultId] Int IDENTITY(1,1) NOT NULL,
 	[KpiId] Int NOT NULL,
 	[LastKpiId] Int NULL,
 	[KpiEPExecutionId] Int NULL,
@@ -463,14 +463,14 @@ CREATE TABLE [dbo].[KpiResult] (
 )
 GO
 CREATE TABLE [dbo].[KpiResultLowerKpiResult] (
-	[KpiResultLowerKpiResultId] Int NOT NULL IDENTITY(1,1),
+	[KpiResultLowerKpiResultId] Int IDENTITY(1,1) NOT NULL,
 	[KpiResultId] Int NOT NULL,
 	[LowerKpiResultId] Int NOT NULL,
 	CONSTRAINT [PK_KpiResultLowerKpiResult] PRIMARY KEY CLUSTERED ([KpiResultLowerKpiResultId])
 )
 GO
 CREATE TABLE [dbo].[KpiResultThresholdConf] (
-	[KpiResultThresholdConfId] Int NOT NULL IDENTITY(1,1),
+	[KpiResultThresholdConfId] Int IDENTITY(1,1) NOT NULL,
 	[KpiResultId] Int NOT NULL,
 	[T1DiffColor] Int NULL,
 	[T12DiffValue] Decimal(14,4) NULL,
@@ -494,7 +494,7 @@ CREATE TABLE [dbo].[KpiResultThresholdConf] (
 )
 GO
 CREATE TABLE [dbo].[KpiThresholdConf] (
-	[KpiThresholdConfId] Int NOT NULL IDENTITY(1,1),
+	[KpiThresholdConfId] Int IDENTITY(1,1) NOT NULL,
 	[KpiId] Int NOT NULL,
 	[T1DiffColor] Int NULL,
 	[T12DiffValue] Decimal(14,4) NULL,
@@ -532,7 +532,7 @@ CREATE TABLE [dbo].[LP] (
 )
 GO
 CREATE TABLE [dbo].[LPLine] (
-	[IDLPLine] Int NOT NULL IDENTITY(1,1),
+	[IDLPLine] Int IDENTITY(1,1) NOT NULL,
 	[LPName] NVarChar(200) NOT NULL,
 	[Sequence] Int NOT NULL,
 	[LPLineType] TinyInt NOT NULL,
@@ -602,7 +602,7 @@ CREATE TABLE [dbo].[OwnershipDashboard] (
 )
 GO
 CREATE TABLE [dbo].[Report] (
-	[IDReport] Int NOT NULL IDENTITY(1,1),
+	[IDReport] Int IDENTITY(1,1) NOT NULL,
 	[DictName] NVarChar(256) NOT NULL,
 	[CreatorName] NVarChar(50) NULL,
 	[DateCreated] SmallDateTime NOT NULL,
@@ -620,7 +620,7 @@ CREATE TABLE [dbo].[Report] (
 )
 GO
 CREATE TABLE [dbo].[ReportColumn] (
-	[IDReportColumn] Int NOT NULL IDENTITY(1,1),
+	[IDReportColumn] Int IDENTITY(1,1) NOT NULL,
 	[IDReportTable] Int NOT NULL,
 	[IDDictColumn] Int NULL,
 	[IDComputedField] Int NULL,
@@ -640,7 +640,7 @@ CREATE TABLE [dbo].[ReportColumn] (
 )
 GO
 CREATE TABLE [dbo].[ReportCriteria] (
-	[IDReportCriteria] Int NOT NULL IDENTITY(1,1),
+	[IDReportCriteria] Int IDENTITY(1,1) NOT NULL,
 	[IDReportColumn] Int NOT NULL,
 	[AndOr] Bit NOT NULL DEFAULT (0),
 	[BracketLevel] SmallInt NOT NULL,
@@ -664,7 +664,7 @@ CREATE TABLE [dbo].[ReportCriteria] (
 )
 GO
 CREATE TABLE [dbo].[ReportRelation] (
-	[IDReportRelation] Int NOT NULL IDENTITY(1,1),
+	[IDReportRelation] Int IDENTITY(1,1) NOT NULL,
 	[IDReportTablePrimary] Int NOT NULL,
 	[IDReportTableSecondary] Int NOT NULL,
 	[RelationType] SmallInt NOT NULL,
@@ -681,7 +681,7 @@ CREATE TABLE [dbo].[ReportRelationDetails] (
 )
 GO
 CREATE TABLE [dbo].[ReportTable] (
-	[IDReportTable] Int NOT NULL IDENTITY(1,1),
+	[IDReportTable] Int IDENTITY(1,1) NOT NULL,
 	[IDReport] Int NOT NULL,
 	[IDDictTable] Int NULL,
 	[ViewIDReport] Int NULL,
@@ -694,7 +694,7 @@ CREATE TABLE [dbo].[SMSAddress] (
 )
 GO
 CREATE TABLE [dbo].[Schedule] (
-	[IDSchedule] Int NOT NULL IDENTITY(1,1),
+	[IDSchedule] Int IDENTITY(1,1) NOT NULL,
 	[LPName] NVarChar(200) NOT NULL,
 	[UserName] NVarChar(50) NOT NULL,
 	[TaskName] NText NOT NULL,
@@ -711,7 +711,7 @@ CREATE TABLE [dbo].[Schedule] (
 )
 GO
 CREATE TABLE [dbo].[ScheduleDefLPVar] (
-	[IDScheduleDefLPVar] Int NOT NULL IDENTITY(1,1),
+	[IDScheduleDefLPVar] Int IDENTITY(1,1) NOT NULL,
 	[IDSchedule] Int NOT NULL,
 	[IDLPLine] Int NOT NULL,
 	[IDVarRuntime] Int NOT NULL,
@@ -729,7 +729,7 @@ CREATE TABLE [dbo].[ScheduleExpand] (
 )
 GO
 CREATE TABLE [dbo].[ScheduleInst] (
-	[IDScheduleInst] Int NOT NULL IDENTITY(1,1),
+	[IDScheduleInst] Int IDENTITY(1,1) NOT NULL,
 	[IDSchedule] Int NOT NULL,
 	[DateTime] SmallDateTime NOT NULL,
 	[Enabled] Bit NOT NULL DEFAULT (0),
@@ -754,12 +754,8 @@ CREATE TABLE [dbo].[ScheduleInstResults] (
 	CONSTRAINT [PK_ScheduleInstResults] PRIMARY KEY CLUSTERED ([IDScheduleInst])
 )
 GO
-CREATE TABLE [dbo].[Scorecard] (
-
-)
-GO
 CREATE TABLE [dbo].[ScorecardColumn] (
-	[ScorecardColumnId] Int NOT NULL IDENTITY(1,1),
+	[ScorecardColumnId] Int IDENTITY(1,1) NOT NULL,
 	[ScorecardId] Int NOT NULL,
 	[ColumnType] Int NOT NULL,
 	[Sequence] Int NOT NULL,
@@ -769,7 +765,7 @@ CREATE TABLE [dbo].[ScorecardColumn] (
 )
 GO
 CREATE TABLE [dbo].[ScorecardKpi] (
-	[ScorecardKpiId] Int NOT NULL IDENTITY(1,1),
+	[ScorecardKpiId] Int IDENTITY(1,1) NOT NULL,
 	[ScorecardId] Int NOT NULL,
 	[KpiId] Int NOT NULL,
 	CONSTRAINT [PK_ScorecardKpi] PRIMARY KEY CLUSTERED ([ScorecardKpiId])
@@ -788,12 +784,12 @@ CREATE TABLE [dbo].[Settings] (
 	[KpiLPDailyDefId] Int NOT NULL,
 	[KpiLPWeeklyDefId] Int NOT NULL,
 	[KpiLPMonthlyDefId] Int NOT NULL,
-	[SettingsId] Int NOT NULL IDENTITY(1,1),
+	[SettingsId] Int IDENTITY(1,1) NOT NULL,
 	CONSTRAINT [PK_Settings] PRIMARY KEY CLUSTERED ([SettingsId])
 )
 GO
 CREATE TABLE [dbo].[SettingsDrilldown] (
-	[SettingsDrilldownId] Int NOT NULL IDENTITY(1,1),
+	[SettingsDrilldownId] Int IDENTITY(1,1) NOT NULL,
 	[Server] NVarChar(MAX) NOT NULL,
 	[DatabaseName] NVarChar(250) NOT NULL,
 	[NTAuth] Bit NOT NULL DEFAULT (0),
@@ -803,7 +799,7 @@ CREATE TABLE [dbo].[SettingsDrilldown] (
 )
 GO
 CREATE TABLE [dbo].[StartupTask] (
-	[IDStartupTask] Int NOT NULL IDENTITY(1,1),
+	[IDStartupTask] Int IDENTITY(1,1) NOT NULL,
 	[TaskType] Int NOT NULL,
 	[Completed] Bit NOT NULL DEFAULT (0),
 	[ErrorMsg] NVarChar(MAX) NULL,
@@ -871,7 +867,7 @@ CREATE TABLE [dbo].[UserEP] (
 )
 GO
 CREATE TABLE [dbo].[UserKpi] (
-	[IDUserKpi] Int NOT NULL IDENTITY(1,1),
+	[IDUserKpi] Int IDENTITY(1,1) NOT NULL,
 	[UserName] NVarChar(50) NOT NULL,
 	[KpiId] Int NOT NULL,
 	[DateAssigned] SmallDateTime NOT NULL,
@@ -893,7 +889,7 @@ CREATE TABLE [dbo].[UserLPPreferences] (
 )
 GO
 CREATE TABLE [dbo].[UserLastLPUsed] (
-	[IDUserLastLPUsed] Int NOT NULL IDENTITY(1,1),
+	[IDUserLastLPUsed] Int IDENTITY(1,1) NOT NULL,
 	[UserName] NVarChar(50) NOT NULL,
 	[LPName] NVarChar(200) NOT NULL,
 	CONSTRAINT [PK_UserLastLPUsed] PRIMARY KEY CLUSTERED ([IDUserLastLPUsed])
@@ -908,7 +904,7 @@ CREATE TABLE [dbo].[UserReportPreferences] (
 )
 GO
 CREATE TABLE [dbo].[UserScorecard] (
-	[IDUserScorecard] Int NOT NULL IDENTITY(1,1),
+	[IDUserScorecard] Int IDENTITY(1,1) NOT NULL,
 	[UserName] NVarChar(50) NOT NULL,
 	[ScorecardId] Int NOT NULL,
 	[DateAssigned] SmallDateTime NOT NULL,
@@ -935,7 +931,7 @@ CREATE TABLE [dbo].[UsergroupDict] (
 )
 GO
 CREATE TABLE [dbo].[UsergroupDrilldown] (
-	[IDUsergroupDrilldown] Int NOT NULL IDENTITY(1,1),
+	[IDUsergroupDrilldown] Int IDENTITY(1,1) NOT NULL,
 	[UsergroupName] NVarChar(50) NOT NULL,
 	[IDDrilldown] Int NOT NULL,
 	[DateAssigned] SmallDateTime NOT NULL,
@@ -943,7 +939,7 @@ CREATE TABLE [dbo].[UsergroupDrilldown] (
 )
 GO
 CREATE TABLE [dbo].[UsergroupDrilldownSet] (
-	[IDUsergroupDrilldownSet] Int NOT NULL IDENTITY(1,1),
+	[IDUsergroupDrilldownSet] Int IDENTITY(1,1) NOT NULL,
 	[UsergroupName] NVarChar(50) NOT NULL,
 	[IDDrilldownSet] Int NOT NULL,
 	[DateAssigned] SmallDateTime NOT NULL,
@@ -958,7 +954,7 @@ CREATE TABLE [dbo].[UsergroupEP] (
 )
 GO
 CREATE TABLE [dbo].[UsergroupKpi] (
-	[IDUsergroupKpi] Int NOT NULL IDENTITY(1,1),
+	[IDUsergroupKpi] Int IDENTITY(1,1) NOT NULL,
 	[UsergroupName] NVarChar(50) NOT NULL,
 	[KpiId] Int NOT NULL,
 	[DateAssigned] SmallDateTime NOT NULL,
@@ -973,7 +969,7 @@ CREATE TABLE [dbo].[UsergroupLP] (
 )
 GO
 CREATE TABLE [dbo].[UsergroupScorecard] (
-	[IDUsergroupScorecard] Int NOT NULL IDENTITY(1,1),
+	[IDUsergroupScorecard] Int IDENTITY(1,1) NOT NULL,
 	[UsergroupName] NVarChar(50) NOT NULL,
 	[ScorecardId] Int NOT NULL,
 	[DateAssigned] SmallDateTime NOT NULL,
@@ -981,7 +977,7 @@ CREATE TABLE [dbo].[UsergroupScorecard] (
 )
 GO
 CREATE TABLE [dbo].[VarRuntime] (
-	[IDVarRuntime] Int NOT NULL IDENTITY(1,1),
+	[IDVarRuntime] Int IDENTITY(1,1) NOT NULL,
 	[Name] NVarChar(50) NOT NULL,
 	[ColumnType] TinyInt NOT NULL,
 	[ValueList] NVarChar(3500) NULL,
