@@ -1,4 +1,3 @@
-using eXPorter2DataAccess.DataSources;
 using eXPorter2DataSets;
 using eXPorter2DataSets.ds1TableAdapters;
 using System.Threading;
@@ -55,7 +54,7 @@ namespace eXPorter2DataAccess
         public static void ClearLPVariablesBuffer(bool useMutex, string lpName)
         {
             if (useMutex) lpVariableMutex.WaitOne();
-            CLPBuffer.LPVariables.Clear(lpName);
+            CLPBuffer.LPVariables.Clear(new[] { lpName });
             if (useMutex) lpVariableMutex.ReleaseMutex();            
         }
 
