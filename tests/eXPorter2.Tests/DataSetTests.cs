@@ -2,6 +2,7 @@ using System;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
+using eXPorter2DataRepo.models;
 using eXPorter2DataSets;
 using eXPorter2DataSets.ds1TableAdapters;
 using eXPorter2Utils;
@@ -70,6 +71,20 @@ namespace eXPorter2.Tests
                 Assert.Null(first.GetData().FindByUsergroupName(name));
                 TableAdapterHelper.Commit(ref transaction);
             }
+        }
+
+        [Fact]
+        public void RowInsertedByAnAdapterIsReadBackByTheLinqContext()
+        {
+            string cs = Repository();
+            string name = "grp" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            using (var adapter = new UsergroupTableAdapter())
+            {
+                TableAdapterHelper.SetConnection(adapter, new SqlConnection(cs));
+                adapter.InsertQuery(name);
+            }
+            using (var db = new biDataContext(cs))
+                Assert.Equal(name, db.Usergroups.Single(g => g.UsergroupName == name).UsergroupName);
         }
     }
 }
