@@ -548,7 +548,7 @@ namespace eXPorter2Common {
 	public enum EContinuation {and, or}
 	public enum EConvertType {rangeToImage, chartToImage, fileToHtml, rangeToHtml, sheetToHtml, CT_Thumb = rangeToImage, CT_Full = chartToImage}
 	public enum ECopyType {copy, move, copyAndRename, moveAndRename}
-	public enum ECriteriaType {beginsWith, contains, doesNotBeginWith, doesNotContain, doesNotEndWith, doesNotEqual, endsWith, equals, inList, isGreaterThanOrEqualTo, isGreaterThan, isLessThanOrEqualTo, isLessThan, notInList, range}
+	public enum ECriteriaType {beginsWith, contains, doesNotBeginWith, doesNotContain, doesNotEndWith, doesNotEqual, endsWith, equals, inList, isGreaterThanOrEqualTo, isGreaterThan, isLessThanOrEqualTo, isLessThan, notInList, range, BETWEEN = range, INTERVAL = range, CONTAINEDIN = inList, NOTCONTAINEDIN = notInList, IN = inList, NOTIN = notInList, IsInList = inList, IsNotInList = notInList, ListEq = inList, LIST = inList, LIST_PROMPT = notInList, Contains = contains, Distinct = doesNotEqual, Equal = equals, Eq = equals, EqualsTo = equals, NotEq = doesNotEqual, NotEqualsTo = doesNotEqual, GreaterThan = isGreaterThan, GreaterEqualThan = isGreaterThanOrEqualTo, GreaterOrEqualsTo = isGreaterThanOrEqualTo, GreaterThanEq = isGreaterThanOrEqualTo, LessThan = isLessThan, LessEqualThan = isLessThanOrEqualTo, LessOrEqualsTo = isLessThanOrEqualTo, LessThanEq = isLessThanOrEqualTo, Like = equals, NotLike = doesNotEqual, IsTrue = 15, IsFalse = 16, IsNotTrue = 17, IsNotFalse = 18, IsTrueInFCSP = 19, IsFalseInFCSP = 20}
 	/// <summary>
 	/// on is 0 and is the default.
 	/// </summary>
@@ -584,7 +584,7 @@ namespace eXPorter2Common {
 	/// </summary>
 	public enum EExcelReplace {appendSheet, replaceWorkbook, replaceSheet, updateSheet}
 	public enum EGraphType {linePoints, line, area, linePointsSmooth, lineSmooth, areaSmooth, bars, barsTop}
-	public enum EImportType {dict, ep, lp, dash, user}
+	public enum EImportType {dict, ep, lp, dash, user, User = user, Users = user, UsersType = user, userImport = user, users = user, Dict = dict, Dictionaries = dict, DictionariesType = dict, Dictionary = dict, dictDefImport = dict, dictionaries = dict, dictionary = dict, unknown = dict, EP = ep, EPs = ep, Ep = ep, EpsType = ep, ExcelProcess = ep, ExecutiveProject = ep, ExportProcess = ep, ExportProfiles = ep, NonDictionaryProcess = ep, epImport = ep, eps = ep, program = ep, LP = lp, LPs = lp, Lp = lp, LpsType = lp, LaunchProfiles = lp, LibraryProject = lp, LoadProcess = lp, LogicProcess = lp, lpImport = lp, lps = lp, launcher = lp, ExportLP = lp, DASH = dash, Dash = dash, Dashboard = dash, Dashboards = dash, DashboardsType = dash, dashImport = dash, dashboard = dash, dashboards = dash}
 	public enum ELPImportAction {create, replace, useExisting}
 	/// <summary>
 	/// Numbering starts at 1, so OpenText is 1 and SapImport is 19. A default or zero value matches

@@ -92,7 +92,7 @@ namespace eXPorter2Logic
         v1_5_1_9 = 15001009,
         v1_5_1_12 = 15001012,
         v1_5_1_17 = 15001017,
-        v1_5_1_18 = 15001018
+        v1_5_1_18 = 15001018, Older = NoAction
     }
 
     public enum EUserRolesMissing
