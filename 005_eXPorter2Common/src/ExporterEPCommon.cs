@@ -542,11 +542,11 @@ namespace eXPorter2Common {
 	/// Only yes permits initialisation. The other members give the reason it is refused.
 	/// </summary>
 	public enum ECanInitKpi {initAlreadyExecuted, notPossibleAnymore_ScoresExist, notPossibleYet_NoDataAtLowerLevel, yes}
-	public enum ECmd {create, basedOn, update}
+	public enum ECmd {create, basedOn, update, Create = create, NEW = create, New = create, AddNew = create, Add = create, CreateDictionary = create, createDict = create, cmdNew = create, None = create, build = create, Unknown = create, Export = create, Dict = create, BASED = basedOn, based = basedOn, Clone = basedOn, Copy = basedOn, UPDATE = update, Update = update}
 	public enum EColumnFunction {groupBy, min, max, average, count, sum}
 	public enum EColumnType {number, date, text, longtext, other, others = other, dateTime = date, DATE = date, Date = date, ETdatetime = date, dtDateTime = date, eCTDate = date, NUMBER = number, Number = number, eCTNumber = number, floatNumber = number, columnNormal = number, FACT = number, DIMENSION = text, TypeAlpha = text, varchar = text, ctText = text, ctMemo = longtext, ntext = longtext, HTMLString = longtext, SimpleString = longtext, boolean = other, binary = other, ctBoolean = other, datetime = 5}
 	public enum EContinuation {and, or}
-	public enum EConvertType {rangeToImage, chartToImage, fileToHtml, rangeToHtml, sheetToHtml, CT_Thumb = rangeToImage, CT_Full = chartToImage}
+	public enum EConvertType {rangeToImage, chartToImage, fileToHtml, rangeToHtml, sheetToHtml, CT_Thumb = rangeToImage, CT_Full = chartToImage, ChartToImage = chartToImage, ConvertChart = chartToImage, EXCEL_TO_IMAGE_CHART = chartToImage, RangeToImage = rangeToImage, ConvertRangeToImage = rangeToImage, EXCEL_TO_GIF_RANGE = rangeToImage, FileToHtml = fileToHtml, ConvertWorkbook = fileToHtml, EXCEL_TO_HTML_WORKBOOK = fileToHtml, RangeToHtml = rangeToHtml, ConvertRange = rangeToHtml, EXCEL_TO_IMAGE_RANGE = rangeToHtml, SheetToHtml = sheetToHtml, ConvertSheet = sheetToHtml, EXCEL_TO_HTML_SHEET = sheetToHtml}
 	public enum ECopyType {copy, move, copyAndRename, moveAndRename}
 	public enum ECriteriaType {beginsWith, contains, doesNotBeginWith, doesNotContain, doesNotEndWith, doesNotEqual, endsWith, equals, inList, isGreaterThanOrEqualTo, isGreaterThan, isLessThanOrEqualTo, isLessThan, notInList, range, BETWEEN = range, INTERVAL = range, CONTAINEDIN = inList, NOTCONTAINEDIN = notInList, IN = inList, NOTIN = notInList, IsInList = inList, IsNotInList = notInList, ListEq = inList, LIST = inList, LIST_PROMPT = notInList, Contains = contains, Distinct = doesNotEqual, Equal = equals, Eq = equals, EqualsTo = equals, NotEq = doesNotEqual, NotEqualsTo = doesNotEqual, GreaterThan = isGreaterThan, GreaterEqualThan = isGreaterThanOrEqualTo, GreaterOrEqualsTo = isGreaterThanOrEqualTo, GreaterThanEq = isGreaterThanOrEqualTo, LessThan = isLessThan, LessEqualThan = isLessThanOrEqualTo, LessOrEqualsTo = isLessThanOrEqualTo, LessThanEq = isLessThanOrEqualTo, Like = equals, NotLike = doesNotEqual, IsTrue = 15, IsFalse = 16, IsNotTrue = 17, IsNotFalse = 18, IsTrueInFCSP = 19, IsFalseInFCSP = 20}
 	/// <summary>
@@ -624,7 +624,7 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// Values follow declaration order from edit (0) to scorecardsInit (9).
 	/// </summary>
-	public enum ERuntimeVarParamsMode {edit, run, schedulerDetails, editInst, userProcessEP, userProcessLP, schedulerDetailsUserProcess, editInstUserProcess, dashboard, scorecardsInit}
+	public enum ERuntimeVarParamsMode {edit, run, schedulerDetails, editInst, userProcessEP, userProcessLP, schedulerDetailsUserProcess, editInstUserProcess, dashboard, scorecardsInit, Edit = edit, EP = edit, Run = run, RUN = run, runPurpose = run, SchedulerDetails = schedulerDetails, SCHEDULE = schedulerDetails, manageSchedule = schedulerDetails, EditInst = editInst, SCHEDULE_INST = editInst, viewInstance = editInst, ExportEP = userProcessEP, ESRef = userProcessEP, RUN_RESUBMIT_MANUAL = userProcessEP, RunLP = userProcessLP, RunProcedure = userProcessLP, SCHEDULE_U_MANUAL = userProcessLP, RECURRENT_MANUAL = userProcessLP, ScheduleLP = schedulerDetailsUserProcess, SCHEDULE_MANUAL = schedulerDetailsUserProcess, ScheduleLP_Edit_StaticVarOnly = editInstUserProcess, ModifySchedulerParams = editInstUserProcess, SCHEDULE_INST_U = editInstUserProcess, DASHBOARDS = dashboard, dashboards = dashboard, EPBasedKpiParams = scorecardsInit, EndingPointBasedRuntimeVarsKpi = scorecardsInit}
 	/// <summary>
 	/// Members after an explicit value continue from it, so the numbers do not follow position. For
 	/// example ChangePercValue is 23 while TrendImg is 4, PrevExecDate 5, DiffNoColor 12,
@@ -672,7 +672,7 @@ namespace eXPorter2Common {
 	public enum EValidateDataPathResult {ok, wrongPath, localPathNotAllowed, wrongFormat}
 	public enum EValidateDictNameResult {OK, keyword, taken}
 	public enum EVarImportAction {create, replace, useExisting}
-	public enum EVariableType {runtime, predefined}
+	public enum EVariableType {runtime, predefined, Runtime = runtime, RUNTIME = runtime, VariableRuntime = runtime, Dictionary = runtime, COLUMN = runtime, user = runtime, Predefined = predefined, PREDEFINED = predefined, FIXED = predefined, system = predefined}
 	/// <summary>
 	/// NOT_SET comes last, so it is 2 rather than the default. A field of this type starts as
 	/// STANDALONE.

@@ -3,7 +3,7 @@ using System;
 
 namespace eXPorter2WebApplication {
     public class ColumnCriteriaParams : CriteriaPanelParams {
-        public enum ECmd { add, edit }
+        public enum ECmd { add, edit, addNew = add }
         public ColumnCriteriaParams.ECmd cmd;
 
         public int? criteriaIndex = null;
