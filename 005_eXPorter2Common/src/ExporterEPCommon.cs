@@ -578,7 +578,7 @@ namespace eXPorter2Common {
 	/// member breaks data written with the old name.
 	/// </summary>
 	[System.Runtime.Serialization.DataContractAttribute]
-	public enum EEPResultType {[System.Runtime.Serialization.EnumMember]excel, [System.Runtime.Serialization.EnumMember]access, [System.Runtime.Serialization.EnumMember]html, [System.Runtime.Serialization.EnumMember]xml, [System.Runtime.Serialization.EnumMember]csv, [System.Runtime.Serialization.EnumMember]text, [System.Runtime.Serialization.EnumMember]sql, [System.Runtime.Serialization.EnumMember]sqlForDrilldowns, [System.Runtime.Serialization.EnumMember]sqlForKpi}
+	public enum EEPResultType {[System.Runtime.Serialization.EnumMember]excel, [System.Runtime.Serialization.EnumMember]access, [System.Runtime.Serialization.EnumMember]html, [System.Runtime.Serialization.EnumMember]xml, [System.Runtime.Serialization.EnumMember]csv, [System.Runtime.Serialization.EnumMember]text, [System.Runtime.Serialization.EnumMember]sql, [System.Runtime.Serialization.EnumMember]sqlForDrilldowns, [System.Runtime.Serialization.EnumMember]sqlForKpi, EXCEL = excel, ACCESS = access, _database = access, HTML = html, Html = html, XML = xml, Xml = xml, CSV = csv, CsvExport = csv, TXT = text, Text = text, SQL_SERVER = sql, SQL_DRILLDOWN = sqlForDrilldowns, DrilldownExport = sqlForDrilldowns, Kpi_ScorecardData = sqlForKpi}
 	/// <summary>
 	/// appendSheet is 0 and is the default when an EExcelReplace is never assigned.
 	/// </summary>
@@ -619,8 +619,8 @@ namespace eXPorter2Common {
 	/// </summary>
 	public enum EProperTimePeriod {h1, h2, h3, h4, h6, h8, h12, d1, w1, m1, m2, m3, m4, m6, y1, Hourly = h1, _2Hourly = h2, _3Hourly = h3, _4Hourly = h4, _6Hourly = h6, _8Hourly = h8, _12Hourly = h12, Daily = d1, Weekly = w1, Monthly = m1, _2Monthly = m2, _3Monthly = m3, _4Monthly = m4, _6Monthly = m6, Yearly = y1, OneHour = h1, TwoHours = h2, ThreeHours = h3, FourHours = h4, SixHours = h6, EightHours = h8, TwelveHours = h12, OneDay = d1, OneWeek = w1, OneMonth = m1, TwoMonths = m2, ThreeMonths = m3, FourMonths = m4, SixMonths = m6, OneYear = y1}
 	public enum ERelationType {innerJoin, leftJoin, rightJoin, fullJoin, RT_Inner = innerJoin, RT_LeftOuter = leftJoin, RT_RightOuter = rightJoin}
-	public enum EReport {view, ep, unsaved}
-	public enum EReportItemImportAction {create, replace, useExisting}
+	public enum EReport {view, ep, unsaved, View = view, VIEW = view, Standard = view, QEP = view, TReport = view, EP = ep, eEP = ep, EpReport = ep, Enhanced_Pivot = ep, Extraction = ep, Report = ep, StoredProcedure = ep, Excel = ep, BASIC = ep, Pivot = unsaved, Query = unsaved, Fixed = unsaved, Relations = unsaved, NEW = unsaved, none = unsaved, noReport = unsaved}
+	public enum EReportItemImportAction {create, replace, useExisting, Create = create, CREATE = create, Add = create, Replace = replace, REPLACE = replace, update = replace, UseExisting = useExisting, USE_EXISTING = useExisting, replaceContent = useExisting, nothing = useExisting, Skip = useExisting}
 	/// <summary>
 	/// Values follow declaration order from edit (0) to scorecardsInit (9).
 	/// </summary>
@@ -645,7 +645,7 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// none is 0, so an unset field of this type reads as none.
 	/// </summary>
-	public enum ESimpleTimePeriod {none, daily, weekly, monthly, Day = daily, Week = weekly, Month = monthly, Adapt = none}
+	public enum ESimpleTimePeriod {none, daily, weekly, monthly, Day = daily, Week = weekly, Month = monthly, Adapt = none, DAILY = daily, Daily = daily, dailies = daily, WEEKLY = weekly, Weekly = weekly, weeklies = weekly, MONTHLY = monthly, Monthly = monthly, monthlies = monthly, NONE = none, None = none, no = none, Undefined = none, TodayOnary = none}
 	public enum ESpeedoType {change, diffTotal, diffSmooth}
 	/// <summary>
 	/// replaceTable is 0 and is the default.
