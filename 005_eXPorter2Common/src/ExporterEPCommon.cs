@@ -662,7 +662,7 @@ namespace eXPorter2Common {
 	public enum EUpdateLPTypeResult {OK, NameTaken}
 	public enum EUpdateUserGroupResult {OK, NameTaken}
 	public enum EUserProcessImportAction {create, replace, useExisting}
-	public enum EUserRole {UserProcess, Dashboard, Designer, Administrator, Drilldown, Scorecard}
+	public enum EUserRole {UserProcess, Dashboard, Designer, Administrator, Drilldown, Scorecard, admin = Administrator, configurator = Administrator, designer = Designer, Expert = Designer, useRole = UserProcess, User = UserProcess, dashboardDesigner = Dashboard, drilldownDesigner = Drilldown, imsuser = Drilldown, kpiDesigner = Scorecard, ChangeRoleScorecards = Scorecard}
 	/// <summary>
 	/// Names are serialized, as for EEPResultType. Renaming basic, medium or advanced breaks stored
 	/// data.
