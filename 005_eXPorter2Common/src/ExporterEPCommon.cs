@@ -563,7 +563,7 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// includeDemo is 0 and is the default.
 	/// </summary>
-	public enum EDemoInclude {includeDemo, onlyDemo, excludeDemo}
+	public enum EDemoInclude {includeDemo, onlyDemo, excludeDemo, All = includeDemo, With = includeDemo, Both = includeDemo, Include = includeDemo, Only = onlyDemo, OnlyDemo = onlyDemo, DemoOnly = onlyDemo, OnlyDemos = onlyDemo, Without = excludeDemo, OnlyNotDemo = excludeDemo, DemoExcluded = excludeDemo, Exclude = excludeDemo, UserDefinedOnly = excludeDemo, None = excludeDemo}
 	public enum EDictCFOperation {divide, multiply, add, subtract}
 	/// <summary>
 	/// Values follow declaration order, so hNvM equals (N-1)*4 + (M-1). For example h1v1 is 0, h2v3
@@ -585,7 +585,7 @@ namespace eXPorter2Common {
 	public enum EExcelReplace {appendSheet, replaceWorkbook, replaceSheet, updateSheet}
 	public enum EGraphType {linePoints, line, area, linePointsSmooth, lineSmooth, areaSmooth, bars, barsTop}
 	public enum EImportType {dict, ep, lp, dash, user, User = user, Users = user, UsersType = user, userImport = user, users = user, Dict = dict, Dictionaries = dict, DictionariesType = dict, Dictionary = dict, dictDefImport = dict, dictionaries = dict, dictionary = dict, unknown = dict, EP = ep, EPs = ep, Ep = ep, EpsType = ep, ExcelProcess = ep, ExecutiveProject = ep, ExportProcess = ep, ExportProfiles = ep, NonDictionaryProcess = ep, epImport = ep, eps = ep, program = ep, LP = lp, LPs = lp, Lp = lp, LpsType = lp, LaunchProfiles = lp, LibraryProject = lp, LoadProcess = lp, LogicProcess = lp, lpImport = lp, lps = lp, launcher = lp, ExportLP = lp, DASH = dash, Dash = dash, Dashboard = dash, Dashboards = dash, DashboardsType = dash, dashImport = dash, dashboard = dash, dashboards = dash}
-	public enum ELPImportAction {create, replace, useExisting}
+	public enum ELPImportAction {create, replace, useExisting, Create = create, CREATE = create, Replace = replace, REPLACE = replace, update = replace, UseExisting = useExisting, nothing = useExisting}
 	/// <summary>
 	/// Numbering starts at 1, so OpenText is 1 and SapImport is 19. A default or zero value matches
 	/// no member.
@@ -612,12 +612,12 @@ namespace eXPorter2Common {
 	/// </summary>
 	public enum ELoginStatus {OK, ALREADY_LOGGED_IN, NOT_AUTHORIZED_IN_ACTIVE_DIRECTORY, CANT_CREATE_USER_LICENSE_LIMIT, CANT_CREATE_USER_IN_EXPORTER_DB}
 	public enum EOperator {equal, notEqual, lessOrEqual, greaterOrEqual, less, greater, OP_Equals = equal, OP_NotEquals = notEqual, OP_LE = lessOrEqual, OP_GE = greaterOrEqual, OP_LT = less, OP_GT = greater}
-	public enum EPdfType {fileToPdf, rangeToPdf, sheetToPdf}
+	public enum EPdfType {fileToPdf, rangeToPdf, sheetToPdf, EXCEL_TO_PDF_WORKBOOK = fileToPdf, Workbook = fileToPdf, FileToHtml = fileToPdf, EXCEL_TO_PDF_RANGE = rangeToPdf, Range = rangeToPdf, RangeToHtml = rangeToPdf, EXCEL_TO_PDF_SHEET = sheetToPdf, Worksheet = sheetToPdf, SheetToHtml = sheetToPdf}
 	/// <summary>
 	/// Declaration order runs from h1 (0) to y1 (14). Members are ordered by length, not
 	/// alphabetically.
 	/// </summary>
-	public enum EProperTimePeriod {h1, h2, h3, h4, h6, h8, h12, d1, w1, m1, m2, m3, m4, m6, y1, Hourly = h1, _2Hourly = h2, _3Hourly = h3, _4Hourly = h4, _6Hourly = h6, _8Hourly = h8, _12Hourly = h12, Daily = d1, Weekly = w1, Monthly = m1, _2Monthly = m2, _3Monthly = m3, _4Monthly = m4, _6Monthly = m6, Yearly = y1, OneHour = h1, TwoHours = h2, ThreeHours = h3, FourHours = h4, SixHours = h6, EightHours = h8, TwelveHours = h12, OneDay = d1, OneWeek = w1, OneMonth = m1, TwoMonths = m2, ThreeMonths = m3, FourMonths = m4, SixMonths = m6, OneYear = y1}
+	public enum EProperTimePeriod {h1, h2, h3, h4, h6, h8, h12, d1, w1, m1, m2, m3, m4, m6, y1, Hourly = h1, _2Hourly = h2, _3Hourly = h3, _4Hourly = h4, _6Hourly = h6, _8Hourly = h8, _12Hourly = h12, Daily = d1, Weekly = w1, Monthly = m1, _2Monthly = m2, _3Monthly = m3, _4Monthly = m4, _6Monthly = m6, Yearly = y1, OneHour = h1, TwoHours = h2, ThreeHours = h3, FourHours = h4, SixHours = h6, EightHours = h8, TwelveHours = h12, OneDay = d1, OneWeek = w1, OneMonth = m1, TwoMonths = m2, ThreeMonths = m3, FourMonths = m4, SixMonths = m6, OneYear = y1, HOURS = h1, TWO_HOURS = h2, THREE_HOURS = h3, FOUR_HOURS = h4, SIX_HOURS = h6, ONESHOT_HISTORICAL = h8, MINUTES = h12, DAY = d1, Day = d1, WEEK = w1, EveryWeek = w1, MondayStartWeek = w1, MONTH = m1, CalendarMonth = m1, TWO_MONTHS = m2, QUARTER = m3, SIX_MONTHS = m4, TWO_QUARTERS = m6, YEAR = y1}
 	public enum ERelationType {innerJoin, leftJoin, rightJoin, fullJoin, RT_Inner = innerJoin, RT_LeftOuter = leftJoin, RT_RightOuter = rightJoin}
 	public enum EReport {view, ep, unsaved, View = view, VIEW = view, Standard = view, QEP = view, TReport = view, EP = ep, eEP = ep, EpReport = ep, Enhanced_Pivot = ep, Extraction = ep, Report = ep, StoredProcedure = ep, Excel = ep, BASIC = ep, Pivot = unsaved, Query = unsaved, Fixed = unsaved, Relations = unsaved, NEW = unsaved, none = unsaved, noReport = unsaved}
 	public enum EReportItemImportAction {create, replace, useExisting, Create = create, CREATE = create, Add = create, Replace = replace, REPLACE = replace, update = replace, UseExisting = useExisting, USE_EXISTING = useExisting, replaceContent = useExisting, nothing = useExisting, Skip = useExisting}
@@ -671,7 +671,7 @@ namespace eXPorter2Common {
 	public enum EUserType {[System.Runtime.Serialization.EnumMember]basic, [System.Runtime.Serialization.EnumMember]medium, [System.Runtime.Serialization.EnumMember]advanced}
 	public enum EValidateDataPathResult {ok, wrongPath, localPathNotAllowed, wrongFormat}
 	public enum EValidateDictNameResult {OK, keyword, taken}
-	public enum EVarImportAction {create, replace, useExisting}
+	public enum EVarImportAction {create, replace, useExisting, Create = create, Replace = replace, update = replace, UseExisting = useExisting, nothing = useExisting, Ignore = useExisting}
 	public enum EVariableType {runtime, predefined, Runtime = runtime, RUNTIME = runtime, VariableRuntime = runtime, Dictionary = runtime, COLUMN = runtime, user = runtime, Predefined = predefined, PREDEFINED = predefined, FIXED = predefined, system = predefined}
 	/// <summary>
 	/// NOT_SET comes last, so it is 2 rather than the default. A field of this type starts as
