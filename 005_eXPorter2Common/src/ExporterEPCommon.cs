@@ -516,7 +516,7 @@ namespace eXPorter2Common {
 
 	#region Public enums
 
-	public enum EADMode {noSync, full, container}
+	public enum EADMode {noSync, full, container, Manual = noSync, DISABLED = noSync, None = noSync, Full = full, Mixed = container, Simple = container, PASSWOARD_AND_MEMBEROF = full}
 	/// <summary>
 	/// replace is 0 and is the default.
 	/// </summary>
@@ -543,7 +543,7 @@ namespace eXPorter2Common {
 	/// </summary>
 	public enum ECanInitKpi {initAlreadyExecuted, notPossibleAnymore_ScoresExist, notPossibleYet_NoDataAtLowerLevel, yes}
 	public enum ECmd {create, basedOn, update, Create = create, NEW = create, New = create, AddNew = create, Add = create, CreateDictionary = create, createDict = create, cmdNew = create, None = create, build = create, Unknown = create, Export = create, Dict = create, BASED = basedOn, based = basedOn, Clone = basedOn, Copy = basedOn, UPDATE = update, Update = update}
-	public enum EColumnFunction {groupBy, min, max, average, count, sum}
+	public enum EColumnFunction {groupBy, min, max, average, count, sum, GROUP_BY = groupBy, Group = groupBy, none = groupBy, None = groupBy, NONE = groupBy, minimum = min, maximum = max, avg = average, count_distinct = count}
 	public enum EColumnType {number, date, text, longtext, other, others = other, dateTime = date, DATE = date, Date = date, ETdatetime = date, dtDateTime = date, eCTDate = date, NUMBER = number, Number = number, eCTNumber = number, floatNumber = number, columnNormal = number, FACT = number, DIMENSION = text, TypeAlpha = text, varchar = text, ctText = text, ctMemo = longtext, ntext = longtext, HTMLString = longtext, SimpleString = longtext, boolean = other, binary = other, ctBoolean = other, datetime = 5}
 	public enum EContinuation {and, or}
 	public enum EConvertType {rangeToImage, chartToImage, fileToHtml, rangeToHtml, sheetToHtml, CT_Thumb = rangeToImage, CT_Full = chartToImage, ChartToImage = chartToImage, ConvertChart = chartToImage, EXCEL_TO_IMAGE_CHART = chartToImage, RangeToImage = rangeToImage, ConvertRangeToImage = rangeToImage, EXCEL_TO_GIF_RANGE = rangeToImage, FileToHtml = fileToHtml, ConvertWorkbook = fileToHtml, EXCEL_TO_HTML_WORKBOOK = fileToHtml, RangeToHtml = rangeToHtml, ConvertRange = rangeToHtml, EXCEL_TO_IMAGE_RANGE = rangeToHtml, SheetToHtml = sheetToHtml, ConvertSheet = sheetToHtml, EXCEL_TO_HTML_SHEET = sheetToHtml}
@@ -582,7 +582,7 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// appendSheet is 0 and is the default when an EExcelReplace is never assigned.
 	/// </summary>
-	public enum EExcelReplace {appendSheet, replaceWorkbook, replaceSheet, updateSheet}
+	public enum EExcelReplace {appendSheet, replaceWorkbook, replaceSheet, updateSheet, addExport = appendSheet, REPLACE_SHEET = replaceSheet, Replace = replaceSheet, expOverWholeSheet = replaceSheet, ReplaceAll = replaceWorkbook, expOverWholeWorkbook = replaceWorkbook, test = replaceWorkbook, Update = updateSheet, expOverLimitedRows = updateSheet}
 	public enum EGraphType {linePoints, line, area, linePointsSmooth, lineSmooth, areaSmooth, bars, barsTop}
 	public enum EImportType {dict, ep, lp, dash, user, User = user, Users = user, UsersType = user, userImport = user, users = user, Dict = dict, Dictionaries = dict, DictionariesType = dict, Dictionary = dict, dictDefImport = dict, dictionaries = dict, dictionary = dict, unknown = dict, EP = ep, EPs = ep, Ep = ep, EpsType = ep, ExcelProcess = ep, ExecutiveProject = ep, ExportProcess = ep, ExportProfiles = ep, NonDictionaryProcess = ep, epImport = ep, eps = ep, program = ep, LP = lp, LPs = lp, Lp = lp, LpsType = lp, LaunchProfiles = lp, LibraryProject = lp, LoadProcess = lp, LogicProcess = lp, lpImport = lp, lps = lp, launcher = lp, ExportLP = lp, DASH = dash, Dash = dash, Dashboard = dash, Dashboards = dash, DashboardsType = dash, dashImport = dash, dashboard = dash, dashboards = dash}
 	public enum ELPImportAction {create, replace, useExisting, Create = create, CREATE = create, Replace = replace, REPLACE = replace, update = replace, UseExisting = useExisting, nothing = useExisting}
@@ -591,7 +591,7 @@ namespace eXPorter2Common {
 	/// no member.
 	/// </summary>
 	public enum ELPLineProcessType {OpenText = 1, OpenExcel, Rename, CopyRename, MoveRename, Copy, Move, Mail, Zip, Xsl, SMS, Convert, OpenHtml, Pdf, PrintExcel, UploadFtpFile, DownloadFtpFile, Csv, SapImport}
-	public enum ELPLineType {OpenEP, Macro, SystemProcess, ProcessControl}
+	public enum ELPLineType {OpenEP, Macro, SystemProcess, ProcessControl, EP = OpenEP, landingPadEP = OpenEP, RunMacro = Macro, macro = Macro, System = SystemProcess, Process = SystemProcess, process = SystemProcess, ProcControlWait = ProcessControl, flowControl = ProcessControl}
 	/// <summary>
 	/// success is 0 and is the default.
 	/// </summary>
@@ -641,7 +641,7 @@ namespace eXPorter2Common {
 	/// Explicit -2 makes noAndDisabled -1, no 0 and yes 1, so default(ESelState3) is no.
 	/// </summary>
 	public enum ESelState3 {yesAndDisabled = -2, noAndDisabled, no, yes}
-	public enum ESimpleKpiAF {weekly, monthly}
+	public enum ESimpleKpiAF {weekly, monthly, Weekly = weekly, Simple = weekly, Monthly = monthly, Advanced = monthly}
 	/// <summary>
 	/// none is 0, so an unset field of this type reads as none.
 	/// </summary>
