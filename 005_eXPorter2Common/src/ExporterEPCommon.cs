@@ -529,14 +529,14 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// Keyword and PureAdmin are failure results alongside UsernameTaken. Only OK means success.
 	/// </summary>
-	public enum EAddUserResult {OK, UsernameTaken, Keyword, PureAdmin}
+	public enum EAddUserResult {OK, UsernameTaken, Keyword, PureAdmin, NoRoles = 4, Added = OK, Ok = OK, Success = OK, SUCCESSFUL = OK, AlreadyExists = UsernameTaken, ERROR_NAME_TAKEN = UsernameTaken, BadUserName = Keyword, ERROR_KEYWORD = Keyword, UserIsKeyword = Keyword, UserNameIsKeyword = Keyword, Reserved = Keyword, AdminNeedsSpecialUserType = PureAdmin, ERROR_ADMIN_NOT_RM = PureAdmin, NoUsername = PureAdmin}
 	public enum EAggrFun {avg, count, max, min, sum, Avg = avg, Count = count, Max = max, Min = min, Sum = sum}
 	public enum EArrowType {standard, triangle}
 	/// <summary>
 	/// Declaration order gives none 0, basic 1 and full 2. Inserting a member shifts the numbers
 	/// that follow.
 	/// </summary>
-	public enum EAuthLevel {none, basic,full}
+	public enum EAuthLevel {none, basic,full, Anonymous = none, NotLogged = none, NoPassword = none, NO_AUTHORIZATION_NEEDED = none, installation = none, noLogIn = none, Basic = basic, Restricted = basic, Full = full, Unlimited = full}
 	public enum EBrowseType {source, destFolder, destFile}
 	/// <summary>
 	/// Only yes permits initialisation. The other members give the reason it is refused.
