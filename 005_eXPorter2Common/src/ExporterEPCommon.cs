@@ -552,7 +552,7 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// on is 0 and is the default.
 	/// </summary>
-	public enum ECsvEscapeType {on, nonEmptyOnly, off}
+	public enum ECsvEscapeType {on, nonEmptyOnly, off, DontEscape = off, DontUsePairs = on}
 	public enum EDashDetailsMode {create, createBasedOn, edit}
 	public enum EDashboardImportAction {create, replace}
 	public enum EDataType {text, number, date}
@@ -582,7 +582,7 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// appendSheet is 0 and is the default when an EExcelReplace is never assigned.
 	/// </summary>
-	public enum EExcelReplace {appendSheet, replaceWorkbook, replaceSheet, updateSheet}
+	public enum EExcelReplace {appendSheet, replaceWorkbook, replaceSheet, updateSheet, replaceWholeFile = replaceWorkbook, replaceWorksheet = replaceSheet, appendDataFromTheLastSheetToTheLastRow = appendSheet, updateDataAtTheSameLocation = updateSheet}
 	public enum EGraphType {linePoints, line, area, linePointsSmooth, lineSmooth, areaSmooth, bars, barsTop}
 	public enum EImportType {dict, ep, lp, dash, user}
 	public enum ELPImportAction {create, replace, useExisting}

@@ -27,9 +27,9 @@ namespace eXPorter2OfficeServer
             instance.ClearMainTempFolder();
         }
 
-        public static string GetTemporaryFolder(bool create)
+        public static string GetTemporaryFolder(bool createIfNotFound)
         {
-            return instance.GetTemporaryFolder(create);
+            return instance.GetTemporaryFolder(createIfNotFound);
         }
 
         public static string GetTemporaryFilePath(bool create, string filenameWithoutExt, string extension)

@@ -32,6 +32,11 @@ namespace eXPorter2OfficeServer.helpers
             {
                 directoryName = directoryName.Substring(6);
             }
+            else if (directoryName.StartsWith("file:"))
+            {
+                // Mono keeps the root slash: "file:/site/bin".
+                directoryName = directoryName.Substring(5);
+            }
 
             // Path.GetDirectoryName returns the parent path, not the folder name, so this is true
             // only when the parent path itself reads "bin".

@@ -224,9 +224,9 @@ namespace eXPorter2OfficeServer.helpers {
                             // Everything except text is flagged, which lets the builder treat
                             // numbers and dates differently.
                             isNotText = valueDataType != EDataType.text;
-                            HtmlPreviewBuilder.AddCell(builder, val, isNotText);
+                            HtmlPreviewBuilder.AddCell(builder, val, isNotText, null);
                         } else {
-                            HtmlPreviewBuilder.AddCell(builder, String.Empty);
+                            HtmlPreviewBuilder.AddCell(builder, String.Empty, false, null);
                         }
                         oValuesColIndex++;
                     }

@@ -242,6 +242,13 @@ namespace eXPorter2OfficeServer.helpers
         {
             using (new FakeImpersonator())
             {
+                // Without Windows (Mono on Linux) there are no windows to find: as when FindWindow
+                // finds none, the instance is treated as already gone.
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                {
+                    return true;
+                }
+
                 Win32.SetLastError(0);
 
                 // A zero handle means the caller has no handle, so the window is looked up by its
