@@ -1,0 +1,30 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Threading;
+using eXPorter2OfficeServer;
+
+namespace eXPorter2OfficeServerHost
+{
+	/// <summary>
+	/// Starts the Office server: eXPorter2OfficeServerHost.exe [port [appDirectory [bindTo]]], each
+	/// argument overriding its appSettings entry. Runs until the process is ended.
+	/// </summary>
+	class Program
+	{
+		static void Main(string[] args)
+		{
+			string port = args.Length > 0 ? args[0] : ConfigurationManager.AppSettings["Port"];
+			string appDirectory = args.Length > 1 ? args[1] : ConfigurationManager.AppSettings["AppDirectory"];
+			string bindTo = args.Length > 2 ? args[2] : ConfigurationManager.AppSettings["BindTo"];
+			if (String.IsNullOrEmpty(appDirectory))
+			{
+				appDirectory = AppDomain.CurrentDomain.BaseDirectory;
+			}
+
+			OfficeServer.Start(appDirectory, int.Parse(String.IsNullOrEmpty(port) ? "8095" : port), String.IsNullOrEmpty(bindTo) ? null : bindTo);
+			Console.WriteLine("Office server listening on port {0}.", port);
+			Thread.Sleep(Timeout.Infinite);
+		}
+	}
+}
