@@ -1,6 +1,3 @@
-using eXPorter2Common.LogicPlans;
-using eXPorter2Common.Variables;
-using eXPorter2Logic.export;
 using eXPorter2Logic.variables;
 using System;
 using System.Collections.Generic;

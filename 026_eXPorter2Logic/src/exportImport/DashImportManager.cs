@@ -9,7 +9,6 @@ using eXPorter2DataSets;
 using eXPorter2DataRepo.models;
 using eXPorter2Configuration;
 using eXPorter2DataAccess;
-using eXPorter2DataSets.dsTableAdapters;
 using eXPorter2Logic.lp;
 using eXPorter2Logic.kpiLP;
 using eXPorter2Logic.dashboard;

@@ -13,7 +13,6 @@ using System.Data.SqlClient;
 using System.IO;
 using eXPorter2Worker;
 using eXPorter2Logic.exportImport;
-using eXPorter2Logic.exportImport.external;
 
 namespace eXPorter2Logic.exportImport
 {

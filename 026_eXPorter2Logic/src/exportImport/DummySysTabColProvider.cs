@@ -2,7 +2,6 @@ using eXPorter2Common;
 using eXPorter2DataRepo;
 using eXPorter2DataSets;
 using eXPorter2DataSources;
-using eXPorter2Logic.cmg;
 using eXPorter2Worker;
 
 using System;

@@ -10,7 +10,6 @@ using eXPorter2DataRepo;
 using eXPorter2Configuration;
 using eXPorter2Utils;
 using System.Data.SqlClient;
-using eXPorter2Logic.epType;
 using eXPorter2DataSets.ds2TableAdapters;
 using eXPorter2Logic.kpiLP;
 

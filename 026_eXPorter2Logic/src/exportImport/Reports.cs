@@ -1,12 +1,11 @@
 using System.Xml;
 using eXPorter2DataRepo;
 using eXPorter2Utils;
-using eXPorter2DataSets.dsViewDict;
+using static eXPorter2DataSets.dsViewDict;
 using eXPorter2DataSets;
 using eXPorter2DataAccess;
 using eXPorter2Common;
 using eXPorter2Logic.sql;
-using eXPorter2DataRepo.fnPortal;
 
 namespace eXPorter2Logic.exportImport
 {
@@ -23,6 +22,10 @@ namespace eXPorter2Logic.exportImport
     {
         XmlElement GetNode(XmlDocument xmlDoc);
     }
+
+    public interface XEPReportCriteriaValue_Import { }
+
+    public interface XDIDictCriteriaValue_Import { }
 
     internal interface IXEPReportCriteriaValue
     {

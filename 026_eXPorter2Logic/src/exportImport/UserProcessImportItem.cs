@@ -1,4 +1,3 @@
-using eXPorter2Configuration.json;
 using eXPorter2Common;
 
 namespace eXPorter2Logic.exportImport

@@ -1,8 +1,7 @@
 using eXPorter2DataSources;
 using System.Collections.Generic;
 using System.Linq;
-using XEPReportColumn = eXPorter2Common.XEPReportColumn;
-using XEPReportTableFromDict = eXPorter2Common.XEPReportTableFromDict;
+using XEPReportTableFromDict = eXPorter2Logic.exportImport.XEPReportTableFromDict;
 
 namespace eXPorter2Logic.exportImport
 {

@@ -6,7 +6,6 @@ using System.Data;
 using eXPorter2Common;
 using eXPorter2DataAccess;
 using eXPorter2Logic.sql;
-using eXPorter2Worker.criteria;
 
 namespace eXPorter2Logic.exportImport
 {
