@@ -800,7 +800,7 @@ namespace eXPorter2Logic.lp
             else if (schedulerDetails is CSchedulerDetailsWeek)
             {
                 CSchedulerDetailsWeek cSchedulerDetailsWeek = (CSchedulerDetailsWeek)schedulerDetails;
-                DaysOfTheWeek days = cSchedulerDetailsWeek.days;
+                DaysOfTheWeek days = (DaysOfTheWeek)cSchedulerDetailsWeek.days;
 
                 WeeklyTrigger timetrigger = new WeeklyTrigger(days, 1);
                 timetrigger.StartBoundary = cSchedulerDetailsWeek.startDate;

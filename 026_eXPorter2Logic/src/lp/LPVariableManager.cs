@@ -3,7 +3,6 @@ using System.Xml;
 using eXPorter2Common;
 using eXPorter2Logic.sql;
 using eXPorter2Utils;
-using eXPorter2Logic.repositories;
 
 namespace eXPorter2Logic.lp
 {
