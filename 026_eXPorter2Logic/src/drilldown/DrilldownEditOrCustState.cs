@@ -6,7 +6,6 @@ using eXPorter2Common;
 using eXPorter2Configuration;
 using eXPorter2DataAccess;
 using eXPorter2DataSets;
-using eXPorter2DataSets.dsTableAdapters;
 using eXPorter2DataRepo.models;
 using eXPorter2Logic.lp;
 

@@ -5,7 +5,6 @@ using eXPorter2Logic.relations;
 using eXPorter2DataSets;
 using eXPorter2Common;
 using eXPorter2DataAccess;
-using eXPorter2Utils.extensionMethods;
 
 namespace eXPorter2Logic.relations
 {

@@ -1,5 +1,5 @@
 using eXPorter2Utils;
-using eXPorter2DataSets.dsViewReport;
+using static eXPorter2DataSets.dsViewReport;
 using eXPorter2Common;
 
 namespace eXPorter2Logic.relations

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using eXPorter2Utils.containers;
 using eXPorter2Common;
-using eXPorter2DataRepo.repositories;
 using eXPorter2Utils;
 using System.Diagnostics.Contracts;
 

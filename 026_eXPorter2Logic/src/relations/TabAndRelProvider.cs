@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
-using eXPorter2DataSets.dsViewReport;
-using eXPorter2DataSets.ds1;
+using static eXPorter2DataSets.dsViewReport;
+using static eXPorter2DataSets.ds1;
 using eXPorter2Common;
 using System;
 namespace eXPorter2Logic.relations {

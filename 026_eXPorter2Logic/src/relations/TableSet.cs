@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using eXPorter2DataSets.dsViewTablesTableAdapters;
 using eXPorter2Logic.relations;
 using eXPorter2DataSets;
 using eXPorter2Common;

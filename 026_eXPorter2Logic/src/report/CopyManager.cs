@@ -12,7 +12,6 @@ using System.Resources;
 
 using Microsoft.Win32;
 using eXPorter2Logic.sql;
-using eXPorter2DataSources.Criteria;
 using eXPorter2DataAccess;
 using eXPorter2Common;
 using eXPorter2Utils;

@@ -6,13 +6,11 @@ using System.Security.Principal;
 using eXPorter2Common;
 using eXPorter2DataSets;
 using eXPorter2Configuration;
-using eXPorter2DataRepo.impl;
 using eXPorter2DataSources;
 using eXPorter2DataRepo;
 using eXPorter2DataAccess;
 using eXPorter2Worker;
 using eXPorter2Utils;
-using eXPorter2DataRepo.Utils;
 using eXPorter2Logic.lp;
 
 namespace eXPorter2Logic.report

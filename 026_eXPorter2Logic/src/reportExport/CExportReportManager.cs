@@ -8,7 +8,7 @@ using eXPorter2Utils;
 using eXPorter2Common;
 using eXPorter2DataAccess;
 
-using eXPorter2DataSets.ds1;
+using static eXPorter2DataSets.ds1;
 using eXPorter2DataSets.ds1TableAdapters;
 
 namespace eXPorter2Logic.reportExport

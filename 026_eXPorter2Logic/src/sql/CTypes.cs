@@ -1,6 +1,6 @@
 using eXPorter2Common;
 using eXPorter2Configuration;
-using eXPorter2DataSets.ds1;
+using static eXPorter2DataSets.ds1;
 using eXPorter2DataSources;
 using eXPorter2Utils;
 using System;

@@ -5,18 +5,11 @@ using System.Text;
 using eXPorter2Common;
 using eXPorter2DataSets;
 using eXPorter2DataAccess;
-using eXPorter2DataSets.dsViewReport;
+using static eXPorter2DataSets.dsViewReport;
 using eXPorter2DataSources;
-using eXPorter2Logic.enums;
-using eXPorter2Logic.sql.Criteria;
-using eXPorter2Logic.sql.DictCriteria;
 using eXPorter2Utils;
-using eXPorter2Utils.xml;
-using eXPorter2Logic.sql.RelationDetails;
-using eXPorter2Logic.sql.From;
-using eXPorter2Logic.sql.Relation;
-using eXPorter2DataSets.ds1;
-using eXPorter2DataSets.dsViewDict;
+using static eXPorter2DataSets.ds1;
+using static eXPorter2DataSets.dsViewDict;
 using System.Data;
 
 namespace eXPorter2Logic.sql {
@@ -31,11 +24,11 @@ namespace eXPorter2Logic.sql {
         private List<SqlColumn> sqlColumns_onlyOrderBy;
         private SqlFrom sqlFrom;
         private List<ReportCriteria<IField>> sqlReportCriterias;
-        private List<DictCriteria.DictCriteria> sqlDictCriterias;
+        private List<DictCriteria> sqlDictCriterias;
         private bool? useDistinct = null;
 
         //constructor for internal use ONLY
-        private ReportXmlBuilder(List<SqlColumn> sqlColumns, List<SqlColumn> sqlColumns_onlyOrderBy, SqlFrom sqlFrom, List<ReportCriteria<IField>> sqlReportCriterias, List<DictCriteria.DictCriteria> sqlDictCriterias, bool? useDistinct) {
+        private ReportXmlBuilder(List<SqlColumn> sqlColumns, List<SqlColumn> sqlColumns_onlyOrderBy, SqlFrom sqlFrom, List<ReportCriteria<IField>> sqlReportCriterias, List<DictCriteria> sqlDictCriterias, bool? useDistinct) {
             this.sqlColumns = sqlColumns;
             this.sqlColumns_onlyOrderBy = sqlColumns_onlyOrderBy;
             this.sqlFrom = sqlFrom;
@@ -49,7 +42,7 @@ namespace eXPorter2Logic.sql {
             List<SqlColumn> sqlColumns_onlyOrderBy;
             SqlFrom sqlFrom;
             List<ReportCriteria<IField>> sqlReportCriterias;
-            List<DictCriteria.DictCriteria> sqlDictCriterias;
+            List<DictCriteria> sqlDictCriterias;
             bool? useDistinct;
 
             sqlColumns_onlyOrderBy = src.sqlColumns_onlyOrderBy;
@@ -343,7 +336,7 @@ namespace eXPorter2Logic.sql {
         public static ReportXmlBuilderResult Generate(string dictName, dsViewReport.ViewReportItemDataTable dtReportItems, dsViewReport.ViewReportItemColumnDataTable dtAllColumns, dsViewReport.ViewReportRelationDataTable dtRelations, List<ReportCriteria<IField>> sqlReportCriterias, SqlSubstConf sqlSubstConf, bool? useDistinct) {
             List<SqlColumn> sqlColumns = new List<SqlColumn>();
             List<SqlColumn> sqlColumns_onlyOrderBy = new List<SqlColumn>();
-            List<DictCriteria.DictCriteria> sqlDictCriterias = new List<DictCriteria.DictCriteria>();
+            List<DictCriteria> sqlDictCriterias = new List<DictCriteria>();
 
             dsViewDict.ViewCriteriasDataTable dtDictCriterias = CManagerDictColumns.GetViewDictColumnCriterias(dictName);
 
@@ -520,7 +513,7 @@ namespace eXPorter2Logic.sql {
             }
         }
         
-        private static ReportXmlBuilderResult GenerateSqlColumns(List<SqlColumn> sqlColumns, List<SqlColumn> sqlColumns_onlyOrderBy, List<DictCriteria.DictCriteria> sqlDictCriterias, DictTableDataTable dtDictTables, string dictName, List<ReportCriteria<IField>> sqlReportCriterias, ViewCriteriasDataTable dtDictCriterias, ViewReportItemDataTable dsViewReportItems, ViewReportItemColumnDataTable dsViewReportColumns, ViewReportRelationDataTable dtRelations, SqlSubstConf sqlSubstConf) {
+        private static ReportXmlBuilderResult GenerateSqlColumns(List<SqlColumn> sqlColumns, List<SqlColumn> sqlColumns_onlyOrderBy, List<DictCriteria> sqlDictCriterias, DictTableDataTable dtDictTables, string dictName, List<ReportCriteria<IField>> sqlReportCriterias, ViewCriteriasDataTable dtDictCriterias, ViewReportItemDataTable dsViewReportItems, ViewReportItemColumnDataTable dsViewReportColumns, ViewReportRelationDataTable dtRelations, SqlSubstConf sqlSubstConf) {
             Dictionary<string, List<string>> dictTableRelations = new Dictionary<string, List<string>>();
 
             foreach (ViewReportItemRow drItem in dsViewReportItems) {
@@ -584,7 +577,7 @@ namespace eXPorter2Logic.sql {
         }
 
 
-        private static void GenerateSqlColumns_forDictTable(List<SqlColumn> sqlColumns, List<SqlColumn> sqlColumns_onlyOrderBy, List<DictCriteria.DictCriteria> sqlDictCriterias, ViewReportItemColumnRow[] drItemColumns, DictTableDataTable dtDictTables, string dictName, List<ReportCriteria<IField>> sqlReportCriterias, ViewCriteriasDataTable dtDictCriterias, int IDItem) {
+        private static void GenerateSqlColumns_forDictTable(List<SqlColumn> sqlColumns, List<SqlColumn> sqlColumns_onlyOrderBy, List<DictCriteria> sqlDictCriterias, ViewReportItemColumnRow[] drItemColumns, DictTableDataTable dtDictTables, string dictName, List<ReportCriteria<IField>> sqlReportCriterias, ViewCriteriasDataTable dtDictCriterias, int IDItem) {
             ds1.DictTableRow drDictTable = GetDictTable(dtDictTables, IDItem);
             ds1.DictColumnDataTable dtDictColumns = CManagerDictColumns.GetColumns(dictName, drDictTable.TableSchema, drDictTable.TableName);
 
@@ -743,19 +736,19 @@ namespace eXPorter2Logic.sql {
             return (ViewReportItemColumnRow[])dtAllColumns.Select(whereClause);
         }
 
-        private static List<DictCriteria.DictCriteria> GenerateDictCriteriaList(ds1.DictTableRow drDictTable, ds1.DictColumnRow drDictColumn, ViewCriteriasRow[] drDictCriterias) {
+        private static List<DictCriteria> GenerateDictCriteriaList(ds1.DictTableRow drDictTable, ds1.DictColumnRow drDictColumn, ViewCriteriasRow[] drDictCriterias) {
             AnyDB anyDB = Current.anyDB;
             EColumnType columnType = anyDB.GetColumnType(drDictColumn.DataType, drDictColumn.IsMaxLengthNull() ? null : new int?(drDictColumn.MaxLength));
 
             //build criteria list
-            List<DictCriteria.DictCriteria> dictCriterias = new List<DictCriteria.DictCriteria>(drDictCriterias.Length);
+            List<DictCriteria> dictCriterias = new List<DictCriteria>(drDictCriterias.Length);
 
             int IDDictColumn = drDictColumn.IDDictColumn;
 
             switch (columnType) {
                 case EColumnType.number: {
                         foreach (ViewCriteriasRow drDictCriteria in drDictCriterias) {
-                            DictCriteria.DictCriteria sqlDictCriteria = null;
+                            DictCriteria sqlDictCriteria = null;
                             EContinuation continuation = drDictCriteria.IsAndOrNull() || drDictCriteria.AndOr ? EContinuation.and : EContinuation.or;
                             if (!drDictCriteria.IsValueSingleNull()) {
                                 SqlNumber sqlNumber = SqlNumber.FromString(drDictCriteria.ValueSingle);
@@ -786,7 +779,7 @@ namespace eXPorter2Logic.sql {
                 break;
                 case EColumnType.date: {
                         foreach (ViewCriteriasRow drDictCriteria in drDictCriterias) {
-                            DictCriteria.DictCriteria sqlDictCriteria = null;
+                            DictCriteria sqlDictCriteria = null;
                             EContinuation continuation = drDictCriteria.IsAndOrNull() || drDictCriteria.AndOr ? EContinuation.and : EContinuation.or;
                             if (!drDictCriteria.IsValueSingleNull()) {
                                 SqlDate sqlDate = SqlDate.FromString(drDictCriteria.ValueSingle);
@@ -817,7 +810,7 @@ namespace eXPorter2Logic.sql {
                     break;
                 default: { //text
                         foreach (ViewCriteriasRow drDictCriteria in drDictCriterias) {
-                            DictCriteria.DictCriteria sqlDictCriteria = null;
+                            DictCriteria sqlDictCriteria = null;
                             EContinuation continuation = drDictCriteria.IsAndOrNull() || drDictCriteria.AndOr ? EContinuation.and : EContinuation.or;
                             if (!drDictCriteria.IsValueSingleNull()) {
                                 sqlDictCriteria = new DictCriteriaSingleValue(drDictTable.Description, drDictColumn.Name, continuation, (ECriteriaType)drDictCriteria.CriteriaType, new SqlText(drDictCriteria.ValueSingle), IDDictColumn);

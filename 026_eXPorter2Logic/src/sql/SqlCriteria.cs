@@ -566,6 +566,16 @@ namespace eXPorter2Logic.sql
             this.variableType = variableType;
         }
 
+        public override string ToSql(SqlSubstConf sqlSubstConf, eXPorter2Common.CTrimCase trimCase, bool forUseInUserQuery)
+        {
+            CVariable dictVar = eXPorter2Logic.variables.ManagerVariables.GetVariableById(this.idVariable, this.variableType);
+            eXPorter2Common.CTrimCase casetrim = ((eXPorter2Common.EColumnType)dictVar.ColumnType == eXPorter2Common.EColumnType.TypeAlpha) ? trimCase : null;
+
+            return string.Format("{0} {1}",
+                this.field.ToSql(sqlSubstConf, casetrim),
+                dictVar.ToSqlSingleValue(sqlSubstConf, !forUseInUserQuery, casetrim, this.criteriaType));
+        }
+
         public override string Print()
         {
             return string.Format("{0} {1}", base.Print(), this.variableName);

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using eXPorter2DataSets;
-using eXPorter2DataSets.ds1;
-using eXPorter2DataSets.dsViewReport;
+using static eXPorter2DataSets.ds1;
+using static eXPorter2DataSets.dsViewReport;
 using eXPorter2Utils;
 
 namespace eXPorter2Logic.tables

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using eXPorter2Worker.http;
 using eXPorter2Logic.report;
 using eXPorter2DataAccess;
 using eXPorter2DataSets;
