@@ -252,7 +252,7 @@ namespace eXPorter2Logic.drilldown
 
                     // Get the data level SQL for the upper level (the previous rank values) because we need it to get the value to compare with.
                     rankingValuesAux.RemoveAt(rankingValuesAux.Count - 1);
-                    var dataLevelSql = GetDataLevelSql(report, rankingValuesAux, false, drilldownGroupColumns, drilldownValueColumns);
+                    var upperLevelSql = GetDataLevelSql(report, rankingValuesAux, false, drilldownGroupColumns, drilldownValueColumns);
 
                     // The scalar subquery must return a single value. If several rows share the
                     // requested rank, SQL Server raises an error.
@@ -262,7 +262,7 @@ namespace eXPorter2Logic.drilldown
                     sbWhere.Append(string.Format("SELECT rank, {0}", rcColName));
                     sbWhere.Append(" FROM ");
                     sbWhere.Append("(");
-                    sbWhere.Append(dataLevelSql);
+                    sbWhere.Append(upperLevelSql);
                     sbWhere.Append(") fa ");
                     sbWhere.Append(") fb ");
                     sbWhere.Append("WHERE rank=");

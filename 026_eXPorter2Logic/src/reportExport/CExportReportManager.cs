@@ -245,7 +245,7 @@ namespace eXPorter2Logic.reportExport
         public static void ClearEPOptionsBuffer(bool useMutex, int idReport)
         {
             if (useMutex) epExportOptionsMutex.WaitOne();
-            CDesignerBuffer.EpExportOptions.Clear(idReport);
+            CDesignerBuffer.EpExportOptions.Clear(new[] { idReport });
             if (useMutex) epExportOptionsMutex.ReleaseMutex();
         }
 
@@ -345,7 +345,7 @@ namespace eXPorter2Logic.reportExport
         public static void ClearViewOptionsBuffer(bool useMutex, int idReport)
         {
             if (useMutex) viewExportOptionsMutex.WaitOne();
-            CDesignerBuffer.ViewExportOptions.Clear(idReport);
+            CDesignerBuffer.ViewExportOptions.Clear(new[] { idReport });
             if (useMutex) viewExportOptionsMutex.ReleaseMutex();
         }
 

@@ -57,7 +57,7 @@ namespace eXPorter2Logic.scorecards
 		}
 
 		bool HasEPRuntimeVariables(int idReport) {
-			List<LPVariable> variables = LPVariableManager.GetEPVariables(idReport);
+			List<eXPorter2Logic.lp.LPVariable> variables = LPVariableManager.GetEPVariables(idReport);
 			return variables != null && variables.Count > 0;
 		}
 
@@ -219,7 +219,7 @@ namespace eXPorter2Logic.scorecards
 					ProperAggrFreq = (int)epAggrFreq,
 					BaseKpiId = fvm.kpiOnKpiEditFVM.baseKpiId,
 					Kpi = kpi,
-					NextAggrTimeFrameStart = ScUtils.GenProperTimeFrameStart(epAggrFreq, DateTime.Now),
+					NextAggrTimeFrameStart = ScUtils.GenProperTimeFrameStart(epAggrFreq, DateTime.Now, false),
 					FamilyEPBasedKpiId = familyEPBasedKpiIdCarry,
 					FamilySimpleAF = familySimpleAFCarry
 				};
@@ -383,7 +383,7 @@ namespace eXPorter2Logic.scorecards
 				new KpiOnKpi() {
 					BaseKpi = baseKpi,
 					Kpi = kpi,
-					NextAggrTimeFrameStart = ScUtils.GenProperTimeFrameStart(epAggrFreq, DateTime.Now),
+					NextAggrTimeFrameStart = ScUtils.GenProperTimeFrameStart(epAggrFreq, DateTime.Now, false),
 					ProperAggrFreq = (int)epAggrFreq,
 					FamilySimpleAF = (int)simpleKpiAF
 				};
@@ -400,7 +400,7 @@ namespace eXPorter2Logic.scorecards
 						new KpiOnKpi() {
 							BaseKpi = baseKpi,
 							Kpi = kpi,
-							NextAggrTimeFrameStart = ScUtils.GenProperTimeFrameStart(epAggrFreq, DateTime.Now),
+							NextAggrTimeFrameStart = ScUtils.GenProperTimeFrameStart(epAggrFreq, DateTime.Now, false),
 							ProperAggrFreq = (int)epAggrFreq,
 							FamilySimpleAF = (int)simpleKpiAF
 						};

@@ -414,7 +414,7 @@ namespace eXPorter2Logic.sql
 
         private XmlDocument PrintFormula(string cfName, SqlSubstConf sqlSubstConf)
         {
-            return eXPorter2Logic.CFormulaManager.GetFormula(cfName).sqlFormula(sqlSubstConf);
+            return eXPorter2Logic.sql.CFormulaManager.GetFormula(cfName).sqlFormula(sqlSubstConf);
         }
 
         /// <summary>
@@ -833,7 +833,7 @@ namespace eXPorter2Logic.sql
                 reportSql.ClearOrderBy();
                 // The SQL is XML-encoded so it can sit inside the encoded fragment like the other
                 // operators.
-                query = eXPorter2Utils.Utils.XmlEncode(reportSql.GetSqlQuery(sqlSubstConf));
+                query = eXPorter2Utils.Utils.XmlEncode(reportSql.GetSqlQuery(sqlSubstConf, null, null));
             }
 
             // The sub-report is wrapped as derived table tblInner, and only columnDesc is selected

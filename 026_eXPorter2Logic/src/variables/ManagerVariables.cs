@@ -4,6 +4,8 @@ using System.Linq;
 using eXPorter2Common;
 using eXPorter2DataAccess;
 using eXPorter2DataSets;
+using ds1TableAdapters = eXPorter2DataSets.ds1TableAdapters;
+using dsViewReportTableAdapters = eXPorter2DataSets.dsViewReportTableAdapters;
 using System.Threading;
 
 namespace eXPorter2Logic.variables
@@ -469,7 +471,7 @@ namespace eXPorter2Logic.variables
             runVarMutex.WaitOne();
             try
             {
-                CDesignerBuffer.RunVars.Clear(idVarRuntime);
+                CDesignerBuffer.RunVars.Clear(new[] { idVarRuntime });
             }
             finally
             {
@@ -483,7 +485,7 @@ namespace eXPorter2Logic.variables
             preVarMutex.WaitOne();
             try
             {
-                CDesignerBuffer.PreVars.Clear(idVarPredefined);
+                CDesignerBuffer.PreVars.Clear(new[] { idVarPredefined });
             }
             finally
             {
@@ -682,7 +684,7 @@ namespace eXPorter2Logic.variables
             try
             {
                 string index = VariableSequenceIndex(dictName, epName);
-                CDesignerBuffer.VarSequence.Clear(index);
+                CDesignerBuffer.VarSequence.Clear(new[] { index });
             }
             finally
             {
