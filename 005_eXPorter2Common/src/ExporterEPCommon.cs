@@ -524,12 +524,12 @@ namespace eXPorter2Common {
 	public enum EAddDashTypeResult {OK, NameTaken}
 	public enum EAddEPTypeResult {OK, NameTaken}
 	public enum EAddLPTypeResult {OK, NameTaken}
-	public enum EAddRelationResult {duplicate, typeConflict, ok}
-	public enum EAddUserGroupResult {OK, NameTaken, success = OK, unexpectedFail}
+	public enum EAddRelationResult {duplicate, typeConflict, ok, CONFLICTING_COLUMN_TYPES = typeConflict, EXISTS = duplicate, SUCCEED = ok}
+	public enum EAddUserGroupResult {OK, NameTaken, success = OK, unexpectedFail, UsergroupnameTaken = NameTaken}
 	/// <summary>
 	/// Keyword and PureAdmin are failure results alongside UsernameTaken. Only OK means success.
 	/// </summary>
-	public enum EAddUserResult {OK, UsernameTaken, Keyword, PureAdmin}
+	public enum EAddUserResult {OK, UsernameTaken, Keyword, PureAdmin, Success = OK, UserNameIsKeyword = Keyword, AdminNeedsSpecialUserType = PureAdmin}
 	public enum EAggrFun {avg, count, max, min, sum, Avg = avg, Count = count, Max = max, Min = min, Sum = sum}
 	public enum EArrowType {standard, triangle}
 	/// <summary>
@@ -545,7 +545,7 @@ namespace eXPorter2Common {
 	public enum ECmd {create, basedOn, update, Create = create, NEW = create, New = create, AddNew = create, Add = create, CreateDictionary = create, createDict = create, cmdNew = create, None = create, build = create, Unknown = create, Export = create, Dict = create, BASED = basedOn, based = basedOn, Clone = basedOn, Copy = basedOn, UPDATE = update, Update = update}
 	public enum EColumnFunction {groupBy, min, max, average, count, sum, NONE = groupBy}
 	public enum EColumnType {number, date, text, longtext, other, others = other, dateTime = date, STRING = text, NUMBER = number, DATE = date, NUMBER_COLOR = other+1, NUMBER_COLOR_CUSTOM = other+2, Number = number, Num = number, Numeric = number, Date = date, DateTime = date, Text = text, TEXT = text, AlphaNumeric = text, NTEXT = longtext, AutoNumber = longtext, OTHER = other, ETdatetime = date, dtDateTime = date, eCTDate = date, eCTNumber = number, floatNumber = number, columnNormal = number, FACT = number, DIMENSION = text, TypeAlpha = text, varchar = text, ctText = text, ctMemo = longtext, ntext = longtext, HTMLString = longtext, SimpleString = longtext, boolean = other, binary = other, ctBoolean = other, datetime = 5}
-	public enum EContinuation {and, or}
+	public enum EContinuation {and, or, AND = and, OR = or}
 	public enum EConvertType {rangeToImage, chartToImage, fileToHtml, rangeToHtml, sheetToHtml, CT_Thumb = rangeToImage, CT_Full = chartToImage, ChartToImage = chartToImage, ConvertChart = chartToImage, EXCEL_TO_IMAGE_CHART = chartToImage, RangeToImage = rangeToImage, ConvertRangeToImage = rangeToImage, EXCEL_TO_GIF_RANGE = rangeToImage, FileToHtml = fileToHtml, ConvertWorkbook = fileToHtml, EXCEL_TO_HTML_WORKBOOK = fileToHtml, RangeToHtml = rangeToHtml, ConvertRange = rangeToHtml, EXCEL_TO_IMAGE_RANGE = rangeToHtml, SheetToHtml = sheetToHtml, ConvertSheet = sheetToHtml, EXCEL_TO_HTML_SHEET = sheetToHtml}
 	public enum ECopyType {copy, move, copyAndRename, moveAndRename}
 	public enum ECriteriaType {beginsWith, contains, doesNotBeginWith, doesNotContain, doesNotEndWith, doesNotEqual, endsWith, equals, inList, isGreaterThanOrEqualTo, isGreaterThan, isLessThanOrEqualTo, isLessThan, notInList, range, Equals = equals, DoesNotEqual = doesNotEqual, GreaterThan = isGreaterThan, LessThan = isLessThan, LessThanOrEqualTo = isLessThanOrEqualTo, GreaterThanOrEqualTo = isGreaterThanOrEqualTo, StartsWith = beginsWith, DoesNotStartWith = doesNotBeginWith, EndsWith = endsWith, DoesNotEndWith = doesNotEndWith, Contains = contains, DoesNotContain = doesNotContain, IS_EQUAL_TO = equals, IS_NOT_EQUAL_TO = doesNotEqual, IS_GREATER_THAN = isGreaterThan, IS_LESS_THAN = isLessThan, IS_GREATER_OR_EQUAL_THAN = isGreaterThanOrEqualTo, IS_LESS_OR_EQUAL_THAN = isLessThanOrEqualTo, BEGINS_WITH = beginsWith, NOT_BEGINS_WITH = doesNotBeginWith, ENDS_WITH = endsWith, NOT_ENDS_WITH = doesNotEndWith, CONTAINS = contains, NOT_CONTAINS = doesNotContain, Like = equals, NotEqual = doesNotEqual, Bigger = isGreaterThan, Smaller = isLessThan, EqualOrSmaller = isLessThanOrEqualTo, EqualOrBigger = isGreaterThanOrEqualTo, LikeBegins = beginsWith, NotLikeBegins = doesNotBeginWith, LikeEnds = endsWith, NotLikeEnds = doesNotEndWith, LikeContains = contains, NotLikeContains = doesNotContain, SameAs = equals, NotSameAs = doesNotEqual, BeginningWith = beginsWith, NotBeginningWith = doesNotBeginWith, EndingWith = endsWith, NotEndingWith = doesNotEndWith, Containing = contains, NotContaining = doesNotContain, EQUAL_TO = equals, NOT_EQUAL_TO = doesNotEqual, GREATER = isGreaterThan, LESS = isLessThan, LESS_EQUAL = isLessThanOrEqualTo, GREATER_EQUAL = isGreaterThanOrEqualTo, BEGIN_WITH = beginsWith, NOT_BEGIN_WITH = doesNotBeginWith, END_WITH = endsWith, NOT_END_WITH = doesNotEndWith, CONT_WITH = contains, NOT_CONT_WITH = doesNotContain, BETWEEN = range, INTERVAL = range, CONTAINEDIN = inList, NOTCONTAINEDIN = notInList, IN = inList, NOTIN = notInList, IsInList = inList, IsNotInList = notInList, ListEq = inList, LIST = inList, LIST_PROMPT = notInList, Distinct = doesNotEqual, Equal = equals, Eq = equals, EqualsTo = equals, NotEq = doesNotEqual, NotEqualsTo = doesNotEqual, GreaterEqualThan = isGreaterThanOrEqualTo, GreaterOrEqualsTo = isGreaterThanOrEqualTo, GreaterThanEq = isGreaterThanOrEqualTo, LessEqualThan = isLessThanOrEqualTo, LessOrEqualsTo = isLessThanOrEqualTo, LessThanEq = isLessThanOrEqualTo, NotLike = doesNotEqual, IsTrue = 15, IsFalse = 16, IsNotTrue = 17, IsNotFalse = 18, IsTrueInFCSP = 19, IsFalseInFCSP = 20}
@@ -554,7 +554,7 @@ namespace eXPorter2Common {
 	/// </summary>
 	public enum ECsvEscapeType {on, nonEmptyOnly, off, DontEscape = off, DontUsePairs = on}
 	public enum EDashDetailsMode {create, createBasedOn, edit}
-	public enum EDashboardImportAction {create, replace}
+	public enum EDashboardImportAction {create, replace, Create = create, copy = create, update = replace}
 	public enum EDataType {text, number, date, STRING = text, NUMBER = number, DATE = date}
 	/// <summary>
 	/// Deactivated is a separate outcome from OK and Error.
@@ -591,7 +591,7 @@ namespace eXPorter2Common {
 	/// no member.
 	/// </summary>
 	public enum ELPLineProcessType {OpenText = 1, OpenExcel, Rename, CopyRename, MoveRename, Copy, Move, Mail, Zip, Xsl, SMS, Convert, OpenHtml, Pdf, PrintExcel, UploadFtpFile, DownloadFtpFile, Csv, SapImport}
-	public enum ELPLineType {OpenEP, Macro, SystemProcess, ProcessControl}
+	public enum ELPLineType {OpenEP, Macro, SystemProcess, ProcessControl, RunMacro = Macro}
 	/// <summary>
 	/// success is 0 and is the default.
 	/// </summary>
@@ -661,14 +661,14 @@ namespace eXPorter2Common {
 	public enum EUpdateEPTypeResult {OK, NameTaken}
 	public enum EUpdateLPTypeResult {OK, NameTaken}
 	public enum EUpdateUserGroupResult {OK, NameTaken, success = OK, unexpectedFail}
-	public enum EUserProcessImportAction {create, replace, useExisting}
+	public enum EUserProcessImportAction {create, replace, useExisting, Create = create, Replace = replace, UseExisting = useExisting, update = replace, nothing = useExisting}
 	public enum EUserRole {UserProcess, Dashboard, Designer, Administrator, Drilldown, Scorecard, admin = Administrator, configurator = Administrator, designer = Designer, Expert = Designer, useRole = UserProcess, User = UserProcess, dashboardDesigner = Dashboard, drilldownDesigner = Drilldown, imsuser = Drilldown, kpiDesigner = Scorecard, ChangeRoleScorecards = Scorecard}
 	/// <summary>
 	/// Names are serialized, as for EEPResultType. Renaming basic, medium or advanced breaks stored
 	/// data.
 	/// </summary>
 	[System.Runtime.Serialization.DataContractAttribute]
-	public enum EUserType {[System.Runtime.Serialization.EnumMember]basic, [System.Runtime.Serialization.EnumMember]medium, [System.Runtime.Serialization.EnumMember]advanced}
+	public enum EUserType {[System.Runtime.Serialization.EnumMember]basic, [System.Runtime.Serialization.EnumMember]medium, [System.Runtime.Serialization.EnumMember]advanced, PowerUser = advanced, User = basic}
 	public enum EValidateDataPathResult {ok, wrongPath, localPathNotAllowed, wrongFormat}
 	public enum EValidateDictNameResult {OK, keyword, taken}
 	public enum EVarImportAction {create, replace, useExisting, Create = create, Replace = replace, update = replace, UseExisting = useExisting, nothing = useExisting, Ignore = useExisting}
