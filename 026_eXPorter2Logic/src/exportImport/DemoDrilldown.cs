@@ -4,6 +4,7 @@ using eXPorter2DataAccess;
 using eXPorter2DataRepo;
 using eXPorter2DataRepo.models;
 using eXPorter2DataSets;
+using ds1TableAdapters = eXPorter2DataSets.ds1TableAdapters;
 using eXPorter2Utils;
 using eXPorter2Worker.reportExport;
 using System;

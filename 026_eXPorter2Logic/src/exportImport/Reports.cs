@@ -15,7 +15,7 @@ namespace eXPorter2Logic.exportImport
     public enum EAMPM
     {
         pm,
-        am
+        am, AM = am, PM = pm
     }
 
     public interface IXEPReportTable

@@ -185,7 +185,7 @@ namespace eXPorter2Logic.exportImport
 
                 var licenseManager = new LicenseManager();
 
-                // The license check runs before anything is written. Any result other than Found,
+                // The license check runs before anything is written. Any result other than none (no role over its limit),
                 // including null, becomes this user's error and the user is skipped.
                 LicenseManager.ELicenseRole? e_dwn_lic = licenseManager.CanAddUser(
                     userImportItem.xusUserImport.isDesigner, 
@@ -199,7 +199,7 @@ namespace eXPorter2Logic.exportImport
                     userImportItem.xusUserImport.isProDesigner, 
                     userImportItem.xusUserImport.isProUser);
                 
-                if (e_dwn_lic == null || e_dwn_lic != LicenseManager.ELicenseRole.Found)
+                if (e_dwn_lic == null || e_dwn_lic != LicenseManager.ELicenseRole.none)
                 {
                     string dwn_lic_msg = LicenseManager.GetLicenseErrorMessage(e_dwn_lic, false);
                     MyError dwn_error = new MyError(dwn_lic_msg);

@@ -366,7 +366,7 @@ namespace eXPorter2Logic.exportImport {
 										int lpLineType = lpLineRow.LPLineType;
 										// Only lines of the line type carry a report parameter.
 										// Other line types add no report.
-										if(lpLineType == (int)eLPLineType.line) {
+										if(lpLineType == (int)ELPLineType.OpenEP) {
 											ds1.LPLineParamEPRow lpLineParamEPRow = CManagerLP.GetLPLineParamEP(lpLineRow.IDLPLine);
 											int idReport = lpLineParamEPRow.IDReport;
 											if(!idReports.Contains(idReport)) {

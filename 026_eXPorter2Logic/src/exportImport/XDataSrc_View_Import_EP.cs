@@ -5,6 +5,8 @@ using System.Xml;
 using eXPorter2Common.exportImport;
 using eXPorter2Common;
 using eXPorter2DataSets;
+using ds1TableAdapters = eXPorter2DataSets.ds1TableAdapters;
+using dsViewReportTableAdapters = eXPorter2DataSets.dsViewReportTableAdapters;
 using eXPorter2DataRepo;
 using eXPorter2DataAccess;
 using eXPorter2Logic.variables;
