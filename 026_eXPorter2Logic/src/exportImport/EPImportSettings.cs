@@ -77,7 +77,7 @@ namespace eXPorter2Logic.exportImport
             }
         }
 
-        public List<EPImportItem> GetSelectedItems(EPImportItem.ESel? selectionState)
+        public List<EPImportItem> GetSelectedItems(EPImportItem.ESel? selectionState = null)
         {
             // A null state selects every item that is not none; the result is sorted by the new
             // name.

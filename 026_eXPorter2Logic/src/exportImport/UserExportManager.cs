@@ -60,6 +60,11 @@ namespace eXPorter2Logic.exportImport
             AddFrom(userExportSettings, xdaDash.owner, xdaDash.xUserAccessRights, xdaDash.xUserGroupAccessRights);
         }
 
+        public static void AddFrom(UserExportSettings userExportSettings, XEPEP xep)
+        {
+            AddFrom(userExportSettings, xep.owner, xep.xUserAccessRights, xep.xUserGroupAccessRights);
+        }
+
         public static void AddFrom(UserExportSettings userExportSettings, XLPLP xlpLP)
         {
             AddFrom(userExportSettings, xlpLP.owner, xlpLP.xUserAccessRights, xlpLP.xUserGroupAccessRights);
