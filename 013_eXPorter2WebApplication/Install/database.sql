@@ -298,6 +298,16 @@ CREATE TABLE [dbo].[EPAccess] (
 	CONSTRAINT [PK_EPAccess] PRIMARY KEY CLUSTERED ([EPIDReport])
 )
 GO
+CREATE TABLE [dbo].[EPCSV] (
+	[EPIDReport] Int NOT NULL,
+	[DestFolder] NText NOT NULL,
+	[Filename] NText NOT NULL,
+	[IncludeHeaders] Bit NOT NULL DEFAULT (0),
+	[ColumnDelimiter] NVarChar(50) NOT NULL,
+	[OutputFileCopyFormula] NText NULL,
+	CONSTRAINT [PK_EPCSV] PRIMARY KEY CLUSTERED ([EPIDReport])
+)
+GO
 CREATE TABLE [dbo].[EPExcel] (
 	[EPIDReport] Int NOT NULL,
 	[DestFolder] NText NOT NULL,
@@ -310,6 +320,9 @@ CREATE TABLE [dbo].[EPExcel] (
 	[NumOfRecords] Int NOT NULL,
 	[AllowMacros] Bit NOT NULL DEFAULT (0),
 	[UseStyles] Bit NOT NULL DEFAULT (0),
+	[ClearFormatting] bit NULL,
+	[NoDataUpdating] bit NULL,
+	[OutputFileCopyFormula] nvarchar(256) NULL,
 	CONSTRAINT [PK_EPExcel] PRIMARY KEY CLUSTERED ([EPIDReport])
 )
 GO
@@ -411,6 +424,49 @@ CREATE TABLE [dbo].[KpiHistory] (
 	[UserName] NVarChar(50) NOT NULL,
 	[ColumnFittingOn] Bit NOT NULL DEFAULT (0),
 	CONSTRAINT [PK_KpiHistory] PRIMARY KEY CLUSTERED ([KpiHistoryId])
+)
+GO
+CREATE TABLE [dbo].[KpiHistoryColumn] (
+	[KpiHistoryColumnId] Int IDENTITY(1,1) NOT NULL,
+	[UserName] NVarChar(50) NOT NULL,
+	[ColumnType] Int NOT NULL,
+	[Sequence] Int NOT NULL,
+	[IsHidden] Bit NOT NULL DEFAULT (0),
+	[Width] Int NOT NULL,
+	CONSTRAINT [PK_KpiHistoryColumn] PRIMARY KEY CLUSTERED ([KpiHistoryColumnId])
+)
+GO
+CREATE TABLE [dbo].[KpiLPDailyDef] (
+	[KpiLPDailyDefId] Int IDENTITY(1,1) NOT NULL,
+	[LPName] NVarChar(200) NOT NULL,
+	[Hour24] Int NOT NULL,
+	[Minute] Int NOT NULL,
+	[Monday] Bit NOT NULL DEFAULT (0),
+	[Tuesday] Bit NOT NULL DEFAULT (0),
+	[Wednesday] Bit NOT NULL DEFAULT (0),
+	[Thursday] Bit NOT NULL DEFAULT (0),
+	[Friday] Bit NOT NULL DEFAULT (0),
+	[Saturday] Bit NOT NULL DEFAULT (0),
+	[Sunday] Bit NOT NULL DEFAULT (0),
+	CONSTRAINT [PK_KpiLPDailyDef] PRIMARY KEY CLUSTERED ([KpiLPDailyDefId])
+)
+GO
+CREATE TABLE [dbo].[KpiLPMonthlyDef] (
+	[KpiLPMonthlyDefId] Int IDENTITY(1,1) NOT NULL,
+	[LPName] NVarChar(200) NOT NULL,
+	[Hour24] Int NOT NULL,
+	[Minute] Int NOT NULL,
+	[DayOfMonth] Int NOT NULL,
+	CONSTRAINT [PK_KpiLPMonthlyDef] PRIMARY KEY CLUSTERED ([KpiLPMonthlyDefId])
+)
+GO
+CREATE TABLE [dbo].[KpiLPWeeklyDef] (
+	[KpiLPWeeklyDefId] Int IDENTITY(1,1) NOT NULL,
+	[LPName] NVarChar(200) NOT NULL,
+	[Hour24] Int NOT NULL,
+	[Minute] Int NOT NULL,
+	[DayOfWeek] Int NOT NULL,
+	CONSTRAINT [PK_KpiLPWeeklyDef] PRIMARY KEY CLUSTERED ([KpiLPWeeklyDefId])
 )
 GO
 CREATE TABLE [dbo].[KpiOnEP] (
@@ -601,6 +657,48 @@ CREATE TABLE [dbo].[OwnershipDashboard] (
 	CONSTRAINT [PK_OwnershipDashboard] PRIMARY KEY CLUSTERED ([DashboardName])
 )
 GO
+CREATE TABLE [dbo].[OwnershipDict] (
+	[DictName] NVarChar(256) NOT NULL,
+	[UserName] NVarChar(50) NOT NULL,
+	CONSTRAINT [PK_OwnershipDict] PRIMARY KEY CLUSTERED ([DictName])
+)
+GO
+CREATE TABLE [dbo].[OwnershipEP] (
+	[EPIDReport] Int NOT NULL,
+	[UserName] NVarChar(50) NOT NULL,
+	[IDReport] int NULL,
+	CONSTRAINT [PK_OwnershipEP] PRIMARY KEY CLUSTERED ([EPIDReport])
+)
+GO
+CREATE TABLE [dbo].[OwnershipLP] (
+	[LPName] NVarChar(200) NOT NULL,
+	[UserName] NVarChar(50) NOT NULL,
+	CONSTRAINT [PK_OwnershipLP] PRIMARY KEY CLUSTERED ([LPName])
+)
+GO
+CREATE TABLE [dbo].[Process] (
+	[IDProcess] Int IDENTITY(1,1) NOT NULL,
+	[SystemProcId] Int NULL,
+	[Name] NVarChar(200) NOT NULL,
+	[ProgramName] NVarChar(500) NOT NULL,
+	[ClassName] NVarChar(200) NULL,
+	[FuncName] NVarChar(200) NULL,
+	[IsDLL] Bit NOT NULL DEFAULT (0),
+	[CreatorName] NVarChar(50) NULL,
+	[CreatesLink] Bit NOT NULL DEFAULT (0),
+	CONSTRAINT [PK_Process] PRIMARY KEY CLUSTERED ([IDProcess])
+)
+GO
+CREATE TABLE [dbo].[ProcessParam] (
+	[IDProcess] Int NOT NULL,
+	[Sequence] SmallInt NOT NULL,
+	[Name] NVarChar(200) NOT NULL,
+	[Required] Bit NOT NULL DEFAULT (0),
+	[DefaultValue] NVarChar(MAX) NULL,
+	[ExtFilter] NVarChar(500) NULL,
+	CONSTRAINT [PK_ProcessParam] PRIMARY KEY CLUSTERED ([IDProcess], [Sequence])
+)
+GO
 CREATE TABLE [dbo].[Report] (
 	[IDReport] Int IDENTITY(1,1) NOT NULL,
 	[DictName] NVarChar(256) NOT NULL,
@@ -691,6 +789,18 @@ CREATE TABLE [dbo].[ReportTable] (
 GO
 CREATE TABLE [dbo].[SMSAddress] (
 	[Address] NText NOT NULL
+)
+GO
+CREATE TABLE [dbo].[SMSViaEmailSettings] (
+	[AddressFrom] NText NOT NULL,
+	[AddressTo] NText NOT NULL,
+	[Password] NText NULL,
+	[SmtpAddress] NText NOT NULL,
+	[SmtpUsername] NText NULL,
+	[SmtpPassword] NText NULL,
+	[Port] Int NOT NULL,
+	[SSL] Bit NOT NULL DEFAULT (0),
+	[AddressSuffix] nvarchar(256) NULL
 )
 GO
 CREATE TABLE [dbo].[Schedule] (
@@ -859,6 +969,42 @@ CREATE TABLE [dbo].[User] (
 	CONSTRAINT [PK_User] PRIMARY KEY CLUSTERED ([UserName])
 )
 GO
+CREATE TABLE [dbo].[UserDash] (
+	[UserName] NVarChar(50) NOT NULL,
+	[DashboardName] NVarChar(200) NOT NULL,
+	[DateAssigned] SmallDateTime NOT NULL,
+	CONSTRAINT [PK_UserDash] PRIMARY KEY CLUSTERED ([UserName], [DashboardName])
+)
+GO
+CREATE TABLE [dbo].[UserDefDict] (
+	[UserName] NVarChar(50) NOT NULL,
+	[DictName] NVarChar(256) NOT NULL,
+	CONSTRAINT [PK_UserDefDict] PRIMARY KEY CLUSTERED ([UserName])
+)
+GO
+CREATE TABLE [dbo].[UserDict] (
+	[UserName] NVarChar(50) NOT NULL,
+	[DictName] NVarChar(256) NOT NULL,
+	[DateAssigned] SmallDateTime NOT NULL,
+	CONSTRAINT [PK_UserDict] PRIMARY KEY CLUSTERED ([UserName], [DictName])
+)
+GO
+CREATE TABLE [dbo].[UserDrilldown] (
+	[IDUserDrilldown] Int IDENTITY(1,1) NOT NULL,
+	[UserName] NVarChar(50) NOT NULL,
+	[IDDrilldown] Int NOT NULL,
+	[DateAssigned] SmallDateTime NOT NULL,
+	CONSTRAINT [PK_UserDrilldown] PRIMARY KEY CLUSTERED ([IDUserDrilldown])
+)
+GO
+CREATE TABLE [dbo].[UserDrilldownSet] (
+	[IDUserDrilldownSet] Int IDENTITY(1,1) NOT NULL,
+	[UserName] NVarChar(50) NOT NULL,
+	[IDDrilldownSet] Int NOT NULL,
+	[DateAssigned] SmallDateTime NOT NULL,
+	CONSTRAINT [PK_UserDrilldownSet] PRIMARY KEY CLUSTERED ([IDUserDrilldownSet])
+)
+GO
 CREATE TABLE [dbo].[UserEP] (
 	[UserName] NVarChar(50) NOT NULL,
 	[EPIDReport] Int NOT NULL,
@@ -901,6 +1047,12 @@ CREATE TABLE [dbo].[UserReportPreferences] (
 	[skip] Bit NOT NULL DEFAULT (0),
 	[copy] Bit NOT NULL DEFAULT (0),
 	CONSTRAINT [PK_UserReportPreferences] PRIMARY KEY CLUSTERED ([UserName], [IDReport])
+)
+GO
+CREATE TABLE [dbo].[UserRole] (
+	[RoleName] NVarChar(50) NOT NULL,
+	[IsDefault] Bit NOT NULL DEFAULT (0),
+	CONSTRAINT [PK_UserRole] PRIMARY KEY CLUSTERED ([RoleName])
 )
 GO
 CREATE TABLE [dbo].[UserScorecard] (
@@ -976,6 +1128,19 @@ CREATE TABLE [dbo].[UsergroupScorecard] (
 	CONSTRAINT [PK_UsergroupScorecard] PRIMARY KEY CLUSTERED ([IDUsergroupScorecard])
 )
 GO
+CREATE TABLE [dbo].[VarPredefined] (
+	[IDVarPredefined] Int IDENTITY(1,1) NOT NULL,
+	[Name] NVarChar(50) NOT NULL,
+	[ColumnType] TinyInt NOT NULL,
+	[SystemVariable] Bit NOT NULL DEFAULT (0),
+	[VarValue] NVarChar(3500) NULL,
+	[Description] NText NULL,
+	[CreatorName] NVarChar(50) NOT NULL,
+	[DateCreated] SmallDateTime NOT NULL,
+	[OwnerName] NVarChar(50) NOT NULL,
+	CONSTRAINT [PK_VarPredefined] PRIMARY KEY CLUSTERED ([IDVarPredefined])
+)
+GO
 CREATE TABLE [dbo].[VarRuntime] (
 	[IDVarRuntime] Int IDENTITY(1,1) NOT NULL,
 	[Name] NVarChar(50) NOT NULL,
@@ -990,6 +1155,13 @@ CREATE TABLE [dbo].[VarRuntime] (
 	CONSTRAINT [PK_VarRuntime] PRIMARY KEY CLUSTERED ([IDVarRuntime])
 )
 GO
+CREATE TABLE [dbo].[VariableSequence] (
+	[IDReport] Int NOT NULL,
+	[IDVarRuntime] Int NOT NULL,
+	[Sequence] Int NOT NULL,
+	CONSTRAINT [PK_VariableSequence] PRIMARY KEY CLUSTERED ([IDReport], [IDVarRuntime])
+)
+GO
 CREATE TABLE [dbo].[View] (
 	[IDReport] Int NOT NULL,
 	[ViewName] NVarChar(200) NOT NULL,
@@ -1000,100 +1172,5 @@ GO
 CREATE TABLE [dbo].[eXPorterDBVersion] (
 	[Version] VarChar(50) NOT NULL,
 	[FirstVersion] VarChar(50) NULL
-)
-GO
-CREATE TABLE [dbo].[Process] (
-	[IDProcess] int IDENTITY(1,1) NOT NULL,
-	[SystemProcId] int NULL,
-	[Name] nvarchar(256) NULL,
-	[ProgramName] nvarchar(256) NULL,
-	[ClassName] nvarchar(256) NULL,
-	[FuncName] nvarchar(256) NULL,
-	[IsDLL] bit NULL,
-	[CreatorName] nvarchar(256) NULL,
-	[CreatesLink] bit NULL,
-	CONSTRAINT [PK_Process] PRIMARY KEY CLUSTERED ([IDProcess])
-)
-GO
-CREATE TABLE [dbo].[ProcessParam] (
-	[IDProcess] int NOT NULL,
-	[Sequence] smallint NOT NULL,
-	[Name] nvarchar(256) NULL,
-	[Required] bit NULL,
-	[DefaultValue] nvarchar(256) NULL,
-	[ExtFilter] nvarchar(256) NULL,
-	CONSTRAINT [PK_ProcessParam] PRIMARY KEY CLUSTERED ([IDProcess], [Sequence])
-)
-GO
-CREATE TABLE [dbo].[VarPredefined] (
-	[IDVarPredefined] int IDENTITY(1,1) NOT NULL,
-	[Name] nvarchar(256) NULL,
-	[ColumnType] tinyint NULL,
-	[SystemVariable] bit NULL,
-	[VarValue] nvarchar(256) NULL,
-	[Description] nvarchar(256) NULL,
-	[CreatorName] nvarchar(256) NULL,
-	[DateCreated] datetime NULL,
-	[OwnerName] nvarchar(256) NULL,
-	CONSTRAINT [PK_VarPredefined] PRIMARY KEY CLUSTERED ([IDVarPredefined])
-)
-GO
-CREATE TABLE [dbo].[EPCSV] (
-	[EPIDReport] nvarchar(256) NULL
-)
-GO
-CREATE TABLE [dbo].[UserDefDict] (
-	[UserName] nvarchar(256) NOT NULL,
-	[DictName] nvarchar(256) NULL,
-	CONSTRAINT [PK_UserDefDict] PRIMARY KEY CLUSTERED ([UserName])
-)
-GO
-CREATE TABLE [dbo].[VariableSequence] (
-	[IDReport] int NOT NULL,
-	[IDVarRuntime] int NOT NULL,
-	[Sequence] int NULL,
-	CONSTRAINT [PK_VariableSequence] PRIMARY KEY CLUSTERED ([IDReport], [IDVarRuntime])
-)
-GO
-CREATE TABLE [dbo].[OwnershipDict] (
-	[DictName] nvarchar(256) NOT NULL,
-	[UserName] nvarchar(256) NULL,
-	CONSTRAINT [PK_OwnershipDict] PRIMARY KEY CLUSTERED ([DictName])
-)
-GO
-CREATE TABLE [dbo].[OwnershipEP] (
-	[IDReport] int NOT NULL,
-	[UserName] nvarchar(256) NULL,
-	CONSTRAINT [PK_OwnershipEP] PRIMARY KEY CLUSTERED ([IDReport])
-)
-GO
-CREATE TABLE [dbo].[OwnershipLP] (
-	[LPName] nvarchar(256) NOT NULL,
-	[UserName] nvarchar(256) NULL,
-	CONSTRAINT [PK_OwnershipLP] PRIMARY KEY CLUSTERED ([LPName])
-)
-GO
-CREATE TABLE [dbo].[SMSViaEmailSettings] (
-	[AddressFrom] nvarchar(256) NULL,
-	[SmtpAddress] nvarchar(256) NULL,
-	[SmtpUsername] nvarchar(256) NULL,
-	[SmtpPassword] nvarchar(256) NULL,
-	[Port] int NULL,
-	[SSL] bit NULL,
-	[AddressSuffix] nvarchar(256) NULL
-)
-GO
-CREATE TABLE [dbo].[UserDash] (
-	[UserName] nvarchar(256) NOT NULL,
-	[DashboardName] nvarchar(256) NOT NULL,
-	[DateAssigned] datetime NULL,
-	CONSTRAINT [PK_UserDash] PRIMARY KEY CLUSTERED ([UserName], [DashboardName])
-)
-GO
-CREATE TABLE [dbo].[UserDict] (
-	[UserName] nvarchar(256) NOT NULL,
-	[DictName] nvarchar(256) NOT NULL,
-	[DateAssigned] datetime NULL,
-	CONSTRAINT [PK_UserDict] PRIMARY KEY CLUSTERED ([UserName], [DictName])
 )
 GO

@@ -2260,6 +2260,8 @@ namespace eXPorter2DataSets {
                 this.columnIDProcess.AutoIncrementSeed = -1;
                 this.columnIDProcess.AutoIncrementStep = -1;
                 this.columnIDProcess.AllowDBNull = false;
+                this.columnIsDLL.AllowDBNull = false;
+                this.columnCreatesLink.AllowDBNull = false;
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2443,6 +2445,7 @@ namespace eXPorter2DataSets {
                                 this.columnSequence}, true));
                 this.columnIDProcess.AllowDBNull = false;
                 this.columnSequence.AllowDBNull = false;
+                this.columnRequired.AllowDBNull = false;
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -6159,6 +6162,9 @@ namespace eXPorter2DataSets {
                 this.columnIDVarPredefined.AutoIncrementSeed = -1;
                 this.columnIDVarPredefined.AutoIncrementStep = -1;
                 this.columnIDVarPredefined.AllowDBNull = false;
+                this.columnColumnType.AllowDBNull = false;
+                this.columnSystemVariable.AllowDBNull = false;
+                this.columnDateCreated.AllowDBNull = false;
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -7381,6 +7387,16 @@ namespace eXPorter2DataSets {
             
             private global::System.Data.DataColumn columnEPIDReport;
             
+            private global::System.Data.DataColumn columnDestFolder;
+            
+            private global::System.Data.DataColumn columnFilename;
+            
+            private global::System.Data.DataColumn columnIncludeHeaders;
+            
+            private global::System.Data.DataColumn columnColumnDelimiter;
+            
+            private global::System.Data.DataColumn columnOutputFileCopyFormula;
+            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public EPCSVDataTable() {
                 this.TableName = "EPCSV";
@@ -7419,6 +7435,41 @@ namespace eXPorter2DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn DestFolderColumn {
+                get {
+                    return this.columnDestFolder;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn FilenameColumn {
+                get {
+                    return this.columnFilename;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IncludeHeadersColumn {
+                get {
+                    return this.columnIncludeHeaders;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ColumnDelimiterColumn {
+                get {
+                    return this.columnColumnDelimiter;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn OutputFileCopyFormulaColumn {
+                get {
+                    return this.columnOutputFileCopyFormula;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
                 get {
@@ -7439,6 +7490,12 @@ namespace eXPorter2DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public EPCSVRow FindByEPIDReport(int EPIDReport) {
+                return ((EPCSVRow)(this.Rows.Find(new object[] {
+                            EPIDReport})));
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 EPCSVDataTable cln = ((EPCSVDataTable)(base.Clone()));
                 cln.InitVars();
@@ -7453,12 +7510,32 @@ namespace eXPorter2DataSets {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnEPIDReport = base.Columns["EPIDReport"];
+                this.columnDestFolder = base.Columns["DestFolder"];
+                this.columnFilename = base.Columns["Filename"];
+                this.columnIncludeHeaders = base.Columns["IncludeHeaders"];
+                this.columnColumnDelimiter = base.Columns["ColumnDelimiter"];
+                this.columnOutputFileCopyFormula = base.Columns["OutputFileCopyFormula"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
-                this.columnEPIDReport = new global::System.Data.DataColumn("EPIDReport", typeof(string), null, global::System.Data.MappingType.Element);
+                this.columnEPIDReport = new global::System.Data.DataColumn("EPIDReport", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnEPIDReport);
+                this.columnDestFolder = new global::System.Data.DataColumn("DestFolder", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnDestFolder);
+                this.columnFilename = new global::System.Data.DataColumn("Filename", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnFilename);
+                this.columnIncludeHeaders = new global::System.Data.DataColumn("IncludeHeaders", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIncludeHeaders);
+                this.columnColumnDelimiter = new global::System.Data.DataColumn("ColumnDelimiter", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnColumnDelimiter);
+                this.columnOutputFileCopyFormula = new global::System.Data.DataColumn("OutputFileCopyFormula", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnOutputFileCopyFormula);
+                this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
+                                this.columnEPIDReport}, true));
+                this.columnEPIDReport.AllowDBNull = false;
+                this.columnIncludeHeaders.AllowDBNull = false;
+                this.columnEPIDReport.Unique = true;
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -7497,14 +7574,9 @@ namespace eXPorter2DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public string EPIDReport {
+            public int EPIDReport {
                 get {
-                    try {
-                        return ((string)(this[this.tableEPCSV.EPIDReportColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'EPIDReport\' in table \'EPCSV\' is DBNull.", e);
-                    }
+                    return ((int)(this[this.tableEPCSV.EPIDReportColumn]));
                 }
                 set {
                     this[this.tableEPCSV.EPIDReportColumn] = value;
@@ -7512,13 +7584,113 @@ namespace eXPorter2DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public bool IsEPIDReportNull() {
-                return this.IsNull(this.tableEPCSV.EPIDReportColumn);
+            public string DestFolder {
+                get {
+                    try {
+                        return ((string)(this[this.tableEPCSV.DestFolderColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'DestFolder\' in table \'EPCSV\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableEPCSV.DestFolderColumn] = value;
+                }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetEPIDReportNull() {
-                this[this.tableEPCSV.EPIDReportColumn] = global::System.Convert.DBNull;
+            public string Filename {
+                get {
+                    try {
+                        return ((string)(this[this.tableEPCSV.FilenameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'Filename\' in table \'EPCSV\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableEPCSV.FilenameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IncludeHeaders {
+                get {
+                    return ((bool)(this[this.tableEPCSV.IncludeHeadersColumn]));
+                }
+                set {
+                    this[this.tableEPCSV.IncludeHeadersColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string ColumnDelimiter {
+                get {
+                    try {
+                        return ((string)(this[this.tableEPCSV.ColumnDelimiterColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'ColumnDelimiter\' in table \'EPCSV\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableEPCSV.ColumnDelimiterColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string OutputFileCopyFormula {
+                get {
+                    try {
+                        return ((string)(this[this.tableEPCSV.OutputFileCopyFormulaColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'OutputFileCopyFormula\' in table \'EPCSV\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableEPCSV.OutputFileCopyFormulaColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsDestFolderNull() {
+                return this.IsNull(this.tableEPCSV.DestFolderColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetDestFolderNull() {
+                this[this.tableEPCSV.DestFolderColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsFilenameNull() {
+                return this.IsNull(this.tableEPCSV.FilenameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetFilenameNull() {
+                this[this.tableEPCSV.FilenameColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsColumnDelimiterNull() {
+                return this.IsNull(this.tableEPCSV.ColumnDelimiterColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetColumnDelimiterNull() {
+                this[this.tableEPCSV.ColumnDelimiterColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsOutputFileCopyFormulaNull() {
+                return this.IsNull(this.tableEPCSV.OutputFileCopyFormulaColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetOutputFileCopyFormulaNull() {
+                this[this.tableEPCSV.OutputFileCopyFormulaColumn] = global::System.Convert.DBNull;
             }
         }
         
@@ -7550,6 +7722,12 @@ namespace eXPorter2DataSets {
             private global::System.Data.DataColumn columnAllowMacros;
             
             private global::System.Data.DataColumn columnUseStyles;
+            
+            private global::System.Data.DataColumn columnClearFormatting;
+            
+            private global::System.Data.DataColumn columnNoDataUpdating;
+            
+            private global::System.Data.DataColumn columnOutputFileCopyFormula;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public EPExcelDataTable() {
@@ -7659,6 +7837,27 @@ namespace eXPorter2DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ClearFormattingColumn {
+                get {
+                    return this.columnClearFormatting;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn NoDataUpdatingColumn {
+                get {
+                    return this.columnNoDataUpdating;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn OutputFileCopyFormulaColumn {
+                get {
+                    return this.columnOutputFileCopyFormula;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
                 get {
@@ -7709,6 +7908,9 @@ namespace eXPorter2DataSets {
                 this.columnNumOfRecords = base.Columns["NumOfRecords"];
                 this.columnAllowMacros = base.Columns["AllowMacros"];
                 this.columnUseStyles = base.Columns["UseStyles"];
+                this.columnClearFormatting = base.Columns["ClearFormatting"];
+                this.columnNoDataUpdating = base.Columns["NoDataUpdating"];
+                this.columnOutputFileCopyFormula = base.Columns["OutputFileCopyFormula"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -7735,6 +7937,12 @@ namespace eXPorter2DataSets {
                 base.Columns.Add(this.columnAllowMacros);
                 this.columnUseStyles = new global::System.Data.DataColumn("UseStyles", typeof(bool), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnUseStyles);
+                this.columnClearFormatting = new global::System.Data.DataColumn("ClearFormatting", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnClearFormatting);
+                this.columnNoDataUpdating = new global::System.Data.DataColumn("NoDataUpdating", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnNoDataUpdating);
+                this.columnOutputFileCopyFormula = new global::System.Data.DataColumn("OutputFileCopyFormula", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnOutputFileCopyFormula);
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                                 this.columnEPIDReport}, true));
                 this.columnEPIDReport.AllowDBNull = false;
@@ -7909,6 +8117,51 @@ namespace eXPorter2DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool ClearFormatting {
+                get {
+                    try {
+                        return ((bool)(this[this.tableEPExcel.ClearFormattingColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'ClearFormatting\' in table \'EPExcel\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableEPExcel.ClearFormattingColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool NoDataUpdating {
+                get {
+                    try {
+                        return ((bool)(this[this.tableEPExcel.NoDataUpdatingColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'NoDataUpdating\' in table \'EPExcel\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableEPExcel.NoDataUpdatingColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string OutputFileCopyFormula {
+                get {
+                    try {
+                        return ((string)(this[this.tableEPExcel.OutputFileCopyFormulaColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'OutputFileCopyFormula\' in table \'EPExcel\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableEPExcel.OutputFileCopyFormulaColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsDestFolderNull() {
                 return this.IsNull(this.tableEPExcel.DestFolderColumn);
             }
@@ -7936,6 +8189,36 @@ namespace eXPorter2DataSets {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetSheetnameNull() {
                 this[this.tableEPExcel.SheetnameColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsClearFormattingNull() {
+                return this.IsNull(this.tableEPExcel.ClearFormattingColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetClearFormattingNull() {
+                this[this.tableEPExcel.ClearFormattingColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsNoDataUpdatingNull() {
+                return this.IsNull(this.tableEPExcel.NoDataUpdatingColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetNoDataUpdatingNull() {
+                this[this.tableEPExcel.NoDataUpdatingColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsOutputFileCopyFormulaNull() {
+                return this.IsNull(this.tableEPExcel.OutputFileCopyFormulaColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetOutputFileCopyFormulaNull() {
+                this[this.tableEPExcel.OutputFileCopyFormulaColumn] = global::System.Convert.DBNull;
             }
         }
         
@@ -12918,6 +13201,7 @@ namespace eXPorter2DataSets {
                                 this.columnIDVarRuntime}, true));
                 this.columnIDReport.AllowDBNull = false;
                 this.columnIDVarRuntime.AllowDBNull = false;
+                this.columnSequence.AllowDBNull = false;
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -1014,12 +1014,7 @@ namespace eXPorter2DataSets {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string DictName {
                 get {
-                    try {
-                        return ((string)(this[this.tableOwnershipDict.DictNameColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'DictName\' in table \'OwnershipDict\' is DBNull.", e);
-                    }
+                    return ((string)(this[this.tableOwnershipDict.DictNameColumn]));
                 }
                 set {
                     this[this.tableOwnershipDict.DictNameColumn] = value;
@@ -1042,16 +1037,6 @@ namespace eXPorter2DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public bool IsDictNameNull() {
-                return this.IsNull(this.tableOwnershipDict.DictNameColumn);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetDictNameNull() {
-                this[this.tableOwnershipDict.DictNameColumn] = global::System.Convert.DBNull;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsUserNameNull() {
                 return this.IsNull(this.tableOwnershipDict.UserNameColumn);
             }
@@ -1069,9 +1054,11 @@ namespace eXPorter2DataSets {
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
         public partial class OwnershipEPDataTable : global::System.Data.TypedTableBase<OwnershipEPRow> {
             
-            private global::System.Data.DataColumn columnIDReport;
+            private global::System.Data.DataColumn columnEPIDReport;
             
             private global::System.Data.DataColumn columnUserName;
+            
+            private global::System.Data.DataColumn columnIDReport;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public OwnershipEPDataTable() {
@@ -1104,9 +1091,9 @@ namespace eXPorter2DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public global::System.Data.DataColumn IDReportColumn {
+            public global::System.Data.DataColumn EPIDReportColumn {
                 get {
-                    return this.columnIDReport;
+                    return this.columnEPIDReport;
                 }
             }
             
@@ -1114,6 +1101,13 @@ namespace eXPorter2DataSets {
             public global::System.Data.DataColumn UserNameColumn {
                 get {
                     return this.columnUserName;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IDReportColumn {
+                get {
+                    return this.columnIDReport;
                 }
             }
             
@@ -1138,9 +1132,9 @@ namespace eXPorter2DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public OwnershipEPRow FindByIDReport(int IDReport) {
+            public OwnershipEPRow FindByEPIDReport(int EPIDReport) {
                 return ((OwnershipEPRow)(this.Rows.Find(new object[] {
-                            IDReport})));
+                            EPIDReport})));
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1157,20 +1151,23 @@ namespace eXPorter2DataSets {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
-                this.columnIDReport = base.Columns["IDReport"];
+                this.columnEPIDReport = base.Columns["EPIDReport"];
                 this.columnUserName = base.Columns["UserName"];
+                this.columnIDReport = base.Columns["IDReport"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
-                this.columnIDReport = new global::System.Data.DataColumn("IDReport", typeof(int), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnIDReport);
+                this.columnEPIDReport = new global::System.Data.DataColumn("EPIDReport", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnEPIDReport);
                 this.columnUserName = new global::System.Data.DataColumn("UserName", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnUserName);
+                this.columnIDReport = new global::System.Data.DataColumn("IDReport", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIDReport);
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
-                                this.columnIDReport}, true));
-                this.columnIDReport.AllowDBNull = false;
-                this.columnIDReport.Unique = true;
+                                this.columnEPIDReport}, true));
+                this.columnEPIDReport.AllowDBNull = false;
+                this.columnEPIDReport.Unique = true;
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1209,17 +1206,12 @@ namespace eXPorter2DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public int IDReport {
+            public int EPIDReport {
                 get {
-                    try {
-                        return ((int)(this[this.tableOwnershipEP.IDReportColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'IDReport\' in table \'OwnershipEP\' is DBNull.", e);
-                    }
+                    return ((int)(this[this.tableOwnershipEP.EPIDReportColumn]));
                 }
                 set {
-                    this[this.tableOwnershipEP.IDReportColumn] = value;
+                    this[this.tableOwnershipEP.EPIDReportColumn] = value;
                 }
             }
             
@@ -1239,13 +1231,18 @@ namespace eXPorter2DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public bool IsIDReportNull() {
-                return this.IsNull(this.tableOwnershipEP.IDReportColumn);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetIDReportNull() {
-                this[this.tableOwnershipEP.IDReportColumn] = global::System.Convert.DBNull;
+            public int IDReport {
+                get {
+                    try {
+                        return ((int)(this[this.tableOwnershipEP.IDReportColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'IDReport\' in table \'OwnershipEP\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableOwnershipEP.IDReportColumn] = value;
+                }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1256,6 +1253,16 @@ namespace eXPorter2DataSets {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetUserNameNull() {
                 this[this.tableOwnershipEP.UserNameColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsIDReportNull() {
+                return this.IsNull(this.tableOwnershipEP.IDReportColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetIDReportNull() {
+                this[this.tableOwnershipEP.IDReportColumn] = global::System.Convert.DBNull;
             }
         }
         
@@ -1408,12 +1415,7 @@ namespace eXPorter2DataSets {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string LPName {
                 get {
-                    try {
-                        return ((string)(this[this.tableOwnershipLP.LPNameColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'LPName\' in table \'OwnershipLP\' is DBNull.", e);
-                    }
+                    return ((string)(this[this.tableOwnershipLP.LPNameColumn]));
                 }
                 set {
                     this[this.tableOwnershipLP.LPNameColumn] = value;
@@ -1436,16 +1438,6 @@ namespace eXPorter2DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public bool IsLPNameNull() {
-                return this.IsNull(this.tableOwnershipLP.LPNameColumn);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetLPNameNull() {
-                this[this.tableOwnershipLP.LPNameColumn] = global::System.Convert.DBNull;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsUserNameNull() {
                 return this.IsNull(this.tableOwnershipLP.UserNameColumn);
             }
@@ -1464,6 +1456,10 @@ namespace eXPorter2DataSets {
         public partial class SMSViaEmailSettingsDataTable : global::System.Data.TypedTableBase<SMSViaEmailSettingsRow> {
             
             private global::System.Data.DataColumn columnAddressFrom;
+            
+            private global::System.Data.DataColumn columnAddressTo;
+            
+            private global::System.Data.DataColumn columnPassword;
             
             private global::System.Data.DataColumn columnSmtpAddress;
             
@@ -1511,6 +1507,20 @@ namespace eXPorter2DataSets {
             public global::System.Data.DataColumn AddressFromColumn {
                 get {
                     return this.columnAddressFrom;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn AddressToColumn {
+                get {
+                    return this.columnAddressTo;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn PasswordColumn {
+                get {
+                    return this.columnPassword;
                 }
             }
             
@@ -1591,6 +1601,8 @@ namespace eXPorter2DataSets {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnAddressFrom = base.Columns["AddressFrom"];
+                this.columnAddressTo = base.Columns["AddressTo"];
+                this.columnPassword = base.Columns["Password"];
                 this.columnSmtpAddress = base.Columns["SmtpAddress"];
                 this.columnSmtpUsername = base.Columns["SmtpUsername"];
                 this.columnSmtpPassword = base.Columns["SmtpPassword"];
@@ -1603,6 +1615,10 @@ namespace eXPorter2DataSets {
             private void InitClass() {
                 this.columnAddressFrom = new global::System.Data.DataColumn("AddressFrom", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnAddressFrom);
+                this.columnAddressTo = new global::System.Data.DataColumn("AddressTo", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnAddressTo);
+                this.columnPassword = new global::System.Data.DataColumn("Password", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnPassword);
                 this.columnSmtpAddress = new global::System.Data.DataColumn("SmtpAddress", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnSmtpAddress);
                 this.columnSmtpUsername = new global::System.Data.DataColumn("SmtpUsername", typeof(string), null, global::System.Data.MappingType.Element);
@@ -1615,6 +1631,8 @@ namespace eXPorter2DataSets {
                 base.Columns.Add(this.columnSSL);
                 this.columnAddressSuffix = new global::System.Data.DataColumn("AddressSuffix", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnAddressSuffix);
+                this.columnPort.AllowDBNull = false;
+                this.columnSSL.AllowDBNull = false;
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1668,6 +1686,36 @@ namespace eXPorter2DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string AddressTo {
+                get {
+                    try {
+                        return ((string)(this[this.tableSMSViaEmailSettings.AddressToColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'AddressTo\' in table \'SMSViaEmailSettings\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableSMSViaEmailSettings.AddressToColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string Password {
+                get {
+                    try {
+                        return ((string)(this[this.tableSMSViaEmailSettings.PasswordColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'Password\' in table \'SMSViaEmailSettings\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableSMSViaEmailSettings.PasswordColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string SmtpAddress {
                 get {
                     try {
@@ -1715,12 +1763,7 @@ namespace eXPorter2DataSets {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public int Port {
                 get {
-                    try {
-                        return ((int)(this[this.tableSMSViaEmailSettings.PortColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'Port\' in table \'SMSViaEmailSettings\' is DBNull.", e);
-                    }
+                    return ((int)(this[this.tableSMSViaEmailSettings.PortColumn]));
                 }
                 set {
                     this[this.tableSMSViaEmailSettings.PortColumn] = value;
@@ -1730,12 +1773,7 @@ namespace eXPorter2DataSets {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool SSL {
                 get {
-                    try {
-                        return ((bool)(this[this.tableSMSViaEmailSettings.SSLColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'SSL\' in table \'SMSViaEmailSettings\' is DBNull.", e);
-                    }
+                    return ((bool)(this[this.tableSMSViaEmailSettings.SSLColumn]));
                 }
                 set {
                     this[this.tableSMSViaEmailSettings.SSLColumn] = value;
@@ -1768,6 +1806,26 @@ namespace eXPorter2DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsAddressToNull() {
+                return this.IsNull(this.tableSMSViaEmailSettings.AddressToColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetAddressToNull() {
+                this[this.tableSMSViaEmailSettings.AddressToColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsPasswordNull() {
+                return this.IsNull(this.tableSMSViaEmailSettings.PasswordColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetPasswordNull() {
+                this[this.tableSMSViaEmailSettings.PasswordColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsSmtpAddressNull() {
                 return this.IsNull(this.tableSMSViaEmailSettings.SmtpAddressColumn);
             }
@@ -1795,26 +1853,6 @@ namespace eXPorter2DataSets {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetSmtpPasswordNull() {
                 this[this.tableSMSViaEmailSettings.SmtpPasswordColumn] = global::System.Convert.DBNull;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public bool IsPortNull() {
-                return this.IsNull(this.tableSMSViaEmailSettings.PortColumn);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetPortNull() {
-                this[this.tableSMSViaEmailSettings.PortColumn] = global::System.Convert.DBNull;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public bool IsSSLNull() {
-                return this.IsNull(this.tableSMSViaEmailSettings.SSLColumn);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetSSLNull() {
-                this[this.tableSMSViaEmailSettings.SSLColumn] = global::System.Convert.DBNull;
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2301,6 +2339,7 @@ namespace eXPorter2DataSets {
                                 this.columnDashboardName}, true));
                 this.columnUserName.AllowDBNull = false;
                 this.columnDashboardName.AllowDBNull = false;
+                this.columnDateAssigned.AllowDBNull = false;
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2341,12 +2380,7 @@ namespace eXPorter2DataSets {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string UserName {
                 get {
-                    try {
-                        return ((string)(this[this.tableUserDash.UserNameColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'UserName\' in table \'UserDash\' is DBNull.", e);
-                    }
+                    return ((string)(this[this.tableUserDash.UserNameColumn]));
                 }
                 set {
                     this[this.tableUserDash.UserNameColumn] = value;
@@ -2356,12 +2390,7 @@ namespace eXPorter2DataSets {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string DashboardName {
                 get {
-                    try {
-                        return ((string)(this[this.tableUserDash.DashboardNameColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'DashboardName\' in table \'UserDash\' is DBNull.", e);
-                    }
+                    return ((string)(this[this.tableUserDash.DashboardNameColumn]));
                 }
                 set {
                     this[this.tableUserDash.DashboardNameColumn] = value;
@@ -2371,46 +2400,11 @@ namespace eXPorter2DataSets {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public System.DateTime DateAssigned {
                 get {
-                    try {
-                        return ((System.DateTime)(this[this.tableUserDash.DateAssignedColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'DateAssigned\' in table \'UserDash\' is DBNull.", e);
-                    }
+                    return ((System.DateTime)(this[this.tableUserDash.DateAssignedColumn]));
                 }
                 set {
                     this[this.tableUserDash.DateAssignedColumn] = value;
                 }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public bool IsUserNameNull() {
-                return this.IsNull(this.tableUserDash.UserNameColumn);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetUserNameNull() {
-                this[this.tableUserDash.UserNameColumn] = global::System.Convert.DBNull;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public bool IsDashboardNameNull() {
-                return this.IsNull(this.tableUserDash.DashboardNameColumn);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetDashboardNameNull() {
-                this[this.tableUserDash.DashboardNameColumn] = global::System.Convert.DBNull;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public bool IsDateAssignedNull() {
-                return this.IsNull(this.tableUserDash.DateAssignedColumn);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetDateAssignedNull() {
-                this[this.tableUserDash.DateAssignedColumn] = global::System.Convert.DBNull;
             }
         }
         
@@ -2537,6 +2531,7 @@ namespace eXPorter2DataSets {
                                 this.columnDictName}, true));
                 this.columnUserName.AllowDBNull = false;
                 this.columnDictName.AllowDBNull = false;
+                this.columnDateAssigned.AllowDBNull = false;
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2577,12 +2572,7 @@ namespace eXPorter2DataSets {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string UserName {
                 get {
-                    try {
-                        return ((string)(this[this.tableUserDict.UserNameColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'UserName\' in table \'UserDict\' is DBNull.", e);
-                    }
+                    return ((string)(this[this.tableUserDict.UserNameColumn]));
                 }
                 set {
                     this[this.tableUserDict.UserNameColumn] = value;
@@ -2592,12 +2582,7 @@ namespace eXPorter2DataSets {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string DictName {
                 get {
-                    try {
-                        return ((string)(this[this.tableUserDict.DictNameColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'DictName\' in table \'UserDict\' is DBNull.", e);
-                    }
+                    return ((string)(this[this.tableUserDict.DictNameColumn]));
                 }
                 set {
                     this[this.tableUserDict.DictNameColumn] = value;
@@ -2607,46 +2592,11 @@ namespace eXPorter2DataSets {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public System.DateTime DateAssigned {
                 get {
-                    try {
-                        return ((System.DateTime)(this[this.tableUserDict.DateAssignedColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'DateAssigned\' in table \'UserDict\' is DBNull.", e);
-                    }
+                    return ((System.DateTime)(this[this.tableUserDict.DateAssignedColumn]));
                 }
                 set {
                     this[this.tableUserDict.DateAssignedColumn] = value;
                 }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public bool IsUserNameNull() {
-                return this.IsNull(this.tableUserDict.UserNameColumn);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetUserNameNull() {
-                this[this.tableUserDict.UserNameColumn] = global::System.Convert.DBNull;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public bool IsDictNameNull() {
-                return this.IsNull(this.tableUserDict.DictNameColumn);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetDictNameNull() {
-                this[this.tableUserDict.DictNameColumn] = global::System.Convert.DBNull;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public bool IsDateAssignedNull() {
-                return this.IsNull(this.tableUserDict.DateAssignedColumn);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetDateAssignedNull() {
-                this[this.tableUserDict.DateAssignedColumn] = global::System.Convert.DBNull;
             }
         }
         

@@ -18,24 +18,29 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDReport, UserName FROM dbo.[OwnershipEP]",
-                    "INSERT INTO dbo.OwnershipEP (IDReport, UserName) VALUES (@idReport, @userName)"};
+                    "SELECT EPIDReport, UserName, IDReport FROM dbo.[OwnershipEP]",
+                    "INSERT INTO dbo.OwnershipEP (EPIDReport, UserName) VALUES (@idReport, @userName)",
+                    "DELETE FROM dbo.OwnershipEP WHERE (EPIDReport = @epidReport)",
+                    "SELECT * FROM dbo.OwnershipEP WHERE (UserName = @userName) AND (EPIDReport = @epidReport)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
             MapTable(adapter, "OwnershipEP", new string[] {
-                        "IDReport",
-                        "UserName"});
-            adapter.DeleteCommand = this.NewCommand("DELETE FROM [dbo].[OwnershipEP] WHERE ([IDReport] = @Original_IDReport)");
-            AddParameter(adapter.DeleteCommand, "@Original_IDReport", global::System.Data.SqlDbType.Int, "IDReport", global::System.Data.DataRowVersion.Original);
-            adapter.InsertCommand = this.NewCommand("INSERT INTO [dbo].[OwnershipEP] ([IDReport], [UserName]) VALUES (@IDReport, @UserName)");
-            AddParameter(adapter.InsertCommand, "@IDReport", global::System.Data.SqlDbType.Int, "IDReport", global::System.Data.DataRowVersion.Current);
+                        "EPIDReport",
+                        "UserName",
+                        "IDReport"});
+            adapter.DeleteCommand = this.NewCommand("DELETE FROM [dbo].[OwnershipEP] WHERE ([EPIDReport] = @Original_EPIDReport)");
+            AddParameter(adapter.DeleteCommand, "@Original_EPIDReport", global::System.Data.SqlDbType.Int, "EPIDReport", global::System.Data.DataRowVersion.Original);
+            adapter.InsertCommand = this.NewCommand("INSERT INTO [dbo].[OwnershipEP] ([EPIDReport], [UserName], [IDReport]) VALUES (@EPIDReport, @UserName, @IDReport)");
+            AddParameter(adapter.InsertCommand, "@EPIDReport", global::System.Data.SqlDbType.Int, "EPIDReport", global::System.Data.DataRowVersion.Current);
             AddParameter(adapter.InsertCommand, "@UserName", global::System.Data.SqlDbType.NVarChar, "UserName", global::System.Data.DataRowVersion.Current);
-            adapter.UpdateCommand = this.NewCommand("UPDATE [dbo].[OwnershipEP] SET [IDReport] = @IDReport, [UserName] = @UserName WHERE ([IDReport] = @Original_IDReport)");
-            AddParameter(adapter.UpdateCommand, "@IDReport", global::System.Data.SqlDbType.Int, "IDReport", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@IDReport", global::System.Data.SqlDbType.Int, "IDReport", global::System.Data.DataRowVersion.Current);
+            adapter.UpdateCommand = this.NewCommand("UPDATE [dbo].[OwnershipEP] SET [EPIDReport] = @EPIDReport, [UserName] = @UserName, [IDReport] = @IDReport WHERE ([EPIDReport] = @Original_EPIDReport)");
+            AddParameter(adapter.UpdateCommand, "@EPIDReport", global::System.Data.SqlDbType.Int, "EPIDReport", global::System.Data.DataRowVersion.Current);
             AddParameter(adapter.UpdateCommand, "@UserName", global::System.Data.SqlDbType.NVarChar, "UserName", global::System.Data.DataRowVersion.Current);
-            AddParameter(adapter.UpdateCommand, "@Original_IDReport", global::System.Data.SqlDbType.Int, "IDReport", global::System.Data.DataRowVersion.Original);
+            AddParameter(adapter.UpdateCommand, "@IDReport", global::System.Data.SqlDbType.Int, "IDReport", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@Original_EPIDReport", global::System.Data.SqlDbType.Int, "EPIDReport", global::System.Data.DataRowVersion.Original);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -55,6 +60,19 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int InsertQuery(int idReport, string userName) {
             return this.NonQuery(1, new string[] {"@idReport", "@userName"}, idReport, userName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteByEPIDReport(int? epidReport) {
+            return this.NonQuery(2, new string[] {"@epidReport"}, epidReport);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds2.OwnershipEPDataTable GetDataByDetails(string userName, int? epidReport) {
+            global::eXPorter2DataSets.ds2.OwnershipEPDataTable dataTable = new global::eXPorter2DataSets.ds2.OwnershipEPDataTable();
+            this.FillBy(3, dataTable, new string[] {"@userName", "@epidReport"}, userName, epidReport);
+            return dataTable;
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -15,7 +15,13 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDComputedField, IDReport, Name, Description, Formula, ColumnType, ReplaceNULL, ForceDataType FROM dbo.[ComputedField]"};
+                    "SELECT IDComputedField, IDReport, Name, Description, Formula, ColumnType, ReplaceNULL, ForceDataType FROM dbo.[ComputedField]",
+                    "DELETE FROM dbo.ComputedField WHERE (IDReport = @idReport)",
+                    "SELECT * FROM dbo.ComputedField WHERE (IDComputedField = @idComputedField)",
+                    "SELECT * FROM dbo.ComputedField WHERE (IDReport = @idReport)",
+                    "INSERT INTO dbo.ComputedField (IDReport, Name, Description, Formula, ColumnType, ReplaceNULL, ForceDataType) VALUES (@idReport, @name, @description, N'', @columnType, @replaceNULL, @forceDataType); SELECT SCOPE_IDENTITY()",
+                    "UPDATE dbo.ComputedField SET Formula = @formula WHERE (IDComputedField = @idComputedField)",
+                    "UPDATE dbo.ComputedField SET Description = @description, ColumnType = @columnType, ReplaceNULL = @replaceNULL, ForceDataType = @forceDataType WHERE (IDComputedField = @idComputedField)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -65,6 +71,42 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteByIDReport(int? idReport) {
+            return this.NonQuery(1, new string[] {"@idReport"}, idReport);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.ComputedFieldDataTable GetDataByIDComputedField(int? idComputedField) {
+            global::eXPorter2DataSets.ds1.ComputedFieldDataTable dataTable = new global::eXPorter2DataSets.ds1.ComputedFieldDataTable();
+            this.FillBy(2, dataTable, new string[] {"@idComputedField"}, idComputedField);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.ComputedFieldDataTable GetDataByIDReport(int? idReport) {
+            global::eXPorter2DataSets.ds1.ComputedFieldDataTable dataTable = new global::eXPorter2DataSets.ds1.ComputedFieldDataTable();
+            this.FillBy(3, dataTable, new string[] {"@idReport"}, idReport);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual object ScalarInsertQuery(int? idReport, string name, string description, byte? columnType, bool? replaceNULL, bool? forceDataType) {
+            return this.ScalarQuery(4, new string[] {"@idReport", "@name", "@description", "@columnType", "@replaceNULL", "@forceDataType"}, idReport, name, description, columnType, replaceNULL, forceDataType);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateFormula(string formula, int? idComputedField) {
+            return this.NonQuery(5, new string[] {"@formula", "@idComputedField"}, formula, idComputedField);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateQuery(string description, byte? columnType, bool? replaceNULL, bool? forceDataType, int? idComputedField) {
+            return this.NonQuery(6, new string[] {"@description", "@columnType", "@replaceNULL", "@forceDataType", "@idComputedField"}, description, columnType, replaceNULL, forceDataType, idComputedField);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.ComputedFieldDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -98,7 +140,10 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDComputedField, IDComputedFieldUsed FROM dbo.[ComputedFieldComputedField]"};
+                    "SELECT IDComputedField, IDComputedFieldUsed FROM dbo.[ComputedFieldComputedField]",
+                    "DELETE FROM dbo.ComputedFieldComputedField WHERE (IDComputedField = @idComputedField)",
+                    "DELETE x FROM dbo.ComputedFieldComputedField x INNER JOIN dbo.ComputedField cf ON cf.IDComputedField = x.IDComputedField WHERE (cf.IDReport = @idReport)",
+                    "INSERT INTO dbo.ComputedFieldComputedField (IDComputedField, IDComputedFieldUsed) VALUES (@idComputedField, @idComputedFieldUsed)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -131,6 +176,21 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             global::eXPorter2DataSets.ds1.ComputedFieldComputedFieldDataTable dataTable = new global::eXPorter2DataSets.ds1.ComputedFieldComputedFieldDataTable();
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteByIDComputedField(int? idComputedField) {
+            return this.NonQuery(1, new string[] {"@idComputedField"}, idComputedField);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteByIDReport(int? idReport) {
+            return this.NonQuery(2, new string[] {"@idReport"}, idReport);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(int? idComputedField, int? idComputedFieldUsed) {
+            return this.NonQuery(3, new string[] {"@idComputedField", "@idComputedFieldUsed"}, idComputedField, idComputedFieldUsed);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -167,7 +227,10 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDComputedField, IDReportColumn FROM dbo.[ComputedFieldReportColumn]"};
+                    "SELECT IDComputedField, IDReportColumn FROM dbo.[ComputedFieldReportColumn]",
+                    "DELETE FROM dbo.ComputedFieldReportColumn WHERE (IDComputedField = @idComputedField)",
+                    "DELETE x FROM dbo.ComputedFieldReportColumn x INNER JOIN dbo.ComputedField cf ON cf.IDComputedField = x.IDComputedField WHERE (cf.IDReport = @idReport)",
+                    "INSERT INTO dbo.ComputedFieldReportColumn (IDComputedField, IDReportColumn) VALUES (@idComputedField, @idReportColumn)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -200,6 +263,21 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             global::eXPorter2DataSets.ds1.ComputedFieldReportColumnDataTable dataTable = new global::eXPorter2DataSets.ds1.ComputedFieldReportColumnDataTable();
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteByIDComputedField(int? idComputedField) {
+            return this.NonQuery(1, new string[] {"@idComputedField"}, idComputedField);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteByIDReport(int? idReport) {
+            return this.NonQuery(2, new string[] {"@idReport"}, idReport);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(int? idComputedField, int? idReportColumn) {
+            return this.NonQuery(3, new string[] {"@idComputedField", "@idReportColumn"}, idComputedField, idReportColumn);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -236,7 +314,10 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDComputedField, IDVarPredefined FROM dbo.[ComputedFieldVarPredefined]"};
+                    "SELECT IDComputedField, IDVarPredefined FROM dbo.[ComputedFieldVarPredefined]",
+                    "DELETE FROM dbo.ComputedFieldVarPredefined WHERE (IDComputedField = @idComputedField)",
+                    "DELETE x FROM dbo.ComputedFieldVarPredefined x INNER JOIN dbo.ComputedField cf ON cf.IDComputedField = x.IDComputedField WHERE (cf.IDReport = @idReport)",
+                    "INSERT INTO dbo.ComputedFieldVarPredefined (IDComputedField, IDVarPredefined) VALUES (@idComputedField, @idVarPredefined)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -269,6 +350,21 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             global::eXPorter2DataSets.ds1.ComputedFieldVarPredefinedDataTable dataTable = new global::eXPorter2DataSets.ds1.ComputedFieldVarPredefinedDataTable();
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteByIDComputedField(int? idComputedField) {
+            return this.NonQuery(1, new string[] {"@idComputedField"}, idComputedField);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteByIDReport(int? idReport) {
+            return this.NonQuery(2, new string[] {"@idReport"}, idReport);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(int? idComputedField, int? idVarPredefined) {
+            return this.NonQuery(3, new string[] {"@idComputedField", "@idVarPredefined"}, idComputedField, idVarPredefined);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -305,7 +401,10 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDComputedField, IDVarRuntime FROM dbo.[ComputedFieldVarRuntime]"};
+                    "SELECT IDComputedField, IDVarRuntime FROM dbo.[ComputedFieldVarRuntime]",
+                    "DELETE FROM dbo.ComputedFieldVarRuntime WHERE (IDComputedField = @idComputedField)",
+                    "DELETE x FROM dbo.ComputedFieldVarRuntime x INNER JOIN dbo.ComputedField cf ON cf.IDComputedField = x.IDComputedField WHERE (cf.IDReport = @idReport)",
+                    "INSERT INTO dbo.ComputedFieldVarRuntime (IDComputedField, IDVarRuntime) VALUES (@idComputedField, @idVarRuntime)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -338,6 +437,21 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             global::eXPorter2DataSets.ds1.ComputedFieldVarRuntimeDataTable dataTable = new global::eXPorter2DataSets.ds1.ComputedFieldVarRuntimeDataTable();
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteByIDComputedField(int? idComputedField) {
+            return this.NonQuery(1, new string[] {"@idComputedField"}, idComputedField);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteByIDReport(int? idReport) {
+            return this.NonQuery(2, new string[] {"@idReport"}, idReport);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(int? idComputedField, int? idVarRuntime) {
+            return this.NonQuery(3, new string[] {"@idComputedField", "@idVarRuntime"}, idComputedField, idVarRuntime);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -686,7 +800,11 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             return new string[] {
                     "SELECT IDDictColumn, IDDictTable, Name, DataType, Description, MaxLength, Selected, Sequence, CFOperation, CFValue FROM dbo.[DictColumn]",
                     "SELECT * FROM dbo.DictColumn WHERE (IDDictColumn = @idDictColumn)",
-                    "SELECT c.* FROM dbo.DictColumn c INNER JOIN dbo.DictTable t ON t.IDDictTable = c.IDDictTable WHERE (t.DictName = @dictName) AND (ISNULL(t.TableSchema, '') = ISNULL(@tableSchema, '')) AND (t.TableName = @tableName) ORDER BY c.Sequence"};
+                    "SELECT c.* FROM dbo.DictColumn c INNER JOIN dbo.DictTable t ON t.IDDictTable = c.IDDictTable WHERE (t.DictName = @dictName) AND (ISNULL(t.TableSchema, '') = ISNULL(@tableSchema, '')) AND (t.TableName = @tableName) ORDER BY c.Sequence",
+                    "DELETE c FROM dbo.DictColumn c INNER JOIN dbo.DictTable t ON t.IDDictTable = c.IDDictTable WHERE (t.DictName = @dictName)",
+                    "SELECT * FROM dbo.DictColumn WHERE (IDDictTable = @idDictTable) AND (Name = @name)",
+                    "INSERT INTO dbo.DictColumn (IDDictTable, Name, DataType, Description, MaxLength, Selected, Sequence, CFOperation, CFValue) VALUES (@idDictTable, @name, @dataType, @description, @maxLength, @selected, @sequence, @cfOperation, @cfValue); SELECT SCOPE_IDENTITY()",
+                    "UPDATE dbo.DictColumn SET DataType = @dataType, Description = @description, MaxLength = @maxLength, Selected = @selected, Sequence = @sequence, CFOperation = @cfOperation, CFValue = @cfValue WHERE (IDDictTable = @idDictTable) AND (Name = @name)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -758,6 +876,29 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteCascadeByDictName(string dictName) {
+            return this.NonQuery(3, new string[] {"@dictName"}, dictName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.DictColumnDataTable GetDataByTableAndColumnName(int? idDictTable, string name) {
+            global::eXPorter2DataSets.ds1.DictColumnDataTable dataTable = new global::eXPorter2DataSets.ds1.DictColumnDataTable();
+            this.FillBy(4, dataTable, new string[] {"@idDictTable", "@name"}, idDictTable, name);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual object ScalarInsertQuery(int? idDictTable, string name, int? dataType, string description, int? maxLength, bool? selected, int? sequence, short? cfOperation, double? cfValue) {
+            return this.ScalarQuery(5, new string[] {"@idDictTable", "@name", "@dataType", "@description", "@maxLength", "@selected", "@sequence", "@cfOperation", "@cfValue"}, idDictTable, name, dataType, description, maxLength, selected, sequence, cfOperation, cfValue);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateQuery(int? dataType, string description, int? maxLength, bool? selected, int? sequence, short? cfOperation, double? cfValue, int? idDictTable, string name) {
+            return this.NonQuery(6, new string[] {"@dataType", "@description", "@maxLength", "@selected", "@sequence", "@cfOperation", "@cfValue", "@idDictTable", "@name"}, dataType, description, maxLength, selected, sequence, cfOperation, cfValue, idDictTable, name);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.DictColumnDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -791,7 +932,9 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDDictCriteria, IDDictColumn, AndOr, CriteriaType, ValueSingle, ValueMin, ValueMax, ValueList, ApplyToAllTables, Sequence FROM dbo.[DictCriteria]"};
+                    "SELECT IDDictCriteria, IDDictColumn, AndOr, CriteriaType, ValueSingle, ValueMin, ValueMax, ValueList, ApplyToAllTables, Sequence FROM dbo.[DictCriteria]",
+                    "DELETE dc FROM dbo.DictCriteria dc INNER JOIN dbo.DictColumn c ON c.IDDictColumn = dc.IDDictColumn INNER JOIN dbo.DictTable t ON t.IDDictTable = c.IDDictTable WHERE (t.DictName = @dictName)",
+                    "INSERT INTO dbo.DictCriteria (IDDictColumn, AndOr, CriteriaType, ValueSingle, ValueMin, ValueMax, ValueList, ApplyToAllTables, Sequence) SELECT c.IDDictColumn, @andOr, @criteriaType, @valueSingle, @valueMin, @valueMax, @valueList, @applyToAllTables, @sequence FROM dbo.DictColumn c INNER JOIN dbo.DictTable t ON t.IDDictTable = c.IDDictTable WHERE (t.DictName = @dictName) AND (ISNULL(t.TableSchema, '') = ISNULL(@tableSchema, '')) AND (t.TableName = @tableName) AND (c.Name = @columnName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -847,6 +990,16 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteByDictName(string dictName) {
+            return this.NonQuery(1, new string[] {"@dictName"}, dictName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(string columnName, string dictName, string tableSchema, string tableName, bool? andOr, short? criteriaType, string valueSingle, string valueMin, string valueMax, string valueList, bool? applyToAllTables, int? sequence) {
+            return this.NonQuery(2, new string[] {"@columnName", "@dictName", "@tableSchema", "@tableName", "@andOr", "@criteriaType", "@valueSingle", "@valueMin", "@valueMax", "@valueList", "@applyToAllTables", "@sequence"}, columnName, dictName, tableSchema, tableName, andOr, criteriaType, valueSingle, valueMin, valueMax, valueList, applyToAllTables, sequence);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.DictCriteriaDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -882,7 +1035,9 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             return new string[] {
                     "SELECT IDDictRelation, IDTablePrimary, IDTableSecondary, RelationType, Sequence FROM dbo.[DictRelation]",
                     "SELECT * FROM dbo.DictRelation WHERE (IDTablePrimary = @idTablePrimary) AND (IDTableSecondary = @idTableSecondary)",
-                    "INSERT INTO dbo.DictRelation (IDTablePrimary, IDTableSecondary, RelationType, Sequence) VALUES (@idTablePrimary, @idTableSecondary, @relationType, 0); SELECT SCOPE_IDENTITY()"};
+                    "INSERT INTO dbo.DictRelation (IDTablePrimary, IDTableSecondary, RelationType, Sequence) VALUES (@idTablePrimary, @idTableSecondary, @relationType, 0); SELECT SCOPE_IDENTITY()",
+                    "DELETE d FROM dbo.DictRelationDetails d INNER JOIN dbo.DictRelation r ON r.IDDictRelation = d.IDDictRelation INNER JOIN dbo.DictTable t ON t.IDDictTable = r.IDTablePrimary WHERE (t.DictName = @dictName); DELETE r FROM dbo.DictRelation r INNER JOIN dbo.DictTable t ON t.IDDictTable = r.IDTablePrimary WHERE (t.DictName = @dictName)",
+                    "INSERT INTO dbo.DictRelation (IDTablePrimary, IDTableSecondary, RelationType, Sequence) SELECT tp.IDDictTable, ts.IDDictTable, @relationType, @sequence FROM dbo.DictTable tp, dbo.DictTable ts WHERE (tp.DictName = @dictName) AND (ISNULL(tp.TableSchema, '') = ISNULL(@primarySchema, '')) AND (tp.TableName = @primaryTableName) AND (ts.DictName = @dictName) AND (ISNULL(ts.TableSchema, '') = ISNULL(@secondarySchema, '')) AND (ts.TableName = @secondaryTableName); SELECT SCOPE_IDENTITY()"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -936,6 +1091,16 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteCascadeByDictName(string dictName) {
+            return this.NonQuery(3, new string[] {"@dictName"}, dictName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual object ScalarInsertQuery(string dictName, string primarySchema, string primaryTableName, string secondarySchema, string secondaryTableName, short? relationType, int? sequence) {
+            return this.ScalarQuery(4, new string[] {"@dictName", "@primarySchema", "@primaryTableName", "@secondarySchema", "@secondaryTableName", "@relationType", "@sequence"}, dictName, primarySchema, primaryTableName, secondarySchema, secondaryTableName, relationType, sequence);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.DictRelationDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -970,7 +1135,8 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         protected override string[] CommandTexts() {
             return new string[] {
                     "SELECT IDDictRelation, IDColumnPrimary, IDColumnSecondary, Operator FROM dbo.[DictRelationDetails]",
-                    "INSERT INTO dbo.DictRelationDetails (IDDictRelation, IDColumnPrimary, IDColumnSecondary, Operator) SELECT @idDictRelation, cp.IDDictColumn, cs.IDDictColumn, @operator_ FROM dbo.DictColumn cp INNER JOIN dbo.DictColumn cs ON cs.IDDictTable = @idTableSecondary AND cs.Name = @secondaryColumnName WHERE (cp.IDDictTable = @idTablePrimary) AND (cp.Name = @primaryColumnName)"};
+                    "INSERT INTO dbo.DictRelationDetails (IDDictRelation, IDColumnPrimary, IDColumnSecondary, Operator) SELECT @idDictRelation, cp.IDDictColumn, cs.IDDictColumn, @operator_ FROM dbo.DictColumn cp INNER JOIN dbo.DictColumn cs ON cs.IDDictTable = @idTableSecondary AND cs.Name = @secondaryColumnName WHERE (cp.IDDictTable = @idTablePrimary) AND (cp.Name = @primaryColumnName)",
+                    "INSERT INTO dbo.DictRelationDetails (IDDictRelation, IDColumnPrimary, IDColumnSecondary, Operator) SELECT @idDictRelation, cp.IDDictColumn, cs.IDDictColumn, @operator_ FROM dbo.DictTable tp INNER JOIN dbo.DictColumn cp ON cp.IDDictTable = tp.IDDictTable, dbo.DictTable ts INNER JOIN dbo.DictColumn cs ON cs.IDDictTable = ts.IDDictTable WHERE (tp.DictName = @dictName) AND (ISNULL(tp.TableSchema, '') = ISNULL(@primarySchema, '')) AND (tp.TableName = @primaryTableName) AND (ts.DictName = @dictName) AND (ISNULL(ts.TableSchema, '') = ISNULL(@secondarySchema, '')) AND (ts.TableName = @secondaryTableName) AND (cp.Name = @primaryColumnName) AND (cs.Name = @secondaryColumnName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1019,6 +1185,11 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(int? idDictRelation, string dictName, string primarySchema, string primaryTableName, string primaryColumnName, string secondarySchema, string secondaryTableName, string secondaryColumnName, short? operator_) {
+            return this.NonQuery(2, new string[] {"@idDictRelation", "@dictName", "@primarySchema", "@primaryTableName", "@primaryColumnName", "@secondarySchema", "@secondaryTableName", "@secondaryColumnName", "@operator_"}, idDictRelation, dictName, primarySchema, primaryTableName, primaryColumnName, secondarySchema, secondaryTableName, secondaryColumnName, operator_);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.DictRelationDetailsDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -1053,7 +1224,11 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         protected override string[] CommandTexts() {
             return new string[] {
                     "SELECT IDDictTable, DictName, TableSchema, TableName, Description, IsView, Sequence FROM dbo.[DictTable]",
-                    "SELECT * FROM dbo.DictTable WHERE (DictName = @dictName) ORDER BY Sequence"};
+                    "SELECT * FROM dbo.DictTable WHERE (DictName = @dictName) ORDER BY Sequence",
+                    "DELETE FROM dbo.DictTable WHERE (DictName = @dictName)",
+                    "SELECT * FROM dbo.DictTable WHERE (IDDictTable = @idDictTable)",
+                    "INSERT INTO dbo.DictTable (DictName, TableSchema, TableName, Description, IsView, Sequence) VALUES (@dictName, @tableSchema, @tableName, @description, @isView, @sequence); SELECT SCOPE_IDENTITY()",
+                    "UPDATE t SET Description = @description, Sequence = @sequence FROM dbo.DictTable t WHERE (t.DictName = @dictName) AND (ISNULL(t.TableSchema, '') = ISNULL(@tableSchema, '')) AND (t.TableName = @tableName); SELECT t.IDDictTable FROM dbo.DictTable t WHERE (t.DictName = @dictName) AND (ISNULL(t.TableSchema, '') = ISNULL(@tableSchema, '')) AND (t.TableName = @tableName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1108,6 +1283,29 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteByDictName(string dictName) {
+            return this.NonQuery(2, new string[] {"@dictName"}, dictName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.DictTableDataTable GetDataByIDDictTable(int? idDictTable) {
+            global::eXPorter2DataSets.ds1.DictTableDataTable dataTable = new global::eXPorter2DataSets.ds1.DictTableDataTable();
+            this.FillBy(3, dataTable, new string[] {"@idDictTable"}, idDictTable);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual object ScalarInsertQuery(string dictName, string tableSchema, string tableName, string description, bool? isView, int? sequence) {
+            return this.ScalarQuery(4, new string[] {"@dictName", "@tableSchema", "@tableName", "@description", "@isView", "@sequence"}, dictName, tableSchema, tableName, description, isView, sequence);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual object ScalarUpdateQuery(string description, int? sequence, string dictName, string tableSchema, string tableName) {
+            return this.ScalarQuery(5, new string[] {"@description", "@sequence", "@dictName", "@tableSchema", "@tableName"}, description, sequence, dictName, tableSchema, tableName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.DictTableDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -1142,7 +1340,12 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         protected override string[] CommandTexts() {
             return new string[] {
                     "SELECT DictName, DSN, CreatorName, DateCreated, ModificatorName, DateModified, DriverName, Username, Password, IsDemo FROM dbo.[Dictionary]",
-                    "SELECT * FROM dbo.Dictionary WHERE (DictName = @dictName)"};
+                    "SELECT * FROM dbo.Dictionary WHERE (DictName = @dictName)",
+                    "DELETE FROM dbo.Dictionary WHERE (DictName = @dictName)",
+                    "SELECT d.* FROM dbo.Dictionary d INNER JOIN dbo.DictTable t ON t.DictName = d.DictName INNER JOIN dbo.DictColumn c ON c.IDDictTable = t.IDDictTable WHERE (c.IDDictColumn = @idDictColumn)",
+                    "INSERT INTO dbo.Dictionary (DictName, DSN, CreatorName, DateCreated, ModificatorName, DateModified, DriverName, Username, Password, IsDemo) VALUES (@dictName, @dsn, @creatorName, @dateCreated, @modificatorName, @dateModified, @driverName, @username, @password, @isDemo)",
+                    "UPDATE dbo.Dictionary SET DictName = @newDictName WHERE (DictName = @orgDictName)",
+                    "UPDATE dbo.Dictionary SET DSN = @dsn, ModificatorName = @modificatorName, DateModified = GETDATE(), DriverName = @driverName, Username = @username, Password = @password WHERE (DictName = @orgDictName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1208,6 +1411,34 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteQuery(string dictName) {
+            return this.NonQuery(2, new string[] {"@dictName"}, dictName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.DictionaryDataTable GetDataByIDDictColumn(int? idDictColumn) {
+            global::eXPorter2DataSets.ds1.DictionaryDataTable dataTable = new global::eXPorter2DataSets.ds1.DictionaryDataTable();
+            this.FillBy(3, dataTable, new string[] {"@idDictColumn"}, idDictColumn);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(string dictName, string dsn, string creatorName, System.DateTime? dateCreated, string modificatorName, System.DateTime? dateModified, string driverName, string username, string password, bool? isDemo) {
+            return this.NonQuery(4, new string[] {"@dictName", "@dsn", "@creatorName", "@dateCreated", "@modificatorName", "@dateModified", "@driverName", "@username", "@password", "@isDemo"}, dictName, dsn, creatorName, dateCreated, modificatorName, dateModified, driverName, username, password, isDemo);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int RenameDict(string newDictName, string orgDictName) {
+            return this.NonQuery(5, new string[] {"@newDictName", "@orgDictName"}, newDictName, orgDictName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateQuery(string dsn, string modificatorName, string driverName, string username, string password, string orgDictName) {
+            return this.NonQuery(6, new string[] {"@dsn", "@modificatorName", "@driverName", "@username", "@password", "@orgDictName"}, dsn, modificatorName, driverName, username, password, orgDictName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.DictionaryDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -1242,7 +1473,12 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         protected override string[] CommandTexts() {
             return new string[] {
                     "SELECT IDReport, EPName, EPTypeName, UserQuery, Description, AllowModify, DateTimeFormat, UsableInDrilldown, DateLastRun, IsHiddenFromMediumUsers, IsDemo, SimpleTimePeriod FROM dbo.[EP]",
-                    "SELECT * FROM dbo.EP WHERE (IDReport = @idReport)"};
+                    "SELECT * FROM dbo.EP WHERE (IDReport = @idReport)",
+                    "DELETE e FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport WHERE (e.EPName = @epName) AND (r.DictName = @dictName)",
+                    "SELECT e.* FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport WHERE (e.EPName = @epName) AND (r.DictName = @dictName)",
+                    "INSERT INTO dbo.EP (IDReport, EPName, EPTypeName, UserQuery, Description, AllowModify, DateTimeFormat, UsableInDrilldown, IsHiddenFromMediumUsers, IsDemo, SimpleTimePeriod) VALUES (@idReport, @epName, @epTypeName, @userQuery, @description, @allowModify, @dateTimeFormat, @usableInDrilldown, @isHiddenFromMediumUsers, @isDemo, @simpleTimePeriod)",
+                    "UPDATE e SET EPName = @epName, EPTypeName = @epTypeName, UserQuery = @userQuery, Description = @description, AllowModify = @allowModify, DateTimeFormat = @dateTimeFormat, UsableInDrilldown = @usableInDrilldown, IsHiddenFromMediumUsers = @isHiddenFromMediumUsers, SimpleTimePeriod = @simpleTimePeriod FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport WHERE (e.EPName = @oldEPName) AND (r.DictName = @dictName)",
+                    "UPDATE e SET EPName = @epName, UserQuery = @userQuery FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport WHERE (e.EPName = @oldEPName) AND (r.DictName = @dictName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1314,6 +1550,34 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteQuery(string epName, string dictName) {
+            return this.NonQuery(2, new string[] {"@epName", "@dictName"}, epName, dictName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.EPDataTable GetDataByEPName(string epName, string dictName) {
+            global::eXPorter2DataSets.ds1.EPDataTable dataTable = new global::eXPorter2DataSets.ds1.EPDataTable();
+            this.FillBy(3, dataTable, new string[] {"@epName", "@dictName"}, epName, dictName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(int? idReport, string epName, string epTypeName, string userQuery, string description, bool? allowModify, string dateTimeFormat, bool? usableInDrilldown, bool? isHiddenFromMediumUsers, bool? isDemo, int? simpleTimePeriod) {
+            return this.NonQuery(4, new string[] {"@idReport", "@epName", "@epTypeName", "@userQuery", "@description", "@allowModify", "@dateTimeFormat", "@usableInDrilldown", "@isHiddenFromMediumUsers", "@isDemo", "@simpleTimePeriod"}, idReport, epName, epTypeName, userQuery, description, allowModify, dateTimeFormat, usableInDrilldown, isHiddenFromMediumUsers, isDemo, simpleTimePeriod);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateQuery(string epName, string epTypeName, string userQuery, string description, bool? allowModify, string dateTimeFormat, bool? usableInDrilldown, bool? isHiddenFromMediumUsers, int? simpleTimePeriod, string oldEPName, string dictName) {
+            return this.NonQuery(5, new string[] {"@epName", "@epTypeName", "@userQuery", "@description", "@allowModify", "@dateTimeFormat", "@usableInDrilldown", "@isHiddenFromMediumUsers", "@simpleTimePeriod", "@oldEPName", "@dictName"}, epName, epTypeName, userQuery, description, allowModify, dateTimeFormat, usableInDrilldown, isHiddenFromMediumUsers, simpleTimePeriod, oldEPName, dictName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateQuery_Simple(string epName, string userQuery, string oldEPName, string dictName) {
+            return this.NonQuery(6, new string[] {"@epName", "@userQuery", "@oldEPName", "@dictName"}, epName, userQuery, oldEPName, dictName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.EPDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -1347,7 +1611,10 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT EPIDReport, DestFolder, DatabaseName, TableName, Replace, Use2007FileFormat FROM dbo.[EPAccess]"};
+                    "SELECT EPIDReport, DestFolder, DatabaseName, TableName, Replace, Use2007FileFormat FROM dbo.[EPAccess]",
+                    "DELETE FROM dbo.EPAccess WHERE (EPIDReport = @epidReport)",
+                    "SELECT * FROM dbo.EPAccess WHERE (EPIDReport = @epidReport)",
+                    "INSERT INTO dbo.EPAccess (EPIDReport, DestFolder, DatabaseName, TableName, Replace, Use2007FileFormat) VALUES (@epidReport, @destFolder, @databaseName, @tableName, @replace, @use2007FileFormat)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1393,6 +1660,24 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteQuery(int? epidReport) {
+            return this.NonQuery(1, new string[] {"@epidReport"}, epidReport);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.EPAccessDataTable GetDataByIDReport(int? epidReport) {
+            global::eXPorter2DataSets.ds1.EPAccessDataTable dataTable = new global::eXPorter2DataSets.ds1.EPAccessDataTable();
+            this.FillBy(2, dataTable, new string[] {"@epidReport"}, epidReport);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(int? epidReport, string destFolder, string databaseName, string tableName, byte? replace, bool? use2007FileFormat) {
+            return this.NonQuery(3, new string[] {"@epidReport", "@destFolder", "@databaseName", "@tableName", "@replace", "@use2007FileFormat"}, epidReport, destFolder, databaseName, tableName, replace, use2007FileFormat);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.EPAccessDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -1426,13 +1711,38 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT EPIDReport FROM dbo.[EPCSV]"};
+                    "SELECT EPIDReport, DestFolder, Filename, IncludeHeaders, ColumnDelimiter, OutputFileCopyFormula FROM dbo.[EPCSV]",
+                    "DELETE FROM dbo.EPCSV WHERE (EPIDReport = @epidReport)",
+                    "SELECT * FROM dbo.EPCSV WHERE (EPIDReport = @epidReport)",
+                    "INSERT INTO dbo.EPCSV (EPIDReport, DestFolder, Filename, IncludeHeaders, OutputFileCopyFormula, ColumnDelimiter) VALUES (@epidReport, @destFolder, @filename, @includeHeaders, @outputFileCopyFormula, @columnDelimiter)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
             MapTable(adapter, "EPCSV", new string[] {
-                        "EPIDReport"});
+                        "EPIDReport",
+                        "DestFolder",
+                        "Filename",
+                        "IncludeHeaders",
+                        "ColumnDelimiter",
+                        "OutputFileCopyFormula"});
+            adapter.DeleteCommand = this.NewCommand("DELETE FROM [dbo].[EPCSV] WHERE ([EPIDReport] = @Original_EPIDReport)");
+            AddParameter(adapter.DeleteCommand, "@Original_EPIDReport", global::System.Data.SqlDbType.Int, "EPIDReport", global::System.Data.DataRowVersion.Original);
+            adapter.InsertCommand = this.NewCommand("INSERT INTO [dbo].[EPCSV] ([EPIDReport], [DestFolder], [Filename], [IncludeHeaders], [ColumnDelimiter], [OutputFileCopyFormula]) VALUES (@EPIDReport, @DestFolder, @Filename, @IncludeHeaders, @ColumnDelimiter, @OutputFileCopyFormula)");
+            AddParameter(adapter.InsertCommand, "@EPIDReport", global::System.Data.SqlDbType.Int, "EPIDReport", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@DestFolder", global::System.Data.SqlDbType.NVarChar, "DestFolder", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@Filename", global::System.Data.SqlDbType.NVarChar, "Filename", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@IncludeHeaders", global::System.Data.SqlDbType.Bit, "IncludeHeaders", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@ColumnDelimiter", global::System.Data.SqlDbType.NVarChar, "ColumnDelimiter", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@OutputFileCopyFormula", global::System.Data.SqlDbType.NVarChar, "OutputFileCopyFormula", global::System.Data.DataRowVersion.Current);
+            adapter.UpdateCommand = this.NewCommand("UPDATE [dbo].[EPCSV] SET [EPIDReport] = @EPIDReport, [DestFolder] = @DestFolder, [Filename] = @Filename, [IncludeHeaders] = @IncludeHeaders, [ColumnDelimiter] = @ColumnDelimiter, [OutputFileCopyFormula] = @OutputFileCopyFormula WHERE ([EPIDReport] = @Original_EPIDReport)");
+            AddParameter(adapter.UpdateCommand, "@EPIDReport", global::System.Data.SqlDbType.Int, "EPIDReport", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@DestFolder", global::System.Data.SqlDbType.NVarChar, "DestFolder", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@Filename", global::System.Data.SqlDbType.NVarChar, "Filename", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@IncludeHeaders", global::System.Data.SqlDbType.Bit, "IncludeHeaders", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@ColumnDelimiter", global::System.Data.SqlDbType.NVarChar, "ColumnDelimiter", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@OutputFileCopyFormula", global::System.Data.SqlDbType.NVarChar, "OutputFileCopyFormula", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@Original_EPIDReport", global::System.Data.SqlDbType.Int, "EPIDReport", global::System.Data.DataRowVersion.Original);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1448,6 +1758,45 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteQuery(int? epidReport) {
+            return this.NonQuery(1, new string[] {"@epidReport"}, epidReport);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.EPCSVDataTable GetDataByIDReport(int? epidReport) {
+            global::eXPorter2DataSets.ds1.EPCSVDataTable dataTable = new global::eXPorter2DataSets.ds1.EPCSVDataTable();
+            this.FillBy(2, dataTable, new string[] {"@epidReport"}, epidReport);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(int? epidReport, string destFolder, string filename, bool? includeHeaders, string OutputFileCopyFormula, string columnDelimiter) {
+            return this.NonQuery(3, new string[] {"@epidReport", "@destFolder", "@filename", "@includeHeaders", "@OutputFileCopyFormula", "@columnDelimiter"}, epidReport, destFolder, filename, includeHeaders, OutputFileCopyFormula, columnDelimiter);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::eXPorter2DataSets.ds1.EPCSVDataTable dataTable) {
+            return this.UpdateTable(dataTable);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::System.Data.DataRow dataRow) {
+            return this.UpdateRows(new global::System.Data.DataRow[] {
+                        dataRow});
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::System.Data.DataRow[] dataRows) {
+            return this.UpdateRows(dataRows);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int Update(global::eXPorter2DataSets.ds1 dataSet) {
+            return this.UpdateTable(dataSet.EPCSV);
+        }
     }
     
     /// <summary>
@@ -1462,7 +1811,10 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT EPIDReport, DestFolder, Filename, Sheetname, RowNum, ColumnNum, Replace, SuppressHeaders, NumOfRecords, AllowMacros, UseStyles FROM dbo.[EPExcel]"};
+                    "SELECT EPIDReport, DestFolder, Filename, Sheetname, RowNum, ColumnNum, Replace, SuppressHeaders, NumOfRecords, AllowMacros, UseStyles, ClearFormatting, NoDataUpdating, OutputFileCopyFormula FROM dbo.[EPExcel]",
+                    "DELETE FROM dbo.EPExcel WHERE (EPIDReport = @epidReport)",
+                    "SELECT * FROM dbo.EPExcel WHERE (EPIDReport = @epidReport)",
+                    "INSERT INTO dbo.EPExcel (EPIDReport, DestFolder, Filename, Sheetname, RowNum, ColumnNum, Replace, UseStyles, ClearFormatting, NoDataUpdating, SuppressHeaders, AllowMacros, NumOfRecords, OutputFileCopyFormula) VALUES (@epidReport, @destFolder, @filename, @sheetname, @rowNum, @columnNum, @replace, @useStyles, @clearFormatting, @noDataUpdating, @suppressHeaders, @allowMacros, @numOfRecords, @outputFileCopyFormula)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1478,10 +1830,13 @@ namespace eXPorter2DataSets.ds1TableAdapters {
                         "SuppressHeaders",
                         "NumOfRecords",
                         "AllowMacros",
-                        "UseStyles"});
+                        "UseStyles",
+                        "ClearFormatting",
+                        "NoDataUpdating",
+                        "OutputFileCopyFormula"});
             adapter.DeleteCommand = this.NewCommand("DELETE FROM [dbo].[EPExcel] WHERE ([EPIDReport] = @Original_EPIDReport)");
             AddParameter(adapter.DeleteCommand, "@Original_EPIDReport", global::System.Data.SqlDbType.Int, "EPIDReport", global::System.Data.DataRowVersion.Original);
-            adapter.InsertCommand = this.NewCommand("INSERT INTO [dbo].[EPExcel] ([EPIDReport], [DestFolder], [Filename], [Sheetname], [RowNum], [ColumnNum], [Replace], [SuppressHeaders], [NumOfRecords], [AllowMacros], [UseStyles]) VALUES (@EPIDReport, @DestFolder, @Filename, @Sheetname, @RowNum, @ColumnNum, @Replace, @SuppressHeaders, @NumOfRecords, @AllowMacros, @UseStyles)");
+            adapter.InsertCommand = this.NewCommand("INSERT INTO [dbo].[EPExcel] ([EPIDReport], [DestFolder], [Filename], [Sheetname], [RowNum], [ColumnNum], [Replace], [SuppressHeaders], [NumOfRecords], [AllowMacros], [UseStyles], [ClearFormatting], [NoDataUpdating], [OutputFileCopyFormula]) VALUES (@EPIDReport, @DestFolder, @Filename, @Sheetname, @RowNum, @ColumnNum, @Replace, @SuppressHeaders, @NumOfRecords, @AllowMacros, @UseStyles, @ClearFormatting, @NoDataUpdating, @OutputFileCopyFormula)");
             AddParameter(adapter.InsertCommand, "@EPIDReport", global::System.Data.SqlDbType.Int, "EPIDReport", global::System.Data.DataRowVersion.Current);
             AddParameter(adapter.InsertCommand, "@DestFolder", global::System.Data.SqlDbType.NVarChar, "DestFolder", global::System.Data.DataRowVersion.Current);
             AddParameter(adapter.InsertCommand, "@Filename", global::System.Data.SqlDbType.NVarChar, "Filename", global::System.Data.DataRowVersion.Current);
@@ -1493,7 +1848,10 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             AddParameter(adapter.InsertCommand, "@NumOfRecords", global::System.Data.SqlDbType.Int, "NumOfRecords", global::System.Data.DataRowVersion.Current);
             AddParameter(adapter.InsertCommand, "@AllowMacros", global::System.Data.SqlDbType.Bit, "AllowMacros", global::System.Data.DataRowVersion.Current);
             AddParameter(adapter.InsertCommand, "@UseStyles", global::System.Data.SqlDbType.Bit, "UseStyles", global::System.Data.DataRowVersion.Current);
-            adapter.UpdateCommand = this.NewCommand("UPDATE [dbo].[EPExcel] SET [EPIDReport] = @EPIDReport, [DestFolder] = @DestFolder, [Filename] = @Filename, [Sheetname] = @Sheetname, [RowNum] = @RowNum, [ColumnNum] = @ColumnNum, [Replace] = @Replace, [SuppressHeaders] = @SuppressHeaders, [NumOfRecords] = @NumOfRecords, [AllowMacros] = @AllowMacros, [UseStyles] = @UseStyles WHERE ([EPIDReport] = @Original_EPIDReport)");
+            AddParameter(adapter.InsertCommand, "@ClearFormatting", global::System.Data.SqlDbType.Bit, "ClearFormatting", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@NoDataUpdating", global::System.Data.SqlDbType.Bit, "NoDataUpdating", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.InsertCommand, "@OutputFileCopyFormula", global::System.Data.SqlDbType.NVarChar, "OutputFileCopyFormula", global::System.Data.DataRowVersion.Current);
+            adapter.UpdateCommand = this.NewCommand("UPDATE [dbo].[EPExcel] SET [EPIDReport] = @EPIDReport, [DestFolder] = @DestFolder, [Filename] = @Filename, [Sheetname] = @Sheetname, [RowNum] = @RowNum, [ColumnNum] = @ColumnNum, [Replace] = @Replace, [SuppressHeaders] = @SuppressHeaders, [NumOfRecords] = @NumOfRecords, [AllowMacros] = @AllowMacros, [UseStyles] = @UseStyles, [ClearFormatting] = @ClearFormatting, [NoDataUpdating] = @NoDataUpdating, [OutputFileCopyFormula] = @OutputFileCopyFormula WHERE ([EPIDReport] = @Original_EPIDReport)");
             AddParameter(adapter.UpdateCommand, "@EPIDReport", global::System.Data.SqlDbType.Int, "EPIDReport", global::System.Data.DataRowVersion.Current);
             AddParameter(adapter.UpdateCommand, "@DestFolder", global::System.Data.SqlDbType.NVarChar, "DestFolder", global::System.Data.DataRowVersion.Current);
             AddParameter(adapter.UpdateCommand, "@Filename", global::System.Data.SqlDbType.NVarChar, "Filename", global::System.Data.DataRowVersion.Current);
@@ -1505,6 +1863,9 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             AddParameter(adapter.UpdateCommand, "@NumOfRecords", global::System.Data.SqlDbType.Int, "NumOfRecords", global::System.Data.DataRowVersion.Current);
             AddParameter(adapter.UpdateCommand, "@AllowMacros", global::System.Data.SqlDbType.Bit, "AllowMacros", global::System.Data.DataRowVersion.Current);
             AddParameter(adapter.UpdateCommand, "@UseStyles", global::System.Data.SqlDbType.Bit, "UseStyles", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@ClearFormatting", global::System.Data.SqlDbType.Bit, "ClearFormatting", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@NoDataUpdating", global::System.Data.SqlDbType.Bit, "NoDataUpdating", global::System.Data.DataRowVersion.Current);
+            AddParameter(adapter.UpdateCommand, "@OutputFileCopyFormula", global::System.Data.SqlDbType.NVarChar, "OutputFileCopyFormula", global::System.Data.DataRowVersion.Current);
             AddParameter(adapter.UpdateCommand, "@Original_EPIDReport", global::System.Data.SqlDbType.Int, "EPIDReport", global::System.Data.DataRowVersion.Original);
         }
         
@@ -1520,6 +1881,24 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             global::eXPorter2DataSets.ds1.EPExcelDataTable dataTable = new global::eXPorter2DataSets.ds1.EPExcelDataTable();
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteQuery(int? epidReport) {
+            return this.NonQuery(1, new string[] {"@epidReport"}, epidReport);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.EPExcelDataTable GetDataByIDReport(int? epidReport) {
+            global::eXPorter2DataSets.ds1.EPExcelDataTable dataTable = new global::eXPorter2DataSets.ds1.EPExcelDataTable();
+            this.FillBy(2, dataTable, new string[] {"@epidReport"}, epidReport);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(int? epidReport, string destFolder, string filename, string sheetname, int? rowNum, int? columnNum, byte? replace, bool? useStyles, bool? ClearFormatting, bool? NoDataUpdating, bool? suppressHeaders, bool? allowMacros, int? numOfRecords, string OutputFileCopyFormula) {
+            return this.NonQuery(3, new string[] {"@epidReport", "@destFolder", "@filename", "@sheetname", "@rowNum", "@columnNum", "@replace", "@useStyles", "@ClearFormatting", "@NoDataUpdating", "@suppressHeaders", "@allowMacros", "@numOfRecords", "@OutputFileCopyFormula"}, epidReport, destFolder, filename, sheetname, rowNum, columnNum, replace, useStyles, ClearFormatting, NoDataUpdating, suppressHeaders, allowMacros, numOfRecords, OutputFileCopyFormula);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1556,7 +1935,10 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT EPIDReport, DestFolder, Filename FROM dbo.[EPHTML]"};
+                    "SELECT EPIDReport, DestFolder, Filename FROM dbo.[EPHTML]",
+                    "DELETE FROM dbo.EPHTML WHERE (EPIDReport = @epidReport)",
+                    "SELECT * FROM dbo.EPHTML WHERE (EPIDReport = @epidReport)",
+                    "INSERT INTO dbo.EPHTML (EPIDReport, DestFolder, Filename) VALUES (@epidReport, @destFolder, @filename)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1593,6 +1975,24 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteQuery(int? epidReport) {
+            return this.NonQuery(1, new string[] {"@epidReport"}, epidReport);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.EPHTMLDataTable GetDataByIDReport(int? epidReport) {
+            global::eXPorter2DataSets.ds1.EPHTMLDataTable dataTable = new global::eXPorter2DataSets.ds1.EPHTMLDataTable();
+            this.FillBy(2, dataTable, new string[] {"@epidReport"}, epidReport);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(int? epidReport, string destFolder, string filename) {
+            return this.NonQuery(3, new string[] {"@epidReport", "@destFolder", "@filename"}, epidReport, destFolder, filename);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.EPHTMLDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -1626,7 +2026,10 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT EPIDReport, WindowsAuth, Username, Password, Server, DatabaseName, TableName, Replace FROM dbo.[EPSQLServer]"};
+                    "SELECT EPIDReport, WindowsAuth, Username, Password, Server, DatabaseName, TableName, Replace FROM dbo.[EPSQLServer]",
+                    "DELETE FROM dbo.EPSQLServer WHERE (EPIDReport = @epidReport)",
+                    "SELECT * FROM dbo.EPSQLServer WHERE (EPIDReport = @epidReport)",
+                    "INSERT INTO dbo.EPSQLServer (EPIDReport, WindowsAuth, Username, Password, Server, DatabaseName, TableName, Replace) VALUES (@epidReport, @windowsAuth, @username, @password, @server, @databaseName, @tableName, @replace)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1678,6 +2081,24 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteQuery(int? epidReport) {
+            return this.NonQuery(1, new string[] {"@epidReport"}, epidReport);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.EPSQLServerDataTable GetDataByIDReport(int? epidReport) {
+            global::eXPorter2DataSets.ds1.EPSQLServerDataTable dataTable = new global::eXPorter2DataSets.ds1.EPSQLServerDataTable();
+            this.FillBy(2, dataTable, new string[] {"@epidReport"}, epidReport);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(int? epidReport, bool? windowsAuth, string username, string password, string server, string databaseName, string tableName, byte? replace) {
+            return this.NonQuery(3, new string[] {"@epidReport", "@windowsAuth", "@username", "@password", "@server", "@databaseName", "@tableName", "@replace"}, epidReport, windowsAuth, username, password, server, databaseName, tableName, replace);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.EPSQLServerDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -1711,7 +2132,10 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT EPIDReport, DestFolder, Filename, ColumnDelimiter, RowDelimiter, FileExt, OutputFileCopyFormula FROM dbo.[EPText]"};
+                    "SELECT EPIDReport, DestFolder, Filename, ColumnDelimiter, RowDelimiter, FileExt, OutputFileCopyFormula FROM dbo.[EPText]",
+                    "DELETE FROM dbo.EPText WHERE (EPIDReport = @epidReport)",
+                    "SELECT * FROM dbo.EPText WHERE (EPIDReport = @epidReport)",
+                    "INSERT INTO dbo.EPText (EPIDReport, DestFolder, Filename, ColumnDelimiter, RowDelimiter, FileExt, OutputFileCopyFormula) VALUES (@epidReport, @destFolder, @filename, @columnDelimiter, @rowDelimiter, @fileExt, @outputFileCopyFormula)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1760,6 +2184,24 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteQuery(int? epidReport) {
+            return this.NonQuery(1, new string[] {"@epidReport"}, epidReport);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.EPTextDataTable GetDataByIDReport(int? epidReport) {
+            global::eXPorter2DataSets.ds1.EPTextDataTable dataTable = new global::eXPorter2DataSets.ds1.EPTextDataTable();
+            this.FillBy(2, dataTable, new string[] {"@epidReport"}, epidReport);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(int? epidReport, string destFolder, string filename, string columnDelimiter, string rowDelimiter, string fileExt, string OutputFileCopyFormula) {
+            return this.NonQuery(3, new string[] {"@epidReport", "@destFolder", "@filename", "@columnDelimiter", "@rowDelimiter", "@fileExt", "@OutputFileCopyFormula"}, epidReport, destFolder, filename, columnDelimiter, rowDelimiter, fileExt, OutputFileCopyFormula);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.EPTextDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -1793,7 +2235,10 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT EPTypeName FROM dbo.[EPType]"};
+                    "SELECT EPTypeName FROM dbo.[EPType]",
+                    "DELETE FROM dbo.EPType WHERE (EPTypeName = @epTypeName)",
+                    "INSERT INTO dbo.EPType (EPTypeName) VALUES (@epTypeName)",
+                    "UPDATE dbo.EPType SET EPTypeName = @newName WHERE (EPTypeName = @oldName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1821,6 +2266,21 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             global::eXPorter2DataSets.ds1.EPTypeDataTable dataTable = new global::eXPorter2DataSets.ds1.EPTypeDataTable();
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteQuery(string epTypeName) {
+            return this.NonQuery(1, new string[] {"@epTypeName"}, epTypeName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(string epTypeName) {
+            return this.NonQuery(2, new string[] {"@epTypeName"}, epTypeName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateQuery(string newName, string oldName) {
+            return this.NonQuery(3, new string[] {"@newName", "@oldName"}, newName, oldName);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1857,7 +2317,10 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT EPIDReport, DestFolder, Filename, OutputFileCopyFormula FROM dbo.[EPXML]"};
+                    "SELECT EPIDReport, DestFolder, Filename, OutputFileCopyFormula FROM dbo.[EPXML]",
+                    "DELETE FROM dbo.EPXML WHERE (EPIDReport = @epidReport)",
+                    "SELECT * FROM dbo.EPXML WHERE (EPIDReport = @epidReport)",
+                    "INSERT INTO dbo.EPXML (EPIDReport, DestFolder, Filename, OutputFileCopyFormula) VALUES (@epidReport, @destFolder, @filename, @outputFileCopyFormula)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1897,6 +2360,24 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteQuery(int? epidReport) {
+            return this.NonQuery(1, new string[] {"@epidReport"}, epidReport);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.EPXMLDataTable GetDataByIDReport(int? epidReport) {
+            global::eXPorter2DataSets.ds1.EPXMLDataTable dataTable = new global::eXPorter2DataSets.ds1.EPXMLDataTable();
+            this.FillBy(2, dataTable, new string[] {"@epidReport"}, epidReport);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(int? epidReport, string destFolder, string filename, string OutputFileCopyFormula) {
+            return this.NonQuery(3, new string[] {"@epidReport", "@destFolder", "@filename", "@OutputFileCopyFormula"}, epidReport, destFolder, filename, OutputFileCopyFormula);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.EPXMLDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -1931,7 +2412,10 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         protected override string[] CommandTexts() {
             return new string[] {
                     "SELECT LPName, Description, LPTypeName, AllowModify, CreatorName, DateCreated, ModificatorName, DateModified, DateLastRun, IsSystemLP FROM dbo.[LP]",
-                    "SELECT * FROM dbo.LP WHERE (LPName = @lpName)"};
+                    "SELECT * FROM dbo.LP WHERE (LPName = @lpName)",
+                    "DELETE FROM dbo.LP WHERE (LPName = @lpName)",
+                    "INSERT INTO dbo.LP (LPName, Description, LPTypeName, AllowModify, CreatorName, DateCreated, ModificatorName, DateModified, IsSystemLP) VALUES (@lpName, @description, @lpTypeName, @allowModify, @creatorName, @dateCreated, @modificatorName, @dateModified, 0)",
+                    "UPDATE dbo.LP SET LPName = @newLPName, Description = @description, LPTypeName = @lpTypeName, AllowModify = @allowModify, ModificatorName = @modificatorName, DateModified = GETDATE() WHERE (LPName = @oldLPName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1997,6 +2481,21 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteQuery(string lpName) {
+            return this.NonQuery(2, new string[] {"@lpName"}, lpName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(string lpName, string description, string lpTypeName, bool? allowModify, string creatorName, System.DateTime? dateCreated, string modificatorName, System.DateTime? dateModified) {
+            return this.NonQuery(3, new string[] {"@lpName", "@description", "@lpTypeName", "@allowModify", "@creatorName", "@dateCreated", "@modificatorName", "@dateModified"}, lpName, description, lpTypeName, allowModify, creatorName, dateCreated, modificatorName, dateModified);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateQuery(string newLPName, string description, string lpTypeName, bool? allowModify, string modificatorName, string oldLPName) {
+            return this.NonQuery(4, new string[] {"@newLPName", "@description", "@lpTypeName", "@allowModify", "@modificatorName", "@oldLPName"}, newLPName, description, lpTypeName, allowModify, modificatorName, oldLPName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.LPDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -2032,7 +2531,12 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             return new string[] {
                     "SELECT IDLPLine, LPName, Sequence, LPLineType, Name, OnSuccess, OnFailure, OnNoData FROM dbo.[LPLine]",
                     "SELECT * FROM dbo.LPLine WHERE (LPName = @lpName) ORDER BY Sequence",
-                    "SELECT l.* FROM dbo.LPLine l INNER JOIN dbo.Schedule s ON s.LPName = l.LPName INNER JOIN dbo.ScheduleInst i ON i.IDSchedule = s.IDSchedule WHERE (i.IDScheduleInst = @idScheduleInst) ORDER BY l.Sequence"};
+                    "SELECT l.* FROM dbo.LPLine l INNER JOIN dbo.Schedule s ON s.LPName = l.LPName INNER JOIN dbo.ScheduleInst i ON i.IDSchedule = s.IDSchedule WHERE (i.IDScheduleInst = @idScheduleInst) ORDER BY l.Sequence",
+                    "DELETE l FROM dbo.LPLine l INNER JOIN dbo.LPLineParamEP p ON p.IDLPLine = l.IDLPLine WHERE (p.IDReport = @idReport)",
+                    "DELETE FROM dbo.LPLine WHERE (LPName = @lpName) AND (IDLPLine NOT IN (SELECT IDLPLine FROM dbo.LPLineParamEP))",
+                    "DELETE FROM dbo.LPLine WHERE (LPName = @lpName)",
+                    "INSERT INTO dbo.LPLine (LPName, Sequence, LPLineType, Name, OnSuccess, OnFailure, OnNoData) VALUES (@lpName, @sequence, @lpLineType, @name, @onSuccess, @onFailure, @onNoData); SELECT SCOPE_IDENTITY()",
+                    "UPDATE dbo.LPLine SET LPName = @lpName, Sequence = @sequence, Name = @name, OnSuccess = @onSuccess, OnFailure = @onFailure, OnNoData = @onNoData WHERE (IDLPLine = @idLPLine)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2098,6 +2602,31 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteByIDReport(int? idReport) {
+            return this.NonQuery(3, new string[] {"@idReport"}, idReport);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteNonEP(string lpName) {
+            return this.NonQuery(4, new string[] {"@lpName"}, lpName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteQuery(string lpName) {
+            return this.NonQuery(5, new string[] {"@lpName"}, lpName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual object ScalarInsertQuery(string lpName, int? sequence, byte? lpLineType, string name, int? onSuccess, int? onFailure, int? onNoData) {
+            return this.ScalarQuery(6, new string[] {"@lpName", "@sequence", "@lpLineType", "@name", "@onSuccess", "@onFailure", "@onNoData"}, lpName, sequence, lpLineType, name, onSuccess, onFailure, onNoData);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateQuery(string lpName, int? sequence, string name, int? onSuccess, int? onFailure, int? onNoData, int? idlpLine) {
+            return this.NonQuery(7, new string[] {"@lpName", "@sequence", "@name", "@onSuccess", "@onFailure", "@onNoData", "@idlpLine"}, lpName, sequence, name, onSuccess, onFailure, onNoData, idlpLine);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.LPLineDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -2132,7 +2661,8 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         protected override string[] CommandTexts() {
             return new string[] {
                     "SELECT IDLPLine, IDReport FROM dbo.[LPLineParamEP]",
-                    "SELECT * FROM dbo.LPLineParamEP WHERE (IDLPLine = @idLPLine)"};
+                    "SELECT * FROM dbo.LPLineParamEP WHERE (IDLPLine = @idLPLine)",
+                    "INSERT INTO dbo.LPLineParamEP (IDLPLine, IDReport) VALUES (@idLPLine, @idReport)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2174,6 +2704,11 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(int? idlpLine, int? idReport) {
+            return this.NonQuery(2, new string[] {"@idlpLine", "@idReport"}, idlpLine, idReport);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.LPLineParamEPDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -2208,7 +2743,8 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         protected override string[] CommandTexts() {
             return new string[] {
                     "SELECT IDLPLine, Filename, MacroName FROM dbo.[LPLineParamMacro]",
-                    "SELECT * FROM dbo.LPLineParamMacro WHERE (IDLPLine = @idLPLine)"};
+                    "SELECT * FROM dbo.LPLineParamMacro WHERE (IDLPLine = @idLPLine)",
+                    "INSERT INTO dbo.LPLineParamMacro (IDLPLine, Filename, MacroName) VALUES (@idLPLine, @filename, @macroName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2253,6 +2789,11 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(int? idlpLine, string filename, string macroName) {
+            return this.NonQuery(2, new string[] {"@idlpLine", "@filename", "@macroName"}, idlpLine, filename, macroName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.LPLineParamMacroDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -2287,7 +2828,11 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         protected override string[] CommandTexts() {
             return new string[] {
                     "SELECT IDLPLine, Command, GotoStepIndex, WaitForSeconds, WaitUntilHour, WaitUntilMinute, WaitUntilSecond, WaitUntilDayNight FROM dbo.[LPLineParamProcControl]",
-                    "SELECT * FROM dbo.LPLineParamProcControl WHERE (IDLPLine = @idLPLine)"};
+                    "SELECT * FROM dbo.LPLineParamProcControl WHERE (IDLPLine = @idLPLine)",
+                    "INSERT INTO dbo.LPLineParamProcControl (IDLPLine, Command) VALUES (@idLPLine, 2)",
+                    "INSERT INTO dbo.LPLineParamProcControl (IDLPLine, Command, GotoStepIndex) VALUES (@idLPLine, 1, @gotoStepIndex)",
+                    "INSERT INTO dbo.LPLineParamProcControl (IDLPLine, Command, WaitForSeconds) VALUES (@idLPLine, 0, @waitForSeconds)",
+                    "INSERT INTO dbo.LPLineParamProcControl (IDLPLine, Command, WaitUntilHour, WaitUntilMinute, WaitUntilSecond, WaitUntilDayNight) VALUES (@idLPLine, 0, @waitUntilHour, @waitUntilMinute, @waitUntilSecond, @waitUntilDayNight)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2347,6 +2892,26 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQueryForEnd(int? idlpLine) {
+            return this.NonQuery(2, new string[] {"@idlpLine"}, idlpLine);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQueryForGoTo(int? idlpLine, int? gotoStepIndex) {
+            return this.NonQuery(3, new string[] {"@idlpLine", "@gotoStepIndex"}, idlpLine, gotoStepIndex);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQueryForWaitForSeconds(int? idlpLine, int? waitForSeconds) {
+            return this.NonQuery(4, new string[] {"@idlpLine", "@waitForSeconds"}, idlpLine, waitForSeconds);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQueryForWaitUntil(int? idlpLine, short? waitUntilHour, short? waitUntilMinute, short? waitUntilSecond, bool? waitUntilDayNight) {
+            return this.NonQuery(5, new string[] {"@idlpLine", "@waitUntilHour", "@waitUntilMinute", "@waitUntilSecond", "@waitUntilDayNight"}, idlpLine, waitUntilHour, waitUntilMinute, waitUntilSecond, waitUntilDayNight);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.LPLineParamProcControlDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -2381,7 +2946,8 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         protected override string[] CommandTexts() {
             return new string[] {
                     "SELECT IDLPLine, IDProcess FROM dbo.[LPLineParamSystemProc]",
-                    "SELECT * FROM dbo.LPLineParamSystemProc WHERE (IDLPLine = @idLPLine)"};
+                    "SELECT * FROM dbo.LPLineParamSystemProc WHERE (IDLPLine = @idLPLine)",
+                    "INSERT INTO dbo.LPLineParamSystemProc (IDLPLine, IDProcess) VALUES (@idLPLine, @idProcess)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2423,6 +2989,11 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(int? idlpLine, int? idProcess) {
+            return this.NonQuery(2, new string[] {"@idlpLine", "@idProcess"}, idlpLine, idProcess);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.LPLineParamSystemProcDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -2457,7 +3028,8 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         protected override string[] CommandTexts() {
             return new string[] {
                     "SELECT IDLPLine, Sequence, ParamValue FROM dbo.[LPLineParamSystemProcParams]",
-                    "SELECT * FROM dbo.LPLineParamSystemProcParams WHERE (IDLPLine = @idLPLine)"};
+                    "SELECT * FROM dbo.LPLineParamSystemProcParams WHERE (IDLPLine = @idLPLine)",
+                    "INSERT INTO dbo.LPLineParamSystemProcParams (IDLPLine, Sequence, ParamValue) VALUES (@idLPLine, @sequence, @paramValue)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2504,6 +3076,11 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(int? idlpLine, int? sequence, string paramValue) {
+            return this.NonQuery(2, new string[] {"@idlpLine", "@sequence", "@paramValue"}, idlpLine, sequence, paramValue);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.LPLineParamSystemProcParamsDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -2537,7 +3114,10 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT LPTypeName FROM dbo.[LPType]"};
+                    "SELECT LPTypeName FROM dbo.[LPType]",
+                    "DELETE FROM dbo.LPType WHERE (LPTypeName = @lpTypeName)",
+                    "INSERT INTO dbo.LPType (LPTypeName) VALUES (@lpTypeName)",
+                    "UPDATE dbo.LPType SET LPTypeName = @newName WHERE (LPTypeName = @oldName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2565,6 +3145,21 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             global::eXPorter2DataSets.ds1.LPTypeDataTable dataTable = new global::eXPorter2DataSets.ds1.LPTypeDataTable();
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteQuery(string lpTypeName) {
+            return this.NonQuery(1, new string[] {"@lpTypeName"}, lpTypeName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(string lpTypeName) {
+            return this.NonQuery(2, new string[] {"@lpTypeName"}, lpTypeName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateQuery(string newName, string oldName) {
+            return this.NonQuery(3, new string[] {"@newName", "@oldName"}, newName, oldName);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2602,7 +3197,12 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         protected override string[] CommandTexts() {
             return new string[] {
                     "SELECT IDLPLine, IDVarRuntime, Value, IDLPLineCopy, IDVarRuntimeCopy FROM dbo.[LPVariable]",
-                    "SELECT v.* FROM dbo.LPVariable v INNER JOIN dbo.LPLine l ON l.IDLPLine = v.IDLPLine WHERE (l.LPName = @lpName)"};
+                    "SELECT v.* FROM dbo.LPVariable v INNER JOIN dbo.LPLine l ON l.IDLPLine = v.IDLPLine WHERE (l.LPName = @lpName)",
+                    "DELETE v FROM dbo.LPVariable v INNER JOIN dbo.LPLine l ON l.IDLPLine = v.IDLPLine WHERE (l.LPName = @lpName)",
+                    "DELETE v FROM dbo.LPVariable v INNER JOIN dbo.VarRuntime r ON r.IDVarRuntime = v.IDVarRuntime WHERE (r.Name = @name)",
+                    "SELECT * FROM dbo.LPVariable WHERE (IDLPLine = @idLPLine)",
+                    "INSERT INTO dbo.LPVariable (IDLPLine, IDVarRuntime, Value, IDLPLineCopy, IDVarRuntimeCopy) VALUES (@idLPLine, @idVarRuntime, @value, @idLPLineCopy, @idVarRuntimeCopy)",
+                    "UPDATE v SET IDVarRuntime = @idVarDest FROM dbo.LPVariable v WHERE (v.IDVarRuntime = @idVarSrc) AND (v.IDLPLine IN (SELECT IDLPLine FROM dbo.LPLineParamEP WHERE IDReport = @idReport))"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2652,6 +3252,34 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             global::eXPorter2DataSets.ds1.LPVariableDataTable dataTable = new global::eXPorter2DataSets.ds1.LPVariableDataTable();
             this.FillBy(1, dataTable, new string[] {"@lpName"}, lpName);
             return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteByLPName(string lpName) {
+            return this.NonQuery(2, new string[] {"@lpName"}, lpName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteByVarRuntimeName(string name) {
+            return this.NonQuery(3, new string[] {"@name"}, name);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.LPVariableDataTable GetDataByIDLPLine(int? idlpLine) {
+            global::eXPorter2DataSets.ds1.LPVariableDataTable dataTable = new global::eXPorter2DataSets.ds1.LPVariableDataTable();
+            this.FillBy(4, dataTable, new string[] {"@idlpLine"}, idlpLine);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(int? idlpLine, int? idVarRuntime, string value, int? idlpLineCopy, int? idVarRuntimeCopy) {
+            return this.NonQuery(5, new string[] {"@idlpLine", "@idVarRuntime", "@value", "@idlpLineCopy", "@idVarRuntimeCopy"}, idlpLine, idVarRuntime, value, idlpLineCopy, idVarRuntimeCopy);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateIDRunVarOnEPOwnerChange(int? idVarDest, int? idVarSrc, int? idReport) {
+            return this.NonQuery(6, new string[] {"@idVarDest", "@idVarSrc", "@idReport"}, idVarDest, idVarSrc, idReport);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2924,7 +3552,12 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDReport, DictName, CreatorName, DateCreated, ModificatorName, DateModified, UseDistinct, Query, QueryForUseInUserQuery, ReplaceNullColumns, TrimColumns, CriteriasCI, TrimCriterias, QueryForDrilldown FROM dbo.[Report]"};
+                    "SELECT IDReport, DictName, CreatorName, DateCreated, ModificatorName, DateModified, UseDistinct, Query, QueryForUseInUserQuery, ReplaceNullColumns, TrimColumns, CriteriasCI, TrimCriterias, QueryForDrilldown FROM dbo.[Report]",
+                    "DELETE FROM dbo.Report WHERE (IDReport = @idReport)",
+                    "SELECT * FROM dbo.Report WHERE (IDReport = @idReport)",
+                    "INSERT INTO dbo.Report (DictName, Query, QueryForUseInUserQuery, QueryForDrilldown, CreatorName, DateCreated, ModificatorName, DateModified, UseDistinct, ReplaceNullColumns, TrimColumns, CriteriasCI, TrimCriterias) VALUES (@dictName, @query, @queryForUseInUserQuery, @queryForDrilldown, @creatorName, @dateCreated, @modificatorName, @dateModified, @useDistinct, @replaceNullColumns, @trimColumns, @criteriasCI, @trimCriterias); SELECT SCOPE_IDENTITY()",
+                    "UPDATE dbo.Report SET Query = @query, QueryForUseInUserQuery = @queryForUseInUserQuery, QueryForDrilldown = @queryForDrilldown, ModificatorName = @modificatorName, UseDistinct = @useDistinct, ReplaceNullColumns = @replaceNullColumns, TrimColumns = @trimColumns, CriteriasCI = @criteriasCI, TrimCriterias = @trimCriterias, DateModified = GETDATE() WHERE (IDReport = @idReport)",
+                    "UPDATE dbo.Report SET Query = @query, QueryForUseInUserQuery = @queryForUseInUserQuery, QueryForDrilldown = @queryForDrilldown, ModificatorName = @modificatorName, DateModified = GETDATE() WHERE (IDReport = @idReport)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2992,6 +3625,34 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteQuery(int? idReport) {
+            return this.NonQuery(1, new string[] {"@idReport"}, idReport);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.ReportDataTable GetDataByIDReport(int? idReport) {
+            global::eXPorter2DataSets.ds1.ReportDataTable dataTable = new global::eXPorter2DataSets.ds1.ReportDataTable();
+            this.FillBy(2, dataTable, new string[] {"@idReport"}, idReport);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual object ScalarInsertQuery(string dictName, string query, string queryForUseInUserQuery, string queryForDrilldown, string creatorName, System.DateTime? dateCreated, string modificatorName, System.DateTime? dateModified, bool? useDistinct, bool? replaceNullColumns, bool? trimColumns, bool? criteriasCI, bool? trimCriterias) {
+            return this.ScalarQuery(3, new string[] {"@dictName", "@query", "@queryForUseInUserQuery", "@queryForDrilldown", "@creatorName", "@dateCreated", "@modificatorName", "@dateModified", "@useDistinct", "@replaceNullColumns", "@trimColumns", "@criteriasCI", "@trimCriterias"}, dictName, query, queryForUseInUserQuery, queryForDrilldown, creatorName, dateCreated, modificatorName, dateModified, useDistinct, replaceNullColumns, trimColumns, criteriasCI, trimCriterias);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateQuery(string query, string queryForUseInUserQuery, string queryForDrilldown, string modificatorName, bool? useDistinct, bool? replaceNullColumns, bool? trimColumns, bool? criteriasCI, bool? trimCriterias, int? idReport) {
+            return this.NonQuery(4, new string[] {"@query", "@queryForUseInUserQuery", "@queryForDrilldown", "@modificatorName", "@useDistinct", "@replaceNullColumns", "@trimColumns", "@criteriasCI", "@trimCriterias", "@idReport"}, query, queryForUseInUserQuery, queryForDrilldown, modificatorName, useDistinct, replaceNullColumns, trimColumns, criteriasCI, trimCriterias, idReport);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateQueryOnly(string query, string queryForUseInUserQuery, string queryForDrilldown, string modificatorName, int? idReport) {
+            return this.NonQuery(5, new string[] {"@query", "@queryForUseInUserQuery", "@queryForDrilldown", "@modificatorName", "@idReport"}, query, queryForUseInUserQuery, queryForDrilldown, modificatorName, idReport);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.ReportDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -3025,7 +3686,19 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDReportColumn, IDReportTable, IDDictColumn, IDComputedField, IDViewReportColumn, Description, GroupByOrder, GroupFunction, SortNum, SortDirection, Sequence, OutputSequence, SubtotalFunction, Exclude, IsSelected, ColumnType FROM dbo.[ReportColumn]"};
+                    "SELECT IDReportColumn, IDReportTable, IDDictColumn, IDComputedField, IDViewReportColumn, Description, GroupByOrder, GroupFunction, SortNum, SortDirection, Sequence, OutputSequence, SubtotalFunction, Exclude, IsSelected, ColumnType FROM dbo.[ReportColumn]",
+                    "DELETE FROM dbo.ReportColumn WHERE (IDReportTable = @idReportTable)",
+                    "SELECT rc.* FROM dbo.ReportColumn rc INNER JOIN dbo.ReportTable rt ON rt.IDReportTable = rc.IDReportTable WHERE (rt.IDReport = (SELECT e.IDReport FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport WHERE e.EPName = @epName AND r.DictName = @dictName)) AND (rc.Description = @description)",
+                    "SELECT * FROM dbo.ReportColumn WHERE (IDComputedField = @idComputedField)",
+                    "SELECT * FROM dbo.ReportColumn WHERE (IDReportColumn = @idReportColumn)",
+                    "SELECT * FROM dbo.ReportColumn WHERE (IDReportTable = @idReportTable) ORDER BY Sequence",
+                    "INSERT INTO dbo.ReportColumn (IDReportTable, IDDictColumn, Description, Sequence, OutputSequence, Exclude, IsSelected, ColumnType) VALUES (@idReportTable, @idDictColumn, @description, @sequence, @sequence, 0, 0, @columnType)",
+                    "INSERT INTO dbo.ReportColumn (IDReportTable, IDViewReportColumn, Description, Sequence, OutputSequence, Exclude, IsSelected, ColumnType) VALUES (@idReportTable, @idViewReportColumn, @description, @sequence, @sequence, 0, 0, @columnType)",
+                    "INSERT INTO dbo.ReportColumn (IDReportTable, IDComputedField, Description, GroupByOrder, GroupFunction, SortNum, SortDirection, Sequence, OutputSequence, SubtotalFunction, Exclude, IsSelected, ColumnType) VALUES (@idReportTable, @idComputedField, @description, @groupByOrder, @groupFunction, @sortNum, @sortDirection, @sequence, @outputSequence, @subtotalFunction, @exclude, @isSelected, @columnType); SELECT SCOPE_IDENTITY()",
+                    "INSERT INTO dbo.ReportColumn (IDReportTable, IDDictColumn, Description, GroupByOrder, GroupFunction, SortNum, SortDirection, Sequence, OutputSequence, SubtotalFunction, Exclude, IsSelected, ColumnType) VALUES (@idReportTable, @idDictColumn, @description, @groupByOrder, @groupFunction, @sortNum, @sortDirection, @sequence, @outputSequence, @subtotalFunction, @exclude, @isSelected, @columnType); SELECT SCOPE_IDENTITY()",
+                    "INSERT INTO dbo.ReportColumn (IDReportTable, IDViewReportColumn, Description, GroupByOrder, GroupFunction, SortNum, SortDirection, Sequence, OutputSequence, SubtotalFunction, Exclude, IsSelected, ColumnType) VALUES (@idReportTable, @idViewReportColumn, @description, @groupByOrder, @groupFunction, @sortNum, @sortDirection, @sequence, @outputSequence, @subtotalFunction, @exclude, @isSelected, @columnType); SELECT SCOPE_IDENTITY()",
+                    "UPDATE dbo.ReportColumn SET ColumnType = @columnType WHERE (IDDictColumn = @idDictColumn); SELECT @@ROWCOUNT",
+                    "UPDATE dbo.ReportColumn SET Description = @description, GroupByOrder = @groupByOrder, GroupFunction = @groupFunction, SortNum = @sortNum, SortDirection = @sortDirection, Sequence = @sequence, OutputSequence = @outputSequence, SubtotalFunction = @subtotalFunction, Exclude = @exclude, IsSelected = @isSelected, ColumnType = @columnType WHERE (IDReportColumn = @idReportColumn)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -3099,6 +3772,78 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteByIDReportTable(int? idReportTable) {
+            return this.NonQuery(1, new string[] {"@idReportTable"}, idReportTable);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.ReportColumnDataTable GetDataByEPColumn(string dictName, string epName, string description) {
+            global::eXPorter2DataSets.ds1.ReportColumnDataTable dataTable = new global::eXPorter2DataSets.ds1.ReportColumnDataTable();
+            this.FillBy(2, dataTable, new string[] {"@dictName", "@epName", "@description"}, dictName, epName, description);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.ReportColumnDataTable GetDataByIDComputedField(int? idComputedField) {
+            global::eXPorter2DataSets.ds1.ReportColumnDataTable dataTable = new global::eXPorter2DataSets.ds1.ReportColumnDataTable();
+            this.FillBy(3, dataTable, new string[] {"@idComputedField"}, idComputedField);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.ReportColumnDataTable GetDataByIDReportColumn(int? idReportColumn) {
+            global::eXPorter2DataSets.ds1.ReportColumnDataTable dataTable = new global::eXPorter2DataSets.ds1.ReportColumnDataTable();
+            this.FillBy(4, dataTable, new string[] {"@idReportColumn"}, idReportColumn);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.ReportColumnDataTable GetDataByIDReportTable(int? idReportTable) {
+            global::eXPorter2DataSets.ds1.ReportColumnDataTable dataTable = new global::eXPorter2DataSets.ds1.ReportColumnDataTable();
+            this.FillBy(5, dataTable, new string[] {"@idReportTable"}, idReportTable);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertWhenUpdatingDict(int? idReportTable, int? idDictColumn, string description, int? sequence, byte? columnType) {
+            return this.NonQuery(6, new string[] {"@idReportTable", "@idDictColumn", "@description", "@sequence", "@columnType"}, idReportTable, idDictColumn, description, sequence, columnType);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertWhenUpdatingLowerReport(int? idReportTable, int? idViewReportColumn, string description, int? sequence, byte? columnType) {
+            return this.NonQuery(7, new string[] {"@idReportTable", "@idViewReportColumn", "@description", "@sequence", "@columnType"}, idReportTable, idViewReportColumn, description, sequence, columnType);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual object ScalarInsertComputedFieldReportColumn(int? idReportTable, int? idComputedField, string description, int? groupByOrder, byte? groupFunction, int? sortNum, bool? sortDirection, int? sequence, int? outputSequence, int? subtotalFunction, bool? exclude, bool? isSelected, byte? columnType) {
+            return this.ScalarQuery(8, new string[] {"@idReportTable", "@idComputedField", "@description", "@groupByOrder", "@groupFunction", "@sortNum", "@sortDirection", "@sequence", "@outputSequence", "@subtotalFunction", "@exclude", "@isSelected", "@columnType"}, idReportTable, idComputedField, description, groupByOrder, groupFunction, sortNum, sortDirection, sequence, outputSequence, subtotalFunction, exclude, isSelected, columnType);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual object ScalarInsertDictReportColumn(int? idReportTable, int? idDictColumn, string description, int? groupByOrder, byte? groupFunction, int? sortNum, bool? sortDirection, int? sequence, int? outputSequence, int? subtotalFunction, bool? exclude, bool? isSelected, byte? columnType) {
+            return this.ScalarQuery(9, new string[] {"@idReportTable", "@idDictColumn", "@description", "@groupByOrder", "@groupFunction", "@sortNum", "@sortDirection", "@sequence", "@outputSequence", "@subtotalFunction", "@exclude", "@isSelected", "@columnType"}, idReportTable, idDictColumn, description, groupByOrder, groupFunction, sortNum, sortDirection, sequence, outputSequence, subtotalFunction, exclude, isSelected, columnType);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual object ScalarInsertViewReportColumn(int? idReportTable, int? idViewReportColumn, string description, int? groupByOrder, byte? groupFunction, int? sortNum, bool? sortDirection, int? sequence, int? outputSequence, int? subtotalFunction, bool? exclude, bool? isSelected, byte? columnType) {
+            return this.ScalarQuery(10, new string[] {"@idReportTable", "@idViewReportColumn", "@description", "@groupByOrder", "@groupFunction", "@sortNum", "@sortDirection", "@sequence", "@outputSequence", "@subtotalFunction", "@exclude", "@isSelected", "@columnType"}, idReportTable, idViewReportColumn, description, groupByOrder, groupFunction, sortNum, sortDirection, sequence, outputSequence, subtotalFunction, exclude, isSelected, columnType);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual object ScalarUpdateDataType(byte? columnType, int? idDictColumn) {
+            return this.ScalarQuery(11, new string[] {"@columnType", "@idDictColumn"}, columnType, idDictColumn);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateQuery(string description, int? groupByOrder, byte? groupFunction, int? sortNum, bool? sortDirection, int? sequence, int? outputSequence, int? subtotalFunction, bool? exclude, bool? isSelected, byte? columnType, int? idReportColumn) {
+            return this.NonQuery(12, new string[] {"@description", "@groupByOrder", "@groupFunction", "@sortNum", "@sortDirection", "@sequence", "@outputSequence", "@subtotalFunction", "@exclude", "@isSelected", "@columnType", "@idReportColumn"}, description, groupByOrder, groupFunction, sortNum, sortDirection, sequence, outputSequence, subtotalFunction, exclude, isSelected, columnType, idReportColumn);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.ReportColumnDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -3132,7 +3877,12 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDReportCriteria, IDReportColumn, AndOr, BracketLevel, AndOrLevel, Operation, IDComputedField, IDReportColumn_list, IDVarRuntimeMin, IDVarRuntimeMax, IDVarPredefinedMin, IDVarPredefinedMax, IDVarRuntime, IDVarPredefined, IDReportColumnValue, ValueList, ValueMin, ValueMax, ValueSingle, Sequence FROM dbo.[ReportCriteria]"};
+                    "SELECT IDReportCriteria, IDReportColumn, AndOr, BracketLevel, AndOrLevel, Operation, IDComputedField, IDReportColumn_list, IDVarRuntimeMin, IDVarRuntimeMax, IDVarPredefinedMin, IDVarPredefinedMax, IDVarRuntime, IDVarPredefined, IDReportColumnValue, ValueList, ValueMin, ValueMax, ValueSingle, Sequence FROM dbo.[ReportCriteria]",
+                    "DELETE c FROM dbo.ReportCriteria c INNER JOIN dbo.ReportColumn rc ON rc.IDReportColumn = c.IDReportColumn INNER JOIN dbo.ReportTable rt ON rt.IDReportTable = rc.IDReportTable WHERE (rt.IDReport = @idReport)",
+                    "DELETE FROM dbo.ReportCriteria WHERE (@idVarPredefined IN (IDVarPredefined, IDVarPredefinedMin, IDVarPredefinedMax))",
+                    "DELETE FROM dbo.ReportCriteria WHERE (@idVarRuntime IN (IDVarRuntime, IDVarRuntimeMin, IDVarRuntimeMax))",
+                    "SELECT * FROM dbo.ReportCriteria WHERE (IDReportColumn = @idReportColumn) ORDER BY Sequence",
+                    "INSERT INTO dbo.ReportCriteria (IDReportColumn, AndOr, BracketLevel, AndOrLevel, Operation, IDComputedField, IDReportColumn_list, IDVarRuntimeMin, IDVarRuntimeMax, IDVarPredefinedMin, IDVarPredefinedMax, IDVarRuntime, IDVarPredefined, IDReportColumnValue, ValueList, ValueMin, ValueMax, ValueSingle, Sequence) VALUES (@idReportColumn, @andOr, @bracketLevel, @andOrLevel, @operation, @idComputedField, @idReportColumn_list, @idVarRuntimeMin, @idVarRuntimeMax, @idVarPredefinedMin, @idVarPredefinedMax, @idVarRuntime, @idVarPredefined, @idReportColumnValue, @valueList, @valueMin, @valueMax, @valueSingle, @sequence)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -3218,6 +3968,34 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteByIDReport(int? idReport) {
+            return this.NonQuery(1, new string[] {"@idReport"}, idReport);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteByIDVarPredefined(int? idVarPredefined) {
+            return this.NonQuery(2, new string[] {"@idVarPredefined"}, idVarPredefined);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteByIDVarRuntime(int? idVarRuntime) {
+            return this.NonQuery(3, new string[] {"@idVarRuntime"}, idVarRuntime);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.ReportCriteriaDataTable GetDataByIDReportColumn(int? idReportColumn) {
+            global::eXPorter2DataSets.ds1.ReportCriteriaDataTable dataTable = new global::eXPorter2DataSets.ds1.ReportCriteriaDataTable();
+            this.FillBy(4, dataTable, new string[] {"@idReportColumn"}, idReportColumn);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(int? idReportColumn, bool? andOr, short? bracketLevel, short? andOrLevel, short? operation, int? idComputedField, int? idReportColumn_list, int? idVarRuntimeMin, int? idVarRuntimeMax, int? idVarPredefinedMin, int? idVarPredefinedMax, int? idVarRuntime, int? idVarPredefined, int? idReportColumnValue, string valueList, string valueMin, string valueMax, string valueSingle, int? sequence) {
+            return this.NonQuery(5, new string[] {"@idReportColumn", "@andOr", "@bracketLevel", "@andOrLevel", "@operation", "@idComputedField", "@idReportColumn_list", "@idVarRuntimeMin", "@idVarRuntimeMax", "@idVarPredefinedMin", "@idVarPredefinedMax", "@idVarRuntime", "@idVarPredefined", "@idReportColumnValue", "@valueList", "@valueMin", "@valueMax", "@valueSingle", "@sequence"}, idReportColumn, andOr, bracketLevel, andOrLevel, operation, idComputedField, idReportColumn_list, idVarRuntimeMin, idVarRuntimeMax, idVarPredefinedMin, idVarPredefinedMax, idVarRuntime, idVarPredefined, idReportColumnValue, valueList, valueMin, valueMax, valueSingle, sequence);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.ReportCriteriaDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -3251,7 +4029,10 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDReportRelation, IDReportTablePrimary, IDReportTableSecondary, RelationType, Sequence FROM dbo.[ReportRelation]"};
+                    "SELECT IDReportRelation, IDReportTablePrimary, IDReportTableSecondary, RelationType, Sequence FROM dbo.[ReportRelation]",
+                    "DELETE d FROM dbo.ReportRelationDetails d INNER JOIN dbo.ReportRelation r ON r.IDReportRelation = d.IDReportRelation WHERE (@idReportTable IN (r.IDReportTablePrimary, r.IDReportTableSecondary)); DELETE FROM dbo.ReportRelation WHERE (@idReportTable IN (IDReportTablePrimary, IDReportTableSecondary))",
+                    "SELECT r.* FROM dbo.ReportRelation r INNER JOIN dbo.ReportTable rt ON rt.IDReportTable = r.IDReportTablePrimary WHERE (rt.IDReport = @idReport) ORDER BY r.Sequence",
+                    "INSERT INTO dbo.ReportRelation (IDReportTablePrimary, IDReportTableSecondary, RelationType, Sequence) VALUES (@idReportTablePrimary, @idReportTableSecondary, @relationType, @sequence); SELECT SCOPE_IDENTITY()"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -3292,6 +4073,24 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteCascadeByIDReportTable(int? idReportTable) {
+            return this.NonQuery(1, new string[] {"@idReportTable"}, idReportTable);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.ReportRelationDataTable GetDataByIDReport(int? idReport) {
+            global::eXPorter2DataSets.ds1.ReportRelationDataTable dataTable = new global::eXPorter2DataSets.ds1.ReportRelationDataTable();
+            this.FillBy(2, dataTable, new string[] {"@idReport"}, idReport);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual object ScalarInsertQuery(int? idReportTablePrimary, int? idReportTableSecondary, short? relationType, int? sequence) {
+            return this.ScalarQuery(3, new string[] {"@idReportTablePrimary", "@idReportTableSecondary", "@relationType", "@sequence"}, idReportTablePrimary, idReportTableSecondary, relationType, sequence);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.ReportRelationDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -3325,7 +4124,9 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDReportRelation, IDReportColumnPrimary, IDReportColumnSecondary, Operator FROM dbo.[ReportRelationDetails]"};
+                    "SELECT IDReportRelation, IDReportColumnPrimary, IDReportColumnSecondary, Operator FROM dbo.[ReportRelationDetails]",
+                    "SELECT * FROM dbo.ReportRelationDetails WHERE (IDReportRelation = @idReportRelation)",
+                    "INSERT INTO dbo.ReportRelationDetails (IDReportRelation, IDReportColumnPrimary, IDReportColumnSecondary, Operator) VALUES (@idReportRelation, @idReportColumnPrimary, @idReportColumnSecondary, @operator_)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -3369,6 +4170,19 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.ReportRelationDetailsDataTable GetDataByIDReportRelation(int? idReportRelation) {
+            global::eXPorter2DataSets.ds1.ReportRelationDetailsDataTable dataTable = new global::eXPorter2DataSets.ds1.ReportRelationDetailsDataTable();
+            this.FillBy(1, dataTable, new string[] {"@idReportRelation"}, idReportRelation);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(int? idReportRelation, int? idReportColumnPrimary, int? idReportColumnSecondary, short? operator_) {
+            return this.NonQuery(2, new string[] {"@idReportRelation", "@idReportColumnPrimary", "@idReportColumnSecondary", "@operator_"}, idReportRelation, idReportColumnPrimary, idReportColumnSecondary, operator_);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.ReportRelationDetailsDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -3404,7 +4218,14 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             return new string[] {
                     "SELECT IDReportTable, IDReport, IDDictTable, ViewIDReport, Sequence FROM dbo.[ReportTable]",
                     "SELECT rt.* FROM dbo.ReportTable rt WHERE (rt.IDReport = @idReport) AND (rt.IDDictTable IS NULL) AND (rt.ViewIDReport IS NULL)",
-                    "SELECT rt.* FROM dbo.ReportTable rt WHERE (rt.IDReport = (SELECT e.IDReport FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport WHERE e.EPName = @epName AND r.DictName = @dictName)) AND (rt.IDDictTable IS NULL) AND (rt.ViewIDReport IS NULL)"};
+                    "SELECT rt.* FROM dbo.ReportTable rt WHERE (rt.IDReport = (SELECT e.IDReport FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport WHERE e.EPName = @epName AND r.DictName = @dictName)) AND (rt.IDDictTable IS NULL) AND (rt.ViewIDReport IS NULL)",
+                    "DELETE FROM dbo.ReportTable WHERE (IDReport = @idReport)",
+                    "SELECT * FROM dbo.ReportTable WHERE (IDReport = @idReport) ORDER BY Sequence",
+                    "SELECT * FROM dbo.ReportTable WHERE (IDReportTable = @idReportTable)",
+                    "INSERT INTO dbo.ReportTable (IDReport, IDDictTable, Sequence) VALUES (@idReport, @idDictTable, @sequence); SELECT SCOPE_IDENTITY()",
+                    "INSERT INTO dbo.ReportTable (IDReport, Sequence) VALUES (@idReport, 0); SELECT SCOPE_IDENTITY()",
+                    "INSERT INTO dbo.ReportTable (IDReport, ViewIDReport, Sequence) VALUES (@idReport, @viewIDReport, @sequence); SELECT SCOPE_IDENTITY()",
+                    "UPDATE dbo.ReportTable SET Sequence = @sequence WHERE (IDReportTable = @idReportTable)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -3458,6 +4279,47 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             global::eXPorter2DataSets.ds1.ReportTableDataTable dataTable = new global::eXPorter2DataSets.ds1.ReportTableDataTable();
             this.FillBy(2, dataTable, new string[] {"@epName", "@dictName"}, epName, dictName);
             return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteByIDReport(int? idReport) {
+            return this.NonQuery(3, new string[] {"@idReport"}, idReport);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.ReportTableDataTable GetDataByIDReport(int? idReport) {
+            global::eXPorter2DataSets.ds1.ReportTableDataTable dataTable = new global::eXPorter2DataSets.ds1.ReportTableDataTable();
+            this.FillBy(4, dataTable, new string[] {"@idReport"}, idReport);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.ReportTableDataTable GetDataByIDReportTable(int? idReportTable) {
+            global::eXPorter2DataSets.ds1.ReportTableDataTable dataTable = new global::eXPorter2DataSets.ds1.ReportTableDataTable();
+            this.FillBy(5, dataTable, new string[] {"@idReportTable"}, idReportTable);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual object ScalarInsertDictItem(int? idReport, int? idDictTable, int? sequence) {
+            return this.ScalarQuery(6, new string[] {"@idReport", "@idDictTable", "@sequence"}, idReport, idDictTable, sequence);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual object ScalarInsertForComputedFields(int? idReport) {
+            return this.ScalarQuery(7, new string[] {"@idReport"}, idReport);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual object ScalarInsertView(int? idReport, int? viewIDReport, int? sequence) {
+            return this.ScalarQuery(8, new string[] {"@idReport", "@viewIDReport", "@sequence"}, idReport, viewIDReport, sequence);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateQuery(int? sequence, int? idReportTable) {
+            return this.NonQuery(9, new string[] {"@sequence", "@idReportTable"}, sequence, idReportTable);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -4778,7 +5640,10 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDReport, IDVarRuntime, Sequence FROM dbo.[VariableSequence]"};
+                    "SELECT IDReport, IDVarRuntime, Sequence FROM dbo.[VariableSequence]",
+                    "DELETE FROM dbo.VariableSequence WHERE (IDReport = @idReport)",
+                    "SELECT vs.* FROM dbo.VariableSequence vs WHERE (vs.IDReport = (SELECT e.IDReport FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport WHERE e.EPName = @epName AND r.DictName = @dictName)) ORDER BY vs.Sequence",
+                    "INSERT INTO dbo.VariableSequence (IDReport, IDVarRuntime, Sequence) VALUES (@idReport, @idVarRuntime, @sequence)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -4817,6 +5682,24 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteQuery(int? idReport) {
+            return this.NonQuery(1, new string[] {"@idReport"}, idReport);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.VariableSequenceDataTable GetDataByEPName(string dictName, string epName) {
+            global::eXPorter2DataSets.ds1.VariableSequenceDataTable dataTable = new global::eXPorter2DataSets.ds1.VariableSequenceDataTable();
+            this.FillBy(2, dataTable, new string[] {"@dictName", "@epName"}, dictName, epName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(int? idReport, int? idVarRuntime, int? sequence) {
+            return this.NonQuery(3, new string[] {"@idReport", "@idVarRuntime", "@sequence"}, idReport, idVarRuntime, sequence);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.VariableSequenceDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -4850,7 +5733,12 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDReport, ViewName, AllowModify FROM dbo.[View]"};
+                    "SELECT IDReport, ViewName, AllowModify FROM dbo.[View]",
+                    "DELETE v FROM dbo.[View] v INNER JOIN dbo.Report r ON r.IDReport = v.IDReport WHERE (v.ViewName = @viewName) AND (r.DictName = @dictName)",
+                    "SELECT * FROM dbo.[View] WHERE (IDReport = @idReport)",
+                    "SELECT v.* FROM dbo.[View] v INNER JOIN dbo.Report r ON r.IDReport = v.IDReport WHERE (v.ViewName = @viewName) AND (r.DictName = @dictName)",
+                    "INSERT INTO dbo.[View] (IDReport, ViewName, AllowModify) VALUES (@idReport, @viewName, @allowModify)",
+                    "UPDATE v SET ViewName = @newViewName, AllowModify = @allowModify FROM dbo.[View] v INNER JOIN dbo.Report r ON r.IDReport = v.IDReport WHERE (v.ViewName = @oldViewName) AND (r.DictName = @dictName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -4884,6 +5772,37 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             global::eXPorter2DataSets.ds1.ViewDataTable dataTable = new global::eXPorter2DataSets.ds1.ViewDataTable();
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteQuery(string viewName, string dictName) {
+            return this.NonQuery(1, new string[] {"@viewName", "@dictName"}, viewName, dictName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.ViewDataTable GetDataByIDReport(int? idReport) {
+            global::eXPorter2DataSets.ds1.ViewDataTable dataTable = new global::eXPorter2DataSets.ds1.ViewDataTable();
+            this.FillBy(2, dataTable, new string[] {"@idReport"}, idReport);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.ViewDataTable GetDataByViewName(string viewName, string dictName) {
+            global::eXPorter2DataSets.ds1.ViewDataTable dataTable = new global::eXPorter2DataSets.ds1.ViewDataTable();
+            this.FillBy(3, dataTable, new string[] {"@viewName", "@dictName"}, viewName, dictName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(int? idReport, string viewName, bool? allowModify) {
+            return this.NonQuery(4, new string[] {"@idReport", "@viewName", "@allowModify"}, idReport, viewName, allowModify);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateRenameView(string newViewName, bool? allowModify, string oldViewName, string dictName) {
+            return this.NonQuery(5, new string[] {"@newViewName", "@allowModify", "@oldViewName", "@dictName"}, newViewName, allowModify, oldViewName, dictName);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -15,7 +15,9 @@ namespace eXPorter2DataSets.ds2TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT AddressFrom, AddressToList, SmtpAddress, SmtpUsername, SmtpPassword, Port, SSL FROM dbo.[EmailSettings]"};
+                    "SELECT AddressFrom, AddressToList, SmtpAddress, SmtpUsername, SmtpPassword, Port, SSL FROM dbo.[EmailSettings]",
+                    "DELETE FROM dbo.EmailSettings; INSERT INTO dbo.EmailSettings (AddressFrom, AddressToList, SmtpAddress, SmtpUsername, SmtpPassword, Port, SSL) VALUES (@addressFrom, @addressToList, @smtpAddress, @smtpUsername, @smtpPassword, @port, @ssl)",
+                    "DELETE FROM dbo.EmailSettings"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -43,6 +45,16 @@ namespace eXPorter2DataSets.ds2TableAdapters {
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteAndInsertQuery(string addressFrom, string addressToList, string smtpAddress, string smtpUsername, string smtpPassword, int? port, bool? ssl) {
+            return this.NonQuery(1, new string[] {"@addressFrom", "@addressToList", "@smtpAddress", "@smtpUsername", "@smtpPassword", "@port", "@ssl"}, addressFrom, addressToList, smtpAddress, smtpUsername, smtpPassword, port, ssl);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteQuery() {
+            return this.NonQuery(2, new string[] {});
+        }
     }
     
     /// <summary>
@@ -57,7 +69,10 @@ namespace eXPorter2DataSets.ds2TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT DashboardName, UserName FROM dbo.[OwnershipDashboard]"};
+                    "SELECT DashboardName, UserName FROM dbo.[OwnershipDashboard]",
+                    "DELETE FROM dbo.OwnershipDashboard WHERE (DashboardName = @dashboardName)",
+                    "SELECT * FROM dbo.OwnershipDashboard WHERE (UserName = @userName) AND (DashboardName = @dashboardName)",
+                    "INSERT INTO dbo.OwnershipDashboard (DashboardName, UserName) VALUES (@dashboardName, @userName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -88,6 +103,24 @@ namespace eXPorter2DataSets.ds2TableAdapters {
             global::eXPorter2DataSets.ds2.OwnershipDashboardDataTable dataTable = new global::eXPorter2DataSets.ds2.OwnershipDashboardDataTable();
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteByDashboardName(string dashboardName) {
+            return this.NonQuery(1, new string[] {"@dashboardName"}, dashboardName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds2.OwnershipDashboardDataTable GetDataByDetails(string userName, string dashboardName) {
+            global::eXPorter2DataSets.ds2.OwnershipDashboardDataTable dataTable = new global::eXPorter2DataSets.ds2.OwnershipDashboardDataTable();
+            this.FillBy(2, dataTable, new string[] {"@userName", "@dashboardName"}, userName, dashboardName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(string dashboardName, string userName) {
+            return this.NonQuery(3, new string[] {"@dashboardName", "@userName"}, dashboardName, userName);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -125,7 +158,10 @@ namespace eXPorter2DataSets.ds2TableAdapters {
         protected override string[] CommandTexts() {
             return new string[] {
                     "SELECT DictName, UserName FROM dbo.[OwnershipDict]",
-                    "SELECT DictName, UserName FROM dbo.OwnershipDict WHERE (UserName = @userName)"};
+                    "SELECT DictName, UserName FROM dbo.OwnershipDict WHERE (UserName = @userName)",
+                    "DELETE FROM dbo.OwnershipDict WHERE (DictName = @dictName)",
+                    "SELECT * FROM dbo.OwnershipDict WHERE (UserName = @userName) AND (DictName = @dictName)",
+                    "INSERT INTO dbo.OwnershipDict (DictName, UserName) VALUES (@dictName, @userName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -167,6 +203,24 @@ namespace eXPorter2DataSets.ds2TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteByDictName(string dictName) {
+            return this.NonQuery(2, new string[] {"@dictName"}, dictName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds2.OwnershipDictDataTable GetDataByDetails(string userName, string dictName) {
+            global::eXPorter2DataSets.ds2.OwnershipDictDataTable dataTable = new global::eXPorter2DataSets.ds2.OwnershipDictDataTable();
+            this.FillBy(3, dataTable, new string[] {"@userName", "@dictName"}, userName, dictName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(string dictName, string userName) {
+            return this.NonQuery(4, new string[] {"@dictName", "@userName"}, dictName, userName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds2.OwnershipDictDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -200,7 +254,10 @@ namespace eXPorter2DataSets.ds2TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT LPName, UserName FROM dbo.[OwnershipLP]"};
+                    "SELECT LPName, UserName FROM dbo.[OwnershipLP]",
+                    "DELETE FROM dbo.OwnershipLP WHERE (LPName = @lpName)",
+                    "SELECT * FROM dbo.OwnershipLP WHERE (UserName = @userName) AND (LPName = @lpName)",
+                    "INSERT INTO dbo.OwnershipLP (LPName, UserName) VALUES (@lpName, @userName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -231,6 +288,24 @@ namespace eXPorter2DataSets.ds2TableAdapters {
             global::eXPorter2DataSets.ds2.OwnershipLPDataTable dataTable = new global::eXPorter2DataSets.ds2.OwnershipLPDataTable();
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteByLPName(string lpName) {
+            return this.NonQuery(1, new string[] {"@lpName"}, lpName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds2.OwnershipLPDataTable GetDataByDetails(string userName, string lpName) {
+            global::eXPorter2DataSets.ds2.OwnershipLPDataTable dataTable = new global::eXPorter2DataSets.ds2.OwnershipLPDataTable();
+            this.FillBy(2, dataTable, new string[] {"@userName", "@lpName"}, userName, lpName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(string lpName, string userName) {
+            return this.NonQuery(3, new string[] {"@lpName", "@userName"}, lpName, userName);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -267,13 +342,17 @@ namespace eXPorter2DataSets.ds2TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT AddressFrom, SmtpAddress, SmtpUsername, SmtpPassword, Port, SSL, AddressSuffix FROM dbo.[SMSViaEmailSettings]"};
+                    "SELECT AddressFrom, AddressTo, Password, SmtpAddress, SmtpUsername, SmtpPassword, Port, SSL, AddressSuffix FROM dbo.[SMSViaEmailSettings]",
+                    "DELETE FROM dbo.SMSViaEmailSettings; INSERT INTO dbo.SMSViaEmailSettings (AddressFrom, AddressTo, Password, SmtpAddress, SmtpUsername, SmtpPassword, Port, SSL) VALUES (@addressFrom, @addressTo, @password, @smtpAddress, @smtpUsername, @smtpPassword, @port, @ssl)",
+                    "DELETE FROM dbo.SMSViaEmailSettings"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
             MapTable(adapter, "SMSViaEmailSettings", new string[] {
                         "AddressFrom",
+                        "AddressTo",
+                        "Password",
                         "SmtpAddress",
                         "SmtpUsername",
                         "SmtpPassword",
@@ -294,6 +373,16 @@ namespace eXPorter2DataSets.ds2TableAdapters {
             global::eXPorter2DataSets.ds2.SMSViaEmailSettingsDataTable dataTable = new global::eXPorter2DataSets.ds2.SMSViaEmailSettingsDataTable();
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteAndInsertQuery(string addressFrom, string addressTo, string password, string smtpAddress, string smtpUsername, string smtpPassword, int? port, bool? ssl) {
+            return this.NonQuery(1, new string[] {"@addressFrom", "@addressTo", "@password", "@smtpAddress", "@smtpUsername", "@smtpPassword", "@port", "@ssl"}, addressFrom, addressTo, password, smtpAddress, smtpUsername, smtpPassword, port, ssl);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteQuery() {
+            return this.NonQuery(2, new string[] {});
         }
     }
     
@@ -394,7 +483,9 @@ namespace eXPorter2DataSets.ds2TableAdapters {
             return new string[] {
                     "SELECT UserName, DashboardName, DateAssigned FROM dbo.[UserDash]",
                     "INSERT INTO dbo.UserDash (UserName, DashboardName, DateAssigned) VALUES (@userName, @dashboardName, GETDATE())",
-                    "DELETE FROM dbo.UserDash WHERE (UserName = @userName) AND (DashboardName = @dashboardName)"};
+                    "DELETE FROM dbo.UserDash WHERE (UserName = @userName) AND (DashboardName = @dashboardName)",
+                    "SELECT * FROM dbo.UserDash WHERE (DashboardName = @dashboardName)",
+                    "INSERT INTO dbo.UserDash (UserName, DashboardName, DateAssigned) VALUES (@userName, @dashboardName, @dateAssigned)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -443,6 +534,19 @@ namespace eXPorter2DataSets.ds2TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds2.UserDashDataTable GetDataByDashboardName(string dashboardName) {
+            global::eXPorter2DataSets.ds2.UserDashDataTable dataTable = new global::eXPorter2DataSets.ds2.UserDashDataTable();
+            this.FillBy(3, dataTable, new string[] {"@dashboardName"}, dashboardName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQueryWithDate(string userName, string dashboardName, System.DateTime? dateAssigned) {
+            return this.NonQuery(4, new string[] {"@userName", "@dashboardName", "@dateAssigned"}, userName, dashboardName, dateAssigned);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds2.UserDashDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -479,7 +583,8 @@ namespace eXPorter2DataSets.ds2TableAdapters {
                     "SELECT UserName, DictName, DateAssigned FROM dbo.[UserDict]",
                     "SELECT * FROM dbo.UserDict WHERE (UserName = @userName) AND (DictName = @dictName)",
                     "INSERT INTO dbo.UserDict (UserName, DictName, DateAssigned) VALUES (@userName, @dictName, GETDATE())",
-                    "DELETE FROM dbo.UserDict WHERE (UserName = @userName) AND (DictName = @dictName)"};
+                    "DELETE FROM dbo.UserDict WHERE (UserName = @userName) AND (DictName = @dictName)",
+                    "SELECT * FROM dbo.UserDict WHERE (DictName = @dictName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -536,6 +641,14 @@ namespace eXPorter2DataSets.ds2TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds2.UserDictDataTable GetDataByDictName(string dictName) {
+            global::eXPorter2DataSets.ds2.UserDictDataTable dataTable = new global::eXPorter2DataSets.ds2.UserDictDataTable();
+            this.FillBy(4, dataTable, new string[] {"@dictName"}, dictName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds2.UserDictDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -571,7 +684,10 @@ namespace eXPorter2DataSets.ds2TableAdapters {
             return new string[] {
                     "SELECT UserName, EPIDReport, DateAssigned FROM dbo.[UserEP]",
                     "INSERT INTO dbo.UserEP (UserName, EPIDReport, DateAssigned) VALUES (@userName, (SELECT e.IDReport FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport WHERE e.EPName = @epName AND r.DictName = @dictName), GETDATE())",
-                    "DELETE FROM dbo.UserEP WHERE (UserName = @userName) AND (EPIDReport = (SELECT e.IDReport FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport WHERE e.EPName = @epName AND r.DictName = @dictName))"};
+                    "DELETE FROM dbo.UserEP WHERE (UserName = @userName) AND (EPIDReport = (SELECT e.IDReport FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport WHERE e.EPName = @epName AND r.DictName = @dictName))",
+                    "SELECT x.* FROM dbo.UserEP x INNER JOIN dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport ON e.IDReport = x.EPIDReport WHERE (e.EPName = @epName) AND (r.DictName = @dictName)",
+                    "INSERT INTO dbo.UserEP (UserName, EPIDReport, DateAssigned) VALUES (@userName, @epidReport, GETDATE())",
+                    "INSERT INTO dbo.UserEP (UserName, EPIDReport, DateAssigned) VALUES (@userName, @epidReport, @dateAssigned)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -620,6 +736,24 @@ namespace eXPorter2DataSets.ds2TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds2.UserEPDataTable GetDataByEPName(string epName, string dictName) {
+            global::eXPorter2DataSets.ds2.UserEPDataTable dataTable = new global::eXPorter2DataSets.ds2.UserEPDataTable();
+            this.FillBy(3, dataTable, new string[] {"@epName", "@dictName"}, epName, dictName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQueryWithIDReport(string userName, int? epidReport) {
+            return this.NonQuery(4, new string[] {"@userName", "@epidReport"}, userName, epidReport);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQueryWithIDReportAndDate(string userName, int? epidReport, System.DateTime? dateAssigned) {
+            return this.NonQuery(5, new string[] {"@userName", "@epidReport", "@dateAssigned"}, userName, epidReport, dateAssigned);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds2.UserEPDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -655,7 +789,8 @@ namespace eXPorter2DataSets.ds2TableAdapters {
             return new string[] {
                     "SELECT UserName, LPName, DateAssigned FROM dbo.[UserLP]",
                     "INSERT INTO dbo.UserLP (UserName, LPName, DateAssigned) VALUES (@userName, @lpName, GETDATE())",
-                    "DELETE FROM dbo.UserLP WHERE (UserName = @userName) AND (LPName = @lpName)"};
+                    "DELETE FROM dbo.UserLP WHERE (UserName = @userName) AND (LPName = @lpName)",
+                    "SELECT * FROM dbo.UserLP WHERE (LPName = @lpName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -704,6 +839,14 @@ namespace eXPorter2DataSets.ds2TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds2.UserLPDataTable GetDataByLPName(string lpName) {
+            global::eXPorter2DataSets.ds2.UserLPDataTable dataTable = new global::eXPorter2DataSets.ds2.UserLPDataTable();
+            this.FillBy(3, dataTable, new string[] {"@lpName"}, lpName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds2.UserLPDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -740,7 +883,9 @@ namespace eXPorter2DataSets.ds2TableAdapters {
                     "SELECT UsergroupName, DashboardName, DateAssigned FROM dbo.[UsergroupDash]",
                     "SELECT * FROM dbo.UsergroupDash WHERE (UsergroupName = @usergroupName)",
                     "INSERT INTO dbo.UsergroupDash (UsergroupName, DashboardName, DateAssigned) VALUES (@usergroupName, @dashboardName, GETDATE())",
-                    "DELETE FROM dbo.UsergroupDash WHERE (UsergroupName = @usergroupName) AND (DashboardName = @dashboardName)"};
+                    "DELETE FROM dbo.UsergroupDash WHERE (UsergroupName = @usergroupName) AND (DashboardName = @dashboardName)",
+                    "SELECT * FROM dbo.UsergroupDash WHERE (DashboardName = @dashboardName)",
+                    "INSERT INTO dbo.UsergroupDash (UsergroupName, DashboardName, DateAssigned) VALUES (@usergroupName, @dashboardName, @dateAssigned)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -797,6 +942,19 @@ namespace eXPorter2DataSets.ds2TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds2.UsergroupDashDataTable GetDataByDashboardName(string dashboardName) {
+            global::eXPorter2DataSets.ds2.UsergroupDashDataTable dataTable = new global::eXPorter2DataSets.ds2.UsergroupDashDataTable();
+            this.FillBy(4, dataTable, new string[] {"@dashboardName"}, dashboardName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQueryWithDate(string usergroupName, string dashboardName, System.DateTime? dateAssigned) {
+            return this.NonQuery(5, new string[] {"@usergroupName", "@dashboardName", "@dateAssigned"}, usergroupName, dashboardName, dateAssigned);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds2.UsergroupDashDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -834,7 +992,8 @@ namespace eXPorter2DataSets.ds2TableAdapters {
                     "SELECT * FROM dbo.UsergroupDict WHERE (UsergroupName = @usergroupName)",
                     "SELECT * FROM dbo.UsergroupDict WHERE (UsergroupName = @usergroupName) AND (DictName = @dictName)",
                     "INSERT INTO dbo.UsergroupDict (UsergroupName, DictName, DateAssigned) VALUES (@usergroupName, @dictName, GETDATE())",
-                    "DELETE FROM dbo.UsergroupDict WHERE (UsergroupName = @usergroupName) AND (DictName = @dictName)"};
+                    "DELETE FROM dbo.UsergroupDict WHERE (UsergroupName = @usergroupName) AND (DictName = @dictName)",
+                    "SELECT * FROM dbo.UsergroupDict WHERE (DictName = @dictName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -899,6 +1058,14 @@ namespace eXPorter2DataSets.ds2TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds2.UsergroupDictDataTable GetDataByDictName(string dictName) {
+            global::eXPorter2DataSets.ds2.UsergroupDictDataTable dataTable = new global::eXPorter2DataSets.ds2.UsergroupDictDataTable();
+            this.FillBy(5, dataTable, new string[] {"@dictName"}, dictName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds2.UsergroupDictDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -935,7 +1102,10 @@ namespace eXPorter2DataSets.ds2TableAdapters {
                     "SELECT UsergroupName, EPIDReport, DateAssigned FROM dbo.[UsergroupEP]",
                     "SELECT g.* FROM dbo.UsergroupEP g INNER JOIN dbo.Report r ON r.IDReport = g.EPIDReport WHERE (g.UsergroupName = @usergroupName) AND (r.DictName = @dictName)",
                     "INSERT INTO dbo.UsergroupEP (UsergroupName, EPIDReport, DateAssigned) VALUES (@usergroupName, (SELECT e.IDReport FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport WHERE e.EPName = @epName AND r.DictName = @dictName), GETDATE())",
-                    "DELETE FROM dbo.UsergroupEP WHERE (UsergroupName = @usergroupName) AND (EPIDReport = (SELECT e.IDReport FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport WHERE e.EPName = @epName AND r.DictName = @dictName))"};
+                    "DELETE FROM dbo.UsergroupEP WHERE (UsergroupName = @usergroupName) AND (EPIDReport = (SELECT e.IDReport FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport WHERE e.EPName = @epName AND r.DictName = @dictName))",
+                    "SELECT x.* FROM dbo.UsergroupEP x INNER JOIN dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport ON e.IDReport = x.EPIDReport WHERE (e.EPName = @epName) AND (r.DictName = @dictName)",
+                    "INSERT INTO dbo.UsergroupEP (UsergroupName, EPIDReport, DateAssigned) VALUES (@usergroupName, @epidReport, GETDATE())",
+                    "INSERT INTO dbo.UsergroupEP (UsergroupName, EPIDReport, DateAssigned) VALUES (@usergroupName, @epidReport, @dateAssigned)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -992,6 +1162,24 @@ namespace eXPorter2DataSets.ds2TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds2.UsergroupEPDataTable GetDataByEPName(string epName, string dictName) {
+            global::eXPorter2DataSets.ds2.UsergroupEPDataTable dataTable = new global::eXPorter2DataSets.ds2.UsergroupEPDataTable();
+            this.FillBy(4, dataTable, new string[] {"@epName", "@dictName"}, epName, dictName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQueryWithIDReport(string usergroupName, int? epidReport) {
+            return this.NonQuery(5, new string[] {"@usergroupName", "@epidReport"}, usergroupName, epidReport);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQueryWithIDReportAndDate(string usergroupName, int? epidReport, System.DateTime? dateAssigned) {
+            return this.NonQuery(6, new string[] {"@usergroupName", "@epidReport", "@dateAssigned"}, usergroupName, epidReport, dateAssigned);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds2.UsergroupEPDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -1028,7 +1216,8 @@ namespace eXPorter2DataSets.ds2TableAdapters {
                     "SELECT UsergroupName, LPName, DateAssigned FROM dbo.[UsergroupLP]",
                     "SELECT * FROM dbo.UsergroupLP WHERE (UsergroupName = @usergroupName)",
                     "INSERT INTO dbo.UsergroupLP (UsergroupName, LPName, DateAssigned) VALUES (@usergroupName, @lpName, GETDATE())",
-                    "DELETE FROM dbo.UsergroupLP WHERE (UsergroupName = @usergroupName) AND (LPName = @lpName)"};
+                    "DELETE FROM dbo.UsergroupLP WHERE (UsergroupName = @usergroupName) AND (LPName = @lpName)",
+                    "SELECT * FROM dbo.UsergroupLP WHERE (LPName = @lpName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1082,6 +1271,14 @@ namespace eXPorter2DataSets.ds2TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int DeleteQuery(string usergroupName, string lpName) {
             return this.NonQuery(3, new string[] {"@usergroupName", "@lpName"}, usergroupName, lpName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds2.UsergroupLPDataTable GetDataByLPName(string lpName) {
+            global::eXPorter2DataSets.ds2.UsergroupLPDataTable dataTable = new global::eXPorter2DataSets.ds2.UsergroupLPDataTable();
+            this.FillBy(4, dataTable, new string[] {"@lpName"}, lpName);
+            return dataTable;
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -15,7 +15,7 @@ namespace eXPorter2DataSets.dsDependencyTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT ReportColumnDesc, DictColumnDesc, DictColumnName, TableSchema, TableName, TableDesc, CreatorName, DateCreated, ModificatorName, DateModified, EPOwner, EPName, ViewName FROM dbo.[DEP_DictColumn_Report]"};
+                    "SELECT ReportColumnDesc, DictColumnDesc, DictColumnName, TableSchema, TableName, TableDesc, CreatorName, DateCreated, ModificatorName, DateModified, EPOwner, ViewName, EPName FROM dbo.[DEP_DictColumn_Report]"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -32,8 +32,8 @@ namespace eXPorter2DataSets.dsDependencyTableAdapters {
                         "ModificatorName",
                         "DateModified",
                         "EPOwner",
-                        "EPName",
-                        "ViewName"});
+                        "ViewName",
+                        "EPName"});
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
