@@ -60,36 +60,19 @@ namespace eXPorter2DataSets.ds1TableAdapters
     }
     public partial class VarPredefinedTableAdapter { public virtual ds1.VarPredefinedDataTable GetDataByIDVarPredefined(int idVarPredefined) { return Q.Fill(Adapter, CommandCollection[0], new ds1.VarPredefinedDataTable(), "WHERE IDVarPredefined = @id", "@id", idVarPredefined); } }
     public partial class VarRuntimeTableAdapter { public virtual ds1.VarRuntimeDataTable GetDataByIDVarRuntime(int idVarRuntime) { return Q.Fill(Adapter, CommandCollection[0], new ds1.VarRuntimeDataTable(), "WHERE IDVarRuntime = @id", "@id", idVarRuntime); } }
-    public partial class VariableSequenceTableAdapter { public virtual ds1.VariableSequenceDataTable GetDataByEPName(string dictName, string epName) { return Q.Fill(Adapter, CommandCollection[0], new ds1.VariableSequenceDataTable(), "WHERE IDReport = " + Q.EPBY + " ORDER BY Sequence", "@epName", epName, "@dictName", dictName); } }
 }
 
 namespace eXPorter2DataSets.ds2TableAdapters
 {
     using Q = eXPorter2DataSets.ExportImportQuery;
 
-    public partial class UserDashTableAdapter
-    {
-        public virtual ds2.UserDashDataTable GetDataByDashboardName(string dashboardName) { return Q.Fill(Adapter, CommandCollection[0], new ds2.UserDashDataTable(), "WHERE DashboardName = @name", "@name", dashboardName); }
-        public virtual int InsertQueryWithDate(string userName, string dashboardName, DateTime? dateAssigned) { return Q.Execute(CommandCollection[0], "INSERT INTO dbo.UserDash (UserName, DashboardName, DateAssigned) VALUES (@user, @name, @date)", "@user", userName, "@name", dashboardName, "@date", dateAssigned); }
-    }
-    public partial class UsergroupDashTableAdapter
-    {
-        public virtual ds2.UsergroupDashDataTable GetDataByDashboardName(string dashboardName) { return Q.Fill(Adapter, CommandCollection[0], new ds2.UsergroupDashDataTable(), "WHERE DashboardName = @name", "@name", dashboardName); }
-        public virtual int InsertQueryWithDate(string usergroupName, string dashboardName, DateTime? dateAssigned) { return Q.Execute(CommandCollection[0], "INSERT INTO dbo.UsergroupDash (UsergroupName, DashboardName, DateAssigned) VALUES (@group, @name, @date)", "@group", usergroupName, "@name", dashboardName, "@date", dateAssigned); }
-    }
-    public partial class UserDictTableAdapter { public virtual ds2.UserDictDataTable GetDataByDictName(string dictName) { return Q.Fill(Adapter, CommandCollection[0], new ds2.UserDictDataTable(), "WHERE DictName = @name", "@name", dictName); } }
-    public partial class UsergroupDictTableAdapter { public virtual ds2.UsergroupDictDataTable GetDataByDictName(string dictName) { return Q.Fill(Adapter, CommandCollection[0], new ds2.UsergroupDictDataTable(), "WHERE DictName = @name", "@name", dictName); } }
-    public partial class UserLPTableAdapter { public virtual ds2.UserLPDataTable GetDataByLPName(string lpName) { return Q.Fill(Adapter, CommandCollection[0], new ds2.UserLPDataTable(), "WHERE LPName = @name", "@name", lpName); } }
-    public partial class UsergroupLPTableAdapter { public virtual ds2.UsergroupLPDataTable GetDataByLPName(string lpName) { return Q.Fill(Adapter, CommandCollection[0], new ds2.UsergroupLPDataTable(), "WHERE LPName = @name", "@name", lpName); } }
     public partial class UserEPTableAdapter
     {
-        public virtual ds2.UserEPDataTable GetDataByEPName(string epName, string dictName) { return Q.Fill(Adapter, CommandCollection[0], new ds2.UserEPDataTable(), "WHERE EPIDReport = " + Q.EPBY, "@epName", epName, "@dictName", dictName); }
         public virtual int InsertQueryWithIDReport(string userName, int idReport) { return InsertQueryWithIDReportAndDate(userName, idReport, DateTime.Now); }
         public virtual int InsertQueryWithIDReportAndDate(string userName, int idReport, DateTime? dateAssigned) { return Q.Execute(CommandCollection[0], "INSERT INTO dbo.UserEP (UserName, EPIDReport, DateAssigned) VALUES (@user, @id, @date)", "@user", userName, "@id", idReport, "@date", dateAssigned); }
     }
     public partial class UsergroupEPTableAdapter
     {
-        public virtual ds2.UsergroupEPDataTable GetDataByEPName(string epName, string dictName) { return Q.Fill(Adapter, CommandCollection[0], new ds2.UsergroupEPDataTable(), "WHERE EPIDReport = " + Q.EPBY, "@epName", epName, "@dictName", dictName); }
         public virtual int InsertQueryWithIDReport(string usergroupName, int idReport) { return InsertQueryWithIDReportAndDate(usergroupName, idReport, DateTime.Now); }
         public virtual int InsertQueryWithIDReportAndDate(string usergroupName, int idReport, DateTime? dateAssigned) { return Q.Execute(CommandCollection[0], "INSERT INTO dbo.UsergroupEP (UsergroupName, EPIDReport, DateAssigned) VALUES (@group, @id, @date)", "@group", usergroupName, "@id", idReport, "@date", dateAssigned); }
     }
