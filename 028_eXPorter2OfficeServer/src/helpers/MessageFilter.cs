@@ -68,6 +68,13 @@ namespace eXPorter2OfficeServer.helpers
 	    {
 		    this.disposed = false;
 
+		    // Without COM (Mono on Linux) there is no message filter to register; the instance
+		    // counts as disposed, so nothing is put back either.
+		    if (Environment.OSVersion.Platform == PlatformID.Unix) {
+			    this.disposed = true;
+			    return;
+		    }
+
 		    // Register message filter to handle concurrency.
 		    int hr = MessageFilter.CoRegisterMessageFilter(this,
 			    out this.oldFilter);

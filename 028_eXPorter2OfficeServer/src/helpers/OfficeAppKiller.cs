@@ -109,7 +109,9 @@ namespace eXPorter2OfficeServer.helpers
 
         protected List<int> GetAllOfficeAppPids()
         {
-            Process[] processes = Process.GetProcesses();
+            // Only processes of this name are read: reading the name of any other process that
+            // ends meanwhile throws.
+            Process[] processes = Process.GetProcessesByName(this.GetProcessName());
             List<int> ret = new List<int>();
             foreach (Process process in processes)
             {
