@@ -41,6 +41,11 @@ namespace eXPorter2ExcelInstMdb
             {
                 startupPath = startupPath.Substring(6);
             }
+            else if (startupPath.StartsWith("file:"))
+            {
+                // Mono keeps the root slash: "file:/site/App_Data".
+                startupPath = startupPath.Substring(5);
+            }
             if (!startupPath.EndsWith("\\"))
             {
                 startupPath += "\\";
