@@ -2942,6 +2942,12 @@ namespace eXPorter2DataSets {
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
         public partial class DEP_EPAfterUserGroupChangeDataTable : global::System.Data.TypedTableBase<DEP_EPAfterUserGroupChangeRow> {
             
+            private global::System.Data.DataColumn columnEPName;
+            
+            private global::System.Data.DataColumn columnDictName;
+            
+            private global::System.Data.DataColumn columnLPName;
+            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DEP_EPAfterUserGroupChangeDataTable() {
                 this.TableName = "DEP_EPAfterUserGroupChange";
@@ -2970,6 +2976,27 @@ namespace eXPorter2DataSets {
             protected DEP_EPAfterUserGroupChangeDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn EPNameColumn {
+                get {
+                    return this.columnEPName;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn DictNameColumn {
+                get {
+                    return this.columnDictName;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn LPNameColumn {
+                get {
+                    return this.columnLPName;
+                }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -3006,10 +3033,19 @@ namespace eXPorter2DataSets {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
+                this.columnEPName = base.Columns["EPName"];
+                this.columnDictName = base.Columns["DictName"];
+                this.columnLPName = base.Columns["LPName"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
+                this.columnEPName = new global::System.Data.DataColumn("EPName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnEPName);
+                this.columnDictName = new global::System.Data.DataColumn("DictName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnDictName);
+                this.columnLPName = new global::System.Data.DataColumn("LPName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnLPName);
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -3041,6 +3077,81 @@ namespace eXPorter2DataSets {
                     base(rb) {
                 this.tableDEP_EPAfterUserGroupChange = ((DEP_EPAfterUserGroupChangeDataTable)(this.Table));
             }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string EPName {
+                get {
+                    try {
+                        return ((string)(this[this.tableDEP_EPAfterUserGroupChange.EPNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'EPName\' in table \'DEP_EPAfterUserGroupChange\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableDEP_EPAfterUserGroupChange.EPNameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string DictName {
+                get {
+                    try {
+                        return ((string)(this[this.tableDEP_EPAfterUserGroupChange.DictNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'DictName\' in table \'DEP_EPAfterUserGroupChange\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableDEP_EPAfterUserGroupChange.DictNameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string LPName {
+                get {
+                    try {
+                        return ((string)(this[this.tableDEP_EPAfterUserGroupChange.LPNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'LPName\' in table \'DEP_EPAfterUserGroupChange\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableDEP_EPAfterUserGroupChange.LPNameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsEPNameNull() {
+                return this.IsNull(this.tableDEP_EPAfterUserGroupChange.EPNameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetEPNameNull() {
+                this[this.tableDEP_EPAfterUserGroupChange.EPNameColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsDictNameNull() {
+                return this.IsNull(this.tableDEP_EPAfterUserGroupChange.DictNameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetDictNameNull() {
+                this[this.tableDEP_EPAfterUserGroupChange.DictNameColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsLPNameNull() {
+                return this.IsNull(this.tableDEP_EPAfterUserGroupChange.LPNameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetLPNameNull() {
+                this[this.tableDEP_EPAfterUserGroupChange.LPNameColumn] = global::System.Convert.DBNull;
+            }
         }
         
         /// <summary>
@@ -3049,6 +3160,10 @@ namespace eXPorter2DataSets {
         [global::System.Serializable()]
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
         public partial class DEP_LPAfterUserGroupChangeDataTable : global::System.Data.TypedTableBase<DEP_LPAfterUserGroupChangeRow> {
+            
+            private global::System.Data.DataColumn columnLPName;
+            
+            private global::System.Data.DataColumn columnDashboardName;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DEP_LPAfterUserGroupChangeDataTable() {
@@ -3078,6 +3193,20 @@ namespace eXPorter2DataSets {
             protected DEP_LPAfterUserGroupChangeDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn LPNameColumn {
+                get {
+                    return this.columnLPName;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn DashboardNameColumn {
+                get {
+                    return this.columnDashboardName;
+                }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -3114,10 +3243,16 @@ namespace eXPorter2DataSets {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
+                this.columnLPName = base.Columns["LPName"];
+                this.columnDashboardName = base.Columns["DashboardName"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
+                this.columnLPName = new global::System.Data.DataColumn("LPName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnLPName);
+                this.columnDashboardName = new global::System.Data.DataColumn("DashboardName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnDashboardName);
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -3153,6 +3288,56 @@ namespace eXPorter2DataSets {
             internal DEP_LPAfterUserGroupChangeRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableDEP_LPAfterUserGroupChange = ((DEP_LPAfterUserGroupChangeDataTable)(this.Table));
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string LPName {
+                get {
+                    try {
+                        return ((string)(this[this.tableDEP_LPAfterUserGroupChange.LPNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'LPName\' in table \'DEP_LPAfterUserGroupChange\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableDEP_LPAfterUserGroupChange.LPNameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string DashboardName {
+                get {
+                    try {
+                        return ((string)(this[this.tableDEP_LPAfterUserGroupChange.DashboardNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'DashboardName\' in table \'DEP_LPAfterUserGroupChange\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableDEP_LPAfterUserGroupChange.DashboardNameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsLPNameNull() {
+                return this.IsNull(this.tableDEP_LPAfterUserGroupChange.LPNameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetLPNameNull() {
+                this[this.tableDEP_LPAfterUserGroupChange.LPNameColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsDashboardNameNull() {
+                return this.IsNull(this.tableDEP_LPAfterUserGroupChange.DashboardNameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetDashboardNameNull() {
+                this[this.tableDEP_LPAfterUserGroupChange.DashboardNameColumn] = global::System.Convert.DBNull;
             }
         }
         

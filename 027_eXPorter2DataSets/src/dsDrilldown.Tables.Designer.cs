@@ -99,6 +99,12 @@ namespace eXPorter2DataSets {
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
         public partial class DrilldownDataTable : global::System.Data.TypedTableBase<DrilldownRow> {
             
+            private global::System.Data.DataColumn columnIDDrilldown;
+            
+            private global::System.Data.DataColumn columnName;
+            
+            private global::System.Data.DataColumn columnCreatorName;
+            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DrilldownDataTable() {
                 this.TableName = "Drilldown";
@@ -127,6 +133,27 @@ namespace eXPorter2DataSets {
             protected DrilldownDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IDDrilldownColumn {
+                get {
+                    return this.columnIDDrilldown;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn NameColumn {
+                get {
+                    return this.columnName;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn CreatorNameColumn {
+                get {
+                    return this.columnCreatorName;
+                }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -163,10 +190,19 @@ namespace eXPorter2DataSets {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
+                this.columnIDDrilldown = base.Columns["IDDrilldown"];
+                this.columnName = base.Columns["Name"];
+                this.columnCreatorName = base.Columns["CreatorName"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
+                this.columnIDDrilldown = new global::System.Data.DataColumn("IDDrilldown", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIDDrilldown);
+                this.columnName = new global::System.Data.DataColumn("Name", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnName);
+                this.columnCreatorName = new global::System.Data.DataColumn("CreatorName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnCreatorName);
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -203,6 +239,81 @@ namespace eXPorter2DataSets {
                     base(rb) {
                 this.tableDrilldown = ((DrilldownDataTable)(this.Table));
             }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public int IDDrilldown {
+                get {
+                    try {
+                        return ((int)(this[this.tableDrilldown.IDDrilldownColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'IDDrilldown\' in table \'Drilldown\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableDrilldown.IDDrilldownColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string Name {
+                get {
+                    try {
+                        return ((string)(this[this.tableDrilldown.NameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'Name\' in table \'Drilldown\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableDrilldown.NameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string CreatorName {
+                get {
+                    try {
+                        return ((string)(this[this.tableDrilldown.CreatorNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'CreatorName\' in table \'Drilldown\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableDrilldown.CreatorNameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsIDDrilldownNull() {
+                return this.IsNull(this.tableDrilldown.IDDrilldownColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetIDDrilldownNull() {
+                this[this.tableDrilldown.IDDrilldownColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsNameNull() {
+                return this.IsNull(this.tableDrilldown.NameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetNameNull() {
+                this[this.tableDrilldown.NameColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsCreatorNameNull() {
+                return this.IsNull(this.tableDrilldown.CreatorNameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetCreatorNameNull() {
+                this[this.tableDrilldown.CreatorNameColumn] = global::System.Convert.DBNull;
+            }
         }
         
         /// <summary>
@@ -211,6 +322,10 @@ namespace eXPorter2DataSets {
         [global::System.Serializable()]
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
         public partial class DepDrilldownReportColumnDataTable : global::System.Data.TypedTableBase<DepDrilldownReportColumnRow> {
+            
+            private global::System.Data.DataColumn columnIDDrilldown;
+            
+            private global::System.Data.DataColumn columnIDReportColumn;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DepDrilldownReportColumnDataTable() {
@@ -240,6 +355,20 @@ namespace eXPorter2DataSets {
             protected DepDrilldownReportColumnDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IDDrilldownColumn {
+                get {
+                    return this.columnIDDrilldown;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IDReportColumnColumn {
+                get {
+                    return this.columnIDReportColumn;
+                }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -276,10 +405,16 @@ namespace eXPorter2DataSets {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
+                this.columnIDDrilldown = base.Columns["IDDrilldown"];
+                this.columnIDReportColumn = base.Columns["IDReportColumn"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
+                this.columnIDDrilldown = new global::System.Data.DataColumn("IDDrilldown", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIDDrilldown);
+                this.columnIDReportColumn = new global::System.Data.DataColumn("IDReportColumn", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIDReportColumn);
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -315,6 +450,56 @@ namespace eXPorter2DataSets {
             internal DepDrilldownReportColumnRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableDepDrilldownReportColumn = ((DepDrilldownReportColumnDataTable)(this.Table));
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public int IDDrilldown {
+                get {
+                    try {
+                        return ((int)(this[this.tableDepDrilldownReportColumn.IDDrilldownColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'IDDrilldown\' in table \'DepDrilldownReportColumn\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableDepDrilldownReportColumn.IDDrilldownColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public int IDReportColumn {
+                get {
+                    try {
+                        return ((int)(this[this.tableDepDrilldownReportColumn.IDReportColumnColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'IDReportColumn\' in table \'DepDrilldownReportColumn\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableDepDrilldownReportColumn.IDReportColumnColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsIDDrilldownNull() {
+                return this.IsNull(this.tableDepDrilldownReportColumn.IDDrilldownColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetIDDrilldownNull() {
+                this[this.tableDepDrilldownReportColumn.IDDrilldownColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsIDReportColumnNull() {
+                return this.IsNull(this.tableDepDrilldownReportColumn.IDReportColumnColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetIDReportColumnNull() {
+                this[this.tableDepDrilldownReportColumn.IDReportColumnColumn] = global::System.Convert.DBNull;
             }
         }
         

@@ -99,6 +99,12 @@ namespace eXPorter2DataSets {
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
         public partial class EPSelectedColumnsDataTable : global::System.Data.TypedTableBase<EPSelectedColumnsRow> {
             
+            private global::System.Data.DataColumn columnEPName;
+            
+            private global::System.Data.DataColumn columnDescription;
+            
+            private global::System.Data.DataColumn columnColumnType;
+            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public EPSelectedColumnsDataTable() {
                 this.TableName = "EPSelectedColumns";
@@ -127,6 +133,27 @@ namespace eXPorter2DataSets {
             protected EPSelectedColumnsDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn EPNameColumn {
+                get {
+                    return this.columnEPName;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn DescriptionColumn {
+                get {
+                    return this.columnDescription;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ColumnTypeColumn {
+                get {
+                    return this.columnColumnType;
+                }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -163,10 +190,19 @@ namespace eXPorter2DataSets {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
+                this.columnEPName = base.Columns["EPName"];
+                this.columnDescription = base.Columns["Description"];
+                this.columnColumnType = base.Columns["ColumnType"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
+                this.columnEPName = new global::System.Data.DataColumn("EPName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnEPName);
+                this.columnDescription = new global::System.Data.DataColumn("Description", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnDescription);
+                this.columnColumnType = new global::System.Data.DataColumn("ColumnType", typeof(byte), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnColumnType);
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -203,6 +239,81 @@ namespace eXPorter2DataSets {
                     base(rb) {
                 this.tableEPSelectedColumns = ((EPSelectedColumnsDataTable)(this.Table));
             }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string EPName {
+                get {
+                    try {
+                        return ((string)(this[this.tableEPSelectedColumns.EPNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'EPName\' in table \'EPSelectedColumns\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableEPSelectedColumns.EPNameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string Description {
+                get {
+                    try {
+                        return ((string)(this[this.tableEPSelectedColumns.DescriptionColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'Description\' in table \'EPSelectedColumns\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableEPSelectedColumns.DescriptionColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public byte ColumnType {
+                get {
+                    try {
+                        return ((byte)(this[this.tableEPSelectedColumns.ColumnTypeColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'ColumnType\' in table \'EPSelectedColumns\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableEPSelectedColumns.ColumnTypeColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsEPNameNull() {
+                return this.IsNull(this.tableEPSelectedColumns.EPNameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetEPNameNull() {
+                this[this.tableEPSelectedColumns.EPNameColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsDescriptionNull() {
+                return this.IsNull(this.tableEPSelectedColumns.DescriptionColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetDescriptionNull() {
+                this[this.tableEPSelectedColumns.DescriptionColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsColumnTypeNull() {
+                return this.IsNull(this.tableEPSelectedColumns.ColumnTypeColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetColumnTypeNull() {
+                this[this.tableEPSelectedColumns.ColumnTypeColumn] = global::System.Convert.DBNull;
+            }
         }
         
         /// <summary>
@@ -211,6 +322,12 @@ namespace eXPorter2DataSets {
         [global::System.Serializable()]
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
         public partial class ViewSelectedColumnsDataTable : global::System.Data.TypedTableBase<ViewSelectedColumnsRow> {
+            
+            private global::System.Data.DataColumn columnViewName;
+            
+            private global::System.Data.DataColumn columnDescription;
+            
+            private global::System.Data.DataColumn columnColumnType;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public ViewSelectedColumnsDataTable() {
@@ -240,6 +357,27 @@ namespace eXPorter2DataSets {
             protected ViewSelectedColumnsDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ViewNameColumn {
+                get {
+                    return this.columnViewName;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn DescriptionColumn {
+                get {
+                    return this.columnDescription;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ColumnTypeColumn {
+                get {
+                    return this.columnColumnType;
+                }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -276,10 +414,19 @@ namespace eXPorter2DataSets {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
+                this.columnViewName = base.Columns["ViewName"];
+                this.columnDescription = base.Columns["Description"];
+                this.columnColumnType = base.Columns["ColumnType"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
+                this.columnViewName = new global::System.Data.DataColumn("ViewName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnViewName);
+                this.columnDescription = new global::System.Data.DataColumn("Description", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnDescription);
+                this.columnColumnType = new global::System.Data.DataColumn("ColumnType", typeof(byte), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnColumnType);
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -315,6 +462,81 @@ namespace eXPorter2DataSets {
             internal ViewSelectedColumnsRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableViewSelectedColumns = ((ViewSelectedColumnsDataTable)(this.Table));
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string ViewName {
+                get {
+                    try {
+                        return ((string)(this[this.tableViewSelectedColumns.ViewNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'ViewName\' in table \'ViewSelectedColumns\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewSelectedColumns.ViewNameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string Description {
+                get {
+                    try {
+                        return ((string)(this[this.tableViewSelectedColumns.DescriptionColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'Description\' in table \'ViewSelectedColumns\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewSelectedColumns.DescriptionColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public byte ColumnType {
+                get {
+                    try {
+                        return ((byte)(this[this.tableViewSelectedColumns.ColumnTypeColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'ColumnType\' in table \'ViewSelectedColumns\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableViewSelectedColumns.ColumnTypeColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsViewNameNull() {
+                return this.IsNull(this.tableViewSelectedColumns.ViewNameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetViewNameNull() {
+                this[this.tableViewSelectedColumns.ViewNameColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsDescriptionNull() {
+                return this.IsNull(this.tableViewSelectedColumns.DescriptionColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetDescriptionNull() {
+                this[this.tableViewSelectedColumns.DescriptionColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsColumnTypeNull() {
+                return this.IsNull(this.tableViewSelectedColumns.ColumnTypeColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetColumnTypeNull() {
+                this[this.tableViewSelectedColumns.ColumnTypeColumn] = global::System.Convert.DBNull;
             }
         }
         

@@ -1439,6 +1439,10 @@ namespace eXPorter2DataSets {
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
         public partial class ScheduleInstancesDataTable : global::System.Data.TypedTableBase<ScheduleInstancesRow> {
             
+            private global::System.Data.DataColumn columnIDScheduleInst;
+            
+            private global::System.Data.DataColumn columnLineStatus;
+            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public ScheduleInstancesDataTable() {
                 this.TableName = "ScheduleInstances";
@@ -1467,6 +1471,20 @@ namespace eXPorter2DataSets {
             protected ScheduleInstancesDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IDScheduleInstColumn {
+                get {
+                    return this.columnIDScheduleInst;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn LineStatusColumn {
+                get {
+                    return this.columnLineStatus;
+                }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1503,10 +1521,16 @@ namespace eXPorter2DataSets {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
+                this.columnIDScheduleInst = base.Columns["IDScheduleInst"];
+                this.columnLineStatus = base.Columns["LineStatus"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
+                this.columnIDScheduleInst = new global::System.Data.DataColumn("IDScheduleInst", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIDScheduleInst);
+                this.columnLineStatus = new global::System.Data.DataColumn("LineStatus", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnLineStatus);
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1543,6 +1567,56 @@ namespace eXPorter2DataSets {
                     base(rb) {
                 this.tableScheduleInstances = ((ScheduleInstancesDataTable)(this.Table));
             }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public int IDScheduleInst {
+                get {
+                    try {
+                        return ((int)(this[this.tableScheduleInstances.IDScheduleInstColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'IDScheduleInst\' in table \'ScheduleInstances\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableScheduleInstances.IDScheduleInstColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public int LineStatus {
+                get {
+                    try {
+                        return ((int)(this[this.tableScheduleInstances.LineStatusColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'LineStatus\' in table \'ScheduleInstances\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableScheduleInstances.LineStatusColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsIDScheduleInstNull() {
+                return this.IsNull(this.tableScheduleInstances.IDScheduleInstColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetIDScheduleInstNull() {
+                this[this.tableScheduleInstances.IDScheduleInstColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsLineStatusNull() {
+                return this.IsNull(this.tableScheduleInstances.LineStatusColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetLineStatusNull() {
+                this[this.tableScheduleInstances.LineStatusColumn] = global::System.Convert.DBNull;
+            }
         }
         
         /// <summary>
@@ -1551,6 +1625,12 @@ namespace eXPorter2DataSets {
         [global::System.Serializable()]
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
         public partial class SchedulesUsingEPDataTable : global::System.Data.TypedTableBase<SchedulesUsingEPRow> {
+            
+            private global::System.Data.DataColumn columnIDSchedule;
+            
+            private global::System.Data.DataColumn columnIDLPLine;
+            
+            private global::System.Data.DataColumn columnIDScheduleInst;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public SchedulesUsingEPDataTable() {
@@ -1580,6 +1660,27 @@ namespace eXPorter2DataSets {
             protected SchedulesUsingEPDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IDScheduleColumn {
+                get {
+                    return this.columnIDSchedule;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IDLPLineColumn {
+                get {
+                    return this.columnIDLPLine;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IDScheduleInstColumn {
+                get {
+                    return this.columnIDScheduleInst;
+                }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1616,10 +1717,19 @@ namespace eXPorter2DataSets {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
+                this.columnIDSchedule = base.Columns["IDSchedule"];
+                this.columnIDLPLine = base.Columns["IDLPLine"];
+                this.columnIDScheduleInst = base.Columns["IDScheduleInst"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
+                this.columnIDSchedule = new global::System.Data.DataColumn("IDSchedule", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIDSchedule);
+                this.columnIDLPLine = new global::System.Data.DataColumn("IDLPLine", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIDLPLine);
+                this.columnIDScheduleInst = new global::System.Data.DataColumn("IDScheduleInst", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIDScheduleInst);
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1656,6 +1766,81 @@ namespace eXPorter2DataSets {
                     base(rb) {
                 this.tableSchedulesUsingEP = ((SchedulesUsingEPDataTable)(this.Table));
             }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public int IDSchedule {
+                get {
+                    try {
+                        return ((int)(this[this.tableSchedulesUsingEP.IDScheduleColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'IDSchedule\' in table \'SchedulesUsingEP\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableSchedulesUsingEP.IDScheduleColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public int IDLPLine {
+                get {
+                    try {
+                        return ((int)(this[this.tableSchedulesUsingEP.IDLPLineColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'IDLPLine\' in table \'SchedulesUsingEP\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableSchedulesUsingEP.IDLPLineColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public int IDScheduleInst {
+                get {
+                    try {
+                        return ((int)(this[this.tableSchedulesUsingEP.IDScheduleInstColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'IDScheduleInst\' in table \'SchedulesUsingEP\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableSchedulesUsingEP.IDScheduleInstColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsIDScheduleNull() {
+                return this.IsNull(this.tableSchedulesUsingEP.IDScheduleColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetIDScheduleNull() {
+                this[this.tableSchedulesUsingEP.IDScheduleColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsIDLPLineNull() {
+                return this.IsNull(this.tableSchedulesUsingEP.IDLPLineColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetIDLPLineNull() {
+                this[this.tableSchedulesUsingEP.IDLPLineColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsIDScheduleInstNull() {
+                return this.IsNull(this.tableSchedulesUsingEP.IDScheduleInstColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetIDScheduleInstNull() {
+                this[this.tableSchedulesUsingEP.IDScheduleInstColumn] = global::System.Convert.DBNull;
+            }
         }
         
         /// <summary>
@@ -1664,6 +1849,8 @@ namespace eXPorter2DataSets {
         [global::System.Serializable()]
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
         public partial class DEP_EP_LPScheduleDataTable : global::System.Data.TypedTableBase<DEP_EP_LPScheduleRow> {
+            
+            private global::System.Data.DataColumn columnLPName;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DEP_EP_LPScheduleDataTable() {
@@ -1693,6 +1880,13 @@ namespace eXPorter2DataSets {
             protected DEP_EP_LPScheduleDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn LPNameColumn {
+                get {
+                    return this.columnLPName;
+                }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1729,10 +1923,13 @@ namespace eXPorter2DataSets {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
+                this.columnLPName = base.Columns["LPName"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
+                this.columnLPName = new global::System.Data.DataColumn("LPName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnLPName);
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1768,6 +1965,31 @@ namespace eXPorter2DataSets {
             internal DEP_EP_LPScheduleRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableDEP_EP_LPSchedule = ((DEP_EP_LPScheduleDataTable)(this.Table));
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string LPName {
+                get {
+                    try {
+                        return ((string)(this[this.tableDEP_EP_LPSchedule.LPNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'LPName\' in table \'DEP_EP_LPSchedule\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableDEP_EP_LPSchedule.LPNameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsLPNameNull() {
+                return this.IsNull(this.tableDEP_EP_LPSchedule.LPNameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetLPNameNull() {
+                this[this.tableDEP_EP_LPSchedule.LPNameColumn] = global::System.Convert.DBNull;
             }
         }
         

@@ -583,7 +583,9 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             return new string[] {
                     "SELECT DashboardName, DashTypeName, ColumnsCount, Summary, DashletBGColour, DashletFGColour, CreatorName, DateCreated, ModificatorName, DateModified, AllowMultipleInstances, AllowRefresh, IsDemo FROM dbo.[Dashboard]",
                     "SELECT * FROM dbo.Dashboard WHERE (DashboardName = @dashboardName)",
-                    "UPDATE dbo.Dashboard SET DashboardName = @dashboardName, DashTypeName = @dashTypeName, ColumnsCount = @columnsCount, Summary = @summary, DashletBGColour = @dashletBGColour, DashletFGColour = @dashletFGColour, ModificatorName = @modificatorName, DateModified = GETDATE(), AllowMultipleInstances = @allowMultipleInstances, AllowRefresh = @allowRefresh WHERE (DashboardName = @oldDashboardName)"};
+                    "UPDATE dbo.Dashboard SET DashboardName = @dashboardName, DashTypeName = @dashTypeName, ColumnsCount = @columnsCount, Summary = @summary, DashletBGColour = @dashletBGColour, DashletFGColour = @dashletFGColour, ModificatorName = @modificatorName, DateModified = GETDATE(), AllowMultipleInstances = @allowMultipleInstances, AllowRefresh = @allowRefresh WHERE (DashboardName = @oldDashboardName)",
+                    "DELETE FROM dbo.Dashboard WHERE (DashboardName = @dashboardName)",
+                    "INSERT INTO dbo.Dashboard (DashboardName, DashTypeName, ColumnsCount, Summary, DashletBGColour, DashletFGColour, CreatorName, DateCreated, ModificatorName, DateModified, AllowMultipleInstances, AllowRefresh, IsDemo) VALUES (@dashboardName, @dashTypeName, @columnsCount, @summary, @dashletBGColour, @dashletFGColour, @creatorName, @dateCreated, @modificatorName, @dateModified, @allowMultipleInstances, @allowRefresh, @isDemo)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -660,6 +662,16 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int UpdateQuery(string dashboardName, string dashTypeName, short columnsCount, string summary, int? dashletBGColour, int? dashletFGColour, string modificatorName, bool allowMultipleInstances, bool allowRefresh, string oldDashboardName) {
             return this.NonQuery(2, new string[] {"@dashboardName", "@dashTypeName", "@columnsCount", "@summary", "@dashletBGColour", "@dashletFGColour", "@modificatorName", "@allowMultipleInstances", "@allowRefresh", "@oldDashboardName"}, dashboardName, dashTypeName, columnsCount, summary, dashletBGColour, dashletFGColour, modificatorName, allowMultipleInstances, allowRefresh, oldDashboardName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteQuery(string dashboardName) {
+            return this.NonQuery(3, new string[] {"@dashboardName"}, dashboardName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(string dashboardName, string dashTypeName, short? columnsCount, string summary, int? dashletBGColour, int? dashletFGColour, string creatorName, System.DateTime? dateCreated, string modificatorName, System.DateTime? dateModified, bool? allowMultipleInstances, bool? allowRefresh, bool? isDemo) {
+            return this.NonQuery(4, new string[] {"@dashboardName", "@dashTypeName", "@columnsCount", "@summary", "@dashletBGColour", "@dashletFGColour", "@creatorName", "@dateCreated", "@modificatorName", "@dateModified", "@allowMultipleInstances", "@allowRefresh", "@isDemo"}, dashboardName, dashTypeName, columnsCount, summary, dashletBGColour, dashletFGColour, creatorName, dateCreated, modificatorName, dateModified, allowMultipleInstances, allowRefresh, isDemo);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -4356,7 +4368,20 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDSchedule, LPName, UserName, TaskName, StartDate, EndDate, MDayIndex, WDays, RepeatTaskEvery, RepeatTaskEveryUnit, RepeatForADurationOf, RepeatForADurationOfUnit, RepeatForever FROM dbo.[Schedule]"};
+                    "SELECT IDSchedule, LPName, UserName, TaskName, StartDate, EndDate, MDayIndex, WDays, RepeatTaskEvery, RepeatTaskEveryUnit, RepeatForADurationOf, RepeatForADurationOfUnit, RepeatForever FROM dbo.[Schedule]",
+                    "DELETE FROM dbo.Schedule WHERE (IDSchedule = @idSchedule)",
+                    "SELECT * FROM dbo.Schedule WHERE (UserName = @userName)",
+                    "SELECT * FROM dbo.Schedule WHERE (IDSchedule = @idSchedule)",
+                    "SELECT * FROM dbo.Schedule WHERE (LPName = @lpName)",
+                    "INSERT INTO dbo.Schedule (TaskName, LPName, UserName, StartDate, EndDate, RepeatTaskEvery, RepeatTaskEveryUnit, RepeatForADurationOf, RepeatForADurationOfUnit, RepeatForever) VALUES (N'', @lpName, @userName, @startDate, @endDate, @repeatTaskEvery, @repeatTaskEveryUnit, @repeatForADurationOf, @repeatForADurationOfUnit, @repeatForever); SELECT SCOPE_IDENTITY()",
+                    "INSERT INTO dbo.Schedule (TaskName, LPName, UserName, StartDate, EndDate, WDays, RepeatTaskEvery, RepeatTaskEveryUnit, RepeatForADurationOf, RepeatForADurationOfUnit, RepeatForever) VALUES (N'', @lpName, @userName, @startDate, @endDate, @wDays, @repeatTaskEvery, @repeatTaskEveryUnit, @repeatForADurationOf, @repeatForADurationOfUnit, @repeatForever); SELECT SCOPE_IDENTITY()",
+                    "INSERT INTO dbo.Schedule (TaskName, LPName, UserName, StartDate, EndDate, MDayIndex, RepeatTaskEvery, RepeatTaskEveryUnit, RepeatForADurationOf, RepeatForADurationOfUnit, RepeatForever) VALUES (N'', @lpName, @userName, @startDate, @endDate, @mDayIndex, @repeatTaskEvery, @repeatTaskEveryUnit, @repeatForADurationOf, @repeatForADurationOfUnit, @repeatForever); SELECT SCOPE_IDENTITY()",
+                    "INSERT INTO dbo.Schedule (TaskName, LPName, UserName, StartDate, RepeatTaskEvery, RepeatTaskEveryUnit, RepeatForADurationOf, RepeatForADurationOfUnit, RepeatForever) VALUES (N'', @lpName, @userName, @startDate, @repeatTaskEvery, @repeatTaskEveryUnit, @repeatForADurationOf, @repeatForADurationOfUnit, @repeatForever); SELECT SCOPE_IDENTITY()",
+                    "UPDATE dbo.Schedule SET TaskName = @taskName, RepeatTaskEvery = @repeatTaskEvery, RepeatTaskEveryUnit = @repeatTaskEveryUnit, RepeatForADurationOf = @repeatForADurationOf, RepeatForADurationOfUnit = @repeatForADurationOfUnit, RepeatForever = @repeatForever WHERE (IDSchedule = @idSchedule)",
+                    "UPDATE dbo.Schedule SET StartDate = @startDate, EndDate = @endDate, WDays = NULL, MDayIndex = NULL, RepeatTaskEvery = @repeatTaskEvery, RepeatTaskEveryUnit = @repeatTaskEveryUnit, RepeatForADurationOf = @repeatForADurationOf, RepeatForADurationOfUnit = @repeatForADurationOfUnit, RepeatForever = @repeatForever WHERE (IDSchedule = @idSchedule)",
+                    "UPDATE dbo.Schedule SET StartDate = @startDate, EndDate = @endDate, WDays = @wDays, MDayIndex = NULL, RepeatTaskEvery = @repeatTaskEvery, RepeatTaskEveryUnit = @repeatTaskEveryUnit, RepeatForADurationOf = @repeatForADurationOf, RepeatForADurationOfUnit = @repeatForADurationOfUnit, RepeatForever = @repeatForever WHERE (IDSchedule = @idSchedule)",
+                    "UPDATE dbo.Schedule SET StartDate = @startDate, EndDate = @endDate, WDays = NULL, MDayIndex = @mDayIndex, RepeatTaskEvery = @repeatTaskEvery, RepeatTaskEveryUnit = @repeatTaskEveryUnit, RepeatForADurationOf = @repeatForADurationOf, RepeatForADurationOfUnit = @repeatForADurationOfUnit, RepeatForever = @repeatForever WHERE (IDSchedule = @idSchedule)",
+                    "UPDATE dbo.Schedule SET StartDate = @startDate, EndDate = NULL, WDays = NULL, MDayIndex = NULL, RepeatTaskEvery = @repeatTaskEvery, RepeatTaskEveryUnit = @repeatTaskEveryUnit, RepeatForADurationOf = @repeatForADurationOf, RepeatForADurationOfUnit = @repeatForADurationOfUnit, RepeatForever = @repeatForever WHERE (IDSchedule = @idSchedule)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -4421,6 +4446,80 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteByIDSchedule(int? idSchedule) {
+            return this.NonQuery(1, new string[] {"@idSchedule"}, idSchedule);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.ScheduleDataTable GetDataByCreator(string userName) {
+            global::eXPorter2DataSets.ds1.ScheduleDataTable dataTable = new global::eXPorter2DataSets.ds1.ScheduleDataTable();
+            this.FillBy(2, dataTable, new string[] {"@userName"}, userName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.ScheduleDataTable GetDataByIDSchedule(int? idSchedule) {
+            global::eXPorter2DataSets.ds1.ScheduleDataTable dataTable = new global::eXPorter2DataSets.ds1.ScheduleDataTable();
+            this.FillBy(3, dataTable, new string[] {"@idSchedule"}, idSchedule);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.ScheduleDataTable GetDataByLPName(string lpName) {
+            global::eXPorter2DataSets.ds1.ScheduleDataTable dataTable = new global::eXPorter2DataSets.ds1.ScheduleDataTable();
+            this.FillBy(4, dataTable, new string[] {"@lpName"}, lpName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual object ScalarInsertDaily(string lpName, string userName, System.DateTime? startDate, System.DateTime? endDate, int? repeatTaskEvery, int? repeatTaskEveryUnit, int? repeatForADurationOf, int? repeatForADurationOfUnit, bool? repeatForever) {
+            return this.ScalarQuery(5, new string[] {"@lpName", "@userName", "@startDate", "@endDate", "@repeatTaskEvery", "@repeatTaskEveryUnit", "@repeatForADurationOf", "@repeatForADurationOfUnit", "@repeatForever"}, lpName, userName, startDate, endDate, repeatTaskEvery, repeatTaskEveryUnit, repeatForADurationOf, repeatForADurationOfUnit, repeatForever);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual object ScalarInsertWeekly(string lpName, string userName, System.DateTime? startDate, System.DateTime? endDate, byte? wDays, int? repeatTaskEvery, int? repeatTaskEveryUnit, int? repeatForADurationOf, int? repeatForADurationOfUnit, bool? repeatForever) {
+            return this.ScalarQuery(6, new string[] {"@lpName", "@userName", "@startDate", "@endDate", "@wDays", "@repeatTaskEvery", "@repeatTaskEveryUnit", "@repeatForADurationOf", "@repeatForADurationOfUnit", "@repeatForever"}, lpName, userName, startDate, endDate, wDays, repeatTaskEvery, repeatTaskEveryUnit, repeatForADurationOf, repeatForADurationOfUnit, repeatForever);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual object ScalarInsertMonthly(string lpName, string userName, System.DateTime? startDate, System.DateTime? endDate, short? mDayIndex, int? repeatTaskEvery, int? repeatTaskEveryUnit, int? repeatForADurationOf, int? repeatForADurationOfUnit, bool? repeatForever) {
+            return this.ScalarQuery(7, new string[] {"@lpName", "@userName", "@startDate", "@endDate", "@mDayIndex", "@repeatTaskEvery", "@repeatTaskEveryUnit", "@repeatForADurationOf", "@repeatForADurationOfUnit", "@repeatForever"}, lpName, userName, startDate, endDate, mDayIndex, repeatTaskEvery, repeatTaskEveryUnit, repeatForADurationOf, repeatForADurationOfUnit, repeatForever);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual object ScalarInsertOneTimeOnly(string lpName, string userName, System.DateTime? startDate, int? repeatTaskEvery, int? repeatTaskEveryUnit, int? repeatForADurationOf, int? repeatForADurationOfUnit, bool? repeatForever) {
+            return this.ScalarQuery(8, new string[] {"@lpName", "@userName", "@startDate", "@repeatTaskEvery", "@repeatTaskEveryUnit", "@repeatForADurationOf", "@repeatForADurationOfUnit", "@repeatForever"}, lpName, userName, startDate, repeatTaskEvery, repeatTaskEveryUnit, repeatForADurationOf, repeatForADurationOfUnit, repeatForever);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateTaskName(string taskName, int? repeatTaskEvery, int? repeatTaskEveryUnit, int? repeatForADurationOf, int? repeatForADurationOfUnit, bool? repeatForever, int? idSchedule) {
+            return this.NonQuery(9, new string[] {"@taskName", "@repeatTaskEvery", "@repeatTaskEveryUnit", "@repeatForADurationOf", "@repeatForADurationOfUnit", "@repeatForever", "@idSchedule"}, taskName, repeatTaskEvery, repeatTaskEveryUnit, repeatForADurationOf, repeatForADurationOfUnit, repeatForever, idSchedule);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateDaily(System.DateTime? startDate, System.DateTime? endDate, int? repeatTaskEvery, int? repeatTaskEveryUnit, int? repeatForADurationOf, int? repeatForADurationOfUnit, bool? repeatForever, int? idSchedule) {
+            return this.NonQuery(10, new string[] {"@startDate", "@endDate", "@repeatTaskEvery", "@repeatTaskEveryUnit", "@repeatForADurationOf", "@repeatForADurationOfUnit", "@repeatForever", "@idSchedule"}, startDate, endDate, repeatTaskEvery, repeatTaskEveryUnit, repeatForADurationOf, repeatForADurationOfUnit, repeatForever, idSchedule);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateWeekly(System.DateTime? startDate, System.DateTime? endDate, byte? wDays, int? repeatTaskEvery, int? repeatTaskEveryUnit, int? repeatForADurationOf, int? repeatForADurationOfUnit, bool? repeatForever, int? idSchedule) {
+            return this.NonQuery(11, new string[] {"@startDate", "@endDate", "@wDays", "@repeatTaskEvery", "@repeatTaskEveryUnit", "@repeatForADurationOf", "@repeatForADurationOfUnit", "@repeatForever", "@idSchedule"}, startDate, endDate, wDays, repeatTaskEvery, repeatTaskEveryUnit, repeatForADurationOf, repeatForADurationOfUnit, repeatForever, idSchedule);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateMonthly(System.DateTime? startDate, System.DateTime? endDate, short? mDayIndex, int? repeatTaskEvery, int? repeatTaskEveryUnit, int? repeatForADurationOf, int? repeatForADurationOfUnit, bool? repeatForever, int? idSchedule) {
+            return this.NonQuery(12, new string[] {"@startDate", "@endDate", "@mDayIndex", "@repeatTaskEvery", "@repeatTaskEveryUnit", "@repeatForADurationOf", "@repeatForADurationOfUnit", "@repeatForever", "@idSchedule"}, startDate, endDate, mDayIndex, repeatTaskEvery, repeatTaskEveryUnit, repeatForADurationOf, repeatForADurationOfUnit, repeatForever, idSchedule);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateOneTimeOnly(System.DateTime? startDate, int? repeatTaskEvery, int? repeatTaskEveryUnit, int? repeatForADurationOf, int? repeatForADurationOfUnit, bool? repeatForever, int? idSchedule) {
+            return this.NonQuery(13, new string[] {"@startDate", "@repeatTaskEvery", "@repeatTaskEveryUnit", "@repeatForADurationOf", "@repeatForADurationOfUnit", "@repeatForever", "@idSchedule"}, startDate, repeatTaskEvery, repeatTaskEveryUnit, repeatForADurationOf, repeatForADurationOfUnit, repeatForever, idSchedule);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.ScheduleDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -4454,7 +4553,11 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDScheduleDefLPVar, IDSchedule, IDLPLine, IDVarRuntime, Value, IDLPLineCopy, IDVarRuntimeCopy FROM dbo.[ScheduleDefLPVar]"};
+                    "SELECT IDScheduleDefLPVar, IDSchedule, IDLPLine, IDVarRuntime, Value, IDLPLineCopy, IDVarRuntimeCopy FROM dbo.[ScheduleDefLPVar]",
+                    "DELETE FROM dbo.ScheduleDefLPVar WHERE (IDSchedule = @idSchedule)",
+                    "SELECT * FROM dbo.ScheduleDefLPVar WHERE (IDSchedule = @idSchedule)",
+                    "INSERT INTO dbo.ScheduleDefLPVar (IDSchedule, IDLPLine, IDVarRuntime, Value, IDLPLineCopy, IDVarRuntimeCopy) VALUES (@idSchedule, @idlpLine, @idVarRuntime, @value, @idlpLineCopy, @idVarRuntimeCopy)",
+                    "UPDATE v SET IDVarRuntime = @idVarDest FROM dbo.ScheduleDefLPVar v WHERE (v.IDVarRuntime = @idVarSrc) AND (v.IDLPLine IN (SELECT IDLPLine FROM dbo.LPLineParamEP WHERE IDReport = @idReport))"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -4501,6 +4604,29 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteByIDSchedule(int? idSchedule) {
+            return this.NonQuery(1, new string[] {"@idSchedule"}, idSchedule);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.ScheduleDefLPVarDataTable GetDataByIDSchedule(int? idSchedule) {
+            global::eXPorter2DataSets.ds1.ScheduleDefLPVarDataTable dataTable = new global::eXPorter2DataSets.ds1.ScheduleDefLPVarDataTable();
+            this.FillBy(2, dataTable, new string[] {"@idSchedule"}, idSchedule);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(int? idSchedule, int? idlpLine, int? idVarRuntime, string value, int? idlpLineCopy, int? idVarRuntimeCopy) {
+            return this.NonQuery(3, new string[] {"@idSchedule", "@idlpLine", "@idVarRuntime", "@value", "@idlpLineCopy", "@idVarRuntimeCopy"}, idSchedule, idlpLine, idVarRuntime, value, idlpLineCopy, idVarRuntimeCopy);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateIDRunVarOnEPOwnerChange(int? idVarDest, int? idVarSrc, int? idReport) {
+            return this.NonQuery(4, new string[] {"@idVarDest", "@idVarSrc", "@idReport"}, idVarDest, idVarSrc, idReport);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.ScheduleDefLPVarDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -4534,7 +4660,9 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDSchedule, LastExpandDate, LastExpandedInstDate FROM dbo.[ScheduleExpand]"};
+                    "SELECT IDSchedule, LastExpandDate, LastExpandedInstDate FROM dbo.[ScheduleExpand]",
+                    "INSERT INTO dbo.ScheduleExpand (IDSchedule, LastExpandDate, LastExpandedInstDate) VALUES (@idSchedule, @lastExpandDate, @lastExpandedInstDate)",
+                    "UPDATE dbo.ScheduleExpand SET LastExpandDate = @lastExpandDate, LastExpandedInstDate = @lastExpandedInstDate WHERE (IDSchedule = @idSchedule)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -4571,6 +4699,16 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(int? idSchedule, System.DateTime? lastExpandDate, System.DateTime? lastExpandedInstDate) {
+            return this.NonQuery(1, new string[] {"@idSchedule", "@lastExpandDate", "@lastExpandedInstDate"}, idSchedule, lastExpandDate, lastExpandedInstDate);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateQuery(System.DateTime? lastExpandDate, System.DateTime? lastExpandedInstDate, int? idSchedule) {
+            return this.NonQuery(2, new string[] {"@lastExpandDate", "@lastExpandedInstDate", "@idSchedule"}, lastExpandDate, lastExpandedInstDate, idSchedule);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.ScheduleExpandDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -4604,7 +4742,9 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDScheduleInst, IDSchedule, DateTime, Enabled FROM dbo.[ScheduleInst]"};
+                    "SELECT IDScheduleInst, IDSchedule, DateTime, Enabled FROM dbo.[ScheduleInst]",
+                    "DELETE v FROM dbo.ScheduleInstLPVariable v INNER JOIN dbo.ScheduleInst i ON i.IDScheduleInst = v.IDScheduleInst WHERE (i.IDSchedule = @idSchedule) AND (i.IDScheduleInst NOT IN (SELECT IDScheduleInst FROM dbo.ScheduleInstResults)); DELETE i FROM dbo.ScheduleInst i WHERE (i.IDSchedule = @idSchedule) AND (i.IDScheduleInst NOT IN (SELECT IDScheduleInst FROM dbo.ScheduleInstResults))",
+                    "UPDATE dbo.ScheduleInst SET Enabled = @enabled WHERE (IDScheduleInst = @idScheduleInst)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -4642,6 +4782,16 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteCascadeNotRunYet(int? idSchedule) {
+            return this.NonQuery(1, new string[] {"@idSchedule"}, idSchedule);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateEnableDisable(bool? enabled, int? idScheduleInst) {
+            return this.NonQuery(2, new string[] {"@enabled", "@idScheduleInst"}, enabled, idScheduleInst);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.ScheduleInstDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -4676,7 +4826,11 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         protected override string[] CommandTexts() {
             return new string[] {
                     "SELECT IDScheduleInst, IDLPLine, IDVarRuntime, Value, IDLPLineCopy, IDVarRuntimeCopy FROM dbo.[ScheduleInstLPVariable]",
-                    "SELECT * FROM dbo.ScheduleInstLPVariable WHERE (IDScheduleInst = @idScheduleInst)"};
+                    "SELECT * FROM dbo.ScheduleInstLPVariable WHERE (IDScheduleInst = @idScheduleInst)",
+                    "DELETE v FROM dbo.ScheduleInstLPVariable v INNER JOIN dbo.LPLine l ON l.IDLPLine = v.IDLPLine WHERE (l.LPName = @lpName)",
+                    "INSERT INTO dbo.ScheduleInstLPVariable (IDScheduleInst, IDLPLine, IDVarRuntime, Value, IDLPLineCopy, IDVarRuntimeCopy) VALUES (@idScheduleInst, @idlpLine, @idVarRuntime, @value, @idlpLineCopy, @idVarRuntimeCopy)",
+                    "UPDATE v SET IDVarRuntime = @idVarDest FROM dbo.ScheduleInstLPVariable v WHERE (v.IDVarRuntime = @idVarSrc) AND (v.IDLPLine IN (SELECT IDLPLine FROM dbo.LPLineParamEP WHERE IDReport = @idReport))",
+                    "UPDATE dbo.ScheduleInstLPVariable SET Value = @value, IDLPLineCopy = @idLPLineCopy, IDVarRuntimeCopy = @idVarRuntimeCopy WHERE (IDScheduleInst = @idScheduleInst) AND (IDLPLine = @idLPLine) AND (IDVarRuntime = @idVarRuntime)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -4734,6 +4888,26 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteByLPName(string lpName) {
+            return this.NonQuery(2, new string[] {"@lpName"}, lpName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuery(int? idScheduleInst, int? idlpLine, int? idVarRuntime, string value, int? idlpLineCopy, int? idVarRuntimeCopy) {
+            return this.NonQuery(3, new string[] {"@idScheduleInst", "@idlpLine", "@idVarRuntime", "@value", "@idlpLineCopy", "@idVarRuntimeCopy"}, idScheduleInst, idlpLine, idVarRuntime, value, idlpLineCopy, idVarRuntimeCopy);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateIDRunVarOnEPOwnerChange(int? idVarDest, int? idVarSrc, int? idReport) {
+            return this.NonQuery(4, new string[] {"@idVarDest", "@idVarSrc", "@idReport"}, idVarDest, idVarSrc, idReport);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateValue(string value, int? idlpLineCopy, int? idVarRuntimeCopy, int? idScheduleInst, int? idlpLine, int? idVarRuntime) {
+            return this.NonQuery(5, new string[] {"@value", "@idlpLineCopy", "@idVarRuntimeCopy", "@idScheduleInst", "@idlpLine", "@idVarRuntime"}, value, idlpLineCopy, idVarRuntimeCopy, idScheduleInst, idlpLine, idVarRuntime);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.ScheduleInstLPVariableDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -4767,7 +4941,8 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDScheduleInst, Successful, MessageHtml, FilenamesXml FROM dbo.[ScheduleInstResults]"};
+                    "SELECT IDScheduleInst, Successful, MessageHtml, FilenamesXml FROM dbo.[ScheduleInstResults]",
+                    "SELECT * FROM dbo.ScheduleInstResults WHERE (IDScheduleInst = @idScheduleInst)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -4803,6 +4978,14 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         public virtual global::eXPorter2DataSets.ds1.ScheduleInstResultsDataTable GetData() {
             global::eXPorter2DataSets.ds1.ScheduleInstResultsDataTable dataTable = new global::eXPorter2DataSets.ds1.ScheduleInstResultsDataTable();
             this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.ScheduleInstResultsDataTable GetDataByIDScheduleInst(int? idScheduleInst) {
+            global::eXPorter2DataSets.ds1.ScheduleInstResultsDataTable dataTable = new global::eXPorter2DataSets.ds1.ScheduleInstResultsDataTable();
+            this.FillBy(1, dataTable, new string[] {"@idScheduleInst"}, idScheduleInst);
             return dataTable;
         }
         
@@ -4902,7 +5085,10 @@ namespace eXPorter2DataSets.ds1TableAdapters {
                     "UPDATE dbo.[User] SET LastRole = @lastRole WHERE (UserName = @userName)",
                     "UPDATE dbo.[User] SET DefWorkbook = @defWorkbook, DefSheet = @defSheet, PreviewRecCount = @previewRecCount, RuntimeVarListLimit = @runtimeVarListLimit, Lang = @lang, ReplaceNullColumnsDef = @replaceNullColumnsDef, TrimColumnsDef = @trimColumnsDef, CriteriasCIDef = @criteriasCIDef, TrimCriteriasDef = @trimCriteriasDef, CountAllRowsInPreview = @countAllRowsInPreview, DisplayDemoDashboards = @displayDemoDashboards, DisplayDemoDrilldowns = @displayDemoDrilldowns, DisplayDemoKpis = @displayDemoKpis WHERE (UserName = @userName)",
                     "UPDATE dbo.[User] SET UsergroupName = NULL WHERE (UsergroupName = @usergroupName)",
-                    "UPDATE dbo.[User] SET PagesizeEPs = @pagesizeEPs, PagesizeLPs = @pagesizeLPs, ShowColDictName = @showColDictName, ShowColRunVar = @showColRunVar, ShowColEPType = @showColEPType, ShowColLPType = @showColLPType, ShowColEPLastRun = @showColEPLastRun, ShowColLPLastRun = @showColLPLastRun WHERE (UserName = @userName)"};
+                    "UPDATE dbo.[User] SET PagesizeEPs = @pagesizeEPs, PagesizeLPs = @pagesizeLPs, ShowColDictName = @showColDictName, ShowColRunVar = @showColRunVar, ShowColEPType = @showColEPType, ShowColLPType = @showColLPType, ShowColEPLastRun = @showColEPLastRun, ShowColLPLastRun = @showColLPLastRun WHERE (UserName = @userName)",
+                    "INSERT INTO dbo.[User] (UserName, Password, FullName, Email, IsAdmin, IsDesigner, IsNonDesigner, IsDashDesigner, IsDashUser, IsDrillDesigner, IsDrillUser, IsKpiDesigner, IsKpiUser, IsProDesigner, IsProUser, UsergroupName, UserType, SMSAddress, Active) VALUES (@userName, @password, @fullName, @email, @isAdmin, @report, @reportUser, @isDashDesigner, @isDashUser, @isDrillDesigner, @isDrillUser, @isKpiDesigner, @isKpiUser, @isProDesigner, @isProUser, @usergroupName, @userType, @smsAddress, @active)",
+                    "DELETE FROM dbo.[User] WHERE (UserName = @userName)",
+                    "UPDATE dbo.[User] SET Active = @active WHERE (UserName = @userName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -5130,6 +5316,21 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int AddUser(string userName, string password, string fullName, string email, bool? isAdmin, bool? isDesigner, bool? isNonDesigner, bool? isDashDesigner, bool? isDashUser, bool? isDrillDesigner, bool? isDrillUser, bool? isKpiDesigner, bool? isKpiUser, bool? isProDesigner, bool? isProUser, string usergroupName, int? userType, bool? report, bool? reportUser, string smsAddress, bool? active) {
+            return this.NonQuery(11, new string[] {"@userName", "@password", "@fullName", "@email", "@isAdmin", "@isDesigner", "@isNonDesigner", "@isDashDesigner", "@isDashUser", "@isDrillDesigner", "@isDrillUser", "@isKpiDesigner", "@isKpiUser", "@isProDesigner", "@isProUser", "@usergroupName", "@userType", "@report", "@reportUser", "@smsAddress", "@active"}, userName, password, fullName, email, isAdmin, isDesigner, isNonDesigner, isDashDesigner, isDashUser, isDrillDesigner, isDrillUser, isKpiDesigner, isKpiUser, isProDesigner, isProUser, usergroupName, userType, report, reportUser, smsAddress, active);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteQuery(string userName) {
+            return this.NonQuery(12, new string[] {"@userName"}, userName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateUserActivation(bool? active, string userName) {
+            return this.NonQuery(13, new string[] {"@active", "@userName"}, active, userName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.UserDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -5164,7 +5365,9 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         protected override string[] CommandTexts() {
             return new string[] {
                     "SELECT UserName, DictName FROM dbo.[UserDefDict]",
-                    "DELETE FROM dbo.UserDefDict WHERE (UserName = @userName); INSERT INTO dbo.UserDefDict (UserName, DictName) VALUES (@userName, @dictName)"};
+                    "DELETE FROM dbo.UserDefDict WHERE (UserName = @userName); INSERT INTO dbo.UserDefDict (UserName, DictName) VALUES (@userName, @dictName)",
+                    "SELECT * FROM dbo.UserDefDict WHERE (UserName = @userName)",
+                    "DELETE FROM dbo.UserDefDict WHERE (DictName = @dictName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -5203,6 +5406,19 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.UserDefDictDataTable GetDataByUserName(string userName) {
+            global::eXPorter2DataSets.ds1.UserDefDictDataTable dataTable = new global::eXPorter2DataSets.ds1.UserDefDictDataTable();
+            this.FillBy(2, dataTable, new string[] {"@userName"}, userName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int RemoveDefDict(string dictName) {
+            return this.NonQuery(3, new string[] {"@dictName"}, dictName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.UserDefDictDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -5236,7 +5452,9 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT UserName, LPName, copy FROM dbo.[UserLPPreferences]"};
+                    "SELECT UserName, LPName, copy FROM dbo.[UserLPPreferences]",
+                    "SELECT * FROM dbo.UserLPPreferences WHERE (UserName = @userName) AND (LPName = @lpName)",
+                    "DELETE FROM dbo.UserLPPreferences WHERE (UserName = @userName) AND (LPName = @lpName); INSERT INTO dbo.UserLPPreferences (UserName, LPName, copy) VALUES (@userName, @lpName, @copy)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -5275,6 +5493,19 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.UserLPPreferencesDataTable GetData(string userName, string lpName) {
+            global::eXPorter2DataSets.ds1.UserLPPreferencesDataTable dataTable = new global::eXPorter2DataSets.ds1.UserLPPreferencesDataTable();
+            this.FillBy(1, dataTable, new string[] {"@userName", "@lpName"}, userName, lpName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int OverwriteQuery(string userName, string lpName, bool? copy) {
+            return this.NonQuery(2, new string[] {"@userName", "@lpName", "@copy"}, userName, lpName, copy);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.UserLPPreferencesDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -5308,7 +5539,10 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT UserName, IDReport, skip, copy FROM dbo.[UserReportPreferences]"};
+                    "SELECT UserName, IDReport, skip, copy FROM dbo.[UserReportPreferences]",
+                    "SELECT * FROM dbo.UserReportPreferences WHERE (UserName = @userName) AND (IDReport = @idReport)",
+                    "INSERT INTO dbo.UserReportPreferences (UserName, IDReport, skip, copy) VALUES (@userName, @idReport, @skip, 0)",
+                    "UPDATE dbo.UserReportPreferences SET skip = @skip, copy = @copy WHERE (UserName = @userName) AND (IDReport = @idReport)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -5347,6 +5581,24 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             global::eXPorter2DataSets.ds1.UserReportPreferencesDataTable dataTable = new global::eXPorter2DataSets.ds1.UserReportPreferencesDataTable();
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.UserReportPreferencesDataTable GetData(string userName, int? idReport) {
+            global::eXPorter2DataSets.ds1.UserReportPreferencesDataTable dataTable = new global::eXPorter2DataSets.ds1.UserReportPreferencesDataTable();
+            this.FillBy(1, dataTable, new string[] {"@userName", "@idReport"}, userName, idReport);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int InsertQuerySkip(string userName, int? idReport, bool? skip) {
+            return this.NonQuery(2, new string[] {"@userName", "@idReport", "@skip"}, userName, idReport, skip);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateQuery(bool? skip, bool? copy, string userName, int? idReport) {
+            return this.NonQuery(3, new string[] {"@skip", "@copy", "@userName", "@idReport"}, skip, copy, userName, idReport);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -5465,7 +5717,15 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDVarPredefined, Name, ColumnType, SystemVariable, VarValue, Description, CreatorName, DateCreated, OwnerName FROM dbo.[VarPredefined]"};
+                    "SELECT IDVarPredefined, Name, ColumnType, SystemVariable, VarValue, Description, CreatorName, DateCreated, OwnerName FROM dbo.[VarPredefined]",
+                    "DELETE FROM dbo.VarPredefined WHERE (IDVarPredefined = @idVarPredefined)",
+                    "SELECT * FROM dbo.VarPredefined WHERE (SystemVariable = 0)",
+                    "SELECT * FROM dbo.VarPredefined WHERE (IDVarPredefined = @idVarPredefined)",
+                    "SELECT * FROM dbo.VarPredefined WHERE (Name = @name) AND (OwnerName = @ownerName)",
+                    "SELECT * FROM dbo.VarPredefined WHERE (SystemVariable = 1)",
+                    "SELECT * FROM dbo.VarPredefined WHERE (SystemVariable = 0) AND (OwnerName <> @ownerName)",
+                    "INSERT INTO dbo.VarPredefined (Name, ColumnType, SystemVariable, VarValue, Description, CreatorName, DateCreated, OwnerName) VALUES (@name, @columnType, 0, @varValue, @description, @creatorName, @dateCreated, @ownerName); SELECT SCOPE_IDENTITY()",
+                    "UPDATE dbo.VarPredefined SET ColumnType = @columnType, VarValue = @varValue, Description = @description WHERE (IDVarPredefined = @idVarPredefined)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -5518,6 +5778,61 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteQuery(int? idVarPredefined) {
+            return this.NonQuery(1, new string[] {"@idVarPredefined"}, idVarPredefined);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.VarPredefinedDataTable GetAllData() {
+            global::eXPorter2DataSets.ds1.VarPredefinedDataTable dataTable = new global::eXPorter2DataSets.ds1.VarPredefinedDataTable();
+            this.FillBy(2, dataTable, new string[] {});
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.VarPredefinedDataTable GetDataByIDVarPredefined(int? idVarPredefined) {
+            global::eXPorter2DataSets.ds1.VarPredefinedDataTable dataTable = new global::eXPorter2DataSets.ds1.VarPredefinedDataTable();
+            this.FillBy(3, dataTable, new string[] {"@idVarPredefined"}, idVarPredefined);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.VarPredefinedDataTable GetDataByNameAndOwner(string name, string ownerName) {
+            global::eXPorter2DataSets.ds1.VarPredefinedDataTable dataTable = new global::eXPorter2DataSets.ds1.VarPredefinedDataTable();
+            this.FillBy(4, dataTable, new string[] {"@name", "@ownerName"}, name, ownerName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.VarPredefinedDataTable GetSystemVariables() {
+            global::eXPorter2DataSets.ds1.VarPredefinedDataTable dataTable = new global::eXPorter2DataSets.ds1.VarPredefinedDataTable();
+            this.FillBy(5, dataTable, new string[] {});
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.VarPredefinedDataTable GetVariablesToImport(string ownerName) {
+            global::eXPorter2DataSets.ds1.VarPredefinedDataTable dataTable = new global::eXPorter2DataSets.ds1.VarPredefinedDataTable();
+            this.FillBy(6, dataTable, new string[] {"@ownerName"}, ownerName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual object ScalarInsertQuery(string name, byte? columnType, string varValue, string description, string creatorName, System.DateTime? dateCreated, string ownerName) {
+            return this.ScalarQuery(7, new string[] {"@name", "@columnType", "@varValue", "@description", "@creatorName", "@dateCreated", "@ownerName"}, name, columnType, varValue, description, creatorName, dateCreated, ownerName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateQuery(byte? columnType, string varValue, string description, int? idVarPredefined) {
+            return this.NonQuery(8, new string[] {"@columnType", "@varValue", "@description", "@idVarPredefined"}, columnType, varValue, description, idVarPredefined);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int Update(global::eXPorter2DataSets.ds1.VarPredefinedDataTable dataTable) {
             return this.UpdateTable(dataTable);
         }
@@ -5551,7 +5866,15 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDVarRuntime, Name, ColumnType, ValueList, IDDictColumn_value, IDDictColumn_desc, Description, CreatorName, DateCreated, OwnerName FROM dbo.[VarRuntime]"};
+                    "SELECT IDVarRuntime, Name, ColumnType, ValueList, IDDictColumn_value, IDDictColumn_desc, Description, CreatorName, DateCreated, OwnerName FROM dbo.[VarRuntime]",
+                    "DELETE FROM dbo.VarRuntime WHERE (IDVarRuntime = @idVarRuntime)",
+                    "SELECT * FROM dbo.VarRuntime",
+                    "SELECT * FROM dbo.VarRuntime WHERE (IDVarRuntime = @idVarRuntime)",
+                    "SELECT * FROM dbo.VarRuntime WHERE (Name = @name) AND (OwnerName = @ownerName)",
+                    "SELECT * FROM dbo.VarRuntime WHERE (OwnerName <> @ownerName)",
+                    "INSERT INTO dbo.VarRuntime (Name, ColumnType, IDDictColumn_value, IDDictColumn_desc, Description, CreatorName, DateCreated, OwnerName) VALUES (@name, @columnType, @idDictColumn_value, @idDictColumn_desc, @description, @creatorName, @dateCreated, @ownerName); SELECT SCOPE_IDENTITY()",
+                    "INSERT INTO dbo.VarRuntime (Name, ColumnType, ValueList, Description, CreatorName, DateCreated, OwnerName) VALUES (@name, @columnType, @valueList, @description, @creatorName, @dateCreated, @ownerName); SELECT SCOPE_IDENTITY()",
+                    "UPDATE dbo.VarRuntime SET ColumnType = @columnType, ValueList = @valueList, IDDictColumn_value = @idDictColumn_value, IDDictColumn_desc = @idDictColumn_desc, Description = @description WHERE (IDVarRuntime = @idVarRuntime)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -5604,6 +5927,58 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             global::eXPorter2DataSets.ds1.VarRuntimeDataTable dataTable = new global::eXPorter2DataSets.ds1.VarRuntimeDataTable();
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int DeleteQuery(int? idVarRuntime) {
+            return this.NonQuery(1, new string[] {"@idVarRuntime"}, idVarRuntime);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.VarRuntimeDataTable GetAllData() {
+            global::eXPorter2DataSets.ds1.VarRuntimeDataTable dataTable = new global::eXPorter2DataSets.ds1.VarRuntimeDataTable();
+            this.FillBy(2, dataTable, new string[] {});
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.VarRuntimeDataTable GetDataByIDVarRuntime(int? idVarRuntime) {
+            global::eXPorter2DataSets.ds1.VarRuntimeDataTable dataTable = new global::eXPorter2DataSets.ds1.VarRuntimeDataTable();
+            this.FillBy(3, dataTable, new string[] {"@idVarRuntime"}, idVarRuntime);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.VarRuntimeDataTable GetDataByNameAndOwner(string name, string ownerName) {
+            global::eXPorter2DataSets.ds1.VarRuntimeDataTable dataTable = new global::eXPorter2DataSets.ds1.VarRuntimeDataTable();
+            this.FillBy(4, dataTable, new string[] {"@name", "@ownerName"}, name, ownerName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.ds1.VarRuntimeDataTable GetVariablesToImport(string ownerName) {
+            global::eXPorter2DataSets.ds1.VarRuntimeDataTable dataTable = new global::eXPorter2DataSets.ds1.VarRuntimeDataTable();
+            this.FillBy(5, dataTable, new string[] {"@ownerName"}, ownerName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual object ScalarInsertDictVariable(string name, byte? columnType, int? idDictColumn_value, int? idDictColumn_desc, string description, string creatorName, System.DateTime? dateCreated, string ownerName) {
+            return this.ScalarQuery(6, new string[] {"@name", "@columnType", "@idDictColumn_value", "@idDictColumn_desc", "@description", "@creatorName", "@dateCreated", "@ownerName"}, name, columnType, idDictColumn_value, idDictColumn_desc, description, creatorName, dateCreated, ownerName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual object ScalarInsertListVariable(string name, byte? columnType, string valueList, string description, string creatorName, System.DateTime? dateCreated, string ownerName) {
+            return this.ScalarQuery(7, new string[] {"@name", "@columnType", "@valueList", "@description", "@creatorName", "@dateCreated", "@ownerName"}, name, columnType, valueList, description, creatorName, dateCreated, ownerName);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateQuery(byte? columnType, string valueList, int? idDictColumn_value, int? idDictColumn_desc, string description, int? idVarRuntime) {
+            return this.NonQuery(8, new string[] {"@columnType", "@valueList", "@idDictColumn_value", "@idDictColumn_desc", "@description", "@idVarRuntime"}, columnType, valueList, idDictColumn_value, idDictColumn_desc, description, idVarRuntime);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -398,7 +398,10 @@ namespace eXPorter2DataSets.ds2TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT LicenseKey, ADSynchronizationMode, ADContainerPath, LicenceAgreementUsername, KpiLPDailyDefId, KpiLPWeeklyDefId, KpiLPMonthlyDefId, SettingsId FROM dbo.[Settings]"};
+                    "SELECT LicenseKey, ADSynchronizationMode, ADContainerPath, LicenceAgreementUsername, KpiLPDailyDefId, KpiLPWeeklyDefId, KpiLPMonthlyDefId, SettingsId FROM dbo.[Settings]",
+                    "UPDATE dbo.Settings SET ADContainerPath = @adContainerPath",
+                    "UPDATE dbo.Settings SET ADSynchronizationMode = @adSynchronizationMode",
+                    "UPDATE dbo.Settings SET LicenseKey = @licenseKey, LicenceAgreementUsername = @licenceAgreementUsername"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -445,6 +448,21 @@ namespace eXPorter2DataSets.ds2TableAdapters {
             global::eXPorter2DataSets.ds2.SettingsDataTable dataTable = new global::eXPorter2DataSets.ds2.SettingsDataTable();
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateADContainerPath(string adContainerPath) {
+            return this.NonQuery(1, new string[] {"@adContainerPath"}, adContainerPath);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateADSynchronizationMode(int? adSynchronizationMode) {
+            return this.NonQuery(2, new string[] {"@adSynchronizationMode"}, adSynchronizationMode);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public virtual int UpdateLicenseKey(string licenseKey, string licenceAgreementUsername) {
+            return this.NonQuery(3, new string[] {"@licenseKey", "@licenceAgreementUsername"}, licenseKey, licenceAgreementUsername);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

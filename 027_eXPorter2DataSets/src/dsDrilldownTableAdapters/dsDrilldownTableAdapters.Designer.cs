@@ -15,13 +15,17 @@ namespace eXPorter2DataSets.dsDrilldownTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT  FROM dbo.[Drilldown]"};
+                    "SELECT IDDrilldown, Name, CreatorName FROM dbo.[Drilldown]",
+                    "SELECT DISTINCT d.IDDrilldown, d.Name, d.CreatorName FROM dbo.Drilldown d INNER JOIN dbo.DrilldownLayer dl ON dl.IDDrilldown = d.IDDrilldown INNER JOIN dbo.DrilldownGroupColumn g ON g.IDDrilldownGroupColumn = dl.IDDrilldownGroupColumn INNER JOIN dbo.ReportColumn rc ON rc.IDReportColumn = g.IDReportColumn INNER JOIN dbo.ReportTable rt ON rt.IDReportTable = rc.IDReportTable WHERE (rt.IDReport = (SELECT e.IDReport FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport WHERE e.EPName = @epName AND r.DictName = @dictName))",
+                    "SELECT DISTINCT d.IDDrilldown, d.Name, d.CreatorName FROM dbo.Drilldown d INNER JOIN dbo.DrilldownLayer dl ON dl.IDDrilldown = d.IDDrilldown INNER JOIN dbo.DrilldownGroupColumn g ON g.IDDrilldownGroupColumn = dl.IDDrilldownGroupColumn INNER JOIN dbo.ReportColumn rc ON rc.IDReportColumn = g.IDReportColumn INNER JOIN dbo.ReportTable rt ON rt.IDReportTable = rc.IDReportTable WHERE (rt.IDReport = @idReport)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
             MapTable(adapter, "Drilldown", new string[] {
-                        });
+                        "IDDrilldown",
+                        "Name",
+                        "CreatorName"});
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -35,6 +39,22 @@ namespace eXPorter2DataSets.dsDrilldownTableAdapters {
         public virtual global::eXPorter2DataSets.dsDrilldown.DrilldownDataTable GetData() {
             global::eXPorter2DataSets.dsDrilldown.DrilldownDataTable dataTable = new global::eXPorter2DataSets.dsDrilldown.DrilldownDataTable();
             this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsDrilldown.DrilldownDataTable GetDataByEPName(string epName, string dictName) {
+            global::eXPorter2DataSets.dsDrilldown.DrilldownDataTable dataTable = new global::eXPorter2DataSets.dsDrilldown.DrilldownDataTable();
+            this.FillBy(1, dataTable, new string[] {"@epName", "@dictName"}, epName, dictName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsDrilldown.DrilldownDataTable GetDataByIdReport(int? idReport) {
+            global::eXPorter2DataSets.dsDrilldown.DrilldownDataTable dataTable = new global::eXPorter2DataSets.dsDrilldown.DrilldownDataTable();
+            this.FillBy(2, dataTable, new string[] {"@idReport"}, idReport);
             return dataTable;
         }
     }
@@ -51,13 +71,16 @@ namespace eXPorter2DataSets.dsDrilldownTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT  FROM dbo.[DepDrilldownReportColumn]"};
+                    "SELECT IDDrilldown, IDReportColumn FROM dbo.[DepDrilldownReportColumn]",
+                    "SELECT DISTINCT dl.IDDrilldown, g.IDReportColumn FROM dbo.DrilldownLayer dl INNER JOIN dbo.DrilldownGroupColumn g ON g.IDDrilldownGroupColumn = dl.IDDrilldownGroupColumn WHERE g.IDReportColumn IN (SELECT rc.IDReportColumn FROM dbo.ReportColumn rc INNER JOIN dbo.ReportTable rt ON rt.IDReportTable = rc.IDReportTable WHERE rt.IDReport = @idReport)",
+                    "SELECT DISTINCT dl.IDDrilldown, vc.IDReportColumn FROM dbo.DrilldownLayer dl INNER JOIN dbo.DrilldownValueColumn vc ON vc.IDDrilldownLayer = dl.IDDrilldownLayer WHERE vc.IDReportColumn IN (SELECT rc.IDReportColumn FROM dbo.ReportColumn rc INNER JOIN dbo.ReportTable rt ON rt.IDReportTable = rc.IDReportTable WHERE rt.IDReport = @idReport)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
             MapTable(adapter, "DepDrilldownReportColumn", new string[] {
-                        });
+                        "IDDrilldown",
+                        "IDReportColumn"});
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -71,6 +94,22 @@ namespace eXPorter2DataSets.dsDrilldownTableAdapters {
         public virtual global::eXPorter2DataSets.dsDrilldown.DepDrilldownReportColumnDataTable GetData() {
             global::eXPorter2DataSets.dsDrilldown.DepDrilldownReportColumnDataTable dataTable = new global::eXPorter2DataSets.dsDrilldown.DepDrilldownReportColumnDataTable();
             this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsDrilldown.DepDrilldownReportColumnDataTable GetGroupColumnsByIdReport(int? idReport) {
+            global::eXPorter2DataSets.dsDrilldown.DepDrilldownReportColumnDataTable dataTable = new global::eXPorter2DataSets.dsDrilldown.DepDrilldownReportColumnDataTable();
+            this.FillBy(1, dataTable, new string[] {"@idReport"}, idReport);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsDrilldown.DepDrilldownReportColumnDataTable GetValueColumnsByIdReport(int? idReport) {
+            global::eXPorter2DataSets.dsDrilldown.DepDrilldownReportColumnDataTable dataTable = new global::eXPorter2DataSets.dsDrilldown.DepDrilldownReportColumnDataTable();
+            this.FillBy(2, dataTable, new string[] {"@idReport"}, idReport);
             return dataTable;
         }
     }

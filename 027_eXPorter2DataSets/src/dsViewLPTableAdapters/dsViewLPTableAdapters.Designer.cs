@@ -20,7 +20,8 @@ namespace eXPorter2DataSets.dsViewLPTableAdapters {
                     "SELECT l.*, o.UserName AS Owner FROM dbo.LP l LEFT OUTER JOIN dbo.OwnershipLP o ON o.LPName = l.LPName",
                     "SELECT l.*, o.UserName AS Owner FROM dbo.LP l LEFT OUTER JOIN dbo.OwnershipLP o ON o.LPName = l.LPName WHERE (l.IsSystemLP = 0) AND (((o.UserName = @userName) OR l.LPName IN (SELECT LPName FROM dbo.UserLP WHERE UserName = @userName)) OR l.LPName IN (SELECT g.LPName FROM dbo.UsergroupLP g INNER JOIN dbo.[User] u ON u.UsergroupName = g.UsergroupName WHERE u.UserName = @userName))",
                     "SELECT l.*, o.UserName AS Owner FROM dbo.LP l LEFT OUTER JOIN dbo.OwnershipLP o ON o.LPName = l.LPName WHERE (l.IsSystemLP = 0) AND ((o.UserName = @userName) OR l.LPName IN (SELECT LPName FROM dbo.UserLP WHERE UserName = @userName))",
-                    "SELECT l.*, o.UserName AS Owner FROM dbo.LP l LEFT OUTER JOIN dbo.OwnershipLP o ON o.LPName = l.LPName WHERE l.LPName IN (SELECT ll.LPName FROM dbo.LPLine ll INNER JOIN dbo.LPLineParamSystemProc p ON p.IDLPLine = ll.IDLPLine WHERE p.IDProcess = @idProcess)"};
+                    "SELECT l.*, o.UserName AS Owner FROM dbo.LP l LEFT OUTER JOIN dbo.OwnershipLP o ON o.LPName = l.LPName WHERE l.LPName IN (SELECT ll.LPName FROM dbo.LPLine ll INNER JOIN dbo.LPLineParamSystemProc p ON p.IDLPLine = ll.IDLPLine WHERE p.IDProcess = @idProcess)",
+                    "SELECT l.*, o.UserName AS Owner FROM dbo.LP l LEFT OUTER JOIN dbo.OwnershipLP o ON o.LPName = l.LPName WHERE (l.IsSystemLP = 0) AND l.LPName IN (SELECT l.LPName FROM dbo.LPLine l INNER JOIN dbo.LPLineParamEP p ON p.IDLPLine = l.IDLPLine WHERE p.IDReport = (SELECT e.IDReport FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport WHERE e.EPName = @epName AND r.DictName = @dictName))"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -90,6 +91,14 @@ namespace eXPorter2DataSets.dsViewLPTableAdapters {
         public virtual global::eXPorter2DataSets.dsViewLP.ViewLPListDataTable GetDataByByIDProcess(int idProcess) {
             global::eXPorter2DataSets.dsViewLP.ViewLPListDataTable dataTable = new global::eXPorter2DataSets.dsViewLP.ViewLPListDataTable();
             this.FillBy(5, dataTable, new string[] {"@idProcess"}, idProcess);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewLP.ViewLPListDataTable GetNonSysLPsUsingEP(string epName, string dictName) {
+            global::eXPorter2DataSets.dsViewLP.ViewLPListDataTable dataTable = new global::eXPorter2DataSets.dsViewLP.ViewLPListDataTable();
+            this.FillBy(6, dataTable, new string[] {"@epName", "@dictName"}, epName, dictName);
             return dataTable;
         }
     }
@@ -208,13 +217,15 @@ namespace eXPorter2DataSets.dsViewLPTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT  FROM dbo.[ScheduleInstances]"};
+                    "SELECT IDScheduleInst, LineStatus FROM dbo.[ScheduleInstances]",
+                    "SELECT i.IDScheduleInst, CASE WHEN res.IDScheduleInst IS NULL THEN 0 END AS LineStatus FROM dbo.ScheduleInst i INNER JOIN dbo.Schedule s ON s.IDSchedule = i.IDSchedule LEFT OUTER JOIN dbo.ScheduleInstResults res ON res.IDScheduleInst = i.IDScheduleInst WHERE (s.UserName = @userName) AND (i.IDScheduleInst = @idScheduleInst)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
             MapTable(adapter, "ScheduleInstances", new string[] {
-                        });
+                        "IDScheduleInst",
+                        "LineStatus"});
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -228,6 +239,14 @@ namespace eXPorter2DataSets.dsViewLPTableAdapters {
         public virtual global::eXPorter2DataSets.dsViewLP.ScheduleInstancesDataTable GetData() {
             global::eXPorter2DataSets.dsViewLP.ScheduleInstancesDataTable dataTable = new global::eXPorter2DataSets.dsViewLP.ScheduleInstancesDataTable();
             this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewLP.ScheduleInstancesDataTable GetDataByIDScheduleInst(string userName, int? idScheduleInst) {
+            global::eXPorter2DataSets.dsViewLP.ScheduleInstancesDataTable dataTable = new global::eXPorter2DataSets.dsViewLP.ScheduleInstancesDataTable();
+            this.FillBy(1, dataTable, new string[] {"@userName", "@idScheduleInst"}, userName, idScheduleInst);
             return dataTable;
         }
     }
@@ -244,13 +263,16 @@ namespace eXPorter2DataSets.dsViewLPTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT  FROM dbo.[SchedulesUsingEP]"};
+                    "SELECT IDSchedule, IDLPLine, IDScheduleInst FROM dbo.[SchedulesUsingEP]",
+                    "SELECT s.IDSchedule, l.IDLPLine, i.IDScheduleInst FROM dbo.Schedule s INNER JOIN dbo.LPLine l INNER JOIN dbo.LPLineParamEP p ON p.IDLPLine = l.IDLPLine ON l.LPName = s.LPName LEFT OUTER JOIN dbo.ScheduleInst i ON i.IDSchedule = s.IDSchedule WHERE (p.IDReport = @idReport)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
             MapTable(adapter, "SchedulesUsingEP", new string[] {
-                        });
+                        "IDSchedule",
+                        "IDLPLine",
+                        "IDScheduleInst"});
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -264,6 +286,14 @@ namespace eXPorter2DataSets.dsViewLPTableAdapters {
         public virtual global::eXPorter2DataSets.dsViewLP.SchedulesUsingEPDataTable GetData() {
             global::eXPorter2DataSets.dsViewLP.SchedulesUsingEPDataTable dataTable = new global::eXPorter2DataSets.dsViewLP.SchedulesUsingEPDataTable();
             this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewLP.SchedulesUsingEPDataTable GetDataByIDReport(int? idReport) {
+            global::eXPorter2DataSets.dsViewLP.SchedulesUsingEPDataTable dataTable = new global::eXPorter2DataSets.dsViewLP.SchedulesUsingEPDataTable();
+            this.FillBy(1, dataTable, new string[] {"@idReport"}, idReport);
             return dataTable;
         }
     }
@@ -280,13 +310,14 @@ namespace eXPorter2DataSets.dsViewLPTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT  FROM dbo.[DEP_EP_LPSchedule]"};
+                    "SELECT LPName FROM dbo.[DEP_EP_LPSchedule]",
+                    "SELECT DISTINCT s.LPName FROM dbo.Schedule s INNER JOIN dbo.LPLine l INNER JOIN dbo.LPLineParamEP p ON p.IDLPLine = l.IDLPLine ON l.LPName = s.LPName WHERE (p.IDReport = @idReport)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
             MapTable(adapter, "DEP_EP_LPSchedule", new string[] {
-                        });
+                        "LPName"});
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -300,6 +331,14 @@ namespace eXPorter2DataSets.dsViewLPTableAdapters {
         public virtual global::eXPorter2DataSets.dsViewLP.DEP_EP_LPScheduleDataTable GetData() {
             global::eXPorter2DataSets.dsViewLP.DEP_EP_LPScheduleDataTable dataTable = new global::eXPorter2DataSets.dsViewLP.DEP_EP_LPScheduleDataTable();
             this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewLP.DEP_EP_LPScheduleDataTable GetDataByEPIDReport(int? idReport) {
+            global::eXPorter2DataSets.dsViewLP.DEP_EP_LPScheduleDataTable dataTable = new global::eXPorter2DataSets.dsViewLP.DEP_EP_LPScheduleDataTable();
+            this.FillBy(1, dataTable, new string[] {"@idReport"}, idReport);
             return dataTable;
         }
     }

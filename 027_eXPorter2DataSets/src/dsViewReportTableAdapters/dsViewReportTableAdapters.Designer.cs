@@ -610,7 +610,10 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT Name, Owner FROM dbo.[TableInquiry]"};
+                    "SELECT Name, Owner FROM dbo.[TableInquiry]",
+                    "SELECT DISTINCT e.EPName AS Name, o.UserName AS Owner FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport LEFT OUTER JOIN dbo.OwnershipEP o ON o.EPIDReport = e.IDReport INNER JOIN dbo.ReportTable rt ON rt.IDReport = r.IDReport INNER JOIN dbo.DictTable t ON t.IDDictTable = rt.IDDictTable WHERE (t.DictName = @dictName) AND (ISNULL(t.TableSchema, '') = ISNULL(@tableSchema, '')) AND (t.TableName = @tableName)",
+                    "SELECT DISTINCT vr.Name, vr.OwnerName AS Owner FROM dbo.VarRuntime vr INNER JOIN dbo.DictColumn c ON c.IDDictColumn IN (vr.IDDictColumn_value, vr.IDDictColumn_desc) INNER JOIN dbo.DictTable t ON t.IDDictTable = c.IDDictTable WHERE (t.DictName = @dictName) AND (ISNULL(t.TableSchema, '') = ISNULL(@tableSchema, '')) AND (t.TableName = @tableName)",
+                    "SELECT DISTINCT v.ViewName AS Name, r.CreatorName AS Owner FROM dbo.[View] v INNER JOIN dbo.Report r ON r.IDReport = v.IDReport INNER JOIN dbo.ReportTable rt ON rt.IDReport = r.IDReport INNER JOIN dbo.DictTable t ON t.IDDictTable = rt.IDDictTable WHERE (t.DictName = @dictName) AND (ISNULL(t.TableSchema, '') = ISNULL(@tableSchema, '')) AND (t.TableName = @tableName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -631,6 +634,30 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters {
         public virtual global::eXPorter2DataSets.dsViewReport.TableInquiryDataTable GetData() {
             global::eXPorter2DataSets.dsViewReport.TableInquiryDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.TableInquiryDataTable();
             this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.TableInquiryDataTable GetDataForEPs(string dictName, string tableSchema, string tableName) {
+            global::eXPorter2DataSets.dsViewReport.TableInquiryDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.TableInquiryDataTable();
+            this.FillBy(1, dataTable, new string[] {"@dictName", "@tableSchema", "@tableName"}, dictName, tableSchema, tableName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.TableInquiryDataTable GetDataForVars(string dictName, string tableSchema, string tableName) {
+            global::eXPorter2DataSets.dsViewReport.TableInquiryDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.TableInquiryDataTable();
+            this.FillBy(2, dataTable, new string[] {"@dictName", "@tableSchema", "@tableName"}, dictName, tableSchema, tableName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.TableInquiryDataTable GetDataForViews(string dictName, string tableSchema, string tableName) {
+            global::eXPorter2DataSets.dsViewReport.TableInquiryDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.TableInquiryDataTable();
+            this.FillBy(3, dataTable, new string[] {"@dictName", "@tableSchema", "@tableName"}, dictName, tableSchema, tableName);
             return dataTable;
         }
     }
@@ -751,7 +778,9 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDReport, ViewName, EPName, DictName FROM dbo.[ReportsByVariable]"};
+                    "SELECT IDReport, ViewName, EPName, DictName FROM dbo.[ReportsByVariable]",
+                    "SELECT DISTINCT r.IDReport, v.ViewName, e.EPName, r.DictName FROM dbo.Report r LEFT OUTER JOIN dbo.[View] v ON v.IDReport = r.IDReport LEFT OUTER JOIN dbo.EP e ON e.IDReport = r.IDReport WHERE r.IDReport IN (SELECT rt.IDReport FROM dbo.ReportCriteria c INNER JOIN dbo.ReportColumn rc ON rc.IDReportColumn = c.IDReportColumn INNER JOIN dbo.ReportTable rt ON rt.IDReportTable = rc.IDReportTable WHERE (@idVarPredefined IN (c.IDVarPredefined, c.IDVarPredefinedMin, c.IDVarPredefinedMax)) UNION SELECT cf.IDReport FROM dbo.ComputedFieldIDVarPredefined x INNER JOIN dbo.ComputedField cf ON cf.IDComputedField = x.IDComputedField WHERE (x.IDVarPredefined = @idVarPredefined))",
+                    "SELECT DISTINCT r.IDReport, v.ViewName, e.EPName, r.DictName FROM dbo.Report r LEFT OUTER JOIN dbo.[View] v ON v.IDReport = r.IDReport LEFT OUTER JOIN dbo.EP e ON e.IDReport = r.IDReport WHERE r.IDReport IN (SELECT rt.IDReport FROM dbo.ReportCriteria c INNER JOIN dbo.ReportColumn rc ON rc.IDReportColumn = c.IDReportColumn INNER JOIN dbo.ReportTable rt ON rt.IDReportTable = rc.IDReportTable WHERE (@idVarRuntime IN (c.IDVarRuntime, c.IDVarRuntimeMin, c.IDVarRuntimeMax)) UNION SELECT cf.IDReport FROM dbo.ComputedFieldIDVarRuntime x INNER JOIN dbo.ComputedField cf ON cf.IDComputedField = x.IDComputedField WHERE (x.IDVarRuntime = @idVarRuntime))"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -776,6 +805,22 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters {
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.ReportsByVariableDataTable GetDataByIDVarPredefined(int? idVarPredefined) {
+            global::eXPorter2DataSets.dsViewReport.ReportsByVariableDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.ReportsByVariableDataTable();
+            this.FillBy(1, dataTable, new string[] {"@idVarPredefined"}, idVarPredefined);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.ReportsByVariableDataTable GetDataByIDVarRuntime(int? idVarRuntime) {
+            global::eXPorter2DataSets.dsViewReport.ReportsByVariableDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.ReportsByVariableDataTable();
+            this.FillBy(2, dataTable, new string[] {"@idVarRuntime"}, idVarRuntime);
+            return dataTable;
+        }
     }
     
     /// <summary>
@@ -790,7 +835,9 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT VariableID FROM dbo.[VariableID]"};
+                    "SELECT VariableID FROM dbo.[VariableID]",
+                    "SELECT IDVarPredefined AS VariableID FROM dbo.VarPredefined WHERE (OwnerName = @ownerName)",
+                    "SELECT IDVarRuntime AS VariableID FROM dbo.VarRuntime WHERE (OwnerName = @ownerName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -812,6 +859,22 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters {
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.VariableIDDataTable GetIDPreVarsByOwnerName(string ownerName) {
+            global::eXPorter2DataSets.dsViewReport.VariableIDDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.VariableIDDataTable();
+            this.FillBy(1, dataTable, new string[] {"@ownerName"}, ownerName);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.VariableIDDataTable GetIDRunVarsByOwnerName(string ownerName) {
+            global::eXPorter2DataSets.dsViewReport.VariableIDDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.VariableIDDataTable();
+            this.FillBy(2, dataTable, new string[] {"@ownerName"}, ownerName);
+            return dataTable;
+        }
     }
     
     /// <summary>
@@ -826,7 +889,8 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT ViewName, DictName, Owner, AllowModify FROM dbo.[ViewInfo]"};
+                    "SELECT ViewName, DictName, Owner, AllowModify FROM dbo.[ViewInfo]",
+                    "SELECT v.ViewName, r.DictName, r.CreatorName AS Owner, v.AllowModify FROM dbo.[View] v INNER JOIN dbo.Report r ON r.IDReport = v.IDReport WHERE (v.IDReport = @idReport)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -851,6 +915,14 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters {
             this.FillBy(0, dataTable, new string[0]);
             return dataTable;
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.ViewInfoDataTable GetDataByViewIDReport(int? idReport) {
+            global::eXPorter2DataSets.dsViewReport.ViewInfoDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.ViewInfoDataTable();
+            this.FillBy(1, dataTable, new string[] {"@idReport"}, idReport);
+            return dataTable;
+        }
     }
     
     /// <summary>
@@ -865,7 +937,8 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT EPName, DictName, Owner FROM dbo.[EPInfo]"};
+                    "SELECT EPName, DictName, Owner FROM dbo.[EPInfo]",
+                    "SELECT e.EPName, r.DictName, o.UserName AS Owner FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport LEFT OUTER JOIN dbo.OwnershipEP o ON o.EPIDReport = e.IDReport WHERE (e.IDReport = @idReport)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -887,6 +960,14 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters {
         public virtual global::eXPorter2DataSets.dsViewReport.EPInfoDataTable GetData() {
             global::eXPorter2DataSets.dsViewReport.EPInfoDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.EPInfoDataTable();
             this.FillBy(0, dataTable, new string[0]);
+            return dataTable;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
+        public virtual global::eXPorter2DataSets.dsViewReport.EPInfoDataTable GetDataByEPIDReport(int? idReport) {
+            global::eXPorter2DataSets.dsViewReport.EPInfoDataTable dataTable = new global::eXPorter2DataSets.dsViewReport.EPInfoDataTable();
+            this.FillBy(1, dataTable, new string[] {"@idReport"}, idReport);
             return dataTable;
         }
     }
