@@ -666,7 +666,6 @@ GO
 CREATE TABLE [dbo].[OwnershipEP] (
 	[EPIDReport] Int NOT NULL,
 	[UserName] NVarChar(50) NOT NULL,
-	[IDReport] int NULL,
 	CONSTRAINT [PK_OwnershipEP] PRIMARY KEY CLUSTERED ([EPIDReport])
 )
 GO

@@ -1058,8 +1058,6 @@ namespace eXPorter2DataSets {
             
             private global::System.Data.DataColumn columnUserName;
             
-            private global::System.Data.DataColumn columnIDReport;
-            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public OwnershipEPDataTable() {
                 this.TableName = "OwnershipEP";
@@ -1105,13 +1103,6 @@ namespace eXPorter2DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public global::System.Data.DataColumn IDReportColumn {
-                get {
-                    return this.columnIDReport;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
                 get {
@@ -1153,7 +1144,6 @@ namespace eXPorter2DataSets {
             internal void InitVars() {
                 this.columnEPIDReport = base.Columns["EPIDReport"];
                 this.columnUserName = base.Columns["UserName"];
-                this.columnIDReport = base.Columns["IDReport"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1162,8 +1152,6 @@ namespace eXPorter2DataSets {
                 base.Columns.Add(this.columnEPIDReport);
                 this.columnUserName = new global::System.Data.DataColumn("UserName", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnUserName);
-                this.columnIDReport = new global::System.Data.DataColumn("IDReport", typeof(int), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnIDReport);
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                                 this.columnEPIDReport}, true));
                 this.columnEPIDReport.AllowDBNull = false;
@@ -1231,21 +1219,6 @@ namespace eXPorter2DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public int IDReport {
-                get {
-                    try {
-                        return ((int)(this[this.tableOwnershipEP.IDReportColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'IDReport\' in table \'OwnershipEP\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableOwnershipEP.IDReportColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsUserNameNull() {
                 return this.IsNull(this.tableOwnershipEP.UserNameColumn);
             }
@@ -1253,16 +1226,6 @@ namespace eXPorter2DataSets {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetUserNameNull() {
                 this[this.tableOwnershipEP.UserNameColumn] = global::System.Convert.DBNull;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public bool IsIDReportNull() {
-                return this.IsNull(this.tableOwnershipEP.IDReportColumn);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetIDReportNull() {
-                this[this.tableOwnershipEP.IDReportColumn] = global::System.Convert.DBNull;
             }
         }
         

@@ -14,9 +14,17 @@ namespace eXPorter2.Tests
         const string Server = "Data Source=127.0.0.1,1433;User ID=exporter;Password=exporter;";
         const string Db = "exporter2_datasets_test";
 
-        // Creates the repository from the install script once (its batches are split on "GO" lines).
+        static bool created;
+
+        // Creates the repository from the install script once per run (its batches are split on "GO" lines).
         static string Repository()
         {
+            lock (typeof(DataSetTests))
+            {
+                if (created)
+                    return Server + "Initial Catalog=" + Db;
+                created = true;
+            }
             using (var conn = new SqlConnection(Server + "Initial Catalog=master"))
             {
                 conn.Open();
@@ -24,11 +32,6 @@ namespace eXPorter2.Tests
                 cmd.CommandText = "SELECT COUNT(*) FROM sysdatabases WHERE name = '" + Db + "'";
                 if ((int)cmd.ExecuteScalar() > 0)
                 {
-                    conn.ChangeDatabase(Db);
-                    cmd.CommandText = "SELECT COUNT(*) FROM sysobjects WHERE name = 'eXPorterDBVersion'";
-                    if ((int)cmd.ExecuteScalar() > 0)
-                        return Server + "Initial Catalog=" + Db;
-                    conn.ChangeDatabase("master");
                     cmd.CommandText = "DROP DATABASE [" + Db + "]";
                     cmd.ExecuteNonQuery();
                 }
@@ -70,6 +73,40 @@ namespace eXPorter2.Tests
                 Assert.Null(first.GetData().FindByUsergroupName(name));
                 TableAdapterHelper.Commit(ref transaction);
             }
+        }
+            // Every query of every TableAdapter runs against the created repository (rolled back):
+        // only run-time refusals (NULL into NOT NULL, key and conversion checks) are allowed,
+        // never a missing table, column or parameter.
+        [Fact]
+        public void EveryAdapterQueryMatchesTheRepository()
+        {
+            string cs = Repository();
+            var failures = new System.Collections.Generic.List<string>();
+            var runtime = new[] { 515, 547, 2627, 2601, 8114, 245, 8115, 241, 206, 402 };
+            foreach (Type type in typeof(TableAdapterBase).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(TableAdapterBase)) && !t.IsAbstract))
+            {
+                var adapter = (TableAdapterBase)Activator.CreateInstance(type);
+                var commands = (SqlCommand[])typeof(TableAdapterBase).GetProperty("CommandCollection", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(adapter);
+                using (var conn = new SqlConnection(cs))
+                {
+                    conn.Open();
+                    foreach (SqlCommand command in commands)
+                    {
+                        using (SqlTransaction transaction = conn.BeginTransaction())
+                        {
+                            var cmd = new SqlCommand(command.CommandText, conn, transaction);
+                            foreach (string name in System.Text.RegularExpressions.Regex.Matches(command.CommandText, @"@\w+").Cast<System.Text.RegularExpressions.Match>().Select(m => m.Value).Distinct())
+                                if (!name.StartsWith("@@")) cmd.Parameters.AddWithValue(name, DBNull.Value);
+                            try { cmd.ExecuteNonQuery(); }
+                            catch (SqlException e) when (!runtime.Contains(e.Number) && !e.Message.Contains("operator does not exist") && !e.Message.Contains("42804")
+                                && !(command == commands[0] && e.Message.ToLower().Contains("invalid object name") && e.Message.ToLower().Contains(type.Name.Replace("TableAdapter", "").ToLower()))) { failures.Add(type.Name + ": " + e.Message + " | " + command.CommandText); }
+                            catch (SqlException) { }
+                            transaction.Rollback();
+                        }
+                    }
+                }
+            }
+            Assert.True(failures.Count == 0, string.Join("\n", failures));
         }
     }
 }

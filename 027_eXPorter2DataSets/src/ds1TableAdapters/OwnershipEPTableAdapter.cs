@@ -18,7 +18,7 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT EPIDReport, UserName, IDReport FROM dbo.[OwnershipEP]",
+                    "SELECT EPIDReport, UserName FROM dbo.[OwnershipEP]",
                     "INSERT INTO dbo.OwnershipEP (EPIDReport, UserName) VALUES (@idReport, @userName)",
                     "DELETE FROM dbo.OwnershipEP WHERE (EPIDReport = @epidReport)",
                     "SELECT * FROM dbo.OwnershipEP WHERE (UserName = @userName) AND (EPIDReport = @epidReport)"};
@@ -28,18 +28,15 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
             MapTable(adapter, "OwnershipEP", new string[] {
                         "EPIDReport",
-                        "UserName",
-                        "IDReport"});
+                        "UserName"});
             adapter.DeleteCommand = this.NewCommand("DELETE FROM [dbo].[OwnershipEP] WHERE ([EPIDReport] = @Original_EPIDReport)");
             AddParameter(adapter.DeleteCommand, "@Original_EPIDReport", global::System.Data.SqlDbType.Int, "EPIDReport", global::System.Data.DataRowVersion.Original);
-            adapter.InsertCommand = this.NewCommand("INSERT INTO [dbo].[OwnershipEP] ([EPIDReport], [UserName], [IDReport]) VALUES (@EPIDReport, @UserName, @IDReport)");
+            adapter.InsertCommand = this.NewCommand("INSERT INTO [dbo].[OwnershipEP] ([EPIDReport], [UserName]) VALUES (@EPIDReport, @UserName)");
             AddParameter(adapter.InsertCommand, "@EPIDReport", global::System.Data.SqlDbType.Int, "EPIDReport", global::System.Data.DataRowVersion.Current);
             AddParameter(adapter.InsertCommand, "@UserName", global::System.Data.SqlDbType.NVarChar, "UserName", global::System.Data.DataRowVersion.Current);
-            AddParameter(adapter.InsertCommand, "@IDReport", global::System.Data.SqlDbType.Int, "IDReport", global::System.Data.DataRowVersion.Current);
-            adapter.UpdateCommand = this.NewCommand("UPDATE [dbo].[OwnershipEP] SET [EPIDReport] = @EPIDReport, [UserName] = @UserName, [IDReport] = @IDReport WHERE ([EPIDReport] = @Original_EPIDReport)");
+            adapter.UpdateCommand = this.NewCommand("UPDATE [dbo].[OwnershipEP] SET [EPIDReport] = @EPIDReport, [UserName] = @UserName WHERE ([EPIDReport] = @Original_EPIDReport)");
             AddParameter(adapter.UpdateCommand, "@EPIDReport", global::System.Data.SqlDbType.Int, "EPIDReport", global::System.Data.DataRowVersion.Current);
             AddParameter(adapter.UpdateCommand, "@UserName", global::System.Data.SqlDbType.NVarChar, "UserName", global::System.Data.DataRowVersion.Current);
-            AddParameter(adapter.UpdateCommand, "@IDReport", global::System.Data.SqlDbType.Int, "IDReport", global::System.Data.DataRowVersion.Current);
             AddParameter(adapter.UpdateCommand, "@Original_EPIDReport", global::System.Data.SqlDbType.Int, "EPIDReport", global::System.Data.DataRowVersion.Original);
         }
         

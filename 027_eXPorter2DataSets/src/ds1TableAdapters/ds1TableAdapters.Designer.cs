@@ -142,7 +142,7 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             return new string[] {
                     "SELECT IDComputedField, IDComputedFieldUsed FROM dbo.[ComputedFieldComputedField]",
                     "DELETE FROM dbo.ComputedFieldComputedField WHERE (IDComputedField = @idComputedField)",
-                    "DELETE x FROM dbo.ComputedFieldComputedField x INNER JOIN dbo.ComputedField cf ON cf.IDComputedField = x.IDComputedField WHERE (cf.IDReport = @idReport)",
+                    "DELETE FROM dbo.ComputedFieldComputedField WHERE IDComputedField IN (SELECT IDComputedField FROM dbo.ComputedField WHERE IDReport = @idReport)",
                     "INSERT INTO dbo.ComputedFieldComputedField (IDComputedField, IDComputedFieldUsed) VALUES (@idComputedField, @idComputedFieldUsed)"};
         }
         
@@ -229,7 +229,7 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             return new string[] {
                     "SELECT IDComputedField, IDReportColumn FROM dbo.[ComputedFieldReportColumn]",
                     "DELETE FROM dbo.ComputedFieldReportColumn WHERE (IDComputedField = @idComputedField)",
-                    "DELETE x FROM dbo.ComputedFieldReportColumn x INNER JOIN dbo.ComputedField cf ON cf.IDComputedField = x.IDComputedField WHERE (cf.IDReport = @idReport)",
+                    "DELETE FROM dbo.ComputedFieldReportColumn WHERE IDComputedField IN (SELECT IDComputedField FROM dbo.ComputedField WHERE IDReport = @idReport)",
                     "INSERT INTO dbo.ComputedFieldReportColumn (IDComputedField, IDReportColumn) VALUES (@idComputedField, @idReportColumn)"};
         }
         
@@ -316,7 +316,7 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             return new string[] {
                     "SELECT IDComputedField, IDVarPredefined FROM dbo.[ComputedFieldVarPredefined]",
                     "DELETE FROM dbo.ComputedFieldVarPredefined WHERE (IDComputedField = @idComputedField)",
-                    "DELETE x FROM dbo.ComputedFieldVarPredefined x INNER JOIN dbo.ComputedField cf ON cf.IDComputedField = x.IDComputedField WHERE (cf.IDReport = @idReport)",
+                    "DELETE FROM dbo.ComputedFieldVarPredefined WHERE IDComputedField IN (SELECT IDComputedField FROM dbo.ComputedField WHERE IDReport = @idReport)",
                     "INSERT INTO dbo.ComputedFieldVarPredefined (IDComputedField, IDVarPredefined) VALUES (@idComputedField, @idVarPredefined)"};
         }
         
@@ -403,7 +403,7 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             return new string[] {
                     "SELECT IDComputedField, IDVarRuntime FROM dbo.[ComputedFieldVarRuntime]",
                     "DELETE FROM dbo.ComputedFieldVarRuntime WHERE (IDComputedField = @idComputedField)",
-                    "DELETE x FROM dbo.ComputedFieldVarRuntime x INNER JOIN dbo.ComputedField cf ON cf.IDComputedField = x.IDComputedField WHERE (cf.IDReport = @idReport)",
+                    "DELETE FROM dbo.ComputedFieldVarRuntime WHERE IDComputedField IN (SELECT IDComputedField FROM dbo.ComputedField WHERE IDReport = @idReport)",
                     "INSERT INTO dbo.ComputedFieldVarRuntime (IDComputedField, IDVarRuntime) VALUES (@idComputedField, @idVarRuntime)"};
         }
         
@@ -813,7 +813,7 @@ namespace eXPorter2DataSets.ds1TableAdapters {
                     "SELECT IDDictColumn, IDDictTable, Name, DataType, Description, MaxLength, Selected, Sequence, CFOperation, CFValue FROM dbo.[DictColumn]",
                     "SELECT * FROM dbo.DictColumn WHERE (IDDictColumn = @idDictColumn)",
                     "SELECT c.* FROM dbo.DictColumn c INNER JOIN dbo.DictTable t ON t.IDDictTable = c.IDDictTable WHERE (t.DictName = @dictName) AND (ISNULL(t.TableSchema, '') = ISNULL(@tableSchema, '')) AND (t.TableName = @tableName) ORDER BY c.Sequence",
-                    "DELETE c FROM dbo.DictColumn c INNER JOIN dbo.DictTable t ON t.IDDictTable = c.IDDictTable WHERE (t.DictName = @dictName)",
+                    "DELETE FROM dbo.DictColumn WHERE IDDictTable IN (SELECT IDDictTable FROM dbo.DictTable WHERE DictName = @dictName)",
                     "SELECT * FROM dbo.DictColumn WHERE (IDDictTable = @idDictTable) AND (Name = @name)",
                     "INSERT INTO dbo.DictColumn (IDDictTable, Name, DataType, Description, MaxLength, Selected, Sequence, CFOperation, CFValue) VALUES (@idDictTable, @name, @dataType, @description, @maxLength, @selected, @sequence, @cfOperation, @cfValue); SELECT SCOPE_IDENTITY()",
                     "UPDATE dbo.DictColumn SET DataType = @dataType, Description = @description, MaxLength = @maxLength, Selected = @selected, Sequence = @sequence, CFOperation = @cfOperation, CFValue = @cfValue WHERE (IDDictTable = @idDictTable) AND (Name = @name)"};
@@ -945,7 +945,7 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         protected override string[] CommandTexts() {
             return new string[] {
                     "SELECT IDDictCriteria, IDDictColumn, AndOr, CriteriaType, ValueSingle, ValueMin, ValueMax, ValueList, ApplyToAllTables, Sequence FROM dbo.[DictCriteria]",
-                    "DELETE dc FROM dbo.DictCriteria dc INNER JOIN dbo.DictColumn c ON c.IDDictColumn = dc.IDDictColumn INNER JOIN dbo.DictTable t ON t.IDDictTable = c.IDDictTable WHERE (t.DictName = @dictName)",
+                    "DELETE FROM dbo.DictCriteria WHERE IDDictColumn IN (SELECT c.IDDictColumn FROM dbo.DictColumn c INNER JOIN dbo.DictTable t ON t.IDDictTable = c.IDDictTable WHERE t.DictName = @dictName)",
                     "INSERT INTO dbo.DictCriteria (IDDictColumn, AndOr, CriteriaType, ValueSingle, ValueMin, ValueMax, ValueList, ApplyToAllTables, Sequence) SELECT c.IDDictColumn, @andOr, @criteriaType, @valueSingle, @valueMin, @valueMax, @valueList, @applyToAllTables, @sequence FROM dbo.DictColumn c INNER JOIN dbo.DictTable t ON t.IDDictTable = c.IDDictTable WHERE (t.DictName = @dictName) AND (ISNULL(t.TableSchema, '') = ISNULL(@tableSchema, '')) AND (t.TableName = @tableName) AND (c.Name = @columnName)"};
         }
         
@@ -1048,7 +1048,7 @@ namespace eXPorter2DataSets.ds1TableAdapters {
                     "SELECT IDDictRelation, IDTablePrimary, IDTableSecondary, RelationType, Sequence FROM dbo.[DictRelation]",
                     "SELECT * FROM dbo.DictRelation WHERE (IDTablePrimary = @idTablePrimary) AND (IDTableSecondary = @idTableSecondary)",
                     "INSERT INTO dbo.DictRelation (IDTablePrimary, IDTableSecondary, RelationType, Sequence) VALUES (@idTablePrimary, @idTableSecondary, @relationType, 0); SELECT SCOPE_IDENTITY()",
-                    "DELETE d FROM dbo.DictRelationDetails d INNER JOIN dbo.DictRelation r ON r.IDDictRelation = d.IDDictRelation INNER JOIN dbo.DictTable t ON t.IDDictTable = r.IDTablePrimary WHERE (t.DictName = @dictName); DELETE r FROM dbo.DictRelation r INNER JOIN dbo.DictTable t ON t.IDDictTable = r.IDTablePrimary WHERE (t.DictName = @dictName)",
+                    "DELETE FROM dbo.DictRelationDetails WHERE IDDictRelation IN (SELECT r.IDDictRelation FROM dbo.DictRelation r INNER JOIN dbo.DictTable t ON t.IDDictTable = r.IDTablePrimary WHERE t.DictName = @dictName); DELETE FROM dbo.DictRelation WHERE IDTablePrimary IN (SELECT IDDictTable FROM dbo.DictTable WHERE DictName = @dictName)",
                     "INSERT INTO dbo.DictRelation (IDTablePrimary, IDTableSecondary, RelationType, Sequence) SELECT tp.IDDictTable, ts.IDDictTable, @relationType, @sequence FROM dbo.DictTable tp, dbo.DictTable ts WHERE (tp.DictName = @dictName) AND (ISNULL(tp.TableSchema, '') = ISNULL(@primarySchema, '')) AND (tp.TableName = @primaryTableName) AND (ts.DictName = @dictName) AND (ISNULL(ts.TableSchema, '') = ISNULL(@secondarySchema, '')) AND (ts.TableName = @secondaryTableName); SELECT SCOPE_IDENTITY()"};
         }
         
@@ -1240,7 +1240,7 @@ namespace eXPorter2DataSets.ds1TableAdapters {
                     "DELETE FROM dbo.DictTable WHERE (DictName = @dictName)",
                     "SELECT * FROM dbo.DictTable WHERE (IDDictTable = @idDictTable)",
                     "INSERT INTO dbo.DictTable (DictName, TableSchema, TableName, Description, IsView, Sequence) VALUES (@dictName, @tableSchema, @tableName, @description, @isView, @sequence); SELECT SCOPE_IDENTITY()",
-                    "UPDATE t SET Description = @description, Sequence = @sequence FROM dbo.DictTable t WHERE (t.DictName = @dictName) AND (ISNULL(t.TableSchema, '') = ISNULL(@tableSchema, '')) AND (t.TableName = @tableName); SELECT t.IDDictTable FROM dbo.DictTable t WHERE (t.DictName = @dictName) AND (ISNULL(t.TableSchema, '') = ISNULL(@tableSchema, '')) AND (t.TableName = @tableName)"};
+                    "UPDATE dbo.DictTable SET Description = @description, Sequence = @sequence WHERE (DictName = @dictName) AND (ISNULL(TableSchema, '') = ISNULL(@tableSchema, '')) AND (TableName = @tableName); SELECT IDDictTable FROM dbo.DictTable WHERE (DictName = @dictName) AND (ISNULL(TableSchema, '') = ISNULL(@tableSchema, '')) AND (TableName = @tableName)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1486,11 +1486,11 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             return new string[] {
                     "SELECT IDReport, EPName, EPTypeName, UserQuery, Description, AllowModify, DateTimeFormat, UsableInDrilldown, DateLastRun, IsHiddenFromMediumUsers, IsDemo, SimpleTimePeriod FROM dbo.[EP]",
                     "SELECT * FROM dbo.EP WHERE (IDReport = @idReport)",
-                    "DELETE e FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport WHERE (e.EPName = @epName) AND (r.DictName = @dictName)",
+                    "DELETE FROM dbo.EP WHERE (IDReport = (SELECT e.IDReport FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport WHERE e.EPName = @epName AND r.DictName = @dictName))",
                     "SELECT e.* FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport WHERE (e.EPName = @epName) AND (r.DictName = @dictName)",
                     "INSERT INTO dbo.EP (IDReport, EPName, EPTypeName, UserQuery, Description, AllowModify, DateTimeFormat, UsableInDrilldown, IsHiddenFromMediumUsers, IsDemo, SimpleTimePeriod) VALUES (@idReport, @epName, @epTypeName, @userQuery, @description, @allowModify, @dateTimeFormat, @usableInDrilldown, @isHiddenFromMediumUsers, @isDemo, @simpleTimePeriod)",
-                    "UPDATE e SET EPName = @epName, EPTypeName = @epTypeName, UserQuery = @userQuery, Description = @description, AllowModify = @allowModify, DateTimeFormat = @dateTimeFormat, UsableInDrilldown = @usableInDrilldown, IsHiddenFromMediumUsers = @isHiddenFromMediumUsers, SimpleTimePeriod = @simpleTimePeriod FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport WHERE (e.EPName = @oldEPName) AND (r.DictName = @dictName)",
-                    "UPDATE e SET EPName = @epName, UserQuery = @userQuery FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport WHERE (e.EPName = @oldEPName) AND (r.DictName = @dictName)"};
+                    "UPDATE dbo.EP SET EPName = @epName, EPTypeName = @epTypeName, UserQuery = @userQuery, Description = @description, AllowModify = @allowModify, DateTimeFormat = @dateTimeFormat, UsableInDrilldown = @usableInDrilldown, IsHiddenFromMediumUsers = @isHiddenFromMediumUsers, SimpleTimePeriod = @simpleTimePeriod WHERE (IDReport = (SELECT e.IDReport FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport WHERE e.EPName = @oldEPName AND r.DictName = @dictName))",
+                    "UPDATE dbo.EP SET EPName = @epName, UserQuery = @userQuery WHERE (IDReport = (SELECT e.IDReport FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport WHERE e.EPName = @oldEPName AND r.DictName = @dictName))"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2544,7 +2544,7 @@ namespace eXPorter2DataSets.ds1TableAdapters {
                     "SELECT IDLPLine, LPName, Sequence, LPLineType, Name, OnSuccess, OnFailure, OnNoData FROM dbo.[LPLine]",
                     "SELECT * FROM dbo.LPLine WHERE (LPName = @lpName) ORDER BY Sequence",
                     "SELECT l.* FROM dbo.LPLine l INNER JOIN dbo.Schedule s ON s.LPName = l.LPName INNER JOIN dbo.ScheduleInst i ON i.IDSchedule = s.IDSchedule WHERE (i.IDScheduleInst = @idScheduleInst) ORDER BY l.Sequence",
-                    "DELETE l FROM dbo.LPLine l INNER JOIN dbo.LPLineParamEP p ON p.IDLPLine = l.IDLPLine WHERE (p.IDReport = @idReport)",
+                    "DELETE FROM dbo.LPLine WHERE IDLPLine IN (SELECT IDLPLine FROM dbo.LPLineParamEP WHERE IDReport = @idReport)",
                     "DELETE FROM dbo.LPLine WHERE (LPName = @lpName) AND (IDLPLine NOT IN (SELECT IDLPLine FROM dbo.LPLineParamEP))",
                     "DELETE FROM dbo.LPLine WHERE (LPName = @lpName)",
                     "INSERT INTO dbo.LPLine (LPName, Sequence, LPLineType, Name, OnSuccess, OnFailure, OnNoData) VALUES (@lpName, @sequence, @lpLineType, @name, @onSuccess, @onFailure, @onNoData); SELECT SCOPE_IDENTITY()",
@@ -3210,11 +3210,11 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             return new string[] {
                     "SELECT IDLPLine, IDVarRuntime, Value, IDLPLineCopy, IDVarRuntimeCopy FROM dbo.[LPVariable]",
                     "SELECT v.* FROM dbo.LPVariable v INNER JOIN dbo.LPLine l ON l.IDLPLine = v.IDLPLine WHERE (l.LPName = @lpName)",
-                    "DELETE v FROM dbo.LPVariable v INNER JOIN dbo.LPLine l ON l.IDLPLine = v.IDLPLine WHERE (l.LPName = @lpName)",
-                    "DELETE v FROM dbo.LPVariable v INNER JOIN dbo.VarRuntime r ON r.IDVarRuntime = v.IDVarRuntime WHERE (r.Name = @name)",
+                    "DELETE FROM dbo.LPVariable WHERE IDLPLine IN (SELECT IDLPLine FROM dbo.LPLine WHERE LPName = @lpName)",
+                    "DELETE FROM dbo.LPVariable WHERE IDVarRuntime IN (SELECT IDVarRuntime FROM dbo.VarRuntime WHERE Name = @name)",
                     "SELECT * FROM dbo.LPVariable WHERE (IDLPLine = @idLPLine)",
                     "INSERT INTO dbo.LPVariable (IDLPLine, IDVarRuntime, Value, IDLPLineCopy, IDVarRuntimeCopy) VALUES (@idLPLine, @idVarRuntime, @value, @idLPLineCopy, @idVarRuntimeCopy)",
-                    "UPDATE v SET IDVarRuntime = @idVarDest FROM dbo.LPVariable v WHERE (v.IDVarRuntime = @idVarSrc) AND (v.IDLPLine IN (SELECT IDLPLine FROM dbo.LPLineParamEP WHERE IDReport = @idReport))"};
+                    "UPDATE dbo.LPVariable SET IDVarRuntime = @idVarDest WHERE (IDVarRuntime = @idVarSrc) AND (IDLPLine IN (SELECT IDLPLine FROM dbo.LPLineParamEP WHERE IDReport = @idReport))"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -3890,7 +3890,7 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         protected override string[] CommandTexts() {
             return new string[] {
                     "SELECT IDReportCriteria, IDReportColumn, AndOr, BracketLevel, AndOrLevel, Operation, IDComputedField, IDReportColumn_list, IDVarRuntimeMin, IDVarRuntimeMax, IDVarPredefinedMin, IDVarPredefinedMax, IDVarRuntime, IDVarPredefined, IDReportColumnValue, ValueList, ValueMin, ValueMax, ValueSingle, Sequence FROM dbo.[ReportCriteria]",
-                    "DELETE c FROM dbo.ReportCriteria c INNER JOIN dbo.ReportColumn rc ON rc.IDReportColumn = c.IDReportColumn INNER JOIN dbo.ReportTable rt ON rt.IDReportTable = rc.IDReportTable WHERE (rt.IDReport = @idReport)",
+                    "DELETE FROM dbo.ReportCriteria WHERE IDReportColumn IN (SELECT rc.IDReportColumn FROM dbo.ReportColumn rc INNER JOIN dbo.ReportTable rt ON rt.IDReportTable = rc.IDReportTable WHERE rt.IDReport = @idReport)",
                     "DELETE FROM dbo.ReportCriteria WHERE (@idVarPredefined IN (IDVarPredefined, IDVarPredefinedMin, IDVarPredefinedMax))",
                     "DELETE FROM dbo.ReportCriteria WHERE (@idVarRuntime IN (IDVarRuntime, IDVarRuntimeMin, IDVarRuntimeMax))",
                     "SELECT * FROM dbo.ReportCriteria WHERE (IDReportColumn = @idReportColumn) ORDER BY Sequence",
@@ -4042,7 +4042,7 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         protected override string[] CommandTexts() {
             return new string[] {
                     "SELECT IDReportRelation, IDReportTablePrimary, IDReportTableSecondary, RelationType, Sequence FROM dbo.[ReportRelation]",
-                    "DELETE d FROM dbo.ReportRelationDetails d INNER JOIN dbo.ReportRelation r ON r.IDReportRelation = d.IDReportRelation WHERE (@idReportTable IN (r.IDReportTablePrimary, r.IDReportTableSecondary)); DELETE FROM dbo.ReportRelation WHERE (@idReportTable IN (IDReportTablePrimary, IDReportTableSecondary))",
+                    "DELETE FROM dbo.ReportRelationDetails WHERE IDReportRelation IN (SELECT IDReportRelation FROM dbo.ReportRelation WHERE @idReportTable IN (IDReportTablePrimary, IDReportTableSecondary)); DELETE FROM dbo.ReportRelation WHERE (@idReportTable IN (IDReportTablePrimary, IDReportTableSecondary))",
                     "SELECT r.* FROM dbo.ReportRelation r INNER JOIN dbo.ReportTable rt ON rt.IDReportTable = r.IDReportTablePrimary WHERE (rt.IDReport = @idReport) ORDER BY r.Sequence",
                     "INSERT INTO dbo.ReportRelation (IDReportTablePrimary, IDReportTableSecondary, RelationType, Sequence) VALUES (@idReportTablePrimary, @idReportTableSecondary, @relationType, @sequence); SELECT SCOPE_IDENTITY()"};
         }
@@ -4557,7 +4557,7 @@ namespace eXPorter2DataSets.ds1TableAdapters {
                     "DELETE FROM dbo.ScheduleDefLPVar WHERE (IDSchedule = @idSchedule)",
                     "SELECT * FROM dbo.ScheduleDefLPVar WHERE (IDSchedule = @idSchedule)",
                     "INSERT INTO dbo.ScheduleDefLPVar (IDSchedule, IDLPLine, IDVarRuntime, Value, IDLPLineCopy, IDVarRuntimeCopy) VALUES (@idSchedule, @idlpLine, @idVarRuntime, @value, @idlpLineCopy, @idVarRuntimeCopy)",
-                    "UPDATE v SET IDVarRuntime = @idVarDest FROM dbo.ScheduleDefLPVar v WHERE (v.IDVarRuntime = @idVarSrc) AND (v.IDLPLine IN (SELECT IDLPLine FROM dbo.LPLineParamEP WHERE IDReport = @idReport))"};
+                    "UPDATE dbo.ScheduleDefLPVar SET IDVarRuntime = @idVarDest WHERE (IDVarRuntime = @idVarSrc) AND (IDLPLine IN (SELECT IDLPLine FROM dbo.LPLineParamEP WHERE IDReport = @idReport))"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -4743,7 +4743,7 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         protected override string[] CommandTexts() {
             return new string[] {
                     "SELECT IDScheduleInst, IDSchedule, DateTime, Enabled FROM dbo.[ScheduleInst]",
-                    "DELETE v FROM dbo.ScheduleInstLPVariable v INNER JOIN dbo.ScheduleInst i ON i.IDScheduleInst = v.IDScheduleInst WHERE (i.IDSchedule = @idSchedule) AND (i.IDScheduleInst NOT IN (SELECT IDScheduleInst FROM dbo.ScheduleInstResults)); DELETE i FROM dbo.ScheduleInst i WHERE (i.IDSchedule = @idSchedule) AND (i.IDScheduleInst NOT IN (SELECT IDScheduleInst FROM dbo.ScheduleInstResults))",
+                    "DELETE FROM dbo.ScheduleInstLPVariable WHERE IDScheduleInst IN (SELECT i.IDScheduleInst FROM dbo.ScheduleInst i WHERE (i.IDSchedule = @idSchedule) AND (i.IDScheduleInst NOT IN (SELECT IDScheduleInst FROM dbo.ScheduleInstResults))); DELETE FROM dbo.ScheduleInst WHERE IDScheduleInst IN (SELECT i.IDScheduleInst FROM dbo.ScheduleInst i WHERE (i.IDSchedule = @idSchedule) AND (i.IDScheduleInst NOT IN (SELECT IDScheduleInst FROM dbo.ScheduleInstResults)))",
                     "UPDATE dbo.ScheduleInst SET Enabled = @enabled WHERE (IDScheduleInst = @idScheduleInst)"};
         }
         
@@ -4827,9 +4827,9 @@ namespace eXPorter2DataSets.ds1TableAdapters {
             return new string[] {
                     "SELECT IDScheduleInst, IDLPLine, IDVarRuntime, Value, IDLPLineCopy, IDVarRuntimeCopy FROM dbo.[ScheduleInstLPVariable]",
                     "SELECT * FROM dbo.ScheduleInstLPVariable WHERE (IDScheduleInst = @idScheduleInst)",
-                    "DELETE v FROM dbo.ScheduleInstLPVariable v INNER JOIN dbo.LPLine l ON l.IDLPLine = v.IDLPLine WHERE (l.LPName = @lpName)",
+                    "DELETE FROM dbo.ScheduleInstLPVariable WHERE IDLPLine IN (SELECT IDLPLine FROM dbo.LPLine WHERE LPName = @lpName)",
                     "INSERT INTO dbo.ScheduleInstLPVariable (IDScheduleInst, IDLPLine, IDVarRuntime, Value, IDLPLineCopy, IDVarRuntimeCopy) VALUES (@idScheduleInst, @idlpLine, @idVarRuntime, @value, @idlpLineCopy, @idVarRuntimeCopy)",
-                    "UPDATE v SET IDVarRuntime = @idVarDest FROM dbo.ScheduleInstLPVariable v WHERE (v.IDVarRuntime = @idVarSrc) AND (v.IDLPLine IN (SELECT IDLPLine FROM dbo.LPLineParamEP WHERE IDReport = @idReport))",
+                    "UPDATE dbo.ScheduleInstLPVariable SET IDVarRuntime = @idVarDest WHERE (IDVarRuntime = @idVarSrc) AND (IDLPLine IN (SELECT IDLPLine FROM dbo.LPLineParamEP WHERE IDReport = @idReport))",
                     "UPDATE dbo.ScheduleInstLPVariable SET Value = @value, IDLPLineCopy = @idLPLineCopy, IDVarRuntimeCopy = @idVarRuntimeCopy WHERE (IDScheduleInst = @idScheduleInst) AND (IDLPLine = @idLPLine) AND (IDVarRuntime = @idVarRuntime)"};
         }
         
@@ -6109,11 +6109,11 @@ namespace eXPorter2DataSets.ds1TableAdapters {
         protected override string[] CommandTexts() {
             return new string[] {
                     "SELECT IDReport, ViewName, AllowModify FROM dbo.[View]",
-                    "DELETE v FROM dbo.[View] v INNER JOIN dbo.Report r ON r.IDReport = v.IDReport WHERE (v.ViewName = @viewName) AND (r.DictName = @dictName)",
+                    "DELETE FROM dbo.[View] WHERE (IDReport = (SELECT v.IDReport FROM dbo.[View] v INNER JOIN dbo.Report r ON r.IDReport = v.IDReport WHERE v.ViewName = @viewName AND r.DictName = @dictName))",
                     "SELECT * FROM dbo.[View] WHERE (IDReport = @idReport)",
                     "SELECT v.* FROM dbo.[View] v INNER JOIN dbo.Report r ON r.IDReport = v.IDReport WHERE (v.ViewName = @viewName) AND (r.DictName = @dictName)",
                     "INSERT INTO dbo.[View] (IDReport, ViewName, AllowModify) VALUES (@idReport, @viewName, @allowModify)",
-                    "UPDATE v SET ViewName = @newViewName, AllowModify = @allowModify FROM dbo.[View] v INNER JOIN dbo.Report r ON r.IDReport = v.IDReport WHERE (v.ViewName = @oldViewName) AND (r.DictName = @dictName)"};
+                    "UPDATE dbo.[View] SET ViewName = @newViewName, AllowModify = @allowModify WHERE (IDReport = (SELECT v.IDReport FROM dbo.[View] v INNER JOIN dbo.Report r ON r.IDReport = v.IDReport WHERE v.ViewName = @oldViewName AND r.DictName = @dictName))"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
