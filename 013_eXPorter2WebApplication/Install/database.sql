@@ -1173,3 +1173,32 @@ CREATE TABLE [dbo].[eXPorterDBVersion] (
 	[FirstVersion] VarChar(50) NULL
 )
 GO
+CREATE TABLE [dbo].[Scorecard] (
+	[ScorecardId] int IDENTITY(1,1) NOT NULL,
+	[Name] nvarchar(256) NOT NULL,
+	[GraphType] int NOT NULL,
+	[BgColorInt] int NULL,
+	[BorderColorInt] int NULL,
+	[LineColorInt] int NULL,
+	[TargetLineColorInt] int NULL,
+	[FillColorInt] int NULL,
+	[PointColorInt] int NULL,
+	[MarginPx] int NOT NULL,
+	[BorderPx] int NOT NULL,
+	[LinePx] int NOT NULL,
+	[TargetLinePx] int NOT NULL,
+	[PointRadius] int NOT NULL,
+	[ScaleForTarget] bit NOT NULL DEFAULT (0),
+	[CreatorName] nvarchar(256) NOT NULL,
+	[DateCreated] datetime NOT NULL,
+	[ModificatorName] nvarchar(256) NULL,
+	[DateModified] datetime NOT NULL,
+	[SortColumn] nvarchar(256) NULL,
+	[SortOrderAsc] bit NOT NULL DEFAULT (0),
+	[ColumnFittingOn] bit NOT NULL DEFAULT (0),
+	[IsDemo] bit NOT NULL DEFAULT (0),
+	[AllowModify] bit NOT NULL DEFAULT (0),
+	[Owner] nvarchar(256) NULL,
+	CONSTRAINT [PK_Scorecard] PRIMARY KEY CLUSTERED ([ScorecardId])
+)
+GO
