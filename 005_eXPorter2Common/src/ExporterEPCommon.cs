@@ -520,7 +520,7 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// replace is 0 and is the default.
 	/// </summary>
-	public enum EAccessReplace {replace, append}
+	public enum EAccessReplace {replace, append, _append = append, _replaceIfExists = replace}
 	public enum EAddDashTypeResult {OK, NameTaken}
 	public enum EAddEPTypeResult {OK, NameTaken}
 	public enum EAddLPTypeResult {OK, NameTaken}
@@ -530,7 +530,7 @@ namespace eXPorter2Common {
 	/// Keyword and PureAdmin are failure results alongside UsernameTaken. Only OK means success.
 	/// </summary>
 	public enum EAddUserResult {OK, UsernameTaken, Keyword, PureAdmin}
-	public enum EAggrFun {avg, count, max, min, sum, Avg = avg, Count = count, Max = max, Min = min, Sum = sum}
+	public enum EAggrFun {avg, count, max, min, sum, Avg = avg, Count = count, Max = max, Min = min, Sum = sum, Average = avg}
 	public enum EArrowType {standard, triangle}
 	/// <summary>
 	/// Declaration order gives none 0, basic 1 and full 2. Inserting a member shifts the numbers
@@ -541,7 +541,7 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// Only yes permits initialisation. The other members give the reason it is refused.
 	/// </summary>
-	public enum ECanInitKpi {initAlreadyExecuted, notPossibleAnymore_ScoresExist, notPossibleYet_NoDataAtLowerLevel, yes, AlreadyDone = initAlreadyExecuted, NotPossible = notPossibleAnymore_ScoresExist, NotReadyYet = notPossibleYet_NoDataAtLowerLevel, IsPossible = yes}
+	public enum ECanInitKpi {initAlreadyExecuted, notPossibleAnymore_ScoresExist, notPossibleYet_NoDataAtLowerLevel, yes, AlreadyDone = initAlreadyExecuted, NotPossible = notPossibleAnymore_ScoresExist, NotReadyYet = notPossibleYet_NoDataAtLowerLevel, IsPossible = yes, CanInit = yes, Yes = yes}
 	public enum ECmd {create, basedOn, update}
 	public enum EColumnFunction {groupBy, min, max, average, count, sum, NONE = groupBy}
 	public enum EColumnType {number, date, text, longtext, other, others = other, dateTime = date, STRING = text, NUMBER = number, DATE = date, NUMBER_COLOR = other+1, NUMBER_COLOR_CUSTOM = other+2, Number = number, Num = number, Numeric = number, Date = date, DateTime = date, Text = text, TEXT = text, AlphaNumeric = text, NTEXT = longtext, AutoNumber = longtext, OTHER = other}
@@ -578,7 +578,7 @@ namespace eXPorter2Common {
 	/// member breaks data written with the old name.
 	/// </summary>
 	[System.Runtime.Serialization.DataContractAttribute]
-	public enum EEPResultType {[System.Runtime.Serialization.EnumMember]excel, [System.Runtime.Serialization.EnumMember]access, [System.Runtime.Serialization.EnumMember]html, [System.Runtime.Serialization.EnumMember]xml, [System.Runtime.Serialization.EnumMember]csv, [System.Runtime.Serialization.EnumMember]text, [System.Runtime.Serialization.EnumMember]sql, [System.Runtime.Serialization.EnumMember]sqlForDrilldowns, [System.Runtime.Serialization.EnumMember]sqlForKpi}
+	public enum EEPResultType {[System.Runtime.Serialization.EnumMember]excel, [System.Runtime.Serialization.EnumMember]access, [System.Runtime.Serialization.EnumMember]html, [System.Runtime.Serialization.EnumMember]xml, [System.Runtime.Serialization.EnumMember]csv, [System.Runtime.Serialization.EnumMember]text, [System.Runtime.Serialization.EnumMember]sql, [System.Runtime.Serialization.EnumMember]sqlForDrilldowns, [System.Runtime.Serialization.EnumMember]sqlForKpi, CsvExport = csv, DrilldownExport = sqlForDrilldowns, Html = html, Kpi_ScorecardData = sqlForKpi, Text = text, Xml = xml, _database = access}
 	/// <summary>
 	/// appendSheet is 0 and is the default when an EExcelReplace is never assigned.
 	/// </summary>
@@ -645,12 +645,12 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// none is 0, so an unset field of this type reads as none.
 	/// </summary>
-	public enum ESimpleTimePeriod {none, daily, weekly, monthly, Day = daily, Week = weekly, Month = monthly, Adapt = none, Manual = none, Daily = daily, Weekly = weekly, Monthly = monthly}
+	public enum ESimpleTimePeriod {none, daily, weekly, monthly, Day = daily, Week = weekly, Month = monthly, Adapt = none, Manual = none, Daily = daily, Weekly = weekly, Monthly = monthly, Undefined = none}
 	public enum ESpeedoType {change, diffTotal, diffSmooth}
 	/// <summary>
 	/// replaceTable is 0 and is the default.
 	/// </summary>
-	public enum ESqlReplace {replaceTable, appendData, replaceData}
+	public enum ESqlReplace {replaceTable, appendData, replaceData, DROP_TABLE_CREATE_TABLE_INSERT = replaceTable, UpdateInsert = appendData}
 	/// <summary>
 	/// All values are explicit and start at 1, so zero names no task.
 	/// </summary>

@@ -643,6 +643,17 @@ namespace eXPorter2Configuration
             }
         }
 
+        /// <summary>
+        /// Driver plug-ins are deployed with the application's assemblies, in its bin folder.
+        /// </summary>
+        public static string DriversDirectory
+        {
+            get
+            {
+                return FolderManager.GetAppDirectory() + "bin";
+            }
+        }
+
         public static readonly int defSessionTimeoutMins = 180;
         public static int SessionTimeoutMins
         {

@@ -8,7 +8,6 @@ using eXPorter2Configuration;
 using eXPorter2Common;
 using eXPorter2Utils;
 using eXPorter2Utils.exportWriter;
-using eXPorter2Utils.common;
 
 namespace eXPorter2Worker.reportExport
 {

@@ -234,7 +234,7 @@ namespace eXPorter2Worker.reportExport {
                     results.Add(SingleExportResult_Success.CreateForAbsFile(
                         EEPResultType.CsvExport,
                         this.pathCopy,
-                        isCopy: true
+                        isFileCopy: true
                     ));
                 }
             } else {

@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using eXPorter2Configuration;
 using System.Data;
-using eXPorter2DataSources.dbDrivers;
 using eXPorter2DataRepo.models;
 
 namespace eXPorter2Worker.reportExport {

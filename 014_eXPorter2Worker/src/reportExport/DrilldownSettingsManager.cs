@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using eXPorter2DataRepo.models;
 using eXPorter2DataRepo;
-using eXPorter2CommonServer;
 using eXPorter2Common;
 using eXPorter2Configuration;
 using eXPorter2Utils;

@@ -6,7 +6,6 @@ using System.CodeDom.Compiler;
 using System.Xml.Serialization;
 
 using eXPorter2Common;
-using eXPorter2DataAccess.entities;
 using eXPorter2DataRepo.models;
 using eXPorter2DataSources;
 

@@ -9,7 +9,6 @@ using System.ComponentModel;
 
 using eXPorter2Common;
 using eXPorter2Configuration;
-using eXPorter2DataAccess.entities;
 using eXPorter2DataRepo.models;
 using eXPorter2DataSources;
 using eXPorter2ExcelClient;

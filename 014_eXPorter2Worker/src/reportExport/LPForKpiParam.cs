@@ -2,8 +2,6 @@ using System;
 
 using eXPorter2Configuration;
 using eXPorter2Common;
-using eXPorter2Worker.report;
-using eXPorter2DataAccess.entities;
 using eXPorter2DataRepo.models;
 
 using eXPorter2Utils.exportWriter;

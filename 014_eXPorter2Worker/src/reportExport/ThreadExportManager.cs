@@ -4,7 +4,6 @@ using System.Threading;
 using eXPorter2Utils;
 using eXPorter2Configuration;
 using eXPorter2DataSources;
-using eXPorter2DataRepo.DataMapping;
 using eXPorter2Utils.exportWriter;
 using eXPorter2Common;
 
@@ -255,7 +254,7 @@ namespace eXPorter2Worker.reportExport
                                    FolderManager.GetRelativePath(absFilePath),
                                    null,
                                    exportOptions.excelOptions.column,
-                                   exportOptions.excelOptions.row - 1);
+                                   exportOptions.excelOptions.row - 1, null, null, true, "");
                             }//if
                         }
                     }

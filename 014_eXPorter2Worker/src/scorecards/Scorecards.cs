@@ -7,10 +7,8 @@ using eXPorter2Utils.exportWriter;
 using eXPorter2DataRepo.models;
 using eXPorter2Utils;
 using eXPorter2DataRepo;
-using eXPorter2Utils.dataReaders;
 using eXPorter2Common;
 using eXPorter2Worker.reportExport;
-using eXPorter2CommonServer;
 using eXPorter2Configuration;
 
 namespace eXPorter2Worker.scorecards
