@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.OleDb;
+using System.IO;
+using System.Linq;
+using System.Xml;
+using eXPorter2Common;
+using eXPorter2Configuration;
+using eXPorter2DataRepo.models;
+using eXPorter2Utils.exportWriter;
+using eXPorter2Worker.reportExport;
+using eXPorter2Worker.scorecards;
+using Xunit;
+
+namespace eXPorter2.Tests
+{
+    public class WorkerTests
+    {
+        private const string destFolder = "/UserData/anyone/exports";
+
+        public WorkerTests()
+        {
+            // The writers read the application's settings (impersonation) from its web.config.
+            if (!File.Exists(FolderManager.GetAppDirectory() + "web.config"))
+            {
+                File.WriteAllText(FolderManager.GetAppDirectory() + "web.config", "<configuration><appSettings/></configuration>");
+            }
+        }
+
+        private static EPExportOptions Options()
+        {
+            return new EPExportOptions(new TrimCaseSettings(false, false, false, false)) { dateTimeFormat = "yyyy-MM-dd" };
+        }
+
+        /// <summary>
+        /// Feeds a header and two rows, the way ExportListener drives every writer, and reads back
+        /// the file the writer reports.
+        /// </summary>
+        private static string WriteRows(ExportWriter writer)
+        {
+            SchemaInfo schema = new SchemaInfo(new List<SchemaColumnInfo> {
+                new SchemaColumnInfo("Name", OleDbType.VarWChar, SqlDbType.NVarChar, typeof(string), 50, true),
+                new SchemaColumnInfo("Sold", OleDbType.Date, SqlDbType.DateTime, typeof(DateTime), 8, true) });
+            object[][] rows = { new object[] { "Ann, \"A\"", new DateTime(2024, 3, 1) }, new object[] { "Bob & Co", new DateTime(2024, 3, 2) } };
+            writer.Begin();
+            writer.SchemaTable(schema, new List<SubtotalInfo>());
+            writer.HeaderCell("Name", 0);
+            writer.HeaderCell("Sold", 1);
+            writer.HeaderEnd();
+            foreach (object[] row in rows)
+            {
+                for (int i = 0; i < row.Length; i++)
+                {
+                    writer.Cell(row[i], i, schema.GetColumnName(i));
+                }
+                writer.RowEnd();
+            }
+            writer.End();
+            SingleExportResult_Success result = Assert.IsType<SingleExportResult_Success>(writer.GetResultList().Single());
+            string path = result.GetAbsFilePath(FolderManager.GetAppDirectory());
+            Assert.Equal(FolderManager.MakeAbsoluteFilePath("/UserData/alice/exports", "sales", null), Path.ChangeExtension(path, null));
+            return File.ReadAllText(path);
+        }
+
+        [Fact]
+        public void CsvWriterQuotesCellsThatHoldTheDelimiterOrQuotes()
+        {
+            EPExportOptions options = Options();
+            options.csvOptions = new EPCsvExportOptions(destFolder, "sales", true, ",", null);
+
+            string text = WriteRows(new CsvExportWriter(options, "alice"));
+
+            // Rows end with the platform's line break (WriteLine).
+            Assert.Equal(string.Join(Environment.NewLine, "Name,Sold", "\"Ann, \"\"A\"\"\",2024-03-01", "Bob & Co,2024-03-02", ""), text);
+        }
+
+        [Fact]
+        public void TextWriterJoinsCellsWithTheGivenDelimiters()
+        {
+            EPExportOptions options = Options();
+            options.textOptions = new EPTextExportOptions(destFolder, "sales", "\\t", "|\\n", ".txt", null);
+
+            string text = WriteRows(new TextExportWriter(options, "alice"));
+
+            Assert.Equal("Ann, \"A\"\t2024-03-01|\r\nBob & Co\t2024-03-02|\r\n", text);
+        }
+
+        [Fact]
+        public void HtmlWriterWritesATableWithEncodedCells()
+        {
+            EPExportOptions options = Options();
+            options.htmlOptions = new EPHtmlExportOptions(destFolder, "sales");
+
+            string html = WriteRows(new HtmlExportWriter(options, "alice"));
+
+            Assert.Contains("<tr><td style=\"color: purple;\">Name</td><td style=\"color: purple;\">Sold</td></tr>", html);
+            Assert.Contains("<tr><td>Ann, &quot;A&quot;</td><td>2024-03-01</td></tr>", html);
+            Assert.Contains("<tr><td>Bob &amp; Co</td><td>2024-03-02</td></tr>", html);
+            Assert.EndsWith("</html>", html.TrimEnd());
+        }
+
+        [Fact]
+        public void XmlWriterWritesTheSchemaAndOneElementPerRow()
+        {
+            EPExportOptions options = Options();
+            options.xmlOptions = new EPXmlExportOptions(destFolder, "sales", null);
+
+            string xml = WriteRows(new XmlExportWriter(options, "alice"));
+
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(xml);
+            Assert.NotNull(doc.SelectSingleNode("/data/*[local-name()='schema']"));
+            XmlNodeList rows = doc.SelectNodes("/data/DataSet/DataTable");
+            Assert.Equal(2, rows.Count);
+            Assert.Equal("Ann, \"A\"", rows[0]["Name"].InnerText);
+            Assert.Equal("Bob & Co", rows[1]["Name"].InnerText);
+            Assert.Equal("2024-03-02", rows[1]["Sold"].InnerText);
+        }
+    }
+}
