@@ -117,5 +117,33 @@ namespace eXPorter2.Tests
             Assert.Equal("Bob & Co", rows[1]["Name"].InnerText);
             Assert.Equal("2024-03-02", rows[1]["Sold"].InnerText);
         }
+
+        [Fact]
+        public void KpiOnKpiScoreKeepsTheThresholdsOfItsTimeAndWaitsForItsTimeFrame()
+        {
+            // A monthly KPI summing the scores of its base KPI, next due from 1 March.
+            var kpi = new Kpi { IsKpiBased = true, AggrFun = (int)EAggrFun.Sum, ProperPot = (int)EProperTimePeriod.Monthly };
+            var kpiOnKpi = new KpiOnKpi { ProperAggrFreq = (int)EProperTimePeriod.Monthly, NextAggrTimeFrameStart = new DateTime(2024, 3, 1) };
+            kpi.KpiOnKpis.Add(kpiOnKpi);
+            var thresholds = new KpiThresholdConf { T12ChangeValue = 5m, T1ChangeColor = 3 };
+            kpi.KpiThresholdConfs.Add(thresholds);
+            var feeder = new KpiFeederOnKpi(kpi, false);
+
+            // A base score from before the time frame is not counted.
+            feeder.ProcessBaseKpiScore(new DateTime(2024, 2, 20), false, new KpiResult { AggrValue = 10m });
+            Assert.Empty(kpi.KpiResults);
+
+            feeder.ProcessBaseKpiScore(new DateTime(2024, 3, 10), false, new KpiResult { AggrValue = 40m });
+            thresholds.T12ChangeValue = 99m;
+
+            KpiResult result = kpi.KpiResults.Single();
+            Assert.Equal(new DateTime(2024, 3, 1), result.AggrTimeFrameStart);
+            Assert.Equal(40m, result.AggrValue);
+            Assert.Equal(new DateTime(2024, 4, 1), kpiOnKpi.NextAggrTimeFrameStart);
+            // The result holds the thresholds as they were when it was scored.
+            KpiResultThresholdConf kept = result.KpiResultThresholdConfs.Single();
+            Assert.Equal(5m, kept.T12ChangeValue);
+            Assert.Equal(3, kept.T1ChangeColor);
+        }
     }
 }
