@@ -1,6 +1,6 @@
 -- eXPorter2 repository: tables of a new database (InstallManagerSqlServer.CreateDatabase runs it, then writes eXPorterDBVersion).
 CREATE TABLE [dbo].[ComputedField] (
-	[IDComputedField] Int NOT NULL IDENTITY(1,1),
+	[IDComputedField] Int IDENTITY(1,1) NOT NULL,
 	[IDReport] Int NOT NULL,
 	[Name] NVarChar(50) NOT NULL,
 	[Description] NText NOT NULL,
@@ -75,7 +75,7 @@ CREATE TABLE [dbo].[Dashlet] (
 )
 GO
 CREATE TABLE [dbo].[DictColumn] (
-	[IDDictColumn] Int NOT NULL IDENTITY(1,1),
+	[IDDictColumn] Int IDENTITY(1,1) NOT NULL,
 	[IDDictTable] Int NOT NULL,
 	[Name] NVarChar(256) NOT NULL,
 	[DataType] Int NOT NULL,
@@ -89,7 +89,7 @@ CREATE TABLE [dbo].[DictColumn] (
 )
 GO
 CREATE TABLE [dbo].[DictCriteria] (
-	[IDDictCriteria] Int NOT NULL IDENTITY(1,1),
+	[IDDictCriteria] Int IDENTITY(1,1) NOT NULL,
 	[IDDictColumn] Int NOT NULL,
 	[AndOr] Bit NULL,
 	[CriteriaType] SmallInt NOT NULL,
@@ -103,7 +103,7 @@ CREATE TABLE [dbo].[DictCriteria] (
 )
 GO
 CREATE TABLE [dbo].[DictRelation] (
-	[IDDictRelation] Int NOT NULL IDENTITY(1,1),
+	[IDDictRelation] Int IDENTITY(1,1) NOT NULL,
 	[IDTablePrimary] Int NOT NULL,
 	[IDTableSecondary] Int NOT NULL,
 	[RelationType] SmallInt NOT NULL,
@@ -120,7 +120,7 @@ CREATE TABLE [dbo].[DictRelationDetails] (
 )
 GO
 CREATE TABLE [dbo].[DictTable] (
-	[IDDictTable] Int NOT NULL IDENTITY(1,1),
+	[IDDictTable] Int IDENTITY(1,1) NOT NULL,
 	[DictName] NVarChar(256) NOT NULL,
 	[TableSchema] NVarChar(64) NOT NULL,
 	[TableName] NVarChar(128) NOT NULL,
@@ -145,7 +145,7 @@ CREATE TABLE [dbo].[Dictionary] (
 )
 GO
 CREATE TABLE [dbo].[Drilldown] (
-	[IDDrilldown] Int NOT NULL IDENTITY(1,1),
+	[IDDrilldown] Int IDENTITY(1,1) NOT NULL,
 	[Name] NVarChar(150) NOT NULL,
 	[Summary] NVarChar(MAX) NULL,
 	[CreatorName] NVarChar(50) NOT NULL,
@@ -163,7 +163,7 @@ CREATE TABLE [dbo].[Drilldown] (
 )
 GO
 CREATE TABLE [dbo].[DrilldownCust] (
-	[IDDrilldownCust] Int NOT NULL IDENTITY(1,1),
+	[IDDrilldownCust] Int IDENTITY(1,1) NOT NULL,
 	[IDDrilldown] Int NOT NULL,
 	[UserName] NVarChar(50) NOT NULL,
 	[ThemeId] Int NOT NULL,
@@ -174,14 +174,14 @@ CREATE TABLE [dbo].[DrilldownCust] (
 )
 GO
 CREATE TABLE [dbo].[DrilldownGroupColumn] (
-	[IDDrilldownGroupColumn] Int NOT NULL IDENTITY(1,1),
+	[IDDrilldownGroupColumn] Int IDENTITY(1,1) NOT NULL,
 	[IDReportColumn] Int NOT NULL,
 	[DisplayName] NVarChar(150) NOT NULL,
 	CONSTRAINT [PK_DrilldownGroupColumn] PRIMARY KEY CLUSTERED ([IDDrilldownGroupColumn])
 )
 GO
 CREATE TABLE [dbo].[DrilldownLayer] (
-	[IDDrilldownLayer] Int NOT NULL IDENTITY(1,1),
+	[IDDrilldownLayer] Int IDENTITY(1,1) NOT NULL,
 	[IDDrilldown] Int NOT NULL,
 	[IDDrilldownGroupColumn] Int NOT NULL,
 	[Sequence] Int NOT NULL,
@@ -196,7 +196,7 @@ CREATE TABLE [dbo].[DrilldownLayer] (
 )
 GO
 CREATE TABLE [dbo].[DrilldownLayerCust] (
-	[IDDrilldownLayerCust] Int NOT NULL IDENTITY(1,1),
+	[IDDrilldownLayerCust] Int IDENTITY(1,1) NOT NULL,
 	[IDDrilldownLayer] Int NOT NULL,
 	[UserName] NVarChar(50) NOT NULL,
 	[Title] NVarChar(150) NULL,
@@ -210,7 +210,7 @@ CREATE TABLE [dbo].[DrilldownLayerCust] (
 )
 GO
 CREATE TABLE [dbo].[DrilldownSet] (
-	[IDDrilldownSet] Int NOT NULL IDENTITY(1,1),
+	[IDDrilldownSet] Int IDENTITY(1,1) NOT NULL,
 	[Name] NVarChar(150) NOT NULL,
 	[Summary] NVarChar(MAX) NULL,
 	[CreatorName] NVarChar(50) NOT NULL,
@@ -226,7 +226,7 @@ CREATE TABLE [dbo].[DrilldownSet] (
 )
 GO
 CREATE TABLE [dbo].[DrilldownSetCust] (
-	[IDDrilldownSetCust] Int NOT NULL IDENTITY(1,1),
+	[IDDrilldownSetCust] Int IDENTITY(1,1) NOT NULL,
 	[IDDrilldownSet] Int NOT NULL,
 	[UserName] NVarChar(50) NOT NULL,
 	[ThemeId] Int NULL,
@@ -235,7 +235,7 @@ CREATE TABLE [dbo].[DrilldownSetCust] (
 )
 GO
 CREATE TABLE [dbo].[DrilldownSetItem] (
-	[IDDrilldownSetItem] Int NOT NULL IDENTITY(1,1),
+	[IDDrilldownSetItem] Int IDENTITY(1,1) NOT NULL,
 	[IDDrilldownSet] Int NOT NULL,
 	[IDDrilldown] Int NOT NULL,
 	[Sequence] Int NOT NULL,
@@ -243,7 +243,7 @@ CREATE TABLE [dbo].[DrilldownSetItem] (
 )
 GO
 CREATE TABLE [dbo].[DrilldownSetItemCust] (
-	[IDDrilldownSetItemCust] Int NOT NULL IDENTITY(1,1),
+	[IDDrilldownSetItemCust] Int IDENTITY(1,1) NOT NULL,
 	[IDDrilldownSetItem] Int NOT NULL,
 	[UserName] NVarChar(50) NOT NULL,
 	[Sequence] Int NOT NULL,
@@ -251,7 +251,7 @@ CREATE TABLE [dbo].[DrilldownSetItemCust] (
 )
 GO
 CREATE TABLE [dbo].[DrilldownValueColumn] (
-	[IDDrilldownValueColumn] Int NOT NULL IDENTITY(1,1),
+	[IDDrilldownValueColumn] Int IDENTITY(1,1) NOT NULL,
 	[IDDrilldownLayer] Int NOT NULL,
 	[IDReportColumn] Int NOT NULL,
 	[DisplayName] NVarChar(150) NOT NULL,
@@ -263,7 +263,7 @@ CREATE TABLE [dbo].[DrilldownValueColumn] (
 )
 GO
 CREATE TABLE [dbo].[DrilldownValueColumnCust] (
-	[IDDrilldownValueColumnCust] Int NOT NULL IDENTITY(1,1),
+	[IDDrilldownValueColumnCust] Int IDENTITY(1,1) NOT NULL,
 	[IDDrilldownValueColumn] Int NOT NULL,
 	[UserName] NVarChar(50) NOT NULL,
 	[Caption] NVarChar(150) NULL,
@@ -298,6 +298,16 @@ CREATE TABLE [dbo].[EPAccess] (
 	CONSTRAINT [PK_EPAccess] PRIMARY KEY CLUSTERED ([EPIDReport])
 )
 GO
+CREATE TABLE [dbo].[EPCSV] (
+	[EPIDReport] Int NOT NULL,
+	[DestFolder] NText NOT NULL,
+	[Filename] NText NOT NULL,
+	[IncludeHeaders] Bit NOT NULL DEFAULT (0),
+	[ColumnDelimiter] NVarChar(50) NOT NULL,
+	[OutputFileCopyFormula] NText NULL,
+	CONSTRAINT [PK_EPCSV] PRIMARY KEY CLUSTERED ([EPIDReport])
+)
+GO
 CREATE TABLE [dbo].[EPExcel] (
 	[EPIDReport] Int NOT NULL,
 	[DestFolder] NText NOT NULL,
@@ -310,6 +320,9 @@ CREATE TABLE [dbo].[EPExcel] (
 	[NumOfRecords] Int NOT NULL,
 	[AllowMacros] Bit NOT NULL DEFAULT (0),
 	[UseStyles] Bit NOT NULL DEFAULT (0),
+	[ClearFormatting] bit NULL,
+	[NoDataUpdating] bit NULL,
+	[OutputFileCopyFormula] nvarchar(256) NULL,
 	CONSTRAINT [PK_EPExcel] PRIMARY KEY CLUSTERED ([EPIDReport])
 )
 GO
@@ -374,7 +387,7 @@ CREATE TABLE [dbo].[FileCopy] (
 )
 GO
 CREATE TABLE [dbo].[Kpi] (
-	[KpiId] Int NOT NULL IDENTITY(1,1),
+	[KpiId] Int IDENTITY(1,1) NOT NULL,
 	[Name] NVarChar(200) NOT NULL,
 	[IsKpiBased] Bit NOT NULL DEFAULT (0),
 	[AggrFun] Int NOT NULL,
@@ -396,7 +409,7 @@ CREATE TABLE [dbo].[Kpi] (
 )
 GO
 CREATE TABLE [dbo].[KpiEPExecution] (
-	[KpiEPExecutionId] Int NOT NULL IDENTITY(1,1),
+	[KpiEPExecutionId] Int IDENTITY(1,1) NOT NULL,
 	[IDReport] Int NOT NULL,
 	[ExecutionStarted] DateTime NOT NULL,
 	[ExecutionEnded] DateTime NULL,
@@ -407,14 +420,57 @@ CREATE TABLE [dbo].[KpiEPExecution] (
 )
 GO
 CREATE TABLE [dbo].[KpiHistory] (
-	[KpiHistoryId] Int NOT NULL IDENTITY(1,1),
+	[KpiHistoryId] Int IDENTITY(1,1) NOT NULL,
 	[UserName] NVarChar(50) NOT NULL,
 	[ColumnFittingOn] Bit NOT NULL DEFAULT (0),
 	CONSTRAINT [PK_KpiHistory] PRIMARY KEY CLUSTERED ([KpiHistoryId])
 )
 GO
+CREATE TABLE [dbo].[KpiHistoryColumn] (
+	[KpiHistoryColumnId] Int IDENTITY(1,1) NOT NULL,
+	[UserName] NVarChar(50) NOT NULL,
+	[ColumnType] Int NOT NULL,
+	[Sequence] Int NOT NULL,
+	[IsHidden] Bit NOT NULL DEFAULT (0),
+	[Width] Int NOT NULL,
+	CONSTRAINT [PK_KpiHistoryColumn] PRIMARY KEY CLUSTERED ([KpiHistoryColumnId])
+)
+GO
+CREATE TABLE [dbo].[KpiLPDailyDef] (
+	[KpiLPDailyDefId] Int IDENTITY(1,1) NOT NULL,
+	[LPName] NVarChar(200) NOT NULL,
+	[Hour24] Int NOT NULL,
+	[Minute] Int NOT NULL,
+	[Monday] Bit NOT NULL DEFAULT (0),
+	[Tuesday] Bit NOT NULL DEFAULT (0),
+	[Wednesday] Bit NOT NULL DEFAULT (0),
+	[Thursday] Bit NOT NULL DEFAULT (0),
+	[Friday] Bit NOT NULL DEFAULT (0),
+	[Saturday] Bit NOT NULL DEFAULT (0),
+	[Sunday] Bit NOT NULL DEFAULT (0),
+	CONSTRAINT [PK_KpiLPDailyDef] PRIMARY KEY CLUSTERED ([KpiLPDailyDefId])
+)
+GO
+CREATE TABLE [dbo].[KpiLPMonthlyDef] (
+	[KpiLPMonthlyDefId] Int IDENTITY(1,1) NOT NULL,
+	[LPName] NVarChar(200) NOT NULL,
+	[Hour24] Int NOT NULL,
+	[Minute] Int NOT NULL,
+	[DayOfMonth] Int NOT NULL,
+	CONSTRAINT [PK_KpiLPMonthlyDef] PRIMARY KEY CLUSTERED ([KpiLPMonthlyDefId])
+)
+GO
+CREATE TABLE [dbo].[KpiLPWeeklyDef] (
+	[KpiLPWeeklyDefId] Int IDENTITY(1,1) NOT NULL,
+	[LPName] NVarChar(200) NOT NULL,
+	[Hour24] Int NOT NULL,
+	[Minute] Int NOT NULL,
+	[DayOfWeek] Int NOT NULL,
+	CONSTRAINT [PK_KpiLPWeeklyDef] PRIMARY KEY CLUSTERED ([KpiLPWeeklyDefId])
+)
+GO
 CREATE TABLE [dbo].[KpiOnEP] (
-	[KpiOnEPId] Int NOT NULL IDENTITY(1,1),
+	[KpiOnEPId] Int IDENTITY(1,1) NOT NULL,
 	[KpiId] Int NOT NULL,
 	[IDReport] Int NOT NULL,
 	[IDReportColumn] Int NOT NULL,
@@ -423,7 +479,7 @@ CREATE TABLE [dbo].[KpiOnEP] (
 )
 GO
 CREATE TABLE [dbo].[KpiOnKpi] (
-	[KpiOnKpiId] Int NOT NULL IDENTITY(1,1),
+	[KpiOnKpiId] Int IDENTITY(1,1) NOT NULL,
 	[KpiId] Int NOT NULL,
 	[BaseKpiId] Int NOT NULL,
 	[ProperAggrFreq] Int NOT NULL,
@@ -434,7 +490,7 @@ CREATE TABLE [dbo].[KpiOnKpi] (
 )
 GO
 CREATE TABLE [dbo].[KpiResult] (
-	[KpiResultId] Int NOT NULL IDENTITY(1,1),
+	[KpiResultId] Int IDENTITY(1,1) NOT NULL,
 	[KpiId] Int NOT NULL,
 	[LastKpiId] Int NULL,
 	[KpiEPExecutionId] Int NULL,
@@ -463,14 +519,14 @@ CREATE TABLE [dbo].[KpiResult] (
 )
 GO
 CREATE TABLE [dbo].[KpiResultLowerKpiResult] (
-	[KpiResultLowerKpiResultId] Int NOT NULL IDENTITY(1,1),
+	[KpiResultLowerKpiResultId] Int IDENTITY(1,1) NOT NULL,
 	[KpiResultId] Int NOT NULL,
 	[LowerKpiResultId] Int NOT NULL,
 	CONSTRAINT [PK_KpiResultLowerKpiResult] PRIMARY KEY CLUSTERED ([KpiResultLowerKpiResultId])
 )
 GO
 CREATE TABLE [dbo].[KpiResultThresholdConf] (
-	[KpiResultThresholdConfId] Int NOT NULL IDENTITY(1,1),
+	[KpiResultThresholdConfId] Int IDENTITY(1,1) NOT NULL,
 	[KpiResultId] Int NOT NULL,
 	[T1DiffColor] Int NULL,
 	[T12DiffValue] Decimal(14,4) NULL,
@@ -494,7 +550,7 @@ CREATE TABLE [dbo].[KpiResultThresholdConf] (
 )
 GO
 CREATE TABLE [dbo].[KpiThresholdConf] (
-	[KpiThresholdConfId] Int NOT NULL IDENTITY(1,1),
+	[KpiThresholdConfId] Int IDENTITY(1,1) NOT NULL,
 	[KpiId] Int NOT NULL,
 	[T1DiffColor] Int NULL,
 	[T12DiffValue] Decimal(14,4) NULL,
@@ -532,7 +588,7 @@ CREATE TABLE [dbo].[LP] (
 )
 GO
 CREATE TABLE [dbo].[LPLine] (
-	[IDLPLine] Int NOT NULL IDENTITY(1,1),
+	[IDLPLine] Int IDENTITY(1,1) NOT NULL,
 	[LPName] NVarChar(200) NOT NULL,
 	[Sequence] Int NOT NULL,
 	[LPLineType] TinyInt NOT NULL,
@@ -601,8 +657,50 @@ CREATE TABLE [dbo].[OwnershipDashboard] (
 	CONSTRAINT [PK_OwnershipDashboard] PRIMARY KEY CLUSTERED ([DashboardName])
 )
 GO
+CREATE TABLE [dbo].[OwnershipDict] (
+	[DictName] NVarChar(256) NOT NULL,
+	[UserName] NVarChar(50) NOT NULL,
+	CONSTRAINT [PK_OwnershipDict] PRIMARY KEY CLUSTERED ([DictName])
+)
+GO
+CREATE TABLE [dbo].[OwnershipEP] (
+	[EPIDReport] Int NOT NULL,
+	[UserName] NVarChar(50) NOT NULL,
+	[IDReport] int NULL,
+	CONSTRAINT [PK_OwnershipEP] PRIMARY KEY CLUSTERED ([EPIDReport])
+)
+GO
+CREATE TABLE [dbo].[OwnershipLP] (
+	[LPName] NVarChar(200) NOT NULL,
+	[UserName] NVarChar(50) NOT NULL,
+	CONSTRAINT [PK_OwnershipLP] PRIMARY KEY CLUSTERED ([LPName])
+)
+GO
+CREATE TABLE [dbo].[Process] (
+	[IDProcess] Int IDENTITY(1,1) NOT NULL,
+	[SystemProcId] Int NULL,
+	[Name] NVarChar(200) NOT NULL,
+	[ProgramName] NVarChar(500) NOT NULL,
+	[ClassName] NVarChar(200) NULL,
+	[FuncName] NVarChar(200) NULL,
+	[IsDLL] Bit NOT NULL DEFAULT (0),
+	[CreatorName] NVarChar(50) NULL,
+	[CreatesLink] Bit NOT NULL DEFAULT (0),
+	CONSTRAINT [PK_Process] PRIMARY KEY CLUSTERED ([IDProcess])
+)
+GO
+CREATE TABLE [dbo].[ProcessParam] (
+	[IDProcess] Int NOT NULL,
+	[Sequence] SmallInt NOT NULL,
+	[Name] NVarChar(200) NOT NULL,
+	[Required] Bit NOT NULL DEFAULT (0),
+	[DefaultValue] NVarChar(MAX) NULL,
+	[ExtFilter] NVarChar(500) NULL,
+	CONSTRAINT [PK_ProcessParam] PRIMARY KEY CLUSTERED ([IDProcess], [Sequence])
+)
+GO
 CREATE TABLE [dbo].[Report] (
-	[IDReport] Int NOT NULL IDENTITY(1,1),
+	[IDReport] Int IDENTITY(1,1) NOT NULL,
 	[DictName] NVarChar(256) NOT NULL,
 	[CreatorName] NVarChar(50) NULL,
 	[DateCreated] SmallDateTime NOT NULL,
@@ -620,7 +718,7 @@ CREATE TABLE [dbo].[Report] (
 )
 GO
 CREATE TABLE [dbo].[ReportColumn] (
-	[IDReportColumn] Int NOT NULL IDENTITY(1,1),
+	[IDReportColumn] Int IDENTITY(1,1) NOT NULL,
 	[IDReportTable] Int NOT NULL,
 	[IDDictColumn] Int NULL,
 	[IDComputedField] Int NULL,
@@ -640,7 +738,7 @@ CREATE TABLE [dbo].[ReportColumn] (
 )
 GO
 CREATE TABLE [dbo].[ReportCriteria] (
-	[IDReportCriteria] Int NOT NULL IDENTITY(1,1),
+	[IDReportCriteria] Int IDENTITY(1,1) NOT NULL,
 	[IDReportColumn] Int NOT NULL,
 	[AndOr] Bit NOT NULL DEFAULT (0),
 	[BracketLevel] SmallInt NOT NULL,
@@ -664,7 +762,7 @@ CREATE TABLE [dbo].[ReportCriteria] (
 )
 GO
 CREATE TABLE [dbo].[ReportRelation] (
-	[IDReportRelation] Int NOT NULL IDENTITY(1,1),
+	[IDReportRelation] Int IDENTITY(1,1) NOT NULL,
 	[IDReportTablePrimary] Int NOT NULL,
 	[IDReportTableSecondary] Int NOT NULL,
 	[RelationType] SmallInt NOT NULL,
@@ -681,7 +779,7 @@ CREATE TABLE [dbo].[ReportRelationDetails] (
 )
 GO
 CREATE TABLE [dbo].[ReportTable] (
-	[IDReportTable] Int NOT NULL IDENTITY(1,1),
+	[IDReportTable] Int IDENTITY(1,1) NOT NULL,
 	[IDReport] Int NOT NULL,
 	[IDDictTable] Int NULL,
 	[ViewIDReport] Int NULL,
@@ -693,8 +791,20 @@ CREATE TABLE [dbo].[SMSAddress] (
 	[Address] NText NOT NULL
 )
 GO
+CREATE TABLE [dbo].[SMSViaEmailSettings] (
+	[AddressFrom] NText NOT NULL,
+	[AddressTo] NText NOT NULL,
+	[Password] NText NULL,
+	[SmtpAddress] NText NOT NULL,
+	[SmtpUsername] NText NULL,
+	[SmtpPassword] NText NULL,
+	[Port] Int NOT NULL,
+	[SSL] Bit NOT NULL DEFAULT (0),
+	[AddressSuffix] nvarchar(256) NULL
+)
+GO
 CREATE TABLE [dbo].[Schedule] (
-	[IDSchedule] Int NOT NULL IDENTITY(1,1),
+	[IDSchedule] Int IDENTITY(1,1) NOT NULL,
 	[LPName] NVarChar(200) NOT NULL,
 	[UserName] NVarChar(50) NOT NULL,
 	[TaskName] NText NOT NULL,
@@ -711,7 +821,7 @@ CREATE TABLE [dbo].[Schedule] (
 )
 GO
 CREATE TABLE [dbo].[ScheduleDefLPVar] (
-	[IDScheduleDefLPVar] Int NOT NULL IDENTITY(1,1),
+	[IDScheduleDefLPVar] Int IDENTITY(1,1) NOT NULL,
 	[IDSchedule] Int NOT NULL,
 	[IDLPLine] Int NOT NULL,
 	[IDVarRuntime] Int NOT NULL,
@@ -729,7 +839,7 @@ CREATE TABLE [dbo].[ScheduleExpand] (
 )
 GO
 CREATE TABLE [dbo].[ScheduleInst] (
-	[IDScheduleInst] Int NOT NULL IDENTITY(1,1),
+	[IDScheduleInst] Int IDENTITY(1,1) NOT NULL,
 	[IDSchedule] Int NOT NULL,
 	[DateTime] SmallDateTime NOT NULL,
 	[Enabled] Bit NOT NULL DEFAULT (0),
@@ -754,12 +864,8 @@ CREATE TABLE [dbo].[ScheduleInstResults] (
 	CONSTRAINT [PK_ScheduleInstResults] PRIMARY KEY CLUSTERED ([IDScheduleInst])
 )
 GO
-CREATE TABLE [dbo].[Scorecard] (
-
-)
-GO
 CREATE TABLE [dbo].[ScorecardColumn] (
-	[ScorecardColumnId] Int NOT NULL IDENTITY(1,1),
+	[ScorecardColumnId] Int IDENTITY(1,1) NOT NULL,
 	[ScorecardId] Int NOT NULL,
 	[ColumnType] Int NOT NULL,
 	[Sequence] Int NOT NULL,
@@ -769,7 +875,7 @@ CREATE TABLE [dbo].[ScorecardColumn] (
 )
 GO
 CREATE TABLE [dbo].[ScorecardKpi] (
-	[ScorecardKpiId] Int NOT NULL IDENTITY(1,1),
+	[ScorecardKpiId] Int IDENTITY(1,1) NOT NULL,
 	[ScorecardId] Int NOT NULL,
 	[KpiId] Int NOT NULL,
 	CONSTRAINT [PK_ScorecardKpi] PRIMARY KEY CLUSTERED ([ScorecardKpiId])
@@ -788,12 +894,12 @@ CREATE TABLE [dbo].[Settings] (
 	[KpiLPDailyDefId] Int NOT NULL,
 	[KpiLPWeeklyDefId] Int NOT NULL,
 	[KpiLPMonthlyDefId] Int NOT NULL,
-	[SettingsId] Int NOT NULL IDENTITY(1,1),
+	[SettingsId] Int IDENTITY(1,1) NOT NULL,
 	CONSTRAINT [PK_Settings] PRIMARY KEY CLUSTERED ([SettingsId])
 )
 GO
 CREATE TABLE [dbo].[SettingsDrilldown] (
-	[SettingsDrilldownId] Int NOT NULL IDENTITY(1,1),
+	[SettingsDrilldownId] Int IDENTITY(1,1) NOT NULL,
 	[Server] NVarChar(MAX) NOT NULL,
 	[DatabaseName] NVarChar(250) NOT NULL,
 	[NTAuth] Bit NOT NULL DEFAULT (0),
@@ -803,7 +909,7 @@ CREATE TABLE [dbo].[SettingsDrilldown] (
 )
 GO
 CREATE TABLE [dbo].[StartupTask] (
-	[IDStartupTask] Int NOT NULL IDENTITY(1,1),
+	[IDStartupTask] Int IDENTITY(1,1) NOT NULL,
 	[TaskType] Int NOT NULL,
 	[Completed] Bit NOT NULL DEFAULT (0),
 	[ErrorMsg] NVarChar(MAX) NULL,
@@ -863,6 +969,42 @@ CREATE TABLE [dbo].[User] (
 	CONSTRAINT [PK_User] PRIMARY KEY CLUSTERED ([UserName])
 )
 GO
+CREATE TABLE [dbo].[UserDash] (
+	[UserName] NVarChar(50) NOT NULL,
+	[DashboardName] NVarChar(200) NOT NULL,
+	[DateAssigned] SmallDateTime NOT NULL,
+	CONSTRAINT [PK_UserDash] PRIMARY KEY CLUSTERED ([UserName], [DashboardName])
+)
+GO
+CREATE TABLE [dbo].[UserDefDict] (
+	[UserName] NVarChar(50) NOT NULL,
+	[DictName] NVarChar(256) NOT NULL,
+	CONSTRAINT [PK_UserDefDict] PRIMARY KEY CLUSTERED ([UserName])
+)
+GO
+CREATE TABLE [dbo].[UserDict] (
+	[UserName] NVarChar(50) NOT NULL,
+	[DictName] NVarChar(256) NOT NULL,
+	[DateAssigned] SmallDateTime NOT NULL,
+	CONSTRAINT [PK_UserDict] PRIMARY KEY CLUSTERED ([UserName], [DictName])
+)
+GO
+CREATE TABLE [dbo].[UserDrilldown] (
+	[IDUserDrilldown] Int IDENTITY(1,1) NOT NULL,
+	[UserName] NVarChar(50) NOT NULL,
+	[IDDrilldown] Int NOT NULL,
+	[DateAssigned] SmallDateTime NOT NULL,
+	CONSTRAINT [PK_UserDrilldown] PRIMARY KEY CLUSTERED ([IDUserDrilldown])
+)
+GO
+CREATE TABLE [dbo].[UserDrilldownSet] (
+	[IDUserDrilldownSet] Int IDENTITY(1,1) NOT NULL,
+	[UserName] NVarChar(50) NOT NULL,
+	[IDDrilldownSet] Int NOT NULL,
+	[DateAssigned] SmallDateTime NOT NULL,
+	CONSTRAINT [PK_UserDrilldownSet] PRIMARY KEY CLUSTERED ([IDUserDrilldownSet])
+)
+GO
 CREATE TABLE [dbo].[UserEP] (
 	[UserName] NVarChar(50) NOT NULL,
 	[EPIDReport] Int NOT NULL,
@@ -871,7 +1013,7 @@ CREATE TABLE [dbo].[UserEP] (
 )
 GO
 CREATE TABLE [dbo].[UserKpi] (
-	[IDUserKpi] Int NOT NULL IDENTITY(1,1),
+	[IDUserKpi] Int IDENTITY(1,1) NOT NULL,
 	[UserName] NVarChar(50) NOT NULL,
 	[KpiId] Int NOT NULL,
 	[DateAssigned] SmallDateTime NOT NULL,
@@ -893,7 +1035,7 @@ CREATE TABLE [dbo].[UserLPPreferences] (
 )
 GO
 CREATE TABLE [dbo].[UserLastLPUsed] (
-	[IDUserLastLPUsed] Int NOT NULL IDENTITY(1,1),
+	[IDUserLastLPUsed] Int IDENTITY(1,1) NOT NULL,
 	[UserName] NVarChar(50) NOT NULL,
 	[LPName] NVarChar(200) NOT NULL,
 	CONSTRAINT [PK_UserLastLPUsed] PRIMARY KEY CLUSTERED ([IDUserLastLPUsed])
@@ -907,8 +1049,14 @@ CREATE TABLE [dbo].[UserReportPreferences] (
 	CONSTRAINT [PK_UserReportPreferences] PRIMARY KEY CLUSTERED ([UserName], [IDReport])
 )
 GO
+CREATE TABLE [dbo].[UserRole] (
+	[RoleName] NVarChar(50) NOT NULL,
+	[IsDefault] Bit NOT NULL DEFAULT (0),
+	CONSTRAINT [PK_UserRole] PRIMARY KEY CLUSTERED ([RoleName])
+)
+GO
 CREATE TABLE [dbo].[UserScorecard] (
-	[IDUserScorecard] Int NOT NULL IDENTITY(1,1),
+	[IDUserScorecard] Int IDENTITY(1,1) NOT NULL,
 	[UserName] NVarChar(50) NOT NULL,
 	[ScorecardId] Int NOT NULL,
 	[DateAssigned] SmallDateTime NOT NULL,
@@ -935,7 +1083,7 @@ CREATE TABLE [dbo].[UsergroupDict] (
 )
 GO
 CREATE TABLE [dbo].[UsergroupDrilldown] (
-	[IDUsergroupDrilldown] Int NOT NULL IDENTITY(1,1),
+	[IDUsergroupDrilldown] Int IDENTITY(1,1) NOT NULL,
 	[UsergroupName] NVarChar(50) NOT NULL,
 	[IDDrilldown] Int NOT NULL,
 	[DateAssigned] SmallDateTime NOT NULL,
@@ -943,7 +1091,7 @@ CREATE TABLE [dbo].[UsergroupDrilldown] (
 )
 GO
 CREATE TABLE [dbo].[UsergroupDrilldownSet] (
-	[IDUsergroupDrilldownSet] Int NOT NULL IDENTITY(1,1),
+	[IDUsergroupDrilldownSet] Int IDENTITY(1,1) NOT NULL,
 	[UsergroupName] NVarChar(50) NOT NULL,
 	[IDDrilldownSet] Int NOT NULL,
 	[DateAssigned] SmallDateTime NOT NULL,
@@ -958,7 +1106,7 @@ CREATE TABLE [dbo].[UsergroupEP] (
 )
 GO
 CREATE TABLE [dbo].[UsergroupKpi] (
-	[IDUsergroupKpi] Int NOT NULL IDENTITY(1,1),
+	[IDUsergroupKpi] Int IDENTITY(1,1) NOT NULL,
 	[UsergroupName] NVarChar(50) NOT NULL,
 	[KpiId] Int NOT NULL,
 	[DateAssigned] SmallDateTime NOT NULL,
@@ -973,15 +1121,28 @@ CREATE TABLE [dbo].[UsergroupLP] (
 )
 GO
 CREATE TABLE [dbo].[UsergroupScorecard] (
-	[IDUsergroupScorecard] Int NOT NULL IDENTITY(1,1),
+	[IDUsergroupScorecard] Int IDENTITY(1,1) NOT NULL,
 	[UsergroupName] NVarChar(50) NOT NULL,
 	[ScorecardId] Int NOT NULL,
 	[DateAssigned] SmallDateTime NOT NULL,
 	CONSTRAINT [PK_UsergroupScorecard] PRIMARY KEY CLUSTERED ([IDUsergroupScorecard])
 )
 GO
+CREATE TABLE [dbo].[VarPredefined] (
+	[IDVarPredefined] Int IDENTITY(1,1) NOT NULL,
+	[Name] NVarChar(50) NOT NULL,
+	[ColumnType] TinyInt NOT NULL,
+	[SystemVariable] Bit NOT NULL DEFAULT (0),
+	[VarValue] NVarChar(3500) NULL,
+	[Description] NText NULL,
+	[CreatorName] NVarChar(50) NOT NULL,
+	[DateCreated] SmallDateTime NOT NULL,
+	[OwnerName] NVarChar(50) NOT NULL,
+	CONSTRAINT [PK_VarPredefined] PRIMARY KEY CLUSTERED ([IDVarPredefined])
+)
+GO
 CREATE TABLE [dbo].[VarRuntime] (
-	[IDVarRuntime] Int NOT NULL IDENTITY(1,1),
+	[IDVarRuntime] Int IDENTITY(1,1) NOT NULL,
 	[Name] NVarChar(50) NOT NULL,
 	[ColumnType] TinyInt NOT NULL,
 	[ValueList] NVarChar(3500) NULL,
@@ -994,6 +1155,13 @@ CREATE TABLE [dbo].[VarRuntime] (
 	CONSTRAINT [PK_VarRuntime] PRIMARY KEY CLUSTERED ([IDVarRuntime])
 )
 GO
+CREATE TABLE [dbo].[VariableSequence] (
+	[IDReport] Int NOT NULL,
+	[IDVarRuntime] Int NOT NULL,
+	[Sequence] Int NOT NULL,
+	CONSTRAINT [PK_VariableSequence] PRIMARY KEY CLUSTERED ([IDReport], [IDVarRuntime])
+)
+GO
 CREATE TABLE [dbo].[View] (
 	[IDReport] Int NOT NULL,
 	[ViewName] NVarChar(200) NOT NULL,
@@ -1004,100 +1172,5 @@ GO
 CREATE TABLE [dbo].[eXPorterDBVersion] (
 	[Version] VarChar(50) NOT NULL,
 	[FirstVersion] VarChar(50) NULL
-)
-GO
-CREATE TABLE [dbo].[Process] (
-	[IDProcess] int IDENTITY(1,1) NOT NULL,
-	[SystemProcId] int NULL,
-	[Name] nvarchar(256) NULL,
-	[ProgramName] nvarchar(256) NULL,
-	[ClassName] nvarchar(256) NULL,
-	[FuncName] nvarchar(256) NULL,
-	[IsDLL] bit NULL,
-	[CreatorName] nvarchar(256) NULL,
-	[CreatesLink] bit NULL,
-	CONSTRAINT [PK_Process] PRIMARY KEY CLUSTERED ([IDProcess])
-)
-GO
-CREATE TABLE [dbo].[ProcessParam] (
-	[IDProcess] int NOT NULL,
-	[Sequence] smallint NOT NULL,
-	[Name] nvarchar(256) NULL,
-	[Required] bit NULL,
-	[DefaultValue] nvarchar(256) NULL,
-	[ExtFilter] nvarchar(256) NULL,
-	CONSTRAINT [PK_ProcessParam] PRIMARY KEY CLUSTERED ([IDProcess], [Sequence])
-)
-GO
-CREATE TABLE [dbo].[VarPredefined] (
-	[IDVarPredefined] int IDENTITY(1,1) NOT NULL,
-	[Name] nvarchar(256) NULL,
-	[ColumnType] tinyint NULL,
-	[SystemVariable] bit NULL,
-	[VarValue] nvarchar(256) NULL,
-	[Description] nvarchar(256) NULL,
-	[CreatorName] nvarchar(256) NULL,
-	[DateCreated] datetime NULL,
-	[OwnerName] nvarchar(256) NULL,
-	CONSTRAINT [PK_VarPredefined] PRIMARY KEY CLUSTERED ([IDVarPredefined])
-)
-GO
-CREATE TABLE [dbo].[EPCSV] (
-	[EPIDReport] nvarchar(256) NULL
-)
-GO
-CREATE TABLE [dbo].[UserDefDict] (
-	[UserName] nvarchar(256) NOT NULL,
-	[DictName] nvarchar(256) NULL,
-	CONSTRAINT [PK_UserDefDict] PRIMARY KEY CLUSTERED ([UserName])
-)
-GO
-CREATE TABLE [dbo].[VariableSequence] (
-	[IDReport] int NOT NULL,
-	[IDVarRuntime] int NOT NULL,
-	[Sequence] int NULL,
-	CONSTRAINT [PK_VariableSequence] PRIMARY KEY CLUSTERED ([IDReport], [IDVarRuntime])
-)
-GO
-CREATE TABLE [dbo].[OwnershipDict] (
-	[DictName] nvarchar(256) NOT NULL,
-	[UserName] nvarchar(256) NULL,
-	CONSTRAINT [PK_OwnershipDict] PRIMARY KEY CLUSTERED ([DictName])
-)
-GO
-CREATE TABLE [dbo].[OwnershipEP] (
-	[IDReport] int NOT NULL,
-	[UserName] nvarchar(256) NULL,
-	CONSTRAINT [PK_OwnershipEP] PRIMARY KEY CLUSTERED ([IDReport])
-)
-GO
-CREATE TABLE [dbo].[OwnershipLP] (
-	[LPName] nvarchar(256) NOT NULL,
-	[UserName] nvarchar(256) NULL,
-	CONSTRAINT [PK_OwnershipLP] PRIMARY KEY CLUSTERED ([LPName])
-)
-GO
-CREATE TABLE [dbo].[SMSViaEmailSettings] (
-	[AddressFrom] nvarchar(256) NULL,
-	[SmtpAddress] nvarchar(256) NULL,
-	[SmtpUsername] nvarchar(256) NULL,
-	[SmtpPassword] nvarchar(256) NULL,
-	[Port] int NULL,
-	[SSL] bit NULL,
-	[AddressSuffix] nvarchar(256) NULL
-)
-GO
-CREATE TABLE [dbo].[UserDash] (
-	[UserName] nvarchar(256) NOT NULL,
-	[DashboardName] nvarchar(256) NOT NULL,
-	[DateAssigned] datetime NULL,
-	CONSTRAINT [PK_UserDash] PRIMARY KEY CLUSTERED ([UserName], [DashboardName])
-)
-GO
-CREATE TABLE [dbo].[UserDict] (
-	[UserName] nvarchar(256) NOT NULL,
-	[DictName] nvarchar(256) NOT NULL,
-	[DateAssigned] datetime NULL,
-	CONSTRAINT [PK_UserDict] PRIMARY KEY CLUSTERED ([UserName], [DictName])
 )
 GO
