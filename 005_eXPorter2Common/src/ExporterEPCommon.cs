@@ -547,12 +547,12 @@ namespace eXPorter2Common {
 	public enum EColumnType {number, date, text, longtext, other, others = other, dateTime = date, STRING = text, NUMBER = number, DATE = date, NUMBER_COLOR = other+1, NUMBER_COLOR_CUSTOM = other+2, Number = number, Num = number, Numeric = number, Date = date, DateTime = date, Text = text, TEXT = text, AlphaNumeric = text, NTEXT = longtext, AutoNumber = longtext, OTHER = other, ETdatetime = date, dtDateTime = date, eCTDate = date, eCTNumber = number, floatNumber = number, columnNormal = number, FACT = number, DIMENSION = text, TypeAlpha = text, varchar = text, ctText = text, ctMemo = longtext, ntext = longtext, HTMLString = longtext, SimpleString = longtext, boolean = other, binary = other, ctBoolean = other, datetime = 5}
 	public enum EContinuation {and, or}
 	public enum EConvertType {rangeToImage, chartToImage, fileToHtml, rangeToHtml, sheetToHtml, CT_Thumb = rangeToImage, CT_Full = chartToImage, ChartToImage = chartToImage, ConvertChart = chartToImage, EXCEL_TO_IMAGE_CHART = chartToImage, RangeToImage = rangeToImage, ConvertRangeToImage = rangeToImage, EXCEL_TO_GIF_RANGE = rangeToImage, FileToHtml = fileToHtml, ConvertWorkbook = fileToHtml, EXCEL_TO_HTML_WORKBOOK = fileToHtml, RangeToHtml = rangeToHtml, ConvertRange = rangeToHtml, EXCEL_TO_IMAGE_RANGE = rangeToHtml, SheetToHtml = sheetToHtml, ConvertSheet = sheetToHtml, EXCEL_TO_HTML_SHEET = sheetToHtml}
-	public enum ECopyType {copy, move, copyAndRename, moveAndRename}
+	public enum ECopyType {copy, move, copyAndRename, moveAndRename, CopyFile = copy, NoOverwrite = copy, HDCC = copy, MoveFile = move, Move = move, CCHD = move, CopyFileTimestamp = copyAndRename, NoOverwriteRenameTS = copyAndRename, HDH = copyAndRename, HHD = moveAndRename}
 	public enum ECriteriaType {beginsWith, contains, doesNotBeginWith, doesNotContain, doesNotEndWith, doesNotEqual, endsWith, equals, inList, isGreaterThanOrEqualTo, isGreaterThan, isLessThanOrEqualTo, isLessThan, notInList, range, Equals = equals, DoesNotEqual = doesNotEqual, GreaterThan = isGreaterThan, LessThan = isLessThan, LessThanOrEqualTo = isLessThanOrEqualTo, GreaterThanOrEqualTo = isGreaterThanOrEqualTo, StartsWith = beginsWith, DoesNotStartWith = doesNotBeginWith, EndsWith = endsWith, DoesNotEndWith = doesNotEndWith, Contains = contains, DoesNotContain = doesNotContain, IS_EQUAL_TO = equals, IS_NOT_EQUAL_TO = doesNotEqual, IS_GREATER_THAN = isGreaterThan, IS_LESS_THAN = isLessThan, IS_GREATER_OR_EQUAL_THAN = isGreaterThanOrEqualTo, IS_LESS_OR_EQUAL_THAN = isLessThanOrEqualTo, BEGINS_WITH = beginsWith, NOT_BEGINS_WITH = doesNotBeginWith, ENDS_WITH = endsWith, NOT_ENDS_WITH = doesNotEndWith, CONTAINS = contains, NOT_CONTAINS = doesNotContain, Like = equals, NotEqual = doesNotEqual, Bigger = isGreaterThan, Smaller = isLessThan, EqualOrSmaller = isLessThanOrEqualTo, EqualOrBigger = isGreaterThanOrEqualTo, LikeBegins = beginsWith, NotLikeBegins = doesNotBeginWith, LikeEnds = endsWith, NotLikeEnds = doesNotEndWith, LikeContains = contains, NotLikeContains = doesNotContain, SameAs = equals, NotSameAs = doesNotEqual, BeginningWith = beginsWith, NotBeginningWith = doesNotBeginWith, EndingWith = endsWith, NotEndingWith = doesNotEndWith, Containing = contains, NotContaining = doesNotContain, EQUAL_TO = equals, NOT_EQUAL_TO = doesNotEqual, GREATER = isGreaterThan, LESS = isLessThan, LESS_EQUAL = isLessThanOrEqualTo, GREATER_EQUAL = isGreaterThanOrEqualTo, BEGIN_WITH = beginsWith, NOT_BEGIN_WITH = doesNotBeginWith, END_WITH = endsWith, NOT_END_WITH = doesNotEndWith, CONT_WITH = contains, NOT_CONT_WITH = doesNotContain, BETWEEN = range, INTERVAL = range, CONTAINEDIN = inList, NOTCONTAINEDIN = notInList, IN = inList, NOTIN = notInList, IsInList = inList, IsNotInList = notInList, ListEq = inList, LIST = inList, LIST_PROMPT = notInList, Distinct = doesNotEqual, Equal = equals, Eq = equals, EqualsTo = equals, NotEq = doesNotEqual, NotEqualsTo = doesNotEqual, GreaterEqualThan = isGreaterThanOrEqualTo, GreaterOrEqualsTo = isGreaterThanOrEqualTo, GreaterThanEq = isGreaterThanOrEqualTo, LessEqualThan = isLessThanOrEqualTo, LessOrEqualsTo = isLessThanOrEqualTo, LessThanEq = isLessThanOrEqualTo, NotLike = doesNotEqual, IsTrue = 15, IsFalse = 16, IsNotTrue = 17, IsNotFalse = 18, IsTrueInFCSP = 19, IsFalseInFCSP = 20}
 	/// <summary>
 	/// on is 0 and is the default.
 	/// </summary>
-	public enum ECsvEscapeType {on, nonEmptyOnly, off, DontEscape = off, DontUsePairs = on}
+	public enum ECsvEscapeType {on, nonEmptyOnly, off, DontEscape = off, DontUsePairs = on, AllInside = on}
 	public enum EDashDetailsMode {create, createBasedOn, edit}
 	public enum EDashboardImportAction {create, replace}
 	public enum EDataType {text, number, date, STRING = text, NUMBER = number, DATE = date}
@@ -590,14 +590,14 @@ namespace eXPorter2Common {
 	/// Numbering starts at 1, so OpenText is 1 and SapImport is 19. A default or zero value matches
 	/// no member.
 	/// </summary>
-	public enum ELPLineProcessType {OpenText = 1, OpenExcel, Rename, CopyRename, MoveRename, Copy, Move, Mail, Zip, Xsl, SMS, Convert, OpenHtml, Pdf, PrintExcel, UploadFtpFile, DownloadFtpFile, Csv, SapImport}
+	public enum ELPLineProcessType {OpenText = 1, OpenExcel, Rename, CopyRename, MoveRename, Copy, Move, Mail, Zip, Xsl, SMS, Convert, OpenHtml, Pdf, PrintExcel, UploadFtpFile, DownloadFtpFile, Csv, SapImport, Excel = OpenExcel, Email = Mail, RenameFile = Rename, Convert75to77 = Convert, CopyFromHDToCC = Copy, CopyFromCCToHD = Move, CopyFromHDToH = CopyRename, CopyFromHToHD = MoveRename, OpenTextFile = OpenText, ZipFile = Zip, XslTransform = Xsl, OpenHtmlFile = OpenHtml, Delete = 20, CompressDiskFile = 21, DecompressDiskFile = 22, CreateFolder = 23, CompressTextFile = 24}
 	public enum ELPLineType {OpenEP, Macro, SystemProcess, ProcessControl, EP = OpenEP, landingPadEP = OpenEP, RunMacro = Macro, macro = Macro, System = SystemProcess, Process = SystemProcess, process = SystemProcess, ProcControlWait = ProcessControl, flowControl = ProcessControl}
 	/// <summary>
 	/// success is 0 and is the default.
 	/// </summary>
 	public enum ELPSaveResult {success, failure, ownerDoesntAllow}
 	public enum ELPSchedulerRepeatUnit {minute, hour, day}
-	public enum ELPVarIgnoreMode {canIgnore, usedInView, usedInCF, usedInUserQuery}
+	public enum ELPVarIgnoreMode {canIgnore, usedInView, usedInCF, usedInUserQuery, NoIgnore = canIgnore}
 	/// <summary>
 	/// Only none (0) and d45 (45) are defined. The value of d45 equals the angle in degrees.
 	/// </summary>
@@ -650,7 +650,7 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// replaceTable is 0 and is the default.
 	/// </summary>
-	public enum ESqlReplace {replaceTable, appendData, replaceData}
+	public enum ESqlReplace {replaceTable, appendData, replaceData, UpdateInsert = 3}
 	/// <summary>
 	/// All values are explicit and start at 1, so zero names no task.
 	/// </summary>

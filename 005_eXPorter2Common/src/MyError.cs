@@ -7,7 +7,7 @@ namespace eXPorter2Common
 	/// An error returned instead of thrown: its message, and the exception it wraps if any.
 	/// </summary>
 	[Serializable]
-	public class MyError
+	public partial class MyError
 	{
 		public string Msg { get; set; }
 

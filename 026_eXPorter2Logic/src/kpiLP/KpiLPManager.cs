@@ -153,7 +153,7 @@ namespace eXPorter2Logic.kpiLP
             LPLine newLPLine = new LPLine() 
             { 
                 LP = newLP,
-                LPLineType = (byte)LPLine.ELPLineType.EP,
+                LPLineType = (byte)ELPLineType.EP,
                 Name = ep.EPName,
                 Sequence = curSequence
             };
@@ -372,7 +372,7 @@ namespace eXPorter2Logic.kpiLP
                                 d => d.LP.LPLines, 
                                 (d, lpLine) => new { d, lpLine }
                             )
-                            .Where(a => a.lpLine.LPLineType.Equals((byte)LPLine.ELPLineType.EP))
+                            .Where(a => a.lpLine.LPLineType.Equals((byte)ELPLineType.EP))
                             .Select(
                                 a => new 
                                 { 
@@ -447,7 +447,7 @@ namespace eXPorter2Logic.kpiLP
                                 d => d.LP.LPLines, 
                                 (d, lpLine) => new { d, lpLine }
                             )
-                            .Where(a => a.lpLine.LPLineType.Equals((byte)LPLine.ELPLineType.EP))
+                            .Where(a => a.lpLine.LPLineType.Equals((byte)ELPLineType.EP))
                             .Select(
                                 a => new 
                                 { 
@@ -516,7 +516,7 @@ namespace eXPorter2Logic.kpiLP
                                 d => d.LP.LPLines, 
                                 (d, lpLine) => new { d, lpLine }
                             )
-                            .Where(a => a.lpLine.LPLineType.Equals((byte)LPLine.ELPLineType.EP))
+                            .Where(a => a.lpLine.LPLineType.Equals((byte)ELPLineType.EP))
                             .Select(
                                 a => new 
                                 { 

@@ -163,7 +163,7 @@ namespace eXPorter2Logic.lp
             // update or a creation.
             Schedule schedule = repo.db.Schedules.Where(s => s.LPName == lpName).FirstOrDefault();
             int? idSchedule = schedule == null ? null : (int?)schedule.IDSchedule;
-            LPLineSet lpLines = LPManager.OpenLP(lpName);
+            LPLineSet lpLines = LPManager.OpenLP(lpName, false);
             if (lpLines == null)
                 lpLines = new LPLineSet();
 

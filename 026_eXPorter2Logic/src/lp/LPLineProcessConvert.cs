@@ -1,3 +1,4 @@
+using ds1TableAdapters = eXPorter2DataSets.ds1TableAdapters;
 using System;
 using System.Collections.Generic;
 using System.Web.Security;

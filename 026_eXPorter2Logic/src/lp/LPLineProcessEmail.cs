@@ -1,8 +1,10 @@
+using ds1TableAdapters = eXPorter2DataSets.ds1TableAdapters;
 using System;
 using System.Collections.Generic;
 using eXPorter2Configuration;
 using eXPorter2DataSources;
 using eXPorter2Common;
+using ESystemProcess = eXPorter2Common.ELPLineProcessType;
 using eXPorter2Utils;
 using eXPorter2DataSets;
 

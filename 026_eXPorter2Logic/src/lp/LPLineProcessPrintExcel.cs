@@ -1,7 +1,9 @@
+using ds1TableAdapters = eXPorter2DataSets.ds1TableAdapters;
 using System.Collections.Generic;
 using eXPorter2Configuration;
 using eXPorter2DataSources;
 using eXPorter2Common;
+using ESystemProcess = eXPorter2Common.ELPLineProcessType;
 using eXPorter2Utils;
 using eXPorter2DataSets;
 

@@ -1,5 +1,6 @@
 using eXPorter2DataAccess;
 using eXPorter2DataSets;
+using eXPorter2Common;
 using System.Collections.Generic;
 
 namespace eXPorter2Logic.lp

@@ -13,6 +13,7 @@ using System.Web;
 using System.Xml;
 using eXPorter2Configuration;
 using eXPorter2Common;
+using ESystemProcess = eXPorter2Common.ELPLineProcessType;
 using eXPorter2DataAccess;
 using eXPorter2DataRepo.models;
 using static eXPorter2DataSets.ds1;
@@ -744,10 +745,10 @@ namespace eXPorter2Logic.lpExport
                     string password = line.paramState.data.useCredentials ? line.paramState.data.password : null;
                     FtpManager ftpManager = new FtpManager(
                         ftpServerPath: line.paramState.data.ftpServerPath,
-                        isUpload: true,
-                        username: username,
-                        password: password,
-                        enableSsl: line.paramState.data.useSSL
+                        isDir: true,
+                        ftpUsername: username,
+                        ftpPassword: password,
+                        useSSL: line.paramState.data.useSSL
                         );
 
                     FtpResult ftpResult = ftpManager.UploadFile(absFilePath, filePath);
@@ -787,10 +788,10 @@ namespace eXPorter2Logic.lpExport
                     string password = line.paramState.data.useCredentials ? line.paramState.data.password : null;
                     FtpManager ftpManager = new FtpManager(
                         ftpServerPath: line.paramState.data.ftpServerFilePath,
-                        isUpload: false,
-                        username: username,
-                        password: password,
-                        enableSsl: line.paramState.data.useSSL
+                        isDir: false,
+                        ftpUsername: username,
+                        ftpPassword: password,
+                        useSSL: line.paramState.data.useSSL
                         );
 
                     FtpResult ftpResult = ftpManager.DownloadFile(absLocalFolder, localFolder);
