@@ -1,5 +1,5 @@
 using eXPorter2DataSets.ds1TableAdapters;
-using eXPorter2DataSets.ds1;
+using static eXPorter2DataSets.ds1;
 using eXPorter2DataAccess;
 
 using eXPorter2Common;

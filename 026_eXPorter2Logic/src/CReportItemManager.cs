@@ -1,13 +1,12 @@
 using System;
 using System.Data;
 using eXPorter2DataSets;
-using eXPorter2DataSets.dsViewReport;
+using static eXPorter2DataSets.dsViewReport;
 using eXPorter2DataAccess;
 using eXPorter2Utils;
 using System.Collections.Generic;
 using eXPorter2Common;
 using System.Web;
-using eXPorter2DataSets.dsCommon;
 
 namespace eXPorter2Logic
 {

@@ -1,8 +1,6 @@
 using eXPorter2Configuration;
 using eXPorter2DataAccess;
-using eXPorter2Utils.Operational;
 using eXPorter2Common;
-using eXPorter2Common.db;
 
 namespace eXPorter2Logic
 {

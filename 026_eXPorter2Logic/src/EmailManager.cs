@@ -2,7 +2,6 @@ using System;
 using eXPorter2Common;
 using eXPorter2Utils;
 using eXPorter2DataAccess;
-using eXPorter2DataAccess.tableAdapters;
 using eXPorter2DataSets;
 
 namespace eXPorter2Logic

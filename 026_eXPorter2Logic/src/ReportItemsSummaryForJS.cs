@@ -10,7 +10,6 @@ using eXPorter2DataAccess;
 using eXPorter2DataSets;
 
 using eXPorter2Logic.sql;
-using eXPorter2DataSources.Criteria;
 using eXPorter2Common;
 using eXPorter2Logic.variables;
 using eXPorter2Utils;

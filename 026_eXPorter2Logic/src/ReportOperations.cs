@@ -25,6 +25,7 @@ using eXPorter2DataSets.dsDrilldownTableAdapters;
 using eXPorter2Logic.report;
 using System.Web;
 using eXPorter2Logic.lp;
+using LPVariable = eXPorter2Logic.lp.LPVariable;
 using eXPorter2DataRepo.models;
 using System.Web.SessionState;
 using eXPorter2DataRepo;

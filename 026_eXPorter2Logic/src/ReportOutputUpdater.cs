@@ -4,7 +4,7 @@ using eXPorter2Utils;
 using eXPorter2DataAccess;
 using eXPorter2Common;
 using eXPorter2DataSets;
-using eXPorter2DataSets.dsViewDict;
+using static eXPorter2DataSets.dsViewDict;
 using eXPorter2Worker;
 
 namespace eXPorter2Logic

@@ -2,7 +2,6 @@ using eXPorter2Common;
 using System.IO;
 using eXPorter2Utils;
 using eXPorter2DataAccess;
-using eXPorter2DataAccess.tableAdapters;
 using eXPorter2DataSets;
 
 namespace eXPorter2Logic

@@ -5,7 +5,6 @@ using System.Net;
 using System.Web.Mail;
 using System.Net.Mail;
 using eXPorter2Utils;
-using eXPorter2DataAccess.tableAdapters;
 
 namespace eXPorter2Logic
 {

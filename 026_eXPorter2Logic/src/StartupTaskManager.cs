@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using eXPorter2Common;
 using eXPorter2DataRepo.models;
-using eXPorter2Common.security;
 
 namespace eXPorter2Logic {
     public class StartupTaskManager {

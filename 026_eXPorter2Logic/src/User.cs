@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
 using eXPorter2Common;
-using eXPorter2Common.LogEvents;
 using eXPorter2Logic.dashboard;
 using eXPorter2DataAccess;
 using eXPorter2DataSets;
 using eXPorter2DataSets.ds1TableAdapters;
-using eXPorter2Utils.Profiling;
-using eXPorter2Utils.Containers;
 
 namespace eXPorter2Logic {
     /// <summary>

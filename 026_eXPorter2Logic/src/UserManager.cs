@@ -11,8 +11,6 @@ using eXPorter2DataRepo;
 using eXPorter2DataSets;
 using eXPorter2DataSets.ds1TableAdapters;
 using eXPorter2DataSets.dsDependencyTableAdapters;
-using eXPorter2DataSets.dsViewChildrenTableAdapters;
-using eXPorter2Logic.dictExport;
 using eXPorter2Logic.lp;
 using eXPorter2Common;
 using eXPorter2Logic.lpExport;

@@ -4,14 +4,11 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Transactions;
 using eXPorter2Configuration;
-using eXPorter2Logic.export;
 using eXPorter2Logic.lp;
 using eXPorter2Logic.relations;
-using eXPorter2Utils.modifier;
 using eXPorter2Common;
 using eXPorter2DataAccess;
 using eXPorter2DataRepo;
-using eXPorter2Utils.extensionMethods;
 
 namespace eXPorter2Logic
 {
