@@ -516,7 +516,7 @@ namespace eXPorter2Common {
 
 	#region Public enums
 
-	public enum EADMode {noSync, full, container}
+	public enum EADMode {noSync, full, container, Manual = noSync, DISABLED = noSync, None = noSync, Full = full, Mixed = container, Simple = container, PASSWOARD_AND_MEMBEROF = full}
 	/// <summary>
 	/// replace is 0 and is the default.
 	/// </summary>
@@ -529,24 +529,24 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// Keyword and PureAdmin are failure results alongside UsernameTaken. Only OK means success.
 	/// </summary>
-	public enum EAddUserResult {OK, UsernameTaken, Keyword, PureAdmin}
+	public enum EAddUserResult {OK, UsernameTaken, Keyword, PureAdmin, NoRoles = 4, Added = OK, Ok = OK, Success = OK, SUCCESSFUL = OK, AlreadyExists = UsernameTaken, ERROR_NAME_TAKEN = UsernameTaken, BadUserName = Keyword, ERROR_KEYWORD = Keyword, UserIsKeyword = Keyword, UserNameIsKeyword = Keyword, Reserved = Keyword, AdminNeedsSpecialUserType = PureAdmin, ERROR_ADMIN_NOT_RM = PureAdmin, NoUsername = PureAdmin}
 	public enum EAggrFun {avg, count, max, min, sum, Avg = avg, Count = count, Max = max, Min = min, Sum = sum}
 	public enum EArrowType {standard, triangle}
 	/// <summary>
 	/// Declaration order gives none 0, basic 1 and full 2. Inserting a member shifts the numbers
 	/// that follow.
 	/// </summary>
-	public enum EAuthLevel {none, basic,full}
+	public enum EAuthLevel {none, basic,full, Anonymous = none, NotLogged = none, NoPassword = none, NO_AUTHORIZATION_NEEDED = none, installation = none, noLogIn = none, Basic = basic, Restricted = basic, Full = full, Unlimited = full}
 	public enum EBrowseType {source, destFolder, destFile}
 	/// <summary>
 	/// Only yes permits initialisation. The other members give the reason it is refused.
 	/// </summary>
 	public enum ECanInitKpi {initAlreadyExecuted, notPossibleAnymore_ScoresExist, notPossibleYet_NoDataAtLowerLevel, yes, AlreadyDone = initAlreadyExecuted, NotPossible = notPossibleAnymore_ScoresExist, NotReadyYet = notPossibleYet_NoDataAtLowerLevel, IsPossible = yes}
-	public enum ECmd {create, basedOn, update}
-	public enum EColumnFunction {groupBy, min, max, average, count, sum, NONE = groupBy}
+	public enum ECmd {create, basedOn, update, Create = create, NEW = create, New = create, AddNew = create, Add = create, CreateDictionary = create, createDict = create, cmdNew = create, None = create, build = create, Unknown = create, Export = create, Dict = create, BASED = basedOn, based = basedOn, Clone = basedOn, Copy = basedOn, UPDATE = update, Update = update}
+	public enum EColumnFunction {groupBy, min, max, average, count, sum, NONE = groupBy, GROUP_BY = groupBy, Group = groupBy, none = groupBy, None = groupBy, minimum = min, maximum = max, avg = average, count_distinct = count}
 	public enum EColumnType {number, date, text, longtext, other, others = other, dateTime = date, STRING = text, NUMBER = number, DATE = date, NUMBER_COLOR = other+1, NUMBER_COLOR_CUSTOM = other+2, Number = number, Num = number, Numeric = number, Date = date, DateTime = date, Text = text, TEXT = text, AlphaNumeric = text, NTEXT = longtext, AutoNumber = longtext, OTHER = other, ETdatetime = date, dtDateTime = date, eCTDate = date, eCTNumber = number, floatNumber = number, columnNormal = number, FACT = number, DIMENSION = text, TypeAlpha = text, varchar = text, ctText = text, ctMemo = longtext, ntext = longtext, HTMLString = longtext, SimpleString = longtext, boolean = other, binary = other, ctBoolean = other, datetime = 5}
 	public enum EContinuation {and, or}
-	public enum EConvertType {rangeToImage, chartToImage, fileToHtml, rangeToHtml, sheetToHtml, CT_Thumb = rangeToImage, CT_Full = chartToImage}
+	public enum EConvertType {rangeToImage, chartToImage, fileToHtml, rangeToHtml, sheetToHtml, CT_Thumb = rangeToImage, CT_Full = chartToImage, ChartToImage = chartToImage, ConvertChart = chartToImage, EXCEL_TO_IMAGE_CHART = chartToImage, RangeToImage = rangeToImage, ConvertRangeToImage = rangeToImage, EXCEL_TO_GIF_RANGE = rangeToImage, FileToHtml = fileToHtml, ConvertWorkbook = fileToHtml, EXCEL_TO_HTML_WORKBOOK = fileToHtml, RangeToHtml = rangeToHtml, ConvertRange = rangeToHtml, EXCEL_TO_IMAGE_RANGE = rangeToHtml, SheetToHtml = sheetToHtml, ConvertSheet = sheetToHtml, EXCEL_TO_HTML_SHEET = sheetToHtml}
 	public enum ECopyType {copy, move, copyAndRename, moveAndRename}
 	public enum ECriteriaType {beginsWith, contains, doesNotBeginWith, doesNotContain, doesNotEndWith, doesNotEqual, endsWith, equals, inList, isGreaterThanOrEqualTo, isGreaterThan, isLessThanOrEqualTo, isLessThan, notInList, range, Equals = equals, DoesNotEqual = doesNotEqual, GreaterThan = isGreaterThan, LessThan = isLessThan, LessThanOrEqualTo = isLessThanOrEqualTo, GreaterThanOrEqualTo = isGreaterThanOrEqualTo, StartsWith = beginsWith, DoesNotStartWith = doesNotBeginWith, EndsWith = endsWith, DoesNotEndWith = doesNotEndWith, Contains = contains, DoesNotContain = doesNotContain, IS_EQUAL_TO = equals, IS_NOT_EQUAL_TO = doesNotEqual, IS_GREATER_THAN = isGreaterThan, IS_LESS_THAN = isLessThan, IS_GREATER_OR_EQUAL_THAN = isGreaterThanOrEqualTo, IS_LESS_OR_EQUAL_THAN = isLessThanOrEqualTo, BEGINS_WITH = beginsWith, NOT_BEGINS_WITH = doesNotBeginWith, ENDS_WITH = endsWith, NOT_ENDS_WITH = doesNotEndWith, CONTAINS = contains, NOT_CONTAINS = doesNotContain, Like = equals, NotEqual = doesNotEqual, Bigger = isGreaterThan, Smaller = isLessThan, EqualOrSmaller = isLessThanOrEqualTo, EqualOrBigger = isGreaterThanOrEqualTo, LikeBegins = beginsWith, NotLikeBegins = doesNotBeginWith, LikeEnds = endsWith, NotLikeEnds = doesNotEndWith, LikeContains = contains, NotLikeContains = doesNotContain, SameAs = equals, NotSameAs = doesNotEqual, BeginningWith = beginsWith, NotBeginningWith = doesNotBeginWith, EndingWith = endsWith, NotEndingWith = doesNotEndWith, Containing = contains, NotContaining = doesNotContain, EQUAL_TO = equals, NOT_EQUAL_TO = doesNotEqual, GREATER = isGreaterThan, LESS = isLessThan, LESS_EQUAL = isLessThanOrEqualTo, GREATER_EQUAL = isGreaterThanOrEqualTo, BEGIN_WITH = beginsWith, NOT_BEGIN_WITH = doesNotBeginWith, END_WITH = endsWith, NOT_END_WITH = doesNotEndWith, CONT_WITH = contains, NOT_CONT_WITH = doesNotContain, BETWEEN = range, INTERVAL = range, CONTAINEDIN = inList, NOTCONTAINEDIN = notInList, IN = inList, NOTIN = notInList, IsInList = inList, IsNotInList = notInList, ListEq = inList, LIST = inList, LIST_PROMPT = notInList, Distinct = doesNotEqual, Equal = equals, Eq = equals, EqualsTo = equals, NotEq = doesNotEqual, NotEqualsTo = doesNotEqual, GreaterEqualThan = isGreaterThanOrEqualTo, GreaterOrEqualsTo = isGreaterThanOrEqualTo, GreaterThanEq = isGreaterThanOrEqualTo, LessEqualThan = isLessThanOrEqualTo, LessOrEqualsTo = isLessThanOrEqualTo, LessThanEq = isLessThanOrEqualTo, NotLike = doesNotEqual, IsTrue = 15, IsFalse = 16, IsNotTrue = 17, IsNotFalse = 18, IsTrueInFCSP = 19, IsFalseInFCSP = 20}
 	/// <summary>
@@ -563,7 +563,7 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// includeDemo is 0 and is the default.
 	/// </summary>
-	public enum EDemoInclude {includeDemo, onlyDemo, excludeDemo, Include = includeDemo, Both = includeDemo, Exclude = excludeDemo, DemoExcluded = excludeDemo, OnlyDemos = onlyDemo, DemoOnly = onlyDemo, Only = onlyDemo, With = includeDemo, Without = excludeDemo}
+	public enum EDemoInclude {includeDemo, onlyDemo, excludeDemo, Include = includeDemo, Both = includeDemo, Exclude = excludeDemo, DemoExcluded = excludeDemo, OnlyDemos = onlyDemo, DemoOnly = onlyDemo, Only = onlyDemo, With = includeDemo, Without = excludeDemo, All = includeDemo, OnlyDemo = onlyDemo, OnlyNotDemo = excludeDemo, UserDefinedOnly = excludeDemo, None = excludeDemo}
 	public enum EDictCFOperation {divide, multiply, add, subtract}
 	/// <summary>
 	/// Values follow declaration order, so hNvM equals (N-1)*4 + (M-1). For example h1v1 is 0, h2v3
@@ -578,20 +578,20 @@ namespace eXPorter2Common {
 	/// member breaks data written with the old name.
 	/// </summary>
 	[System.Runtime.Serialization.DataContractAttribute]
-	public enum EEPResultType {[System.Runtime.Serialization.EnumMember]excel, [System.Runtime.Serialization.EnumMember]access, [System.Runtime.Serialization.EnumMember]html, [System.Runtime.Serialization.EnumMember]xml, [System.Runtime.Serialization.EnumMember]csv, [System.Runtime.Serialization.EnumMember]text, [System.Runtime.Serialization.EnumMember]sql, [System.Runtime.Serialization.EnumMember]sqlForDrilldowns, [System.Runtime.Serialization.EnumMember]sqlForKpi}
+	public enum EEPResultType {[System.Runtime.Serialization.EnumMember]excel, [System.Runtime.Serialization.EnumMember]access, [System.Runtime.Serialization.EnumMember]html, [System.Runtime.Serialization.EnumMember]xml, [System.Runtime.Serialization.EnumMember]csv, [System.Runtime.Serialization.EnumMember]text, [System.Runtime.Serialization.EnumMember]sql, [System.Runtime.Serialization.EnumMember]sqlForDrilldowns, [System.Runtime.Serialization.EnumMember]sqlForKpi, EXCEL = excel, ACCESS = access, _database = access, HTML = html, Html = html, XML = xml, Xml = xml, CSV = csv, CsvExport = csv, TXT = text, Text = text, SQL_SERVER = sql, SQL_DRILLDOWN = sqlForDrilldowns, DrilldownExport = sqlForDrilldowns, Kpi_ScorecardData = sqlForKpi}
 	/// <summary>
 	/// appendSheet is 0 and is the default when an EExcelReplace is never assigned.
 	/// </summary>
-	public enum EExcelReplace {appendSheet, replaceWorkbook, replaceSheet, updateSheet, replaceWholeFile = replaceWorkbook, replaceWorksheet = replaceSheet, appendDataFromTheLastSheetToTheLastRow = appendSheet, updateDataAtTheSameLocation = updateSheet}
+	public enum EExcelReplace {appendSheet, replaceWorkbook, replaceSheet, updateSheet, replaceWholeFile = replaceWorkbook, replaceWorksheet = replaceSheet, appendDataFromTheLastSheetToTheLastRow = appendSheet, updateDataAtTheSameLocation = updateSheet, addExport = appendSheet, REPLACE_SHEET = replaceSheet, Replace = replaceSheet, expOverWholeSheet = replaceSheet, ReplaceAll = replaceWorkbook, expOverWholeWorkbook = replaceWorkbook, test = replaceWorkbook, Update = updateSheet, expOverLimitedRows = updateSheet}
 	public enum EGraphType {linePoints, line, area, linePointsSmooth, lineSmooth, areaSmooth, bars, barsTop}
 	public enum EImportType {dict, ep, lp, dash, user, User = user, Users = user, UsersType = user, userImport = user, users = user, Dict = dict, Dictionaries = dict, DictionariesType = dict, Dictionary = dict, dictDefImport = dict, dictionaries = dict, dictionary = dict, unknown = dict, EP = ep, EPs = ep, Ep = ep, EpsType = ep, ExcelProcess = ep, ExecutiveProject = ep, ExportProcess = ep, ExportProfiles = ep, NonDictionaryProcess = ep, epImport = ep, eps = ep, program = ep, LP = lp, LPs = lp, Lp = lp, LpsType = lp, LaunchProfiles = lp, LibraryProject = lp, LoadProcess = lp, LogicProcess = lp, lpImport = lp, lps = lp, launcher = lp, ExportLP = lp, DASH = dash, Dash = dash, Dashboard = dash, Dashboards = dash, DashboardsType = dash, dashImport = dash, dashboard = dash, dashboards = dash}
-	public enum ELPImportAction {create, replace, useExisting}
+	public enum ELPImportAction {create, replace, useExisting, Create = create, CREATE = create, Replace = replace, REPLACE = replace, update = replace, UseExisting = useExisting, nothing = useExisting}
 	/// <summary>
 	/// Numbering starts at 1, so OpenText is 1 and SapImport is 19. A default or zero value matches
 	/// no member.
 	/// </summary>
 	public enum ELPLineProcessType {OpenText = 1, OpenExcel, Rename, CopyRename, MoveRename, Copy, Move, Mail, Zip, Xsl, SMS, Convert, OpenHtml, Pdf, PrintExcel, UploadFtpFile, DownloadFtpFile, Csv, SapImport}
-	public enum ELPLineType {OpenEP, Macro, SystemProcess, ProcessControl}
+	public enum ELPLineType {OpenEP, Macro, SystemProcess, ProcessControl, EP = OpenEP, landingPadEP = OpenEP, RunMacro = Macro, macro = Macro, System = SystemProcess, Process = SystemProcess, process = SystemProcess, ProcControlWait = ProcessControl, flowControl = ProcessControl}
 	/// <summary>
 	/// success is 0 and is the default.
 	/// </summary>
@@ -612,19 +612,19 @@ namespace eXPorter2Common {
 	/// </summary>
 	public enum ELoginStatus {OK, ALREADY_LOGGED_IN, NOT_AUTHORIZED_IN_ACTIVE_DIRECTORY, CANT_CREATE_USER_LICENSE_LIMIT, CANT_CREATE_USER_IN_EXPORTER_DB}
 	public enum EOperator {equal, notEqual, lessOrEqual, greaterOrEqual, less, greater, OP_Equals = equal, OP_NotEquals = notEqual, OP_LE = lessOrEqual, OP_GE = greaterOrEqual, OP_LT = less, OP_GT = greater}
-	public enum EPdfType {fileToPdf, rangeToPdf, sheetToPdf}
+	public enum EPdfType {fileToPdf, rangeToPdf, sheetToPdf, EXCEL_TO_PDF_WORKBOOK = fileToPdf, Workbook = fileToPdf, FileToHtml = fileToPdf, EXCEL_TO_PDF_RANGE = rangeToPdf, Range = rangeToPdf, RangeToHtml = rangeToPdf, EXCEL_TO_PDF_SHEET = sheetToPdf, Worksheet = sheetToPdf, SheetToHtml = sheetToPdf}
 	/// <summary>
 	/// Declaration order runs from h1 (0) to y1 (14). Members are ordered by length, not
 	/// alphabetically.
 	/// </summary>
-	public enum EProperTimePeriod {h1, h2, h3, h4, h6, h8, h12, d1, w1, m1, m2, m3, m4, m6, y1, Hourly = h1, _2Hourly = h2, _3Hourly = h3, _4Hourly = h4, _6Hourly = h6, _8Hourly = h8, _12Hourly = h12, Daily = d1, Weekly = w1, Monthly = m1, _2Monthly = m2, _3Monthly = m3, _4Monthly = m4, _6Monthly = m6, Yearly = y1, OneHour = h1, TwoHours = h2, ThreeHours = h3, FourHours = h4, SixHours = h6, EightHours = h8, TwelveHours = h12, OneDay = d1, OneWeek = w1, OneMonth = m1, TwoMonths = m2, ThreeMonths = m3, FourMonths = m4, SixMonths = m6, OneYear = y1, Twice_Daily = h12, Three_Times_Daily = h8, Four_Times_Daily = h6, Six_Times_Daily = h4, Eight_Times_Daily = h3, Twelve_Times_Daily = h2, Bi_Monthly = m2, Quarterly = m3, Tri_Annual = m4, Semi_Annual = m6, Annually = y1}
+	public enum EProperTimePeriod {h1, h2, h3, h4, h6, h8, h12, d1, w1, m1, m2, m3, m4, m6, y1, Hourly = h1, _2Hourly = h2, _3Hourly = h3, _4Hourly = h4, _6Hourly = h6, _8Hourly = h8, _12Hourly = h12, Daily = d1, Weekly = w1, Monthly = m1, _2Monthly = m2, _3Monthly = m3, _4Monthly = m4, _6Monthly = m6, Yearly = y1, OneHour = h1, TwoHours = h2, ThreeHours = h3, FourHours = h4, SixHours = h6, EightHours = h8, TwelveHours = h12, OneDay = d1, OneWeek = w1, OneMonth = m1, TwoMonths = m2, ThreeMonths = m3, FourMonths = m4, SixMonths = m6, OneYear = y1, Twice_Daily = h12, Three_Times_Daily = h8, Four_Times_Daily = h6, Six_Times_Daily = h4, Eight_Times_Daily = h3, Twelve_Times_Daily = h2, Bi_Monthly = m2, Quarterly = m3, Tri_Annual = m4, Semi_Annual = m6, Annually = y1, HOURS = h1, TWO_HOURS = h2, THREE_HOURS = h3, FOUR_HOURS = h4, SIX_HOURS = h6, ONESHOT_HISTORICAL = h8, MINUTES = h12, DAY = d1, Day = d1, WEEK = w1, EveryWeek = w1, MondayStartWeek = w1, MONTH = m1, CalendarMonth = m1, TWO_MONTHS = m2, QUARTER = m3, SIX_MONTHS = m4, TWO_QUARTERS = m6, YEAR = y1}
 	public enum ERelationType {innerJoin, leftJoin, rightJoin, fullJoin, RT_Inner = innerJoin, RT_LeftOuter = leftJoin, RT_RightOuter = rightJoin}
-	public enum EReport {view, ep, unsaved}
-	public enum EReportItemImportAction {create, replace, useExisting}
+	public enum EReport {view, ep, unsaved, View = view, VIEW = view, Standard = view, QEP = view, TReport = view, EP = ep, eEP = ep, EpReport = ep, Enhanced_Pivot = ep, Extraction = ep, Report = ep, StoredProcedure = ep, Excel = ep, BASIC = ep, Pivot = unsaved, Query = unsaved, Fixed = unsaved, Relations = unsaved, NEW = unsaved, none = unsaved, noReport = unsaved}
+	public enum EReportItemImportAction {create, replace, useExisting, Create = create, CREATE = create, Add = create, Replace = replace, REPLACE = replace, update = replace, UseExisting = useExisting, USE_EXISTING = useExisting, replaceContent = useExisting, nothing = useExisting, Skip = useExisting}
 	/// <summary>
 	/// Values follow declaration order from edit (0) to scorecardsInit (9).
 	/// </summary>
-	public enum ERuntimeVarParamsMode {edit, run, schedulerDetails, editInst, userProcessEP, userProcessLP, schedulerDetailsUserProcess, editInstUserProcess, dashboard, scorecardsInit}
+	public enum ERuntimeVarParamsMode {edit, run, schedulerDetails, editInst, userProcessEP, userProcessLP, schedulerDetailsUserProcess, editInstUserProcess, dashboard, scorecardsInit, Edit = edit, EP = edit, Run = run, RUN = run, runPurpose = run, SchedulerDetails = schedulerDetails, SCHEDULE = schedulerDetails, manageSchedule = schedulerDetails, EditInst = editInst, SCHEDULE_INST = editInst, viewInstance = editInst, ExportEP = userProcessEP, ESRef = userProcessEP, RUN_RESUBMIT_MANUAL = userProcessEP, RunLP = userProcessLP, RunProcedure = userProcessLP, SCHEDULE_U_MANUAL = userProcessLP, RECURRENT_MANUAL = userProcessLP, ScheduleLP = schedulerDetailsUserProcess, SCHEDULE_MANUAL = schedulerDetailsUserProcess, ScheduleLP_Edit_StaticVarOnly = editInstUserProcess, ModifySchedulerParams = editInstUserProcess, SCHEDULE_INST_U = editInstUserProcess, DASHBOARDS = dashboard, dashboards = dashboard, EPBasedKpiParams = scorecardsInit, EndingPointBasedRuntimeVarsKpi = scorecardsInit}
 	/// <summary>
 	/// Members after an explicit value continue from it, so the numbers do not follow position. For
 	/// example ChangePercValue is 23 while TrendImg is 4, PrevExecDate 5, DiffNoColor 12,
@@ -641,11 +641,11 @@ namespace eXPorter2Common {
 	/// Explicit -2 makes noAndDisabled -1, no 0 and yes 1, so default(ESelState3) is no.
 	/// </summary>
 	public enum ESelState3 {yesAndDisabled = -2, noAndDisabled, no, yes}
-	public enum ESimpleKpiAF {weekly, monthly}
+	public enum ESimpleKpiAF {weekly, monthly, Weekly = weekly, Simple = weekly, Monthly = monthly, Advanced = monthly}
 	/// <summary>
 	/// none is 0, so an unset field of this type reads as none.
 	/// </summary>
-	public enum ESimpleTimePeriod {none, daily, weekly, monthly, Day = daily, Week = weekly, Month = monthly, Adapt = none, Manual = none, Daily = daily, Weekly = weekly, Monthly = monthly}
+	public enum ESimpleTimePeriod {none, daily, weekly, monthly, Day = daily, Week = weekly, Month = monthly, Adapt = none, Manual = none, Daily = daily, Weekly = weekly, Monthly = monthly, DAILY = daily, dailies = daily, WEEKLY = weekly, weeklies = weekly, MONTHLY = monthly, monthlies = monthly, NONE = none, None = none, no = none, Undefined = none, TodayOnary = none}
 	public enum ESpeedoType {change, diffTotal, diffSmooth}
 	/// <summary>
 	/// replaceTable is 0 and is the default.
@@ -662,7 +662,7 @@ namespace eXPorter2Common {
 	public enum EUpdateLPTypeResult {OK, NameTaken}
 	public enum EUpdateUserGroupResult {OK, NameTaken, success = OK, unexpectedFail}
 	public enum EUserProcessImportAction {create, replace, useExisting}
-	public enum EUserRole {UserProcess, Dashboard, Designer, Administrator, Drilldown, Scorecard}
+	public enum EUserRole {UserProcess, Dashboard, Designer, Administrator, Drilldown, Scorecard, admin = Administrator, configurator = Administrator, designer = Designer, Expert = Designer, useRole = UserProcess, User = UserProcess, dashboardDesigner = Dashboard, drilldownDesigner = Drilldown, imsuser = Drilldown, kpiDesigner = Scorecard, ChangeRoleScorecards = Scorecard}
 	/// <summary>
 	/// Names are serialized, as for EEPResultType. Renaming basic, medium or advanced breaks stored
 	/// data.
@@ -671,8 +671,8 @@ namespace eXPorter2Common {
 	public enum EUserType {[System.Runtime.Serialization.EnumMember]basic, [System.Runtime.Serialization.EnumMember]medium, [System.Runtime.Serialization.EnumMember]advanced}
 	public enum EValidateDataPathResult {ok, wrongPath, localPathNotAllowed, wrongFormat}
 	public enum EValidateDictNameResult {OK, keyword, taken}
-	public enum EVarImportAction {create, replace, useExisting}
-	public enum EVariableType {runtime, predefined}
+	public enum EVarImportAction {create, replace, useExisting, Create = create, Replace = replace, update = replace, UseExisting = useExisting, nothing = useExisting, Ignore = useExisting}
+	public enum EVariableType {runtime, predefined, Runtime = runtime, RUNTIME = runtime, VariableRuntime = runtime, Dictionary = runtime, COLUMN = runtime, user = runtime, Predefined = predefined, PREDEFINED = predefined, FIXED = predefined, system = predefined}
 	/// <summary>
 	/// NOT_SET comes last, so it is 2 rather than the default. A field of this type starts as
 	/// STANDALONE.
