@@ -8,7 +8,7 @@ using eXPorter2Utils;
 using eXPorter2Common;
 using eXPorter2DataAccess;
 
-using eXPorter2DataSets.ds1;
+using static eXPorter2DataSets.ds1;
 using eXPorter2DataSets.ds1TableAdapters;
 
 namespace eXPorter2Logic.reportExport
@@ -245,7 +245,7 @@ namespace eXPorter2Logic.reportExport
         public static void ClearEPOptionsBuffer(bool useMutex, int idReport)
         {
             if (useMutex) epExportOptionsMutex.WaitOne();
-            CDesignerBuffer.EpExportOptions.Clear(idReport);
+            CDesignerBuffer.EpExportOptions.Clear(new[] { idReport });
             if (useMutex) epExportOptionsMutex.ReleaseMutex();
         }
 
@@ -345,7 +345,7 @@ namespace eXPorter2Logic.reportExport
         public static void ClearViewOptionsBuffer(bool useMutex, int idReport)
         {
             if (useMutex) viewExportOptionsMutex.WaitOne();
-            CDesignerBuffer.ViewExportOptions.Clear(idReport);
+            CDesignerBuffer.ViewExportOptions.Clear(new[] { idReport });
             if (useMutex) viewExportOptionsMutex.ReleaseMutex();
         }
 
