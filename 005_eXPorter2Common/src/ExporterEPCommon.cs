@@ -559,7 +559,7 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// Deactivated is a separate outcome from OK and Error.
 	/// </summary>
-	public enum EDeleteUserResult {OK, Deactivated, Error}
+	public enum EDeleteUserResult {OK, Deactivated, Error, Ok = OK, OnlyDeactivated = Deactivated}
 	/// <summary>
 	/// includeDemo is 0 and is the default.
 	/// </summary>
@@ -668,7 +668,7 @@ namespace eXPorter2Common {
 	/// data.
 	/// </summary>
 	[System.Runtime.Serialization.DataContractAttribute]
-	public enum EUserType {[System.Runtime.Serialization.EnumMember]basic, [System.Runtime.Serialization.EnumMember]medium, [System.Runtime.Serialization.EnumMember]advanced}
+	public enum EUserType {[System.Runtime.Serialization.EnumMember]basic, [System.Runtime.Serialization.EnumMember]medium, [System.Runtime.Serialization.EnumMember]advanced, Basic = basic, Medium = medium, Advanced = advanced, [System.Runtime.Serialization.EnumMember]ActiveDirectory = 3}
 	public enum EValidateDataPathResult {ok, wrongPath, localPathNotAllowed, wrongFormat}
 	public enum EValidateDictNameResult {OK, keyword, taken}
 	public enum EVarImportAction {create, replace, useExisting, Create = create, Replace = replace, update = replace, UseExisting = useExisting, nothing = useExisting, Ignore = useExisting}
@@ -677,7 +677,7 @@ namespace eXPorter2Common {
 	/// NOT_SET comes last, so it is 2 rather than the default. A field of this type starts as
 	/// STANDALONE.
 	/// </summary>
-	public enum ExporterMode {STANDALONE, IBUILDER, NOT_SET}
+	public enum ExporterMode {STANDALONE, IBUILDER, NOT_SET, LIVECENTRALMODE = STANDALONE}
 
 	#endregion
 

@@ -8,7 +8,7 @@ namespace eXPorter2Common
 {
 	public class Common
 	{
-		public enum EAppName { eXPorter, veldaRiaBI }
+		public enum EAppName { eXPorter, veldaRiaBI, eXantBI = veldaRiaBI }
 
 		private static EAppName appName;
 		

@@ -74,7 +74,7 @@ namespace eXPorter2Configuration
             UseExcelInstanceMdbLog,
             AllowRemoteConfig,
             SybaseUseSchemaFromSP,
-            RequireSqlServerRolesOnStartup,
+            RequireSqlServerRolesOnStartup, ActiveDirectoryPassword = ActiveDirectoryPasswordEnc, DecimalFixOdbcPassword = DecimalFixOdbcPasswordEnc
         }
 
         #region indexator
