@@ -100,6 +100,6 @@ namespace eXPorter2Logic
         /// <summary>
         /// both stands for dbCreator and securityAdmin missing together.
         /// </summary>
-        none, dbCreator, securityAdmin, both
+        none, dbCreator, securityAdmin, both, None = none
     }
 }

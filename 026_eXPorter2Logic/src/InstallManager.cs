@@ -14,6 +14,7 @@ using eXPorter2Utils;
 using eXPorter2DataAccess;
 using eXPorter2DataSources;
 using eXPorter2Worker;
+using UserRolesState = eXPorter2Logic.EUserRolesMissing;
 
 
 namespace eXPorter2Logic

@@ -19,7 +19,7 @@ namespace eXPorter2Logic
             xmlDoc.Load(FolderManager.GetAppDirectory() + @"Install\web_config.xml");
         }
 
-        public void SetSettings(ForceSettingsSet forceSettingsSet, int? sessionTimeoutMins)
+        public void SetSettings(ForceSettingsSet forceSettingsSet, int? sessionTimeoutMins = null)
         {
             AppConfiguration.SaveConfiguration(xmlDoc, forceSettingsSet, sessionTimeoutMins);
         }

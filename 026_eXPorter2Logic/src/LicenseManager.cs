@@ -542,11 +542,11 @@ namespace eXPorter2Logic
                 user.IsKpiDesigner = false;
                 user.IsProDesigner = false;
             }
-            // The user caches are cleared after saving, including on remote servers. Without this,
-            // other servers would keep using the old role flags.
+            // The user caches are cleared after saving. Without this, the cached rows would keep
+            // the old role flags.
             repository.Save();
-            CManagerUsers.ClearUsersBuffer(refreshRemoteServers: true);
-            CManagerUsers.ClearFetchViewUsersBuffer(refreshRemoteServers: true);
+            CManagerUsers.ClearUsersBuffer(true);
+            CManagerUsers.ClearFetchViewUsersBuffer(true);
         }
 
         /// <summary>

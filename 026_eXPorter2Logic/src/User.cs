@@ -5,6 +5,8 @@ using eXPorter2Logic.dashboard;
 using eXPorter2DataAccess;
 using eXPorter2DataSets;
 using eXPorter2DataSets.ds1TableAdapters;
+using static eXPorter2Utils.Containers;
+using ds1TableAdapters = eXPorter2DataSets.ds1TableAdapters;
 
 namespace eXPorter2Logic {
     /// <summary>
