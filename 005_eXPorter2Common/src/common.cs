@@ -8,7 +8,7 @@ namespace eXPorter2Common
 {
 	public class Common
 	{
-		public enum EAppName { eXPorter, veldaRiaBI, eXantBI = veldaRiaBI }
+		public enum EAppName { eXPorter, veldaRiaBI, eXantBI = veldaRiaBI, eXPorter2Client = veldaRiaBI }
 
 		private static EAppName appName;
 		

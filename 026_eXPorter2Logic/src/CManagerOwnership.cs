@@ -5,6 +5,7 @@ using eXPorter2Configuration;
 using System.DirectoryServices;
 using eXPorter2Common;
 using eXPorter2DataSets.ds2TableAdapters;
+using OwnershipEPTableAdapter = eXPorter2DataSets.ds1TableAdapters.OwnershipEPTableAdapter;
 using eXPorter2DataSets;
 using eXPorter2DataAccess;
 using eXPorter2Logic.lp;
@@ -74,18 +75,18 @@ namespace eXPorter2Logic
                     }
 
                     //reset other depenedent caches owing to dependency changes incurred in ep and dict ownerships
-                    CManagerDicts.ClearViewDictBuffer();
-                    CManagerDicts.ClearDictsBuffer();
-                    CManagerDicts.ClearViewDictByUserBuffer();
-                    CManagerDicts.ClearViewDictByUserNameOnlyBuffer();
-                    CManagerDicts.ClearViewDictByGroupBuffer();
-                    CManagerDicts.ClearViewDictsViaGroupBuffer();
+                    CManagerDicts.ClearViewDictBuffer(false);
+                    CManagerDicts.ClearDictsBuffer(false);
+                    CManagerDicts.ClearViewDictByUserBuffer(false);
+                    CManagerDicts.ClearViewDictByUserNameOnlyBuffer(false);
+                    CManagerDicts.ClearViewDictByGroupBuffer(false);
+                    CManagerDicts.ClearViewDictsViaGroupBuffer(false);
                     CManagerDicts.ClearUserOwnedDictNamesBuffer(true);
 
-                    CManagerReport.ClearEPListBuffer();
-                    CManagerReport.ClearEPListBuffer_byUser();
-                    CManagerReport.ClearViewEPsViaGroupBuffer();
-                    CManagerReport.ClearEPDetailsBuffer();
+                    CManagerReport.ClearEPListBuffer(false);
+                    CManagerReport.ClearEPListBuffer_byUser(false);
+                    CManagerReport.ClearViewEPsViaGroupBuffer(false);
+                    CManagerReport.ClearEPDetailsBuffer(false);
 
                     // CommitIfOwner and RollbackIfOwner only act when this reference owns the
                     // transaction; inside an outer transaction, the outer scope decides the
@@ -191,9 +192,9 @@ namespace eXPorter2Logic
                         }
                         // Only the per-user and via-group dictionary views depend on these rows.
                         // The other dictionary caches are neither locked nor cleared here.
-                        CManagerDicts.ClearViewDictByUserBuffer();
-                        CManagerDicts.ClearViewDictByUserNameOnlyBuffer();
-                        CManagerDicts.ClearViewDictsViaGroupBuffer();
+                        CManagerDicts.ClearViewDictByUserBuffer(false);
+                        CManagerDicts.ClearViewDictByUserNameOnlyBuffer(false);
+                        CManagerDicts.ClearViewDictsViaGroupBuffer(false);
                     }
 
                     if (dependentDataRemove != null && dependentDataRemove.Count > 0)
@@ -215,10 +216,10 @@ namespace eXPorter2Logic
 
                     // Report caches are cleared unconditionally, because ownership rows may have
                     // changed even when there are no dependents.
-                    CManagerReport.ClearEPDetailsBuffer();
-                    CManagerReport.ClearEPListBuffer();
-                    CManagerReport.ClearEPListBuffer_byUser();
-                    CManagerReport.ClearViewEPsViaGroupBuffer();
+                    CManagerReport.ClearEPDetailsBuffer(false);
+                    CManagerReport.ClearEPListBuffer(false);
+                    CManagerReport.ClearEPListBuffer_byUser(false);
+                    CManagerReport.ClearViewEPsViaGroupBuffer(false);
 
                     tr.CommitIfOwner();
                 }
@@ -322,18 +323,18 @@ namespace eXPorter2Logic
                         }
                         // These caches are cleared only when dependent rows were written, which
                         // matches the mutexes taken for them above.
-                        CManagerDicts.ClearViewDictByUserBuffer();
-                        CManagerDicts.ClearViewDictByUserNameOnlyBuffer();
-                        CManagerDicts.ClearViewDictsViaGroupBuffer();
-                        CManagerReport.ClearViewEPsViaGroupBuffer();
-                        CManagerReport.ClearEPListBuffer_byUser();
+                        CManagerDicts.ClearViewDictByUserBuffer(false);
+                        CManagerDicts.ClearViewDictByUserNameOnlyBuffer(false);
+                        CManagerDicts.ClearViewDictsViaGroupBuffer(false);
+                        CManagerReport.ClearViewEPsViaGroupBuffer(false);
+                        CManagerReport.ClearEPListBuffer_byUser(false);
                     }
 
-                    CManagerLP.ClearLPListBuffer();
-                    CManagerLP.ClearWholeLPListBuffer();
-                    CManagerLP.ClearViewLPsViaGroupBuffer();
-                    CManagerLP.ClearLPBuffer();
-                    CManagerLP.ClearLPDetailsBuffer();
+                    CManagerLP.ClearLPListBuffer(false);
+                    CManagerLP.ClearWholeLPListBuffer(false);
+                    CManagerLP.ClearViewLPsViaGroupBuffer(false);
+                    CManagerLP.ClearLPBuffer(false);
+                    CManagerLP.ClearLPDetailsBuffer(false);
 
                     tr.CommitIfOwner();
                 }
@@ -441,18 +442,18 @@ namespace eXPorter2Logic
 
                         // The dictionary, report and LP views are cleared only when dependents
                         // were added. The dashboard caches below are always cleared.
-                        CManagerDicts.ClearViewDictByUserBuffer();
-                        CManagerDicts.ClearViewDictByUserNameOnlyBuffer();
-                        CManagerDicts.ClearViewDictsViaGroupBuffer();
-                        CManagerReport.ClearViewEPsViaGroupBuffer();
-                        CManagerReport.ClearEPListBuffer_byUser();
-                        CManagerLP.ClearLPListBuffer();
-                        CManagerLP.ClearViewLPsViaGroupBuffer();
+                        CManagerDicts.ClearViewDictByUserBuffer(false);
+                        CManagerDicts.ClearViewDictByUserNameOnlyBuffer(false);
+                        CManagerDicts.ClearViewDictsViaGroupBuffer(false);
+                        CManagerReport.ClearViewEPsViaGroupBuffer(false);
+                        CManagerReport.ClearEPListBuffer_byUser(false);
+                        CManagerLP.ClearLPListBuffer(false);
+                        CManagerLP.ClearViewLPsViaGroupBuffer(false);
                     }
 
-                    CManagerDashboard.ClearDashboardListBuffer();
-                    CManagerDashboard.ClearWholeDashboardListBuffer();
-                    CManagerDashboard.ClearViewDashViaGroupBuffer();
+                    CManagerDashboard.ClearDashboardListBuffer(false);
+                    CManagerDashboard.ClearWholeDashboardListBuffer(false);
+                    CManagerDashboard.ClearViewDashViaGroupBuffer(false);
 
                     tr.CommitIfOwner();
                 }

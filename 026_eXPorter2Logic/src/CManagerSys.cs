@@ -326,7 +326,7 @@ namespace eXPorter2Logic
             tablesViewsMutex.WaitOne();
             try
             {
-                CAdminBuffer.SysTablesViews.Clear(dsnName);
+                CAdminBuffer.SysTablesViews.Clear(new[] { dsnName });
             }
             finally
             {
@@ -336,7 +336,7 @@ namespace eXPorter2Logic
             columnsMutex.WaitOne();
             try
             {
-                CAdminBuffer.SysColumns.Clear(dsnName);
+                CAdminBuffer.SysColumns.Clear(new[] { dsnName });
             }
             finally
             {

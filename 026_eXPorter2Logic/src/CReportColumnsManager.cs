@@ -315,7 +315,7 @@ namespace eXPorter2Logic
                 reportColumns.dtAllColumns.Select(filterExpr, sortExpr);
             foreach (dsViewReport.ViewReportItemColumnRow dr in rows)
             {
-                sqlColumns.Add(SqlColumn.Make(dr));
+                sqlColumns.Add(SqlColumn.Make(dr, dr.Name, null));
             }
 
             // Display names take the form "item.column", so columns with the same description in

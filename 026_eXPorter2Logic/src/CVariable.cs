@@ -8,10 +8,12 @@ using eXPorter2DataAccess;
 using eXPorter2Logic.variables;
 using eXPorter2Utils;
 using eXPorter2Worker;
+using ds1TableAdapters = eXPorter2DataSets.ds1TableAdapters;
+using dsViewReportTableAdapters = eXPorter2DataSets.dsViewReportTableAdapters;
 
 namespace eXPorter2Logic
 {
-    public class CVariableManager
+    public partial class CVariableManager
     {
         #region ParseVarRuntime
 

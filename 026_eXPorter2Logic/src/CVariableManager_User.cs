@@ -5,6 +5,8 @@ using eXPorter2Utils;
 using eXPorter2Logic.variables;
 using System;
 using System.Linq;
+using ds1TableAdapters = eXPorter2DataSets.ds1TableAdapters;
+using dsDependencyTableAdapters = eXPorter2DataSets.dsDependencyTableAdapters;
 
 namespace eXPorter2Logic
 {
