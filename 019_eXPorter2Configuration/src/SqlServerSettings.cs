@@ -1,20 +1,22 @@
+using System;
 using System.Data.SqlClient;
 
 namespace eXPorter2Configuration
 {
     /// <summary>
-    /// Server, database and kind of login of the application's SQL Server repository.
+    /// The repository's SQL Server: server, database and how the application logs in. windowsAuth
+    /// uses integrated security, sqlAuth the user's own login, impAuth the default database login
+    /// (defDBUsername/defDBPassword) that the installer creates.
     /// </summary>
-    public partial class SqlServerSettings
+    [Serializable]
+    public class SqlServerSettings
     {
-        /// <summary>
-        /// windowsAuth: integrated security; sqlAuth: the user's own login; impAuth: the default
-        /// database login (defDBUsername) that the installer creates.
-        /// </summary>
-        public enum ESecurity { windowsAuth, sqlAuth, impAuth, Windows = windowsAuth, Server = impAuth }
+        public enum ESecurity { windowsAuth, sqlAuth, impAuth, Windows = windowsAuth, userDefinedInWeb = windowsAuth, userAndPass = sqlAuth, veldaRia = impAuth, Server = impAuth }
 
-        public static readonly string defDBUsername = "eXPorter2User";
-        public static readonly string defDBPassword = "eXPorter2User_pwd";
+        public const string defServerName = "127.0.0.1";
+        public const string defDBName = "eXPorter2";
+        public const string defDBUsername = "exporter";
+        public const string defDBPassword = "exporter";
 
         public string server;
         public string databaseName;
@@ -22,36 +24,48 @@ namespace eXPorter2Configuration
         public string username;
         public string password;
 
+        public SqlServerSettings(string server) : this(server, null, ESecurity.windowsAuth) { }
+
+        public SqlServerSettings(string server, string databaseName, ESecurity security) : this(server, databaseName, security, null, null) { }
+
+        public SqlServerSettings(string server, string databaseName, ESecurity security, string username, string password)
+        {
+            this.server = server;
+            this.databaseName = databaseName;
+            this.security = security;
+            this.username = username;
+            this.password = password;
+        }
+
+        public SqlServerSettings(SqlServerSettings other) : this(other.server, other.databaseName, other.security, other.username, other.password) { }
+
         /// <summary>
-        /// Null for an empty connection string; a login named defDBUsername counts as impAuth.
+        /// Null when the connection string is empty or can't be parsed.
         /// </summary>
         public static SqlServerSettings ParseConnectionString(string connectionString)
         {
             if (string.IsNullOrEmpty(connectionString))
+                return null;
+            SqlConnectionStringBuilder b;
+            try
+            {
+                b = new SqlConnectionStringBuilder(connectionString);
+            }
+            catch (ArgumentException)
             {
                 return null;
             }
-            SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(connectionString);
-            SqlServerSettings settings = new SqlServerSettings
-            {
-                server = builder.DataSource,
-                databaseName = builder.InitialCatalog,
-                username = builder.UserID,
-                password = builder.Password
-            };
-            if (builder.IntegratedSecurity)
-            {
-                settings.security = ESecurity.windowsAuth;
-            }
-            else if (builder.UserID == defDBUsername)
-            {
-                settings.security = ESecurity.impAuth;
-            }
-            else
-            {
-                settings.security = ESecurity.sqlAuth;
-            }
-            return settings;
+            if (b.IntegratedSecurity)
+                return new SqlServerSettings(b.DataSource, b.InitialCatalog, ESecurity.windowsAuth);
+            if (b.UserID == defDBUsername)
+                return new SqlServerSettings(b.DataSource, b.InitialCatalog, ESecurity.impAuth);
+            return new SqlServerSettings(b.DataSource, b.InitialCatalog, ESecurity.sqlAuth, b.UserID, b.Password);
+        }
+
+        public bool IsEqual(SqlServerSettings other)
+        {
+            return other != null && server == other.server && databaseName == other.databaseName && security == other.security
+                && username == other.username && password == other.password;
         }
     }
 }

@@ -414,7 +414,7 @@ namespace eXPorter2Logic.sql
 
         private XmlDocument PrintFormula(string cfName, SqlSubstConf sqlSubstConf)
         {
-            return eXPorter2Logic.CFormulaManager.GetFormula(cfName).sqlFormula(sqlSubstConf);
+            return eXPorter2Logic.sql.CFormulaManager.GetFormula(cfName).sqlFormula(sqlSubstConf);
         }
 
         /// <summary>
@@ -564,6 +564,16 @@ namespace eXPorter2Logic.sql
             this.variableName = variableName;
             this.idVariable = idVariable;
             this.variableType = variableType;
+        }
+
+        public override string ToSql(SqlSubstConf sqlSubstConf, eXPorter2Common.CTrimCase trimCase, bool forUseInUserQuery)
+        {
+            CVariable dictVar = eXPorter2Logic.variables.ManagerVariables.GetVariableById(this.idVariable, this.variableType);
+            eXPorter2Common.CTrimCase casetrim = ((eXPorter2Common.EColumnType)dictVar.ColumnType == eXPorter2Common.EColumnType.TypeAlpha) ? trimCase : null;
+
+            return string.Format("{0} {1}",
+                this.field.ToSql(sqlSubstConf, casetrim),
+                dictVar.ToSqlSingleValue(sqlSubstConf, !forUseInUserQuery, casetrim, this.criteriaType));
         }
 
         public override string Print()
@@ -823,7 +833,7 @@ namespace eXPorter2Logic.sql
                 reportSql.ClearOrderBy();
                 // The SQL is XML-encoded so it can sit inside the encoded fragment like the other
                 // operators.
-                query = eXPorter2Utils.Utils.XmlEncode(reportSql.GetSqlQuery(sqlSubstConf));
+                query = eXPorter2Utils.Utils.XmlEncode(reportSql.GetSqlQuery(sqlSubstConf, null, null));
             }
 
             // The sub-report is wrapped as derived table tblInner, and only columnDesc is selected
