@@ -650,7 +650,7 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// replaceTable is 0 and is the default.
 	/// </summary>
-	public enum ESqlReplace {replaceTable, appendData, replaceData, UpdateInsert = 3, DROP_TABLE_CREATE_TABLE_INSERT = replaceTable, UpdateInsert = appendData}
+	public enum ESqlReplace {replaceTable, appendData, replaceData, DROP_TABLE_CREATE_TABLE_INSERT = replaceTable, UpdateInsert = appendData}
 	/// <summary>
 	/// All values are explicit and start at 1, so zero names no task.
 	/// </summary>

@@ -17,15 +17,6 @@ namespace eXPorter2Configuration
         public const string defDBName = "eXPorter2";
         public const string defDBUsername = "exporter";
         public const string defDBPassword = "exporter";
-    /// Server, database and kind of login of the application's SQL Server repository.
-    public partial class SqlServerSettings
-        /// <summary>
-        /// windowsAuth: integrated security; sqlAuth: the user's own login; impAuth: the default
-        /// database login (defDBUsername) that the installer creates.
-        /// </summary>
-        public enum ESecurity { windowsAuth, sqlAuth, impAuth, Windows = windowsAuth, Server = impAuth }
-        public static readonly string defDBUsername = "eXPorter2User";
-        public static readonly string defDBPassword = "eXPorter2User_pwd";
 
         public string server;
         public string databaseName;
@@ -50,7 +41,6 @@ namespace eXPorter2Configuration
 
         /// <summary>
         /// Null when the connection string is empty or can't be parsed.
-        /// Null for an empty connection string; a login named defDBUsername counts as impAuth.
         /// </summary>
         public static SqlServerSettings ParseConnectionString(string connectionString)
         {
@@ -76,20 +66,6 @@ namespace eXPorter2Configuration
         {
             return other != null && server == other.server && databaseName == other.databaseName && security == other.security
                 && username == other.username && password == other.password;
-            SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(connectionString);
-            SqlServerSettings settings = new SqlServerSettings
-                server = builder.DataSource,
-                databaseName = builder.InitialCatalog,
-                username = builder.UserID,
-                password = builder.Password
-            };
-            if (builder.IntegratedSecurity)
-                settings.security = ESecurity.windowsAuth;
-            else if (builder.UserID == defDBUsername)
-                settings.security = ESecurity.impAuth;
-            else
-                settings.security = ESecurity.sqlAuth;
-            return settings;
         }
     }
 }
