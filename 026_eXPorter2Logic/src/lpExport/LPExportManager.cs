@@ -1205,7 +1205,7 @@ namespace eXPorter2Logic.lpExport
                         {
                             string sheetName = line.paramState.data.sheetArray[line.paramState.data.selectedSheetIndex];
 
-                            bool createSheetHtmlResult = ExcelUtils.ExportRangeToHtml(workbookPath, sheetName, ignore1: null, ignore2: null, ignore3: null, ignore4: null, outputFile: FolderManager.GetRelativePath(absoluteFilePath));
+                            bool createSheetHtmlResult = ExcelUtils.ExportRangeToHtml(workbookPath, sheetName, firstColNullable: null, firstRowNullable: null, lastColNullable: null, lastRowNullable: null, relDestFilePath: FolderManager.GetRelativePath(absoluteFilePath));
                             if (createSheetHtmlResult)
                                 return new CLPStepExportResult_Success(null, exportExtraFile, String.Format(GetResourceText("SheetConversionSuccess"), FolderUtils.GenerateDisplayFolder(workbookPath, false, userToRunAt), FolderUtils.GenerateDisplayFolder(filePath, false, userToRunAt)));
                             else
@@ -1319,7 +1319,7 @@ namespace eXPorter2Logic.lpExport
                         {
                             string sheetName = line.paramState.data.sheetArray[line.paramState.data.selectedSheetIndex];
 
-                            bool createSheetHtmlResult = ExcelUtils.ExportRangeToPdf(workbookPath, sheetName, ignore1: null, ignore2: null, ignore3: null, ignore4: null, outputFile: FolderManager.GetRelativePath(absoluteFilePath));
+                            bool createSheetHtmlResult = ExcelUtils.ExportRangeToPdf(workbookPath, sheetName, firstColNullable: null, firstRowNullable: null, lastColNullable: null, lastRowNullable: null, relDestFilePath: FolderManager.GetRelativePath(absoluteFilePath));
                             if (createSheetHtmlResult)
                                 return new CLPStepExportResult_Success(null, exportExtraFile, string.Format(GetResourceText("SheetConversionSuccess"), CExportReportManager.GenerateDisplayFolder(workbookPath, false), CExportReportManager.GenerateDisplayFolder(filePath, false)));
                             else
