@@ -341,6 +341,22 @@ namespace eXPorter2Logic
         }
         #endregion
 
+        /// <summary>
+        /// The item's columns in the report's column buffer. An item that has none there yet gets
+        /// the columns of its view or dictionary table first.
+        /// </summary>
+        public static dsViewReport.ViewReportItemColumnRow[] GetReportItemColumns(dsViewReport.ViewReportItemRow drReportItem)
+        {
+            if (!reportColumns.ContainsItem(drReportItem.Description))
+            {
+                dsViewReport.ViewReportItemColumnDataTable dt = drReportItem.IsView
+                    ? CManagerReportItemColumns.GetViewColumns(DesignerParamsManager.dictName, drReportItem.Name)
+                    : CManagerReportItemColumns.GetDictTableColumns(drReportItem.IDItem, Current.anyDB.GetColumnType);
+                reportColumns.CopyColumnsFrom(drReportItem.Description, dt);
+            }
+            return reportColumns.GetColumns(drReportItem.Description, null);
+        }
+
         #region Subtotals
         public static List<dsViewReport.ViewReportItemColumnRow> GetSubtotalsData_UsedInLP(string epName, string dictName)
         {

@@ -237,7 +237,7 @@ namespace eXPorter2Logic
 
             // Only a complete builder result yields the normal, user-query and optional drill-down
             // XMLs; any other result returns just the flag and the builder result.
-            if (rxBResult.result == ReportXmlBuilderResult.Type.CompleteResult)
+            if (rxBResult.result == ReportXmlBuilderResult.EResult.ok)
             {
                 ReportXml rXml = rxBResult.reportXmlBuilder.MakeReportXml(
                         sqlSubstConf, reportExportOptions, ReportXmlBuilder.EUseType.normal);

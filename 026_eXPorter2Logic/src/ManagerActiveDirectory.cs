@@ -534,7 +534,7 @@ namespace eXPorter2Logic
                 UserRoleClass.GetDefaultRoles(out otherRole,out designer,out professionalDesigner,out admin,out consultant,out simpleuser,out admin_monitoring,out powerbi,out pickup,out geodesign,out finance);
 
                 LicenseManager licenseManager = new LicenseManager();
-                List<User> existingUsers = repoBasic.GetAllUsers();
+                List<eXPorter2DataRepo.models.User> existingUsers = repoBasic.GetAllUsers();
                 using (TransactionReference transactionOwner = new TransactionReference())
                 {
                     foreach (ADUser adUser in adUsers)

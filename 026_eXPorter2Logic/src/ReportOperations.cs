@@ -3064,27 +3064,27 @@ namespace eXPorter2Logic
                 // Make paths relative to this user before persisting
                 if (epExportOptions.accessOptions != null)
                 {
-                    epExportOptions.accessOptions.destFolder = epExportOptions.accessOptions.destFolder.GetRelFilePathAtAnotherUser(newOwner);
+                    epExportOptions.accessOptions.destFolder = FolderUtils.GetRelFilePathAtAnotherUser(epExportOptions.accessOptions.destFolder, newOwner);
                 }
                 if (epExportOptions.csvOptions != null)
                 {
-                    epExportOptions.csvOptions.destFolder = epExportOptions.csvOptions.destFolder.GetRelFilePathAtAnotherUser(newOwner);
+                    epExportOptions.csvOptions.destFolder = FolderUtils.GetRelFilePathAtAnotherUser(epExportOptions.csvOptions.destFolder, newOwner);
                 }
                 if (epExportOptions.excelOptions != null)
                 {
-                    epExportOptions.excelOptions.destFolder = epExportOptions.excelOptions.destFolder.GetRelFilePathAtAnotherUser(newOwner);
+                    epExportOptions.excelOptions.destFolder = FolderUtils.GetRelFilePathAtAnotherUser(epExportOptions.excelOptions.destFolder, newOwner);
                 }
                 if (epExportOptions.htmlOptions != null)
                 {
-                    epExportOptions.htmlOptions.destFolder = epExportOptions.htmlOptions.destFolder.GetRelFilePathAtAnotherUser(newOwner);
+                    epExportOptions.htmlOptions.destFolder = FolderUtils.GetRelFilePathAtAnotherUser(epExportOptions.htmlOptions.destFolder, newOwner);
                 }
                 if (epExportOptions.textOptions != null)
                 {
-                    epExportOptions.textOptions.destFolder = epExportOptions.textOptions.destFolder.GetRelFilePathAtAnotherUser(newOwner);
+                    epExportOptions.textOptions.destFolder = FolderUtils.GetRelFilePathAtAnotherUser(epExportOptions.textOptions.destFolder, newOwner);
                 }
                 if (epExportOptions.xmlOptions != null)
                 {
-                    epExportOptions.xmlOptions.destFolder = epExportOptions.xmlOptions.destFolder.GetRelFilePathAtAnotherUser(newOwner);
+                    epExportOptions.xmlOptions.destFolder = FolderUtils.GetRelFilePathAtAnotherUser(epExportOptions.xmlOptions.destFolder, newOwner);
                 }
 
                 DeleteExportOptions(idReport);

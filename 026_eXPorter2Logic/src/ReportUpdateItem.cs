@@ -210,7 +210,7 @@ namespace eXPorter2Logic
 
 						// Unselect all columns
 						dsViewReport.ViewReportItemColumnRow[] drCustomColumns = CReportColumnsManager.reportColumns.GetColumns(
-							drColumnTable.Description);
+							drColumnTable.Description, null);
 						// The copied table's columns start cleared, with no selection, grouping,
 						// sorting or subtotals, so only the dependent column is reselected when
 						// Repair runs again.
@@ -312,7 +312,7 @@ namespace eXPorter2Logic
 						CReportColumnsManager.reportColumns.dtAllColumns.Select(
 							string.Format("{0} IS NOT NULL AND {0} <> {1}",
 								CReportColumnsManager.reportColumns.dtAllColumns.GroupFunctionColumn.ColumnName,
-								(int)ReportColumnsManager.EGroup.GroupBy)
+								(int)EColumnFunction.groupBy)
 							);
 
 					// Counts columns with a real aggregate. GroupBy alone does not count as
@@ -322,7 +322,7 @@ namespace eXPorter2Logic
 					if (anyGroupInItems == true)
 					{
 						// There is at least one another grouping: select this column grouping too!
-						drColumns[0].GroupFunction = (byte)ReportColumnsManager.EGroup.GroupBy;
+						drColumns[0].GroupFunction = (byte)EColumnFunction.groupBy;
 					}
 					else
 					{
@@ -341,7 +341,7 @@ namespace eXPorter2Logic
 
 					// The stored value is an aggregate, so every selected column without a
 					// GroupFunction is switched to GroupBy to keep the report's grouping valid.
-					if (drColumns[0].GroupFunction != (byte)ReportColumnsManager.EGroup.GroupBy)
+					if (drColumns[0].GroupFunction != (byte)EColumnFunction.groupBy)
 					{
 						drOtherCols = (dsViewReport.ViewReportItemColumnRow[])
 							CReportColumnsManager.reportColumns.dtAllColumns.Select(
@@ -355,7 +355,7 @@ namespace eXPorter2Logic
 						{
 							foreach (dsViewReport.ViewReportItemColumnRow dr in drOtherCols)
 							{
-								dr.GroupFunction = (byte)ReportColumnsManager.EGroup.GroupBy;
+								dr.GroupFunction = (byte)EColumnFunction.groupBy;
 							}
 						}
 					}
@@ -366,7 +366,7 @@ namespace eXPorter2Logic
 							CReportColumnsManager.reportColumns.dtAllColumns.Select(
 								string.Format("{0} IS NOT NULL AND {0} <> {1}",
 									CReportColumnsManager.reportColumns.dtAllColumns.GroupFunctionColumn.ColumnName,
-									(int)ReportColumnsManager.EGroup.GroupBy)
+									(int)EColumnFunction.groupBy)
 								);
 
 						// The name is inverted: true means that no other column has an aggregate.
