@@ -520,7 +520,7 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// replace is 0 and is the default.
 	/// </summary>
-	public enum EAccessReplace {replace, append}
+	public enum EAccessReplace {replace, append, _append = append, _replaceIfExists = replace}
 	public enum EAddDashTypeResult {OK, NameTaken}
 	public enum EAddEPTypeResult {OK, NameTaken, SUCCESS = OK, FAILURE = NameTaken}
 	public enum EAddLPTypeResult {OK, NameTaken, Success = OK, Other = NameTaken}
@@ -530,7 +530,7 @@ namespace eXPorter2Common {
 	/// Keyword and PureAdmin are failure results alongside UsernameTaken. Only OK means success.
 	/// </summary>
 	public enum EAddUserResult {OK, UsernameTaken, Keyword, PureAdmin, NoRoles = 4, Added = OK, Ok = OK, Success = OK, SUCCESSFUL = OK, AlreadyExists = UsernameTaken, ERROR_NAME_TAKEN = UsernameTaken, BadUserName = Keyword, ERROR_KEYWORD = Keyword, UserIsKeyword = Keyword, UserNameIsKeyword = Keyword, Reserved = Keyword, AdminNeedsSpecialUserType = PureAdmin, ERROR_ADMIN_NOT_RM = PureAdmin, NoUsername = PureAdmin}
-	public enum EAggrFun {avg, count, max, min, sum, Avg = avg, Count = count, Max = max, Min = min, Sum = sum}
+	public enum EAggrFun {avg, count, max, min, sum, Avg = avg, Count = count, Max = max, Min = min, Sum = sum, Average = avg}
 	public enum EArrowType {standard, triangle}
 	/// <summary>
 	/// Declaration order gives none 0, basic 1 and full 2. Inserting a member shifts the numbers
@@ -541,7 +541,7 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// Only yes permits initialisation. The other members give the reason it is refused.
 	/// </summary>
-	public enum ECanInitKpi {initAlreadyExecuted, notPossibleAnymore_ScoresExist, notPossibleYet_NoDataAtLowerLevel, yes, AlreadyDone = initAlreadyExecuted, NotPossible = notPossibleAnymore_ScoresExist, NotReadyYet = notPossibleYet_NoDataAtLowerLevel, IsPossible = yes}
+	public enum ECanInitKpi {initAlreadyExecuted, notPossibleAnymore_ScoresExist, notPossibleYet_NoDataAtLowerLevel, yes, AlreadyDone = initAlreadyExecuted, NotPossible = notPossibleAnymore_ScoresExist, NotReadyYet = notPossibleYet_NoDataAtLowerLevel, IsPossible = yes, CanInit = yes, Yes = yes}
 	public enum ECmd {create, basedOn, update, Create = create, NEW = create, New = create, AddNew = create, Add = create, CreateDictionary = create, createDict = create, cmdNew = create, None = create, build = create, Unknown = create, Export = create, Dict = create, BASED = basedOn, based = basedOn, Clone = basedOn, Copy = basedOn, UPDATE = update, Update = update}
 	public enum EColumnFunction {groupBy, min, max, average, count, sum, NONE = groupBy, GROUP_BY = groupBy, Group = groupBy, none = groupBy, None = groupBy, minimum = min, maximum = max, avg = average, count_distinct = count}
 	public enum EColumnType {number, date, text, longtext, other, others = other, dateTime = date, STRING = text, NUMBER = number, DATE = date, NUMBER_COLOR = other+1, NUMBER_COLOR_CUSTOM = other+2, Number = number, Num = number, Numeric = number, Date = date, DateTime = date, Text = text, TEXT = text, AlphaNumeric = text, NTEXT = longtext, AutoNumber = longtext, OTHER = other, ETdatetime = date, dtDateTime = date, eCTDate = date, eCTNumber = number, floatNumber = number, columnNormal = number, FACT = number, DIMENSION = text, TypeAlpha = text, varchar = text, ctText = text, ctMemo = longtext, ntext = longtext, HTMLString = longtext, SimpleString = longtext, boolean = other, binary = other, ctBoolean = other, datetime = 5}
@@ -650,7 +650,7 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// replaceTable is 0 and is the default.
 	/// </summary>
-	public enum ESqlReplace {replaceTable, appendData, replaceData}
+	public enum ESqlReplace {replaceTable, appendData, replaceData, DROP_TABLE_CREATE_TABLE_INSERT = replaceTable, UpdateInsert = appendData}
 	/// <summary>
 	/// All values are explicit and start at 1, so zero names no task.
 	/// </summary>
