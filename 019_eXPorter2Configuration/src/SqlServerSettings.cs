@@ -1,13 +1,20 @@
 <<<<<<< HEAD
+<<<<<<< HEAD
 using System;
 =======
 >>>>>>> worker
+=======
+using System;
+>>>>>>> logic-lp
 using System.Data.SqlClient;
 
 namespace eXPorter2Configuration
 {
     /// <summary>
 <<<<<<< HEAD
+<<<<<<< HEAD
+=======
+>>>>>>> logic-lp
     /// The repository's SQL Server: server, database and how the application logs in. windowsAuth
     /// uses integrated security, sqlAuth the user's own login, impAuth the default database login
     /// (defDBUsername/defDBPassword) that the installer creates.
@@ -21,6 +28,7 @@ namespace eXPorter2Configuration
         public const string defDBName = "eXPorter2";
         public const string defDBUsername = "exporter";
         public const string defDBPassword = "exporter";
+<<<<<<< HEAD
 =======
     /// Server, database and kind of login of the application's SQL Server repository.
     /// </summary>
@@ -35,6 +43,8 @@ namespace eXPorter2Configuration
         public static readonly string defDBUsername = "eXPorter2User";
         public static readonly string defDBPassword = "eXPorter2User_pwd";
 >>>>>>> worker
+=======
+>>>>>>> logic-lp
 
         public string server;
         public string databaseName;
@@ -43,6 +53,9 @@ namespace eXPorter2Configuration
         public string password;
 
 <<<<<<< HEAD
+<<<<<<< HEAD
+=======
+>>>>>>> logic-lp
         public SqlServerSettings(string server) : this(server, null, ESecurity.windowsAuth) { }
 
         public SqlServerSettings(string server, string databaseName, ESecurity security) : this(server, databaseName, security, null, null) { }
@@ -60,15 +73,21 @@ namespace eXPorter2Configuration
 
         /// <summary>
         /// Null when the connection string is empty or can't be parsed.
+<<<<<<< HEAD
 =======
         /// <summary>
         /// Null for an empty connection string; a login named defDBUsername counts as impAuth.
 >>>>>>> worker
+=======
+>>>>>>> logic-lp
         /// </summary>
         public static SqlServerSettings ParseConnectionString(string connectionString)
         {
             if (string.IsNullOrEmpty(connectionString))
 <<<<<<< HEAD
+<<<<<<< HEAD
+=======
+>>>>>>> logic-lp
                 return null;
             SqlConnectionStringBuilder b;
             try
@@ -90,6 +109,7 @@ namespace eXPorter2Configuration
         {
             return other != null && server == other.server && databaseName == other.databaseName && security == other.security
                 && username == other.username && password == other.password;
+<<<<<<< HEAD
 =======
             {
                 return null;
@@ -116,6 +136,8 @@ namespace eXPorter2Configuration
             }
             return settings;
 >>>>>>> worker
+=======
+>>>>>>> logic-lp
         }
     }
 }
