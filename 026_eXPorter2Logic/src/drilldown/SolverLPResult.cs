@@ -5,7 +5,7 @@ namespace eXPorter2Logic.drilldown
         /// <summary>
         /// Numbering starts at 1, so the default value 0 is not a valid chart type.
         /// </summary>
-        area = 1, areaspline, bar, column, line, donut, scatter, spline, pie
+        area = 1, areaspline, bar, column, line, donut, scatter, spline, pie, Bar = bar, Donut = donut
     }
 
     public enum EBasicChartType
