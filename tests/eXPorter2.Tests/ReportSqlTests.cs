@@ -1,0 +1,108 @@
+using System.Collections.Generic;
+using System.Xml;
+using eXPorter2Common;
+using eXPorter2Driver;
+using eXPorter2Logic;
+using eXPorter2Logic.sql;
+using Xunit;
+
+namespace eXPorter2.Tests
+{
+    /// <summary>
+    /// The SQL that 026 sql/ builds for a report: select columns, criteria and the report XML,
+    /// written for SQL Server (the session's AnyDB), and parsing of variable values.
+    /// </summary>
+    public class ReportSqlTests
+    {
+        public ReportSqlTests()
+        {
+            Current.anyDB = new SqlServerDB();
+        }
+
+        static SqlColumn Column(EColumnFunction? groupFunction, int? idDictColumn)
+        {
+            return new SqlColumn("Orders", "Total", "TotalAmount", "Total", false, null, null, EColumnType.floatNumber,
+                null, groupFunction, 0, idDictColumn, null, true);
+        }
+
+        static FieldBeingColumn Field()
+        {
+            return new FieldBeingColumn("Orders", "Total");
+        }
+
+        [Fact]
+        public void Column_IsSelectedByItsFullNameUnderItsDescription()
+        {
+            Assert.Equal("[Orders].[TotalAmount] AS [Total]", Column(null, null).ToSql(new TrimCaseSettings(false, false, false, false)));
+        }
+
+        [Fact]
+        public void AggregatedColumn_KeepsDictColumnMarkersInsideTheFunction()
+        {
+            string sql = Column(EColumnFunction.sum, 7).ToSql(new TrimCaseSettings(false, false, false, false));
+            Assert.Equal("SUM(<DictColumnStart id=\"7\" />[Orders].[TotalAmount]<DictColumnEnd id=\"7\" />) AS [Total]", sql);
+        }
+
+        [Fact]
+        public void NumberCriteria_ComparesTheColumnWithTheValue()
+        {
+            var criteria = new ReportCriteriaSingleValue<FieldBeingColumn>(Field(), EContinuation.and, 0, 0, ECriteriaType.isGreaterThan, new SqlNumber(5));
+            Assert.Equal("[Orders].[Total] &gt; 5", criteria.ToSql(SqlSubstConf.CreateForExecution(), null, false));
+        }
+
+        [Fact]
+        public void RangeCriteria_IncludesBothBounds()
+        {
+            var criteria = new ReportCriteriaRange<FieldBeingColumn>(Field(), EContinuation.and, 0, 0, ECriteriaType.range, new SqlNumber(10), new SqlNumber(20));
+            Assert.Equal("[Orders].[Total] &gt;= 10 AND [Orders].[Total] &lt;= 20", criteria.ToSql(SqlSubstConf.CreateForExecution(), null, false));
+        }
+
+        [Fact]
+        public void ListCriteria_NotInListBecomesNotIn()
+        {
+            var list = new SqlList<SqlNumber>(new List<SqlNumber> { new SqlNumber(1), new SqlNumber(2) });
+            var criteria = new ReportCriteriaList<FieldBeingColumn>(Field(), EContinuation.and, 0, 0, ECriteriaType.notInList, list);
+            Assert.Equal("[Orders].[Total] NOT IN (1, 2)", criteria.ToSql(SqlSubstConf.CreateForExecution(), null, false));
+        }
+
+        [Fact]
+        public void TextCriteria_TrimsUpperCasesAndEscapesTheValue()
+        {
+            string sql = SqlText.ToSql(ECriteriaType.contains, " o'neil ", new CTrimCase(true, true));
+            Assert.Equal("LIKE '%O''NEIL%'", sql);
+        }
+
+        [Fact]
+        public void ReportXml_HasWhereOnlyWithCriteriaAndDistinctOnlyWhenAsked()
+        {
+            XmlDocument plain = new ReportXml("a", "b", null, null, null, null, false).xmlDoc;
+            Assert.Null(plain.SelectSingleNode("/sql/where"));
+            Assert.Null(plain.DocumentElement.Attributes["distinct"]);
+
+            XmlDocument filtered = new ReportXml("a", "b", "x &gt; 1", null, null, "a", true).xmlDoc;
+            Assert.Equal("x &gt; 1", filtered.SelectSingleNode("/sql/where/criteriasXml").InnerXml);
+            Assert.Equal("1", filtered.DocumentElement.Attributes["distinct"].Value);
+            Assert.NotNull(filtered.SelectSingleNode("/sql/orderBy"));
+        }
+
+        [Fact]
+        public void VariableValue_NumberThatDoesNotParseGivesNull()
+        {
+            Assert.Null(SqlDataType.CreateFromString("abc", EColumnType.floatNumber));
+            Assert.Equal(12d, ((SqlNumber)SqlDataType.CreateFromString("12", EColumnType.floatNumber)).value);
+        }
+
+        [Fact]
+        public void VariableValue_OneBadItemRejectsTheWholeList()
+        {
+            Assert.Null(SqlDataType.CreateListFromString(new List<string> { "1", "x" }, EColumnType.floatNumber));
+            Assert.Equal(2, ((SqlList<SqlNumber>)SqlDataType.CreateListFromString(new List<string> { "1", "2" }, EColumnType.floatNumber)).list.Count);
+        }
+
+        [Fact]
+        public void VariableValue_OtherColumnTypesAreTakenAsText()
+        {
+            Assert.Equal("abc", ((SqlText)SqlDataType.CreateFromString("abc", EColumnType.text)).value);
+        }
+    }
+}
