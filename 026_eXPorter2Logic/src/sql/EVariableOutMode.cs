@@ -22,6 +22,10 @@ namespace eXPorter2Logic.sql
         /// <summary>
         /// Variable text is output as a formula for computing the variable.
         /// </summary>
+<<<<<<< HEAD
         ident, standard = value
+=======
+        ident, adHocDirect = value
+>>>>>>> logic-misc
     }
 }
