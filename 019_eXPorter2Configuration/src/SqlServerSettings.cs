@@ -1,20 +1,9 @@
-<<<<<<< HEAD
-<<<<<<< HEAD
 using System;
-=======
->>>>>>> worker
-=======
-using System;
->>>>>>> logic-lp
 using System.Data.SqlClient;
 
 namespace eXPorter2Configuration
 {
     /// <summary>
-<<<<<<< HEAD
-<<<<<<< HEAD
-=======
->>>>>>> logic-lp
     /// The repository's SQL Server: server, database and how the application logs in. windowsAuth
     /// uses integrated security, sqlAuth the user's own login, impAuth the default database login
     /// (defDBUsername/defDBPassword) that the installer creates.
@@ -28,23 +17,6 @@ namespace eXPorter2Configuration
         public const string defDBName = "eXPorter2";
         public const string defDBUsername = "exporter";
         public const string defDBPassword = "exporter";
-<<<<<<< HEAD
-=======
-    /// Server, database and kind of login of the application's SQL Server repository.
-    /// </summary>
-    public partial class SqlServerSettings
-    {
-        /// <summary>
-        /// windowsAuth: integrated security; sqlAuth: the user's own login; impAuth: the default
-        /// database login (defDBUsername) that the installer creates.
-        /// </summary>
-        public enum ESecurity { windowsAuth, sqlAuth, impAuth, Windows = windowsAuth, Server = impAuth }
-
-        public static readonly string defDBUsername = "eXPorter2User";
-        public static readonly string defDBPassword = "eXPorter2User_pwd";
->>>>>>> worker
-=======
->>>>>>> logic-lp
 
         public string server;
         public string databaseName;
@@ -52,10 +24,6 @@ namespace eXPorter2Configuration
         public string username;
         public string password;
 
-<<<<<<< HEAD
-<<<<<<< HEAD
-=======
->>>>>>> logic-lp
         public SqlServerSettings(string server) : this(server, null, ESecurity.windowsAuth) { }
 
         public SqlServerSettings(string server, string databaseName, ESecurity security) : this(server, databaseName, security, null, null) { }
@@ -73,21 +41,10 @@ namespace eXPorter2Configuration
 
         /// <summary>
         /// Null when the connection string is empty or can't be parsed.
-<<<<<<< HEAD
-=======
-        /// <summary>
-        /// Null for an empty connection string; a login named defDBUsername counts as impAuth.
->>>>>>> worker
-=======
->>>>>>> logic-lp
         /// </summary>
         public static SqlServerSettings ParseConnectionString(string connectionString)
         {
             if (string.IsNullOrEmpty(connectionString))
-<<<<<<< HEAD
-<<<<<<< HEAD
-=======
->>>>>>> logic-lp
                 return null;
             SqlConnectionStringBuilder b;
             try
@@ -109,35 +66,6 @@ namespace eXPorter2Configuration
         {
             return other != null && server == other.server && databaseName == other.databaseName && security == other.security
                 && username == other.username && password == other.password;
-<<<<<<< HEAD
-=======
-            {
-                return null;
-            }
-            SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(connectionString);
-            SqlServerSettings settings = new SqlServerSettings
-            {
-                server = builder.DataSource,
-                databaseName = builder.InitialCatalog,
-                username = builder.UserID,
-                password = builder.Password
-            };
-            if (builder.IntegratedSecurity)
-            {
-                settings.security = ESecurity.windowsAuth;
-            }
-            else if (builder.UserID == defDBUsername)
-            {
-                settings.security = ESecurity.impAuth;
-            }
-            else
-            {
-                settings.security = ESecurity.sqlAuth;
-            }
-            return settings;
->>>>>>> worker
-=======
->>>>>>> logic-lp
         }
     }
 }

@@ -22,10 +22,6 @@ namespace eXPorter2Logic.sql
         /// <summary>
         /// Variable text is output as a formula for computing the variable.
         /// </summary>
-<<<<<<< HEAD
-        ident, standard = value
-=======
-        ident, adHocDirect = value
->>>>>>> logic-misc
+        ident, adHocDirect = value, standard = value
     }
 }
