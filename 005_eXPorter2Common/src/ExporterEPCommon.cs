@@ -522,9 +522,9 @@ namespace eXPorter2Common {
 	/// </summary>
 	public enum EAccessReplace {replace, append, _append = append, _replaceIfExists = replace}
 	public enum EAddDashTypeResult {OK, NameTaken}
-	public enum EAddEPTypeResult {OK, NameTaken}
-	public enum EAddLPTypeResult {OK, NameTaken}
-	public enum EAddRelationResult {duplicate, typeConflict, ok, CONFLICTING_COLUMN_TYPES = typeConflict, EXISTS = duplicate, SUCCEED = ok}
+	public enum EAddEPTypeResult {OK, NameTaken, SUCCESS = OK, FAILURE = NameTaken}
+	public enum EAddLPTypeResult {OK, NameTaken, Success = OK, Other = NameTaken}
+	public enum EAddRelationResult {duplicate, typeConflict, ok, DuplicateRelationViolated = duplicate, FamilyTypeViolated = typeConflict, Success = ok, CONFLICTING_COLUMN_TYPES = typeConflict, EXISTS = duplicate, SUCCEED = ok}
 	public enum EAddUserGroupResult {OK, NameTaken, success = OK, unexpectedFail, UsergroupnameTaken = NameTaken}
 	/// <summary>
 	/// Keyword and PureAdmin are failure results alongside UsernameTaken. Only OK means success.
@@ -545,14 +545,14 @@ namespace eXPorter2Common {
 	public enum ECmd {create, basedOn, update, Create = create, NEW = create, New = create, AddNew = create, Add = create, CreateDictionary = create, createDict = create, cmdNew = create, None = create, build = create, Unknown = create, Export = create, Dict = create, BASED = basedOn, based = basedOn, Clone = basedOn, Copy = basedOn, UPDATE = update, Update = update}
 	public enum EColumnFunction {groupBy, min, max, average, count, sum, NONE = groupBy, GROUP_BY = groupBy, Group = groupBy, none = groupBy, None = groupBy, minimum = min, maximum = max, avg = average, count_distinct = count}
 	public enum EColumnType {number, date, text, longtext, other, others = other, dateTime = date, STRING = text, NUMBER = number, DATE = date, NUMBER_COLOR = other+1, NUMBER_COLOR_CUSTOM = other+2, Number = number, Num = number, Numeric = number, Date = date, DateTime = date, Text = text, TEXT = text, AlphaNumeric = text, NTEXT = longtext, AutoNumber = longtext, OTHER = other, ETdatetime = date, dtDateTime = date, eCTDate = date, eCTNumber = number, floatNumber = number, columnNormal = number, FACT = number, DIMENSION = text, TypeAlpha = text, varchar = text, ctText = text, ctMemo = longtext, ntext = longtext, HTMLString = longtext, SimpleString = longtext, boolean = other, binary = other, ctBoolean = other, datetime = 5}
-	public enum EContinuation {and, or, AND = and, OR = or}
+	public enum EContinuation {and, or, And = and, Or = or, AND = and, OR = or}
 	public enum EConvertType {rangeToImage, chartToImage, fileToHtml, rangeToHtml, sheetToHtml, CT_Thumb = rangeToImage, CT_Full = chartToImage, ChartToImage = chartToImage, ConvertChart = chartToImage, EXCEL_TO_IMAGE_CHART = chartToImage, RangeToImage = rangeToImage, ConvertRangeToImage = rangeToImage, EXCEL_TO_GIF_RANGE = rangeToImage, FileToHtml = fileToHtml, ConvertWorkbook = fileToHtml, EXCEL_TO_HTML_WORKBOOK = fileToHtml, RangeToHtml = rangeToHtml, ConvertRange = rangeToHtml, EXCEL_TO_IMAGE_RANGE = rangeToHtml, SheetToHtml = sheetToHtml, ConvertSheet = sheetToHtml, EXCEL_TO_HTML_SHEET = sheetToHtml}
-	public enum ECopyType {copy, move, copyAndRename, moveAndRename}
+	public enum ECopyType {copy, move, copyAndRename, moveAndRename, CopyFile = copy, NoOverwrite = copy, HDCC = copy, MoveFile = move, Move = move, CCHD = move, CopyFileTimestamp = copyAndRename, NoOverwriteRenameTS = copyAndRename, HDH = copyAndRename, HHD = moveAndRename}
 	public enum ECriteriaType {beginsWith, contains, doesNotBeginWith, doesNotContain, doesNotEndWith, doesNotEqual, endsWith, equals, inList, isGreaterThanOrEqualTo, isGreaterThan, isLessThanOrEqualTo, isLessThan, notInList, range, Equals = equals, DoesNotEqual = doesNotEqual, GreaterThan = isGreaterThan, LessThan = isLessThan, LessThanOrEqualTo = isLessThanOrEqualTo, GreaterThanOrEqualTo = isGreaterThanOrEqualTo, StartsWith = beginsWith, DoesNotStartWith = doesNotBeginWith, EndsWith = endsWith, DoesNotEndWith = doesNotEndWith, Contains = contains, DoesNotContain = doesNotContain, IS_EQUAL_TO = equals, IS_NOT_EQUAL_TO = doesNotEqual, IS_GREATER_THAN = isGreaterThan, IS_LESS_THAN = isLessThan, IS_GREATER_OR_EQUAL_THAN = isGreaterThanOrEqualTo, IS_LESS_OR_EQUAL_THAN = isLessThanOrEqualTo, BEGINS_WITH = beginsWith, NOT_BEGINS_WITH = doesNotBeginWith, ENDS_WITH = endsWith, NOT_ENDS_WITH = doesNotEndWith, CONTAINS = contains, NOT_CONTAINS = doesNotContain, Like = equals, NotEqual = doesNotEqual, Bigger = isGreaterThan, Smaller = isLessThan, EqualOrSmaller = isLessThanOrEqualTo, EqualOrBigger = isGreaterThanOrEqualTo, LikeBegins = beginsWith, NotLikeBegins = doesNotBeginWith, LikeEnds = endsWith, NotLikeEnds = doesNotEndWith, LikeContains = contains, NotLikeContains = doesNotContain, SameAs = equals, NotSameAs = doesNotEqual, BeginningWith = beginsWith, NotBeginningWith = doesNotBeginWith, EndingWith = endsWith, NotEndingWith = doesNotEndWith, Containing = contains, NotContaining = doesNotContain, EQUAL_TO = equals, NOT_EQUAL_TO = doesNotEqual, GREATER = isGreaterThan, LESS = isLessThan, LESS_EQUAL = isLessThanOrEqualTo, GREATER_EQUAL = isGreaterThanOrEqualTo, BEGIN_WITH = beginsWith, NOT_BEGIN_WITH = doesNotBeginWith, END_WITH = endsWith, NOT_END_WITH = doesNotEndWith, CONT_WITH = contains, NOT_CONT_WITH = doesNotContain, BETWEEN = range, INTERVAL = range, CONTAINEDIN = inList, NOTCONTAINEDIN = notInList, IN = inList, NOTIN = notInList, IsInList = inList, IsNotInList = notInList, ListEq = inList, LIST = inList, LIST_PROMPT = notInList, Distinct = doesNotEqual, Equal = equals, Eq = equals, EqualsTo = equals, NotEq = doesNotEqual, NotEqualsTo = doesNotEqual, GreaterEqualThan = isGreaterThanOrEqualTo, GreaterOrEqualsTo = isGreaterThanOrEqualTo, GreaterThanEq = isGreaterThanOrEqualTo, LessEqualThan = isLessThanOrEqualTo, LessOrEqualsTo = isLessThanOrEqualTo, LessThanEq = isLessThanOrEqualTo, NotLike = doesNotEqual, IsTrue = 15, IsFalse = 16, IsNotTrue = 17, IsNotFalse = 18, IsTrueInFCSP = 19, IsFalseInFCSP = 20}
 	/// <summary>
 	/// on is 0 and is the default.
 	/// </summary>
-	public enum ECsvEscapeType {on, nonEmptyOnly, off, DontEscape = off, DontUsePairs = on}
+	public enum ECsvEscapeType {on, nonEmptyOnly, off, DontEscape = off, DontUsePairs = on, AllInside = on}
 	public enum EDashDetailsMode {create, createBasedOn, edit}
 	public enum EDashboardImportAction {create, replace, Create = create, copy = create, update = replace}
 	public enum EDataType {text, number, date, STRING = text, NUMBER = number, DATE = date}
@@ -578,7 +578,7 @@ namespace eXPorter2Common {
 	/// member breaks data written with the old name.
 	/// </summary>
 	[System.Runtime.Serialization.DataContractAttribute]
-	public enum EEPResultType {[System.Runtime.Serialization.EnumMember]excel, [System.Runtime.Serialization.EnumMember]access, [System.Runtime.Serialization.EnumMember]html, [System.Runtime.Serialization.EnumMember]xml, [System.Runtime.Serialization.EnumMember]csv, [System.Runtime.Serialization.EnumMember]text, [System.Runtime.Serialization.EnumMember]sql, [System.Runtime.Serialization.EnumMember]sqlForDrilldowns, [System.Runtime.Serialization.EnumMember]sqlForKpi, CsvExport = csv, DrilldownExport = sqlForDrilldowns, Html = html, Kpi_ScorecardData = sqlForKpi, Text = text, Xml = xml, _database = access, EXCEL = excel, ACCESS = access, HTML = html, XML = xml, CSV = csv, TXT = text, SQL_SERVER = sql, SQL_DRILLDOWN = sqlForDrilldowns}
+	public enum EEPResultType {[System.Runtime.Serialization.EnumMember]excel, [System.Runtime.Serialization.EnumMember]access, [System.Runtime.Serialization.EnumMember]html, [System.Runtime.Serialization.EnumMember]xml, [System.Runtime.Serialization.EnumMember]csv, [System.Runtime.Serialization.EnumMember]text, [System.Runtime.Serialization.EnumMember]sql, [System.Runtime.Serialization.EnumMember]sqlForDrilldowns, [System.Runtime.Serialization.EnumMember]sqlForKpi, EXCEL = excel, ACCESS = access, _database = access, HTML = html, Html = html, XML = xml, Xml = xml, CSV = csv, CsvExport = csv, TXT = text, Text = text, SQL_SERVER = sql, SQL_DRILLDOWN = sqlForDrilldowns, DrilldownExport = sqlForDrilldowns, Kpi_ScorecardData = sqlForKpi}
 	/// <summary>
 	/// appendSheet is 0 and is the default when an EExcelReplace is never assigned.
 	/// </summary>
@@ -590,14 +590,14 @@ namespace eXPorter2Common {
 	/// Numbering starts at 1, so OpenText is 1 and SapImport is 19. A default or zero value matches
 	/// no member.
 	/// </summary>
-	public enum ELPLineProcessType {OpenText = 1, OpenExcel, Rename, CopyRename, MoveRename, Copy, Move, Mail, Zip, Xsl, SMS, Convert, OpenHtml, Pdf, PrintExcel, UploadFtpFile, DownloadFtpFile, Csv, SapImport}
+	public enum ELPLineProcessType {OpenText = 1, OpenExcel, Rename, CopyRename, MoveRename, Copy, Move, Mail, Zip, Xsl, SMS, Convert, OpenHtml, Pdf, PrintExcel, UploadFtpFile, DownloadFtpFile, Csv, SapImport, Excel = OpenExcel, Email = Mail, RenameFile = Rename, Convert75to77 = Convert, CopyFromHDToCC = Copy, CopyFromCCToHD = Move, CopyFromHDToH = CopyRename, CopyFromHToHD = MoveRename, OpenTextFile = OpenText, ZipFile = Zip, XslTransform = Xsl, OpenHtmlFile = OpenHtml, Delete = 20, CompressDiskFile = 21, DecompressDiskFile = 22, CreateFolder = 23, CompressTextFile = 24}
 	public enum ELPLineType {OpenEP, Macro, SystemProcess, ProcessControl, EP = OpenEP, landingPadEP = OpenEP, RunMacro = Macro, macro = Macro, System = SystemProcess, Process = SystemProcess, process = SystemProcess, ProcControlWait = ProcessControl, flowControl = ProcessControl}
 	/// <summary>
 	/// success is 0 and is the default.
 	/// </summary>
 	public enum ELPSaveResult {success, failure, ownerDoesntAllow}
 	public enum ELPSchedulerRepeatUnit {minute, hour, day}
-	public enum ELPVarIgnoreMode {canIgnore, usedInView, usedInCF, usedInUserQuery}
+	public enum ELPVarIgnoreMode {canIgnore, usedInView, usedInCF, usedInUserQuery, NoIgnore = canIgnore}
 	/// <summary>
 	/// Only none (0) and d45 (45) are defined. The value of d45 equals the angle in degrees.
 	/// </summary>
@@ -645,7 +645,7 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// none is 0, so an unset field of this type reads as none.
 	/// </summary>
-	public enum ESimpleTimePeriod {none, daily, weekly, monthly, Day = daily, Week = weekly, Month = monthly, Adapt = none, Manual = none, Daily = daily, Weekly = weekly, Monthly = monthly, Undefined = none, DAILY = daily, dailies = daily, WEEKLY = weekly, weeklies = weekly, MONTHLY = monthly, monthlies = monthly, NONE = none, None = none, no = none, TodayOnary = none}
+	public enum ESimpleTimePeriod {none, daily, weekly, monthly, Day = daily, Week = weekly, Month = monthly, Adapt = none, Manual = none, Daily = daily, Weekly = weekly, Monthly = monthly, DAILY = daily, dailies = daily, WEEKLY = weekly, weeklies = weekly, MONTHLY = monthly, monthlies = monthly, NONE = none, None = none, no = none, Undefined = none, TodayOnary = none}
 	public enum ESpeedoType {change, diffTotal, diffSmooth}
 	/// <summary>
 	/// replaceTable is 0 and is the default.
@@ -654,12 +654,12 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// All values are explicit and start at 1, so zero names no task.
 	/// </summary>
-	public enum EStartupTask {recreateDemoDrilldowns = 1, createDemoDashboards = 2, createSysLPsSchedule = 3, recreateDemoKpis = 4}
+	public enum EStartupTask {recreateDemoDrilldowns = 1, createDemoDashboards = 2, createSysLPsSchedule = 3, recreateDemoKpis = 4, ReCreateDemoDrilldowns = recreateDemoDrilldowns, CreateDemoDashboards = createDemoDashboards, CreateSysLPsSchedule = createSysLPsSchedule, CreateDemoKpis = recreateDemoKpis}
 	public enum EThousandSep {none, space, comma}
 	public enum ETimeUnit {hours, days, weeks, months, years, Hours = hours, Days = days, Weeks = weeks, Months = months, Years = years, Hr = hours, Day = days, Wk = weeks, Mon = months, Yr = years}
 	public enum EUpdateDashTypeResult {OK, NameTaken}
-	public enum EUpdateEPTypeResult {OK, NameTaken}
-	public enum EUpdateLPTypeResult {OK, NameTaken}
+	public enum EUpdateEPTypeResult {OK, NameTaken, SUCCESS = OK, FAILURE = NameTaken}
+	public enum EUpdateLPTypeResult {OK, NameTaken, Success = OK, Other = NameTaken}
 	public enum EUpdateUserGroupResult {OK, NameTaken, success = OK, unexpectedFail}
 	public enum EUserProcessImportAction {create, replace, useExisting, Create = create, Replace = replace, UseExisting = useExisting, update = replace, nothing = useExisting}
 	public enum EUserRole {UserProcess, Dashboard, Designer, Administrator, Drilldown, Scorecard, admin = Administrator, configurator = Administrator, designer = Designer, Expert = Designer, useRole = UserProcess, User = UserProcess, dashboardDesigner = Dashboard, drilldownDesigner = Drilldown, imsuser = Drilldown, kpiDesigner = Scorecard, ChangeRoleScorecards = Scorecard}

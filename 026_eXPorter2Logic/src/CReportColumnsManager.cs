@@ -315,7 +315,7 @@ namespace eXPorter2Logic
                 reportColumns.dtAllColumns.Select(filterExpr, sortExpr);
             foreach (dsViewReport.ViewReportItemColumnRow dr in rows)
             {
-                sqlColumns.Add(SqlColumn.Make(dr));
+                sqlColumns.Add(SqlColumn.Make(dr, dr.Name, null));
             }
 
             // Display names take the form "item.column", so columns with the same description in
@@ -340,6 +340,22 @@ namespace eXPorter2Logic
             return string.Format("{0}.{1}", column.reportItemDesc, column.columnDesc);
         }
         #endregion
+
+        /// <summary>
+        /// The item's columns in the report's column buffer. An item that has none there yet gets
+        /// the columns of its view or dictionary table first.
+        /// </summary>
+        public static dsViewReport.ViewReportItemColumnRow[] GetReportItemColumns(dsViewReport.ViewReportItemRow drReportItem)
+        {
+            if (!reportColumns.ContainsItem(drReportItem.Description))
+            {
+                dsViewReport.ViewReportItemColumnDataTable dt = drReportItem.IsView
+                    ? CManagerReportItemColumns.GetViewColumns(DesignerParamsManager.dictName, drReportItem.Name)
+                    : CManagerReportItemColumns.GetDictTableColumns(drReportItem.IDItem, Current.anyDB.GetColumnType);
+                reportColumns.CopyColumnsFrom(drReportItem.Description, dt);
+            }
+            return reportColumns.GetColumns(drReportItem.Description, null);
+        }
 
         #region Subtotals
         public static List<dsViewReport.ViewReportItemColumnRow> GetSubtotalsData_UsedInLP(string epName, string dictName)
