@@ -1,5 +1,5 @@
-// Adapter queries and row properties that 026 variables/, report/ and reportExport/ call: each runs
-// the adapter's own select with a WHERE clause (or its own select), with the values as parameters.
+// Adapter query and row properties that 026 report/ and reportExport/ call: the query runs
+// the adapter's own select with a WHERE clause, with the values as parameters.
 namespace eXPorter2DataSets.ds1TableAdapters
 {
     using Q = eXPorter2DataSets.ExportImportQuery;

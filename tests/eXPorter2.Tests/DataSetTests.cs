@@ -89,6 +89,9 @@ namespace eXPorter2.Tests
             using (var db = new biDataContext(cs))
                 Assert.Equal(name, db.Usergroups.Single(g => g.UsergroupName == name).UsergroupName);
             // Every query of every TableAdapter runs against the created repository (rolled back):
+        }
+
+        // Every query of every TableAdapter runs against the created repository (rolled back):
         // only run-time refusals (NULL into NOT NULL, key and conversion checks) are allowed,
         // never a missing table, column or parameter.
         public void EveryAdapterQueryMatchesTheRepository()
