@@ -88,16 +88,19 @@ namespace eXPorter2.Tests
             }
             using (var db = new biDataContext(cs))
                 Assert.Equal(name, db.Usergroups.Single(g => g.UsergroupName == name).UsergroupName);
-            // Every query of every TableAdapter runs against the created repository (rolled back):
         }
 
         // Every query of every TableAdapter runs against the created repository (rolled back):
         // only run-time refusals (NULL into NOT NULL, key and conversion checks) are allowed,
         // never a missing table, column or parameter.
+        [Fact]
         public void EveryAdapterQueryMatchesTheRepository()
+        {
+            string cs = Repository();
             var failures = new System.Collections.Generic.List<string>();
             var runtime = new[] { 515, 547, 2627, 2601, 8114, 245, 8115, 241, 206, 402 };
             foreach (Type type in typeof(TableAdapterBase).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(TableAdapterBase)) && !t.IsAbstract))
+            {
                 var adapter = (TableAdapterBase)Activator.CreateInstance(type);
                 var commands = (SqlCommand[])typeof(TableAdapterBase).GetProperty("CommandCollection", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(adapter);
                 using (var conn = new SqlConnection(cs))
@@ -118,6 +121,7 @@ namespace eXPorter2.Tests
                         }
                     }
                 }
+            }
             Assert.True(failures.Count == 0, string.Join("\n", failures));
         }
     }
