@@ -289,7 +289,7 @@ namespace eXPorter2Logic
             ds1.DictionaryRow dict = CManagerDicts.GetDictionary(epDictName);
             // Sets the global driver to the report's dictionary before any formula parsing that
             // depends on it.
-            eXPorter2Worker.Current.anyDB = eXPorter2Worker.DriverManager.Instance.GetDriverByName(dict.DriverName).anyDB;
+            Current.anyDB = eXPorter2Worker.DriverManager.Instance.GetDriverByName(dict.DriverName).anyDB;
 
             if (epUserQuery != null)
             {

@@ -20,7 +20,7 @@ namespace eXPorter2Logic
             {
                 foreach (ds1.DictTableRow table in adapter.GetDataByDictionary(dictName))
                 {
-                    string tableSchema = table.IsTableSchemaNull() ? null : table.TableSchema;
+                    string tableSchema = table.IsNull("TableSchema") ? null : table.TableSchema;
                     if ((tableSchema ?? "") != (schemaName ?? "") || table.Description != tableDesc)
                         continue;
                     foreach (ds1.DictColumnRow column in CManagerDictColumns.GetColumns(dictName, tableSchema, table.TableName))
