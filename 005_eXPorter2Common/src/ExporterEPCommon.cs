@@ -524,14 +524,14 @@ namespace eXPorter2Common {
 	public enum EAddDashTypeResult {OK, NameTaken}
 	public enum EAddEPTypeResult {OK, NameTaken, SUCCESS = OK, FAILURE = NameTaken}
 	public enum EAddLPTypeResult {OK, NameTaken, Success = OK, Other = NameTaken}
-	public enum EAddRelationResult {duplicate, typeConflict, ok, DuplicateRelationViolated = duplicate, FamilyTypeViolated = typeConflict, Success = ok, CONFLICTING_COLUMN_TYPES = typeConflict, EXISTS = duplicate, SUCCEED = ok}
+	public enum EAddRelationResult {duplicate, typeConflict, ok, DuplicateRelationViolated = duplicate, FamilyTypeViolated = typeConflict, Success = ok, CONFLICTING_COLUMN_TYPES = typeConflict, EXISTS = duplicate, SUCCEED = ok, added = ok}
 	public enum EAddUserGroupResult {OK, NameTaken, success = OK, unexpectedFail, UsergroupnameTaken = NameTaken}
 	/// <summary>
 	/// Keyword and PureAdmin are failure results alongside UsernameTaken. Only OK means success.
 	/// </summary>
 	public enum EAddUserResult {OK, UsernameTaken, Keyword, PureAdmin, NoRoles = 4, Added = OK, Ok = OK, Success = OK, SUCCESSFUL = OK, AlreadyExists = UsernameTaken, ERROR_NAME_TAKEN = UsernameTaken, BadUserName = Keyword, ERROR_KEYWORD = Keyword, UserIsKeyword = Keyword, UserNameIsKeyword = Keyword, Reserved = Keyword, AdminNeedsSpecialUserType = PureAdmin, ERROR_ADMIN_NOT_RM = PureAdmin, NoUsername = PureAdmin}
 	public enum EAggrFun {avg, count, max, min, sum, Avg = avg, Count = count, Max = max, Min = min, Sum = sum, Average = avg}
-	public enum EArrowType {standard, triangle}
+	public enum EArrowType {standard, triangle, ARROW = standard, TRIANGLE = triangle}
 	/// <summary>
 	/// Declaration order gives none 0, basic 1 and full 2. Inserting a member shifts the numbers
 	/// that follow.
@@ -541,7 +541,7 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// Only yes permits initialisation. The other members give the reason it is refused.
 	/// </summary>
-	public enum ECanInitKpi {initAlreadyExecuted, notPossibleAnymore_ScoresExist, notPossibleYet_NoDataAtLowerLevel, yes, AlreadyDone = initAlreadyExecuted, NotPossible = notPossibleAnymore_ScoresExist, NotReadyYet = notPossibleYet_NoDataAtLowerLevel, IsPossible = yes, CanInit = yes, Yes = yes}
+	public enum ECanInitKpi {initAlreadyExecuted, notPossibleAnymore_ScoresExist, notPossibleYet_NoDataAtLowerLevel, yes, AlreadyDone = initAlreadyExecuted, NotPossible = notPossibleAnymore_ScoresExist, NotReadyYet = notPossibleYet_NoDataAtLowerLevel, IsPossible = yes, CanInit = yes, Yes = yes, HasRows = notPossibleAnymore_ScoresExist, HasRowsRadKpi = initAlreadyExecuted}
 	public enum ECmd {create, basedOn, update, Create = create, NEW = create, New = create, AddNew = create, Add = create, CreateDictionary = create, createDict = create, cmdNew = create, None = create, build = create, Unknown = create, Export = create, Dict = create, BASED = basedOn, based = basedOn, Clone = basedOn, Copy = basedOn, UPDATE = update, Update = update}
 	public enum EColumnFunction {groupBy, min, max, average, count, sum, NONE = groupBy, GROUP_BY = groupBy, Group = groupBy, none = groupBy, None = groupBy, minimum = min, maximum = max, avg = average, count_distinct = count}
 	public enum EColumnType {number, date, text, longtext, other, others = other, dateTime = date, STRING = text, NUMBER = number, DATE = date, NUMBER_COLOR = other+1, NUMBER_COLOR_CUSTOM = other+2, Number = number, Num = number, Numeric = number, Date = date, DateTime = date, Text = text, TEXT = text, AlphaNumeric = text, NTEXT = longtext, AutoNumber = longtext, OTHER = other, ETdatetime = date, dtDateTime = date, eCTDate = date, eCTNumber = number, floatNumber = number, columnNormal = number, FACT = number, DIMENSION = text, TypeAlpha = text, varchar = text, ctText = text, ctMemo = longtext, ntext = longtext, HTMLString = longtext, SimpleString = longtext, boolean = other, binary = other, ctBoolean = other, datetime = 5}
@@ -572,7 +572,7 @@ namespace eXPorter2Common {
 	public enum EDisplayGrid {h1v1, h1v2, h1v3, h1v4,
 							 h2v1, h2v2, h2v3, h2v4,
 	                         h3v1, h3v2, h3v3, h3v4,
-	                         h4v1, h4v2, h4v3, h4v4}
+	                         h4v1, h4v2, h4v3, h4v4, Vertical1 = h1v1, Vertical2 = h1v2, Vertical3 = h1v3, Vertical4 = h1v4, Grid2x1 = h2v1, Grid2x2 = h2v2, Grid2x3 = h2v3, Grid2x4 = h2v4, Grid3x1 = h3v1, Grid3x2 = h3v2, Grid3x3 = h3v3, Grid3x4 = h3v4, Grid4x1 = h4v1, Grid4x2 = h4v2, Grid4x3 = h4v3, Grid4x4 = h4v4, Twelve = h3v4}
 	/// <summary>
 	/// The DataContractSerializer writes EnumMember values by name, so renaming or removing a
 	/// member breaks data written with the old name.
@@ -583,7 +583,7 @@ namespace eXPorter2Common {
 	/// appendSheet is 0 and is the default when an EExcelReplace is never assigned.
 	/// </summary>
 	public enum EExcelReplace {appendSheet, replaceWorkbook, replaceSheet, updateSheet, replaceWholeFile = replaceWorkbook, replaceWorksheet = replaceSheet, appendDataFromTheLastSheetToTheLastRow = appendSheet, updateDataAtTheSameLocation = updateSheet, addExport = appendSheet, REPLACE_SHEET = replaceSheet, Replace = replaceSheet, expOverWholeSheet = replaceSheet, ReplaceAll = replaceWorkbook, expOverWholeWorkbook = replaceWorkbook, test = replaceWorkbook, Update = updateSheet, expOverLimitedRows = updateSheet}
-	public enum EGraphType {linePoints, line, area, linePointsSmooth, lineSmooth, areaSmooth, bars, barsTop}
+	public enum EGraphType {linePoints, line, area, linePointsSmooth, lineSmooth, areaSmooth, bars, barsTop, LINE_WITH_POINTS = linePoints, LINE = line, AREA = area, LINE_WITH_POINTS_SMOOTH = linePointsSmooth, LINE_SMOOTH = lineSmooth, AREA_SMOOTH = areaSmooth, BAR = bars, BAR_TOP = barsTop, Targetted = linePoints}
 	public enum EImportType {dict, ep, lp, dash, user, User = user, Users = user, UsersType = user, userImport = user, users = user, Dict = dict, Dictionaries = dict, DictionariesType = dict, Dictionary = dict, dictDefImport = dict, dictionaries = dict, dictionary = dict, unknown = dict, EP = ep, EPs = ep, Ep = ep, EpsType = ep, ExcelProcess = ep, ExecutiveProject = ep, ExportProcess = ep, ExportProfiles = ep, NonDictionaryProcess = ep, epImport = ep, eps = ep, program = ep, LP = lp, LPs = lp, Lp = lp, LpsType = lp, LaunchProfiles = lp, LibraryProject = lp, LoadProcess = lp, LogicProcess = lp, lpImport = lp, lps = lp, launcher = lp, ExportLP = lp, DASH = dash, Dash = dash, Dashboard = dash, Dashboards = dash, DashboardsType = dash, dashImport = dash, dashboard = dash, dashboards = dash}
 	public enum ELPImportAction {create, replace, useExisting, Create = create, CREATE = create, Replace = replace, REPLACE = replace, update = replace, UseExisting = useExisting, nothing = useExisting}
 	/// <summary>
@@ -597,7 +597,7 @@ namespace eXPorter2Common {
 	/// </summary>
 	public enum ELPSaveResult {success, failure, ownerDoesntAllow}
 	public enum ELPSchedulerRepeatUnit {minute, hour, day}
-	public enum ELPVarIgnoreMode {canIgnore, usedInView, usedInCF, usedInUserQuery, NoIgnore = canIgnore}
+	public enum ELPVarIgnoreMode {canIgnore, usedInView, usedInCF, usedInUserQuery, NoIgnore = canIgnore, IfNull = usedInCF, Ignore = usedInView}
 	/// <summary>
 	/// Only none (0) and d45 (45) are defined. The value of d45 equals the angle in degrees.
 	/// </summary>
@@ -632,7 +632,7 @@ namespace eXPorter2Common {
 	/// (ChangeSpeedo) to 29. Check a new member's value against every existing one, since C# allows
 	/// duplicates.
 	/// </summary>
-	public enum EScColumnType {Name, POT, DiffValue, ChangeValue, ChangePercValue = 23, TrendImg = 4, PrevExecDate, LatestExecDate, PrevScore, LatestScore, TargetScore, AggrFun, DateRange, DiffNoColor, ChangeNoColor, ChangePercNoColor = 24, DiffPlusTarget = 14, DiffPlusTargetNoColor, ChangeWithArrow, ChangePercWithArrow = 25, ChangeWithTriangle = 17, ChangePercWithTriangle = 26, Actions = 18, DiffSmoothValue, DiffSmoothNoColor, DiffSmoothPlusTarget, DiffSmoothPlusTargetNoColor, ChangeSpeedo = 27, DiffSpeedo, DiffSmoothSpeedo}
+	public enum EScColumnType {Name, POT, DiffValue, ChangeValue, ChangePercValue = 23, TrendImg = 4, PrevExecDate, LatestExecDate, PrevScore, LatestScore, TargetScore, AggrFun, DateRange, DiffNoColor, ChangeNoColor, ChangePercNoColor = 24, DiffPlusTarget = 14, DiffPlusTargetNoColor, ChangeWithArrow, ChangePercWithArrow = 25, ChangeWithTriangle = 17, ChangePercWithTriangle = 26, Actions = 18, DiffSmoothValue, DiffSmoothNoColor, DiffSmoothPlusTarget, DiffSmoothPlusTargetNoColor, ChangeSpeedo = 27, DiffSpeedo, DiffSmoothSpeedo, artKpiName1 = 30, artKpiName2 = 31}
 	/// <summary>
 	/// disabled is 0, so an unset status reads as disabled.
 	/// </summary>
@@ -640,13 +640,13 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// Explicit -2 makes noAndDisabled -1, no 0 and yes 1, so default(ESelState3) is no.
 	/// </summary>
-	public enum ESelState3 {yesAndDisabled = -2, noAndDisabled, no, yes}
+	public enum ESelState3 {yesAndDisabled = -2, noAndDisabled, no, yes, Selected = yes, Unselected = no, NotApplicable = noAndDisabled, NoneSelected = no, AllSelected = yes, Disabled = noAndDisabled, Deleted = no, Present = yesAndDisabled}
 	public enum ESimpleKpiAF {weekly, monthly, Weekly = weekly, Simple = weekly, Monthly = monthly, Advanced = monthly}
 	/// <summary>
 	/// none is 0, so an unset field of this type reads as none.
 	/// </summary>
 	public enum ESimpleTimePeriod {none, daily, weekly, monthly, Day = daily, Week = weekly, Month = monthly, Adapt = none, Manual = none, Daily = daily, Weekly = weekly, Monthly = monthly, DAILY = daily, dailies = daily, WEEKLY = weekly, weeklies = weekly, MONTHLY = monthly, monthlies = monthly, NONE = none, None = none, no = none, Undefined = none, TodayOnary = none}
-	public enum ESpeedoType {change, diffTotal, diffSmooth}
+	public enum ESpeedoType {change, diffTotal, diffSmooth, Progress = change, Normal = diffTotal, Innovation = diffSmooth}
 	/// <summary>
 	/// replaceTable is 0 and is the default.
 	/// </summary>
@@ -656,7 +656,7 @@ namespace eXPorter2Common {
 	/// </summary>
 	public enum EStartupTask {recreateDemoDrilldowns = 1, createDemoDashboards = 2, createSysLPsSchedule = 3, recreateDemoKpis = 4, ReCreateDemoDrilldowns = recreateDemoDrilldowns, CreateDemoDashboards = createDemoDashboards, CreateSysLPsSchedule = createSysLPsSchedule, CreateDemoKpis = recreateDemoKpis}
 	public enum EThousandSep {none, space, comma}
-	public enum ETimeUnit {hours, days, weeks, months, years, Hours = hours, Days = days, Weeks = weeks, Months = months, Years = years, Hr = hours, Day = days, Wk = weeks, Mon = months, Yr = years}
+	public enum ETimeUnit {hours, days, weeks, months, years, Hours = hours, Days = days, Weeks = weeks, Months = months, Years = years, Hr = hours, Day = days, Wk = weeks, Mon = months, Yr = years, Hour = hours, Week = weeks, Month = months, Year = years}
 	public enum EUpdateDashTypeResult {OK, NameTaken}
 	public enum EUpdateEPTypeResult {OK, NameTaken, SUCCESS = OK, FAILURE = NameTaken}
 	public enum EUpdateLPTypeResult {OK, NameTaken, Success = OK, Other = NameTaken}
