@@ -4,24 +4,9 @@ namespace eXPorter2DataSets.ds1TableAdapters
 {
     using Q = eXPorter2DataSets.ExportImportQuery;
 
-    public partial class VarPredefinedTableAdapter
-    {
-    }
-    public partial class VarRuntimeTableAdapter
-    {
-    }
     public partial class UserReportPreferencesTableAdapter
     {
         public virtual ds1.UserReportPreferencesDataTable GetData(string userName, int idReport) { return Q.Fill(Adapter, CommandCollection[0], new ds1.UserReportPreferencesDataTable(), "WHERE UserName = @user AND IDReport = @id", "@user", userName, "@id", idReport); }
-    }
-}
-
-namespace eXPorter2DataSets.dsViewReportTableAdapters
-{
-    using Q = eXPorter2DataSets.ExportImportQuery;
-
-    public partial class VariableIDTableAdapter
-    {
     }
 }
 
