@@ -327,6 +327,10 @@ namespace eXPorter2DataSets {
             
             private global::System.Data.DataColumn columnIDReportColumn;
             
+            private global::System.Data.DataColumn columnColumnDescription;
+            
+            private global::System.Data.DataColumn columnName;
+            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DepDrilldownReportColumnDataTable() {
                 this.TableName = "DepDrilldownReportColumn";
@@ -372,6 +376,20 @@ namespace eXPorter2DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ColumnDescriptionColumn {
+                get {
+                    return this.columnColumnDescription;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn NameColumn {
+                get {
+                    return this.columnName;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
                 get {
@@ -407,6 +425,8 @@ namespace eXPorter2DataSets {
             internal void InitVars() {
                 this.columnIDDrilldown = base.Columns["IDDrilldown"];
                 this.columnIDReportColumn = base.Columns["IDReportColumn"];
+                this.columnColumnDescription = base.Columns["ColumnDescription"];
+                this.columnName = base.Columns["Name"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -415,6 +435,10 @@ namespace eXPorter2DataSets {
                 base.Columns.Add(this.columnIDDrilldown);
                 this.columnIDReportColumn = new global::System.Data.DataColumn("IDReportColumn", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnIDReportColumn);
+                this.columnColumnDescription = new global::System.Data.DataColumn("ColumnDescription", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnColumnDescription);
+                this.columnName = new global::System.Data.DataColumn("Name", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnName);
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -483,6 +507,36 @@ namespace eXPorter2DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string ColumnDescription {
+                get {
+                    try {
+                        return ((string)(this[this.tableDepDrilldownReportColumn.ColumnDescriptionColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'ColumnDescription\' in table \'DepDrilldownReportColumn\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableDepDrilldownReportColumn.ColumnDescriptionColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string Name {
+                get {
+                    try {
+                        return ((string)(this[this.tableDepDrilldownReportColumn.NameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'Name\' in table \'DepDrilldownReportColumn\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableDepDrilldownReportColumn.NameColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsIDDrilldownNull() {
                 return this.IsNull(this.tableDepDrilldownReportColumn.IDDrilldownColumn);
             }
@@ -500,6 +554,26 @@ namespace eXPorter2DataSets {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetIDReportColumnNull() {
                 this[this.tableDepDrilldownReportColumn.IDReportColumnColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsColumnDescriptionNull() {
+                return this.IsNull(this.tableDepDrilldownReportColumn.ColumnDescriptionColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetColumnDescriptionNull() {
+                this[this.tableDepDrilldownReportColumn.ColumnDescriptionColumn] = global::System.Convert.DBNull;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsNameNull() {
+                return this.IsNull(this.tableDepDrilldownReportColumn.NameColumn);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public void SetNameNull() {
+                this[this.tableDepDrilldownReportColumn.NameColumn] = global::System.Convert.DBNull;
             }
         }
         

@@ -15,7 +15,7 @@ namespace eXPorter2DataSets.dsDependencyTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT ReportColumnDesc, DictColumnDesc, DictColumnName, TableSchema, TableName, TableDesc, CreatorName, DateCreated, ModificatorName, DateModified, EPOwner, ViewName, EPName FROM dbo.[DEP_DictColumn_Report]",
+                    "SELECT EPName, ViewName, ReportColumnDesc, DictColumnDesc, DictColumnName, TableSchema, TableName, TableDesc, CreatorName, DateCreated, ModificatorName, DateModified, EPOwner FROM dbo.[DEP_DictColumn_Report]",
                     "SELECT rc.Description AS ReportColumnDesc, c.Description AS DictColumnDesc, c.Name AS DictColumnName, t.TableSchema, t.TableName, t.Description AS TableDesc, r.CreatorName, r.DateCreated, r.ModificatorName, r.DateModified, o.UserName AS EPOwner, v.ViewName, e.EPName FROM dbo.ReportColumn rc INNER JOIN dbo.DictColumn c ON c.IDDictColumn = rc.IDDictColumn INNER JOIN dbo.DictTable t ON t.IDDictTable = c.IDDictTable INNER JOIN dbo.ReportTable rt ON rt.IDReportTable = rc.IDReportTable INNER JOIN dbo.Report r ON r.IDReport = rt.IDReport LEFT OUTER JOIN dbo.EP e ON e.IDReport = r.IDReport LEFT OUTER JOIN dbo.[View] v ON v.IDReport = r.IDReport LEFT OUTER JOIN dbo.OwnershipEP o ON o.EPIDReport = r.IDReport WHERE (c.IDDictColumn = @idDictColumn)",
                     "SELECT rc.Description AS ReportColumnDesc, c.Description AS DictColumnDesc, c.Name AS DictColumnName, t.TableSchema, t.TableName, t.Description AS TableDesc, r.CreatorName, r.DateCreated, r.ModificatorName, r.DateModified, o.UserName AS EPOwner, v.ViewName, e.EPName FROM dbo.ReportColumn rc INNER JOIN dbo.DictColumn c ON c.IDDictColumn = rc.IDDictColumn INNER JOIN dbo.DictTable t ON t.IDDictTable = c.IDDictTable INNER JOIN dbo.ReportTable rt ON rt.IDReportTable = rc.IDReportTable INNER JOIN dbo.Report r ON r.IDReport = rt.IDReport LEFT OUTER JOIN dbo.EP e ON e.IDReport = r.IDReport LEFT OUTER JOIN dbo.[View] v ON v.IDReport = r.IDReport LEFT OUTER JOIN dbo.OwnershipEP o ON o.EPIDReport = r.IDReport WHERE (t.DictName = @dictName) AND (c.Selected = 0)"};
         }
@@ -23,6 +23,8 @@ namespace eXPorter2DataSets.dsDependencyTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
             MapTable(adapter, "DEP_DictColumn_Report", new string[] {
+                        "EPName",
+                        "ViewName",
                         "ReportColumnDesc",
                         "DictColumnDesc",
                         "DictColumnName",
@@ -33,9 +35,7 @@ namespace eXPorter2DataSets.dsDependencyTableAdapters {
                         "DateCreated",
                         "ModificatorName",
                         "DateModified",
-                        "EPOwner",
-                        "ViewName",
-                        "EPName"});
+                        "EPOwner"});
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -71,16 +71,18 @@ namespace eXPorter2DataSets.dsDrilldownTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override string[] CommandTexts() {
             return new string[] {
-                    "SELECT IDDrilldown, IDReportColumn FROM dbo.[DepDrilldownReportColumn]",
-                    "SELECT DISTINCT dl.IDDrilldown, g.IDReportColumn FROM dbo.DrilldownLayer dl INNER JOIN dbo.DrilldownGroupColumn g ON g.IDDrilldownGroupColumn = dl.IDDrilldownGroupColumn WHERE g.IDReportColumn IN (SELECT rc.IDReportColumn FROM dbo.ReportColumn rc INNER JOIN dbo.ReportTable rt ON rt.IDReportTable = rc.IDReportTable WHERE rt.IDReport = @idReport)",
-                    "SELECT DISTINCT dl.IDDrilldown, vc.IDReportColumn FROM dbo.DrilldownLayer dl INNER JOIN dbo.DrilldownValueColumn vc ON vc.IDDrilldownLayer = dl.IDDrilldownLayer WHERE vc.IDReportColumn IN (SELECT rc.IDReportColumn FROM dbo.ReportColumn rc INNER JOIN dbo.ReportTable rt ON rt.IDReportTable = rc.IDReportTable WHERE rt.IDReport = @idReport)"};
+                    "SELECT IDDrilldown, IDReportColumn, ColumnDescription, Name FROM dbo.[DepDrilldownReportColumn]",
+                    "SELECT DISTINCT dl.IDDrilldown, g.IDReportColumn, rc.Description AS ColumnDescription, d.Name FROM dbo.DrilldownLayer dl INNER JOIN dbo.DrilldownGroupColumn g ON g.IDDrilldownGroupColumn = dl.IDDrilldownGroupColumn INNER JOIN dbo.Drilldown d ON d.IDDrilldown = dl.IDDrilldown INNER JOIN dbo.ReportColumn rc ON rc.IDReportColumn = g.IDReportColumn WHERE g.IDReportColumn IN (SELECT rc.IDReportColumn FROM dbo.ReportColumn rc INNER JOIN dbo.ReportTable rt ON rt.IDReportTable = rc.IDReportTable WHERE rt.IDReport = @idReport)",
+                    "SELECT DISTINCT dl.IDDrilldown, vc.IDReportColumn, rc.Description AS ColumnDescription, d.Name FROM dbo.DrilldownLayer dl INNER JOIN dbo.DrilldownValueColumn vc ON vc.IDDrilldownLayer = dl.IDDrilldownLayer INNER JOIN dbo.Drilldown d ON d.IDDrilldown = dl.IDDrilldown INNER JOIN dbo.ReportColumn rc ON rc.IDReportColumn = vc.IDReportColumn WHERE vc.IDReportColumn IN (SELECT rc.IDReportColumn FROM dbo.ReportColumn rc INNER JOIN dbo.ReportTable rt ON rt.IDReportTable = rc.IDReportTable WHERE rt.IDReport = @idReport)"};
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void InitAdapter(global::System.Data.SqlClient.SqlDataAdapter adapter) {
             MapTable(adapter, "DepDrilldownReportColumn", new string[] {
                         "IDDrilldown",
-                        "IDReportColumn"});
+                        "IDReportColumn",
+                        "ColumnDescription",
+                        "Name"});
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
