@@ -66,10 +66,10 @@ namespace eXPorter2.Tests
         }
 
         [Fact]
-        public void TextCriteria_TrimsUpperCasesAndEscapesTheValue()
+        public void TextCriteria_TrimsUpperCasesEscapesAndHtmlEncodesTheValue()
         {
             string sql = SqlText.ToSql(ECriteriaType.contains, " o'neil ", new CTrimCase(true, true));
-            Assert.Equal("LIKE '%O''NEIL%'", sql);
+            Assert.Equal("LIKE '%O&#39;&#39;NEIL%'", sql);
         }
 
         [Fact]
