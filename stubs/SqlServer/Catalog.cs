@@ -3,7 +3,7 @@ namespace SqlServerStandIn;
 
 static class Catalog
 {
-    public const int Version = 4;
+    public const int Version = 6;
 
     /// <summary>Installed once per database (schema sys: functions and sys.* views; schema isc: INFORMATION_SCHEMA).</summary>
     public const string Sql = @"
@@ -15,6 +15,22 @@ DO $$ BEGIN
   IF NOT EXISTS (SELECT 1 FROM pg_operator WHERE oprname = '+' AND oprleft = 'text'::regtype AND oprright = 'text'::regtype) THEN
     CREATE OPERATOR sys.+ (LEFTARG = text, RIGHTARG = text, FUNCTION = textcat);
   END IF;
+END $$;
+-- SQL Server converts a string to the other operand's or the target column's type implicitly (parameters arrive as citext):
+-- to timestamp and numeric in comparisons (one numeric target keeps integer = citext unambiguous), to the rest on assignment.
+CREATE OR REPLACE FUNCTION sys.citext_int2(citext) RETURNS smallint LANGUAGE sql IMMUTABLE AS $$
+  SELECT CASE lower(trim($1::text)) WHEN 'true' THEN 1 WHEN 'false' THEN 0 ELSE trim($1::text)::smallint END $$;
+DO $$ DECLARE t regtype; c char; BEGIN
+  FOREACH t IN ARRAY ARRAY['timestamp', 'numeric', 'date', 'integer', 'bigint', 'double precision', 'smallint']::regtype[] LOOP
+    c := CASE WHEN t IN ('timestamp'::regtype, 'numeric'::regtype) THEN 'i' ELSE 'a' END;
+    IF EXISTS (SELECT 1 FROM pg_cast WHERE castsource = 'citext'::regtype AND casttarget = t AND castcontext <> c) THEN
+      EXECUTE format('DROP CAST (citext AS %s)', t);
+    END IF;
+    IF NOT EXISTS (SELECT 1 FROM pg_cast WHERE castsource = 'citext'::regtype AND casttarget = t) THEN
+      EXECUTE format('CREATE CAST (citext AS %s) %s AS %s', t, CASE WHEN t = 'smallint'::regtype THEN 'WITH FUNCTION sys.citext_int2(citext)' ELSE 'WITH INOUT' END,
+        CASE c WHEN 'i' THEN 'IMPLICIT' ELSE 'ASSIGNMENT' END);
+    END IF;
+  END LOOP;
 END $$;
 CREATE OR REPLACE FUNCTION sys.datetime(timestamp) RETURNS timestamp LANGUAGE sql IMMUTABLE AS $$
   SELECT date_trunc('second', $1) + make_interval(secs => round((extract(microseconds FROM $1) % 1000000) * 300 / 1000000) / 300.0) $$;
@@ -141,6 +157,6 @@ DO $$ DECLARE r record; BEGIN
     EXECUTE format('COMMENT ON COLUMN isc.%I.%I IS %L', r.relname, r.attname, upper(r.attname) || '|');
   END LOOP;
 END $$;
-CREATE OR REPLACE FUNCTION sys.standin_v4() RETURNS int LANGUAGE sql AS $$ SELECT 1 $$;
+CREATE OR REPLACE FUNCTION sys.standin_v6() RETURNS int LANGUAGE sql AS $$ SELECT 1 $$;
 ";
 }

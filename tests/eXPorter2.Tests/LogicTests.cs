@@ -1,8 +1,10 @@
 using System;
+using System.Configuration;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using eXPorter2Common;
+using eXPorter2DataSets;
 using eXPorter2Logic;
 using Xunit;
 
@@ -39,6 +41,51 @@ namespace eXPorter2.Tests
             return Server + "Initial Catalog=" + Db;
         }
 
+        // The licence manager runs in an AppDomain of its own, configured by App.config: in the test run's
+        // domain, Mono's System.Web (started there by other tests' HttpContext) answers ConfigurationManager
+        // from a web.config without the repository, whose empty connection string makes LINQ to SQL try
+        // Windows authentication.
+        public class Licence : MarshalByRefObject
+        {
+            public static Licence Create()
+            {
+                var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
+                var licence = (Licence)AppDomain.CreateDomain("licence", null, setup).CreateInstanceAndUnwrap(typeof(Licence).Assembly.FullName, typeof(Licence).FullName);
+                licence.Configure();
+                return licence;
+            }
+
+            // The typed DataSets (the licence key's adapter) take their connection string from their settings,
+            // which .NET fills from App.config's connectionStrings; Mono's settings provider doesn't, and falls
+            // back to the default (Integrated Security).
+            public void Configure()
+            {
+                var settings = (ApplicationSettingsBase)typeof(TableAdapterBase).Assembly.GetType("eXPorter2DataSets.Properties.Settings").GetProperty("Default").GetValue(null);
+                settings["exporter2ConnectionString"] = eXPorter2Configuration.ConnectionStrings.GetExporter2ConnectionString();
+            }
+
+            public Tuple<ELicenseStatus, int?> CheckLic()
+            {
+                int? days;
+                var status = new LicenseManager().CheckLic(out days);
+                return Tuple.Create(status, days);
+            }
+
+            public LicenseManager.ELicenseRole? CanAddUser(bool isDesigner, bool isNonDesigner, bool isDashDesigner, bool isDashUser, bool isDrillDesigner, bool isDrillUser, bool isKpiDesigner, bool isKpiUser, bool isProDesigner, bool isProUser)
+            {
+                return new LicenseManager().CanAddUser(isDesigner, isNonDesigner, isDashDesigner, isDashUser, isDrillDesigner, isDrillUser, isKpiDesigner, isKpiUser, isProDesigner, isProUser);
+            }
+        }
+
+        static readonly Licence manager = Licence.Create();
+
+        static ELicenseStatus CheckLic(out int? days)
+        {
+            var result = manager.CheckLic();
+            days = result.Item2;
+            return result.Item1;
+        }
+
         // Runs the check with one dictionary carrying the given dates, removed afterwards.
         static T WithDictionary<T>(DateTime created, DateTime? modified, Func<T> check)
         {
@@ -65,9 +112,8 @@ namespace eXPorter2.Tests
         [Fact]
         public void WithoutKeyANewRepositoryRunsTheTrialAndAllowsAnyAccount()
         {
-            var manager = new LicenseManager();
             int? days = null;
-            var status = WithDictionary(DateTime.Now, null, () => manager.CheckLic(out days));
+            var status = WithDictionary(DateTime.Now, null, () => CheckLic(out days));
             Assert.Equal(ELicenseStatus.Bypass, status);
             Assert.Equal(LicenseManager.trialDaysCount, days);
             Assert.Equal(LicenseManager.ELicenseRole.none, WithDictionary(DateTime.Now, null,
@@ -77,9 +123,8 @@ namespace eXPorter2.Tests
         [Fact]
         public void WithoutKeyTheTrialEndsAfterItsDaysAndNoAccountCanBeAdded()
         {
-            var manager = new LicenseManager();
             int? days = 0;
-            var status = WithDictionary(DateTime.Now.AddDays(-(LicenseManager.trialDaysCount + 1)), null, () => manager.CheckLic(out days));
+            var status = WithDictionary(DateTime.Now.AddDays(-(LicenseManager.trialDaysCount + 1)), null, () => CheckLic(out days));
             Assert.Equal(ELicenseStatus.Invalid, status);
             Assert.Null(days);
             Assert.Null(WithDictionary(DateTime.Now.AddDays(-(LicenseManager.trialDaysCount + 1)), null,
@@ -90,9 +135,8 @@ namespace eXPorter2.Tests
         public void SettingTheClockBackDoesNotExtendTheTrial()
         {
             // Created 3 days ago, but modified 20 days "later" than the clock: the trial counts 23 days.
-            var manager = new LicenseManager();
             int? days = 0;
-            var status = WithDictionary(DateTime.Now.AddDays(-3), DateTime.Now.AddDays(20), () => manager.CheckLic(out days));
+            var status = WithDictionary(DateTime.Now.AddDays(-3), DateTime.Now.AddDays(20), () => CheckLic(out days));
             Assert.Equal(ELicenseStatus.Invalid, status);
             Assert.Null(days);
         }
