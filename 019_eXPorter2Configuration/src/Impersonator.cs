@@ -76,8 +76,9 @@ namespace eXPorter2Configuration
         {
             var winId = WindowsIdentity.GetCurrent();
             var name = winId.Name;
-            // Compares the user part after the backslash only; the domain argument is not used.
-            var user = name.Split('\\')[1].ToLower();
+            // Compares the user part after the backslash only (the whole name where there is no domain,
+            // as under Mono); the domain argument is not used.
+            var user = name.Substring(name.IndexOf('\\') + 1).ToLower();
             var other = userName.ToLower();
             return user == other;
         }

@@ -3,7 +3,7 @@ namespace SqlServerStandIn;
 
 static class Catalog
 {
-    public const int Version = 6;
+    public const int Version = 9;
 
     /// <summary>Installed once per database (schema sys: functions and sys.* views; schema isc: INFORMATION_SCHEMA).</summary>
     public const string Sql = @"
@@ -130,11 +130,12 @@ CREATE VIEW sys.databases AS
          nullif(split_part(shobj_description(oid, 'pg_database'), '|', 2), '')::citext AS owner_sid, NULL::timestamp AS create_date,
          100 AS compatibility_level, 'SQL_Latin1_General_CP1_CI_AS'::citext AS collation_name, 0::int2 AS state, 'ONLINE'::citext AS state_desc
   FROM pg_database WHERE datname NOT IN ('postgres', 'template0', 'template1');
-CREATE VIEW sys.sysdatabases AS SELECT name, database_id::int2 AS dbid, owner_sid AS sid, create_date AS crdate, ''::citext AS filename FROM sys.databases;
+CREATE VIEW sys.sysdatabases AS SELECT name, (1 + database_id::bigint % 32766)::int2 AS dbid, owner_sid AS sid, create_date AS crdate, ''::citext AS filename FROM sys.databases;
 CREATE VIEW sys.database_principals AS
   SELECT v.name::citext AS name, v.id AS principal_id, 'S'::citext AS type, 'SQL_USER'::citext AS type_desc
   FROM (VALUES ('dbo', 1), (current_setting('standin.login', true), 5)) v(name, id) WHERE v.name IS NOT NULL;
-CREATE VIEW sys.syslogins AS SELECT current_setting('standin.login', true)::citext AS loginname, current_setting('standin.login', true)::citext AS name;
+CREATE TABLE IF NOT EXISTS sys.server_logins (name citext PRIMARY KEY, password text); -- CREATE LOGIN, kept in master's
+CREATE VIEW sys.syslogins AS SELECT v.name AS loginname, v.name FROM (SELECT current_setting('standin.login', true)::citext UNION SELECT current_setting('standin.user', true) UNION SELECT name FROM sys.server_logins) v(name) WHERE v.name IS NOT NULL;
 DROP VIEW IF EXISTS isc.tables, isc.columns, isc.views CASCADE;
 CREATE VIEW isc.tables AS
   SELECT sys.db_name()::citext AS table_catalog, 'dbo'::citext AS table_schema, sys.oname(c.oid) AS table_name,
@@ -157,6 +158,6 @@ DO $$ DECLARE r record; BEGIN
     EXECUTE format('COMMENT ON COLUMN isc.%I.%I IS %L', r.relname, r.attname, upper(r.attname) || '|');
   END LOOP;
 END $$;
-CREATE OR REPLACE FUNCTION sys.standin_v6() RETURNS int LANGUAGE sql AS $$ SELECT 1 $$;
+CREATE OR REPLACE FUNCTION sys.standin_v9() RETURNS int LANGUAGE sql AS $$ SELECT 1 $$;
 ";
 }

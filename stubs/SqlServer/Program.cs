@@ -83,6 +83,25 @@ static class Program
         new NpgsqlCommand($"DROP DATABASE IF EXISTS {Tx.Q(pgName)} WITH (FORCE)", c).ExecuteNonQuery();
     }
 
+    /// <summary>The password of a login made by CREATE LOGIN (kept in master), "" for a Windows login, null when there is none.</summary>
+    public static string LoginPassword(string name)
+    {
+        using var c = Open("master");
+        using var cmd = new NpgsqlCommand("SELECT coalesce(password, '') FROM sys.server_logins WHERE name = $1::citext", c);
+        cmd.Parameters.Add(new NpgsqlParameter { Value = name });
+        return cmd.ExecuteScalar() as string;
+    }
+
+    /// <summary>CREATE LOGIN (password null: FROM WINDOWS) and ALTER LOGIN ... WITH PASSWORD.</summary>
+    public static void SetLogin(string name, string password, bool create)
+    {
+        using var c = Open("master");
+        using var cmd = new NpgsqlCommand(create ? "INSERT INTO sys.server_logins (name, password) VALUES ($1, $2)" : "UPDATE sys.server_logins SET password = $2 WHERE name = $1::citext", c);
+        cmd.Parameters.Add(new NpgsqlParameter { Value = name });
+        cmd.Parameters.Add(new NpgsqlParameter { Value = (object)password ?? DBNull.Value });
+        cmd.ExecuteNonQuery();
+    }
+
     /// <summary>Opens a connection to the database, installing the catalog emulation on first use.</summary>
     public static NpgsqlConnection Open(string pgName)
     {

@@ -79,7 +79,8 @@ sealed class Session
         }
         int packet = BitConverter.ToInt32(d, 8);
         _user = Str(40); var pwd = Str(44, true); var db = Str(68);
-        if (!string.Equals(_user, _cfg.User, StringComparison.OrdinalIgnoreCase) || pwd != _cfg.Password)
+        if ((d[25] & 0x80) != 0 ? !Integrated(d[BitConverter.ToUInt16(d, 78)..(BitConverter.ToUInt16(d, 78) + BitConverter.ToUInt16(d, 80))])
+            : string.Equals(_user, _cfg.User, StringComparison.OrdinalIgnoreCase) ? pwd != _cfg.Password : Program.LoginPassword(_user) is not string p || p.Length == 0 || p != pwd)
         {
             Error(new SqlError(18456, $"Login failed for user '{_user}'.", 14));
             _w.Done(0xFD, TdsConnection.DoneError, 0, 0); _w.Flush(); return false;
@@ -102,6 +103,21 @@ sealed class Session
         return true;
     }
 
+    /// <summary>Windows authentication: the client's SSPI (SPNEGO/Kerberos) tokens, checked against the stand-in's keytab.</summary>
+    bool Integrated(byte[] token)
+    {
+        using var auth = new System.Net.Security.NegotiateAuthentication(new System.Net.Security.NegotiateAuthenticationServerOptions());
+        var reply = auth.GetOutgoingBlob(token, out var st);
+        while (st == System.Net.Security.NegotiateAuthenticationStatusCode.ContinueNeeded)
+        {
+            _w.U8(0xED); _w.U16(reply.Length); _w.Raw(reply); _w.Flush();
+            reply = auth.GetOutgoingBlob(_w.Read().Data, out st);
+        }
+        if (st != System.Net.Security.NegotiateAuthenticationStatusCode.Completed) { Program.Log("integrated login: " + st); return false; }
+        _user = auth.RemoteIdentity.Name.Split('@')[0]; // the user's name, as the Windows login DOMAIN\user would give it
+        return true;
+    }
+
     void ResetConnection(bool keepTran)
     {
         if (_tranCount > 0 && !keepTran) { try { Pg("ROLLBACK"); } catch { } _tranCount = 0; }
@@ -119,7 +135,7 @@ sealed class Session
         var old = _db; _pg?.Dispose();
         _pg = Program.Open(PgDb(name));
         _db = Program.Scalar(_pg, "SELECT sys.db_name()") as string ?? name;
-        using (var c = new NpgsqlCommand($"SELECT set_config('standin.login', {Tx.Lit(_user)}, false)", _pg)) c.ExecuteNonQuery();
+        using (var c = new NpgsqlCommand($"SELECT set_config('standin.login', {Tx.Lit(_user)}, false), set_config('standin.user', {Tx.Lit(_cfg.User)}, false)", _pg)) c.ExecuteNonQuery();
         _w.EnvChange(1, _db, old);
         _w.Message(false, 5701, 2, 0, $"Changed database context to '{_db}'.", _cfg.ServerName);
     }
@@ -251,8 +267,16 @@ sealed class Session
             case SetIdentityInsertStatement si:
                 if (!si.IsOn) Scalar("SELECT sys.sync_identity(" + Tx.Lit(Tx.Name(si.Table)) + ")", null);
                 return true;
+            case CreateLoginStatement cl:
+                if (LoginExists(cl.Name.Value)) throw new SqlError(15025, $"The server principal '{cl.Name.Value}' already exists.");
+                Program.SetLogin(cl.Name.Value, (cl.Source as PasswordCreateLoginSource)?.Password?.Value, true);
+                return true;
+            case AlterLoginOptionsStatement al when al.Options.OfType<PasswordAlterPrincipalOption>().FirstOrDefault() is { } pw:
+                if (!LoginExists(al.Name.Value)) throw new SqlError(15151, $"Cannot alter the login '{al.Name.Value}', because it does not exist or you do not have permission.");
+                if (Program.LoginPassword(al.Name.Value) != null) Program.SetLogin(al.Name.Value, pw.Password.Value, false);
+                return true;
             case SetCommandStatement: case SetTransactionIsolationLevelStatement: case SetOnOffStatement:
-            case CreateLoginStatement: case AlterLoginStatement: case CreateUserStatement: case DropUserStatement: case GrantStatement:
+            case AlterLoginStatement: case CreateUserStatement: case DropUserStatement: case GrantStatement:
             case AlterTableConstraintModificationStatement:
                 return true;
             case BeginTransactionStatement: Begin(); return true;
@@ -330,14 +354,25 @@ sealed class Session
             case "sp_helplogins":
                 {
                     var login = args.FirstOrDefault() ?? _user;
-                    if (!login.Equals(_cfg.User, StringComparison.OrdinalIgnoreCase)) throw new SqlError(15007, $"'{login}' is not a valid login or you do not have permission.");
+                    if (!LoginExists(login)) throw new SqlError(15007, $"'{login}' is not a valid login or you do not have permission.");
                     var dbs = new List<object[]>();
                     using (var c = new NpgsqlCommand("SELECT name::text, owner_sid::text FROM sys.databases ORDER BY 1", _pg))
                     using (var r = c.ExecuteReader())
-                        while (r.Read()) if (!r.IsDBNull(1) && r.GetString(1).Equals(login, StringComparison.OrdinalIgnoreCase)) dbs.Add(new object[] { _cfg.User, r.GetString(0), "dbo", "User" });
+                        while (r.Read()) if (!r.IsDBNull(1) && r.GetString(1).Equals(login, StringComparison.OrdinalIgnoreCase)) dbs.Add(new object[] { login, r.GetString(0), "dbo", "User" });
                     SendRows(new() { S("LoginName"), S("SID"), S("DefDBName"), S("DefLangName"), S("AUser"), S("ARemote") },
-                        new() { new object[] { _cfg.User, null, "master", "us_english", dbs.Count > 0 ? "yes" : "no", "no" } });
+                        new() { new object[] { login, null, "master", "us_english", dbs.Count > 0 ? "yes" : "no", "no" } });
                     SendRows(new() { S("LoginName"), S("DBName"), S("UserName"), S("UserOrAlias") }, dbs);
+                    return;
+                }
+            case "sp_executesql": // a statement with its own parameters, run as one more batch of this one
+                {
+                    var given = pr.Parameters.Select(p => (p.Variable?.Name.ToLowerInvariant(), ArgOf(p.ParameterValue))).ToList();
+                    var script = new TSql150Parser(true).Parse(new StringReader(given[0].Item2.Value as string ?? ""), out var errors) as TSqlScript;
+                    if (errors.Count > 0) throw new SqlError(102, errors[0].Message);
+                    var saved = _vars;
+                    _vars = given.Skip(2).Where(g => g.Item1 != null).ToDictionary(g => g.Item1, g => g.Item2);
+                    try { foreach (var st in script.Batches.SelectMany(b => b.Statements)) if (!Exec(st)) break; }
+                    finally { _vars = saved; }
                     return;
                 }
             default:
@@ -353,6 +388,15 @@ sealed class Session
                 }
         }
     }
+
+    Var ArgOf(ScalarExpression e)
+    {
+        if (e is VariableReference vr) return Lookup(vr.Name);
+        var tx = new Tx(e, false); return VarOf(Scalar("SELECT " + tx.Emit(e), tx));
+    }
+
+    /// <summary>The configured login, the one of this session, or one made by CREATE LOGIN.</summary>
+    bool LoginExists(string name) => name.Equals(_cfg.User, StringComparison.OrdinalIgnoreCase) || name.Equals(_user, StringComparison.OrdinalIgnoreCase) || Program.LoginPassword(name) != null;
 
     /// <summary>Runs a procedure kept in sys.modules: its T-SQL body is executed here, statement by statement.</summary>
     void RunProc(string name, List<(string Name, Var Value)> given)

@@ -27,6 +27,28 @@ start_postgres() {
   su postgres -c "psql -q -p $PGPORT -c \"ALTER USER postgres PASSWORD '${PGPW//\'/\'\'}'\"" >/dev/null
 }
 
+# Windows authentication (Integrated Security, which the installer uses) is Kerberos here: a realm of its own with
+# its KDC on 127.0.0.1:88, the stand-in's service principal MSSQLSvc/localhost:PORT in a keytab, and a ticket for
+# the local user (kinit from its keytab, so that the client's GSSAPI finds credentials).
+REALM=STANDIN.LOCAL; KEYTAB="$LOGS/standin.keytab"
+start_kerberos() {
+  command -v krb5kdc >/dev/null || DEBIAN_FRONTEND=noninteractive apt-get install -y krb5-kdc krb5-admin-server krb5-user >/dev/null
+  if ! grep -q "default_realm = $REALM" /etc/krb5.conf 2>/dev/null; then
+    printf '[libdefaults]\n  default_realm = %s\n  dns_lookup_realm = false\n  dns_lookup_kdc = false\n  rdns = false\n  ticket_lifetime = 7d\n  renew_lifetime = 30d\n[realms]\n  %s = {\n    kdc = 127.0.0.1:88\n  }\n[domain_realm]\n  localhost = %s\n' \
+      "$REALM" "$REALM" "$REALM" >/etc/krb5.conf
+    printf '[kdcdefaults]\n  kdc_ports = 88\n[realms]\n  %s = {\n    database_name = /var/lib/krb5kdc/principal\n    key_stash_file = /etc/krb5kdc/stash\n    max_life = 7d\n    max_renewable_life = 30d\n  }\n' "$REALM" >/etc/krb5kdc/kdc.conf
+  fi
+  [ -f /var/lib/krb5kdc/principal ] || kdb5_util create -s -r "$REALM" -P "$(head -c 24 /dev/urandom | base64)" >/dev/null
+  pidof krb5kdc >/dev/null || krb5kdc
+  local user; user="$(id -un)"
+  for p in "MSSQLSvc/localhost:$PORT" "$user"; do
+    kadmin.local -q "getprinc $p" 2>/dev/null | grep -q "^Principal:" || kadmin.local -q "addprinc -randkey $p" >/dev/null
+  done
+  klist -k "$KEYTAB" 2>/dev/null | grep -q "MSSQLSvc/localhost:$PORT@" || kadmin.local -q "ktadd -k $KEYTAB MSSQLSvc/localhost:$PORT" >/dev/null
+  [ -f "$LOGS/user.keytab" ] || kadmin.local -q "ktadd -k $LOGS/user.keytab $user" >/dev/null
+  kinit -k -t "$LOGS/user.keytab" "$user"
+}
+
 build() {
   if [ ! -f "$DLL" ] || [ -n "$(find "$DIR" -maxdepth 1 \( -name '*.cs' -o -name '*.csproj' \) -newer "$DLL")" ]; then
     dotnet build "$DIR" -c Release -nologo -v q >"$LOGS/build.log" 2>&1 || { cat "$LOGS/build.log" >&2; exit 1; }
@@ -38,8 +60,9 @@ case "$1" in
     mkdir -p "$LOGS"
     if running; then echo "SQL Server stand-in already running (pid $(cat "$PIDF"))"; exit 0; fi
     start_postgres
+    start_kerberos
     build
-    SQLSTANDIN_PGPASSWORD="$PGPW" nohup dotnet "$DLL" "$SETTINGS" >>"$LOG" 2>&1 </dev/null &
+    KRB5_KTNAME="$KEYTAB" SQLSTANDIN_PGPASSWORD="$PGPW" nohup dotnet "$DLL" "$SETTINGS" >>"$LOG" 2>&1 </dev/null &
     echo $! >"$PIDF"
     for _ in $(seq 120); do
       if (exec 3<>"/dev/tcp/127.0.0.1/$PORT") 2>/dev/null; then echo "SQL Server stand-in on 127.0.0.1:$PORT (pid $(cat "$PIDF"), log $LOG)"; exit 0; fi

@@ -1,0 +1,73 @@
+using System;
+using System.Data.SqlClient;
+using System.IO;
+using System.Web;
+using System.Web.SessionState;
+using eXPorter2Configuration;
+using eXPorter2DataAccess;
+using eXPorter2Logic;
+using Xunit;
+
+namespace eXPorter2.Tests
+{
+    // The install wizard's database steps: the server, login and roles are checked, then the repository is
+    // created from Install\database.sql. The installer connects with Windows authentication (here Kerberos,
+    // set up by the stand-in's start script for the local user).
+    public class InstallTests
+    {
+        public class Wizard : MarshalByRefObject
+        {
+            // The pages' calls: step 2 checks the server and keeps the settings in the session, the last
+            // step installs the database. Null, or the first error.
+            public string Install(string server, string db)
+            {
+                HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(TextWriter.Null));
+                SessionStateUtility.AddHttpSessionStateToContext(HttpContext.Current, new HttpSessionStateContainer(
+                    "install", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true,
+                    HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+                // Step 1 keeps the web server's user, which later steps impersonate (its checks are Windows' own).
+                HttpContext.Current.Session[SKeys.InstallImpersonationSettings] = new InstallImpersonationSettings(Environment.UserDomainName, Environment.UserName, null);
+                var settings = new SqlServerSettings(server, db, SqlServerSettings.ESecurity.impAuth);
+                string error = InstallManagerSqlServer.SetInstallSqlServerSettings(settings, false, false, false);
+                if (error != null)
+                    return error;
+                InstallDBResult result = InstallManagerSqlServer.InstallDatabase(Environment.UserName, Environment.UserDomainName, null, new ForceSettingsSet());
+                return result == null ? null : result.errorMsg ?? "missing roles";
+            }
+        }
+
+        const string Server = "127.0.0.1,1433";
+
+        [Fact]
+        public void TheWizardChecksTheServerAndCreatesTheRepositoryThatTheApplicationLogsInto()
+        {
+            string db = "exporter2_install_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string app = FolderManager.GetAppDirectory();
+            string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
+            Directory.CreateDirectory(app + "Install");
+            File.Copy(Path.Combine(root, "013_eXPorter2WebApplication/Install/database.sql"), app + "Install/database.sql", true);
+            if (!File.Exists(app + "web.config"))
+                File.WriteAllText(app + "web.config", "<configuration><appSettings/></configuration>");
+
+            // The wizard runs in an AppDomain of its own, as the web application would (its path set), so that
+            // Mono's System.Web configuration, which a request context brings in, has an application to read.
+            var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
+            var domain = AppDomain.CreateDomain("install", null, setup);
+            domain.SetData(".appPath", app);
+            domain.SetData(".appVPath", "/");
+            var wizard = (Wizard)domain.CreateInstanceAndUnwrap(typeof(Wizard).Assembly.FullName, typeof(Wizard).FullName);
+            string error = wizard.Install(Server, db);
+            AppDomain.Unload(domain);
+            Assert.True(error == null, error);
+
+            // The application's own login (impAuth) reaches the new repository and finds its version stamped.
+            using (var conn = new SqlConnection(string.Format("Data Source={0};Initial Catalog={1};User ID={2};Password={3}",
+                Server, db, SqlServerSettings.defDBUsername, SqlServerSettings.defDBPassword)))
+            {
+                conn.Open();
+                Assert.Equal(InstallManager.appVersion, new SqlCommand("SELECT Version FROM dbo.eXPorterDBVersion", conn).ExecuteScalar());
+                new SqlCommand("USE master; DROP DATABASE [" + db + "]", conn).ExecuteNonQuery();
+            }
+        }
+    }
+}
