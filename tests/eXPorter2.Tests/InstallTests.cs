@@ -21,6 +21,15 @@ namespace eXPorter2.Tests
             // step installs the database. Null, or the first error.
             public string Install(string server, string db)
             {
+                string error = Check(server, db, false);
+                if (error != null)
+                    return error;
+                InstallDBResult result = InstallManagerSqlServer.InstallDatabase(Environment.UserName, Environment.UserDomainName, null, new ForceSettingsSet());
+                return result == null ? null : result.errorMsg ?? "missing roles";
+            }
+
+            public string Check(string server, string db, bool dbMustExist)
+            {
                 HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(TextWriter.Null));
                 SessionStateUtility.AddHttpSessionStateToContext(HttpContext.Current, new HttpSessionStateContainer(
                     "install", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true,
@@ -28,11 +37,18 @@ namespace eXPorter2.Tests
                 // Step 1 keeps the web server's user, which later steps impersonate (its checks are Windows' own).
                 HttpContext.Current.Session[SKeys.InstallImpersonationSettings] = new InstallImpersonationSettings(Environment.UserDomainName, Environment.UserName, null);
                 var settings = new SqlServerSettings(server, db, SqlServerSettings.ESecurity.impAuth);
-                string error = InstallManagerSqlServer.SetInstallSqlServerSettings(settings, false, false, false);
-                if (error != null)
-                    return error;
-                InstallDBResult result = InstallManagerSqlServer.InstallDatabase(Environment.UserName, Environment.UserDomainName, null, new ForceSettingsSet());
-                return result == null ? null : result.errorMsg ?? "missing roles";
+                return InstallManagerSqlServer.SetInstallSqlServerSettings(settings, false, dbMustExist, false);
+            }
+
+            // The wizard runs in an AppDomain of its own, as in the web application (its path set), so that Mono's
+            // System.Web configuration, which the request context brings in, has an application to read.
+            public static Wizard Create()
+            {
+                var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
+                var domain = AppDomain.CreateDomain("install", null, setup);
+                domain.SetData(".appPath", FolderManager.GetAppDirectory());
+                domain.SetData(".appVPath", "/");
+                return (Wizard)domain.CreateInstanceAndUnwrap(typeof(Wizard).Assembly.FullName, typeof(Wizard).FullName);
             }
         }
 
@@ -49,15 +65,7 @@ namespace eXPorter2.Tests
             if (!File.Exists(app + "web.config"))
                 File.WriteAllText(app + "web.config", "<configuration><appSettings/></configuration>");
 
-            // The wizard runs in an AppDomain of its own, as the web application would (its path set), so that
-            // Mono's System.Web configuration, which a request context brings in, has an application to read.
-            var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
-            var domain = AppDomain.CreateDomain("install", null, setup);
-            domain.SetData(".appPath", app);
-            domain.SetData(".appVPath", "/");
-            var wizard = (Wizard)domain.CreateInstanceAndUnwrap(typeof(Wizard).Assembly.FullName, typeof(Wizard).FullName);
-            string error = wizard.Install(Server, db);
-            AppDomain.Unload(domain);
+            string error = Wizard.Create().Install(Server, db);
             Assert.True(error == null, error);
 
             // The application's own login (impAuth) reaches the new repository and finds its version stamped.
@@ -68,6 +76,12 @@ namespace eXPorter2.Tests
                 Assert.Equal(InstallManager.appVersion, new SqlCommand("SELECT Version FROM dbo.eXPorterDBVersion", conn).ExecuteScalar());
                 new SqlCommand("USE master; DROP DATABASE [" + db + "]", conn).ExecuteNonQuery();
             }
+        }
+
+        [Fact]
+        public void AnExistingDatabaseIsRequiredWhereTheWizardAsksForOne()
+        {
+            Assert.Equal("The selected database doesn't exist.", Wizard.Create().Check(Server, "exporter2_missing_" + Guid.NewGuid().ToString("N").Substring(0, 8), true));
         }
     }
 }
