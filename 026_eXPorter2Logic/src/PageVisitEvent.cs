@@ -7,7 +7,7 @@ namespace eXPorter2Logic
     //You can choose which fields to display in web.config
     //http://msdn.microsoft.com/en-us/library/hzyzx514.aspx
 
-    public class PageVisitEvent : WebRequestEvent
+    public class PageVisitEvent : WebBaseEvent
     {
         private PageVisitEvent(string message, int eventCode)
             : base(message, message, eventCode)
