@@ -582,13 +582,8 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// appendSheet is 0 and is the default when an EExcelReplace is never assigned.
 	/// </summary>
-<<<<<<< HEAD
 	public enum EExcelReplace {appendSheet, replaceWorkbook, replaceSheet, updateSheet, addExport = appendSheet, REPLACE_SHEET = replaceSheet, Replace = replaceSheet, expOverWholeSheet = replaceSheet, ReplaceAll = replaceWorkbook, expOverWholeWorkbook = replaceWorkbook, test = replaceWorkbook, Update = updateSheet, expOverLimitedRows = updateSheet, replaceWholeFile = replaceWorkbook, replaceWorksheet = replaceSheet, appendDataFromTheLastSheetToTheLastRow = appendSheet, updateDataAtTheSameLocation = updateSheet}
-	public enum EGraphType {linePoints, line, area, linePointsSmooth, lineSmooth, areaSmooth, bars, barsTop}
-=======
-	public enum EExcelReplace {appendSheet, replaceWorkbook, replaceSheet, updateSheet, replaceWholeFile = replaceWorkbook, replaceWorksheet = replaceSheet, appendDataFromTheLastSheetToTheLastRow = appendSheet, updateDataAtTheSameLocation = updateSheet, addExport = appendSheet, REPLACE_SHEET = replaceSheet, Replace = replaceSheet, expOverWholeSheet = replaceSheet, ReplaceAll = replaceWorkbook, expOverWholeWorkbook = replaceWorkbook, test = replaceWorkbook, Update = updateSheet, expOverLimitedRows = updateSheet}
 	public enum EGraphType {linePoints, line, area, linePointsSmooth, lineSmooth, areaSmooth, bars, barsTop, LINE_WITH_POINTS = linePoints, LINE = line, AREA = area, LINE_WITH_POINTS_SMOOTH = linePointsSmooth, LINE_SMOOTH = lineSmooth, AREA_SMOOTH = areaSmooth, BAR = bars, BAR_TOP = barsTop, Targetted = linePoints}
->>>>>>> logic-misc
 	public enum EImportType {dict, ep, lp, dash, user, User = user, Users = user, UsersType = user, userImport = user, users = user, Dict = dict, Dictionaries = dict, DictionariesType = dict, Dictionary = dict, dictDefImport = dict, dictionaries = dict, dictionary = dict, unknown = dict, EP = ep, EPs = ep, Ep = ep, EpsType = ep, ExcelProcess = ep, ExecutiveProject = ep, ExportProcess = ep, ExportProfiles = ep, NonDictionaryProcess = ep, epImport = ep, eps = ep, program = ep, LP = lp, LPs = lp, Lp = lp, LpsType = lp, LaunchProfiles = lp, LibraryProject = lp, LoadProcess = lp, LogicProcess = lp, lpImport = lp, lps = lp, launcher = lp, ExportLP = lp, DASH = dash, Dash = dash, Dashboard = dash, Dashboards = dash, DashboardsType = dash, dashImport = dash, dashboard = dash, dashboards = dash}
 	public enum ELPImportAction {create, replace, useExisting, Create = create, CREATE = create, Replace = replace, REPLACE = replace, update = replace, UseExisting = useExisting, nothing = useExisting}
 	/// <summary>

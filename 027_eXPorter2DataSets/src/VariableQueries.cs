@@ -4,22 +4,18 @@ namespace eXPorter2DataSets.ds1TableAdapters
 {
     using Q = eXPorter2DataSets.ExportImportQuery;
 
-<<<<<<< HEAD
     public partial class VarPredefinedTableAdapter
     {
     }
     public partial class VarRuntimeTableAdapter
     {
     }
-=======
->>>>>>> logic-misc
     public partial class UserReportPreferencesTableAdapter
     {
         public virtual ds1.UserReportPreferencesDataTable GetData(string userName, int idReport) { return Q.Fill(Adapter, CommandCollection[0], new ds1.UserReportPreferencesDataTable(), "WHERE UserName = @user AND IDReport = @id", "@user", userName, "@id", idReport); }
     }
 }
 
-<<<<<<< HEAD
 namespace eXPorter2DataSets.dsViewReportTableAdapters
 {
     using Q = eXPorter2DataSets.ExportImportQuery;
@@ -29,8 +25,6 @@ namespace eXPorter2DataSets.dsViewReportTableAdapters
     }
 }
 
-=======
->>>>>>> logic-misc
 namespace eXPorter2DataSets
 {
     public partial class ds1
