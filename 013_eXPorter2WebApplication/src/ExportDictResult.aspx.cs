@@ -2,7 +2,7 @@ namespace eXPorter2WebApplication
 {
   using System;
 
-  public class ExportDictResultParams: eXPorter2Logic.IGather
+  public class ExportDictResultParams: IGather
   {
 
     public int index = 0;

@@ -2,7 +2,7 @@ namespace eXPorter2WebApplication
 {
   using System;
   
-  public class ImportDashParams : eXPorter2Logic.IGather
+  public class ImportDashParams : IGather
   {
 
     public string path = null;

@@ -2,7 +2,7 @@ namespace eXPorter2WebApplication
 {
   using System;
 
-  public class ImportEPParams : eXPorter2Logic.IGather
+  public class ImportEPParams : IGather
   {
 
     public string path = null;
