@@ -63,6 +63,17 @@ namespace eXPorter2Controls
         }
 
 
+        protected override GridViewRow CreateRow(int rowIndex, int dataSourceIndex, DataControlRowType rowType, DataControlRowState rowState)
+        {
+            // Mono's GridView counts data rows from 0 on every page, where .NET counts them over the
+            // whole data source; the grids' row names and values rely on the latter.
+            if (rowType == DataControlRowType.DataRow && AllowPaging && PageIndex > 0 && dataSourceIndex == rowIndex)
+            {
+                dataSourceIndex += PageIndex * PageSize;
+            }
+            return base.CreateRow(rowIndex, dataSourceIndex, rowType, rowState);
+        }
+
         public bool IsTableEmpty
         {
             get
