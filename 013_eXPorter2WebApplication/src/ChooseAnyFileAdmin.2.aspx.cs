@@ -13,7 +13,7 @@ using eXPorter2Logic.fileManager;
 
 namespace eXPorter2WebApplication
 {
-    public partial class ChooseAnyFileAdmin : eXPorter2WebApplication.WebLogic.eXPorter2Page<eXPorter2WebApplication.ChooseAnyFileAdminParams>, ICustomIECompatibility
+    public partial class ChooseAnyFileAdmin : eXPorter2WebApplication.eXPorter2Page<eXPorter2WebApplication.ChooseAnyFileAdminParams>, ICustomIECompatibility
     {
         protected void Page_Load(object sender, EventArgs e)
         {

@@ -10,7 +10,7 @@ namespace eXPorter2WebApplication
     /// Query-string parameters for ChooseAnyFileAdmin. Gather returns false only when "back" is
     /// missing or blank; every other value is optional.
     /// </summary>
-    public class ChooseAnyFileAdminParams : eXPorter2WebApplication.WebLogic.IGather
+    public class ChooseAnyFileAdminParams : eXPorter2WebApplication.IGather
     {
         public EFSEntryType? fsEntryType = null;
         public string folder;

@@ -16,7 +16,7 @@ using eXPorter2WebApplication.WebLogic;
 
 namespace eXPorter2WebApplication
 {
-    public partial class MaintainSchedulesUserProcess : eXPorter2WebApplication.WebLogic.eXPorter2Page<eXPorter2WebApplication.MaintainSchedulesUserProcessParams>
+    public partial class MaintainSchedulesUserProcess : eXPorter2WebApplication.eXPorter2Page<eXPorter2WebApplication.MaintainSchedulesUserProcessParams>
     {
         protected void Page_Load(object sender, EventArgs e)
         {

@@ -7,7 +7,7 @@ namespace eXPorter2WebApplication
     /// <summary>
     /// Query parameters for KPI security step 3; idKpi is required.
     /// </summary>
-    public class SecurityStep3ObjKpiParams : eXPorter2WebApplication.WebLogic.IGather
+    public class SecurityStep3ObjKpiParams : eXPorter2WebApplication.IGather
     {
         public int idKpi { get; private set; }
 
