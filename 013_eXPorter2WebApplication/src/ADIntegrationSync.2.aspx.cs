@@ -8,7 +8,6 @@ using System.Web.UI.WebControls;
 using eXPorter2Configuration;
 using eXPorter2Logic;
 using eXPorter2Utils;
-using EXCommon;
 
 namespace eXPorter2WebApplication
 {

@@ -15,7 +15,6 @@ using eXPorter2Common;
 using eXPorter2Utils;
 using eXPorter2Logic;
 using eXPorter2Logic.lp;
-using eXPorter2Logic.utils;
 using System.Collections.Generic;
 
 namespace eXPorter2WebApplication

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Text;
 using System.Security.Cryptography;
 using System.Xml;
-using eXPorter2DataSets.dsViewDict;
+using eXPorter2DataSets;
 using eXPorter2WebApplication.controls;
 
 namespace eXPorter2WebApplication

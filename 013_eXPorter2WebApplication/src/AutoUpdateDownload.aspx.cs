@@ -9,7 +9,6 @@ using eXPorter2DataRepo.models;
 using eXPorter2Utils;
 using eXPorter2WebApplication.controls;
 using eXPorter2WebApplication.WebLogic;
-using eXPorter2Logic.shell;
 using eXPorter2Logic.autoUpdate;
 using eXPorter2Common;
 

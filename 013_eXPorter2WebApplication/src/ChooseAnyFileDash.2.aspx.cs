@@ -4,11 +4,9 @@ using System.Web.UI;
 using eXPorter2Logic;
 using eXPorter2DataAccess;
 using eXPorter2WebApplication.controls;
-using eXPorter2WebApplication.models;
 using eXPorter2Common;
 using eXPorter2WebApplication.WebLogic;
 using eXPorter2Logic.fileManager;
-using eXPorter2WebApplication.fileManager;
 using eXPorter2WebApplication;
 
 namespace eXPorter2WebApplication

@@ -1,7 +1,6 @@
 using System;
 using eXPorter2Logic;
 using eXPorter2Common;
-using eXPorter2Common.dataStructures;
 using eXPorter2Logic.fileManager;
 using eXPorter2Utils;
 using eXPorter2Configuration;

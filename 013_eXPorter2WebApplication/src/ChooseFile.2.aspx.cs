@@ -3,7 +3,6 @@ using System;
 using eXPorter2Logic;
 using eXPorter2Logic.scorecards;
 using eXPorter2DataRepo.models;
-using eXPorter2Logic.LPManager;
 using eXPorter2Logic.fileManager;
 using eXPorter2Utils;
 

@@ -8,10 +8,8 @@ using System.Web.UI.HtmlControls;
 
 using eXPorter2Common;
 using eXPorter2Logic;
-using eXPorter2Logic.designer;
 using eXPorter2DataRepo.models;
 using eXPorter2DataRepo;
-using eXPorter2Common.xslt;
 using eXPorter2WebApplication.WebLogic;
 using eXPorter2WebApplication.controls;
 using eXPorter2Controls;

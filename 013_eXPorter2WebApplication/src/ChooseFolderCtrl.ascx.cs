@@ -1,7 +1,6 @@
 using eXPorter2Controls;
 using eXPorter2DataSets;
 using eXPorter2Logic;
-using eXPorter2Logic.DBStructure;
 using System;
 using System.Web.UI;
 using System.Web.UI.WebControls;

@@ -3,8 +3,6 @@ using eXPorter2Common;
 using eXPorter2DataRepo;
 using eXPorter2Controls;
 using eXPorter2DataSources;
-using eXPorter2Logic.dataLogic.criteria;
-using eXPorter2Logic.dataLogic;
 
 namespace eXPorter2WebApplication {
 

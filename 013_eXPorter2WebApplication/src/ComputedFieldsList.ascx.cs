@@ -9,7 +9,7 @@ using System.Web.UI.WebControls;
 
 using eXPorter2Common;
 using eXPorter2Controls;
-using eXPorter2DataSets.dsViewReport;
+using static eXPorter2DataSets.dsViewReport;
 using eXPorter2DataSources;
 using eXPorter2Logic;
 using eXPorter2Logic.sql;

@@ -1,8 +1,6 @@
 using System;
 using eXPorter2Controls;
 using eXPorter2WebApplication.controls;
-using eXPorter2Logic.LPManager;
-using eXPorter2DataRepo.models.handlers;
 using eXPorter2DataRepo.models;
 
 namespace eXPorter2WebApplication {

@@ -5,7 +5,6 @@ using System.Web.UI.WebControls;
 
 using eXPorter2Utils;
 using eXPorter2Common;
-using eXPorter2Common.CommonEnums;
 using eXPorter2Common.exportImport;
 
 using eXPorter2Controls;
@@ -14,7 +13,6 @@ using eXPorter2WebApplication.WebLogic;
 using eXPorter2DataRepo.models;
 using eXPorter2DataRepo;
 
-using eXPorter2DataSets.dsRepoComponent;
 
 namespace eXPorter2WebApplication
 {

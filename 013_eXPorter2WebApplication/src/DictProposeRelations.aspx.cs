@@ -14,16 +14,13 @@ using eXPorter2Configuration;
 using eXPorter2Common;
 using eXPorter2Logic;
 using eXPorter2DataAccess;
-using eXPorter2DataAccess.repos;
 using eXPorter2Worker;
 using eXPorter2DataSources;
 using eXPorter2DataRepo.models;
 using eXPorter2Utils;
 using eXPorter2WebApplication.WebLogic;
 using eXPorter2DataSets;
-using eXPorter2DataSets.dsIECMDTableAdapters;
 using eXPorter2DataSets.dsViewDictTableAdapters;
-using eXPorter2DataSets.dsRunTimeTableAdapters;
 using Microsoft.Win32.TaskScheduler;
 
 namespace eXPorter2WebApplication

@@ -1,11 +1,8 @@
 using System.Web.UI.WebControls;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
-using eXPorter2DataSet;
 using eXPorter2Logic;
 using eXPorter2WebApplication.WebLogic;
-using Localizer = eXPorter2WebApplication.ResourceHelper;
-using eXPorter2Utils.DB;
 
 namespace eXPorter2WebApplication
 {

@@ -9,7 +9,6 @@ using System.Web.UI.WebControls;
 
 using eXPorter2Utils;
 using eXPorter2Common;
-using eXPorter2Common.CommonEnums;
 using eXPorter2Common.exportImport;
 
 using eXPorter2Controls;

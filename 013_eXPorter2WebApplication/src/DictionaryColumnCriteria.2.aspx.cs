@@ -1,5 +1,4 @@
 using eXPorter2Controls;
-using eXPorter2DataSet;
 using eXPorter2DataSources;
 using System;
 using System.Web;
@@ -9,7 +8,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using eXPorter2Logic;
-using Localizer = eXPorter2WebApplication.ResourceHelper;
 
 namespace eXPorter2WebApplication
 {

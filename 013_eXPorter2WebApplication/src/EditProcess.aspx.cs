@@ -11,7 +11,6 @@ using eXPorter2Configuration;
 using eXPorter2Worker;
 using eXPorter2DataSets;
 using eXPorter2DataAccess;
-using eXPorter2Provider;
 
 namespace eXPorter2WebApplication
 {

@@ -6,7 +6,6 @@ using eXPorter2WebApplication.WebLogic;
 using eXPorter2Common;
 using eXPorter2DataSets;
 using eXPorter2Configuration;
-using eXPorter2Logic.licensing;
 using eXPorter2Controls;
 using eXPorter2Utils;
 

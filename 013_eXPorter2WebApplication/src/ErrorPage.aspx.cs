@@ -8,7 +8,6 @@ using eXPorter2Logic;
 using eXPorter2DataAccess;
 using eXPorter2Common;
 using eXPorter2Worker;
-using eXPorter2Configuration.eXPorter2Service;
 
 
 

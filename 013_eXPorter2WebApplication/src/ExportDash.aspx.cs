@@ -12,11 +12,9 @@ using eXPorter2Logic.fileManager;
 using eXPorter2WebApplication.WebLogic;
 using eXPorter2WebApplication.controls;
 using eXPorter2DataRepo.models;
-using eXPorter2Logic.persistor;
 using eXPorter2Common.exportImport;
 using eXPorter2Logic.reportExport;
 using eXPorter2Common;
-using eXPorter2DataSources.sourceModels;
 
 namespace eXPorter2WebApplication {
 	public partial class ExportDash : eXPorter2Page<ExportDashParams> {

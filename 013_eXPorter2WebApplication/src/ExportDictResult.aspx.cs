@@ -25,4 +25,14 @@ namespace eXPorter2WebApplication
       return false;
     }    
   }
+  public partial class ExportDictResult : eXPorter2Page<ExportDictResultParams>
+  {
+    /// <summary>
+    /// Relative address of the page showing the export of the given index, for JavaScript.
+    /// </summary>
+    public static string GetRedirectAddressForJS(int index)
+    {
+      return string.Format("ExportDictResult.aspx?index={0}", index);
+    }
+  }
 }

@@ -6,11 +6,9 @@ using System.Web.UI.WebControls;
 using eXPorter2WebApplication.WebLogic;
 using eXPorter2Common;
 using eXPorter2Common.exportImport;
-using eXPorter2Common.CommonEnums;
 
 using eXPorter2Controls;
 using eXPorter2Utils;
-using eXPorter2Logic.exportImport.dictionaryExport;
 namespace eXPorter2WebApplication
 {
     public partial class ExportDictResultCtrl : eControl

@@ -7,7 +7,6 @@ using eXPorter2Logic.fileManager;
 using eXPorter2Logic.reportExport;
 using eXPorter2Utils;
 using eXPorter2WebApplication.controls;
-using eXPorter2WebApplication.Resources;
 using eXPorter2WebApplication.WebLogic;
 using Flan.Controls;
 using System;

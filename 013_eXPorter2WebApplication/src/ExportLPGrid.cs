@@ -16,7 +16,6 @@ using eXPorter2Logic;
 using eXPorter2Utils;
 using eXPorter2DataSources;
 using eXPorter2DataSets;
-using eXPorter2DataSets.dsLogicPanelTableAdapters;
 using eXPorter2Controls;
 using eXPorter2DataSets.dsViewDictTableAdapters;
 using eXPorter2WebApplication.WebLogic;

@@ -5,8 +5,6 @@ using System.Web.UI.WebControls;
 using Flan;
 using eXPorter2Logic;
 using eXPorter2Common;
-using eXPorter2Common.dataStructures;
-using eXPorter2DataAccess.businessDepot;
 using Flan.Controls;
 using eXPorter2Configuration;
 

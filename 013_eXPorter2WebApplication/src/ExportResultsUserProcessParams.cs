@@ -1,5 +1,4 @@
 using eXPorter2Logic;
-using eXPorter2Logic.process;
 using eXPorter2Worker.reportExport;
 using eXPorter2WebApplication;
 

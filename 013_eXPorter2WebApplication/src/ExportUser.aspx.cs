@@ -8,10 +8,8 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
 using eXPorter2Logic;
-using eXPorter2Common.importExport;
 using eXPorter2Utils;
 using System.Web.Services;
-using eXPorter2Common.searching;
 using eXPorter2Common;
 using eXPorter2Logic.reportExport;
 using eXPorter2DataRepo.models;

@@ -5,13 +5,11 @@ using System.Web.UI.WebControls;
 using System.Text;
 using eXPorter2Logic.exportImport;
 using eXPorter2Common;
-using eXPorter2Logic.fillData;
 
 using eXPorter2Utils;
 using eXPorter2Common.exportImport;
 using eXPorter2WebApplication.WebLogic;
 using eXPorter2Logic;
-using eXPorter2Logic.Dis;
 
 namespace eXPorter2WebApplication
 {

@@ -7,10 +7,6 @@ using System.Linq;
 
 using eXPorter2DataSets;
 using eXPorter2DataAccess;
-using eXPorter2Logic.security;
-using eXPorter2Logic.translations;
-using eXPorter2Logic.ui;
-using eXPorter2Logic.utils;
 using eXPorter2Common;
 using eXPorter2Logic;
 using eXPorter2Utils;

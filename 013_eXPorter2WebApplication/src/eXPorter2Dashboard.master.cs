@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using eXPorter2Utils;
 using eXPorter2Configuration;
-using System.Web.Optimization;
 using System.Web.UI.WebControls.Expressions;
 using eXPorter2Controls;
 using eXPorter2Logic;

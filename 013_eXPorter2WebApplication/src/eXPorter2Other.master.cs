@@ -1,7 +1,6 @@
 using eXPorter2Common;
 using eXPorter2Controls;
 using eXPorter2Logic;
-using eXPorter2Logic.dashboards;
 using eXPorter2Utils;
 using System;
 

@@ -16,18 +16,11 @@ using eXPorter2DataSets;
 using eXPorter2WebApplication.controls;
 using eXPorter2Configuration;
 using eXPorter2Worker;
-using eXPorter2WebApplication.controls.designer;
-using eXPorter2WebApplication.controls.lpDesigner;
 using eXPorter2Logic.lp;
 using Microsoft.Win32.TaskScheduler;
 using eXPorter2WebApplication.iBuilder;
-using iBuild;
 using eXPorter2DataRepo;
 using eXPorter2Logic.fileManager;
-using eXPorter2Logic.mailManager;
-using eXPorter2Logic.converters.pdf;
-using iTextSharp.text.pdf;
-using eXPorter2Logic.Reports;
 
 namespace eXPorter2WebApplication
 {

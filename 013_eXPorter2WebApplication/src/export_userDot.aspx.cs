@@ -7,7 +7,6 @@ using eXPorter2Common;
 using eXPorter2Common.exportImport;
 using eXPorter2Configuration;
 using eXPorter2DataAccess;
-using eXPorter2DataRepo.Repositories.account;
 using eXPorter2Controls;
 using eXPorter2Utils;
 using eXPorter2WebApplication.WebLogic;
