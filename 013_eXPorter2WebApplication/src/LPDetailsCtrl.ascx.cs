@@ -11,7 +11,6 @@ using eXPorter2DataAccess;
 using eXPorter2DataSets;
 using eXPorter2Common;
 
-using eXPorter2WebApplication.Resources;
 
 namespace eXPorter2WebApplication
 {

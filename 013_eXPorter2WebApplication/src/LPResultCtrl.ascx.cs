@@ -6,11 +6,9 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 
-using eXPorter2Logic.LPManager;
 using eXPorter2Utils;
 using eXPorter2DataRepo.models;
 using eXPorter2DataRepo;
-using eXPorter2Logic.FilterManager;
 using eXPorter2Logic;
 using eXPorter2Common;
 using eXPorter2Logic.fileManager;

@@ -3,7 +3,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using eXPorter2Controls;
 using eXPorter2WebApplication.controls;
-using eXPorter2Logic.Exceptions;
 using eXPorter2WebApplication.WebLogic;
 
 namespace eXPorter2WebApplication

@@ -9,7 +9,6 @@ using eXPorter2Worker;
 using eXPorter2Utils;
 using eXPorter2Common;
 using Microsoft.Win32.TaskScheduler;
-using eXPorter2Worker.Scheduler;
 using eXPorter2Logic;
 using eXPorter2DataSets;
 using eXPorter2WebApplication.WebLogic;

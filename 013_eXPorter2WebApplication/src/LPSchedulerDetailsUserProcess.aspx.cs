@@ -1,8 +1,6 @@
 using System;
-using eXPorter2DataRepo.DataAccess.dao;
 using eXPorter2DataRepo.models;
 using eXPorter2Logic;
-using eXPorter2Logic.lp.scheduling;
 using eXPorter2Utils;
 
 namespace eXPorter2WebApplication

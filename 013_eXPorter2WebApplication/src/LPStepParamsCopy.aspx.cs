@@ -1,7 +1,6 @@
 using System;
 using System.Web;
 using eXPorter2Common;
-using eXPorter2DataRepo.DataAccess.dao;
 
 namespace eXPorter2WebApplication
 {

@@ -6,8 +6,6 @@ using Flan.Controls;
 using eXPorter2DataSets;
 using eXPorter2Logic;
 using eXPorter2Logic.fileManager;
-using eXPorter2DataAccess.systemDepot;
-using eXPorter2Common.dataStructures;
 using eXPorter2Utils;
 using eXPorter2Configuration;
 using System.Web;

@@ -1,6 +1,5 @@
 using eXPorter2Configuration;
 using eXPorter2DataRepo.models;
-using eXPorter2Logic.Interface;
 using eXPorter2WebApplication.WebLogic;
 using System;
 using System.Web.UI;

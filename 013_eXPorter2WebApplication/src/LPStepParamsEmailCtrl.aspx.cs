@@ -7,7 +7,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using eXPorter2Common;
 using eXPorter2Configuration;
-using eXPorter2Logic.mailManager;
 using eXPorter2Logic.lp;
 using eXPorter2WebApplication.WebLogic;
 

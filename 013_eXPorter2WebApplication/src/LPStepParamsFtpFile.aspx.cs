@@ -1,12 +1,8 @@
 using eXPorter2Common;
 using eXPorter2Configuration;
-using eXPorter2Configuration.lp;
-using eXPorter2Configuration.lp.type;
-using eXPorter2Configuration.lp.location;
 using eXPorter2Logic;
 using eXPorter2Logic.lp;
 using eXPorter2Utils;
-using eXPorter2Utils.xml;
 using eXPorter2WebApplication.controls;
 using eXPorter2WebApplication.WebLogic;
 using eXPorter2DataAccess;
@@ -15,13 +11,10 @@ using eXPorter2DataSets;
 using System;
 using System.Data.SqlClient;
 using System.IO;
-using Microsoft.SqlServer.Dts;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using eXPorter2Utils.web;
-using eXPorter2Utils.web.ctrls;
 using Flan.Controls;
 using eXPorter2Controls;
 

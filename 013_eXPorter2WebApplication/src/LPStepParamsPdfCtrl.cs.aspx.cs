@@ -12,7 +12,6 @@ using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 
 using eXPorter2Configuration;
-using eXPorter2Rendering;
 using eXPorter2Logic;
 
 using eXPorter2Common;
@@ -25,7 +24,6 @@ using eXPorter2Logic.lpExport;
 using eXPorter2Utils;
 using eXPorter2Logic.drilldown;
 using eXPorter2DataSources;
-using eXPorter2WebApplication.dashboards;
 
 
 namespace eXPorter2WebApplication

@@ -12,7 +12,6 @@ using eXPorter2DataRepo.models;
 using eXPorter2DataAccess;
 using eXPorter2Logic;
 using eXPorter2Logic.lp;
-using eXPorter2Common.xslt;
 using eXPorter2WebApplication.controls;
 using eXPorter2WebApplication.WebLogic;
 

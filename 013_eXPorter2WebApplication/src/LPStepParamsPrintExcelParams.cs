@@ -1,6 +1,5 @@
 using System;
 using eXPorter2DataRepo.models;
-using eXPorter2Logic.LPManager;
 using eXPorter2Utils;
 
 namespace eXPorter2WebApplication {

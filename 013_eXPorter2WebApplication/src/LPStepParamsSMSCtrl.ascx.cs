@@ -8,7 +8,6 @@ using System.Web.UI.HtmlControls;
 using eXPorter2Logic.lp;
 using eXPorter2Common;
 using eXPorter2Logic;
-using eXPorter2DataRepo.models.lp;
 
 namespace eXPorter2WebApplication {
     public partial class LPStepParamsSMSCtrl : eXPorter2Controls.eControl {

@@ -6,11 +6,9 @@ using System.Web.UI.WebControls;
 
 using eXPorter2DataAccess;
 using eXPorter2Logic;
-using eXPorter2Logic_DMS;
 using eXPorter2Common;
 using eXPorter2DataSources;
 using eXPorter2DataRepo;
-using eXPorter2Logic_DMS.Dict;
 using eXPorter2WebApplication.WebLogic;
 
 

@@ -1,5 +1,3 @@
-using eXPorter2Logic.ScheduleManagement;
-using eXPorter2DataRepo.util;
 using eXPorter2DataRepo.models;
 using eXPorter2Common;
 using eXPorter2WebApplication.WebLogic;

@@ -6,11 +6,8 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using eXPorter2Common.lpStep;
 using eXPorter2Configuration;
 using eXPorter2Logic.lp;
-using eXPorter2Logic.lp.step;
-using eXPorter2Logic.lp.step.paramDict;
 using eXPorter2Utils;
 using eXPorter2WebApplication.WebLogic;
 

@@ -5,7 +5,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using eXPorter2WebApplication.controls;
 using eXPorter2Logic;
-using eXPorter2WebApplication.masterPages;
 using eXPorter2WebApplication.WebLogic;
 using eXPorter2Controls;
 using eXPorter2DataSets;

@@ -14,7 +14,6 @@ using eXPorter2DataAccess;
 using eXPorter2Common;
 using eXPorter2Logic;
 using AjaxControlToolkit;
-using AjaxControlToolkit.HTMLEditor;
 using eXPorter2Utils;
 using eXPorter2WebApplication.WebLogic;
 using Resources;

@@ -5,7 +5,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 
 using eXPorter2Common;
-using eXPorter2Common.CommonEnums;
 
 using eXPorter2WebApplication.WebLogic;
 

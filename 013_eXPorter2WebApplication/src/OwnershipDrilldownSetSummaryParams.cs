@@ -1,7 +1,6 @@
 using System;
 using eXPorter2Utils;
 using eXPorter2Common;
-using eXPorter2DataSets.dsLogicPanelTableAdapters;
 
 namespace eXPorter2WebApplication
 {

@@ -11,13 +11,10 @@ using eXPorter2Common;
 using eXPorter2DataSets;
 using eXPorter2DataSets.dsViewDictTableAdapters;
 using eXPorter2Utils;
-using eXPorter2DataAccess.repos;
 using eXPorter2Worker;
 using eXPorter2DataSources;
 using eXPorter2DataRepo.models;
 using eXPorter2WebApplication.WebLogic;
-using eXPorter2DataSets.dsIECMDTableAdapters;
-using eXPorter2DataSets.dsRunTimeTableAdapters;
 
 namespace eXPorter2WebApplication
 {

@@ -1,9 +1,6 @@
 using eXPorter2Configuration;
 using eXPorter2DataRepo.models;
-using eXPorter2Logic.Interface;
 using eXPorter2Logic.relations;
-using eXPorter2Logic.security;
-using eXPorter2Logic.user;
 
 namespace eXPorter2WebApplication
 {

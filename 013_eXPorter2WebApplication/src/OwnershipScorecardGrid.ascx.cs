@@ -11,9 +11,7 @@ using Flan.Controls;
 using eXPorter2Controls;
 using eXPorter2WebApplication.WebLogic;
 using AjaxControlToolkit;
-using eXPorter2Common.users;
 using eXPorter2DataSets;
-using eXPorter2Common.queryTree;
 
 namespace eXPorter2WebApplication
 {

@@ -3,7 +3,6 @@ using System.Web.UI;
 using eXPorter2Controls;
 using eXPorter2Common;
 using eXPorter2Logic;
-using eXPorter2DataAccess.DataSourceUtils;
 using eXPorter2WebApplication.controls;
 using eXPorter2WebApplication.WebLogic;
 

@@ -10,8 +10,6 @@ using eXPorter2DataAccess;
 using eXPorter2Utils;
 using System.Collections.Concurrent;
 using eXPorter2WebApplication.WebLogic;
-using eXPorter2DataRepo.context;
-using eXPorter2DataRepo.entities.utils;
 using eXPorter2DataRepo.models;
 
 namespace eXPorter2WebApplication

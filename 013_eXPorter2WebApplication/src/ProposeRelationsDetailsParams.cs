@@ -1,6 +1,5 @@
 using System;
 using System.Web;
-using eXPorter2Logic.eps;
 
 namespace eXPorter2WebApplication {
 	public class ProposeRelationsDetailsParams : ProposeRelationsParams {

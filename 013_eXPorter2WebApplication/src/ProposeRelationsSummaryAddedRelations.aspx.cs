@@ -17,7 +17,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using eXPorter2Logic.workFolders;
 
 namespace eXPorter2WebApplication
 {

@@ -14,13 +14,11 @@ using eXPorter2DataAccess;
 using eXPorter2Logic;
 using eXPorter2DataSets;
 using eXPorter2Controls;
-using eXPorter2Logic.eps.widget;
 using eXPorter2Utils;
 using eXPorter2DataSources;
 using System.Collections.Generic;
 using eXPorter2Logic.tables;
 
-using eXPorter2Logic.eps;
 
 namespace eXPorter2WebApplication {
 	public class ProposeTables : eXPorter2Page<ProposeTablesParams> {

@@ -6,11 +6,11 @@ using Resources;
 using System.Xml.Serialization;
 using System.Web.UI.WebControls;
 using eXPorter2Logic.tables;
-using eXPorter2Logic.utils;
 using eXPorter2Common;
 using eXPorter2DataSets;
 using eXPorter2Utils;
 using eXPorter2Logic;
+using Table = eXPorter2Logic.tables.Table;
 
 namespace eXPorter2WebApplication
 {

@@ -1,5 +1,4 @@
 using System.Web;
-using eXPorter2Logic.eps;
 
 namespace eXPorter2WebApplication {
 	/// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using eXPorter2DataRepo.DataAccess.dao;
 using eXPorter2Logic;
 using eXPorter2Utils;
 

@@ -1,6 +1,5 @@
 using System;
 using eXPorter2Common;
-using eXPorter2Logic.runtime_viewer;
 using eXPorter2Utils;
 
 namespace eXPorter2WebApplication

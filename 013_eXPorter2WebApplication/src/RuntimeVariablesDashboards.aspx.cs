@@ -1,6 +1,5 @@
 using System;
 using eXPorter2Common;
-using eXPorter2Logic.LP;
 
 namespace eXPorter2WebApplication
 {

@@ -9,26 +9,19 @@ using System.Web.UI;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-using eXPorter2Reporting;
 using eXPorter2Common;
 using eXPorter2DataAccess;
 using eXPorter2Logic;
-using eXPorter2Disclosure;
 
 using eXPorter2WebApplication.controls;
 using eXPorter2WebApplication.WebLogic;
-using System.Web.UI.DataVisualization;
-using System.Web.UI.DataVisualization.Charting;
 using eXPorter2Configuration;
 
 using eXPorter2Controls;
-using eXPorter2Manager;
 
 using eXPorter2Logic.lp;
 using System.Xml.XPath;
-using eXPorter2WebApplication.dashboards;
 using eXPorter2Utils;
-using eXPorter2Rendering;
 
 namespace eXPorter2WebApplication
 {

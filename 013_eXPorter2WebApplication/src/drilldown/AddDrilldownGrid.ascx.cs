@@ -8,7 +8,6 @@ using eXPorter2Logic;
 using eXPorter2Controls;
 using eXPorter2Logic.drilldown;
 using eXPorter2Common;
-using eXPorter2Logic.Utils;
 
 namespace eXPorter2WebApplication.drilldown
 {

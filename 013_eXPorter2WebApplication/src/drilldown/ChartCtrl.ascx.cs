@@ -9,8 +9,6 @@ using System.IO;
 using eXPorter2Configuration;
 using eXPorter2Logic.report;
 using eXPorter2Logic.drilldown;
-using eXPorter2Logic.data.source;
-using eXPorter2Logic.Utils;
 
 namespace eXPorter2WebApplication.drilldown
 {

@@ -5,10 +5,7 @@ using System.Web.UI.WebControls;
 using eXPorter2Common;
 using eXPorter2Logic.drilldown;
 using eXPorter2Logic;
-using eXPorter2DataRepo.repos;
-using eXPorter2DataRepo.util;
 using eXPorter2DataRepo.models;
-using eXPorter2DataRepo.records;
 using eXPorter2Logic.lp;
 using System.Web.Configuration;
 

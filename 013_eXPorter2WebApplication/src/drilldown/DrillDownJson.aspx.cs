@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Linq.Dynamic;
 using System.Text.RegularExpressions;
 using System.Web.Script.Serialization;
 using eXPorter2Common;

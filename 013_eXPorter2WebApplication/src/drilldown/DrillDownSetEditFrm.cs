@@ -9,7 +9,6 @@ using eXPorter2Common;
 using eXPorter2Controls;
 using eXPorter2Logic.drilldown;
 using eXPorter2DataRepo.models;
-using eXPorter2DataRepo.CRUD;
 
 
 namespace eXPorter2WebApplication.drilldown

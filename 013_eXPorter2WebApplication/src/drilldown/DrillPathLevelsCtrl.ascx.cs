@@ -8,7 +8,6 @@ using eXPorter2Controls;
 using eXPorter2Logic.drilldown;
 using eXPorter2DataRepo.models;
 using eXPorter2Common;
-using eXPorter2Logic.Utils;
 
 namespace eXPorter2WebApplication.drilldown
 {

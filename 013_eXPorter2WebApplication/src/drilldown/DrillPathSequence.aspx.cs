@@ -9,7 +9,6 @@ using eXPorter2Controls;
 using eXPorter2Logic.drilldown;
 using eXPorter2DataRepo.models;
 using eXPorter2Logic;
-using eXPorter2Logic.contents;
 using eXPorter2Utils;
 
 namespace eXPorter2WebApplication.drilldown

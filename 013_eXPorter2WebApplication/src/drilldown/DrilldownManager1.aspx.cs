@@ -6,8 +6,6 @@ using System.Web.UI.WebControls;
 using eXPorter2Controls;
 using eXPorter2Logic.drilldown;
 using eXPorter2Logic;
-using eXPorter2Logic.contents.htmlController;
-using eXPorter2Logic.contents;
 using eXPorter2DataRepo.models;
 
 namespace eXPorter2WebApplication.drilldown

@@ -8,11 +8,7 @@ using eXPorter2Common;
 using eXPorter2Controls;
 using eXPorter2Logic;
 using eXPorter2Logic.drilldown;
-using eXPorter2Worker.exceptions;
-using eXPorter2DataAccess.Exceptions;
-using eXPorter2DataAccess.SQL.SOC;
 using eXPorter2DataRepo.models;
-using eXPorter2DataRepo.CRUD;
 
 namespace eXPorter2WebApplication.drilldown
 {

@@ -9,8 +9,6 @@ using eXPorter2DataRepo.models;
 using eXPorter2Logic.drilldown;
 using eXPorter2Logic;
 using eXPorter2Utils;
-using eXPorter2Logic.contents;
-using eXPorter2Logic.contents.htmlController;
 
 namespace eXPorter2WebApplication.drilldown
 {

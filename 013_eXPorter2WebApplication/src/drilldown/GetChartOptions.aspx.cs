@@ -11,9 +11,7 @@ using eXPorter2Logic;
 using eXPorter2Logic.drilldown;
 using eXPorter2Worker;
 using eXPorter2DataAccess;
-using eXPorter2DataAccess.SQL.SOC;
 using eXPorter2DataRepo.models;
-using eXPorter2DataRepo.CRUD;
 using ChartType = eXPorter2Logic.drilldown.ChartType;
 
 namespace eXPorter2WebApplication.drilldown

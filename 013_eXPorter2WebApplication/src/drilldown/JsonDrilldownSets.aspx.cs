@@ -3,7 +3,6 @@ using eXPorter2Logic;
 using System;
 using System.Data;
 using System.Linq;
-using System.Linq.Dynamic;
 using System.Linq.Expressions;
 using System.Reflection;
 using System.Web;

@@ -5,7 +5,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using eXPorter2Common;
 using eXPorter2Logic;
-using eXPorter2Logic.configuration;
 
 namespace eXPorter2WebApplication.drilldown
 {

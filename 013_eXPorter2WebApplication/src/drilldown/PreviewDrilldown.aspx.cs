@@ -6,8 +6,6 @@ using System.Web.UI.WebControls;
 using Flan;
 using eXPorter2Logic;
 using eXPorter2Logic.drilldown;
-using eXPorter2Common.dataStructures;
-using eXPorter2Common.dataStructures.filters;
 using Flan.Controls;
 using eXPorter2Utils;
 using eXPorter2WebApplication.controls;

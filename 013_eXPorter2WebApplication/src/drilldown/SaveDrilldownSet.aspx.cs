@@ -3,18 +3,13 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using eXPorter2Common;
-using eXPorter2DataRepo.dao;
 using eXPorter2DataRepo.models;
 using eXPorter2Logic.drilldown;
-using eXPorter2Logic.Utils;
 using eXPorter2DataRepo;
 using eXPorter2Configuration;
 using eXPorter2Controls;
 using eXPorter2Logic;
 using eXPorter2Logic.report;
-using eXPorter2Worker.client;
-using eXPorter2Configuration.provider;
-using eXPorter2Logic.report.emailattachment;
 
 namespace eXPorter2WebApplication.drilldown
 {

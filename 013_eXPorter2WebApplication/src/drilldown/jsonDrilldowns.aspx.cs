@@ -4,7 +4,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using eXPorter2DataRepo;
-using System.Linq.Dynamic;
 using System.Web.Script.Serialization;
 using eXPorter2Common;
 using System.Web.Configuration;

@@ -6,8 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.Security;
 using System.Text;
 using System.Data.SqlClient;
-using eXPorter2DataRepo.repos;
-using eXPorter2DataRepo.util;
 using eXPorter2Common;
 using eXPorter2Logic;
 using eXPorter2DataSets;

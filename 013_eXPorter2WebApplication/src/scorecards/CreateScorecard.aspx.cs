@@ -4,7 +4,6 @@ using ScorecardsLogic = eXPorter2Logic.scorecards;
 using eXPorter2Logic.scorecards;
 using eXPorter2WebApplication;
 using eXPorter2Logic;
-using eXPorter2Logic.LPManager;
 
 namespace eXPorter2WebApplication.scorecards {
     public partial class CreateScorecard : KpiDesignerFrm {

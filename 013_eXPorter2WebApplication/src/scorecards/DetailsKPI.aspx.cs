@@ -10,7 +10,6 @@ using eXPorter2Utils;
 using eXPorter2DataRepo.models;
 using eXPorter2WebApplication.controls;
 using eXPorter2Logic.scorecards;
-using eXPorter2Utils.web;
 
 namespace eXPorter2WebApplication.scorecards
 {

@@ -8,7 +8,6 @@ using eXPorter2DataRepo.models;
 using System.Data;
 using eXPorter2Utils;
 using eXPorter2WebApplication.controls;
-using eXPorter2WebApplication.models;
 using System.Xml.Serialization;
 using eXPorter2Worker.reportExport;
 using System.Data.SqlClient;

@@ -8,7 +8,6 @@ using eXPorter2Common;
 using eXPorter2Utils;
 using eXPorter2Controls;
 using eXPorter2DataSets;
-using eXPorter2Logic.column_descr;
 using eXPorter2Logic.scorecards;
 using eXPorter2DataRepo;
 using eXPorter2DataRepo.models;

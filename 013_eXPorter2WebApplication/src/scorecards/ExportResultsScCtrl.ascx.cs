@@ -13,7 +13,6 @@ using eXPorter2DataRepo;
 using eXPorter2DataSets;
 using eXPorter2DataAccess;
 using eXPorter2Worker;
-using eXPorter2Logic.BuilderManager;
 using eXPorter2Configuration;
 using eXPorter2Controls;
 

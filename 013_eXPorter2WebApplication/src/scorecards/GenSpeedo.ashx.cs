@@ -6,7 +6,6 @@ using eXPorter2Common;
 using eXPorter2DataRepo.models;
 using eXPorter2Utils;
 using eXPorter2Logic.scorecards.imaging;
-using eXPorter2Controls.Graphs;
 using eXPorter2Logic.scorecards;
 
 namespace eXPorter2WebApplication.scorecards

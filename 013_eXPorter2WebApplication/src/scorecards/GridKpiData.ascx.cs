@@ -5,7 +5,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using eXPorter2Controls;
 using eXPorter2Common;
-using eXPorter2DataAccess.ftp2devEntities;
 using eXPorter2Logic.scorecards;
 
 namespace eXPorter2WebApplication.scorecards

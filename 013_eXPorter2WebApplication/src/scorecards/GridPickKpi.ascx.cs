@@ -9,14 +9,12 @@ using System.Collections.Generic;
 using eXPorter2DataAccess;
 using eXPorter2Configuration;
 using eXPorter2DataSets;
-using eXPorter2Elements;
 using eXPorter2Logic;
 using eXPorter2Common;
 using eXPorter2Worker;
 using eXPorter2Utils;
 using eXPorter2Controls;
 using eXPorter2Logic.lp;
-using ExcelDataReader.Log;
 using eXPorter2WebApplication.WebLogic;
 
 namespace eXPorter2WebApplication.scorecards

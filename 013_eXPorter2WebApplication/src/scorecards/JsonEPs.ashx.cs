@@ -5,7 +5,6 @@ using System.Web;
 using System.Web.SessionState;
 using System.Data.Linq.SqlClient;
 using System.Web.Script.Serialization;
-using System.Linq.Dynamic;
 using System.Text.RegularExpressions;
 
 using eXPorter2DataRepo.models;

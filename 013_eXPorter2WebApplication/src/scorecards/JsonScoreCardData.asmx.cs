@@ -4,7 +4,6 @@ using System.Linq;
 using System.Web;
 using System.Web.Services;
 using System.Web.Script.Serialization;
-using System.Linq.Dynamic;
 using System.Reflection;
 using eXPorter2Logic.scorecards;
 using eXPorter2DataRepo.models;

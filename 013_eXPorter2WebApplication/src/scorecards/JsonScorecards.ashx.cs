@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Linq.Dynamic;
 using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.Script.Serialization;

@@ -5,11 +5,9 @@ using System.Web;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using eXPorter2Controls;
-using eXPorter2Controls.UserInputs;
 using eXPorter2Logic;
 using eXPorter2DataRepo.models;
 using eXPorter2Common;
-using eXPorter2Logic.Exceptions;
 using eXPorter2DataSets;
 
 namespace eXPorter2WebApplication.scorecards

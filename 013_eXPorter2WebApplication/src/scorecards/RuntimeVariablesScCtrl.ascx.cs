@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using eXPorter2DataSets;
 using eXPorter2Configuration;
 using eXPorter2Logic.lp;
-using FileHelpers;
 using eXPorter2Utils;
 using eXPorter2Common;
 using eXPorter2Worker;

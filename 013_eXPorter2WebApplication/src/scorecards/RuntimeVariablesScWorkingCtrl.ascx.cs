@@ -4,7 +4,6 @@ using System.Web.UI.WebControls;
 using eXPorter2Common;
 using eXPorter2Controls;
 using eXPorter2Logic;
-using eXPorter2Logic.Exceptions;
 using eXPorter2WebApplication.WebLogic;
 
 namespace eXPorter2WebApplication.scorecards

@@ -5,10 +5,8 @@ using System.Runtime.Serialization;
 using eXPorter2Logic;
 using eXPorter2Common;
 using eXPorter2DataSets;
-using eXPorter2DataAccessLib;
 using eXPorter2DataSources;
 using eXPorter2Worker;
-using eXPorter2Logic.TaskScheduler2Lib;
 
 
 namespace eXPorter2WebApplication.ws

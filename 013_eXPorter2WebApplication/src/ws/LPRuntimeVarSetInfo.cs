@@ -5,16 +5,11 @@ using eXPorter2Logic;
 using eXPorter2Common;
 using eXPorter2DataSources;
 using eXPorter2Utils;
-using eXPorter2Logic.reportLogic;
-using eXPorter2Logic.dataLogic;
 using eXPorter2DataRepo.models;
-using eXPorter2Logic.adHoc;
-using eXPorter2WebApplication.StateManager;
 using System.Data.SqlTypes;
 using eXPorter2DataRepo;
 using System.Xml.Serialization;
 using eXPorter2Configuration;
-using eXPorter2Configuration.language;
 
 namespace eXPorter2WebApplication.ws {
     [DataContract]

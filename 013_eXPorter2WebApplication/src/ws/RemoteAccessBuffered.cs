@@ -1,13 +1,10 @@
 using System.ServiceModel;
 using System.ServiceModel.Activation;
-using eXPorter2WebApplication.datasets;
 using System.ServiceModel.Channels;
 using System.IO;
 using eXPorter2DataRepo;
-using eXPorter2DataRepo.ws;
 using eXPorter2DataRepo.models;
 using eXPorter2Configuration;
-using EXCommon;
 using eXPorter2Common;
 using eXPorter2Utils;
 

@@ -13,10 +13,8 @@ using eXPorter2Utils;
 using eXPorter2DataAccess;
 using eXPorter2Logic;
 using eXPorter2DataSets;
-using eXPorter2WebApplication.Resources;
 using eXPorter2WebApplication.ws;
 using eXPorter2Worker;
-using eXPorter2Worker.ParamsClasses;
 using eXPorter2Logic.lp;
 
 namespace eXPorter2WebApplication.ws

@@ -1,6 +1,5 @@
 using System.ServiceModel;
 using eXPorter2WebApplication.WebLogic;
-using eXPorter2WebApplication.ws_Veldaria;
 using System.Web;
 using System.Runtime.Serialization.Json;
 using eXPorter2DataRepo.models;

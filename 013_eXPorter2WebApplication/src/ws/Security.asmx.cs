@@ -2,7 +2,6 @@ using System.Runtime.Serialization;
 using System.Web.Services;
 using System.Web.Services.Protocols;
 using eXPorter2Logic;
-using eXPorter2Logic.security;
 using eXPorter2DataAccess;
 using System.Web;
 using eXPorter2WebApplication.WebLogic;

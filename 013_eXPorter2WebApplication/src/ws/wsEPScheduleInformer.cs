@@ -5,7 +5,6 @@ using System.Runtime.Serialization;
 
 using eXPorter2Common;
 using eXPorter2Logic;
-using eXPorter2Logic.SchedulesModule;
 using eXPorter2Configuration;
 using eXPorter2DataRepo.models;
 

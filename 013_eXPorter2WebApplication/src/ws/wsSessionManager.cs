@@ -2,9 +2,7 @@ using System;
 using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.ServiceModel.Web;
-using eXPorter2Logic.dict;
 using eXPorter2Utils;
-using eXPorter2Common.queryTree;
 using eXPorter2Logic.lp;
 using eXPorter2Configuration;
 
