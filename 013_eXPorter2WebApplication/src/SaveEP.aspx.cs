@@ -1,6 +1,5 @@
 using System;
 using eXPorter2Controls;
-using eXPorter2Logic.dataLogic;
 using eXPorter2Utils;
 
 namespace eXPorter2WebApplication {

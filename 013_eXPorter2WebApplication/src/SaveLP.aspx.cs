@@ -11,7 +11,6 @@ using eXPorter2Common;
 using eXPorter2Configuration;
 using eXPorter2Worker;
 using eXPorter2DataSets;
-using eXPorter2Provider;
 
 namespace eXPorter2WebApplication
 {

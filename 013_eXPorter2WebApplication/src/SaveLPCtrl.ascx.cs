@@ -20,7 +20,6 @@ using eXPorter2Logic;
 using eXPorter2DataSources;
 using eXPorter2DataSets;
 using eXPorter2DataAccess;
-using eXPorter2DataRepo.Exceptions;
 
 namespace eXPorter2WebApplication
 {

@@ -15,9 +15,6 @@ using eXPorter2Common;
 using eXPorter2Logic;
 using System.Data.SqlClient;
 using System.Data.Linq;
-using eXPorter2Common.Validation;
-using eXPorter2Common.lp;
-using eXPorter2Common.Extensions.System;
 
 namespace eXPorter2WebApplication
 {

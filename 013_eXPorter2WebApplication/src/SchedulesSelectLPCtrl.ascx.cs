@@ -5,7 +5,6 @@ using eXPorter2DataRepo;
 using eXPorter2DataRepo.models;
 using eXPorter2Logic;
 using eXPorter2Utils;
-using eXPorter2DataRepo.models.handlers;
 using eXPorter2Common;
 using eXPorter2WebApplication;
 using eXPorter2Controls;

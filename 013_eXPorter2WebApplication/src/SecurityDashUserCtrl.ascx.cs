@@ -9,7 +9,6 @@ using eXPorter2Utils;
 using eXPorter2DataAccess;
 using eXPorter2DataSets;
 using eXPorter2WebApplication.WebLogic;
-using eXPorter2LogicAccess;
 using eXPorter2WebApplication.controls;
 using System.Data;
 

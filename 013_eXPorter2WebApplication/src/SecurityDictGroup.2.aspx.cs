@@ -1,10 +1,7 @@
 using System;
 using Flan.Controls;
 using eXPorter2Common;
-using eXPorter2Common.dataStructures;
-using eXPorter2DataAccess.userData;
 using eXPorter2Logic;
-using eXPorter2DataAccess.businessDepot;
 using eXPorter2Configuration;
 using eXPorter2Utils;
 

@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using eXPorter2Controls;
 
 using eXPorter2Common;
-using eXPorter2Common.CommonEnums;
 using eXPorter2DataRepo.models;
 
 using eXPorter2WebApplication.WebLogic;

@@ -12,7 +12,6 @@ using eXPorter2Utils;
 using eXPorter2WebApplication.WebLogic;
 using eXPorter2Logic;
 using eXPorter2DataAccess;
-using eXPorter2Logic.eProcesses;
 
 namespace eXPorter2WebApplication
 {

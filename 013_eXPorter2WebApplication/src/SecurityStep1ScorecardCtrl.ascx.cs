@@ -4,7 +4,6 @@ using System.Web.UI.HtmlControls;
 using eXPorter2Common;
 using eXPorter2Controls;
 using eXPorter2WebApplication.controls;
-using eXPorter2Logic.Exceptions;
 using eXPorter2Logic;
 using eXPorter2DataSources;
 using eXPorter2DataRepo.models;

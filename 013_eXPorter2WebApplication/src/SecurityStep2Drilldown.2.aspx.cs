@@ -1,7 +1,6 @@
 using eXPorter2Common;
 using eXPorter2DataSets;
 using eXPorter2Logic.sql;
-using eXPorter2Security;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI;

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using eXPorter2WebApplication.WebLogic;
 
 using eXPorter2Common;
-using eXPorter2Common.CommonEnums;
 
 using eXPorter2DataRepo.models;
 

@@ -1,6 +1,5 @@
 using eXPorter2Common;
 using eXPorter2Controls;
-using eXPorter2Logic.users;
 using eXPorter2WebApplication.controls;
 using eXPorter2WebApplication.WebLogic;
 using System;

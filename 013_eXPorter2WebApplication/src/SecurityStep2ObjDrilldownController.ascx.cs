@@ -1,6 +1,5 @@
 using eXPorter2WebApplication.WebLogic;
 using Resources;
-using eXPorter2Logic.mssql;
 using eXPorter2Common;
 using eXPorter2DataSources;
 using eXPorter2WebApplication.controls;

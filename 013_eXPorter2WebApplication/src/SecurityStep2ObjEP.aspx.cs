@@ -7,7 +7,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 using eXPorter2DataAccess;
-using eXPorter2DataRepo.Wrappers;
 using eXPorter2Utils;
 using eXPorter2WebApplication.WebLogic;
 

@@ -5,17 +5,10 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using eXPorter2Config;
 using eXPorter2Utils;
-using eXPorter2DataRepo.managers;
-using eXPorter2DataRepo.managers.manager;
 using eXPorter2DataRepo.models;
 using eXPorter2WebApplication.WebLogic;
 using eXPorter2Configuration;
-using eXPorter2DataRepo.repo.impl;
-using eXPorter2DataRepo.repo;
-using eXPorter2DataAccess.PortalDataAccess;
-using eXPorter2DataAccess.DataSourceAccess;
 
 namespace eXPorter2WebApplication {
     public partial class SecurityStep2ObjEPGrid : eXPorter2Controls.eControl {

@@ -1,5 +1,4 @@
 using System.Web.SessionState;
-using eXPorter2WebApplication.App_GlobalResources;
 using eXPorter2Utils;
 using eXPorter2Logic.exportImport;
 using eXPorter2Common;

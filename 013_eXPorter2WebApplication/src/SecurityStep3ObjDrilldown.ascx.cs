@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Linq.Dynamic;
 using System.Reflection;
 using System.Web;
 using System.Web.Security;
@@ -21,9 +20,7 @@ using eXPorter2Utils;
 using eXPorter2WebApplication.controls;
 using eXPorter2Configuration;
 using eXPorter2DataSets;
-using eXPorter2Logic.models;
 using eXPorter2DataAccess;
-using eXPorter2Controls.models;
 using eXPorter2Logic.exportImport;
 
 namespace eXPorter2WebApplication

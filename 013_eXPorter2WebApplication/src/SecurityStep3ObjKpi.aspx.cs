@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using eXPorter2WebApplication.Security.models;
 using eXPorter2DataRepo.models;
-using eXPorter2WebApplication.controls_dataLocal;
 using eXPorter2WebApplication.controls;
 using eXPorter2Utils;
 

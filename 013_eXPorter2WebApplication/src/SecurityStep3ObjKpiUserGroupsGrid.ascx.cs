@@ -10,7 +10,6 @@ using System.Web.UI.HtmlControls;
 
 
 using eXPorter2Logic;
-using eXPorter2Logic.managersEx;
 using eXPorter2Common;
 using eXPorter2DataSets;
 using eXPorter2DataRepo;
@@ -19,7 +18,6 @@ using eXPorter2Utils;
 using eXPorter2WebApplication.WebLogic;
 using eXPorter2Configuration;
 using eXPorter2Controls;
-using eXPorter2Controls.Controllers;
 using eXPorter2DataRepo.models;
 
 namespace eXPorter2WebApplication

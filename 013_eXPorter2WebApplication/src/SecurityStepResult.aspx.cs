@@ -4,13 +4,7 @@ using eXPorter2WebApplication.WebLogic;
 using eXPorter2Utils;
 using eXPorter2WebApplication.controls;
 using eXPorter2DataRepo.models;
-using eXPorter2DataRepo.managers;
-using eXPorter2DataRepo.managers.manager;
-using eXPorter2DataRepo.repo.impl;
-using eXPorter2DataRepo.repo;
 using eXPorter2Configuration;
-using eXPorter2DataAccess.PortalDataAccess;
-using eXPorter2DataAccess.DataSourceAccess;
 
 namespace eXPorter2WebApplication {
     public partial class SecurityStepResult : eXPorter2Page<SecurityStepResultParams> {

@@ -1,9 +1,5 @@
 using eXPorter2Common;
 using eXPorter2Configuration;
-using eXPorter2Configuration.designer;
-using eXPorter2Logic.filters;
-using eXPorter2Configuration.lp.portalUser;
-using eXPorter2Configuration.lp.portalGroup;
 using eXPorter2Logic;
 using eXPorter2Logic.lp;
 using eXPorter2Utils;
@@ -12,20 +8,15 @@ using eXPorter2WebApplication.WebLogic;
 using eXPorter2DataSources;
 using eXPorter2DataSets;
 using eXPorter2DataAccess;
-using Microsoft.SqlServer.Dts;
-using Microsoft.SqlServer.Dts.Runtime;
-using Microsoft.SqlServer.Dts.Pipeline.Wrapper;
 using System;
 using System.Data.SqlClient;
 using System.Xml.Schema;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using eXPorter2Utils.web;
 using eXPorter2WebApplication.WebLogic;
 using System.Web.UI.HtmlControls;
 using eXPorter2Worker;
-using eXPorter2Utils.web.ctrls;
 using Flan.Controls;
 
 namespace eXPorter2WebApplication

@@ -2,7 +2,6 @@ using AjaxControlToolkit;
 using eXPorter2Common;
 using eXPorter2Controls;
 using eXPorter2DataAccess;
-using eXPorter2DataAccess.SQL.Common;
 using eXPorter2DataSets;
 using eXPorter2Logic;
 using eXPorter2Utils;

@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 using System.ServiceModel;
 
 using eXPorter2Logic;
-using eXPorter2Logic.EP;
 using eXPorter2DataSets;
 using eXPorter2DataAccess;
 using eXPorter2Common;

@@ -2,10 +2,7 @@ using System.Web;
 using eXPorter2Logic.fileManager;
 using eXPorter2Logic;
 using eXPorter2Common;
-using eXPorter2WebApplication.dict;
-using eXPorter2Logic.process;
 using eXPorter2Configuration;
-using eXPorter2Configuration.config;
 using eXPorter2Utils;
 
 namespace eXPorter2WebApplication

@@ -2,7 +2,6 @@ using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using eXPorter2Logic.Utils;
 using Flan.Controls;
 
 namespace eXPorter2WebApplication

@@ -1,7 +1,6 @@
 using System;
 using eXPorter2Common;
 using eXPorter2Logic;
-using eXPorter2Logic.ep;
 using eXPorter2WebApplication.controls;
 using eXPorter2DataSets;
 

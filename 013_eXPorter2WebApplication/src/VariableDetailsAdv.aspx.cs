@@ -8,7 +8,6 @@ using System.ServiceModel;
 using System.Xml.XPath;
 
 using eXPorter2Logic;
-using eXPorter2Logic.EP;
 using eXPorter2DataSets;
 using eXPorter2DataAccess;
 using eXPorter2Common;

@@ -7,12 +7,9 @@ using eXPorter2DataAccess;
 using eXPorter2Logic;
 using eXPorter2Logic.lp;
 using eXPorter2Worker;
-using eXPorter2Worker.ParamsClasses;
 using eXPorter2DataSets;
 using eXPorter2DataSources;
 using Microsoft.Win32.TaskScheduler;
-using eXPorter2Configuration.EPFramework;
-using eXPorter2Configuration.UserExtension;
 
 namespace eXPorter2WebApplication
 {

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using eXPorter2Common;
 using eXPorter2Logic;
-using eXPorter2Logic.process;
 using eXPorter2WebApplication.WebLogic;
 using eXPorter2WebApplication;
 using eXPorter2WebApplication.controls;

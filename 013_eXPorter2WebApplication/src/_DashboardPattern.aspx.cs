@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 using eXPorter2Common;
 using eXPorter2Controls;
 using eXPorter2Logic;
-using eXPorter2Common.xslt;
 
 using eXPorter2WebApplication.controls;
 using eXPorter2WebApplication.WebLogic;

@@ -1,8 +1,6 @@
 using eXPorter2Controls;
 using eXPorter2DataRepo.models;
-using eXPorter2DataRepo.models.handlers;
 using eXPorter2Logic;
-using eXPorter2Logic.FilterManager;
 using eXPorter2Utils;
 using eXPorter2WebApplication.controls;
 using eXPorter2WebApplication.WebLogic;

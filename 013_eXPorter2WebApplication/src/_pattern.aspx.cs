@@ -5,7 +5,6 @@ using System.Web.UI.WebControls;
 using eXPorter2WebApplication.WebLogic;
 using eXPorter2Common;
 using eXPorter2Logic;
-using eXPorter2Logic.dbSchema;
 using eXPorter2Logic.fileManager;
 using eXPorter2Logic.reportExport;
 using eXPorter2Worker;

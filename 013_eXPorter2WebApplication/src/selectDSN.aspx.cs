@@ -10,7 +10,6 @@ namespace eXPorter2WebApplication {
 	using eXPorter2Common;
 	using eXPorter2Configuration;
 	using eXPorter2Logic;
-	using eXPorter2Logic.dsn;
 
 	/// <summary>
 	/// Collects data-source choices from the request; blank or whitespace-only values keep the
