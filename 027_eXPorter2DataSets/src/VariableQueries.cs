@@ -4,33 +4,12 @@ namespace eXPorter2DataSets.ds1TableAdapters
 {
     using Q = eXPorter2DataSets.ExportImportQuery;
 
-<<<<<<< HEAD
-=======
-    public partial class VarPredefinedTableAdapter
-    {
-    }
-    public partial class VarRuntimeTableAdapter
-    {
-    }
->>>>>>> controls
     public partial class UserReportPreferencesTableAdapter
     {
         public virtual ds1.UserReportPreferencesDataTable GetData(string userName, int idReport) { return Q.Fill(Adapter, CommandCollection[0], new ds1.UserReportPreferencesDataTable(), "WHERE UserName = @user AND IDReport = @id", "@user", userName, "@id", idReport); }
     }
 }
 
-<<<<<<< HEAD
-=======
-namespace eXPorter2DataSets.dsViewReportTableAdapters
-{
-    using Q = eXPorter2DataSets.ExportImportQuery;
-
-    public partial class VariableIDTableAdapter
-    {
-    }
-}
-
->>>>>>> controls
 namespace eXPorter2DataSets
 {
     public partial class ds1
