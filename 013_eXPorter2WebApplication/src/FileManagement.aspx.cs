@@ -1,5 +1,4 @@
 using System;
-using eXPorter2DataRepo.DataAccess.dao;
 
 namespace eXPorter2WebApplication
 {

@@ -6,7 +6,6 @@ using System.Xml.XPath;
 
 using eXPorter2Common;
 using eXPorter2Logic;
-using eXPorter2Logic.gui;
 using eXPorter2DataSets;
 using eXPorter2DataAccess;
 using eXPorter2WebApplication.WebLogic;

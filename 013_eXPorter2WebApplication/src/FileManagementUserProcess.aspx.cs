@@ -5,7 +5,6 @@ using eXPorter2Common;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using eXPorter2Controls.gridview;
 using eXPorter2WebApplication.WebLogic;
 
 namespace eXPorter2WebApplication

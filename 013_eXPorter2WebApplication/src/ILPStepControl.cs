@@ -1,6 +1,5 @@
 using eXPorter2Logic.lp;
 using eXPorter2WebApplication.controls;
-using eXPorter2WebApp.controls;
 
 namespace eXPorter2WebApplication
 {

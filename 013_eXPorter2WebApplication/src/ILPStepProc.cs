@@ -9,11 +9,9 @@ using eXPorter2DataAccess;
 using eXPorter2Logic;
 using eXPorter2Logic.lp;
 using eXPorter2Utils;
-using eXPorter2WebApp;
 using eXPorter2WebApplication.controls;
 using Flan;
 using Flan.Controls;
-using eXPorter2DataRepo.lp.lpSteps;
 using eXPorter2DataRepo.models;
 
 namespace eXPorter2WebApplication

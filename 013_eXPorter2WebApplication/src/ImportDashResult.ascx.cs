@@ -3,7 +3,6 @@ using System.Data;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using eXPorter2Common;
-using eXPorter2Logic.dbSchema;
 using eXPorter2Logic.exportImport;
 using eXPorter2Utils;
 using eXPorter2WebApplication.controls;

@@ -2,7 +2,6 @@
 
 
 using eXPorter2Common;
-using eXPorter2Common.importExport;
 using eXPorter2WebApplication.WebLogic;
 
 

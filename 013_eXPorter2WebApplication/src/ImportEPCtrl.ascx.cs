@@ -17,11 +17,8 @@ using eXPorter2DataSets;
 using eXPorter2WebApplication.WebLogic;
 using eXPorter2WebApplication.controls;
 using System.Data.Odbc;
-using eXPorter2DataSets.eXPorterTableAdapters;
 
 using eXPorter2Controls;
-using eXPorter2WebApplication.WebLogic.Data;
-using eXPorter2Logic.IO;
 using eXPorter2Configuration;
 using eXPorter2Logic.fileManager;
 using eXPorter2Utils;

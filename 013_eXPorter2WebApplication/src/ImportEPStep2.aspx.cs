@@ -13,11 +13,8 @@ namespace eXPorter2WebApplication
     using eXPorter2DataAccess;
     using eXPorter2DataSets;
     using eXPorter2DataSources;
-    using eXPorter2DataSources.ExportData;
     using eXPorter2Logic.exportImport;
-    using eXPorter2Logic.logger;
     using eXPorter2Logic.report;
-    using eXPorter2LoginApplication;
     using eXPorter2Worker;
     using eXPorter2WebApplication.WebLogic;
     using eXPorter2Controls;
@@ -25,10 +22,8 @@ namespace eXPorter2WebApplication
     using eXPorter2Utils;
     using System.Collections.Generic;
     using eXPorter2DataRepo;
-    using eXPorter2DataRepo.Entities;
     using System.Data.Linq.SqlClient;
     using eXPorter2Logic;
-    using eXPorter2WebApplication.WSDBSettings;
 
     public partial class ImportEPStep2Ctrl : eControl
     {

@@ -9,20 +9,15 @@ using System.Web.UI.WebControls;
 
 using eXPorter2Logic;
 using eXPorter2Logic.reportExport;
-using eXPorter2Common.importExport;
-using eXPorter2Common.reportImport;
 using eXPorter2Common;
 using eXPorter2Common.exportImport;
 using eXPorter2Utils;
 using eXPorter2DataRepo.models;
-using eXPorter2Common.scripting;
-using eXPorter2Common.reportExport;
 using System.ServiceModel;
 
 using m = System.Collections.Generic.Dictionary<string, string>;
 using ekl = System.Collections.Generic.Dictionary<eXPorter2Logic.reportExport.expandedObjectType, System.Collections.Generic.IEnumerable<object>>;
 using eXPorter2Logic.fileManager;
-using eXPorter2Common.checking;
 using eXPorter2WebApplication.WebLogic;
 
 #endregion

@@ -1,8 +1,6 @@
 using System;
 using eXPorter2DataSources;
-using eXPorter2Logic.models;
 using eXPorter2WebApplication.WebLogic;
-using eXPorter2Controls.models;
 using eXPorter2Common;
 using eXPorter2Configuration;
 using eXPorter2Logic;

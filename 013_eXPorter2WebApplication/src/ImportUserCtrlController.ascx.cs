@@ -18,11 +18,9 @@ using eXPorter2WebApplication.controls;
 using eXPorter2WebApplication.WebLogic;
 using eXPorter2Logic.exportImport;
 using eXPorter2Controls;
-using eXPorter2Logic.crypto;
 using eXPorter2DataSources;
 using System.Web.Caching;
 using eXPorter2Logic.fileManager;
-using eXPorter2DataRepo.helpers;
 
 namespace eXPorter2WebApplication
 {

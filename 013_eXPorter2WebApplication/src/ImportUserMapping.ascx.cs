@@ -6,7 +6,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using eXPorter2DataAccess;
 using eXPorter2DataSources;
-using eXPorter2Lib.Controls.CheckBoxGridView;
 using eXPorter2Logic.exportImport;
 using eXPorter2WebApplication.WebLogic;
 using eXPorter2Common;

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Data;
 using eXPorter2Common;
 using eXPorter2Logic.exportImport;
-using eXPorter2Shared.dataTypes;
 using eXPorter2Utils;
 
 namespace eXPorter2WebApplication

@@ -1,6 +1,5 @@
 using eXPorter2Configuration;
 using eXPorter2Logic.exportImport;
-using eXPorter2Lib.Controls.CheckBoxGridView;
 using System;
 using System.Linq;
 using System.Web;

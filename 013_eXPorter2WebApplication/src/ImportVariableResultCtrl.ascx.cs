@@ -5,13 +5,10 @@ using System.Web.UI.WebControls;
 
 using eXPorter2DataRepo;
 using eXPorter2Logic;
-using eXPorter2Logic_DMS;
 using eXPorter2DataSources;
 using eXPorter2Common;
 using eXPorter2Logic.exportImport;
-using eXPorter2Logic.exportImport.AppImport;
 using eXPorter2Utils;
-using eXPorter2Configuration.XepApp;
 using eXPorter2WebApplication.WebLogic;
 
 using eXPorter2Worker;

@@ -10,11 +10,8 @@ using eXPorter2Common;
 using eXPorter2Logic;
 using eXPorter2DataSources;
 using eXPorter2DataRepo;
-using eXPorter2Logic_DMS;
 using eXPorter2Logic.exportImport;
-using eXPorter2Logic.exportImport.AppImport;
 using eXPorter2Utils;
-using eXPorter2Configuration.XepApp;
 using eXPorter2WebApplication.WebLogic;
 
 using eXPorter2Worker;

@@ -5,7 +5,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using eXPorter2Common.installation;
 using eXPorter2Common;
 
 namespace eXPorter2WebApplication

@@ -12,7 +12,6 @@ using eXPorter2DataRepo.models;
 using eXPorter2DataAccess;
 using eXPorter2Logic;
 using eXPorter2Utils;
-using eXPorter2Common.xslt;
 using eXPorter2Configuration;
 using eXPorter2WebApplication.WebLogic;
 using eXPorter2Controls;

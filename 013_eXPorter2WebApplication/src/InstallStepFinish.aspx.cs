@@ -7,8 +7,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Flan.Controls;
-using eXPorter2Utils.web;
-using eXPorter2Utils.web.ctrls;
 using eXPorter2WebApplication.WebLogic;
 using eXPorter2WebApplication.controls;
 using eXPorter2Controls;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Dynamic;
 using System.Reflection;
 using eXPorter2Common;
 using eXPorter2DataRepo.models;

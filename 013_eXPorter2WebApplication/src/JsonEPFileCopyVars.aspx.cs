@@ -4,7 +4,6 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.Script.Serialization;
-using System.Linq.Dynamic;
 using System.Reflection;
 using eXPorter2Common;
 

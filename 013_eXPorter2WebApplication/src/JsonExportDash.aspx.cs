@@ -3,7 +3,6 @@ namespace eXPorter2WebApplication
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using System.Linq.Dynamic;
     using eXPorter2DataRepo.models;
     using System.Data.Linq;
     using System.Web;

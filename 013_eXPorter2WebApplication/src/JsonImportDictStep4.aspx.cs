@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Linq.Dynamic;
 using System.Collections.Generic;
 using System.Web.UI;
 using System.Web.Script.Serialization;

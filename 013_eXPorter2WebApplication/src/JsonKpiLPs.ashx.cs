@@ -1,6 +1,5 @@
 using eXPorter2Common;
 using eXPorter2DataRepo.models;
-using eXPorter2DataSources.reports;
 using eXPorter2Logic.kpiLP;
 using eXPorter2Utils;
 using eXPorter2WebApplication.WebLogic;
@@ -11,7 +10,6 @@ using System.Reflection;
 using System.Web;
 using System.Web.Script.Serialization;
 using System.Web.Services;
-using System.Linq.Dynamic;
 
 namespace eXPorter2WebApplication
 {

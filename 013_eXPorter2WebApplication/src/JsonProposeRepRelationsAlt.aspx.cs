@@ -5,7 +5,6 @@ using eXPorter2Logic.relations;
 using eXPorter2Utils;
 using System.Linq;
 using System.Web.Script.Serialization;
-using System.Linq.Dynamic;
 using System.Reflection;
 
 namespace eXPorter2WebApplication

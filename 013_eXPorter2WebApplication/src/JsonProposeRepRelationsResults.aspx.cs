@@ -14,7 +14,6 @@ using eXPorter2Common;
 using eXPorter2Utils;
 using eXPorter2Controls;
 using eXPorter2Logic;
-using System.Linq.Dynamic;
 using eXPorter2Logic.relations;
 
 namespace eXPorter2WebApplication {

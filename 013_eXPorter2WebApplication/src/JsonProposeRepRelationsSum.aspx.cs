@@ -7,23 +7,17 @@ using System.Web.UI.WebControls;
 using System.Web.Services;
 using System.Web.Script.Serialization;
 using System.Web.Configuration;
-using System.Linq.Dynamic;
 using System.Reflection;
 using eXPorter2Logic;
-using eXPorter2Logic.selections;
-using eXPorter2.DataSources;
 using System.Data;
 using System.Data.SqlClient;
-using eXPorter2DataRepo.Model.Repository.Driversync;
 using System.Data.Linq;
 using eXPorter2Utils;
-using eXPorter2DataAccess.Model.Repository.Positions;
 using eXPorter2DataRepo;
 using eXPorter2DataAccess;
 using Microsoft.Win32.TaskScheduler;
 using eXPorter2Configuration;
 using eXPorter2Logic.relations;
-using eXPorter2DataRepo.Model.Repository.DBDictionary;
 using eXPorter2Common;
 
 namespace eXPorter2WebApplication

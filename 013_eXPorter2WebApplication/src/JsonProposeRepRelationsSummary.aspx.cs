@@ -2,7 +2,6 @@ namespace eXPorter2WebApplication {
 	using System;
 	using System.Data;
 	using System.Linq;
-	using System.Linq.Dynamic;
 	using System.Reflection;
 	using System.Web;
 	using System.Web.Security;

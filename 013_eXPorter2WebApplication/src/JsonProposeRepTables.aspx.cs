@@ -10,7 +10,6 @@ using eXPorter2Common;
 using eXPorter2Utils;
 using eXPorter2WebApplication.WebLogic;
 using eXPorter2Logic.tables;
-using System.Linq.Dynamic;
 
 namespace eXPorter2WebApplication
 {

@@ -4,14 +4,10 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using System.Linq.Dynamic;
 using eXPorter2Logic.tables;
-using eXPorter2Logic.fieldset;
 using eXPorter2Utils;
 using System.Web.Script.Serialization;
-using eXPorter2Logic.proposeTables;
 using eXPorter2WebApplication.WebLogic;
-using eXPorter2Logic.transformations;
 using eXPorter2Common;
 
 namespace eXPorter2WebApplication

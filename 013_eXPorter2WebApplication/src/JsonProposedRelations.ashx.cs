@@ -2,7 +2,6 @@ using System;
 using System.Web;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Dynamic;
 using System.Data.Linq;
 using System.Data.Linq.SqlClient;
 using System.Data.Linq.Mapping;

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Web;
 using System.Web.Script.Serialization;
 using System.Web.UI;
-using System.Linq.Dynamic;
 using System.Reflection;
 
 namespace eXPorter2WebApplication

@@ -3,7 +3,6 @@ namespace eXPorter2WebApplication {
   using System.Collections.Generic;
   using System.Data;
   using System.Linq;
-  using System.Linq.Dynamic;
   using System.Reflection;
   using System.Web;
   using System.Web.UI;

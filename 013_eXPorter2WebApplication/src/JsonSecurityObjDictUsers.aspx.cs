@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Web.UI;
-using System.Linq.Dynamic;
 using System.Reflection;
 using System.Web.Script.Serialization;
 using eXPorter2WebApplication.WebLogic;

@@ -7,7 +7,6 @@ using eXPorter2Common;
 using eXPorter2DataRepo.models;
 using eXPorter2Controls;
 using System.Web.Script.Serialization;
-using System.Linq.Dynamic;
 using eXPorter2Utils;
 
 

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Linq.Dynamic;
 using System.Web;
 using System.Web.Script.Serialization;
 using System.Web.Security;
@@ -15,17 +14,10 @@ using System.Data.Linq;
 using eXPorter2DataAccess;
 using eXPorter2Configuration;
 
-using eXPorter2DataRepo.scope.facade;
-using eXPorter2DataRepo.scope.filter;
 using eXPorter2DataRepo.models;
-using eXPorter2DataRepo.exceptions;
-using eXPorter2DataRepo.entities;
 using System.Linq.Expressions;
 using System.Reflection;
 using System.Data.Linq.SqlClient;
-using eXPorter2DataRepo.context;
-using eXPorter2DataRepo.entities.utils;
-using eXPorter2Common.helpers;
 
 namespace eXPorter2WebApplication
 {

@@ -8,7 +8,6 @@ using System.Web.Script.Serialization;
 using eXPorter2Common;
 using eXPorter2WebApplication.WebLogic;
 using eXPorter2DataRepo.models;
-using System.Linq.Dynamic;
 using System.Reflection;
 
 namespace eXPorter2WebApplication

@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Dynamic;
 using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.Script.Serialization;
 
 using eXPorter2DataRepo.models;
 using eXPorter2Common;
-using eXPorter2Logic.utils;
 
 namespace eXPorter2WebApplication
 {

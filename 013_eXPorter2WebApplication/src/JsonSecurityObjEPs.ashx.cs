@@ -7,7 +7,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using eXPorter2Controls;
 using System.Web.Script.Serialization;
-using System.Linq.Dynamic;
 
 
 namespace eXPorter2WebApplication {

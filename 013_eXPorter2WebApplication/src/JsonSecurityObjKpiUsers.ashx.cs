@@ -4,7 +4,6 @@ using System.Web.Services;
 using System.Web.Script.Serialization;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Dynamic;
 using eXPorter2Common;
 using eXPorter2DataRepo.models;
 using eXPorter2Logic;

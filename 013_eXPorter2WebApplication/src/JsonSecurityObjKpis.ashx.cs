@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Linq.Dynamic;
 using System.Reflection;
 using System.Web;
 using System.Web.Services;

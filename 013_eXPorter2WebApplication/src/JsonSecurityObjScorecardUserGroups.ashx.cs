@@ -8,7 +8,6 @@ using eXPorter2Common;
 using eXPorter2DataRepo.models;
 using eXPorter2Controls;
 using System.Web.Script.Serialization;
-using System.Linq.Dynamic;
 using eXPorter2WebApplication.WebLogic;
 using eXPorter2Utils;
 

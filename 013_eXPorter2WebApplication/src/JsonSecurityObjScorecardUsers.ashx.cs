@@ -4,7 +4,6 @@ using eXPorter2WebApplication.WebLogic;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Dynamic;
 using System.Reflection;
 using System.Web;
 using System.Web.Script.Serialization;

@@ -1,7 +1,6 @@
 using eXPorter2DataRepo.models;
 using eXPorter2Common;
 using System;
-using System.Linq.Dynamic;
 using System.Linq;
 using System.Web;
 using System.Web.Script.Serialization;

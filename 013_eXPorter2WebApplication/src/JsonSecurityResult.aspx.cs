@@ -9,7 +9,6 @@ using eXPorter2Common;
 using eXPorter2DataRepo.models;
 using eXPorter2Utils;
 using System.Reflection;
-using System.Linq.Dynamic;
 
 namespace eXPorter2WebApplication {
     public partial class JsonSecurityResult : System.Web.UI.Page {

@@ -3,22 +3,16 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using EXCommon;
 
 //don't remove eXPorter2Controls, eXPorter2Utils
 using eXPorter2Common;
-using eXPorter2Controls.filterForm;
 using eXPorter2DataAccess;
 using eXPorter2DataRepo.models;
 using eXPorter2Controls;
 using eXPorter2Logic;
-using eXPorter2Logic.rti;
 using eXPorter2Logic.kpiLP;
 using eXPorter2Utils;
-using eXPorter2WebApp;
 using eXPorter2WebApplication.controls;
-using eXPorter2WebApp.controls;
-using eXPorter2WebApplication.datasets;
 using Flan;
 using eXPorter2Logic.lp;
 using eXPorter2Configuration;

@@ -9,7 +9,6 @@ using eXPorter2Configuration;
 using eXPorter2Logic;
 using eXPorter2Logic.fileManager;
 using eXPorter2Logic.exportImport;
-using eXPorter2Logic.lockManager;
 using eXPorter2DataAccess;
 using eXPorter2WebApplication.controls;
 using eXPorter2WebApplication.WebLogic;

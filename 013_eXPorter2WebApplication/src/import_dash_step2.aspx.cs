@@ -11,7 +11,6 @@ using eXPorter2Common;
 using eXPorter2Configuration;
 using eXPorter2Logic;
 using eXPorter2Logic.exportImport;
-using eXPorter2Logic.lockManager;
 using eXPorter2DataAccess;
 using eXPorter2DataSets;
 using eXPorter2WebApplication.WebLogic;

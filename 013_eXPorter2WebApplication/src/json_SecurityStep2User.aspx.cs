@@ -13,7 +13,6 @@ using eXPorter2WebApplication.WebLogic;
 using eXPorter2Logic.fileManager;
 using eXPorter2Common;
 using eXPorter2DataRepo.models;
-using System.Linq.Dynamic ;
 using System.Reflection;
 
 using m = System.Collections.Generic.Dictionary<string, string>;
