@@ -5,7 +5,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Data;
 
-using eXPorter2DataSets.ds1;
+using static eXPorter2DataSets.ds1;
 using eXPorter2DataAccess;
 using eXPorter2WebApplication.WebLogic;
 using eXPorter2Controls;

@@ -1,10 +1,7 @@
 using System;
 using System.Web.UI;
-using eXPorter2WebApplication.controls.optionList;
 using eXPorter2Logic.scorecards;
 using eXPorter2Utils;
-using eXPorter2Common.dataStructures;
-using eXPorter2WebApplication.controls.uForm;
 
 namespace eXPorter2WebApplication.controls
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using eXPorter2Logic.datasources;
 using eXPorter2Logic.drilldown;
 
 namespace eXPorter2WebApplication.controls

@@ -11,17 +11,9 @@ using eXPorter2Configuration;
 
 using eXPorter2Common;
 using eXPorter2Logic;
-using eXPorter2Worker.drilldown;
 using eXPorter2Logic.drilldown;
-using eXPorter2WebApplication.XPorter2WebService;
-using eXPorter2WebApplication.XPorter2WebService.DrilldownToolUserProcess;
-using eXPorter2Logic.contexts.rs;
-using eXPorter2Common.olap;
-using eXPorter2Logic.contexts.olap;
-using eXPorter2Logic.contexts.adomd;
 using eXPorter2Utils.exportWriter;
 
-using eXPorter2WebApplication.WebLogic.drilldown;
 using eXPorter2DataRepo.models;
 
 namespace eXPorter2WebApplication.controls

@@ -16,7 +16,6 @@ using eXPorter2Worker.reportExport;
 using eXPorter2Logic.sql;
 using System.Linq;
 using System.Web;
-using Flan.ReportDataBase;
 using System.Data;
 using System.IO;
 using System.Net.Mail;

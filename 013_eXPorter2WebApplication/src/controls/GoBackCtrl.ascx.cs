@@ -4,8 +4,6 @@ using System.Linq;
 using eXPorter2Controls;
 using System.Web.UI.WebControls;
 using eXPorter2Utils;
-using eXPorter2Common.viewAspects;
-using eXPorter2Common.sc;
 using eXPorter2Logic.scorecards;
 using eXPorter2WebApplication.scorecards;
 

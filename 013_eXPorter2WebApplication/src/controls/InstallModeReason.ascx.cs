@@ -4,8 +4,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 
 using eXPorter2DataSets;
-using eXPorter2DataSets.ds1;
-using eXPorter2DataRepo.SQLRepo;
+using static eXPorter2DataSets.ds1;
 using eXPorter2DataSets.ds1TableAdapters;
 using eXPorter2Logic;
 using eXPorter2Utils;

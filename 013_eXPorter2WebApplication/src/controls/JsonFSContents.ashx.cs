@@ -6,8 +6,6 @@ using System.Data;
 using eXPorter2Utils;
 using eXPorter2DataRepo;
 using eXPorter2Common;
-using eXPorter2Utils.GenericExtension;
-using System.Linq.Dynamic;
 using eXPorter2Configuration;
 using System.Web.Services;
 using System.Web.Script.Serialization;
@@ -18,7 +16,6 @@ using eXPorter2Logic.fileManager;
 using eXPorter2WebApplication.WebLogic;
 using System.Web.SessionState;
 using System.Security.Cryptography;
-using eXPorter2DataSources.Logic.Zip;
 using eXPorter2Logic;
 
 namespace eXPorter2WebApplication.controls

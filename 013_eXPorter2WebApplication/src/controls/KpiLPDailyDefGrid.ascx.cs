@@ -5,10 +5,7 @@ using System.Web.UI.HtmlControls;
 using eXPorter2Logic.scorecards;
 using Flan.Controls;
 using eXPorter2Logic.lp;
-using eXPorter2DataAccess.businessDepot;
 using eXPorter2DataSets;
-using eXPorter2Common.dataStructures;
-using eXPorter2Common.dataStructures.filters;
 using eXPorter2Utils;
 
 

@@ -18,17 +18,10 @@ using eXPorter2Logic.lpExport;
 using System.IO;
 using eXPorter2Controls;
 using eXPorter2Logic.drilldown;
-using eXPorter2Utils.keyhandling;
 using eXPorter2DataSets;
 using eXPorter2DataSets.ds1TableAdapters;
 using eXPorter2DataAccess;
-using eXPorter2Worker.drilldown;
-using eXPorter2WebApplication.XPorter2WebService;
-using eXPorter2WebApplication.XPorter2WebService.DrilldownToolUserProcess;
 using eXPorter2WebApplication.WebLogic;
-using eXPorter2WebApplication.WebLogic.drilldown;
-using eXPorter2WebApplication.WebLogic.reportExport;
-using eXPorter2Worker.chart;
 
 namespace eXPorter2WebApplication.controls
 {

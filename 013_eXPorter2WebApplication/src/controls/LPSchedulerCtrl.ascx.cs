@@ -8,8 +8,7 @@ using Microsoft.Win32.TaskScheduler;
 
 using System.Data;
 using eXPorter2DataSets;
-using eXPorter2DataSets.ds1;
-using eXPorter2DataRepo.SQLRepo;
+using static eXPorter2DataSets.ds1;
 using eXPorter2DataSets.ds1TableAdapters;
 using eXPorter2Utils;
 using eXPorter2Common;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using eXPorter2Controls;
-using eXPorter2Controls.fileManager;
 using eXPorter2Logic;
 using eXPorter2Logic.fileManager;
 using eXPorter2Logic.lp;

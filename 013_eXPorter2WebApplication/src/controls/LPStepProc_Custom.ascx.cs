@@ -7,12 +7,10 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using eXPorter2Common;
 using eXPorter2Logic.variables;
-using eXPorter2Utils.Resources;
 using eXPorter2WebApplication.WebLogic;
 using eXPorter2DataAccess;
 using eXPorter2DataSets;
 using eXPorter2Controls;
-using eXPorter2Logic.lp.Helper;
 using eXPorter2Utils;
 
 namespace eXPorter2WebApplication.controls

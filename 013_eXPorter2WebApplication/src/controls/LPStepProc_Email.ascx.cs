@@ -1,6 +1,5 @@
 using eXPorter2Common;
 using eXPorter2Controls;
-using eXPorter2DataRepo.generic;
 using eXPorter2DataSets;
 using eXPorter2Logic;
 using eXPorter2Logic.fileManager;

@@ -7,18 +7,14 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using eXPorter2Logic.lp;
 using eXPorter2Logic;
-using eXPorter2Logic.presentation;
 using eXPorter2Common;
 using eXPorter2Utils;
 using eXPorter2Worker.reportExport;
 using eXPorter2Logic.reportExport;
 using eXPorter2Logic.fileManager;
-using eXPorter2Worker.fileExport;
 using System.Web.Security;
-using eXPorter2Logic.history;
 using System.Security.Principal;
 using System.Security.AccessControl;
-using App_Code.Classes;
 
 
 

@@ -11,27 +11,17 @@ using System.Web.UI.HtmlControls;
 using eXPorter2Common;
 using eXPorter2Configuration;
 using eXPorter2Logic;
-using eXPorter2Logic.file;
 using eXPorter2Logic.fileManager;
 using eXPorter2Logic.reportExport;
 using eXPorter2Logic.lp;
 using eXPorter2Utils;
-using eXPorter2Worker.lp;
 using System.Web.SessionState;
-using eXPorter2Logic.contexts.adomd;
-using eXPorter2Logic.contexts.rs;
 using AjaxControlToolkit;
-using eXPorter2Logic.contexts.olap;
 using eXPorter2Controls;
 using eXPorter2Logic.drilldown;
-using eXPorter2Worker.drilldown;
 using eXPorter2Worker.reportExport;
-using eXPorter2Worker.chart;
-using eXPorter2WebApplication.WebLogic.reportExport;
 using eXPorter2WebApplication.WebLogic;
 using System.Data.SqlTypes;
-using eXPorter2Worker.file;
-using eXPorter2WebApplication.XPorter2WebService;
 using System.Data.Common;
 
 namespace eXPorter2WebApplication.controls

@@ -8,11 +8,7 @@ using eXPorter2Common;
 using eXPorter2Utils;
 using eXPorter2Logic;
 using eXPorter2Controls;
-using eXPorter2Logic.file;
 using eXPorter2Logic.lp;
-using eXPorter2Worker.lp;
-using eXPorter2Worker.file;
-using eXPorter2Worker.drilldown;
 using eXPorter2DataSets;
 using eXPorter2DataAccess;
 using eXPorter2Configuration;
@@ -20,7 +16,6 @@ using Microsoft.Win32.TaskScheduler;
 using eXPorter2WebApplication.WebLogic;
 
 using eXPorter2DataRepo.models;
-using eXPorter2DataRepo.utils;
 
 
 

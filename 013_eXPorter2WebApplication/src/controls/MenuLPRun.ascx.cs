@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using eXPorter2Logic;
 using eXPorter2Utils;
-using eXPorter2Common.dataStructures;
 using eXPorter2Common;
 
 namespace eXPorter2WebApplication.controls

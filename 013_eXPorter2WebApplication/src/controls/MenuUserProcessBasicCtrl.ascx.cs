@@ -1,7 +1,6 @@
 namespace eXPorter2WebApplication.controls
 {
     using eXPorter2Common;
-    using memorydb;
     using System;
     using System.Web.UI.WebControls;
     using System.Web.UI.HtmlControls;
@@ -9,9 +8,7 @@ namespace eXPorter2WebApplication.controls
     using System.Web.UI;
     using System.ServiceModel;
     using eXPorter2WebApplication.WebLogic;
-    using eXPorter2Logic.userprocess;
     using eXPorter2Configuration;
-    using eXPorter2Logic.reports;
 
     /// <summary>
     /// Menu with links to the process list and the output files pages.

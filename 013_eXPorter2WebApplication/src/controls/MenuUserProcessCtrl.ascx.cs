@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using eXPorter2DataRepo;
-using eXPorter2DataRepo.views;
 using eXPorter2Logic;
 using eXPorter2WebApplication.WebLogic;
 using eXPorter2Common;

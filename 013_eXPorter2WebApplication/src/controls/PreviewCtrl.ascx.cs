@@ -12,15 +12,12 @@ using System.Web.UI.WebControls.WebParts;
 using eXPorter2Common;
 using eXPorter2DataSets;
 using eXPorter2Logic;
-using eXPorter2Logic.linguist;
 using eXPorter2Logic.report;
 using eXPorter2Logic.reportExport;
 using eXPorter2Logic.sql;
-using TP = eXPorter2Logic.linguist.TranslationsPool;
 
 using eXPorter2Worker;
 using eXPorter2Worker.reportExport;
-using eXPorter2WebApplication.WebLogic.reportChainPanel;
 
 using eXPorter2DataSources;
 using eXPorter2DataAccess;

@@ -11,7 +11,6 @@ using eXPorter2Logic;
 using eXPorter2Logic.sql;
 using eXPorter2Common;
 using System.Text;
-using eXPorter2WebApplication.Resources;
 using eXPorter2WebApplication.WebLogic;
 
 namespace eXPorter2WebApplication.controls

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Web.UI.WebControls;
 using eXPorter2Common;
 using eXPorter2WebApplication.WebLogic;
-using eXPorter2Utils.Resources;
 using eXPorter2Utils;
 using System.Linq;
 using System.Web;

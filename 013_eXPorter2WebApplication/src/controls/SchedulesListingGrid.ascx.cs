@@ -4,7 +4,6 @@ namespace eXPorter2WebApplication.controls
     using eXPorter2Configuration;
     using eXPorter2Controls;
     using eXPorter2DataAccess;
-    using eXPorter2DataSets.SimpleExportManager.DataSetSchedulesTableAdapters;
     using eXPorter2Logic;
 
     public partial class SchedulesListingGrid : eControl

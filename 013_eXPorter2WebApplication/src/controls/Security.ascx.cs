@@ -1,9 +1,7 @@
 using System.Web;
 using eXPorter2Common;
 using eXPorter2Controls;
-using eXPorter2Logic.rti;
 using eXPorter2Utils;
-using eXPorter2WebApp;
 using eXPorter2Configuration;
 
 namespace eXPorter2WebApplication.controls

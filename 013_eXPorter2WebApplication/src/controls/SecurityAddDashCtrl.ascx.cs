@@ -13,8 +13,6 @@ using eXPorter2Controls;
 using eXPorter2DataAccess;
 using AjaxControlToolkit;
 using eXPorter2Utils.exportWriter;
-using eXPorter2Logic.chart;
-using eXPorter2Worker.chart;
 using eXPorter2Logic;
 
 

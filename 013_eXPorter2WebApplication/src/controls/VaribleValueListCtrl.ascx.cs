@@ -5,7 +5,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using eXPorter2DataAccess;
-using eXPorter2DataRepo.objs;
 using eXPorter2Common;
 using eXPorter2Logic;
 using eXPorter2Controls;
