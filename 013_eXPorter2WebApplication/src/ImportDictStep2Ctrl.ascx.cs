@@ -12,7 +12,7 @@ using eXPorter2Common;
 using eXPorter2Controls;
 using eXPorter2DataAccess;
 using System.Web.UI.HtmlControls;
-using eXPorter2DataSets.dsViewDict;
+using static eXPorter2DataSets.dsViewDict;
 using eXPorter2Logic.exportImport;
 using eXPorter2Logic;
 using eXPorter2Worker;

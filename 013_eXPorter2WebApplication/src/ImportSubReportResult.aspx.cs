@@ -16,7 +16,6 @@ using eXPorter2DataRepo.models;
 using System.ServiceModel;
 
 using m = System.Collections.Generic.Dictionary<string, string>;
-using ekl = System.Collections.Generic.Dictionary<eXPorter2Logic.reportExport.expandedObjectType, System.Collections.Generic.IEnumerable<object>>;
 using eXPorter2Logic.fileManager;
 using eXPorter2WebApplication.WebLogic;
 

@@ -17,6 +17,7 @@ using eXPorter2DataAccess;
 using System.Data.SqlClient;
 using System.Text.RegularExpressions;
 using Resources;
+using EPImportSettings = eXPorter2Logic.exportImport.EPImportSettings;
 using eXPorter2DataSets.ds1TableAdapters;
 using System.Text;
 using eXPorter2DataSets.dsDependencyTableAdapters;

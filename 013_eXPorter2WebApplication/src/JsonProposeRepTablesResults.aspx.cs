@@ -5,6 +5,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using eXPorter2Logic.tables;
+using Table = eXPorter2Logic.tables.Table;
 using eXPorter2Utils;
 using System.Web.Script.Serialization;
 using eXPorter2WebApplication.WebLogic;
