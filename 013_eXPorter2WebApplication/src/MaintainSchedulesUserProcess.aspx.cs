@@ -6,17 +6,14 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using eXPorter2Common.lpStep;
 using eXPorter2Configuration;
 using eXPorter2Logic.lp;
-using eXPorter2Logic.lp.step;
-using eXPorter2Logic.lp.step.paramDict;
 using eXPorter2Utils;
 using eXPorter2WebApplication.WebLogic;
 
 namespace eXPorter2WebApplication
 {
-    public partial class MaintainSchedulesUserProcess : eXPorter2WebApplication.WebLogic.eXPorter2Page<eXPorter2WebApplication.MaintainSchedulesUserProcessParams>
+    public partial class MaintainSchedulesUserProcess : eXPorter2WebApplication.eXPorter2Page<eXPorter2WebApplication.MaintainSchedulesUserProcessParams>
     {
         protected void Page_Load(object sender, EventArgs e)
         {
