@@ -24,6 +24,7 @@ using eXPorter2Logic.sql;
 using eXPorter2WebApplication.controls;
 using eXPorter2Logic.fileManager;
 using eXPorter2Logic.lp;
+using LPVariable = eXPorter2Logic.lp.LPVariable;
 
 #endregion
 

@@ -9,7 +9,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using eXPorter2Logic;
 using eXPorter2DataSources;
-using Localizer = eXPorter2WebApplication.ResourceHelper;
+using Localizer = eXPorter2Utils.ResourceHelper;
 
 namespace eXPorter2WebApplication
 {

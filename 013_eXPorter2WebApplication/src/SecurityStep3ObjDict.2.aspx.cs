@@ -1,7 +1,7 @@
 using eXPorter2Common;
 using eXPorter2DataSources;
 using eXPorter2Logic;
-using Localizer = eXPorter2WebApplication.ResourceHelper;
+using Localizer = eXPorter2Utils.ResourceHelper;
 
 namespace eXPorter2WebApplication
 {

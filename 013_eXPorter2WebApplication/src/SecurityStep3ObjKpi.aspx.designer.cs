@@ -5,7 +5,7 @@ namespace eXPorter2WebApplication
         protected global::System.Web.UI.WebControls.Label lblEdit;
         protected global::System.Web.UI.WebControls.Label lblKpiName;
         protected global::System.Web.UI.WebControls.Label lblOwner;
-        protected global::eXPorter2WebApplication.SecurityStep3ObjKpiUsersGrid SecurityStep3ObjKpiUsersGrid1;
+        protected global::eXPorter2WebApplication.controls.SecurityStep3ObjKpiUsersGrid SecurityStep3ObjKpiUsersGrid1;
         protected global::eXPorter2WebApplication.SecurityStep3ObjKpiUserGroupsGrid SecurityStep3ObjKpiUserGroupsGrid1;
         protected global::System.Web.UI.WebControls.Button btnBack;
         protected global::System.Web.UI.WebControls.Button btnSave;

@@ -14,7 +14,6 @@ using eXPorter2Common;
 using eXPorter2WebApplication.WebLogic;
 using eXPorter2Logic;
 using eXPorter2Utils;
-using eXPorter2DataSets.ds1;
 using eXPorter2DataSets;
 using eXPorter2DataAccess;
 using eXPorter2Worker;

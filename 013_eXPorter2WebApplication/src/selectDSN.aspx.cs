@@ -11,6 +11,31 @@ namespace eXPorter2WebApplication {
 	using eXPorter2Configuration;
 	using eXPorter2Logic;
 
+	public partial class SelectDSN : eXPorter2Page<SelectDSNParams> {
+		protected void Page_Load(object sender, EventArgs e) {
+			SetTitle(SelectDSN1.GetPageTitle());
+		}
+
+		public static string GetRedirectAddress() {
+			return "~/admin/SelectDSN.aspx";
+		}
+
+		/// <summary>
+		/// update and based carry the dictionary name, as the data-source type page does.
+		/// </summary>
+		public static string GetRedirectAddress(SelectDBTypeParams pars) {
+			if (pars.cmd == ECmd.update || pars.cmd == ECmd.based)
+				return eXPorter2Utils.Utils.BuildUrl("~/admin/SelectDSN.aspx?cmd={0}&dictName={1}&dsnName={2}&dsnDriver={3}&driverName={4}",
+					pars.cmd == ECmd.update ? "update" : "based", pars.dictName, pars.dsnName, pars.dsnDriver, pars.driverName);
+			return eXPorter2Utils.Utils.BuildUrl("~/admin/SelectDSN.aspx?dsnName={0}&dsnDriver={1}&driverName={2}",
+				pars.dsnName, pars.dsnDriver, pars.driverName);
+		}
+
+		public override string GetMenuTitle() {
+			return SelectDSN1.GetMenuTitle();
+		}
+	}
+
 	/// <summary>
 	/// Collects data-source choices from the request; blank or whitespace-only values keep the
 	/// current field values.

@@ -1,0 +1,7 @@
+namespace eXPorter2WebApplication
+{
+    public partial class SecurityStep1DictCtrl
+    {
+        protected global::eXPorter2WebApplication.controls.SecurityStep1Ctrl SecurityStep1Ctrl1;
+    }
+}

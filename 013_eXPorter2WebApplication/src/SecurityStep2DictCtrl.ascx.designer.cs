@@ -1,0 +1,7 @@
+namespace eXPorter2WebApplication
+{
+    public partial class SecurityStep2DictCtrl
+    {
+        protected global::eXPorter2WebApplication.controls.SecurityStep2Ctrl SecurityStep2Ctrl1;
+    }
+}
