@@ -148,7 +148,7 @@ namespace eXPorter2WebApplication.controls
         /// Campo generato automaticamente.
         /// Per modificare, spostare la dichiarazione del campo dal file di progettazione al file code-behind.
         /// </remarks>
-        protected global::eXPorter2WebApplication.VariableValueList VariableValueList1;
+        protected global::eXPorter2WebApplication.controls.VariableValueList VariableValueList1;
     }
 
 }

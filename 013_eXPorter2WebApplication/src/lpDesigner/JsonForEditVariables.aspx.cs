@@ -4,7 +4,7 @@ namespace eXPorter2WebApplication.lpDesigner
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using System.Linq.Dynamic;
+    using System.Linq.Dynamic.Core;
     using System.Reflection;
     using System.Web;
     using System.Web.Script.Serialization;
