@@ -62,7 +62,7 @@ namespace eXPorter2WebApplication.controls
 			{
 				bool isClickable = IsClickable();
 
-				LabelHead1.Text = Dashboard1ColData.data1.title;
+				LabelHead1.Text = Dashboard1ColData.data1.name;
 				LabelSummary1.Text = Dashboard1ColData.data1.summary;
 
 				var imageInfoData = Dashboard1ColData.imageInfoData;
@@ -79,11 +79,11 @@ namespace eXPorter2WebApplication.controls
 				}
 
 				// Invariant culture keeps the 12-hour format fixed, e.g. "05/03/2024 02:07:09 PM".
-				LabelLastUpdated1.Text = Dashboard1ColData.data1.lastUpdated.HasValue ? Dashboard1ColData.data1.lastUpdated.Value.ToString( "dd/MM/yyyy hh:mm:ss tt", CultureInfo.InvariantCulture ) : "-";
+				LabelLastUpdated1.Text = Dashboard1ColData.data1.lastWriteDateTime.HasValue ? Dashboard1ColData.data1.lastWriteDateTime.Value.ToString( "dd/MM/yyyy hh:mm:ss tt", CultureInfo.InvariantCulture ) : "-";
 				
 				// Without levels the button still renders but the click is cancelled in the
 				// browser.
-				if ( !Dashboard1ColData.data1.hasLevels ) ImageButton1.OnClientClick = "return false;";
+				if ( !Dashboard1ColData.data1.isReachable ) ImageButton1.OnClientClick = "return false;";
 				Image1.Visible = !isClickable;
 				ImageButton1.Visible = isClickable;
 

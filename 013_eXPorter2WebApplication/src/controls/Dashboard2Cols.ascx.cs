@@ -74,7 +74,7 @@ namespace eXPorter2WebApplication.controls
                 bool isClickable = IsClickable(1);
 
                 // header
-                this.LabelHead1.Text = Dashboard2ColData.data1.title;
+                this.LabelHead1.Text = Dashboard2ColData.data1.name;
 
                 // summary
                 this.LabelSummary1.Text = Dashboard2ColData.data1.summary;
@@ -94,12 +94,12 @@ namespace eXPorter2WebApplication.controls
                 }
 
                 // last updated
-                this.LabelLastUpdated1.Text = Dashboard2ColData.data1.lastUpdated != null ?
-                    Dashboard2ColData.data1.lastUpdated.Value.ToString("dd/MM/yyyy hh:mm:ss tt", System.Globalization.CultureInfo.InvariantCulture) :
+                this.LabelLastUpdated1.Text = Dashboard2ColData.data1.lastWriteDateTime != null ?
+                    Dashboard2ColData.data1.lastWriteDateTime.Value.ToString("dd/MM/yyyy hh:mm:ss tt", System.Globalization.CultureInfo.InvariantCulture) :
                     "-";
 
                 // readonly or not
-                if (!Dashboard2ColData.data1.hasLevels)
+                if (!Dashboard2ColData.data1.isReachable)
                 {
                     // A clickable image with no levels blocks the click on the client, so no
                     // postback happens.
@@ -116,7 +116,7 @@ namespace eXPorter2WebApplication.controls
                     isClickable = IsClickable(2);
 
                     // header
-                    this.LabelHead2.Text = Dashboard2ColData.data2.title;
+                    this.LabelHead2.Text = Dashboard2ColData.data2.name;
 
                     // summary
                     this.LabelSummary2.Text = Dashboard2ColData.data2.summary;
@@ -134,12 +134,12 @@ namespace eXPorter2WebApplication.controls
                     }
 
                     // last updated
-                    this.LabelLastUpdated2.Text = Dashboard2ColData.data2.lastUpdated != null ?
-                        Dashboard2ColData.data2.lastUpdated.Value.ToString("dd/MM/yyyy hh:mm:ss tt", System.Globalization.CultureInfo.InvariantCulture) :
+                    this.LabelLastUpdated2.Text = Dashboard2ColData.data2.lastWriteDateTime != null ?
+                        Dashboard2ColData.data2.lastWriteDateTime.Value.ToString("dd/MM/yyyy hh:mm:ss tt", System.Globalization.CultureInfo.InvariantCulture) :
                         "-";
 
                     // readonly or not
-                    if (!Dashboard2ColData.data2.hasLevels)
+                    if (!Dashboard2ColData.data2.isReachable)
                     {
                         this.ImageButton2.OnClientClick = "return false;";
                     }

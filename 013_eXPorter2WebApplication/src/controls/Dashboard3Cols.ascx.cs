@@ -88,7 +88,7 @@ namespace eXPorter2WebApplication.controls
             if (Dashboard3ColData != null)
             {
                 bool clickable = IsClickable(1);
-                LabelHead1.Text = Dashboard3ColData.data1.title;
+                LabelHead1.Text = Dashboard3ColData.data1.name;
                 LabelSummary1.Text = Dashboard3ColData.data1.summary;
                 CDashImageInfo_data imageInfo = Dashboard3ColData.imageInfoData1;
                 if (!clickable)
@@ -104,11 +104,11 @@ namespace eXPorter2WebApplication.controls
                 }
                 // The format is fixed to the invariant culture with a 12-hour clock, so a value of
                 // 14:05:09 on 3 March 2021 prints as "03/03/2021 02:05:09 PM".
-                LabelLastUpdated1.Text = Dashboard3ColData.data1.lastUpdated.HasValue
-                ? Dashboard3ColData.data1.lastUpdated.Value.ToString("dd/MM/yyyy hh:mm:ss tt", System.Globalization.CultureInfo.InvariantCulture)
+                LabelLastUpdated1.Text = Dashboard3ColData.data1.lastWriteDateTime.HasValue
+                ? Dashboard3ColData.data1.lastWriteDateTime.Value.ToString("dd/MM/yyyy hh:mm:ss tt", System.Globalization.CultureInfo.InvariantCulture)
                 : "-";
 
-                if (!Dashboard3ColData.data1.hasLevels)
+                if (!Dashboard3ColData.data1.isReachable)
                 {
                     // A tile without levels can still be clickable, but the browser cancels the
                     // click so no postback is sent.
@@ -123,7 +123,7 @@ namespace eXPorter2WebApplication.controls
                 if (Dashboard3ColData.data2 != null)
                 {
                     clickable = IsClickable(2);
-                    LabelHead2.Text = Dashboard3ColData.data2.title;
+                    LabelHead2.Text = Dashboard3ColData.data2.name;
                     LabelSummary2.Text = Dashboard3ColData.data2.summary;
                     imageInfoData = Dashboard3ColData.imageInfoData2;
 
@@ -135,11 +135,11 @@ namespace eXPorter2WebApplication.controls
                     {
                         CDashImageInfo.ApplyTo(imageInfoData, ImageButton2, 260, 133);
                     }
-                    LabelLastUpdated2.Text = Dashboard3ColData.data2.lastUpdated.HasValue
-                    ? Dashboard3ColData.data2.lastUpdated.Value.ToString("dd/MM/yyyy hh:mm:ss tt", System.Globalization.CultureInfo.InvariantCulture)
+                    LabelLastUpdated2.Text = Dashboard3ColData.data2.lastWriteDateTime.HasValue
+                    ? Dashboard3ColData.data2.lastWriteDateTime.Value.ToString("dd/MM/yyyy hh:mm:ss tt", System.Globalization.CultureInfo.InvariantCulture)
                     : "-";
 
-                    if (!Dashboard3ColData.data2.hasLevels)
+                    if (!Dashboard3ColData.data2.isReachable)
                     {
                         ImageButton2.OnClientClick = "return false;";
                     }
@@ -166,7 +166,7 @@ namespace eXPorter2WebApplication.controls
                 if (Dashboard3ColData.data3 != null)
                 {
                     clickable = IsClickable(3);
-                    LabelHead3.Text = Dashboard3ColData.data3.title;
+                    LabelHead3.Text = Dashboard3ColData.data3.name;
                     LabelSummary3.Text = Dashboard3ColData.data3.summary;
                     imageInfoData = Dashboard3ColData.imageInfoData3;
 
@@ -178,11 +178,11 @@ namespace eXPorter2WebApplication.controls
                     {
                         CDashImageInfo.ApplyTo(imageInfoData, ImageButton3, 260, 133);
                     }
-                    LabelLastUpdated3.Text = Dashboard3ColData.data3.lastUpdated.HasValue
-                    ? Dashboard3ColData.data3.lastUpdated.Value.ToString("dd/MM/yyyy hh:mm:ss tt", System.Globalization.CultureInfo.InvariantCulture)
+                    LabelLastUpdated3.Text = Dashboard3ColData.data3.lastWriteDateTime.HasValue
+                    ? Dashboard3ColData.data3.lastWriteDateTime.Value.ToString("dd/MM/yyyy hh:mm:ss tt", System.Globalization.CultureInfo.InvariantCulture)
                     : "-";
 
-                    if (!Dashboard3ColData.data3.hasLevels)
+                    if (!Dashboard3ColData.data3.isReachable)
                     {
                         ImageButton3.OnClientClick = "return false;";
                     }

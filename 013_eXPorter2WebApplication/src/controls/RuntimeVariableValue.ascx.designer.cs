@@ -13,7 +13,7 @@ namespace eXPorter2WebApplication.controls
         protected global::System.Web.UI.WebControls.DropDownList ddlItem;
         protected global::eXPorter2Controls.eTextBox TextBoxValue;
         protected global::System.Web.UI.WebControls.Image ImagePickDateForValue;
-        protected global::eXPorter2WebApplication.controls.RuntimeVariableValueListByHand RuntimeVariableValueListByHand1;
+        protected global::eXPorter2WebApplication.RuntimeVariableValueListByHand RuntimeVariableValueListByHand1;
         protected global::System.Web.UI.WebControls.CheckBox CheckBoxIgnore;
         protected global::System.Web.UI.WebControls.CustomValidator CustomValidatorListBox;
         protected global::AjaxControlToolkit.ValidatorCalloutExtender ValidatorCalloutExtenderListBox;

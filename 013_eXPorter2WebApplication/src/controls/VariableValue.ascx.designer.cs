@@ -17,7 +17,7 @@ namespace eXPorter2WebApplication.controls
         protected global::AjaxControlToolkit.ValidatorCalloutExtender ValidatorCalloutExtender2;
         protected global::System.Web.UI.WebControls.CustomValidator CustomValidatorTextBox;
         protected global::AjaxControlToolkit.ValidatorCalloutExtender ValidatorCalloutExtender1;
-        protected global::eXPorter2WebApplication.controls.VariableValueListByHand VariableValueListByHand1;
+        protected global::eXPorter2WebApplication.VariableValueListByHand VariableValueListByHand1;
         protected global::System.Web.UI.WebControls.Label LabelType;
         protected global::System.Web.UI.WebControls.CheckBox CheckBoxIgnore;
         protected global::System.Web.UI.WebControls.Label LabelUsedInCF;
