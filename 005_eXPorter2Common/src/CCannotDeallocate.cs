@@ -24,7 +24,7 @@ namespace eXPorter2Common
         public enum EObjectType
         {
             lp,
-            dash
+            dash, dashboard = dash, Security_Dashboard = dash
         }
     }
 }

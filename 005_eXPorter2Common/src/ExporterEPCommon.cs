@@ -77,7 +77,7 @@ namespace eXPorter2Common {
 		/// Declaration order gives excel 0 through description 7, so excel is the default for
 		/// fields of this type.
 		/// </summary>
-		public enum EExportType {excel, access, xml, html, txt, csv, sqlServer, description};
+		public enum EExportType {excel, access, xml, html, txt, csv, sqlServer, description, nano, text = txt};
 		
 		public string description;
 		
@@ -525,7 +525,7 @@ namespace eXPorter2Common {
 	public enum EAddEPTypeResult {OK, NameTaken, SUCCESS = OK, FAILURE = NameTaken}
 	public enum EAddLPTypeResult {OK, NameTaken, Success = OK, Other = NameTaken}
 	public enum EAddRelationResult {duplicate, typeConflict, ok, DuplicateRelationViolated = duplicate, FamilyTypeViolated = typeConflict, Success = ok, CONFLICTING_COLUMN_TYPES = typeConflict, EXISTS = duplicate, SUCCEED = ok, added = ok}
-	public enum EAddUserGroupResult {OK, NameTaken, success = OK, unexpectedFail, UsergroupnameTaken = NameTaken}
+	public enum EAddUserGroupResult {OK, NameTaken, success = OK, unexpectedFail, UsergroupnameTaken = NameTaken, Success = OK, NameAlreadyTaken = NameTaken}
 	/// <summary>
 	/// Keyword and PureAdmin are failure results alongside UsernameTaken. Only OK means success.
 	/// </summary>
@@ -542,7 +542,7 @@ namespace eXPorter2Common {
 	/// Only yes permits initialisation. The other members give the reason it is refused.
 	/// </summary>
 	public enum ECanInitKpi {initAlreadyExecuted, notPossibleAnymore_ScoresExist, notPossibleYet_NoDataAtLowerLevel, yes, AlreadyDone = initAlreadyExecuted, NotPossible = notPossibleAnymore_ScoresExist, NotReadyYet = notPossibleYet_NoDataAtLowerLevel, IsPossible = yes, CanInit = yes, Yes = yes, HasRows = notPossibleAnymore_ScoresExist, HasRowsRadKpi = initAlreadyExecuted}
-	public enum ECmd {create, basedOn, update, Create = create, NEW = create, New = create, AddNew = create, Add = create, CreateDictionary = create, createDict = create, cmdNew = create, None = create, build = create, Unknown = create, Export = create, Dict = create, BASED = basedOn, based = basedOn, Clone = basedOn, Copy = basedOn, UPDATE = update, Update = update}
+	public enum ECmd {create, basedOn, update, Create = create, NEW = create, New = create, AddNew = create, Add = create, CreateDictionary = create, createDict = create, cmdNew = create, None = create, build = create, Unknown = create, Export = create, Dict = create, BASED = basedOn, based = basedOn, Clone = basedOn, Copy = basedOn, UPDATE = update, Update = update, add = create}
 	public enum EColumnFunction {groupBy, min, max, average, count, sum, NONE = groupBy, GROUP_BY = groupBy, Group = groupBy, none = groupBy, None = groupBy, minimum = min, maximum = max, avg = average, count_distinct = count}
 	public enum EColumnType {number, date, text, longtext, other, others = other, dateTime = date, STRING = text, NUMBER = number, DATE = date, NUMBER_COLOR = other+1, NUMBER_COLOR_CUSTOM = other+2, Number = number, Num = number, Numeric = number, Date = date, DateTime = date, Text = text, TEXT = text, AlphaNumeric = text, NTEXT = longtext, AutoNumber = longtext, OTHER = other, ETdatetime = date, dtDateTime = date, eCTDate = date, eCTNumber = number, floatNumber = number, columnNormal = number, FACT = number, DIMENSION = text, TypeAlpha = text, varchar = text, ctText = text, ctMemo = longtext, ntext = longtext, HTMLString = longtext, SimpleString = longtext, boolean = other, binary = other, ctBoolean = other, datetime = 5}
 	public enum EContinuation {and, or, AND = and, OR = or, And = and, Or = or}
@@ -595,7 +595,7 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// success is 0 and is the default.
 	/// </summary>
-	public enum ELPSaveResult {success, failure, ownerDoesntAllow}
+	public enum ELPSaveResult {success, failure, ownerDoesntAllow, Ok = success, FailedToSave = failure, NotModifiableLP = ownerDoesntAllow}
 	public enum ELPSchedulerRepeatUnit {minute, hour, day}
 	public enum ELPVarIgnoreMode {canIgnore, usedInView, usedInCF, usedInUserQuery, NoIgnore = canIgnore, IfNull = usedInCF, Ignore = usedInView}
 	/// <summary>
@@ -660,7 +660,7 @@ namespace eXPorter2Common {
 	public enum EUpdateDashTypeResult {OK, NameTaken}
 	public enum EUpdateEPTypeResult {OK, NameTaken, SUCCESS = OK, FAILURE = NameTaken}
 	public enum EUpdateLPTypeResult {OK, NameTaken, Success = OK, Other = NameTaken}
-	public enum EUpdateUserGroupResult {OK, NameTaken, success = OK, unexpectedFail}
+	public enum EUpdateUserGroupResult {OK, NameTaken, success = OK, unexpectedFail, Success = OK, NameAlreadyTaken = NameTaken}
 	public enum EUserProcessImportAction {create, replace, useExisting, Create = create, Replace = replace, UseExisting = useExisting, update = replace, nothing = useExisting}
 	public enum EUserRole {UserProcess, Dashboard, Designer, Administrator, Drilldown, Scorecard, admin = Administrator, configurator = Administrator, designer = Designer, Expert = Designer, useRole = UserProcess, User = UserProcess, dashboardDesigner = Dashboard, drilldownDesigner = Drilldown, imsuser = Drilldown, kpiDesigner = Scorecard, ChangeRoleScorecards = Scorecard}
 	/// <summary>

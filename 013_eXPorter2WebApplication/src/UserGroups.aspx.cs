@@ -52,7 +52,7 @@ namespace eXPorter2WebApplication
         public enum EMode
         {
             add = 0,
-            edit = 1
+            edit = 1, creation = add, edition = edit
         }
 
         public EMode mode;

@@ -27,7 +27,7 @@ namespace eXPorter2Logic
             kpiDesigner,
             kpiUser,
             proDesigner,
-            proUser
+            proUser, Default = none
         }
 
         public static readonly int trialDaysCount = 15;
