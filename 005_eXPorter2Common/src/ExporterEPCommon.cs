@@ -668,7 +668,7 @@ namespace eXPorter2Common {
 	/// data.
 	/// </summary>
 	[System.Runtime.Serialization.DataContractAttribute]
-	public enum EUserType {[System.Runtime.Serialization.EnumMember]basic, [System.Runtime.Serialization.EnumMember]medium, [System.Runtime.Serialization.EnumMember]advanced, Basic = basic, Medium = medium, Advanced = advanced, [System.Runtime.Serialization.EnumMember]ActiveDirectory = 3, PowerUser = advanced, User = basic}
+	public enum EUserType {[System.Runtime.Serialization.EnumMember]basic, [System.Runtime.Serialization.EnumMember]medium, [System.Runtime.Serialization.EnumMember]advanced, Basic = basic, Medium = medium, Advanced = advanced, [System.Runtime.Serialization.EnumMember]ActiveDirectory = 3, PowerUser = advanced, User = basic, basicUser = basic}
 	public enum EValidateDataPathResult {ok, wrongPath, localPathNotAllowed, wrongFormat}
 	public enum EValidateDictNameResult {OK, keyword, taken}
 	public enum EVarImportAction {create, replace, useExisting, Create = create, Replace = replace, update = replace, UseExisting = useExisting, nothing = useExisting, Ignore = useExisting}

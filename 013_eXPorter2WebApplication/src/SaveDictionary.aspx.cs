@@ -32,7 +32,7 @@ namespace eXPorter2WebApplication
         }
     }
 
-    public class SaveDictionaryParams : DSNLoginParams
+    public class SaveDictionaryParams : SelectTablesParams
     {
     }
 }

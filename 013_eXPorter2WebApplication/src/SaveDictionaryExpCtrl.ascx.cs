@@ -294,7 +294,7 @@ namespace eXPorter2WebApplication
 			DictionaryCriteriaCtrl.RemoveCriteriasForDeletedTables(DictionaryCriteriaCtrl.GetCriterias(baseDictName));
 			DictionaryCFCtrl.RemoveCFsForDeletedTables(DictionaryCFCtrl.GetCFs(baseDictName));
 			// The stored password is encrypted with CryptUtil before it is passed on.
-			MyError err = DictionaryOperations.CreateDictionary(dictName, Current.user.UserName, this.Parameters.dsnName, Current.credentials.username, CryptUtil.Encrypt(Current.credentials.password), this.Parameters.driverName, SelectTablesCtrl.dtTablesViews, SelectColumnsCtrl.dictColumnsContainer.dictAllColumns, DictionaryCriteriaCtrl.GetCriterias(baseDictName), DictTableRelationCtrl.GetRelations(baseDictName), DictionaryCFCtrl.GetCFs(baseDictName), Current.user.UserName);
+			MyError err = DictionaryOperations.CreateDictionary(dictName, Current.user.UserName, this.Parameters.dsnName, Current.credentials.username, CryptUtil.Encrypt(Current.credentials.password), this.Parameters.driverName, SelectTablesCtrl.dtTablesViews, SelectColumnsCtrl.dictColumnsContainer, DictionaryCriteriaCtrl.GetCriterias(baseDictName), DictTableRelationCtrl.GetRelations(baseDictName), DictionaryCFCtrl.GetCFs(baseDictName), Current.user.UserName);
 
 			if (err != null)
 			{
@@ -337,7 +337,7 @@ namespace eXPorter2WebApplication
 			}
 			// Relations are read with a null name here, while criteria and computed fields use the
 			// base dictionary.
-			DictUpdateResult err = DictionaryOperations.UpdateDictionary(baseDictName, dictName, Current.user.UserName, this.Parameters.dsnName, Current.credentials.username, CryptUtil.Encrypt(Current.credentials.password), this.Parameters.driverName, SelectTablesCtrl.dtTablesViews, SelectColumnsCtrl.dictColumnsContainer.dictAllColumns, DictionaryCriteriaCtrl.GetCriterias(baseDictName), DictTableRelationCtrl.GetRelations(null), DictionaryCFCtrl.GetCFs(baseDictName));
+			DictUpdateResult err = DictionaryOperations.UpdateDictionary(baseDictName, dictName, Current.user.UserName, this.Parameters.dsnName, Current.credentials.username, CryptUtil.Encrypt(Current.credentials.password), this.Parameters.driverName, SelectTablesCtrl.dtTablesViews, SelectColumnsCtrl.dictColumnsContainer, DictionaryCriteriaCtrl.GetCriterias(baseDictName), DictTableRelationCtrl.GetRelations(null), DictionaryCFCtrl.GetCFs(baseDictName));
 
 			// On failure the result is kept and the dependency list is shown, swapping Save for
 			// Repair until Repair succeeds.

@@ -31,7 +31,7 @@ namespace eXPorter2WebApplication
             DateTime? innerStartDate;
             if (startDateStr != null && startDateStr.Trim() != string.Empty)
             {
-                innerStartDate = startDateStr.ParseDateTime();
+                innerStartDate = CConverting.ParseDateTime(startDateStr);
                 if (innerStartDate != null)
                 {
                     startDate = innerStartDate;
@@ -41,7 +41,7 @@ namespace eXPorter2WebApplication
             DateTime? innerEndDate;
             if (endDateStr != null && endDateStr.Trim() != string.Empty)
             {
-                innerEndDate = endDateStr.ParseDateTime();
+                innerEndDate = CConverting.ParseDateTime(endDateStr);
                 if (innerEndDate != null)
                 {
                     endDate = innerEndDate;

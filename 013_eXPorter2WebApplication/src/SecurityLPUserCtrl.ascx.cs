@@ -7,6 +7,7 @@ using eXPorter2Common;
 using eXPorter2Controls;
 using eXPorter2DataAccess;
 using eXPorter2DataSets;
+using eXPorter2Logic;
 using eXPorter2Logic.lp;
 using eXPorter2Utils;
 

@@ -44,7 +44,7 @@ namespace eXPorter2WebApplication
         {
             RepoSecurity repo = new RepoSecurity();
             // The dashboard is looked up by name from the page parameters.
-            Dashboard dash = repo.GetDash(Parameters.dashName);
+            eXPorter2DataRepo.models.Dashboard dash = repo.GetDash(Parameters.dashName);
 
             lblJsDashName.Text = dash.DashboardName;
             lblDashName.Text = dash.DashboardName;

@@ -63,10 +63,10 @@ namespace eXPorter2WebApplication {
 
                 RepoSecurity repo = new RepoSecurity();
                 System.Collections.Generic.List<User> users =
-                    repo.SearchDictUsers(dictName, isActive: true, allSelected: usCheckedAll, rowSelectionInfo: usSelInfo);
+                    repo.SearchDictUsers(dictName, null, null, true, usCheckedAll, usSelInfo);
 
                 System.Collections.Generic.List<Usergroup> usergroups =
-                    repo.SearchDictUsergroups(dictName, isActive: true, allSelected: usergroupSearchChecked, rowSelectionInfo: usergroupSelInfo);
+                    repo.SearchDictUsergroups(dictName, null, true, usergroupSearchChecked, usergroupSelInfo);
 
                 SecurityResultSummary res = repo.AssignDictRights(dictName, users, usergroups);
                 repo.Save();

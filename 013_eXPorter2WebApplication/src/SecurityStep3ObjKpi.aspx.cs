@@ -47,7 +47,7 @@ namespace eXPorter2WebApplication
         {
             SecurityStep1KpiParams newParams = new SecurityStep1KpiParams() { groupName = null, securityType = SecurityStep1Ctrl.ESecurityType.obj };
 
-            HistoryManager.OnCancelButtonClick();
+            WebLogic.HistoryManager.OnCancelButtonClick();
             Response.Redirect(SecurityStep2ObjKpi.GetRedirectAddress(newParams));
         }
 

@@ -1,5 +1,6 @@
 using eXPorter2Controls;
 using eXPorter2DataRepo.models;
+using User = eXPorter2DataRepo.models.User;
 using eXPorter2Logic;
 using eXPorter2Utils;
 using System;

@@ -115,7 +115,7 @@ namespace eXPorter2WebApplication
             {
                 string dictName = this.Parameters.cmd == ECmd.Create ? null : this.Parameters.dictName;
                 dsViewDict.SysTablesViewsDataTable tables = DictImportManager.GetTablesViews(this.Parameters.dsnName, Current.credentials.username,
-                    Current.credentials.password, Current.anyDB, dictName, ref error);
+                    Current.credentials.password, Current.anyDB, dictName, out error);
 
                 return tables;
             }

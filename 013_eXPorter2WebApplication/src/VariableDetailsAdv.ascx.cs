@@ -2,6 +2,7 @@ using eXPorter2Common;
 using eXPorter2DataAccess;
 using eXPorter2DataRepo.models;
 using eXPorter2DataSets;
+using eXPorter2Logic;
 using eXPorter2Logic.variables;
 using eXPorter2Utils;
 using eXPorter2WebApplication.controls;

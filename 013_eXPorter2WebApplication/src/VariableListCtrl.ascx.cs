@@ -8,6 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using eXPorter2DataSets;
 using eXPorter2Logic;
+using eXPorter2Common;
 using eXPorter2Controls;
 using ajaxT = AjaxControlToolkit;
 

@@ -35,6 +35,11 @@ namespace eXPorter2WebApplication
             Script(js, key, control);
         }
 
+        public static void Alert(string msg, string key, object sender)
+        {
+            Alert(msg, key, (Control)sender);
+        }
+
         public static void Alert(string msg, string key, Page page)
         {
             string js = string.Format("alert('{0}');\r\n", Common.EscapeValueForJavascript(msg));
