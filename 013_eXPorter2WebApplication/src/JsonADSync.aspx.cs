@@ -7,6 +7,7 @@ using System.Linq;
 using System.Web;
 using System.Web.Script.Serialization;
 using System.Web.UI;
+using System.Linq.Dynamic.Core;
 using System.Reflection;
 using eXPorter2Logic;
 using eXPorter2WebApplication.WebLogic;

@@ -3,6 +3,7 @@ using eXPorter2Worker;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Linq.Dynamic.Core;
 using System.Reflection;
 using System.Web;
 using System.Web.UI;

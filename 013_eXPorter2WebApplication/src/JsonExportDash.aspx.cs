@@ -3,6 +3,7 @@ namespace eXPorter2WebApplication
     using System;
     using System.Collections.Generic;
     using System.Linq;
+    using System.Linq.Dynamic.Core;
     using eXPorter2DataRepo.models;
     using System.Data.Linq;
     using System.Web;

@@ -2,6 +2,7 @@ using System;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 using System.Linq;
+using System.Linq.Dynamic.Core;
 using System.Reflection;
 using System.Web.Script.Serialization;
 using eXPorter2Logic.exportImport;

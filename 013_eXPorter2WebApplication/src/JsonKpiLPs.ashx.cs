@@ -10,6 +10,7 @@ using System.Reflection;
 using System.Web;
 using System.Web.Script.Serialization;
 using System.Web.Services;
+using System.Linq.Dynamic.Core;
 
 namespace eXPorter2WebApplication
 {

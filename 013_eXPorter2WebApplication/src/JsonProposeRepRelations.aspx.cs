@@ -4,6 +4,7 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.Script.Serialization;
+using System.Linq.Dynamic.Core;
 using System.Data;
 using System.Reflection;
 using eXPorter2Logic.relations;

@@ -5,6 +5,7 @@ using eXPorter2Logic.relations;
 using eXPorter2Utils;
 using System.Linq;
 using System.Web.Script.Serialization;
+using System.Linq.Dynamic.Core;
 using System.Reflection;
 
 namespace eXPorter2WebApplication

@@ -5,6 +5,7 @@ using System.Text.RegularExpressions;
 using System.Web.Script.Serialization;
 using eXPorter2Logic.relations;
 using eXPorter2Utils;
+using System.Linq.Dynamic.Core;
 using eXPorter2Common;
 using eXPorter2WebApplication.WebLogic;
 

@@ -14,6 +14,7 @@ using eXPorter2Common;
 using eXPorter2Utils;
 using eXPorter2Controls;
 using eXPorter2Logic;
+using System.Linq.Dynamic.Core;
 using eXPorter2Logic.relations;
 
 namespace eXPorter2WebApplication {

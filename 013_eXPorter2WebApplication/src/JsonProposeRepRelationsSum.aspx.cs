@@ -7,6 +7,7 @@ using System.Web.UI.WebControls;
 using System.Web.Services;
 using System.Web.Script.Serialization;
 using System.Web.Configuration;
+using System.Linq.Dynamic.Core;
 using System.Reflection;
 using eXPorter2Logic;
 using System.Data;

@@ -10,6 +10,7 @@ using eXPorter2Common;
 using eXPorter2Utils;
 using eXPorter2WebApplication.WebLogic;
 using eXPorter2Logic.tables;
+using System.Linq.Dynamic.Core;
 using Table = eXPorter2Logic.tables.Table;
 
 namespace eXPorter2WebApplication

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
+using System.Linq.Dynamic.Core;
 using eXPorter2Logic.tables;
 using Table = eXPorter2Logic.tables.Table;
 using eXPorter2Utils;

@@ -2,6 +2,7 @@ namespace eXPorter2WebApplication {
 	using System;
 	using System.Data;
 	using System.Linq;
+	using System.Linq.Dynamic.Core;
 	using System.Reflection;
 	using System.Web;
 	using System.Web.Security;

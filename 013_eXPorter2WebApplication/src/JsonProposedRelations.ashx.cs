@@ -2,6 +2,7 @@ using System;
 using System.Web;
 using System.Collections.Generic;
 using System.Linq;
+using System.Linq.Dynamic.Core;
 using System.Data.Linq;
 using System.Data.Linq.SqlClient;
 using System.Data.Linq.Mapping;

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Web;
 using System.Web.Script.Serialization;
 using System.Web.UI;
+using System.Linq.Dynamic.Core;
 using System.Reflection;
 
 namespace eXPorter2WebApplication

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Web.UI;
+using System.Linq.Dynamic.Core;
 using System.Reflection;
 using System.Web.Script.Serialization;
 using eXPorter2WebApplication.WebLogic;

@@ -7,6 +7,7 @@ using eXPorter2Common;
 using eXPorter2DataRepo.models;
 using eXPorter2Controls;
 using System.Web.Script.Serialization;
+using System.Linq.Dynamic.Core;
 using eXPorter2Utils;
 
 

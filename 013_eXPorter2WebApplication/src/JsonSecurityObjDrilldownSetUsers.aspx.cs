@@ -8,6 +8,7 @@ using System.Web.Script.Serialization;
 using eXPorter2Common;
 using eXPorter2WebApplication.WebLogic;
 using eXPorter2DataRepo.models;
+using System.Linq.Dynamic.Core;
 using System.Reflection;
 
 namespace eXPorter2WebApplication

@@ -7,6 +7,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using eXPorter2DataRepo.models;
 using System.Web.Script.Serialization;
+using System.Linq.Dynamic.Core;
 using eXPorter2Common;
 
 namespace eXPorter2WebApplication

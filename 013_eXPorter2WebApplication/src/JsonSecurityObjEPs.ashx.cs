@@ -7,6 +7,7 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using eXPorter2Controls;
 using System.Web.Script.Serialization;
+using System.Linq.Dynamic.Core;
 
 
 namespace eXPorter2WebApplication {

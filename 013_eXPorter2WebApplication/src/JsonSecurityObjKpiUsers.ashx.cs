@@ -4,6 +4,7 @@ using System.Web.Services;
 using System.Web.Script.Serialization;
 using System.Collections.Generic;
 using System.Linq;
+using System.Linq.Dynamic.Core;
 using eXPorter2Common;
 using eXPorter2DataRepo.models;
 using eXPorter2Logic;

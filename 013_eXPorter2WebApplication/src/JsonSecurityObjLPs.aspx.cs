@@ -3,6 +3,7 @@ namespace eXPorter2WebApplication {
   using System.Collections.Generic;
   using System.Data;
   using System.Linq;
+  using System.Linq.Dynamic.Core;
   using System.Reflection;
   using System.Web;
   using System.Web.UI;

@@ -8,6 +8,7 @@ using eXPorter2Common;
 using eXPorter2DataRepo.models;
 using eXPorter2Controls;
 using System.Web.Script.Serialization;
+using System.Linq.Dynamic.Core;
 using eXPorter2WebApplication.WebLogic;
 using eXPorter2Utils;
 

@@ -4,6 +4,7 @@ using eXPorter2WebApplication.WebLogic;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Linq.Dynamic.Core;
 using System.Reflection;
 using System.Web;
 using System.Web.Script.Serialization;

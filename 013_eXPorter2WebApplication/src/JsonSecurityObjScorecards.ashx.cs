@@ -1,6 +1,7 @@
 using eXPorter2DataRepo.models;
 using eXPorter2Common;
 using System;
+using System.Linq.Dynamic.Core;
 using System.Linq;
 using System.Web;
 using System.Web.Script.Serialization;

@@ -9,6 +9,7 @@ using eXPorter2Common;
 using eXPorter2DataRepo.models;
 using eXPorter2Utils;
 using System.Reflection;
+using System.Linq.Dynamic.Core;
 
 namespace eXPorter2WebApplication {
     public partial class JsonSecurityResult : System.Web.UI.Page {

@@ -13,6 +13,7 @@ using eXPorter2WebApplication.WebLogic;
 using eXPorter2Logic.fileManager;
 using eXPorter2Common;
 using eXPorter2DataRepo.models;
+using System.Linq.Dynamic.Core;
 using System.Reflection;
 
 using m = System.Collections.Generic.Dictionary<string, string>;
