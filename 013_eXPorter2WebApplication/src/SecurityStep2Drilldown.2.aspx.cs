@@ -1,7 +1,6 @@
 using eXPorter2Common;
 using eXPorter2DataSets;
 using eXPorter2Logic.sql;
-using eXPorter2Security;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI;
@@ -10,7 +9,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using eXPorter2Logic;
 using eXPorter2DataSources;
-using Localizer = eXPorter2WebApplication.ResourceHelper;
+using Localizer = eXPorter2Utils.ResourceHelper;
 
 namespace eXPorter2WebApplication
 {
