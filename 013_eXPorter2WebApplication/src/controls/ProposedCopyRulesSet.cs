@@ -8,7 +8,7 @@ namespace eXPorter2WebApplication.controls
     /// same runtime variable in several steps form a group, and each takes its values from the
     /// group's first (leading) one.
     /// </summary>
-    public class ProposedCopyRulesSet
+    internal class ProposedCopyRulesSet
     {
         public List<LPVarCopyGroup> groups = new List<LPVarCopyGroup>();
 
@@ -18,34 +18,15 @@ namespace eXPorter2WebApplication.controls
             {
                 foreach (LPVariable lpVariable in lpVariableSet.list)
                 {
-                    LPVarCopyGroup group = groups.Find(g => g.idRuntimeVariable == lpVariable.idRuntimeVariable);
+                    LPVarCopyGroup group = groups.Find(g => g.lpVariableList[0].idRuntimeVariable == lpVariable.idRuntimeVariable);
                     if (group == null)
                     {
-                        group = new LPVarCopyGroup(lpVariable.idRuntimeVariable);
+                        group = new LPVarCopyGroup() { lpVariableList = new List<LPVariable>() };
                         groups.Add(group);
                     }
                     group.lpVariableList.Add(lpVariable);
                 }
             }
-        }
-    }
-
-    /// <summary>
-    /// Variables of one runtime variable, in step order.
-    /// </summary>
-    public class LPVarCopyGroup
-    {
-        public int idRuntimeVariable;
-        public List<LPVariable> lpVariableList = new List<LPVariable>();
-
-        public LPVarCopyGroup(int idRuntimeVariable)
-        {
-            this.idRuntimeVariable = idRuntimeVariable;
-        }
-
-        public LPVariable GetGroupLeadingVar()
-        {
-            return lpVariableList[0];
         }
     }
 }
