@@ -7,12 +7,9 @@ using eXPorter2DataAccess;
 using eXPorter2Logic;
 using eXPorter2Logic.lp;
 using eXPorter2Worker;
-using eXPorter2Worker.ParamsClasses;
 using eXPorter2DataSets;
 using eXPorter2DataSources;
 using Microsoft.Win32.TaskScheduler;
-using eXPorter2Configuration.EPFramework;
-using eXPorter2Configuration.UserExtension;
 
 namespace eXPorter2WebApplication
 {
@@ -36,6 +33,11 @@ namespace eXPorter2WebApplication
         {
             string js = string.Format("alert('{0}');\r\n", Common.EscapeValueForJavascript(msg));
             Script(js, key, control);
+        }
+
+        public static void Alert(string msg, string key, object sender)
+        {
+            Alert(msg, key, (Control)sender);
         }
 
         public static void Alert(string msg, string key, Page page)
