@@ -24,7 +24,7 @@ namespace eXPorter2Common
         public enum EObjectType
         {
             lp,
-            dash, dashboard = dash, Security_Dashboard = dash
+            dash, dashboard = dash, Security_Dashboard = dash, Dashboard = dash
         }
     }
 }

@@ -77,7 +77,7 @@ namespace eXPorter2Common {
 		/// Declaration order gives excel 0 through description 7, so excel is the default for
 		/// fields of this type.
 		/// </summary>
-		public enum EExportType {excel, access, xml, html, txt, csv, sqlServer, description, nano, text = txt};
+		public enum EExportType {excel, access, xml, html, txt, csv, sqlServer, description, nano, text = txt, MsAccess = access, Html = html, Text = txt, Csv = csv, XML = xml, fileServer = excel};
 		
 		public string description;
 		
@@ -520,7 +520,7 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// replace is 0 and is the default.
 	/// </summary>
-	public enum EAccessReplace {replace, append, _append = append, _replaceIfExists = replace}
+	public enum EAccessReplace {replace, append, _append = append, _replaceIfExists = replace, ReplaceTable = replace, ClearTable = append}
 	public enum EAddDashTypeResult {OK, NameTaken}
 	public enum EAddEPTypeResult {OK, NameTaken, SUCCESS = OK, FAILURE = NameTaken}
 	public enum EAddLPTypeResult {OK, NameTaken, Success = OK, Other = NameTaken}
@@ -547,12 +547,12 @@ namespace eXPorter2Common {
 	public enum EColumnType {number, date, text, longtext, other, others = other, dateTime = date, STRING = text, NUMBER = number, DATE = date, NUMBER_COLOR = other+1, NUMBER_COLOR_CUSTOM = other+2, Number = number, Num = number, Numeric = number, Date = date, DateTime = date, Text = text, TEXT = text, AlphaNumeric = text, NTEXT = longtext, AutoNumber = longtext, OTHER = other, ETdatetime = date, dtDateTime = date, eCTDate = date, eCTNumber = number, floatNumber = number, columnNormal = number, FACT = number, DIMENSION = text, TypeAlpha = text, varchar = text, ctText = text, ctMemo = longtext, ntext = longtext, HTMLString = longtext, SimpleString = longtext, boolean = other, binary = other, ctBoolean = other, datetime = 5}
 	public enum EContinuation {and, or, AND = and, OR = or, And = and, Or = or}
 	public enum EConvertType {rangeToImage, chartToImage, fileToHtml, rangeToHtml, sheetToHtml, CT_Thumb = rangeToImage, CT_Full = chartToImage, ChartToImage = chartToImage, ConvertChart = chartToImage, EXCEL_TO_IMAGE_CHART = chartToImage, RangeToImage = rangeToImage, ConvertRangeToImage = rangeToImage, EXCEL_TO_GIF_RANGE = rangeToImage, FileToHtml = fileToHtml, ConvertWorkbook = fileToHtml, EXCEL_TO_HTML_WORKBOOK = fileToHtml, RangeToHtml = rangeToHtml, ConvertRange = rangeToHtml, EXCEL_TO_IMAGE_RANGE = rangeToHtml, SheetToHtml = sheetToHtml, ConvertSheet = sheetToHtml, EXCEL_TO_HTML_SHEET = sheetToHtml}
-	public enum ECopyType {copy, move, copyAndRename, moveAndRename, CopyFile = copy, NoOverwrite = copy, HDCC = copy, MoveFile = move, Move = move, CCHD = move, CopyFileTimestamp = copyAndRename, NoOverwriteRenameTS = copyAndRename, HDH = copyAndRename, HHD = moveAndRename}
+	public enum ECopyType {copy, move, copyAndRename, moveAndRename, CopyFile = copy, NoOverwrite = copy, HDCC = copy, MoveFile = move, Move = move, CCHD = move, CopyFileTimestamp = copyAndRename, NoOverwriteRenameTS = copyAndRename, HDH = copyAndRename, HHD = moveAndRename, MoveFolder = copyAndRename, MoveFiles = move, CopyAndMoveFiles = copy}
 	public enum ECriteriaType {beginsWith, contains, doesNotBeginWith, doesNotContain, doesNotEndWith, doesNotEqual, endsWith, equals, inList, isGreaterThanOrEqualTo, isGreaterThan, isLessThanOrEqualTo, isLessThan, notInList, range, Equals = equals, DoesNotEqual = doesNotEqual, GreaterThan = isGreaterThan, LessThan = isLessThan, LessThanOrEqualTo = isLessThanOrEqualTo, GreaterThanOrEqualTo = isGreaterThanOrEqualTo, StartsWith = beginsWith, DoesNotStartWith = doesNotBeginWith, EndsWith = endsWith, DoesNotEndWith = doesNotEndWith, Contains = contains, DoesNotContain = doesNotContain, IS_EQUAL_TO = equals, IS_NOT_EQUAL_TO = doesNotEqual, IS_GREATER_THAN = isGreaterThan, IS_LESS_THAN = isLessThan, IS_GREATER_OR_EQUAL_THAN = isGreaterThanOrEqualTo, IS_LESS_OR_EQUAL_THAN = isLessThanOrEqualTo, BEGINS_WITH = beginsWith, NOT_BEGINS_WITH = doesNotBeginWith, ENDS_WITH = endsWith, NOT_ENDS_WITH = doesNotEndWith, CONTAINS = contains, NOT_CONTAINS = doesNotContain, Like = equals, NotEqual = doesNotEqual, Bigger = isGreaterThan, Smaller = isLessThan, EqualOrSmaller = isLessThanOrEqualTo, EqualOrBigger = isGreaterThanOrEqualTo, LikeBegins = beginsWith, NotLikeBegins = doesNotBeginWith, LikeEnds = endsWith, NotLikeEnds = doesNotEndWith, LikeContains = contains, NotLikeContains = doesNotContain, SameAs = equals, NotSameAs = doesNotEqual, BeginningWith = beginsWith, NotBeginningWith = doesNotBeginWith, EndingWith = endsWith, NotEndingWith = doesNotEndWith, Containing = contains, NotContaining = doesNotContain, EQUAL_TO = equals, NOT_EQUAL_TO = doesNotEqual, GREATER = isGreaterThan, LESS = isLessThan, LESS_EQUAL = isLessThanOrEqualTo, GREATER_EQUAL = isGreaterThanOrEqualTo, BEGIN_WITH = beginsWith, NOT_BEGIN_WITH = doesNotBeginWith, END_WITH = endsWith, NOT_END_WITH = doesNotEndWith, CONT_WITH = contains, NOT_CONT_WITH = doesNotContain, BETWEEN = range, INTERVAL = range, CONTAINEDIN = inList, NOTCONTAINEDIN = notInList, IN = inList, NOTIN = notInList, IsInList = inList, IsNotInList = notInList, ListEq = inList, LIST = inList, LIST_PROMPT = notInList, Distinct = doesNotEqual, Equal = equals, Eq = equals, EqualsTo = equals, NotEq = doesNotEqual, NotEqualsTo = doesNotEqual, GreaterEqualThan = isGreaterThanOrEqualTo, GreaterOrEqualsTo = isGreaterThanOrEqualTo, GreaterThanEq = isGreaterThanOrEqualTo, LessEqualThan = isLessThanOrEqualTo, LessOrEqualsTo = isLessThanOrEqualTo, LessThanEq = isLessThanOrEqualTo, NotLike = doesNotEqual, IsTrue = 15, IsFalse = 16, IsNotTrue = 17, IsNotFalse = 18, IsTrueInFCSP = 19, IsFalseInFCSP = 20}
 	/// <summary>
 	/// on is 0 and is the default.
 	/// </summary>
-	public enum ECsvEscapeType {on, nonEmptyOnly, off, DontEscape = off, DontUsePairs = on, AllInside = on}
+	public enum ECsvEscapeType {on, nonEmptyOnly, off, DontEscape = off, DontUsePairs = on, AllInside = on, ALL = on, NON_EMPTY_ONLY = nonEmptyOnly, NONE = off}
 	public enum EDashDetailsMode {create, createBasedOn, edit}
 	public enum EDashboardImportAction {create, replace, Create = create, copy = create, update = replace}
 	public enum EDataType {text, number, date, STRING = text, NUMBER = number, DATE = date}
@@ -597,7 +597,7 @@ namespace eXPorter2Common {
 	/// </summary>
 	public enum ELPSaveResult {success, failure, ownerDoesntAllow, Ok = success, FailedToSave = failure, NotModifiableLP = ownerDoesntAllow}
 	public enum ELPSchedulerRepeatUnit {minute, hour, day}
-	public enum ELPVarIgnoreMode {canIgnore, usedInView, usedInCF, usedInUserQuery, NoIgnore = canIgnore, IfNull = usedInCF, Ignore = usedInView}
+	public enum ELPVarIgnoreMode {canIgnore, usedInView, usedInCF, usedInUserQuery, NoIgnore = canIgnore, IfNull = usedInCF, Ignore = usedInView, none = canIgnore}
 	/// <summary>
 	/// Only none (0) and d45 (45) are defined. The value of d45 equals the angle in degrees.
 	/// </summary>
@@ -650,7 +650,7 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// replaceTable is 0 and is the default.
 	/// </summary>
-	public enum ESqlReplace {replaceTable, appendData, replaceData, DROP_TABLE_CREATE_TABLE_INSERT = replaceTable, UpdateInsert = appendData}
+	public enum ESqlReplace {replaceTable, appendData, replaceData, DROP_TABLE_CREATE_TABLE_INSERT = replaceTable, UpdateInsert = appendData, dropCreateTable = replaceTable, append = appendData, delete = replaceData}
 	/// <summary>
 	/// All values are explicit and start at 1, so zero names no task.
 	/// </summary>
@@ -669,7 +669,7 @@ namespace eXPorter2Common {
 	/// </summary>
 	[System.Runtime.Serialization.DataContractAttribute]
 	public enum EUserType {[System.Runtime.Serialization.EnumMember]basic, [System.Runtime.Serialization.EnumMember]medium, [System.Runtime.Serialization.EnumMember]advanced, Basic = basic, Medium = medium, Advanced = advanced, [System.Runtime.Serialization.EnumMember]ActiveDirectory = 3, PowerUser = advanced, User = basic, basicUser = basic}
-	public enum EValidateDataPathResult {ok, wrongPath, localPathNotAllowed, wrongFormat}
+	public enum EValidateDataPathResult {ok, wrongPath, localPathNotAllowed, wrongFormat, Ok = ok, LocalFilesystemNoAccess = localPathNotAllowed, BadFormat = wrongFormat, NotValid = wrongPath}
 	public enum EValidateDictNameResult {OK, keyword, taken}
 	public enum EVarImportAction {create, replace, useExisting, Create = create, Replace = replace, update = replace, UseExisting = useExisting, nothing = useExisting, Ignore = useExisting}
 	public enum EVariableType {runtime, predefined, Runtime = runtime, RUNTIME = runtime, VariableRuntime = runtime, Dictionary = runtime, COLUMN = runtime, user = runtime, Predefined = predefined, PREDEFINED = predefined, FIXED = predefined, system = predefined}
@@ -677,7 +677,7 @@ namespace eXPorter2Common {
 	/// NOT_SET comes last, so it is 2 rather than the default. A field of this type starts as
 	/// STANDALONE.
 	/// </summary>
-	public enum ExporterMode {STANDALONE, IBUILDER, NOT_SET, LIVECENTRALMODE = STANDALONE}
+	public enum ExporterMode {STANDALONE, IBUILDER, NOT_SET, LIVECENTRALMODE = STANDALONE, iBuilder = IBUILDER}
 
 	#endregion
 

@@ -74,7 +74,7 @@ namespace eXPorter2Configuration
             UseExcelInstanceMdbLog,
             AllowRemoteConfig,
             SybaseUseSchemaFromSP,
-            RequireSqlServerRolesOnStartup, ActiveDirectoryPassword = ActiveDirectoryPasswordEnc, DecimalFixOdbcPassword = DecimalFixOdbcPasswordEnc
+            RequireSqlServerRolesOnStartup, ActiveDirectoryPassword = ActiveDirectoryPasswordEnc, DecimalFixOdbcPassword = DecimalFixOdbcPasswordEnc, NameCommandTimeout = CommandTimeout, NameMaxLogSizeKB = MaxLogSizeKB, NameMaxLogFileCount = MaxLogFileCount, NameLogTrimDelayHours = LogTrimDelayHours, NameAllowLPStepFileCopyToFileSystem = AllowLPStepFileCopyToFileSystem, NameDateFormatWithTime = DateFormatWithTime, NameSiteActiveDirectory = SiteActiveDirectory, NameActiveDirectoryUserName = ActiveDirectoryUserName, NameActiveDirectoryPassword = ActiveDirectoryPassword, NameUseMSAccessDriverJet = UseMSAccessDriverJet, NameAS400DescriptionLimit = AS400DescriptionLimit, NameAllowRemoteConfig = AllowRemoteConfig
         }
 
         #region indexator

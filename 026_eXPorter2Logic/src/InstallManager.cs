@@ -36,7 +36,7 @@ namespace eXPorter2Logic
         {
             OK,
             RemoteInstallForbidden,
-            SomeoneIsInstalling
+            SomeoneIsInstalling, NOT_LOCAL_ERROR = RemoteInstallForbidden
         }
 
         /// <summary>
