@@ -283,7 +283,7 @@ namespace eXPorter2Utils
         /// Column numbers are 1-based; 0 or below returns null. Numbers 1 to 26 come from the
         /// table.
         /// </summary>
-        public static string GenerateExcelColumnCaption(int colNumber)
+        public static string GenerateExcelColumnCaption(this int colNumber)
         {
             if (colNumber > 0)
             {
@@ -325,7 +325,7 @@ namespace eXPorter2Utils
         /// <summary>
         /// Excel column caption must be a string with capital letters and digits.
         /// </summary>
-        public static int ExcelColumnCaptionToColumnNumber(string caption)
+        public static int ExcelColumnCaptionToColumnNumber(this string caption)
         {
             int result = 0;
             for (int i = 0; i < caption.Length; i++)
@@ -553,7 +553,7 @@ namespace eXPorter2Utils
 
         #endregion
 
-        public static DateTime? ParseDateTime(string value)
+        public static DateTime? ParseDateTime(this string value)
         {
             value = (value ?? "").Trim();
 

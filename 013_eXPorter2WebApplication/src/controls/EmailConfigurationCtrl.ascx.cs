@@ -30,6 +30,21 @@ namespace eXPorter2WebApplication.controls
         }
 
         /// <summary>
+        /// Shows the settings in the form, the reverse of GatherData. The SMTP password is not
+        /// shown; the change box is ticked when the settings carry credentials.
+        /// </summary>
+        private void MyDataBind(EmailSettings settings)
+        {
+            TextBoxFrom.Text = settings.addressFrom;
+            TextBoxSMTP.Text = settings.smtpAddress;
+            TextBoxPort.Text = settings.port.ToString();
+            chkSSL.Checked = settings.ssl;
+            TextBoxTo.Text = settings.addressTo;
+            CheckBoxChangeSMTPSettings.Checked = settings.smtpUseCredentials;
+            TextBoxSMTPUserName.Text = settings.smtpUsername;
+        }
+
+        /// <summary>
         /// int.Parse throws on a blank or non-numeric port. The port validators and the filter
         /// extender must keep this field numeric, or the calling handler shows an error.
         /// </summary>

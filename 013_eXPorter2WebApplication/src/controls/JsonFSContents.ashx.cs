@@ -6,6 +6,7 @@ using System.Data;
 using eXPorter2Utils;
 using eXPorter2DataRepo;
 using eXPorter2Common;
+using System.Linq.Dynamic.Core;
 using eXPorter2Configuration;
 using System.Web.Services;
 using System.Web.Script.Serialization;

@@ -42,7 +42,7 @@ namespace eXPorter2WebApplication.controls
 				// source workbook, 1 the destination folder, 2 the destination file.
 				string returnAddress = ((ILPStepProc)Page).GetRedirectAddressForReturn(0, tempParamStateIndex, 0);
 
-				HistoryManager.Redirect(controls.ChooseAnyFile.GetRedirectAddressFS(EFSEntryType.File, null, initialDir, returnAddress));
+				HistoryManager.Redirect(ChooseAnyFile.GetRedirectAddressFS(EFSEntryType.File, null, initialDir, returnAddress));
 			}
 			catch (Exception ex)
 			{
@@ -60,7 +60,7 @@ namespace eXPorter2WebApplication.controls
 				int tempParamStateIndex = SaveState();
 				string returnAddress = ((ILPStepProc)Page).GetRedirectAddressForReturn(0, tempParamStateIndex, 1);
 
-				HistoryManager.Redirect(controls.ChooseAnyFile.GetRedirectAddress(initialDir, returnAddress, true));
+				HistoryManager.Redirect(ChooseAnyFile.GetRedirectAddress(initialDir, returnAddress, true));
 			}
 			catch (Exception ex)
 			{
@@ -89,7 +89,7 @@ namespace eXPorter2WebApplication.controls
 				int tempParamStateIndex = SaveState();
 				string returnAddress = ((ILPStepProc)Page).GetRedirectAddressForReturn(0, tempParamStateIndex, 2);
 
-				HistoryManager.Redirect(controls.ChooseAnyFile.GetRedirectAddressExt("*.csv;*.txt", null, initialFile, returnAddress));
+				HistoryManager.Redirect(ChooseAnyFile.GetRedirectAddressExt("*.csv;*.txt", null, initialFile, returnAddress));
 			}
 			catch (Exception ex)
 			{

@@ -27,6 +27,22 @@ namespace eXPorter2WebApplication.controls
             }
         }
 
+        /// <summary>
+        /// Shows the settings in the form, the reverse of GatherData. The SMTP password is not
+        /// shown; the change box is ticked when the settings carry credentials.
+        /// </summary>
+        private void MyDataBind(SMSSettings settings)
+        {
+            TextBoxFrom.Text = settings.addressFrom;
+            TextBoxSMTP.Text = settings.smtpAddress;
+            TextBoxPort.Text = settings.port.ToString();
+            chkSSL.Checked = settings.ssl;
+            TextBoxTo.Text = settings.addressTo;
+            TextBoxPassword.Text = settings.password;
+            CheckBoxChangeSMTPSettings.Checked = settings.smtpUseCredentials;
+            TextBoxSMTPUserName.Text = settings.smtpUsername;
+        }
+
         SMSSettings GatherData()
         {
             string from = TextBoxFrom.Text.Trim();
