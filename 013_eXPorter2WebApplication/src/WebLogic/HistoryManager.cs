@@ -55,6 +55,11 @@ namespace eXPorter2WebApplication.WebLogic
 			ActualGoBackAndReturnUrl();
 		}
 
+		/// <summary>
+		/// Relative index of the entry before an export results page: the report's runtime variables page.
+		/// </summary>
+		public const int HistoryOfEp = -1;
+
 		public static void EraseItem(int relIndex)
 		{
 			int index = Math.Min(history.Count - 1, historyIndex) + relIndex;

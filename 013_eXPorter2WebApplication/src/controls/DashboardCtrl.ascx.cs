@@ -295,7 +295,7 @@ namespace eXPorter2WebApplication.controls
                 foreach (string lpUid in dashOptions.relatedLPs)
                 {
                     LPLineSet lpSet = LPManager.OpenLP(lpUid, false);
-                    List<LPVariableSet> runtimeVars = LPManager.LoadLPVariableSetList(lpUid, lpSet);
+                    List<LPVariableSet> runtimeVars = LPManager.LoadLPVariableSetList(lpUid, lpSet, (int?)null);
 
                     if (runtimeVars != null && runtimeVars.Count > 0)
                         return true;

@@ -19,7 +19,7 @@ namespace eXPorter2WebApplication.controls
                 // level index, so the host page must be DashletDetails; any other page throws here
                 // and the error is shown as an alert.
                 DashletDetailsCtrl ctrl = (Page as DashletDetails).GetDashletDetailsCtrl();
-                ctrl.OnButtonBrowseClick(DashletLevelData.index);
+                ctrl.OnButtonBrowseClick(DashletLevelData.index, null);
             }
             catch (Exception ex)
             {

@@ -417,7 +417,7 @@ namespace eXPorter2WebApplication.controls
                 String sheetName = paramState.data.sheetArray[paramState.data.selectedSheetIndex];
                 CSheetSize sheetSize = new CSheetSize();
                 String fileAbsPath = FolderUtils.GetRelFilePathAtAnotherUser(paramState.data.workbookPath, Current.user.UserName);
-                ExcelUtils.GetSheetSize(fileAbsPath, sheetName, ref sheetSize.firstCol, ref sheetSize.firstRow, ref sheetSize.lastCol, ref sheetSize.lastRow);
+                ExcelUtils.GetSheetSize(fileAbsPath, sheetName, out sheetSize.firstCol, out sheetSize.firstRow, out sheetSize.lastCol, out sheetSize.lastRow);
 
                 return sheetSize;
             }

@@ -11,6 +11,7 @@ using eXPorter2Logic;
 using eXPorter2Logic.sql;
 using eXPorter2Common;
 using System.Text;
+using Resources;
 using eXPorter2WebApplication.WebLogic;
 
 namespace eXPorter2WebApplication.controls
