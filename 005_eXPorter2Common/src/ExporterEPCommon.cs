@@ -523,8 +523,8 @@ namespace eXPorter2Common {
 	public enum EAccessReplace {replace, append, _append = append, _replaceIfExists = replace}
 	public enum EAddDashTypeResult {OK, NameTaken}
 	public enum EAddEPTypeResult {OK, NameTaken, SUCCESS = OK, FAILURE = NameTaken}
-	public enum EAddLPTypeResult {OK, NameTaken, Success = OK, Other = NameTaken}
-	public enum EAddRelationResult {duplicate, typeConflict, ok, DuplicateRelationViolated = duplicate, FamilyTypeViolated = typeConflict, Success = ok, CONFLICTING_COLUMN_TYPES = typeConflict, EXISTS = duplicate, SUCCEED = ok, added = ok}
+	public enum EAddLPTypeResult {OK, NameTaken, Success = OK, Other = NameTaken, LPTypeAlreadyPresent = NameTaken}
+	public enum EAddRelationResult {duplicate, typeConflict, ok, DuplicateRelationViolated = duplicate, FamilyTypeViolated = typeConflict, Success = ok, CONFLICTING_COLUMN_TYPES = typeConflict, EXISTS = duplicate, SUCCEED = ok, added = ok, ColumnCombinationDuplicated = duplicate, JoinTypeConflict = typeConflict}
 	public enum EAddUserGroupResult {OK, NameTaken, success = OK, unexpectedFail, UsergroupnameTaken = NameTaken, Success = OK, NameAlreadyTaken = NameTaken}
 	/// <summary>
 	/// Keyword and PureAdmin are failure results alongside UsernameTaken. Only OK means success.
@@ -541,13 +541,13 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// Only yes permits initialisation. The other members give the reason it is refused.
 	/// </summary>
-	public enum ECanInitKpi {initAlreadyExecuted, notPossibleAnymore_ScoresExist, notPossibleYet_NoDataAtLowerLevel, yes, AlreadyDone = initAlreadyExecuted, NotPossible = notPossibleAnymore_ScoresExist, NotReadyYet = notPossibleYet_NoDataAtLowerLevel, IsPossible = yes, CanInit = yes, Yes = yes, HasRows = notPossibleAnymore_ScoresExist, HasRowsRadKpi = initAlreadyExecuted}
+	public enum ECanInitKpi {initAlreadyExecuted, notPossibleAnymore_ScoresExist, notPossibleYet_NoDataAtLowerLevel, yes, AlreadyDone = initAlreadyExecuted, NotPossible = notPossibleAnymore_ScoresExist, NotReadyYet = notPossibleYet_NoDataAtLowerLevel, IsPossible = yes, CanInit = yes, Yes = yes, HasRows = notPossibleAnymore_ScoresExist, HasRowsRadKpi = initAlreadyExecuted, YES_Base = initAlreadyExecuted, YES_Property = notPossibleAnymore_ScoresExist, YES_Behaviour = notPossibleYet_NoDataAtLowerLevel, YES_Kpi = yes, Possible = yes, AlreadyInitialized = initAlreadyExecuted, ScoresExist = notPossibleAnymore_ScoresExist, LowLevelNoScores = notPossibleYet_NoDataAtLowerLevel}
 	public enum ECmd {create, basedOn, update, Create = create, NEW = create, New = create, AddNew = create, Add = create, CreateDictionary = create, createDict = create, cmdNew = create, None = create, build = create, Unknown = create, Export = create, Dict = create, BASED = basedOn, based = basedOn, Clone = basedOn, Copy = basedOn, UPDATE = update, Update = update, add = create}
 	public enum EColumnFunction {groupBy, min, max, average, count, sum, NONE = groupBy, GROUP_BY = groupBy, Group = groupBy, none = groupBy, None = groupBy, minimum = min, maximum = max, avg = average, count_distinct = count}
 	public enum EColumnType {number, date, text, longtext, other, others = other, dateTime = date, STRING = text, NUMBER = number, DATE = date, NUMBER_COLOR = other+1, NUMBER_COLOR_CUSTOM = other+2, Number = number, Num = number, Numeric = number, Date = date, DateTime = date, Text = text, TEXT = text, AlphaNumeric = text, NTEXT = longtext, AutoNumber = longtext, OTHER = other, ETdatetime = date, dtDateTime = date, eCTDate = date, eCTNumber = number, floatNumber = number, columnNormal = number, FACT = number, DIMENSION = text, TypeAlpha = text, varchar = text, ctText = text, ctMemo = longtext, ntext = longtext, HTMLString = longtext, SimpleString = longtext, boolean = other, binary = other, ctBoolean = other, datetime = 5}
 	public enum EContinuation {and, or, AND = and, OR = or, And = and, Or = or}
 	public enum EConvertType {rangeToImage, chartToImage, fileToHtml, rangeToHtml, sheetToHtml, CT_Thumb = rangeToImage, CT_Full = chartToImage, ChartToImage = chartToImage, ConvertChart = chartToImage, EXCEL_TO_IMAGE_CHART = chartToImage, RangeToImage = rangeToImage, ConvertRangeToImage = rangeToImage, EXCEL_TO_GIF_RANGE = rangeToImage, FileToHtml = fileToHtml, ConvertWorkbook = fileToHtml, EXCEL_TO_HTML_WORKBOOK = fileToHtml, RangeToHtml = rangeToHtml, ConvertRange = rangeToHtml, EXCEL_TO_IMAGE_RANGE = rangeToHtml, SheetToHtml = sheetToHtml, ConvertSheet = sheetToHtml, EXCEL_TO_HTML_SHEET = sheetToHtml}
-	public enum ECopyType {copy, move, copyAndRename, moveAndRename, CopyFile = copy, NoOverwrite = copy, HDCC = copy, MoveFile = move, Move = move, CCHD = move, CopyFileTimestamp = copyAndRename, NoOverwriteRenameTS = copyAndRename, HDH = copyAndRename, HHD = moveAndRename}
+	public enum ECopyType {copy, move, copyAndRename, moveAndRename, CopyFile = copy, NoOverwrite = copy, HDCC = copy, MoveFile = move, Move = move, CCHD = move, CopyFileTimestamp = copyAndRename, NoOverwriteRenameTS = copyAndRename, HDH = copyAndRename, HHD = moveAndRename, CopyParams = copy, CopyResults = moveAndRename}
 	public enum ECriteriaType {beginsWith, contains, doesNotBeginWith, doesNotContain, doesNotEndWith, doesNotEqual, endsWith, equals, inList, isGreaterThanOrEqualTo, isGreaterThan, isLessThanOrEqualTo, isLessThan, notInList, range, Equals = equals, DoesNotEqual = doesNotEqual, GreaterThan = isGreaterThan, LessThan = isLessThan, LessThanOrEqualTo = isLessThanOrEqualTo, GreaterThanOrEqualTo = isGreaterThanOrEqualTo, StartsWith = beginsWith, DoesNotStartWith = doesNotBeginWith, EndsWith = endsWith, DoesNotEndWith = doesNotEndWith, Contains = contains, DoesNotContain = doesNotContain, IS_EQUAL_TO = equals, IS_NOT_EQUAL_TO = doesNotEqual, IS_GREATER_THAN = isGreaterThan, IS_LESS_THAN = isLessThan, IS_GREATER_OR_EQUAL_THAN = isGreaterThanOrEqualTo, IS_LESS_OR_EQUAL_THAN = isLessThanOrEqualTo, BEGINS_WITH = beginsWith, NOT_BEGINS_WITH = doesNotBeginWith, ENDS_WITH = endsWith, NOT_ENDS_WITH = doesNotEndWith, CONTAINS = contains, NOT_CONTAINS = doesNotContain, Like = equals, NotEqual = doesNotEqual, Bigger = isGreaterThan, Smaller = isLessThan, EqualOrSmaller = isLessThanOrEqualTo, EqualOrBigger = isGreaterThanOrEqualTo, LikeBegins = beginsWith, NotLikeBegins = doesNotBeginWith, LikeEnds = endsWith, NotLikeEnds = doesNotEndWith, LikeContains = contains, NotLikeContains = doesNotContain, SameAs = equals, NotSameAs = doesNotEqual, BeginningWith = beginsWith, NotBeginningWith = doesNotBeginWith, EndingWith = endsWith, NotEndingWith = doesNotEndWith, Containing = contains, NotContaining = doesNotContain, EQUAL_TO = equals, NOT_EQUAL_TO = doesNotEqual, GREATER = isGreaterThan, LESS = isLessThan, LESS_EQUAL = isLessThanOrEqualTo, GREATER_EQUAL = isGreaterThanOrEqualTo, BEGIN_WITH = beginsWith, NOT_BEGIN_WITH = doesNotBeginWith, END_WITH = endsWith, NOT_END_WITH = doesNotEndWith, CONT_WITH = contains, NOT_CONT_WITH = doesNotContain, BETWEEN = range, INTERVAL = range, CONTAINEDIN = inList, NOTCONTAINEDIN = notInList, IN = inList, NOTIN = notInList, IsInList = inList, IsNotInList = notInList, ListEq = inList, LIST = inList, LIST_PROMPT = notInList, Distinct = doesNotEqual, Equal = equals, Eq = equals, EqualsTo = equals, NotEq = doesNotEqual, NotEqualsTo = doesNotEqual, GreaterEqualThan = isGreaterThanOrEqualTo, GreaterOrEqualsTo = isGreaterThanOrEqualTo, GreaterThanEq = isGreaterThanOrEqualTo, LessEqualThan = isLessThanOrEqualTo, LessOrEqualsTo = isLessThanOrEqualTo, LessThanEq = isLessThanOrEqualTo, NotLike = doesNotEqual, IsTrue = 15, IsFalse = 16, IsNotTrue = 17, IsNotFalse = 18, IsTrueInFCSP = 19, IsFalseInFCSP = 20}
 	/// <summary>
 	/// on is 0 and is the default.
@@ -555,7 +555,7 @@ namespace eXPorter2Common {
 	public enum ECsvEscapeType {on, nonEmptyOnly, off, DontEscape = off, DontUsePairs = on, AllInside = on}
 	public enum EDashDetailsMode {create, createBasedOn, edit}
 	public enum EDashboardImportAction {create, replace, Create = create, copy = create, update = replace}
-	public enum EDataType {text, number, date, STRING = text, NUMBER = number, DATE = date}
+	public enum EDataType {text, number, date, STRING = text, NUMBER = number, DATE = date, Sum = number, Date = date, Numeric = number, Text = text}
 	/// <summary>
 	/// Deactivated is a separate outcome from OK and Error.
 	/// </summary>
@@ -572,7 +572,7 @@ namespace eXPorter2Common {
 	public enum EDisplayGrid {h1v1, h1v2, h1v3, h1v4,
 							 h2v1, h2v2, h2v3, h2v4,
 	                         h3v1, h3v2, h3v3, h3v4,
-	                         h4v1, h4v2, h4v3, h4v4, Vertical1 = h1v1, Vertical2 = h1v2, Vertical3 = h1v3, Vertical4 = h1v4, Grid2x1 = h2v1, Grid2x2 = h2v2, Grid2x3 = h2v3, Grid2x4 = h2v4, Grid3x1 = h3v1, Grid3x2 = h3v2, Grid3x3 = h3v3, Grid3x4 = h3v4, Grid4x1 = h4v1, Grid4x2 = h4v2, Grid4x3 = h4v3, Grid4x4 = h4v4, Twelve = h3v4}
+	                         h4v1, h4v2, h4v3, h4v4, Vertical1 = h1v1, Vertical2 = h1v2, Vertical3 = h1v3, Vertical4 = h1v4, Grid2x1 = h2v1, Grid2x2 = h2v2, Grid2x3 = h2v3, Grid2x4 = h2v4, Grid3x1 = h3v1, Grid3x2 = h3v2, Grid3x3 = h3v3, Grid3x4 = h3v4, Grid4x1 = h4v1, Grid4x2 = h4v2, Grid4x3 = h4v3, Grid4x4 = h4v4, Twelve = h3v4, NONE = h1v1}
 	/// <summary>
 	/// The DataContractSerializer writes EnumMember values by name, so renaming or removing a
 	/// member breaks data written with the old name.
@@ -595,13 +595,13 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// success is 0 and is the default.
 	/// </summary>
-	public enum ELPSaveResult {success, failure, ownerDoesntAllow, Ok = success, FailedToSave = failure, NotModifiableLP = ownerDoesntAllow}
+	public enum ELPSaveResult {success, failure, ownerDoesntAllow, Ok = success, FailedToSave = failure, NotModifiableLP = ownerDoesntAllow, Error = failure, NoModificationAllowed = ownerDoesntAllow}
 	public enum ELPSchedulerRepeatUnit {minute, hour, day}
-	public enum ELPVarIgnoreMode {canIgnore, usedInView, usedInCF, usedInUserQuery, NoIgnore = canIgnore, IfNull = usedInCF, Ignore = usedInView}
+	public enum ELPVarIgnoreMode {canIgnore, usedInView, usedInCF, usedInUserQuery, NoIgnore = canIgnore, IfNull = usedInCF, Ignore = usedInView, handMode = usedInCF, fileMode = usedInView, IGNORABLE = canIgnore}
 	/// <summary>
 	/// Only none (0) and d45 (45) are defined. The value of d45 equals the angle in degrees.
 	/// </summary>
-	public enum ELabelRotation {none, d45 = 45}
+	public enum ELabelRotation {none, d45 = 45, Minus45 = d45}
 	/// <summary>
 	/// Only valid, and Bypass (no key while trial days remain), mean the license passed. Every other
 	/// member names a specific failure, including trialLicense.
@@ -610,7 +610,7 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// Only OK is 0. The other members are named failure reasons.
 	/// </summary>
-	public enum ELoginStatus {OK, ALREADY_LOGGED_IN, NOT_AUTHORIZED_IN_ACTIVE_DIRECTORY, CANT_CREATE_USER_LICENSE_LIMIT, CANT_CREATE_USER_IN_EXPORTER_DB}
+	public enum ELoginStatus {OK, ALREADY_LOGGED_IN, NOT_AUTHORIZED_IN_ACTIVE_DIRECTORY, CANT_CREATE_USER_LICENSE_LIMIT, CANT_CREATE_USER_IN_EXPORTER_DB, Success = OK, LoggedIn = ALREADY_LOGGED_IN, CantCreateExporterUserLicenseLimit = CANT_CREATE_USER_LICENSE_LIMIT, CantCreateExporterUser = CANT_CREATE_USER_IN_EXPORTER_DB, NotAuthorizedInActiveDirectory = NOT_AUTHORIZED_IN_ACTIVE_DIRECTORY}
 	public enum EOperator {equal, notEqual, lessOrEqual, greaterOrEqual, less, greater, OP_Equals = equal, OP_NotEquals = notEqual, OP_LE = lessOrEqual, OP_GE = greaterOrEqual, OP_LT = less, OP_GT = greater}
 	public enum EPdfType {fileToPdf, rangeToPdf, sheetToPdf, EXCEL_TO_PDF_WORKBOOK = fileToPdf, Workbook = fileToPdf, FileToHtml = fileToPdf, EXCEL_TO_PDF_RANGE = rangeToPdf, Range = rangeToPdf, RangeToHtml = rangeToPdf, EXCEL_TO_PDF_SHEET = sheetToPdf, Worksheet = sheetToPdf, SheetToHtml = sheetToPdf}
 	/// <summary>
@@ -618,7 +618,7 @@ namespace eXPorter2Common {
 	/// alphabetically.
 	/// </summary>
 	public enum EProperTimePeriod {h1, h2, h3, h4, h6, h8, h12, d1, w1, m1, m2, m3, m4, m6, y1, Hourly = h1, _2Hourly = h2, _3Hourly = h3, _4Hourly = h4, _6Hourly = h6, _8Hourly = h8, _12Hourly = h12, Daily = d1, Weekly = w1, Monthly = m1, _2Monthly = m2, _3Monthly = m3, _4Monthly = m4, _6Monthly = m6, Yearly = y1, OneHour = h1, TwoHours = h2, ThreeHours = h3, FourHours = h4, SixHours = h6, EightHours = h8, TwelveHours = h12, OneDay = d1, OneWeek = w1, OneMonth = m1, TwoMonths = m2, ThreeMonths = m3, FourMonths = m4, SixMonths = m6, OneYear = y1, Twice_Daily = h12, Three_Times_Daily = h8, Four_Times_Daily = h6, Six_Times_Daily = h4, Eight_Times_Daily = h3, Twelve_Times_Daily = h2, Bi_Monthly = m2, Quarterly = m3, Tri_Annual = m4, Semi_Annual = m6, Annually = y1, HOURS = h1, TWO_HOURS = h2, THREE_HOURS = h3, FOUR_HOURS = h4, SIX_HOURS = h6, ONESHOT_HISTORICAL = h8, MINUTES = h12, DAY = d1, Day = d1, WEEK = w1, EveryWeek = w1, MondayStartWeek = w1, MONTH = m1, CalendarMonth = m1, TWO_MONTHS = m2, QUARTER = m3, SIX_MONTHS = m4, TWO_QUARTERS = m6, YEAR = y1}
-	public enum ERelationType {innerJoin, leftJoin, rightJoin, fullJoin, RT_Inner = innerJoin, RT_LeftOuter = leftJoin, RT_RightOuter = rightJoin}
+	public enum ERelationType {innerJoin, leftJoin, rightJoin, fullJoin, RT_Inner = innerJoin, RT_LeftOuter = leftJoin, RT_RightOuter = rightJoin, InnerJoin = innerJoin, LeftJoin = leftJoin, RightJoin = rightJoin, FullJoin = fullJoin, LeftOutterJoin = leftJoin, RightOuterJoin = rightJoin, FullOuterJoin = fullJoin}
 	public enum EReport {view, ep, unsaved, View = view, VIEW = view, Standard = view, QEP = view, TReport = view, EP = ep, eEP = ep, EpReport = ep, Enhanced_Pivot = ep, Extraction = ep, Report = ep, StoredProcedure = ep, Excel = ep, BASIC = ep, Pivot = unsaved, Query = unsaved, Fixed = unsaved, Relations = unsaved, NEW = unsaved, none = unsaved, noReport = unsaved}
 	public enum EReportItemImportAction {create, replace, useExisting, Create = create, CREATE = create, Add = create, Replace = replace, REPLACE = replace, update = replace, UseExisting = useExisting, USE_EXISTING = useExisting, replaceContent = useExisting, nothing = useExisting, Skip = useExisting}
 	/// <summary>
@@ -632,7 +632,7 @@ namespace eXPorter2Common {
 	/// (ChangeSpeedo) to 29. Check a new member's value against every existing one, since C# allows
 	/// duplicates.
 	/// </summary>
-	public enum EScColumnType {Name, POT, DiffValue, ChangeValue, ChangePercValue = 23, TrendImg = 4, PrevExecDate, LatestExecDate, PrevScore, LatestScore, TargetScore, AggrFun, DateRange, DiffNoColor, ChangeNoColor, ChangePercNoColor = 24, DiffPlusTarget = 14, DiffPlusTargetNoColor, ChangeWithArrow, ChangePercWithArrow = 25, ChangeWithTriangle = 17, ChangePercWithTriangle = 26, Actions = 18, DiffSmoothValue, DiffSmoothNoColor, DiffSmoothPlusTarget, DiffSmoothPlusTargetNoColor, ChangeSpeedo = 27, DiffSpeedo, DiffSmoothSpeedo, artKpiName1 = 30, artKpiName2 = 31}
+	public enum EScColumnType {Name, POT, DiffValue, ChangeValue, ChangePercValue = 23, TrendImg = 4, PrevExecDate, LatestExecDate, PrevScore, LatestScore, TargetScore, AggrFun, DateRange, DiffNoColor, ChangeNoColor, ChangePercNoColor = 24, DiffPlusTarget = 14, DiffPlusTargetNoColor, ChangeWithArrow, ChangePercWithArrow = 25, ChangeWithTriangle = 17, ChangePercWithTriangle = 26, Actions = 18, DiffSmoothValue, DiffSmoothNoColor, DiffSmoothPlusTarget, DiffSmoothPlusTargetNoColor, ChangeSpeedo = 27, DiffSpeedo, DiffSmoothSpeedo, artKpiName1 = 30, artKpiName2 = 31, ftPer, ftRowIdxFormulas1, ftRowIdxFormulas2, ftRowIdxFormulas3, ftRowIdxVal, ftRowIdxSymb1, ftRowIdxSymb2, ftRowLpTL, ftRowLpBL, ftRowLpDR, ftRowLpVals, ftRowLpInfo, ftRowKpiCurrMonth, ftRowKpiCurrYtd, ftRowKpiCurrPrev, ftRowKpiCurrDevPer, ftRowKpiCurrNOK, ftRowKpiPer1, ftKpiDetails, ftKpiModify, ftRowKpiTargetMonth, ftRowKpiTargetYtd, ftRowKpiDevMonth, ftRowKpiDevYtd, ftRowKpiStatusMonth, ftRowKpiStatusYtd, ftRowKpiReason1, ftRowKpiReason2, ftRowKpiTolerance, ftRowKpiLastInit, Sequence, KpiName, LatestExecDateDate, ProperPot, ResultValue, ResultNote, ResultValueMade, AvgResultToDateMade, Target, TargetMade, EpbfName, Factor5DWM4, Weight, FactorPastDueWarn, FactorPastDue, LastResultStartDate, ResultStartDate, ScorecardName, NoWeekDays, AggregationType, EpqfFactor, Factor3DTAT, FactorLastResultStartWarn, FactorLastResultStart, EpbxFactor, Factor7WBLB, FactorTrendLength, FactorPreviousTrendLength, FactorCurrentTrendLength, ImprovementDirection}
 	/// <summary>
 	/// disabled is 0, so an unset status reads as disabled.
 	/// </summary>
@@ -640,7 +640,7 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// Explicit -2 makes noAndDisabled -1, no 0 and yes 1, so default(ESelState3) is no.
 	/// </summary>
-	public enum ESelState3 {yesAndDisabled = -2, noAndDisabled, no, yes, Selected = yes, Unselected = no, NotApplicable = noAndDisabled, NoneSelected = no, AllSelected = yes, Disabled = noAndDisabled, Deleted = no, Present = yesAndDisabled}
+	public enum ESelState3 {yesAndDisabled = -2, noAndDisabled, no, yes, Selected = yes, Unselected = no, NotApplicable = noAndDisabled, NoneSelected = no, AllSelected = yes, Disabled = noAndDisabled, Deleted = no, Present = yesAndDisabled, Inactive = noAndDisabled, Unchecked = no, Checked = yes}
 	public enum ESimpleKpiAF {weekly, monthly, Weekly = weekly, Simple = weekly, Monthly = monthly, Advanced = monthly}
 	/// <summary>
 	/// none is 0, so an unset field of this type reads as none.
@@ -659,7 +659,7 @@ namespace eXPorter2Common {
 	public enum ETimeUnit {hours, days, weeks, months, years, Hours = hours, Days = days, Weeks = weeks, Months = months, Years = years, Hr = hours, Day = days, Wk = weeks, Mon = months, Yr = years, Hour = hours, Week = weeks, Month = months, Year = years}
 	public enum EUpdateDashTypeResult {OK, NameTaken}
 	public enum EUpdateEPTypeResult {OK, NameTaken, SUCCESS = OK, FAILURE = NameTaken}
-	public enum EUpdateLPTypeResult {OK, NameTaken, Success = OK, Other = NameTaken}
+	public enum EUpdateLPTypeResult {OK, NameTaken, Success = OK, Other = NameTaken, LPTypeAlreadyPresent = NameTaken}
 	public enum EUpdateUserGroupResult {OK, NameTaken, success = OK, unexpectedFail, Success = OK, NameAlreadyTaken = NameTaken}
 	public enum EUserProcessImportAction {create, replace, useExisting, Create = create, Replace = replace, UseExisting = useExisting, update = replace, nothing = useExisting}
 	public enum EUserRole {UserProcess, Dashboard, Designer, Administrator, Drilldown, Scorecard, admin = Administrator, configurator = Administrator, designer = Designer, Expert = Designer, useRole = UserProcess, User = UserProcess, dashboardDesigner = Dashboard, drilldownDesigner = Drilldown, imsuser = Drilldown, kpiDesigner = Scorecard, ChangeRoleScorecards = Scorecard}
@@ -677,7 +677,7 @@ namespace eXPorter2Common {
 	/// NOT_SET comes last, so it is 2 rather than the default. A field of this type starts as
 	/// STANDALONE.
 	/// </summary>
-	public enum ExporterMode {STANDALONE, IBUILDER, NOT_SET, LIVECENTRALMODE = STANDALONE}
+	public enum ExporterMode {STANDALONE, IBUILDER, NOT_SET, LIVECENTRALMODE = STANDALONE, Login = STANDALONE, iBuilder = IBUILDER, IBuilder = IBUILDER, iBuilderOnline = IBUILDER}
 
 	#endregion
 

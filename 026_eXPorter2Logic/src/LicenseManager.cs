@@ -27,7 +27,7 @@ namespace eXPorter2Logic
             kpiDesigner,
             kpiUser,
             proDesigner,
-            proUser, Default = none
+            proUser, Default = none, REPORT_MANAGER = none
         }
 
         public static readonly int trialDaysCount = 15;

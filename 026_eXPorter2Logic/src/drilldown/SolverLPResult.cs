@@ -14,6 +14,6 @@ namespace eXPorter2Logic.drilldown
         /// Shares its numbers with EChartType; donut (6) is left out and scatter is pinned to 7 so
         /// the other values still line up.
         /// </summary>
-        area = 1, areaspline, bar, column, line, scatter = 7, spline, pie
+        area = 1, areaspline, bar, column, line, scatter = 7, spline, pie, Pie = pie
     }
 }
