@@ -421,7 +421,7 @@ namespace eXPorter2Utils
         /// <summary>
         /// Surrounding whitespace is ignored. Null, empty or non-numeric input gives null.
         /// </summary>
-        public static int? ParseInt(string strValue)
+        public static int? ParseInt(this string strValue)
         {
             strValue = (strValue ?? "").Trim();
 
@@ -453,7 +453,7 @@ namespace eXPorter2Utils
         /// <summary>
         /// Parses a string into a decimal value. Returns null if string is empty or refers to no number or anything else. Assumes delimiter is '.', but also accepts ','.
         /// </summary>
-        public static decimal? ParseDecimal(string strValue)
+        public static decimal? ParseDecimal(this string strValue)
         {
             strValue = (strValue ?? "").Trim();
 
@@ -490,7 +490,7 @@ namespace eXPorter2Utils
         /// <summary>
         /// Parses a color value represented by a hexadecimal string. Can optionally start with # symbol (recommended).
         /// </summary>
-        public static Color? ParseColor(string hexFontColor)
+        public static Color? ParseColor(this string hexFontColor)
         {
             hexFontColor = (hexFontColor ?? "").Trim();
 
@@ -545,7 +545,7 @@ namespace eXPorter2Utils
             return IntColorToHex(color.ToArgb(), withHash);
         }
 
-        public static string PrintDecimal(decimal value, int decimalPlaces)
+        public static string PrintDecimal(this decimal value, int decimalPlaces)
         {
             value = Math.Round(value, decimalPlaces);
             return value.ToString();
@@ -658,7 +658,7 @@ namespace eXPorter2Utils
             }
         }
 
-        public static string PrintTimeUnit(ETimeUnit potUnit, bool plural)
+        public static string PrintTimeUnit(this ETimeUnit potUnit, bool plural)
         {
             string pluralS = "s";
             switch (potUnit)
@@ -678,7 +678,7 @@ namespace eXPorter2Utils
             }
         }
 
-        public static string PrintAggrFun(EAggrFun aggrFun)
+        public static string PrintAggrFun(this EAggrFun aggrFun)
         {
             switch (aggrFun)
             {
@@ -705,7 +705,7 @@ namespace eXPorter2Utils
             return string.Format("{0} {1}", PrintDecimal(value.Value, decimalPlaces), unitOfMeasure);
         }
 
-        public static string PrintTimePeriod(EProperTimePeriod timePeriod)
+        public static string PrintTimePeriod(this EProperTimePeriod timePeriod)
         {
             ETimeUnit unit;
             int value;
@@ -755,7 +755,7 @@ namespace eXPorter2Utils
             }
         }
 
-        public static EProperTimePeriod SimpleToProperTimePeriod(ESimpleTimePeriod simpleTimePeriod)
+        public static EProperTimePeriod SimpleToProperTimePeriod(this ESimpleTimePeriod simpleTimePeriod)
         {
             switch (simpleTimePeriod)
             {

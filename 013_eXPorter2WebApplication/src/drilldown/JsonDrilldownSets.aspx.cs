@@ -3,6 +3,7 @@ using eXPorter2Logic;
 using System;
 using System.Data;
 using System.Linq;
+using System.Linq.Dynamic.Core;
 using System.Linq.Expressions;
 using System.Reflection;
 using System.Web;

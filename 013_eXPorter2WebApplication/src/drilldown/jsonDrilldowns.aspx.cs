@@ -4,6 +4,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using eXPorter2DataRepo;
+using System.Linq.Dynamic.Core;
 using System.Web.Script.Serialization;
 using eXPorter2Common;
 using System.Web.Configuration;

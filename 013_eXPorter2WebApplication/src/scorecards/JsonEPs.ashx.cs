@@ -5,6 +5,7 @@ using System.Web;
 using System.Web.SessionState;
 using System.Data.Linq.SqlClient;
 using System.Web.Script.Serialization;
+using System.Linq.Dynamic.Core;
 using System.Text.RegularExpressions;
 
 using eXPorter2DataRepo.models;

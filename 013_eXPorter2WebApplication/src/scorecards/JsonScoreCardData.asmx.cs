@@ -4,6 +4,7 @@ using System.Linq;
 using System.Web;
 using System.Web.Services;
 using System.Web.Script.Serialization;
+using System.Linq.Dynamic.Core;
 using System.Reflection;
 using eXPorter2Logic.scorecards;
 using eXPorter2DataRepo.models;
