@@ -10,6 +10,7 @@ using eXPorter2Logic.lp;
 using eXPorter2DataAccess;
 using eXPorter2DataSets;
 using eXPorter2Common;
+using Resources;
 
 
 namespace eXPorter2WebApplication

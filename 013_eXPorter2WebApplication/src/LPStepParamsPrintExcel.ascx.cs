@@ -14,6 +14,7 @@ using eXPorter2Logic;
 using eXPorter2Logic.lp;
 using eXPorter2WebApplication.controls;
 using eXPorter2WebApplication.WebLogic;
+using Logic = eXPorter2Logic;
 
 
 namespace eXPorter2WebApplication

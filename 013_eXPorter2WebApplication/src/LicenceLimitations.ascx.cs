@@ -125,7 +125,7 @@ namespace eXPorter2WebApplication
 
 			// existing info
 			int existing1 = 0, existing2 = 0, existing3 = 0, existing4 = 0, existing5 = 0, existing6 = 0, existing7 = 0, existing8 = 0, existing9 = 0, existing10 = 0;
-            licenceManager.GatherExistingUsers(ref existing1, ref existing2, ref existing3, ref existing4, ref existing5, ref existing6, ref existing7, ref existing8, ref existing9, ref existing10);
+            licenceManager.GatherExistingUsers(out existing1, out existing2, out existing3, out existing4, out existing5, out existing6, out existing7, out existing8, out existing9, out existing10);
 
 			dr1["Existing"] = existing1;
 			dr2["Existing"] = existing2;

@@ -81,7 +81,7 @@ namespace eXPorter2WebApplication {
                 return true;
             }
 
-            HistoryManager.Redirect(EPDesigner.GetRedirectAddress());
+            HistoryManager.Redirect(EPDesigner.GetRedirectAddress(new EPDesignerParams()));
             return false;
 
         }

@@ -134,7 +134,7 @@ namespace eXPorter2WebApplication
                 // that uses them, across all users.
                 if (!preVarFVM.canEdit)
                 {
-                    int? idReport = CVariableManager.FindAnyEditableReportWhichUsesVar(preVarFVM.idVarPredefined, preVarFVM.owner, Current.user.UserName, EVariableType.Predefined, ref editDictName, ref editEpName, ref editUserName);
+                    int? idReport = CVariableManager.FindAnyEditableReportWhichUsesVar(preVarFVM.idVarPredefined, preVarFVM.owner, Current.user.UserName, EVariableType.Predefined, out editDictName, out editEpName, out editUserName);
                     if (idReport != null)
                     {
                         preVarFVM.AllowEdit(editDictName, editEpName, editUserName);

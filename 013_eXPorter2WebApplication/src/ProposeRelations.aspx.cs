@@ -15,6 +15,7 @@ using eXPorter2Utils;
 using System.Collections.Generic;
 using eXPorter2Common;
 using eXPorter2Configuration;
+using Table = eXPorter2Logic.relations.Table;
 
 namespace eXPorter2WebApplication
 {

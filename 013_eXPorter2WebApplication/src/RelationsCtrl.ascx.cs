@@ -11,6 +11,7 @@ using eXPorter2Logic;
 using eXPorter2DataSets;
 using eXPorter2Controls;
 using eXPorter2WebApplication.WebLogic;
+using eXPorter2Utils;
 
 namespace eXPorter2WebApplication
 {

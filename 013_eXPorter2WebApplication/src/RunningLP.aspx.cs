@@ -4,6 +4,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using eXPorter2Logic;
 using eXPorter2Utils;
+using Logic = eXPorter2Logic;
 
 namespace eXPorter2WebApplication
 {

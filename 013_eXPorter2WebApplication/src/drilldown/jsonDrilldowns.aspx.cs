@@ -10,6 +10,7 @@ using eXPorter2Common;
 using System.Web.Configuration;
 using eXPorter2Logic.drilldown;
 using System.Text.RegularExpressions;
+using eXPorter2Logic;
 
 namespace eXPorter2WebApplication.drilldown
 {

@@ -7,6 +7,7 @@ using eXPorter2DataRepo;
 using System.Web.Configuration;
 using eXPorter2Logic.drilldown;
 using eXPorter2WebApplication.WebLogic;
+using eXPorter2Logic;
 
 namespace eXPorter2WebApplication.drilldown
 {

@@ -5,6 +5,7 @@ using eXPorter2DataRepo.models;
 using eXPorter2Logic;
 using eXPorter2Logic.scorecards;
 using eXPorter2Utils;
+using Logic = eXPorter2Logic;
 
 namespace eXPorter2WebApplication.scorecards
 {

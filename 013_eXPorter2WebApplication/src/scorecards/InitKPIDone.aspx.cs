@@ -12,6 +12,7 @@ using eXPorter2Logic;
 using eXPorter2DataRepo.models;
 using eXPorter2Utils;
 using eXPorter2Utils.exportWriter;
+using Logic = eXPorter2Logic;
 
 namespace eXPorter2WebApplication.scorecards
 {

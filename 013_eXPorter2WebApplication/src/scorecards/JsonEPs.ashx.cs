@@ -12,6 +12,7 @@ using eXPorter2DataRepo.models;
 using eXPorter2Logic;
 using eXPorter2Logic.dashboard;
 using eXPorter2Common;
+using Logic = eXPorter2Logic;
  
 namespace eXPorter2WebApplication.scorecards
 {

@@ -8,6 +8,7 @@ using System.Web.Services;
 using eXPorter2Common;
 using eXPorter2DataRepo.models;
 using eXPorter2Logic;
+using Logic = eXPorter2Logic;
 using ScorecardRow = System.Tuple<int, string[]>;
 using ScorecardGridData = System.Tuple<int, int, int, System.Tuple<int, string[]>[]>;
 
