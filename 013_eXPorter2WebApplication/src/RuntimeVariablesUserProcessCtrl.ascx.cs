@@ -100,7 +100,7 @@ namespace eXPorter2WebApplication
                 if (list == null)
                 {
                     GoForward();
-                    HistoryManager.EraseItem();
+                    HistoryManager.EraseItem(0);
                 }
                 else
                 {
@@ -111,7 +111,7 @@ namespace eXPorter2WebApplication
                     // If the control finds no variable that needs a value, this page is also
                     // dropped from history.
                     if (!askForVariableValues)
-                        HistoryManager.EraseItem();
+                        HistoryManager.EraseItem(0);
                 }
             }
         }

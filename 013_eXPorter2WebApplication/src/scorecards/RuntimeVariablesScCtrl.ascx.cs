@@ -85,7 +85,7 @@ namespace eXPorter2WebApplication.scorecards
 
                     //in QVR there were no previous states, so we must remove current state
                     //or state prior to current state (not previous, since state prior to current one is previous state) before redirect. In all cases there are none, so we remove current state
-                    HistoryManager.EraseItem();
+                    HistoryManager.EraseItem(0);
 
                     return;
                 }
@@ -96,7 +96,7 @@ namespace eXPorter2WebApplication.scorecards
                 {
                     //in QVR there were no previous states, so we must remove current state
                     //or state prior to current state (not previous, since state prior to current one is previous state) before redirect. In all cases there are none, so we remove current state
-                    HistoryManager.EraseItem();
+                    HistoryManager.EraseItem(0);
                 }
             }
         }
