@@ -4,11 +4,13 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using eXPorter2DataRepo;
+using System.Linq.Dynamic.Core;
 using System.Web.Script.Serialization;
 using eXPorter2Common;
 using System.Web.Configuration;
 using eXPorter2Logic.drilldown;
 using System.Text.RegularExpressions;
+using eXPorter2Logic;
 
 namespace eXPorter2WebApplication.drilldown
 {
