@@ -520,9 +520,9 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// replace is 0 and is the default.
 	/// </summary>
-	public enum EAccessReplace {replace, append, _append = append, _replaceIfExists = replace}
-	public enum EAddDashTypeResult {OK, NameTaken}
-	public enum EAddEPTypeResult {OK, NameTaken, SUCCESS = OK, FAILURE = NameTaken}
+	public enum EAccessReplace {replace, append, _append = append, _replaceIfExists = replace, None = replace}
+	public enum EAddDashTypeResult {OK, NameTaken, Ok = OK, NameAlreadyTaken = NameTaken}
+	public enum EAddEPTypeResult {OK, NameTaken, SUCCESS = OK, FAILURE = NameTaken, Success = OK, NewNameAlreadyExistsInDB = NameTaken}
 	public enum EAddLPTypeResult {OK, NameTaken, Success = OK, Other = NameTaken}
 	public enum EAddRelationResult {duplicate, typeConflict, ok, DuplicateRelationViolated = duplicate, FamilyTypeViolated = typeConflict, Success = ok, CONFLICTING_COLUMN_TYPES = typeConflict, EXISTS = duplicate, SUCCEED = ok, added = ok}
 	public enum EAddUserGroupResult {OK, NameTaken, success = OK, unexpectedFail, UsergroupnameTaken = NameTaken}
@@ -542,18 +542,18 @@ namespace eXPorter2Common {
 	/// Only yes permits initialisation. The other members give the reason it is refused.
 	/// </summary>
 	public enum ECanInitKpi {initAlreadyExecuted, notPossibleAnymore_ScoresExist, notPossibleYet_NoDataAtLowerLevel, yes, AlreadyDone = initAlreadyExecuted, NotPossible = notPossibleAnymore_ScoresExist, NotReadyYet = notPossibleYet_NoDataAtLowerLevel, IsPossible = yes, CanInit = yes, Yes = yes, HasRows = notPossibleAnymore_ScoresExist, HasRowsRadKpi = initAlreadyExecuted}
-	public enum ECmd {create, basedOn, update, Create = create, NEW = create, New = create, AddNew = create, Add = create, CreateDictionary = create, createDict = create, cmdNew = create, None = create, build = create, Unknown = create, Export = create, Dict = create, BASED = basedOn, based = basedOn, Clone = basedOn, Copy = basedOn, UPDATE = update, Update = update}
+	public enum ECmd {create, basedOn, update, Create = create, NEW = create, New = create, AddNew = create, Add = create, CreateDictionary = create, createDict = create, cmdNew = create, None = create, build = create, Unknown = create, Export = create, Dict = create, BASED = basedOn, based = basedOn, Clone = basedOn, Copy = basedOn, UPDATE = update, Update = update, add = create, edit = update, @new = create}
 	public enum EColumnFunction {groupBy, min, max, average, count, sum, NONE = groupBy, GROUP_BY = groupBy, Group = groupBy, none = groupBy, None = groupBy, minimum = min, maximum = max, avg = average, count_distinct = count}
 	public enum EColumnType {number, date, text, longtext, other, others = other, dateTime = date, STRING = text, NUMBER = number, DATE = date, NUMBER_COLOR = other+1, NUMBER_COLOR_CUSTOM = other+2, Number = number, Num = number, Numeric = number, Date = date, DateTime = date, Text = text, TEXT = text, AlphaNumeric = text, NTEXT = longtext, AutoNumber = longtext, OTHER = other, ETdatetime = date, dtDateTime = date, eCTDate = date, eCTNumber = number, floatNumber = number, columnNormal = number, FACT = number, DIMENSION = text, TypeAlpha = text, varchar = text, ctText = text, ctMemo = longtext, ntext = longtext, HTMLString = longtext, SimpleString = longtext, boolean = other, binary = other, ctBoolean = other, datetime = 5}
 	public enum EContinuation {and, or, AND = and, OR = or, And = and, Or = or}
 	public enum EConvertType {rangeToImage, chartToImage, fileToHtml, rangeToHtml, sheetToHtml, CT_Thumb = rangeToImage, CT_Full = chartToImage, ChartToImage = chartToImage, ConvertChart = chartToImage, EXCEL_TO_IMAGE_CHART = chartToImage, RangeToImage = rangeToImage, ConvertRangeToImage = rangeToImage, EXCEL_TO_GIF_RANGE = rangeToImage, FileToHtml = fileToHtml, ConvertWorkbook = fileToHtml, EXCEL_TO_HTML_WORKBOOK = fileToHtml, RangeToHtml = rangeToHtml, ConvertRange = rangeToHtml, EXCEL_TO_IMAGE_RANGE = rangeToHtml, SheetToHtml = sheetToHtml, ConvertSheet = sheetToHtml, EXCEL_TO_HTML_SHEET = sheetToHtml}
-	public enum ECopyType {copy, move, copyAndRename, moveAndRename, CopyFile = copy, NoOverwrite = copy, HDCC = copy, MoveFile = move, Move = move, CCHD = move, CopyFileTimestamp = copyAndRename, NoOverwriteRenameTS = copyAndRename, HDH = copyAndRename, HHD = moveAndRename}
+	public enum ECopyType {copy, move, copyAndRename, moveAndRename, CopyFile = copy, NoOverwrite = copy, HDCC = copy, MoveFile = move, Move = move, CCHD = move, CopyFileTimestamp = copyAndRename, NoOverwriteRenameTS = copyAndRename, HDH = copyAndRename, HHD = moveAndRename, LP = copyAndRename, File = moveAndRename, Dir = copy, Pg = move}
 	public enum ECriteriaType {beginsWith, contains, doesNotBeginWith, doesNotContain, doesNotEndWith, doesNotEqual, endsWith, equals, inList, isGreaterThanOrEqualTo, isGreaterThan, isLessThanOrEqualTo, isLessThan, notInList, range, Equals = equals, DoesNotEqual = doesNotEqual, GreaterThan = isGreaterThan, LessThan = isLessThan, LessThanOrEqualTo = isLessThanOrEqualTo, GreaterThanOrEqualTo = isGreaterThanOrEqualTo, StartsWith = beginsWith, DoesNotStartWith = doesNotBeginWith, EndsWith = endsWith, DoesNotEndWith = doesNotEndWith, Contains = contains, DoesNotContain = doesNotContain, IS_EQUAL_TO = equals, IS_NOT_EQUAL_TO = doesNotEqual, IS_GREATER_THAN = isGreaterThan, IS_LESS_THAN = isLessThan, IS_GREATER_OR_EQUAL_THAN = isGreaterThanOrEqualTo, IS_LESS_OR_EQUAL_THAN = isLessThanOrEqualTo, BEGINS_WITH = beginsWith, NOT_BEGINS_WITH = doesNotBeginWith, ENDS_WITH = endsWith, NOT_ENDS_WITH = doesNotEndWith, CONTAINS = contains, NOT_CONTAINS = doesNotContain, Like = equals, NotEqual = doesNotEqual, Bigger = isGreaterThan, Smaller = isLessThan, EqualOrSmaller = isLessThanOrEqualTo, EqualOrBigger = isGreaterThanOrEqualTo, LikeBegins = beginsWith, NotLikeBegins = doesNotBeginWith, LikeEnds = endsWith, NotLikeEnds = doesNotEndWith, LikeContains = contains, NotLikeContains = doesNotContain, SameAs = equals, NotSameAs = doesNotEqual, BeginningWith = beginsWith, NotBeginningWith = doesNotBeginWith, EndingWith = endsWith, NotEndingWith = doesNotEndWith, Containing = contains, NotContaining = doesNotContain, EQUAL_TO = equals, NOT_EQUAL_TO = doesNotEqual, GREATER = isGreaterThan, LESS = isLessThan, LESS_EQUAL = isLessThanOrEqualTo, GREATER_EQUAL = isGreaterThanOrEqualTo, BEGIN_WITH = beginsWith, NOT_BEGIN_WITH = doesNotBeginWith, END_WITH = endsWith, NOT_END_WITH = doesNotEndWith, CONT_WITH = contains, NOT_CONT_WITH = doesNotContain, BETWEEN = range, INTERVAL = range, CONTAINEDIN = inList, NOTCONTAINEDIN = notInList, IN = inList, NOTIN = notInList, IsInList = inList, IsNotInList = notInList, ListEq = inList, LIST = inList, LIST_PROMPT = notInList, Distinct = doesNotEqual, Equal = equals, Eq = equals, EqualsTo = equals, NotEq = doesNotEqual, NotEqualsTo = doesNotEqual, GreaterEqualThan = isGreaterThanOrEqualTo, GreaterOrEqualsTo = isGreaterThanOrEqualTo, GreaterThanEq = isGreaterThanOrEqualTo, LessEqualThan = isLessThanOrEqualTo, LessOrEqualsTo = isLessThanOrEqualTo, LessThanEq = isLessThanOrEqualTo, NotLike = doesNotEqual, IsTrue = 15, IsFalse = 16, IsNotTrue = 17, IsNotFalse = 18, IsTrueInFCSP = 19, IsFalseInFCSP = 20}
 	/// <summary>
 	/// on is 0 and is the default.
 	/// </summary>
 	public enum ECsvEscapeType {on, nonEmptyOnly, off, DontEscape = off, DontUsePairs = on, AllInside = on}
-	public enum EDashDetailsMode {create, createBasedOn, edit}
+	public enum EDashDetailsMode {create, createBasedOn, edit, Edit = edit, New = create, BasedOn = createBasedOn, EditCreate = edit, Duplicate = createBasedOn}
 	public enum EDashboardImportAction {create, replace, Create = create, copy = create, update = replace}
 	public enum EDataType {text, number, date, STRING = text, NUMBER = number, DATE = date}
 	/// <summary>
@@ -564,7 +564,7 @@ namespace eXPorter2Common {
 	/// includeDemo is 0 and is the default.
 	/// </summary>
 	public enum EDemoInclude {includeDemo, onlyDemo, excludeDemo, Include = includeDemo, Both = includeDemo, Exclude = excludeDemo, DemoExcluded = excludeDemo, OnlyDemos = onlyDemo, DemoOnly = onlyDemo, Only = onlyDemo, With = includeDemo, Without = excludeDemo, All = includeDemo, OnlyDemo = onlyDemo, OnlyNotDemo = excludeDemo, UserDefinedOnly = excludeDemo, None = excludeDemo}
-	public enum EDictCFOperation {divide, multiply, add, subtract}
+	public enum EDictCFOperation {divide, multiply, add, subtract, division = divide, addition = add, multiplication = multiply}
 	/// <summary>
 	/// Values follow declaration order, so hNvM equals (N-1)*4 + (M-1). For example h1v1 is 0, h2v3
 	/// is 6 and h4v4 is 15. Reordering changes every number after the moved entry.
@@ -611,14 +611,14 @@ namespace eXPorter2Common {
 	/// Only OK is 0. The other members are named failure reasons.
 	/// </summary>
 	public enum ELoginStatus {OK, ALREADY_LOGGED_IN, NOT_AUTHORIZED_IN_ACTIVE_DIRECTORY, CANT_CREATE_USER_LICENSE_LIMIT, CANT_CREATE_USER_IN_EXPORTER_DB}
-	public enum EOperator {equal, notEqual, lessOrEqual, greaterOrEqual, less, greater, OP_Equals = equal, OP_NotEquals = notEqual, OP_LE = lessOrEqual, OP_GE = greaterOrEqual, OP_LT = less, OP_GT = greater}
+	public enum EOperator {equal, notEqual, lessOrEqual, greaterOrEqual, less, greater, OP_Equals = equal, OP_NotEquals = notEqual, OP_LE = lessOrEqual, OP_GE = greaterOrEqual, OP_LT = less, OP_GT = greater, Equal = equal}
 	public enum EPdfType {fileToPdf, rangeToPdf, sheetToPdf, EXCEL_TO_PDF_WORKBOOK = fileToPdf, Workbook = fileToPdf, FileToHtml = fileToPdf, EXCEL_TO_PDF_RANGE = rangeToPdf, Range = rangeToPdf, RangeToHtml = rangeToPdf, EXCEL_TO_PDF_SHEET = sheetToPdf, Worksheet = sheetToPdf, SheetToHtml = sheetToPdf}
 	/// <summary>
 	/// Declaration order runs from h1 (0) to y1 (14). Members are ordered by length, not
 	/// alphabetically.
 	/// </summary>
 	public enum EProperTimePeriod {h1, h2, h3, h4, h6, h8, h12, d1, w1, m1, m2, m3, m4, m6, y1, Hourly = h1, _2Hourly = h2, _3Hourly = h3, _4Hourly = h4, _6Hourly = h6, _8Hourly = h8, _12Hourly = h12, Daily = d1, Weekly = w1, Monthly = m1, _2Monthly = m2, _3Monthly = m3, _4Monthly = m4, _6Monthly = m6, Yearly = y1, OneHour = h1, TwoHours = h2, ThreeHours = h3, FourHours = h4, SixHours = h6, EightHours = h8, TwelveHours = h12, OneDay = d1, OneWeek = w1, OneMonth = m1, TwoMonths = m2, ThreeMonths = m3, FourMonths = m4, SixMonths = m6, OneYear = y1, Twice_Daily = h12, Three_Times_Daily = h8, Four_Times_Daily = h6, Six_Times_Daily = h4, Eight_Times_Daily = h3, Twelve_Times_Daily = h2, Bi_Monthly = m2, Quarterly = m3, Tri_Annual = m4, Semi_Annual = m6, Annually = y1, HOURS = h1, TWO_HOURS = h2, THREE_HOURS = h3, FOUR_HOURS = h4, SIX_HOURS = h6, ONESHOT_HISTORICAL = h8, MINUTES = h12, DAY = d1, Day = d1, WEEK = w1, EveryWeek = w1, MondayStartWeek = w1, MONTH = m1, CalendarMonth = m1, TWO_MONTHS = m2, QUARTER = m3, SIX_MONTHS = m4, TWO_QUARTERS = m6, YEAR = y1}
-	public enum ERelationType {innerJoin, leftJoin, rightJoin, fullJoin, RT_Inner = innerJoin, RT_LeftOuter = leftJoin, RT_RightOuter = rightJoin}
+	public enum ERelationType {innerJoin, leftJoin, rightJoin, fullJoin, RT_Inner = innerJoin, RT_LeftOuter = leftJoin, RT_RightOuter = rightJoin, Inner = innerJoin, LeftOuter = leftJoin, RightOuter = rightJoin, OneToMany = innerJoin}
 	public enum EReport {view, ep, unsaved, View = view, VIEW = view, Standard = view, QEP = view, TReport = view, EP = ep, eEP = ep, EpReport = ep, Enhanced_Pivot = ep, Extraction = ep, Report = ep, StoredProcedure = ep, Excel = ep, BASIC = ep, Pivot = unsaved, Query = unsaved, Fixed = unsaved, Relations = unsaved, NEW = unsaved, none = unsaved, noReport = unsaved}
 	public enum EReportItemImportAction {create, replace, useExisting, Create = create, CREATE = create, Add = create, Replace = replace, REPLACE = replace, update = replace, UseExisting = useExisting, USE_EXISTING = useExisting, replaceContent = useExisting, nothing = useExisting, Skip = useExisting}
 	/// <summary>
@@ -650,15 +650,15 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// replaceTable is 0 and is the default.
 	/// </summary>
-	public enum ESqlReplace {replaceTable, appendData, replaceData, DROP_TABLE_CREATE_TABLE_INSERT = replaceTable, UpdateInsert = appendData}
+	public enum ESqlReplace {replaceTable, appendData, replaceData, DROP_TABLE_CREATE_TABLE_INSERT = replaceTable, UpdateInsert = appendData, Replace = replaceTable, Append = appendData}
 	/// <summary>
 	/// All values are explicit and start at 1, so zero names no task.
 	/// </summary>
 	public enum EStartupTask {recreateDemoDrilldowns = 1, createDemoDashboards = 2, createSysLPsSchedule = 3, recreateDemoKpis = 4, ReCreateDemoDrilldowns = recreateDemoDrilldowns, CreateDemoDashboards = createDemoDashboards, CreateSysLPsSchedule = createSysLPsSchedule, CreateDemoKpis = recreateDemoKpis}
 	public enum EThousandSep {none, space, comma}
 	public enum ETimeUnit {hours, days, weeks, months, years, Hours = hours, Days = days, Weeks = weeks, Months = months, Years = years, Hr = hours, Day = days, Wk = weeks, Mon = months, Yr = years, Hour = hours, Week = weeks, Month = months, Year = years}
-	public enum EUpdateDashTypeResult {OK, NameTaken}
-	public enum EUpdateEPTypeResult {OK, NameTaken, SUCCESS = OK, FAILURE = NameTaken}
+	public enum EUpdateDashTypeResult {OK, NameTaken, Ok = OK, NameAlreadyTaken = NameTaken}
+	public enum EUpdateEPTypeResult {OK, NameTaken, SUCCESS = OK, FAILURE = NameTaken, Success = OK, NewNameAlreadyExistsInDB = NameTaken}
 	public enum EUpdateLPTypeResult {OK, NameTaken, Success = OK, Other = NameTaken}
 	public enum EUpdateUserGroupResult {OK, NameTaken, success = OK, unexpectedFail}
 	public enum EUserProcessImportAction {create, replace, useExisting, Create = create, Replace = replace, UseExisting = useExisting, update = replace, nothing = useExisting}
@@ -668,7 +668,7 @@ namespace eXPorter2Common {
 	/// data.
 	/// </summary>
 	[System.Runtime.Serialization.DataContractAttribute]
-	public enum EUserType {[System.Runtime.Serialization.EnumMember]basic, [System.Runtime.Serialization.EnumMember]medium, [System.Runtime.Serialization.EnumMember]advanced, Basic = basic, Medium = medium, Advanced = advanced, [System.Runtime.Serialization.EnumMember]ActiveDirectory = 3, PowerUser = advanced, User = basic}
+	public enum EUserType {[System.Runtime.Serialization.EnumMember]basic, [System.Runtime.Serialization.EnumMember]medium, [System.Runtime.Serialization.EnumMember]advanced, Basic = basic, Medium = medium, Advanced = advanced, [System.Runtime.Serialization.EnumMember]ActiveDirectory = 3, PowerUser = advanced, User = basic, ActiveDirectoryUser = ActiveDirectory}
 	public enum EValidateDataPathResult {ok, wrongPath, localPathNotAllowed, wrongFormat}
 	public enum EValidateDictNameResult {OK, keyword, taken}
 	public enum EVarImportAction {create, replace, useExisting, Create = create, Replace = replace, update = replace, UseExisting = useExisting, nothing = useExisting, Ignore = useExisting}
@@ -677,7 +677,7 @@ namespace eXPorter2Common {
 	/// NOT_SET comes last, so it is 2 rather than the default. A field of this type starts as
 	/// STANDALONE.
 	/// </summary>
-	public enum ExporterMode {STANDALONE, IBUILDER, NOT_SET, LIVECENTRALMODE = STANDALONE}
+	public enum ExporterMode {STANDALONE, IBUILDER, NOT_SET, LIVECENTRALMODE = STANDALONE, IBuilder = IBUILDER, iBuilder = IBUILDER, bim2eXP = IBUILDER}
 
 	#endregion
 

@@ -36,7 +36,7 @@ namespace eXPorter2Logic
         {
             OK,
             RemoteInstallForbidden,
-            SomeoneIsInstalling
+            SomeoneIsInstalling, ok = OK, inProgress = SomeoneIsInstalling, notLocal = RemoteInstallForbidden
         }
 
         /// <summary>

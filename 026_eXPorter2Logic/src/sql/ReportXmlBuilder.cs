@@ -17,7 +17,7 @@ namespace eXPorter2Logic.sql {
 
         public enum EUseType {
             normal,
-            userQuery
+            userQuery, key = normal, display = userQuery
         }
 
         private List<SqlColumn> sqlColumns;

@@ -12,7 +12,7 @@ namespace eXPorter2Logic.sql
             ok,
             noColumns,
             unjoinedTables,
-            unknownError
+            unknownError, success = ok
         }
 
         public EResult result;
