@@ -28,6 +28,7 @@ using eXPorter2DataRepo.models.user;
 using ViewReportItemColumnRow = eXPorter2DataSets.dsViewReport.ViewReportItemColumnRow;
 using ViewReportItemColumnDataTable = eXPorter2DataSets.dsViewReport.ViewReportItemColumnDataTable;
 using ViewReportRelationDataTable = eXPorter2DataSets.dsViewReport.ViewReportRelationDataTable;
+using ERelation = eXPorter2Common.ERelationType;
 
 
 namespace eXPorter2WebApplication
