@@ -554,7 +554,7 @@ namespace eXPorter2Common {
 	/// </summary>
 	public enum ECsvEscapeType {on, nonEmptyOnly, off, DontEscape = off, DontUsePairs = on, AllInside = on}
 	public enum EDashDetailsMode {create, createBasedOn, edit}
-	public enum EDashboardImportAction {create, replace, Create = create, copy = create, update = replace}
+	public enum EDashboardImportAction {create, replace, Create = create, copy = create, update = replace, ReplaceDash = replace, CreateNewDash = create, New = create}
 	public enum EDataType {text, number, date, STRING = text, NUMBER = number, DATE = date}
 	/// <summary>
 	/// Deactivated is a separate outcome from OK and Error.
@@ -640,7 +640,7 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// Explicit -2 makes noAndDisabled -1, no 0 and yes 1, so default(ESelState3) is no.
 	/// </summary>
-	public enum ESelState3 {yesAndDisabled = -2, noAndDisabled, no, yes, Selected = yes, Unselected = no, NotApplicable = noAndDisabled, NoneSelected = no, AllSelected = yes, Disabled = noAndDisabled, Deleted = no, Present = yesAndDisabled}
+	public enum ESelState3 {yesAndDisabled = -2, noAndDisabled, no, yes, Selected = yes, Unselected = no, NotApplicable = noAndDisabled, NoneSelected = no, AllSelected = yes, Disabled = noAndDisabled, Deleted = no, Present = yesAndDisabled, Yes = yes, SELECTED = yes, Checked = yes}
 	public enum ESimpleKpiAF {weekly, monthly, Weekly = weekly, Simple = weekly, Monthly = monthly, Advanced = monthly}
 	/// <summary>
 	/// none is 0, so an unset field of this type reads as none.

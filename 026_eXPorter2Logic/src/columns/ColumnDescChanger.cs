@@ -16,7 +16,7 @@ namespace eXPorter2Logic.columns {
             OK,
             errEmpty,
             errInvalidChars,
-            errTaken
+            errTaken, Ok = OK, ErrEmptyDesc = errEmpty, ErrIllegalChars = errInvalidChars, ErrAlreadyExists = errTaken
         }
 
         public static EReportColumnNewDescValidationResult ValidateReportColumnNewDesc(string newDesc, string oldDesc, string reportItemDesc) 
