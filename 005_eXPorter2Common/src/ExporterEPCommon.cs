@@ -77,7 +77,7 @@ namespace eXPorter2Common {
 		/// Declaration order gives excel 0 through description 7, so excel is the default for
 		/// fields of this type.
 		/// </summary>
-		public enum EExportType {excel, access, xml, html, txt, csv, sqlServer, description};
+		public enum EExportType {excel, access, xml, html, txt, csv, sqlServer, description, nano, text = txt};
 		
 		public string description;
 		
@@ -525,7 +525,7 @@ namespace eXPorter2Common {
 	public enum EAddEPTypeResult {OK, NameTaken, SUCCESS = OK, FAILURE = NameTaken, Success = OK, NewNameAlreadyExistsInDB = NameTaken}
 	public enum EAddLPTypeResult {OK, NameTaken, Success = OK, Other = NameTaken}
 	public enum EAddRelationResult {duplicate, typeConflict, ok, DuplicateRelationViolated = duplicate, FamilyTypeViolated = typeConflict, Success = ok, CONFLICTING_COLUMN_TYPES = typeConflict, EXISTS = duplicate, SUCCEED = ok, added = ok}
-	public enum EAddUserGroupResult {OK, NameTaken, success = OK, unexpectedFail, UsergroupnameTaken = NameTaken}
+	public enum EAddUserGroupResult {OK, NameTaken, success = OK, unexpectedFail, UsergroupnameTaken = NameTaken, Success = OK, NameAlreadyTaken = NameTaken}
 	/// <summary>
 	/// Keyword and PureAdmin are failure results alongside UsernameTaken. Only OK means success.
 	/// </summary>
@@ -595,7 +595,7 @@ namespace eXPorter2Common {
 	/// <summary>
 	/// success is 0 and is the default.
 	/// </summary>
-	public enum ELPSaveResult {success, failure, ownerDoesntAllow}
+	public enum ELPSaveResult {success, failure, ownerDoesntAllow, Ok = success, FailedToSave = failure, NotModifiableLP = ownerDoesntAllow}
 	public enum ELPSchedulerRepeatUnit {minute, hour, day}
 	public enum ELPVarIgnoreMode {canIgnore, usedInView, usedInCF, usedInUserQuery, NoIgnore = canIgnore, IfNull = usedInCF, Ignore = usedInView}
 	/// <summary>
@@ -660,7 +660,7 @@ namespace eXPorter2Common {
 	public enum EUpdateDashTypeResult {OK, NameTaken, Ok = OK, NameAlreadyTaken = NameTaken}
 	public enum EUpdateEPTypeResult {OK, NameTaken, SUCCESS = OK, FAILURE = NameTaken, Success = OK, NewNameAlreadyExistsInDB = NameTaken}
 	public enum EUpdateLPTypeResult {OK, NameTaken, Success = OK, Other = NameTaken}
-	public enum EUpdateUserGroupResult {OK, NameTaken, success = OK, unexpectedFail}
+	public enum EUpdateUserGroupResult {OK, NameTaken, success = OK, unexpectedFail, Success = OK, NameAlreadyTaken = NameTaken}
 	public enum EUserProcessImportAction {create, replace, useExisting, Create = create, Replace = replace, UseExisting = useExisting, update = replace, nothing = useExisting}
 	public enum EUserRole {UserProcess, Dashboard, Designer, Administrator, Drilldown, Scorecard, admin = Administrator, configurator = Administrator, designer = Designer, Expert = Designer, useRole = UserProcess, User = UserProcess, dashboardDesigner = Dashboard, drilldownDesigner = Drilldown, imsuser = Drilldown, kpiDesigner = Scorecard, ChangeRoleScorecards = Scorecard}
 	/// <summary>
@@ -668,7 +668,7 @@ namespace eXPorter2Common {
 	/// data.
 	/// </summary>
 	[System.Runtime.Serialization.DataContractAttribute]
-	public enum EUserType {[System.Runtime.Serialization.EnumMember]basic, [System.Runtime.Serialization.EnumMember]medium, [System.Runtime.Serialization.EnumMember]advanced, Basic = basic, Medium = medium, Advanced = advanced, [System.Runtime.Serialization.EnumMember]ActiveDirectory = 3, PowerUser = advanced, User = basic, ActiveDirectoryUser = ActiveDirectory}
+	public enum EUserType {[System.Runtime.Serialization.EnumMember]basic, [System.Runtime.Serialization.EnumMember]medium, [System.Runtime.Serialization.EnumMember]advanced, Basic = basic, Medium = medium, Advanced = advanced, [System.Runtime.Serialization.EnumMember]ActiveDirectory = 3, PowerUser = advanced, User = basic, ActiveDirectoryUser = ActiveDirectory, basicUser = basic}
 	public enum EValidateDataPathResult {ok, wrongPath, localPathNotAllowed, wrongFormat}
 	public enum EValidateDictNameResult {OK, keyword, taken}
 	public enum EVarImportAction {create, replace, useExisting, Create = create, Replace = replace, update = replace, UseExisting = useExisting, nothing = useExisting, Ignore = useExisting}
