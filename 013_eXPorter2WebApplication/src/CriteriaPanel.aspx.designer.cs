@@ -47,4 +47,8 @@ namespace eXPorter2WebApplication
         protected global::System.Web.UI.WebControls.Button ButtonInvisible;
         protected global::System.Web.UI.WebControls.Button ButtonClosePreview;
     }
+    public partial class CriteriaPanel
+    {
+        protected global::eXPorter2WebApplication.CriteriaPanelCtrl CriteriaPanel1;
+    }
 }

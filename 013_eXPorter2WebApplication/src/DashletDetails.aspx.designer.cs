@@ -30,4 +30,8 @@ namespace eXPorter2WebApplication
         protected global::Flan.Controls.UpdateProgressOverlayExtender UpdateProgressOverlayExtender2;
         protected global::System.Web.UI.WebControls.Label lblDashletNote;
     }
+    public partial class DashletDetails
+    {
+        protected global::eXPorter2WebApplication.DashletDetailsCtrl DashletDetails1;
+    }
 }

@@ -76,7 +76,7 @@ namespace eXPorter2WebApplication
         {
             // Stores the error for this request and returns the page address; the caller performs
             // the redirect.
-            ErrorPage.LastError_Context = new CError(raisedEvent, HttpContext.Current.Request.Url.ToString());
+            LastError_Context = new CError(raisedEvent, HttpContext.Current.Request.Url.ToString());
             return "~/ErrorPage.aspx";
         }
 

@@ -1,0 +1,7 @@
+namespace eXPorter2WebApplication
+{
+    public partial class AddTablesViews
+    {
+        protected global::eXPorter2WebApplication.AddTablesViewsCtrl AddTablesViews1;
+    }
+}

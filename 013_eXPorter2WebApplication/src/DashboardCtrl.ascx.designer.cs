@@ -1,0 +1,7 @@
+namespace eXPorter2WebApplication
+{
+    public partial class DashboardCtrl
+    {
+        protected global::eXPorter2WebApplication.controls.DashboardCtrl DashboardCtrl1;
+    }
+}
