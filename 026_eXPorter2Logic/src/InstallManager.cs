@@ -36,7 +36,11 @@ namespace eXPorter2Logic
         {
             OK,
             RemoteInstallForbidden,
+<<<<<<< HEAD
             SomeoneIsInstalling, ok = OK, inProgress = SomeoneIsInstalling, notLocal = RemoteInstallForbidden
+=======
+            SomeoneIsInstalling, NOT_LOCAL_ERROR = RemoteInstallForbidden
+>>>>>>> web-ctl
         }
 
         /// <summary>

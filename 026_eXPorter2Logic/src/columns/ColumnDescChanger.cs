@@ -16,7 +16,11 @@ namespace eXPorter2Logic.columns {
             OK,
             errEmpty,
             errInvalidChars,
+<<<<<<< HEAD
             errTaken, Ok = OK, ErrEmptyDesc = errEmpty, ErrIllegalChars = errInvalidChars, ErrAlreadyExists = errTaken
+=======
+            errTaken, BlankDescription = errEmpty, InvalidDescription = errInvalidChars, DescriptionInUse = errTaken
+>>>>>>> web-ctl
         }
 
         public static EReportColumnNewDescValidationResult ValidateReportColumnNewDesc(string newDesc, string oldDesc, string reportItemDesc) 
