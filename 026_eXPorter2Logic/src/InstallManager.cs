@@ -36,11 +36,7 @@ namespace eXPorter2Logic
         {
             OK,
             RemoteInstallForbidden,
-<<<<<<< HEAD
-            SomeoneIsInstalling, ok = OK, inProgress = SomeoneIsInstalling, notLocal = RemoteInstallForbidden
-=======
-            SomeoneIsInstalling, NOT_LOCAL_ERROR = RemoteInstallForbidden
->>>>>>> web-ctl
+            SomeoneIsInstalling, ok = OK, inProgress = SomeoneIsInstalling, notLocal = RemoteInstallForbidden, NOT_LOCAL_ERROR = RemoteInstallForbidden
         }
 
         /// <summary>
