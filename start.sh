@@ -35,7 +35,10 @@ build() { # the web application's bin/ (csproj output path) when it is missing o
   local dll="$APPDIR/bin/eXPorter2WebApplication.dll"
   if [ ! -f "$dll" ] || [ -n "$(find "$ROOT" -path "$ROOT/obj" -prune -o \( -name '*.cs' -o -name '*.csproj' \) -newer "$dll" -print -quit)" ]; then
     echo "building the web application"
-    dotnet build "$APPDIR" -nologo -v q >"$RUN/build.log" 2>&1 || { grep -E " error " "$RUN/build.log" | sed -E 's/\[\/.*//' | sort -u | head -20 >&2; echo "build failed: $RUN/build.log" >&2; exit 1; }
+    { dotnet build "$APPDIR" -nologo -v q && # the install wizard writes the scheduler's configs next to its exes in bin/
+      dotnet build "$ROOT/021_eXPorter2Scheduler" -nologo -v q "-p:OutputPath=$APPDIR/bin/"; } >"$RUN/build.log" 2>&1 \
+      || { grep -E " error " "$RUN/build.log" | sed -E 's/\[\/.*//' | sort -u | head -20 >&2; echo "build failed: $RUN/build.log" >&2; exit 1; }
+    cp "$APPDIR/bin/eXPorter2Scheduler.exe" "$APPDIR/bin/eXPorter2Scheduler32.exe"
   fi
 }
 
@@ -57,6 +60,7 @@ http {
   server {
     listen 127.0.0.1:8080;
     root $WEBROOT;
+    location = / { return 302 /Login.aspx; }
     location / {
       fastcgi_pass 127.0.0.1:9000;
       include /etc/nginx/fastcgi_params;

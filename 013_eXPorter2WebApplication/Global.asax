@@ -1,0 +1,1 @@
+<%@ Application Inherits="eXPorter2WebApplication.Global" Language="C#" %>

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" Class="eXPorter2WebApplication.iBuilder.DashletService, eXPorter2WebApplication" %>
