@@ -152,7 +152,7 @@ namespace eXPorter2WebApplication
                     }
                     catch (Exception ex)
                     {
-                        this.WebUtils.Alert(MyError.Print(ex), "ErrorSaving", ButtonSaveAndNext);
+                        WebUtils.Alert(MyError.Print(ex), "ErrorSaving", ButtonSaveAndNext);
                     }
 
                     if (saved)
@@ -161,7 +161,7 @@ namespace eXPorter2WebApplication
             }
             catch (Exception exc)
             {
-                this.WebUtils.Alert(MyError.Print(exc), "error", sender as Control);
+                WebUtils.Alert(MyError.Print(exc), "error", sender as Control);
             }
         }
 
@@ -179,7 +179,7 @@ namespace eXPorter2WebApplication
                     }
                     catch (Exception ex)
                     {
-                        this.WebUtils.Alert(MyError.Print(ex), "ErrorSaving", ButtonOK);
+                        WebUtils.Alert(MyError.Print(ex), "ErrorSaving", ButtonOK);
                     }
 
                     if (saved)
@@ -188,7 +188,7 @@ namespace eXPorter2WebApplication
             }
             catch (Exception exc)
             {
-                this.WebUtils.Alert(MyError.Print(exc), "error", sender as Control);
+                WebUtils.Alert(MyError.Print(exc), "error", sender as Control);
             }
         }
 
@@ -295,7 +295,7 @@ namespace eXPorter2WebApplication
 
                     if (!alreadyAdded)
                     {
-                        SqlColumn col = SqlColumn.Make(dr, null);
+                        SqlColumn col = SqlColumn.Make(dr, dr.Name, null);
                         // Added only to make the column available to the criterion; exclude keeps
                         // it out of the exported output.
                         col.exclude = true;
@@ -345,7 +345,7 @@ namespace eXPorter2WebApplication
                             // dr is reused for the compared column; it is not read again after
                             // this point.
                             dr = CReportColumnsManager.reportColumns.GetColumn(comparingReport, comparingDesc);
-                            SqlColumn col = SqlColumn.Make(dr, null);
+                            SqlColumn col = SqlColumn.Make(dr, dr.Name, null);
                             col.exclude = true;
 
                             cols.Add(col);
@@ -583,7 +583,7 @@ namespace eXPorter2WebApplication
             }
             catch (Exception exc)
             {
-                this.WebUtils.Alert(MyError.Print(exc), "error", sender as Control);
+                WebUtils.Alert(MyError.Print(exc), "error", sender as Control);
             }
         }
 

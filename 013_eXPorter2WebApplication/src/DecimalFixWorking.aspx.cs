@@ -9,6 +9,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using eXPorter2Utils;
 using eXPorter2WebApplication.ExtDecimalFix;
+using static eXPorter2DataSets.dsViewDict;
 using eXPorter2Logic.exportImport;
 using eXPorter2WebApplication.WebLogic;
 using System.Diagnostics;
