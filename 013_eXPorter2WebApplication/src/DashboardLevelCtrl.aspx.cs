@@ -249,11 +249,11 @@ namespace eXPorter2WebApplication
                                 // An image that leads to a deeper level is bound to the
                                 // ImageButton so it can be clicked. A last-level image uses the
                                 // plain Image.
-                                imageInfo.ApplyTo(ImageButtonContent);
+                                imageInfo.ApplyTo(ImageButtonContent, null, null);
                             }
                             else
                             {
-                                imageInfo.ApplyTo(ImageContent);
+                                imageInfo.ApplyTo(ImageContent, null, null);
                             }
                             ImageContent.Visible = !clickable;
                             ImageButtonContent.Visible = clickable;

@@ -22,7 +22,7 @@ namespace eXPorter2WebApplication
         public static string GetRedirectAddress()
         {
             // Opens the list on the current user's default dashboard.
-            return String.Format("~/dashboards/DashboardList.aspx?dash={0}", Utils.UrlEncode(Logic.Current.user.DefaultDashboard));
+            return String.Format("~/dashboards/DashboardList.aspx?dash={0}", Utils.UrlEncode(Current.user.DefaultDashboard));
         }
 
 

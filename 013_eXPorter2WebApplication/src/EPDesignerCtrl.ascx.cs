@@ -1036,7 +1036,7 @@ namespace eXPorter2WebApplication
             {
                 if (result.lpVariablesNeedingValues != null)
                 {
-                    HistoryManager.Redirect(VariableValueAssign.GetRedirectAddress_SaveEP(this.Parameters));
+                    HistoryManager.Redirect(VariableValueAssign.GetRedirectAddress_SaveEP(this.Parameters, null));
                 }
                 else if (result.errorMsg != null)
                 {

@@ -7,6 +7,7 @@ namespace eXPorter2DataSets.ds1TableAdapters
     public partial class UserReportPreferencesTableAdapter
     {
         public virtual ds1.UserReportPreferencesDataTable GetData(string userName, int idReport) { return Q.Fill(Adapter, CommandCollection[0], new ds1.UserReportPreferencesDataTable(), "WHERE UserName = @user AND IDReport = @id", "@user", userName, "@id", idReport); }
+        public virtual int InsertQueryCopy(string userName, int? idReport, bool? copy) { return Q.Execute(CommandCollection[0], "INSERT INTO dbo.UserReportPreferences (UserName, IDReport, skip, copy) VALUES (@user, @id, 0, @copy)", "@user", userName, "@id", idReport, "@copy", copy); }
     }
 }
 
