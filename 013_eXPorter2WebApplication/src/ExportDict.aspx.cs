@@ -236,8 +236,8 @@ namespace eXPorter2WebApplication
 
             //no need to apply filters here, because this list is from current grid state.
             List<string> selectedDictsNames = JsonExportDict.SearchDicts(sessionSettings,
-                null, null, null, selectAllOnSearchResult: true, 
-                dictSelected:dictSelected, dictsSelected: selectedDicts)
+                null, null, null, searchChecked: true, 
+                allSelected:dictSelected, rowSelectionInfo: selectedDicts)
                 .Select(d=>d.DictName)
                 .ToList();
 

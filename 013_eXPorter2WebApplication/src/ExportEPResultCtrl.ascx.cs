@@ -107,7 +107,7 @@ namespace eXPorter2WebApplication
         {
             // Session options are cleared before leaving so the run's index cannot be reused.
             ExportEP.Clear();
-            HistoryManager.Redirect(this.MainPanel.GetRedirectAddress(), true);
+            HistoryManager.Redirect(MainPanel.GetRedirectAddress(), true);
         }
 
         public string GetMenuTitle()

@@ -61,7 +61,7 @@ namespace eXPorter2WebApplication
             // goes back to the main panel.
             if (Parameters == null)//here will be affected at the situation when you use histry forward enven if you hit the help button
             {
-                HistoryManager.Redirect(this.MainPanel.GetRedirectAddress(), true);
+                HistoryManager.Redirect(MainPanel.GetRedirectAddress(), true);
             }
 
             // The grids call back for their data on every request, so the delegates are set before
@@ -110,7 +110,7 @@ namespace eXPorter2WebApplication
                 Clear();
 
                 HistoryManager.OnCancelButtonClick();
-                Response.Redirect(this.MainPanel.GetRedirectAddress());
+                Response.Redirect(MainPanel.GetRedirectAddress());
             }
             catch (Exception ex)
             {
