@@ -37,6 +37,7 @@ namespace eXPorter2Logic
             OK,
             RemoteInstallForbidden,
             SomeoneIsInstalling, ok = OK, inProgress = SomeoneIsInstalling, notLocal = RemoteInstallForbidden
+            SomeoneIsInstalling, NONLOCALIP = RemoteInstallForbidden
         }
 
         /// <summary>
