@@ -38,6 +38,7 @@ namespace eXPorter2Logic
             RemoteInstallForbidden,
             SomeoneIsInstalling, ok = OK, inProgress = SomeoneIsInstalling, notLocal = RemoteInstallForbidden
             SomeoneIsInstalling, NONLOCALIP = RemoteInstallForbidden
+            SomeoneIsInstalling, NOT_LOCAL_ERROR = RemoteInstallForbidden
         }
 
         /// <summary>
