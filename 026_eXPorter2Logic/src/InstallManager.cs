@@ -36,9 +36,7 @@ namespace eXPorter2Logic
         {
             OK,
             RemoteInstallForbidden,
-            SomeoneIsInstalling, ok = OK, inProgress = SomeoneIsInstalling, notLocal = RemoteInstallForbidden
-            SomeoneIsInstalling, NONLOCALIP = RemoteInstallForbidden
-            SomeoneIsInstalling, NOT_LOCAL_ERROR = RemoteInstallForbidden
+            SomeoneIsInstalling, ok = OK, inProgress = SomeoneIsInstalling, notLocal = RemoteInstallForbidden, NONLOCALIP = RemoteInstallForbidden, NOT_LOCAL_ERROR = RemoteInstallForbidden
         }
 
         /// <summary>
