@@ -36,7 +36,7 @@ namespace eXPorter2Logic
         {
             OK,
             RemoteInstallForbidden,
-            SomeoneIsInstalling, ok = OK, inProgress = SomeoneIsInstalling, notLocal = RemoteInstallForbidden, NOT_LOCAL_ERROR = RemoteInstallForbidden
+            SomeoneIsInstalling, ok = OK, inProgress = SomeoneIsInstalling, notLocal = RemoteInstallForbidden, NOT_LOCAL_ERROR = RemoteInstallForbidden, NONLOCALIP = RemoteInstallForbidden
         }
 
         /// <summary>
