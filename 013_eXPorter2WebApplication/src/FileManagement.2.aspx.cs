@@ -41,7 +41,7 @@ namespace eXPorter2WebApplication
             }
             catch (Exception ex)
             {
-                WebUtils.Alert(MyError.Print(ex), "error", sender);
+                WebUtils.Alert(MyError.Print(ex), "error", sender as Control);
             }
         }
 

@@ -21,7 +21,7 @@ namespace eXPorter2WebApplication {
             eXPorter2Worker.reportExport.ExcelUtils.LoadExcelSettings();
             eXPorter2Logic.MailManager.OnAppStart();
             InstallManager.OnAppStart();
-            autoUpdate.VersionCheckManager.OnAppStart();
+            eXPorter2Logic.autoUpdate.VersionCheckManager.OnAppStart();
             StartupTaskManager.OnAppStart();
         }
 

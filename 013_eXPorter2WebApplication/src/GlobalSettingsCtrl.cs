@@ -96,7 +96,7 @@ namespace eXPorter2WebApplication
                 HistoryManager.OnCancelButtonClick();
                 // OnCancelButtonClick runs before the redirect, which ends the response and skips
                 // any later code.
-                Response.Redirect(this.MainPanel.GetRedirectAddress());
+                Response.Redirect(MainPanel.GetRedirectAddress());
             }
             catch (Exception ex)
             {

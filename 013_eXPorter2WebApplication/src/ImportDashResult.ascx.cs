@@ -175,7 +175,7 @@ namespace eXPorter2WebApplication
             }
             catch (Exception ex)
             {
-                WebUtils.Alert(MyError.Print(ex), "error", sender);
+                WebUtils.Alert(MyError.Print(ex), "error", sender as Control);
             }
         }
 
@@ -187,7 +187,7 @@ namespace eXPorter2WebApplication
             }
             catch (Exception ex)
             {
-                WebUtils.Alert(MyError.Print(ex), "error", sender);
+                WebUtils.Alert(MyError.Print(ex), "error", sender as Control);
             }
         }
 

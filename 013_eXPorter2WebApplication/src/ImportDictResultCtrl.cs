@@ -123,7 +123,7 @@ namespace eXPorter2WebApplication {
             if (dictImportSettings != null) {
                 // any error?
                 bool showFailedOnly = false;
-                foreach (var item in dictImportSettings.GetSelectedItems()) {
+                foreach (var item in dictImportSettings.GetSelectedItems(DictImportSettings.ESelectionMode.all)) {
                     if (item.ErrorMsg != null) {
                         showFailedOnly = true;
                         break;
@@ -157,7 +157,7 @@ namespace eXPorter2WebApplication {
             data.Columns.Add("ResultBool", typeof(bool));
 
             // fill
-            foreach (var item in dictImportSettings.GetSelectedItems()) {
+            foreach (var item in dictImportSettings.GetSelectedItems(DictImportSettings.ESelectionMode.all)) {
 
                 if (showFailedOnly == false || item.ErrorMsg != null) {
 
@@ -204,7 +204,7 @@ namespace eXPorter2WebApplication {
 
             StringBuilder sb = new StringBuilder();
 
-            foreach (var item in dictImportSettings.GetSelectedItems()) {
+            foreach (var item in dictImportSettings.GetSelectedItems(DictImportSettings.ESelectionMode.all)) {
                 // Missing-object warnings are gathered only from dictionaries that imported
                 // without error.
                 if (item.ErrorMsg == null) {

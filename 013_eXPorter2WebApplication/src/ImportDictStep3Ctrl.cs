@@ -41,7 +41,7 @@ namespace eXPorter2WebApplication
             // is sent back to the main panel's address.
             if (this.Parameters == null) 
             {                
-                HistoryManager.Redirect(this.MainPanel.GetRedirectAddress(), true);
+                HistoryManager.Redirect(MainPanel.GetRedirectAddress(), true);
             }
             if (!IsPostBack)
             {

@@ -29,4 +29,24 @@ namespace eXPorter2WebApplication
       return true;
     }    
   }
+
+  public class ImportEP : eXPorter2Page<ImportEPParams>
+  {
+    protected ImportEPCtrl ImportEP1;
+
+    protected void Page_Load(object sender, EventArgs e)
+    {
+      SetTitle(ImportEP1.GetPageTitle());
+    }
+
+    public static string GetRedirectAddress()
+    {
+      return "~/admin/ImportEP.aspx";
+    }
+
+    public override string GetMenuTitle()
+    {
+      return ImportEP1.GetMenuTitle();
+    }
+  }
 }

@@ -128,6 +128,55 @@ namespace eXPorter2WebApplication
             }
         }
 
+        private void MyDataBind(EPImportSettings epImportSettings, bool showFailedOnly)
+        {
+            string strCreate = ResourceHelper.GetGlobalResourceString("ImportManager", "Create");
+            string strReplace = ResourceHelper.GetGlobalResourceString("ImportManager", "Replace");
+            string strUseExisting = ResourceHelper.GetGlobalResourceString("ImportManager", "UseExisting");
+            string strSuccess = ResourceHelper.GetGlobalResourceString("ImportManager", "Success");
+            string strFailure = ResourceHelper.GetGlobalResourceString("ImportManager", "Failure");
+
+            System.Data.DataTable dtGridView = new System.Data.DataTable();
+            dtGridView.Columns.Add("OldEPName");
+            dtGridView.Columns.Add("NewEPName");
+            dtGridView.Columns.Add("Action");
+            dtGridView.Columns.Add("Result");
+            dtGridView.Columns.Add("ResultBool", typeof(bool));
+
+            foreach (EPImportItem epItem in epImportSettings.GetSelectedItems())
+            {
+                if (!showFailedOnly || epItem.error != null)
+                {
+                    System.Data.DataRow row = dtGridView.NewRow();
+                    row["OldEPName"] = epItem.xepEPImport.epName;
+                    row["NewEPName"] = epItem.newEPName;
+                    row["Action"] = epItem.action.Value == EReportItemImportAction.replace ? strReplace
+                        : epItem.action.Value == EReportItemImportAction.create ? strCreate : strUseExisting;
+                    row["Result"] = epItem.error == null ? strSuccess : String.Format(strFailure, epItem.error.Msg);
+                    row["ResultBool"] = epItem.error == null;
+                    dtGridView.Rows.Add(row);
+                }
+            }
+
+            GridViewEPs.DataSource = dtGridView;
+            GridViewEPs.DataBind();
+
+            ButtonBack.Visible = showFailedOnly;
+            ButtonDone.Visible = !showFailedOnly;
+
+            LabelSuccess.Visible = !showFailedOnly;
+            LabelFailed.Visible = showFailedOnly;
+
+            DisplayWarning(epImportSettings.dictImportSettings);
+
+            // Session import state is cleared only when everything succeeded, so that Back can
+            // still reach the failed settings.
+            if (!showFailedOnly)
+            {
+                Importing.Clear();
+            }
+        }
+
         private void DisplayWarning(DictImportSettings dictImportSettings)
         {
             StringBuilder sb = new StringBuilder();

@@ -197,6 +197,56 @@ namespace eXPorter2WebApplication
                 WebUtils.Alert(MyError.Print(ex), "error", sender as Control);
             }
         }
+        /// <summary>
+        /// Marks the checked EPs as selected, then every view and EP they use, directly or through
+        /// each other, as subreports, and the dictionaries of all of them for import. Earlier
+        /// selections are cleared first.
+        /// </summary>
+        private void SelectEPsAndDictionaries(List<string> selectedValues)
+        {
+            EPImportSettings importSettings = this.sessionEPImportSettings;
+            importSettings.DeselectAll();
+            importSettings.viewImportsSettings.DeselectAll();
+            importSettings.dictImportSettings.DeselectAll(DictImportSettings.ESelectionMode.all);
+            foreach (EPImportItem importItem in importSettings.epImportsItems)
+            {
+                if (selectedValues.Contains(this.GetKey(importItem.xepEPImport.epName, importItem.xepEPImport.xepReport.dictName)))
+                {
+                    importItem.selectionState = EPImportItem.ESel.selected;
+                }
+            }
+            bool added = true;
+            while (added)
+            {
+                added = false;
+                List<EPImportItem> selectedEPs = importSettings.GetSelectedItems();
+                List<ViewImportItem> selectedViews = importSettings.viewImportsSettings.GetSelectedItems();
+                foreach (ViewImportItem view in importSettings.viewImportsSettings.items.Where(v => !v.selectedForImport))
+                {
+                    if (selectedEPs.Any(ep => ep.UsesViewDirectly(view)) || selectedViews.Any(v => v.UsesViewDirectly(view)))
+                    {
+                        view.selectedForImport = true;
+                        added = true;
+                    }
+                }
+                foreach (EPImportItem sub in importSettings.epImportsItems.Where(ep => ep.selectionState == EPImportItem.ESel.none))
+                {
+                    if (selectedEPs.Any(ep => ep.UsesEPDirectly(sub)) || selectedViews.Any(v => v.UsesEPDirectly(sub)))
+                    {
+                        sub.selectionState = EPImportItem.ESel.selectedAsSubReport;
+                        added = true;
+                    }
+                }
+            }
+            foreach (EPImportItem importItem in importSettings.GetSelectedItems())
+            {
+                importSettings.dictImportSettings.GetDictItem(importItem.xepEPImport.xepReport.dictName, true).selectedForImport_first = true;
+            }
+            foreach (ViewImportItem view in importSettings.viewImportsSettings.GetSelectedItems())
+            {
+                importSettings.dictImportSettings.GetDictItem(view.xepViewImport.xepReport.dictName, true).selectedForImport_first = true;
+            }
+        }
         protected void ButtonNext_Click(object sender, EventArgs e)
         {
             try

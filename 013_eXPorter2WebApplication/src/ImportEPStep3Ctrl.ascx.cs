@@ -41,7 +41,7 @@ namespace eXPorter2WebApplication {
             if(this.Parameters == null) {
                 // Redirect is called with endResponse set to true, so the rest of the page is not
                 // processed when the wizard parameters are gone.
-                HistoryManager.Redirect(this.MainPanel.GetRedirectAddress(), true);
+                HistoryManager.Redirect(MainPanel.GetRedirectAddress(), true);
             };
 
             // Set Delegates
@@ -271,7 +271,7 @@ namespace eXPorter2WebApplication {
                 // Any missing settings object, whether from a lost session or a mismatched import
                 // type, sends the user back. Callers therefore never work with null.
                 if(epImportSettings == null) {
-                    HistoryManager.Redirect(this.MainPanel.GetRedirectAddress(), true);
+                    HistoryManager.Redirect(MainPanel.GetRedirectAddress(), true);
                 }
 
                 return epImportSettings;

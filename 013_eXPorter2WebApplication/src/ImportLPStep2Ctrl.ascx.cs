@@ -59,7 +59,7 @@ namespace eXPorter2WebApplication
 		{
 			//protect against refreshes
 			if (Parameters == null) {
-				WebLogic.HistoryManager.Redirect(this.MainPanel.GetRedirectAddress(),true);
+				WebLogic.HistoryManager.Redirect(MainPanel.GetRedirectAddress(),true);
 			}
 			//end
 			if (!IsPostBack) {

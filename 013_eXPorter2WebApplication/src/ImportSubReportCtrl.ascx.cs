@@ -640,6 +640,53 @@ namespace eXPorter2WebApplication
             return null;
         }
 
+        /// <summary>
+        /// Returns the sorted names of the dictionary's views that the import may replace: every
+        /// other local report that uses the view must itself be replaced by this import. The
+        /// result is cached for the rest of the request, per dictionary.
+        /// </summary>
+        private List<string> GetDictReplaceableViews(string dictName, EPImportSettings epImportSettings)
+        {
+            List<string> output = GetDictReplaceableViews_buffer(dictName);
+            if (output != null)
+            {
+                return output;
+            }
+            output = new List<string>();
+            List<int> replacedIDs = new List<int>();
+            dsViewReport.ViewViewListDataTable viewListDt = CManagerReport.GetViewListByDictName(dictName);
+            foreach (dsViewReport.ViewViewListRow viewRow in viewListDt)
+            {
+                foreach (ViewImportItem item in epImportSettings.viewImportsSettings.GetSelectedItems())
+                {
+                    if (item.action == EReportItemImportAction.replace && string.Equals(item.newViewName, viewRow.ViewName, StringComparison.OrdinalIgnoreCase)
+                        && string.Equals(epImportSettings.dictImportSettings.GetDictItem(item.xepViewImport.xepReport.dictName, true).NewDictName, dictName, StringComparison.OrdinalIgnoreCase))
+                        replacedIDs.Add(viewRow.IDReport);
+                }
+            }
+            foreach (dsViewReport.ViewEPListRow epRow in CManagerReport.GetWholeEPList())
+            {
+                if (!string.Equals(epRow.DictName, dictName, StringComparison.OrdinalIgnoreCase)) continue;
+                foreach (EPImportItem item in epImportSettings.GetSelectedItems())
+                {
+                    if (item.action == EReportItemImportAction.replace && string.Equals(item.newEPName, epRow.EPName, StringComparison.OrdinalIgnoreCase)
+                        && string.Equals(epImportSettings.dictImportSettings.GetDictItem(item.xepEPImport.xepReport.dictName, true).NewDictName, dictName, StringComparison.OrdinalIgnoreCase))
+                        replacedIDs.Add(epRow.IDReport);
+                }
+            }
+            foreach (dsViewReport.ViewViewListRow viewRow in viewListDt)
+            {
+                List<int> parentIDs = CManagerReport.GetParentReports(viewRow.IDReport);
+                if (parentIDs == null || parentIDs.TrueForAll(id => id == viewRow.IDReport || replacedIDs.Contains(id)))
+                {
+                    output.Add(viewRow.ViewName);
+                }
+            }
+            output.Sort();
+            SetDictReplaceableViews_buffer(dictName, output);
+            return output;
+        }
+
         private void SetDictReplaceableViews_buffer(string dictName, List<string> viewNames)
         {
             string contextKey = GetContextKey();
@@ -671,7 +718,7 @@ namespace eXPorter2WebApplication
                 }
             }
             dsImport.ViewSelectedColumnsDataTable columnsDataTable;
-            using (dsImportTableAdapters.ViewSelectedColumnsTableAdapter adapter = AdapterManager.Create<dsImportTableAdapters.ViewSelectedColumnsTableAdapter>())
+            using (eXPorter2DataSets.dsImportTableAdapters.ViewSelectedColumnsTableAdapter adapter = AdapterManager.Create<eXPorter2DataSets.dsImportTableAdapters.ViewSelectedColumnsTableAdapter>())
             {
                 // Loads the column rows of every view in the target dictionary at once; each view
                 // is then tested against this table in memory.

@@ -6,6 +6,7 @@ namespace eXPorter2WebApplication {
   using eXPorter2Logic.exportImport;
   using eXPorter2Common;
   using eXPorter2WebApplication.WebLogic;
+  using eXPorter2Utils;
 
   /// <summary>
   /// Display Import results for EPs in connected mode
@@ -81,6 +82,46 @@ namespace eXPorter2WebApplication {
     }//end MyDataBind
 
     #endregion
+
+    /// <summary>
+    /// Lists the views and sub-EPs of the import with their action and result; with
+    /// showFailedOnly only the failed ones.
+    /// </summary>
+    private void MyDataBind(EPImportSettings importEPSettings, bool showFailedOnly) {
+      string strCreate = ResourceHelper.GetGlobalResourceString("ImportManager", "Create");
+      string strReplace = ResourceHelper.GetGlobalResourceString("ImportManager", "Replace");
+      string strUseExisting = ResourceHelper.GetGlobalResourceString("ImportManager", "UseExisting");
+      string strSuccess = ResourceHelper.GetGlobalResourceString("ImportManager", "Success");
+      string strFailure = ResourceHelper.GetGlobalResourceString("ImportManager", "Failure");
+
+      System.Data.DataTable dtGridView = new System.Data.DataTable();
+      dtGridView.Columns.Add("OldReportName");
+      dtGridView.Columns.Add("NewReportName");
+      dtGridView.Columns.Add("Action");
+      dtGridView.Columns.Add("Result");
+      dtGridView.Columns.Add("ResultBool", typeof(bool));
+
+      System.Collections.Generic.List<ReportImportItem> items = new System.Collections.Generic.List<ReportImportItem>();
+      items.AddRange(importEPSettings.viewImportsSettings.GetSelectedItems());
+      items.AddRange(importEPSettings.GetSelectedItems(EPImportItem.ESel.selectedAsSubReport));
+      foreach (ReportImportItem item in items) {
+        if (!showFailedOnly || item.error != null) {
+          ViewImportItem viewItem = item as ViewImportItem;
+          EPImportItem epItem = item as EPImportItem;
+          System.Data.DataRow row = dtGridView.NewRow();
+          row["OldReportName"] = viewItem != null ? viewItem.xepViewImport.viewName : epItem.xepEPImport.epName;
+          row["NewReportName"] = viewItem != null ? viewItem.newViewName : epItem.newEPName;
+          row["Action"] = item.action.Value == EReportItemImportAction.replace ? strReplace
+            : item.action.Value == EReportItemImportAction.create ? strCreate : strUseExisting;
+          row["Result"] = item.error == null ? strSuccess : String.Format(strFailure, item.error.Msg);
+          row["ResultBool"] = item.error == null;
+          dtGridView.Rows.Add(row);
+        }
+      }
+
+      GridViewSubReports.DataSource = dtGridView;
+      GridViewSubReports.DataBind();
+    }
 
     protected void ButtonBack_Click(object sender, EventArgs e) {
       try {

@@ -18,6 +18,7 @@ using System.Data.SqlClient;
 using System.Text.RegularExpressions;
 using Resources;
 using EPImportSettings = eXPorter2Logic.exportImport.EPImportSettings;
+using DictImportSettings = eXPorter2Logic.exportImport.DictImportSettings;
 using eXPorter2DataSets.ds1TableAdapters;
 using System.Text;
 using eXPorter2DataSets.dsDependencyTableAdapters;
@@ -421,6 +422,32 @@ public partial class ImportVariableCtrl : eXPorter2Controls.eControl
             
             throw new Exception(errMsg); 
         }
+    }
+
+    /// <summary>
+    /// A local EP is replaced when a selected EP of the import replaces it: same local dictionary
+    /// and same name, case ignored.
+    /// </summary>
+    private bool WillEPBeReplaced(string dictName, string epName, EPImportSettings epImportSettings)
+    {
+        foreach (EPImportItem item in epImportSettings.GetSelectedItems())
+        {
+            if (item.action == EReportItemImportAction.replace && string.Equals(item.newEPName, epName, StringComparison.OrdinalIgnoreCase)
+                && string.Equals(epImportSettings.dictImportSettings.GetDictItem(item.xepEPImport.xepReport.dictName, true).NewDictName, dictName, StringComparison.OrdinalIgnoreCase))
+                return true;
+        }
+        return false;
+    }
+
+    private bool WillViewBeReplaced(string dictName, string viewName, EPImportSettings epImportSettings)
+    {
+        foreach (ViewImportItem item in epImportSettings.viewImportsSettings.GetSelectedItems())
+        {
+            if (item.action == EReportItemImportAction.replace && string.Equals(item.newViewName, viewName, StringComparison.OrdinalIgnoreCase)
+                && string.Equals(epImportSettings.dictImportSettings.GetDictItem(item.xepViewImport.xepReport.dictName, true).NewDictName, dictName, StringComparison.OrdinalIgnoreCase))
+                return true;
+        }
+        return false;
     }
 
     private List<string> GetUserCompatibleVars(string username, VariableImportItem varImportItem)

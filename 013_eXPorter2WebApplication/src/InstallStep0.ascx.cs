@@ -11,6 +11,7 @@ using eXPorter2DataRepo;
 using eXPorter2DataRepo.models;
 using eXPorter2DataAccess;
 using eXPorter2Logic;
+using Logic = eXPorter2Logic;
 using eXPorter2Utils;
 using eXPorter2Configuration;
 using eXPorter2WebApplication.WebLogic;

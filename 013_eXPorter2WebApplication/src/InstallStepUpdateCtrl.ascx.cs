@@ -30,7 +30,7 @@ namespace eXPorter2WebApplication
             }
             catch (Exception ex)
             {
-                WebUtils.Alert(MyError.Print(ex), "error", sender);
+                WebUtils.Alert(MyError.Print(ex), "error", sender as Control);
             }
         }
 
@@ -42,7 +42,7 @@ namespace eXPorter2WebApplication
             }
             catch (Exception ex)
             {
-                WebUtils.Alert(MyError.Print(ex), "error", sender);
+                WebUtils.Alert(MyError.Print(ex), "error", sender as Control);
             }
         }
 
@@ -59,7 +59,7 @@ namespace eXPorter2WebApplication
             }
             catch (Exception ex)
             {
-                WebUtils.Alert(MyError.Print(ex), "error", sender);
+                WebUtils.Alert(MyError.Print(ex), "error", sender as Control);
             }
         }
 

@@ -66,7 +66,7 @@ namespace eXPorter2WebApplication
             DashExportSettings settings = ExportDash.GetExportOptionsFromSession(index);
 
             // Get Dashboards and convert to Output
-            IEnumerable<Dashboard> dashboards = SearchDashs(settings, arrDashName, arrDashOwner, searchChecked, allSelected, rowSelectionInfo);
+            IEnumerable<eXPorter2DataRepo.models.Dashboard> dashboards = SearchDashs(settings, arrDashName, arrDashOwner, searchChecked, allSelected, rowSelectionInfo);
 
             // page is 1-based. The total rounds up, so 25 records with 10 rows gives 3 pages; a
             // rows value of 0 sends the division to infinity.
@@ -118,12 +118,12 @@ namespace eXPorter2WebApplication
         /// Each name or owner term adds its own Contains filter, so a dashboard must match every
         /// term. A dashboard with no owner never passes an owner filter.
         /// </summary>
-        public static IQueryable<Dashboard> SearchDashs(DashExportSettings dashExportSettings, string[] arrDashName, string[] arrDashOwner,
+        public static IQueryable<eXPorter2DataRepo.models.Dashboard> SearchDashs(DashExportSettings dashExportSettings, string[] arrDashName, string[] arrDashOwner,
             bool? searchChecked, bool? allSelected, Dictionary<string, bool> rowSelectionInfo)
         {
             RepoEP repo = new RepoEP();
             
-            IQueryable<Dashboard> context = repo.GetDashs().AsQueryable();
+            IQueryable<eXPorter2DataRepo.models.Dashboard> context = repo.GetDashs().AsQueryable();
 
             if (arrDashName != null && arrDashName.Length > 0)
             {
@@ -155,11 +155,11 @@ namespace eXPorter2WebApplication
         /// <summary>
         /// Keeps only the dashboards whose effective checked state equals searchChecked.
         /// </summary>
-        private static List<Dashboard> FilterSelection(IQueryable<Dashboard> context, bool searchChecked, bool? allSelected, Dictionary<string, bool> rowSelectionInfo,
+        private static List<eXPorter2DataRepo.models.Dashboard> FilterSelection(IQueryable<eXPorter2DataRepo.models.Dashboard> context, bool searchChecked, bool? allSelected, Dictionary<string, bool> rowSelectionInfo,
             DashExportSettings settings)
         {
-            List<Dashboard> list = context.ToList();
-            List<Dashboard> ret = new List<Dashboard>();
+            List<eXPorter2DataRepo.models.Dashboard> list = context.ToList();
+            List<eXPorter2DataRepo.models.Dashboard> ret = new List<eXPorter2DataRepo.models.Dashboard>();
 
             foreach (var item in list)
             {

@@ -72,8 +72,8 @@ namespace eXPorter2WebApplication
             // Rounds up, for example 11 records with 5 rows per page gives 3 pages.
             int totalPages = (int)Math.Ceiling((float)totalRecords / (float)pageSize);
 
-            string sExpr = GetSortExpression(typeof(Dashboard), sidx, sord);
-            List<Dashboard> rowList = rowsAll.AsQueryable().OrderBy(sExpr).Skip(pageIndex * pageSize).Take(pageSize).ToList();
+            string sExpr = GetSortExpression(typeof(eXPorter2DataRepo.models.Dashboard), sidx, sord);
+            List<eXPorter2DataRepo.models.Dashboard> rowList = rowsAll.AsQueryable().OrderBy(sExpr).Skip(pageIndex * pageSize).Take(pageSize).ToList();
 
             var jsonData = new
             {

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Linq.Dynamic.Core;
 using eXPorter2Common;
 using eXPorter2DataRepo.models;
+using User = eXPorter2DataRepo.models.User;
 using eXPorter2Logic;
 using eXPorter2WebApplication.WebLogic;
 

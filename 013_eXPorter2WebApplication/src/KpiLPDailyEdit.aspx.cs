@@ -214,7 +214,7 @@ namespace eXPorter2WebApplication
                         LPName = lpName
                     };
 
-                    OwnershipLP ownership = new OwnershipLP
+                    eXPorter2DataRepo.models.OwnershipLP ownership = new eXPorter2DataRepo.models.OwnershipLP
                     {
                         LP = newLP,
                         UserName = eXPorter2Logic.Current.user.UserName

@@ -5,6 +5,7 @@ using eXPorter2DataRepo.models;
 using eXPorter2Logic;
 using eXPorter2Logic.kpiLP;
 using eXPorter2Utils;
+using eXPorter2WebApplication.WebLogic;
 using System.Web;
 
 namespace eXPorter2WebApplication

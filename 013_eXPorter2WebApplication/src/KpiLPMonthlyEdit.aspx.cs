@@ -184,7 +184,7 @@ namespace eXPorter2WebApplication
                         LPName = newLPName
                     };
 
-                    OwnershipLP os = new OwnershipLP()
+                    eXPorter2DataRepo.models.OwnershipLP os = new eXPorter2DataRepo.models.OwnershipLP()
                     {
                         LP = lp,
                         UserName = Current.user.UserName

@@ -209,7 +209,7 @@ namespace eXPorter2WebApplication
 							LPName = lpName
 						};
 
-					new OwnershipLP { LP = lp, UserName = Current.user.UserName };
+					new eXPorter2DataRepo.models.OwnershipLP { LP = lp, UserName = Current.user.UserName };
 
 					kpiLPWeeklyDef = new KpiLPWeeklyDef
 						{

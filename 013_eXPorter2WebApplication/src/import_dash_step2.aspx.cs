@@ -280,7 +280,7 @@ namespace eXPorter2WebApplication
             else
             {
                 list = new List<string>();
-                dsViewDash.ViewDashboardDataTable dt = CManagerDashboard.GetDashboardList(username);
+                dsViewDash.ViewDashboardDataTable dt = CManagerDashboard.GetDashboardList(username, EDemoInclude.includeDemo);
 
                 foreach (dsViewDash.ViewDashboardRow dr in dt)
                 {

@@ -9,6 +9,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using eXPorter2Logic;
+using eXPorter2Common;
 using eXPorter2Common.exportImport;
 using eXPorter2Logic.reportExport;
 using eXPorter2WebApplication.WebLogic;
