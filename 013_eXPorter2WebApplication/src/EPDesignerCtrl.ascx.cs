@@ -28,6 +28,7 @@ using eXPorter2DataRepo.models.user;
 using ViewReportItemColumnRow = eXPorter2DataSets.dsViewReport.ViewReportItemColumnRow;
 using ViewReportItemColumnDataTable = eXPorter2DataSets.dsViewReport.ViewReportItemColumnDataTable;
 using ViewReportRelationDataTable = eXPorter2DataSets.dsViewReport.ViewReportRelationDataTable;
+using ERelation = eXPorter2Common.ERelationType;
 
 
 namespace eXPorter2WebApplication
@@ -1035,7 +1036,7 @@ namespace eXPorter2WebApplication
             {
                 if (result.lpVariablesNeedingValues != null)
                 {
-                    HistoryManager.Redirect(VariableValueAssign.GetRedirectAddress_SaveEP(this.Parameters));
+                    HistoryManager.Redirect(VariableValueAssign.GetRedirectAddress_SaveEP(this.Parameters, null));
                 }
                 else if (result.errorMsg != null)
                 {

@@ -5,12 +5,14 @@ using System.Web;
 using System.Web.SessionState;
 using System.Data.Linq.SqlClient;
 using System.Web.Script.Serialization;
+using System.Linq.Dynamic.Core;
 using System.Text.RegularExpressions;
 
 using eXPorter2DataRepo.models;
 using eXPorter2Logic;
 using eXPorter2Logic.dashboard;
 using eXPorter2Common;
+using Logic = eXPorter2Logic;
  
 namespace eXPorter2WebApplication.scorecards
 {
