@@ -7,15 +7,6 @@ namespace eXPorter2Common
 	public static class StringExtensions
 	{
 		/// <summary>
-		/// Null when the text is not an integer.
-		/// </summary>
-		public static int? ParseInt(this string value)
-		{
-			int number;
-			return int.TryParse(value, out number) ? (int?)number : null;
-		}
-
-		/// <summary>
 		/// A null toCheck gives false; a null source throws NullReferenceException.
 		/// </summary>
 		public static bool ContainsCI(this string source, string toCheck)

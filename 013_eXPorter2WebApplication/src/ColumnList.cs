@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using eXPorter2Common;
 using eXPorter2DataSets;
 using eXPorter2Logic;
 using eXPorter2Logic.columns;
