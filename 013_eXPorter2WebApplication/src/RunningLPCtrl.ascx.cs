@@ -130,7 +130,7 @@ public class RunningLPCtrl : eXPorter2Controls.eControl
 		}
 
 		//------------------ Create Worker Thread Information Object ------------------//
-		LPWorkerThreadParams workerThreadParams = new LPWorkerThreadParams(lpLineSet, variableSetList, lpName, writeExportLog: true, logFirstLine: "exp_runningLP");
+		LPWorkerThreadParams workerThreadParams = new LPWorkerThreadParams(lpLineSet, variableSetList, lpName, canExecuteScripts: true, jsObjectName: "exp_runningLP");
 		workerThreadInfo = new LPWorkerThreadInfo(workerThreadParams);
 		
 		//Start refreshing the page:
@@ -390,10 +390,10 @@ public class RunningLPCtrl : eXPorter2Controls.eControl
 		LPExportManager.OnScriptDelegate onScriptDelegate,
 		string lpName)
 	{
-		// No step callback or partial-write folder is used here; the results are written into
+		// No step callback, JS object or KPI parameter is used here; the results are written into
 		// LPManager when the export finishes.
 		LPExportManager lpExportManager = new LPExportManager(
-			lpLineSet, lpVariableSetList, onLineExportedDelegate, onScriptDelegate, onLPStepExportResult: null, lpName: lpName, partialWriteFolder: null);
+			lpLineSet, lpVariableSetList, onLineExportedDelegate, onScriptDelegate, onLPStepExportResult: null, lpName: lpName, jsObjectName: null, lpForKpiParam: null);
 
 		List<CLPStepExportResult> lpStepExportResults = lpExportManager.ActualExport();
 

@@ -57,7 +57,7 @@ namespace eXPorter2WebApplication
                     foreach (String lpName in dashboardOptions.relatedLPs)
                     {
                         LPLineSet lpLineSet = eXPorter2Logic.lp.LPManager.OpenLP(lpName, true);
-                        List<LPVariableSet> lstVariables = eXPorter2Logic.lp.LPManager.LoadLPVariableSetList(lpName, lpLineSet, null);
+                        List<LPVariableSet> lstVariables = eXPorter2Logic.lp.LPManager.LoadLPVariableSetList(lpName, lpLineSet, (int?)null);
                         if (lstVariables != null && lstVariables.Count > 0)
                         {
                             foreach (LPVariableSet variableSetItem in lstVariables)

@@ -9,6 +9,7 @@ using eXPorter2Common;
 using eXPorter2Controls;
 using eXPorter2DataAccess;
 using eXPorter2DataSets;
+using ds1TableAdapters = eXPorter2DataSets.ds1TableAdapters;
 using eXPorter2Logic;
 using eXPorter2WebApplication.controls;
 using eXPorter2WebApplication.WebLogic;
@@ -66,8 +67,8 @@ namespace eXPorter2WebApplication
                 }
                 else if (Parameters.mode == ERuntimeVarParamsMode.RunLP)
                 {
-                    LPLineSet lp = LPManager.OpenLP((int)Parameters.lp, true);
-                    list = LPManager.LoadLPVariableSetList((int)Parameters.lp, lp);
+                    LPLineSet lp = LPManager.OpenLP(Parameters.lp, true);
+                    list = LPManager.LoadLPVariableSetList(Parameters.lp, lp, (int?)null);
                 }
                 else if (Parameters.mode == ERuntimeVarParamsMode.ScheduleLP)
                 {
@@ -138,9 +139,9 @@ namespace eXPorter2WebApplication
             if (Parameters.mode == ERuntimeVarParamsMode.ExportEP)
                 HistoryManager.Redirect(ExportResultsUserProcess.GetRedirectAddress((int)Parameters.idReport, (bool)Parameters.suppressHeaders, (bool)Parameters.copy));
             else if (Parameters.mode == ERuntimeVarParamsMode.RunLP)
-                HistoryManager.Redirect(RunningLP.GetRedirectAddress((int)Parameters.lp, (bool)Parameters.copy));
+                HistoryManager.Redirect(RunningLP.GetRedirectAddress(Parameters.lp, (bool)Parameters.copy));
             else if (Parameters.mode == ERuntimeVarParamsMode.ScheduleLP)
-                HistoryManager.Redirect(LPSchedulerUserProcess.GetRedirectAddress((int)Parameters.lp, (bool)Parameters.copy));
+                HistoryManager.Redirect(LPSchedulerUserProcess.GetRedirectAddress(Parameters.lp, (bool)Parameters.copy));
             else if (Parameters.mode == ERuntimeVarParamsMode.ScheduleLP_Edit_StaticVarOnly)
                 HistoryManager.Redirect(Parameters.back);
         }
@@ -156,9 +157,9 @@ namespace eXPorter2WebApplication
             if (Parameters.mode == ERuntimeVarParamsMode.ExportEP)
                 Response.Redirect(EPDetails.GetRedirectAddress((int)Parameters.idReport, (bool)Parameters.suppressHeaders, (bool)Parameters.copy));
             else if (Parameters.mode == ERuntimeVarParamsMode.RunLP)
-                Response.Redirect(LPDetails.GetRedirectAddress((int)Parameters.lp, (bool)Parameters.copy));
+                Response.Redirect(LPDetails.GetRedirectAddress(Parameters.lp, (bool)Parameters.copy));
             else if (Parameters.mode == ERuntimeVarParamsMode.ScheduleLP)
-                Response.Redirect(LPSchedulerUserProcess.GetRedirectAddress((int)Parameters.lp, (bool)Parameters.copy));
+                Response.Redirect(LPSchedulerUserProcess.GetRedirectAddress(Parameters.lp, (bool)Parameters.copy));
             else if (Parameters.mode == ERuntimeVarParamsMode.ScheduleLP_Edit_StaticVarOnly)
             {
                 Response.Redirect(Parameters.back);

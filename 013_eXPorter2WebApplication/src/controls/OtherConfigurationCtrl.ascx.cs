@@ -438,8 +438,8 @@ namespace eXPorter2WebApplication.controls
                     confSet.Add(AppConfiguration.EConfigKey.NameMaxLogSizeKB, this.maxLogSizeKB);
                     confSet.Add(AppConfiguration.EConfigKey.NameMaxLogFileCount, this.maxLogFileCount);
                     confSet.Add(AppConfiguration.EConfigKey.NameLogTrimDelayHours, this.logTrimDelayHours);
-                    confSet.Add(AppConfiguration.EConfigKey.NameAllowLPStepFileCopyToFileSystem, this.allowLPStepFileCopyToFileSystem);
-                    confSet.Add(AppConfiguration.EConfigKey.NameDateFormatWithTime, this.dateFormatWithTime);
+                    confSet.Add(AppConfiguration.EConfigKey.NameAllowLPStepFileCopyToFileSystem, this.allowLPStepFileCopyToFileSystem ? 1 : 0);
+                    confSet.Add(AppConfiguration.EConfigKey.NameDateFormatWithTime, this.dateFormatWithTime ? 1 : 0);
 
                     confSet.Add(AppConfiguration.EConfigKey.NameSiteActiveDirectory, this.siteActiveDirectory);
                     confSet.Add(AppConfiguration.EConfigKey.NameActiveDirectoryUserName, this.activeDirectoryUserName);
@@ -447,9 +447,9 @@ namespace eXPorter2WebApplication.controls
                     if (this.activeDirectoryPasswordChanged)
                         confSet.Add(AppConfiguration.EConfigKey.NameActiveDirectoryPassword, this.activeDirectoryPassword);
 
-                    confSet.Add(AppConfiguration.EConfigKey.NameUseMSAccessDriverJet, this.useMSAccessDriverJet);
+                    confSet.Add(AppConfiguration.EConfigKey.NameUseMSAccessDriverJet, this.useMSAccessDriverJet ? 1 : 0);
                     confSet.Add(AppConfiguration.EConfigKey.NameAS400DescriptionLimit, this.as400DescriptionLimit);
-                    confSet.Add(AppConfiguration.EConfigKey.NameAllowRemoteConfig, this.allowRemoteConfig);
+                    confSet.Add(AppConfiguration.EConfigKey.NameAllowRemoteConfig, this.allowRemoteConfig ? 1 : 0);
 
                     // save in web.config
                     InstallManagerWebConfig wcfg = new InstallManagerWebConfig();

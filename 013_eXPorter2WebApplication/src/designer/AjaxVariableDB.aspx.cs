@@ -1,6 +1,8 @@
 using System;
 using System.Xml;
 using eXPorter2DataSets;
+using eXPorter2DataAccess;
+using eXPorter2Logic;
 
 namespace eXPorter2WebApplication.designer
 {
@@ -31,6 +33,20 @@ namespace eXPorter2WebApplication.designer
 			{
                 return GetColumns(dictValue, schemaValue, tableDescValue);
 			}
+            return null;
+        }
+        /// <summary>
+        /// Columns of the dictionary table with the given schema and display name; null when the
+        /// dictionary holds no such table.
+        /// </summary>
+        private static string GetColumns(string dictName, string schemaName, string tableDesc)
+        {
+            foreach (ds1.DictTableRow drTable in CManagerDictTables.GetTables(dictName))
+            {
+                // A table without schema holds an empty string, as the column queries send it.
+                if (drTable.TableSchema == (schemaName ?? string.Empty) && drTable.Description == tableDesc)
+                    return SendColumns(dictName, schemaName, tableDesc, CManagerReportItemColumns.GetDictTableColumns(drTable.IDDictTable, Current.anyDB.GetColumnType));
+            }
             return null;
         }
         private static string SendColumns

@@ -82,7 +82,7 @@ namespace eXPorter2WebApplication.drilldown
 					{
 							row.Name, row.Owner, row.DateCreated.ToString("yyyy-MM-dd"), row.DateModified != null ? row.DateModified.Value.ToString("yyyy-MM-dd") : "",
 							row.DrilldownSetItems.Count().ToString(),
-							(row.CanBeEditedBy(Current.user.UserName) && Current.UserIsDrilldownDesigner()) ? "1" : "0",
+							(row.CanBeEditedBy(Current.user.UserName, false) && Current.UserIsDrilldownDesigner()) ? "1" : "0",
 							(row.CanBeDeletedBy(Current.user.UserName) && Current.UserIsDrilldownDesigner()) ? "1" : "0",
                             row.IDDrilldownSet.ToString()
 					}

@@ -83,7 +83,7 @@ namespace eXPorter2WebApplication.drilldown
 											row.Owner,
 											row.DateCreated.ToString("yyyy-MM-dd"),
 											row.DateModified.HasValue ? row.DateModified.Value.ToString("yyyy-MM-dd") : "",
-											(row.CanBeEditedBy(Current.user.UserName, forceCurrentUserIsNonDesigner: false) && Current.UserIsDrilldownDesigner()) ? "1" : "0",
+											(row.CanBeEditedBy(Current.user.UserName, false) && Current.UserIsDrilldownDesigner()) ? "1" : "0",
 											(row.CanBeDeletedBy(Current.user.UserName) && Current.UserIsDrilldownDesigner()) ? "1" : "0",
 											row.IDDrilldown.ToString()
 									}

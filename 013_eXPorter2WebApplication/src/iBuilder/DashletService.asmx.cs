@@ -67,7 +67,7 @@ namespace eXPorter2WebApplication.iBuilder
             {
                 userName = ManagerWebService.Decrypt(userName, timeStamp);
 
-                User user = User.Construct( userName, false);
+                User user = eXPorter2Logic.User.Construct( userName, false);
                 Current.user = user;
 
                 CVariableManager.ClearAll();
@@ -155,7 +155,7 @@ namespace eXPorter2WebApplication.iBuilder
             {
                 userName = ManagerWebService.Decrypt(userName, timeStamp);
 
-                User user = User.Construct( userName, false);
+                User user = eXPorter2Logic.User.Construct( userName, false);
                 Current.user = user;
 
                 CVariableManager.ClearAll();
@@ -232,7 +232,7 @@ namespace eXPorter2WebApplication.iBuilder
 
 
 
-                User user = User.Construct( userName, false);
+                User user = eXPorter2Logic.User.Construct( userName, false);
 
                 Current.user = user;
 
@@ -269,7 +269,7 @@ namespace eXPorter2WebApplication.iBuilder
                     {
                         LPLineSet lpLineSet = LPManager.OpenLP(lpName, false);
 
-                        List<LPVariableSet> lpVariableSetListForThisLP = LPManager.LoadLPVariableSetList(lpName, lpLineSet);
+                        List<LPVariableSet> lpVariableSetListForThisLP = LPManager.LoadLPVariableSetList(lpName, lpLineSet, (int?)null);
 
 
                         if (lpVariableSetListForThisLP != null && lpVariableSetListForThisLP.Count > 0)
@@ -349,7 +349,7 @@ namespace eXPorter2WebApplication.iBuilder
 
 
 
-            User user = User.Construct( decryptedUserName, false);
+            User user = eXPorter2Logic.User.Construct( decryptedUserName, false);
 
             Current.user = user;
 
@@ -382,7 +382,7 @@ namespace eXPorter2WebApplication.iBuilder
                     {
                         lpLineSet = LPManager.OpenLP(visibleLPName, false);
 
-                        lpVariableSetList = LPManager.LoadLPVariableSetList(visibleLPName, lpLineSet);
+                        lpVariableSetList = LPManager.LoadLPVariableSetList(visibleLPName, lpLineSet, (int?)null);
 
 
 

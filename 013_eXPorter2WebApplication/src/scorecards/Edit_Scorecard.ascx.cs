@@ -124,7 +124,7 @@ namespace eXPorter2WebApplication.scorecards
             string redAdrJSDt = HistoryKPI.GetRedirectAddressJS(GoBackInfo.CreateForNoGoingBack(), scorecardId);
             // There is nothing to open until the scorecard has been saved, so a new one gets an
             // empty script.
-            string redAdrJSOpen = scorecardId == null ? "" : OpenScorecard.GetRedirectAddressJS(GoBackInfo.CreateForNoGoingBack(), scorecardId.Value);
+            string redAdrJSOpen = scorecardId == null ? "" : OpenScorecard.GetRedirectAddressJS(GoBackInfo.CreateForNoGoingBack(), scorecardId.Value, null);
             // A null id formats as an empty string, which gives "scId=" with no value.
             string getKpiDataMethod = string.Format("JsonScorecardData.ashx?isEdit=1&scId={0}", scorecardId);
             GridKpiData1.MyDataBind(scorecardEditFVM.gridConfFVM, redAdrJS, redAdrJSDt, redAdrJSOpen, getKpiDataMethod);

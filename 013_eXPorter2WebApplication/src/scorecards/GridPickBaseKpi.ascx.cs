@@ -18,7 +18,7 @@ namespace eXPorter2WebApplication.scorecards
         public void MyDataBind(int? thisKpiId )
         {
             lnkJsonGetBaseKpis.NavigateUrl = JsonKPIs.GetRedirectAddress_GetBaseKpis(thisKpiId);
-            lblKpiHistoryUrlFormat.Text = HistoryKPI.GetRedirectAddressJS(GoBackInfo.CreateForNoGoingBack());
+            lblKpiHistoryUrlFormat.Text = HistoryKPI.GetRedirectAddressJS(GoBackInfo.CreateForNoGoingBack(), null);
 
             lblKpiPropertiesUrlFormat.Text = PropertiesKpi.GetRedirectAddressJS();
         }

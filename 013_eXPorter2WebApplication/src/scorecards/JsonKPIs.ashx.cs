@@ -272,7 +272,7 @@ namespace eXPorter2WebApplication.scorecards
                                 row.DateCreated.ToString("yyyy-MM-dd"),
                                 row.DateModified.ToString("yyyy-MM-dd"),
                                 row.InitialImportPossible ? "1" : "0",
-                                row.CanBeEditedBy(Current.user.UserName) && Current.UserIsKpiDesigner() ? "1" : "0",
+                                row.CanBeEditedBy(Current.user.UserName, false) && Current.UserIsKpiDesigner() ? "1" : "0",
                                 row.CanBeDeletedBy(Current.user.UserName) && Current.UserIsKpiDesigner() ? "1" : "0"
                             } //A value for every column in the jqGrid  
                         }).ToArray()
