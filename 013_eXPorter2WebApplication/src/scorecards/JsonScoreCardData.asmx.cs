@@ -135,7 +135,7 @@ namespace eXPorter2WebApplication.scorecards
 		void WriteResponseKpiHistoryDrill(int drillKpiResultId, DateTime? dateFrom, DateTime? dateTo, bool filterDates, string sidx, string sord, int page, int rows)
 		{
 			RepoKpi repo = new RepoKpi();
-			var queryBase = repo.SearchKpiDrill(drillKpiResultId, dateFrom, dateTo, filterDates, false);
+			var queryBase = repo.SearchKpiDrill(drillKpiResultId, dateFrom, dateTo, filterDates, true);
 
 			var query = from kr in queryBase
 						select new KpiInScorecardFVM(kr);
