@@ -25,7 +25,7 @@ namespace eXPorter2WebApplication.scorecards
         /// Monthly.
         /// </summary>
         private void MyDataBindCommon() {
-            var enumValues = Enum.GetValues(typeof(EProperTimePeriod)).Cast<EProperTimePeriod>();
+            var enumValues = Enum.GetValues(typeof(EProperTimePeriod)).Cast<EProperTimePeriod>().Distinct();
 
             var ppItems = enumValues
                 .Where(i => (int)i >= 7)

@@ -54,7 +54,7 @@ namespace eXPorter2WebApplication.scorecards
             // Only values from EveryWeek upward are offered, so the dropdown never lists a
             // frequency shorter than a week. This relies on the enum's numeric order matching
             // period length.
-            IEnumerable<EProperTimePeriod> lTpAll = ((EProperTimePeriod[])Enum.GetValues(typeof(EProperTimePeriod))).Cast<EProperTimePeriod>();
+            IEnumerable<EProperTimePeriod> lTpAll = ((EProperTimePeriod[])Enum.GetValues(typeof(EProperTimePeriod))).Cast<EProperTimePeriod>().Distinct();
             ListItem[] lLiTps = lTpAll
                 .Where(i => (int)i >= (int)EProperTimePeriod.EveryWeek)
                 .Select(i => new ListItem(Utils.PrintTimePeriod(i), ((int)i).ToString())).ToArray();
