@@ -17,7 +17,6 @@ using eXPorter2Logic.columns;
 using eXPorter2Logic.report;
 using eXPorter2Logic.reportExport;
 using eXPorter2Logic.variables;
-using eXPorter2Logic.officeOpenXml;
 using eXPorter2Utils;
 using eXPorter2Worker.reportExport;
 using eXPorter2WebApplication.WebLogic;
@@ -26,11 +25,10 @@ using eXPorter2DataAccess;
 using eXPorter2DataSets.ds1TableAdapters;
 using eXPorter2Controls;
 using eXPorter2DataRepo.models.user;
-using eXPorter2DataRepo.models.user.dataObjects;
-using eXPorter2Controls.gridBoundColumns;
 using ViewReportItemColumnRow = eXPorter2DataSets.dsViewReport.ViewReportItemColumnRow;
 using ViewReportItemColumnDataTable = eXPorter2DataSets.dsViewReport.ViewReportItemColumnDataTable;
 using ViewReportRelationDataTable = eXPorter2DataSets.dsViewReport.ViewReportRelationDataTable;
+using ERelation = eXPorter2Common.ERelationType;
 
 
 namespace eXPorter2WebApplication
@@ -1038,7 +1036,7 @@ namespace eXPorter2WebApplication
             {
                 if (result.lpVariablesNeedingValues != null)
                 {
-                    HistoryManager.Redirect(VariableValueAssign.GetRedirectAddress_SaveEP(this.Parameters));
+                    HistoryManager.Redirect(VariableValueAssign.GetRedirectAddress_SaveEP(this.Parameters, null));
                 }
                 else if (result.errorMsg != null)
                 {

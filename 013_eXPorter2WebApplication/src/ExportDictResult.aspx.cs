@@ -2,7 +2,7 @@ namespace eXPorter2WebApplication
 {
   using System;
 
-  public class ExportDictResultParams: eXPorter2Logic.IGather
+  public class ExportDictResultParams: IGather
   {
 
     public int index = 0;
@@ -24,5 +24,15 @@ namespace eXPorter2WebApplication
         
       return false;
     }    
+  }
+  public partial class ExportDictResult : eXPorter2Page<ExportDictResultParams>
+  {
+    /// <summary>
+    /// Relative address of the page showing the export of the given index, for JavaScript.
+    /// </summary>
+    public static string GetRedirectAddressForJS(int index)
+    {
+      return string.Format("ExportDictResult.aspx?index={0}", index);
+    }
   }
 }

@@ -3,7 +3,6 @@ using System.Data;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using eXPorter2Common;
-using eXPorter2Logic.dbSchema;
 using eXPorter2Logic.exportImport;
 using eXPorter2Utils;
 using eXPorter2WebApplication.controls;
@@ -176,7 +175,7 @@ namespace eXPorter2WebApplication
             }
             catch (Exception ex)
             {
-                WebUtils.Alert(MyError.Print(ex), "error", sender);
+                WebUtils.Alert(MyError.Print(ex), "error", sender as Control);
             }
         }
 
@@ -188,7 +187,7 @@ namespace eXPorter2WebApplication
             }
             catch (Exception ex)
             {
-                WebUtils.Alert(MyError.Print(ex), "error", sender);
+                WebUtils.Alert(MyError.Print(ex), "error", sender as Control);
             }
         }
 

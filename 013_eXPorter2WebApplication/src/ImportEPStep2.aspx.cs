@@ -13,11 +13,8 @@ namespace eXPorter2WebApplication
     using eXPorter2DataAccess;
     using eXPorter2DataSets;
     using eXPorter2DataSources;
-    using eXPorter2DataSources.ExportData;
     using eXPorter2Logic.exportImport;
-    using eXPorter2Logic.logger;
     using eXPorter2Logic.report;
-    using eXPorter2LoginApplication;
     using eXPorter2Worker;
     using eXPorter2WebApplication.WebLogic;
     using eXPorter2Controls;
@@ -25,10 +22,8 @@ namespace eXPorter2WebApplication
     using eXPorter2Utils;
     using System.Collections.Generic;
     using eXPorter2DataRepo;
-    using eXPorter2DataRepo.Entities;
     using System.Data.Linq.SqlClient;
     using eXPorter2Logic;
-    using eXPorter2WebApplication.WSDBSettings;
 
     public partial class ImportEPStep2Ctrl : eControl
     {
@@ -200,6 +195,56 @@ namespace eXPorter2WebApplication
             catch(Exception ex)
             {
                 WebUtils.Alert(MyError.Print(ex), "error", sender as Control);
+            }
+        }
+        /// <summary>
+        /// Marks the checked EPs as selected, then every view and EP they use, directly or through
+        /// each other, as subreports, and the dictionaries of all of them for import. Earlier
+        /// selections are cleared first.
+        /// </summary>
+        private void SelectEPsAndDictionaries(List<string> selectedValues)
+        {
+            EPImportSettings importSettings = this.sessionEPImportSettings;
+            importSettings.DeselectAll();
+            importSettings.viewImportsSettings.DeselectAll();
+            importSettings.dictImportSettings.DeselectAll(DictImportSettings.ESelectionMode.all);
+            foreach (EPImportItem importItem in importSettings.epImportsItems)
+            {
+                if (selectedValues.Contains(this.GetKey(importItem.xepEPImport.epName, importItem.xepEPImport.xepReport.dictName)))
+                {
+                    importItem.selectionState = EPImportItem.ESel.selected;
+                }
+            }
+            bool added = true;
+            while (added)
+            {
+                added = false;
+                List<EPImportItem> selectedEPs = importSettings.GetSelectedItems();
+                List<ViewImportItem> selectedViews = importSettings.viewImportsSettings.GetSelectedItems();
+                foreach (ViewImportItem view in importSettings.viewImportsSettings.items.Where(v => !v.selectedForImport))
+                {
+                    if (selectedEPs.Any(ep => ep.UsesViewDirectly(view)) || selectedViews.Any(v => v.UsesViewDirectly(view)))
+                    {
+                        view.selectedForImport = true;
+                        added = true;
+                    }
+                }
+                foreach (EPImportItem sub in importSettings.epImportsItems.Where(ep => ep.selectionState == EPImportItem.ESel.none))
+                {
+                    if (selectedEPs.Any(ep => ep.UsesEPDirectly(sub)) || selectedViews.Any(v => v.UsesEPDirectly(sub)))
+                    {
+                        sub.selectionState = EPImportItem.ESel.selectedAsSubReport;
+                        added = true;
+                    }
+                }
+            }
+            foreach (EPImportItem importItem in importSettings.GetSelectedItems())
+            {
+                importSettings.dictImportSettings.GetDictItem(importItem.xepEPImport.xepReport.dictName, true).selectedForImport_first = true;
+            }
+            foreach (ViewImportItem view in importSettings.viewImportsSettings.GetSelectedItems())
+            {
+                importSettings.dictImportSettings.GetDictItem(view.xepViewImport.xepReport.dictName, true).selectedForImport_first = true;
             }
         }
         protected void ButtonNext_Click(object sender, EventArgs e)

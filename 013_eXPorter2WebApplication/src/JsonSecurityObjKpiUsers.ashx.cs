@@ -4,9 +4,10 @@ using System.Web.Services;
 using System.Web.Script.Serialization;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using eXPorter2Common;
 using eXPorter2DataRepo.models;
+using User = eXPorter2DataRepo.models.User;
 using eXPorter2Logic;
 using eXPorter2WebApplication.WebLogic;
 

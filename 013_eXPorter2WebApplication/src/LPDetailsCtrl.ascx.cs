@@ -10,8 +10,8 @@ using eXPorter2Logic.lp;
 using eXPorter2DataAccess;
 using eXPorter2DataSets;
 using eXPorter2Common;
+using Resources;
 
-using eXPorter2WebApplication.Resources;
 
 namespace eXPorter2WebApplication
 {

@@ -2,9 +2,9 @@ using System;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using eXPorter2DataRepo.DataAccess.dao;
 using eXPorter2Logic;
 using eXPorter2Utils;
+using Logic = eXPorter2Logic;
 
 namespace eXPorter2WebApplication
 {

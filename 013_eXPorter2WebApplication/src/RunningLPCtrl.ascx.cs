@@ -7,17 +7,12 @@ using System.Web.UI.WebControls;
 using System.Collections.Generic;
 using eXPorter2Logic.lp;
 using eXPorter2Logic;
-using eXPorter2DataRepo.repos;
 using eXPorter2DataRepo.models;
-using eXPorter2DataRepo.records;
-using eXPorter2DataRepo.util;
 using System.Data.SqlClient;
 using eXPorter2DataAccess;
 using eXPorter2DataSources;
-using eXPorter2Logic.exportTypes;
 using eXPorter2Logic.lpExport;
 using eXPorter2Common;
-using eXPorter2Logic.exportTypes.CSV;
 using System.Text;
 using eXPorter2DataRepo;
 using eXPorter2Utils.exportWriter;
@@ -135,7 +130,7 @@ public class RunningLPCtrl : eXPorter2Controls.eControl
 		}
 
 		//------------------ Create Worker Thread Information Object ------------------//
-		LPWorkerThreadParams workerThreadParams = new LPWorkerThreadParams(lpLineSet, variableSetList, lpName, writeExportLog: true, logFirstLine: "exp_runningLP");
+		LPWorkerThreadParams workerThreadParams = new LPWorkerThreadParams(lpLineSet, variableSetList, lpName, canExecuteScripts: true, jsObjectName: "exp_runningLP");
 		workerThreadInfo = new LPWorkerThreadInfo(workerThreadParams);
 		
 		//Start refreshing the page:
@@ -395,10 +390,10 @@ public class RunningLPCtrl : eXPorter2Controls.eControl
 		LPExportManager.OnScriptDelegate onScriptDelegate,
 		string lpName)
 	{
-		// No step callback or partial-write folder is used here; the results are written into
+		// No step callback, JS object or KPI parameter is used here; the results are written into
 		// LPManager when the export finishes.
 		LPExportManager lpExportManager = new LPExportManager(
-			lpLineSet, lpVariableSetList, onLineExportedDelegate, onScriptDelegate, onLPStepExportResult: null, lpName: lpName, partialWriteFolder: null);
+			lpLineSet, lpVariableSetList, onLineExportedDelegate, onScriptDelegate, onLPStepExportResult: null, lpName: lpName, jsObjectName: null, lpForKpiParam: null);
 
 		List<CLPStepExportResult> lpStepExportResults = lpExportManager.ActualExport();
 

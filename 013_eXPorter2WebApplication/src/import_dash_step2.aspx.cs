@@ -11,7 +11,6 @@ using eXPorter2Common;
 using eXPorter2Configuration;
 using eXPorter2Logic;
 using eXPorter2Logic.exportImport;
-using eXPorter2Logic.lockManager;
 using eXPorter2DataAccess;
 using eXPorter2DataSets;
 using eXPorter2WebApplication.WebLogic;
@@ -281,7 +280,7 @@ namespace eXPorter2WebApplication
             else
             {
                 list = new List<string>();
-                dsViewDash.ViewDashboardDataTable dt = CManagerDashboard.GetDashboardList(username);
+                dsViewDash.ViewDashboardDataTable dt = CManagerDashboard.GetDashboardList(username, EDemoInclude.includeDemo);
 
                 foreach (dsViewDash.ViewDashboardRow dr in dt)
                 {

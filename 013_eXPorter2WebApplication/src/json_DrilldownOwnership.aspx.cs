@@ -3,12 +3,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Reflection;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using eXPorter2Logic;
+using eXPorter2Common;
 using eXPorter2Common.exportImport;
 using eXPorter2Logic.reportExport;
 using eXPorter2WebApplication.WebLogic;

@@ -5,8 +5,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 
 using eXPorter2DataSets;
-using eXPorter2DataSets.ds1;
-using eXPorter2DataRepo.SQLRepo;
+using static eXPorter2DataSets.ds1;
 using eXPorter2DataSets.ds1TableAdapters;
 using eXPorter2Logic;
 using eXPorter2Utils;
@@ -28,6 +27,21 @@ namespace eXPorter2WebApplication.controls
                 EmailSettings setting = EmailManager.GetEmailSettings();
                 MyDataBind(setting);
             }
+        }
+
+        /// <summary>
+        /// Shows the settings in the form, the reverse of GatherData. The SMTP password is not
+        /// shown; the change box is ticked when the settings carry credentials.
+        /// </summary>
+        private void MyDataBind(EmailSettings settings)
+        {
+            TextBoxFrom.Text = settings.addressFrom;
+            TextBoxSMTP.Text = settings.smtpAddress;
+            TextBoxPort.Text = settings.port.ToString();
+            chkSSL.Checked = settings.ssl;
+            TextBoxTo.Text = settings.addressTo;
+            CheckBoxChangeSMTPSettings.Checked = settings.smtpUseCredentials;
+            TextBoxSMTPUserName.Text = settings.smtpUsername;
         }
 
         /// <summary>

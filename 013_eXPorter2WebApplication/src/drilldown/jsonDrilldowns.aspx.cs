@@ -4,12 +4,13 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using eXPorter2DataRepo;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Web.Script.Serialization;
 using eXPorter2Common;
 using System.Web.Configuration;
 using eXPorter2Logic.drilldown;
 using System.Text.RegularExpressions;
+using eXPorter2Logic;
 
 namespace eXPorter2WebApplication.drilldown
 {
@@ -82,7 +83,7 @@ namespace eXPorter2WebApplication.drilldown
 											row.Owner,
 											row.DateCreated.ToString("yyyy-MM-dd"),
 											row.DateModified.HasValue ? row.DateModified.Value.ToString("yyyy-MM-dd") : "",
-											(row.CanBeEditedBy(Current.user.UserName, forceCurrentUserIsNonDesigner: false) && Current.UserIsDrilldownDesigner()) ? "1" : "0",
+											(row.CanBeEditedBy(Current.user.UserName, false) && Current.UserIsDrilldownDesigner()) ? "1" : "0",
 											(row.CanBeDeletedBy(Current.user.UserName) && Current.UserIsDrilldownDesigner()) ? "1" : "0",
 											row.IDDrilldown.ToString()
 									}

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Reflection;
 using System.Web;
 using System.Web.Services;
@@ -272,7 +272,7 @@ namespace eXPorter2WebApplication.scorecards
                                 row.DateCreated.ToString("yyyy-MM-dd"),
                                 row.DateModified.ToString("yyyy-MM-dd"),
                                 row.InitialImportPossible ? "1" : "0",
-                                row.CanBeEditedBy(Current.user.UserName) && Current.UserIsKpiDesigner() ? "1" : "0",
+                                row.CanBeEditedBy(Current.user.UserName, false) && Current.UserIsKpiDesigner() ? "1" : "0",
                                 row.CanBeDeletedBy(Current.user.UserName) && Current.UserIsKpiDesigner() ? "1" : "0"
                             } //A value for every column in the jqGrid  
                         }).ToArray()

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Web;
 using System.Web.Services;
 using System.Web.Script.Serialization;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Reflection;
 using eXPorter2Logic.scorecards;
 using eXPorter2DataRepo.models;
@@ -135,7 +135,7 @@ namespace eXPorter2WebApplication.scorecards
 		void WriteResponseKpiHistoryDrill(int drillKpiResultId, DateTime? dateFrom, DateTime? dateTo, bool filterDates, string sidx, string sord, int page, int rows)
 		{
 			RepoKpi repo = new RepoKpi();
-			var queryBase = repo.SearchKpiDrill(drillKpiResultId, dateFrom, dateTo, filterDates);
+			var queryBase = repo.SearchKpiDrill(drillKpiResultId, dateFrom, dateTo, filterDates, true);
 
 			var query = from kr in queryBase
 						select new KpiInScorecardFVM(kr);

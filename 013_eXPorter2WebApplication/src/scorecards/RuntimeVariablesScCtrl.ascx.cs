@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using eXPorter2DataSets;
 using eXPorter2Configuration;
 using eXPorter2Logic.lp;
-using FileHelpers;
 using eXPorter2Utils;
 using eXPorter2Common;
 using eXPorter2Worker;
@@ -86,7 +85,7 @@ namespace eXPorter2WebApplication.scorecards
 
                     //in QVR there were no previous states, so we must remove current state
                     //or state prior to current state (not previous, since state prior to current one is previous state) before redirect. In all cases there are none, so we remove current state
-                    HistoryManager.EraseItem();
+                    HistoryManager.EraseItem(0);
 
                     return;
                 }
@@ -97,7 +96,7 @@ namespace eXPorter2WebApplication.scorecards
                 {
                     //in QVR there were no previous states, so we must remove current state
                     //or state prior to current state (not previous, since state prior to current one is previous state) before redirect. In all cases there are none, so we remove current state
-                    HistoryManager.EraseItem();
+                    HistoryManager.EraseItem(0);
                 }
             }
         }
