@@ -60,7 +60,7 @@ case "$1" in
     mkdir -p "$LOGS"
     if running; then echo "SQL Server stand-in already running (pid $(cat "$PIDF"))"; exit 0; fi
     start_postgres
-    start_kerberos
+    start_kerberos || echo "Kerberos not set up: Windows authentication (Integrated Security) will be refused" >&2
     build
     KRB5_KTNAME="$KEYTAB" SQLSTANDIN_PGPASSWORD="$PGPW" nohup dotnet "$DLL" "$SETTINGS" >>"$LOG" 2>&1 </dev/null &
     echo $! >"$PIDF"
