@@ -36,7 +36,7 @@ start_kerberos() {
   if ! grep -q "default_realm = $REALM" /etc/krb5.conf 2>/dev/null; then
     printf '[libdefaults]\n  default_realm = %s\n  dns_lookup_realm = false\n  dns_lookup_kdc = false\n  rdns = false\n  ticket_lifetime = 7d\n  renew_lifetime = 30d\n[realms]\n  %s = {\n    kdc = 127.0.0.1:88\n  }\n[domain_realm]\n  localhost = %s\n' \
       "$REALM" "$REALM" "$REALM" >/etc/krb5.conf
-    printf '[kdcdefaults]\n  kdc_ports = 88\n[realms]\n  %s = {\n    database_name = /var/lib/krb5kdc/principal\n    key_stash_file = /etc/krb5kdc/stash\n    max_life = 7d\n    max_renewable_life = 30d\n  }\n' "$REALM" >/etc/krb5kdc/kdc.conf
+    printf '[kdcdefaults]\n  kdc_listen = 127.0.0.1:88\n  kdc_tcp_listen = 127.0.0.1:88\n[realms]\n  %s = {\n    database_name = /var/lib/krb5kdc/principal\n    key_stash_file = /etc/krb5kdc/stash\n    max_life = 7d\n    max_renewable_life = 30d\n  }\n' "$REALM" >/etc/krb5kdc/kdc.conf
   fi
   [ -f /var/lib/krb5kdc/principal ] || kdb5_util create -s -r "$REALM" -P "$(head -c 24 /dev/urandom | base64)" >/dev/null
   pidof krb5kdc >/dev/null || krb5kdc
