@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using eXPorter2DataRepo.models;
 using Xunit;
@@ -6,34 +7,56 @@ namespace eXPorter2.Tests
 {
     public class DataRepoTests
     {
-        [Fact]
-        public void GrantingADrilldownSetLetsTheUserSeeWhatItIsBuiltOn()
+        static User NewUser(string name)
         {
-            // The set's drilldown rests on an EP of the dictionary "Sales"; none of it is written
-            // until SubmitChanges, so no database is reached.
-            var dict = new Dictionary { DictName = "Sales" };
-            var report = new Report { IDReport = 7, Dictionary = dict };
-            var ep = new EP { Report = report, EPName = "Orders" };
-            var column = new ReportColumn { ReportTable = new ReportTable { Report = report } };
-            var drilldown = new Drilldown { IDDrilldown = 3, Name = "By region" };
-            new DrilldownLayer { Drilldown = drilldown, DrilldownGroupColumn = new DrilldownGroupColumn { ReportColumn = column } };
-            var set = new DrilldownSet { IDDrilldownSet = 5, Name = "Regions" };
-            new DrilldownSetItem { DrilldownSet = set, Drilldown = drilldown };
-            var user = new User { UserName = "alice" };
-            var db = new biDataContext("Data Source=127.0.0.1,1433;User ID=exporter;Password=exporter");
+            return new User { UserName = name, Password = "", FullName = name, PagesizeEPs = 10, PagesizeLPs = 10, PagesizeOutputs = 10, Active = true };
+        }
 
-            SecurityResultUser result = RepoSecurity.AssignUserToDrilldownSet(db, user, set);
+        // A drilldown set granted to a user, submitted to the repository, is seen by that user
+        // through the repository's visibility queries, with the drilldown and the EP it rests on;
+        // another user sees none of them.
+        [Fact]
+        public void GrantedDrilldownSetIsSeenByTheUserOnly()
+        {
+            string cs = DataSetTests.Repository("exporter2_datarepo_test");
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            int idSet, idDrilldown, idReport;
+            using (var db = new biDataContext(cs))
+            {
+                var dict = new Dictionary { DictName = "Sales" + tag, DSN = "salesdsn", DriverName = "PostgreSQL", DateCreated = DateTime.Today };
+                var report = new Report { Dictionary = dict, DateCreated = DateTime.Today };
+                var ep = new EP { Report = report, EPName = "Orders" + tag, UsableInDrilldown = true };
+                var column = new ReportColumn { ReportTable = new ReportTable { Report = report } };
+                var drilldown = new Drilldown { Name = "By region", CreatorName = "carol", Owner = "carol", DateCreated = DateTime.Today };
+                new DrilldownLayer { Drilldown = drilldown, Title = "t", xTitle = "x", yTitle = "y", DrilldownGroupColumn = new DrilldownGroupColumn { ReportColumn = column, DisplayName = "Region" } };
+                var set = new DrilldownSet { Name = "Regions", CreatorName = "carol", Owner = "carol", DateCreated = DateTime.Today };
+                new DrilldownSetItem { DrilldownSet = set, Drilldown = drilldown };
+                var alice = NewUser("alice" + tag);
+                db.Users.InsertOnSubmit(alice);
+                db.Users.InsertOnSubmit(NewUser("bob" + tag));
+                db.DrilldownSets.InsertOnSubmit(set);
+                db.EPs.InsertOnSubmit(ep);
+                db.SubmitChanges();
 
-            Assert.Equal("granted", result.action);
-            Assert.Same(set, user.UserDrilldownSets.Single().DrilldownSet);
-            Assert.Same(drilldown, user.UserDrilldowns.Single().Drilldown);
-            Assert.Same(report, user.UserEPs.Single().Report);
-            Assert.Same(dict, user.UserDicts.Single().Dictionary);
-            // Granting again finds the right already held and adds nothing.
-            Assert.Null(RepoSecurity.AssignUserToDrilldownSet(db, user, set));
-            Assert.Single(user.UserDrilldownSets);
-            Assert.Single(user.UserDrilldowns);
-            Assert.Equal(4, db.GetChangeSet().Inserts.Count(o => o is UserDrilldownSet || o is UserDrilldown || o is UserEP || o is UserDict));
+                Assert.Equal("granted", RepoSecurity.AssignUserToDrilldownSet(db, alice, set).action);
+                db.SubmitChanges();
+                idSet = set.IDDrilldownSet;
+                idDrilldown = drilldown.IDDrilldown;
+                idReport = report.IDReport;
+            }
+
+            using (var db = new biDataContext(cs))
+            {
+                Assert.Equal(idSet, RepoStaticHelper.GetDrilldownSetsByUser(db, "alice" + tag, true).Single().IDDrilldownSet);
+                Assert.Equal(idDrilldown, RepoStaticHelper.GetDrilldownsByUser(db, "alice" + tag, true).Single().IDDrilldown);
+                Assert.Equal(idReport, RepoStaticHelper.GetEPsByUser(db, "alice" + tag).Single().IDReport);
+                Assert.Empty(RepoStaticHelper.GetDrilldownSetsByUser(db, "bob" + tag, true));
+                Assert.Empty(RepoStaticHelper.GetDrilldownsByUser(db, "bob" + tag, true));
+                Assert.Empty(RepoStaticHelper.GetEPsByUser(db, "bob" + tag));
+                // Granting again finds the submitted right and adds nothing.
+                Assert.Null(RepoSecurity.AssignUserToDrilldownSet(db, db.Users.Single(u => u.UserName == "alice" + tag), db.DrilldownSets.Single(d => d.IDDrilldownSet == idSet)));
+                Assert.Empty(db.GetChangeSet().Inserts);
+            }
         }
     }
 }

@@ -15,30 +15,32 @@ namespace eXPorter2.Tests
         const string Server = "Data Source=127.0.0.1,1433;User ID=exporter;Password=exporter;";
         const string Db = "exporter2_datasets_test";
 
-        static bool created;
+        static readonly System.Collections.Generic.HashSet<string> created = new System.Collections.Generic.HashSet<string>();
 
-        // Creates the repository from the install script once per run (its batches are split on "GO" lines).
-        static string Repository()
+        // Creates the repository from the install script once per run (its batches are split on "GO" lines);
+        // with recreate false an existing database is kept as it is.
+        internal static string Repository(string db = Db, bool recreate = true)
         {
-            lock (typeof(DataSetTests))
+            lock (created)
             {
-                if (created)
-                    return Server + "Initial Catalog=" + Db;
-                created = true;
+                if (!created.Add(db))
+                    return Server + "Initial Catalog=" + db;
             }
             using (var conn = new SqlConnection(Server + "Initial Catalog=master"))
             {
                 conn.Open();
                 var cmd = conn.CreateCommand();
-                cmd.CommandText = "SELECT COUNT(*) FROM sysdatabases WHERE name = '" + Db + "'";
+                cmd.CommandText = "SELECT COUNT(*) FROM sysdatabases WHERE name = '" + db + "'";
                 if ((int)cmd.ExecuteScalar() > 0)
                 {
-                    cmd.CommandText = "DROP DATABASE [" + Db + "]";
+                    if (!recreate)
+                        return Server + "Initial Catalog=" + db;
+                    cmd.CommandText = "DROP DATABASE [" + db + "]";
                     cmd.ExecuteNonQuery();
                 }
-                cmd.CommandText = "CREATE DATABASE [" + Db + "]";
+                cmd.CommandText = "CREATE DATABASE [" + db + "]";
                 cmd.ExecuteNonQuery();
-                conn.ChangeDatabase(Db);
+                conn.ChangeDatabase(db);
                 string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
                 string script = File.ReadAllText(Path.Combine(root, "013_eXPorter2WebApplication/Install/database.sql"));
                 foreach (var batch in script.Split(new[] { "\r\nGO\r\n" }, StringSplitOptions.RemoveEmptyEntries).Where(b => b.Trim().Length > 0))
@@ -47,7 +49,7 @@ namespace eXPorter2.Tests
                     try { cmd.ExecuteNonQuery(); } catch (Exception e) { throw new Exception(batch, e); }
                 }
             }
-            return Server + "Initial Catalog=" + Db;
+            return Server + "Initial Catalog=" + db;
         }
 
         [Fact]
