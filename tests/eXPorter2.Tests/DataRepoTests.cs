@@ -7,7 +7,7 @@ namespace eXPorter2.Tests
 {
     public class DataRepoTests
     {
-        static User NewUser(string name)
+        internal static User NewUser(string name)
         {
             return new User { UserName = name, Password = "", FullName = name, PagesizeEPs = 10, PagesizeLPs = 10, PagesizeOutputs = 10, Active = true };
         }

@@ -1,5 +1,11 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Xml;
+using eXPorter2DataRepo.models;
+using eXPorter2DataSets;
+using eXPorter2Common;
+using eXPorter2Logic;
 using eXPorter2Logic.exportImport;
 using eXPorter2Utils;
 using Xunit;
@@ -8,33 +14,91 @@ namespace eXPorter2.Tests
 {
     public class ExportImportTests
     {
-        // A dictionary as DictExportManager writes it: attributes of XDIDict, the stored (encrypted)
-        // password, dates in ExportManager.dateTimeFormat, the owner's access right.
-        private static XmlDocument ExportedDictionary()
+        // The adapters take the repository from their settings, which Mono's provider leaves at the
+        // default; they get the repository that App.config names.
+        static string LogicRepository()
         {
-            var xmlDoc = new XmlDocument();
-            xmlDoc.LoadXml(string.Format(
-                "<eXPorter version=\"2\"><Dictionaries><Dictionary DictName=\"Sales\" DSN=\"salesdsn\" DriverName=\"PostgreSQL\" Username=\"reader\" Password=\"{0}\" CreatorName=\"Alice\" DateCreated=\"{1}\" ModificatorName=\"\" DateModified=\"\" Owner=\"Alice\" IsDemo=\"0\">" +
-                "<DictTables /><DictRelations /><UserAccessRights><UserAccessRight UserName=\"Carol\" /></UserAccessRights><UserGroupAccessRights /></Dictionary></Dictionaries></eXPorter>",
-                CryptUtil.Encrypt("pw"), new DateTime(2024, 3, 5, 14, 30, 0).ToString(ExportManager.dateTimeFormat)));
-            return xmlDoc;
+            string cs = DataSetTests.Repository("exporter2_logic_test", false);
+            var settings = (System.Configuration.ApplicationSettingsBase)typeof(TableAdapterBase).Assembly.GetType("eXPorter2DataSets.Properties.Settings").GetProperty("Default").GetValue(null);
+            settings["exporter2ConnectionString"] = cs;
+            // The settings file the application reads beside its bin folder (the drivers' command timeout).
+            string webConfig = eXPorter2Configuration.FolderManager.GetAppDirectory() + "web.config";
+            if (!System.IO.File.Exists(webConfig))
+                System.IO.File.WriteAllText(webConfig, "<configuration><appSettings /></configuration>");
+            return cs;
         }
 
+        // A dictionary created as the wizard does, exported by DictExportManager and imported under a
+        // new name by DictImportManager as the import pages do, keeps its source, password, table and
+        // column, and takes the owner the import maps to.
         [Fact]
-        public void ExportedDictionaryLoadsForImportWithOwnerMappedToLocalUser()
+        public void ExportedDictionaryImportsUnderANewName()
         {
-            DictImportSettings settings = DictImportManager.LoadImportSettings(ExportedDictionary());
+            string cs = LogicRepository();
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            var tables = new dsViewDict.SysTablesViewsDataTable();
+            tables.AddSysTablesViewsRow(MakeTable(tables));
+            var columns = new dsViewDict.SysColumnsDataTable();
+            dsViewDict.SysColumnsRow column = columns.NewSysColumnsRow();
+            column.name = "amount";
+            column.type = (int)EColumnType.varchar;
+            column.selected = true;
+            column.ARTdescription = "Amount";
+            column.ARTsequence = 0;
+            columns.AddSysColumnsRow(column);
+            Assert.Null(DictionaryOperations.CreateDictionary("Sales" + tag, "alice", "salesdsn", "reader", CryptUtil.Encrypt("pw"), "PostgreSQL", tables,
+                new Dictionary<string, dsViewDict.SysColumnsDataTable> { { "[public] orders", columns } }, new dsViewDict.ViewCriteriasDataTable(),
+                new List<CRelation>(), new dsViewDict.ViewCFsDataTable(), "alice" + tag));
 
-            DictImportItem item = Assert.Single(settings.items);
-            Assert.Equal("Sales", item.NewDictName);
-            Assert.Equal("salesdsn", item.xdiDictImport.dsn);
-            Assert.Equal("pw", item.Password);
-            Assert.Equal(new DateTime(2024, 3, 5, 14, 30, 0), item.xdiDictImport.dateCreated);
+            // The export runs for the logged-in user, kept in the session.
+            using (var db = new biDataContext(cs))
+            {
+                db.Users.InsertOnSubmit(DataRepoTests.NewUser("carol" + tag));
+                db.SubmitChanges();
+            }
+            // User.Construct would raise the login event, which Mono's System.Web doesn't implement
+            // (WebBaseEvent.Raise throws NotImplementedException); the user is built from its row as Construct does.
+            Current.user = (eXPorter2Logic.User)Activator.CreateInstance(typeof(eXPorter2Logic.User), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic,
+                null, new object[] { eXPorter2DataAccess.CManagerUsers.GetUser("carol" + tag) }, null);
+            var xmlDoc = new XmlDocument();
+            XmlElement root = (XmlElement)xmlDoc.AppendChild(xmlDoc.CreateElement("eXPorter"));
+            UserExportManager.ActualExportUsers(DictExportManager.ActualExportDictionaries(new List<string> { "Sales" + tag }, root, new ExportProgress(null)), root);
 
-            var userImportSettings = new UserImportSettings(null, null);
+            DictImportSettings dictImportSettings = DictImportManager.LoadImportSettings(xmlDoc);
+            UserImportSettings userImportSettings = UserImportManager.LoadImportSettings(xmlDoc);
             var userMapSettings = new UserMapSettings(userImportSettings);
-            userMapSettings.userMap["alice"] = "bob";
-            Assert.Equal("bob", item.GetOwnerMappedToLocaluser(userMapSettings));
+            userMapSettings.userMap["alice" + tag] = "bob" + tag;
+            DictImportItem item = Assert.Single(dictImportSettings.items);
+            item.newDictName = "Copy" + tag;
+            item.newDSNName = item.xdiDictImport.dsn;
+            item.updateExistingDict = false;
+            Assert.True(DictImportManager.ImportDictionaries(dictImportSettings, userImportSettings, userMapSettings,
+                new ImportProgress(null, userImportSettings, dictImportSettings), false, true, false), item.ErrorMsg);
+
+            using (var db = new biDataContext(cs))
+            {
+                eXPorter2DataRepo.models.Dictionary copy = db.Dictionaries.Single(d => d.DictName == "Copy" + tag);
+                Assert.Equal("salesdsn", copy.DSN);
+                Assert.Equal("reader", copy.Username);
+                Assert.Equal("pw", CryptUtil.Decrypt(copy.Password));
+                DictTable table = Assert.Single(copy.DictTables);
+                Assert.Equal("orders", table.TableName);
+                Assert.Equal("Amount", Assert.Single(table.DictColumns).Description);
+                Assert.Equal("bob" + tag, db.OwnershipDicts.Single(o => o.DictName == "Copy" + tag).UserName);
+            }
+        }
+
+        static dsViewDict.SysTablesViewsRow MakeTable(dsViewDict.SysTablesViewsDataTable tables)
+        {
+            dsViewDict.SysTablesViewsRow table = tables.NewSysTablesViewsRow();
+            table.owner = "public";
+            table.name = "orders";
+            table.ARTchecked = true;
+            table.ARTsequence = 0;
+            table.ARTdescription = "Orders";
+            table.isView = false;
+            table.ARTname = "[public] orders";
+            return table;
         }
 
         [Fact]
