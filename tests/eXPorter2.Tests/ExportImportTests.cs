@@ -72,6 +72,8 @@ namespace eXPorter2.Tests
             item.newDictName = "Copy" + tag;
             item.newDSNName = item.xdiDictImport.dsn;
             item.updateExistingDict = false;
+            // As Importing.aspx calls it, but checkWithDB false: tables and columns come from the package,
+            // not from a live DSN (which the product looks up in the ODBC registry).
             Assert.True(DictImportManager.ImportDictionaries(dictImportSettings, userImportSettings, userMapSettings,
                 new ImportProgress(null, userImportSettings, dictImportSettings), false, true, false), item.ErrorMsg);
 
