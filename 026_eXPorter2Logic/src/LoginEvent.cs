@@ -9,7 +9,7 @@ namespace eXPorter2Logic
     /// Health-monitoring request event for login activity; the event codes sit above 100000, the
     /// range ASP.NET leaves for custom events.
     /// </summary>
-    public class LoginEvent : WebBaseEvent
+    public class LoginEvent : WebRequestEvent
     {
         enum EEventCode
         {

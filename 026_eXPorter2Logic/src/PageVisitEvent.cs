@@ -7,7 +7,7 @@ namespace eXPorter2Logic
     //You can choose which fields to display in web.config
     //http://msdn.microsoft.com/en-us/library/hzyzx514.aspx
 
-    public class PageVisitEvent : WebBaseEvent
+    public class PageVisitEvent : WebRequestEvent
     {
         private PageVisitEvent(string message, int eventCode)
             : base(message, message, eventCode)
@@ -24,7 +24,7 @@ namespace eXPorter2Logic
                 // The code is offset from WebExtendedBase, the range kept for custom events, so it
                 // does not clash with built-in event codes.
                 PageVisitEvent webEvent = new PageVisitEvent(username, WebEventCodes.WebExtendedBase + 3);
-                WebBaseEvent.Raise(webEvent);
+                Raise(webEvent);
             }
         }
     }
