@@ -44,8 +44,8 @@ start_kerberos() {
   for p in "MSSQLSvc/localhost:$PORT" "$user"; do
     kadmin.local -q "getprinc $p" 2>/dev/null | grep -q "^Principal:" || kadmin.local -q "addprinc -randkey $p" >/dev/null
   done
-  klist -k "$KEYTAB" 2>/dev/null | grep -q "MSSQLSvc/localhost:$PORT@" || kadmin.local -q "ktadd -k $KEYTAB MSSQLSvc/localhost:$PORT" >/dev/null
-  [ -f "$LOGS/user.keytab" ] || kadmin.local -q "ktadd -k $LOGS/user.keytab $user" >/dev/null
+  klist -k "$KEYTAB" 2>/dev/null | grep -q "MSSQLSvc/localhost:$PORT@" || kadmin.local -q "ktadd -norandkey -k $KEYTAB MSSQLSvc/localhost:$PORT" >/dev/null
+  [ -f "$LOGS/user.keytab" ] || kadmin.local -q "ktadd -norandkey -k $LOGS/user.keytab $user" >/dev/null
   kinit -k -t "$LOGS/user.keytab" "$user"
 }
 
