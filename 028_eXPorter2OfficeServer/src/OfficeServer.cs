@@ -24,9 +24,9 @@ namespace eXPorter2OfficeServer
 		public static readonly string ApplicationName = "VeldariaExcelModule";
 
 		/// <summary>
-		/// bindTo null listens on every address.
+		/// Listens on 127.0.0.1 only.
 		/// </summary>
-		public static TcpChannel Start(string appDirectory, int port, string bindTo)
+		public static TcpChannel Start(string appDirectory, int port)
 		{
 			OfficeServerConfiguration.AppDirectory = appDirectory;
 			ServerNotifier.AttachServer(new OfficeServer());
@@ -34,10 +34,7 @@ namespace eXPorter2OfficeServer
 			IDictionary props = new Hashtable();
 			props["port"] = port;
 			props["name"] = ApplicationName;
-			if (bindTo != null)
-			{
-				props["bindTo"] = bindTo;
-			}
+			props["bindTo"] = "127.0.0.1";
 			TcpChannel channel = new TcpChannel(props, null, null);
 			ChannelServices.RegisterChannel(channel, false);
 			RemotingConfiguration.ApplicationName = ApplicationName;

@@ -84,7 +84,7 @@ namespace eXPorter2.Tests
             // The server runs as its own process: remoting a client-activated type to the same
             // AppDomain that serves it would activate it remotely again.
             Process server = Process.Start(new ProcessStartInfo(Process.GetCurrentProcess().MainModule.FileName,
-                string.Format("\"{0}\" {1} \"{2}\" 127.0.0.1", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "eXPorter2OfficeServerHost.exe"), port, appDir.TrimEnd('\\')))
+                string.Format("\"{0}\" {1} \"{2}\"", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "eXPorter2OfficeServerHost.exe"), port, appDir.TrimEnd('\\')))
                 { UseShellExecute = false, RedirectStandardOutput = true });
             try
             {

@@ -7,7 +7,7 @@ using eXPorter2OfficeServer;
 namespace eXPorter2OfficeServerHost
 {
 	/// <summary>
-	/// Starts the Office server: eXPorter2OfficeServerHost.exe [port [appDirectory [bindTo]]], each
+	/// Starts the Office server: eXPorter2OfficeServerHost.exe [port [appDirectory]], each
 	/// argument overriding its appSettings entry. Runs until the process is ended.
 	/// </summary>
 	class Program
@@ -16,13 +16,12 @@ namespace eXPorter2OfficeServerHost
 		{
 			string port = args.Length > 0 ? args[0] : ConfigurationManager.AppSettings["Port"];
 			string appDirectory = args.Length > 1 ? args[1] : ConfigurationManager.AppSettings["AppDirectory"];
-			string bindTo = args.Length > 2 ? args[2] : ConfigurationManager.AppSettings["BindTo"];
 			if (String.IsNullOrEmpty(appDirectory))
 			{
 				appDirectory = AppDomain.CurrentDomain.BaseDirectory;
 			}
 
-			OfficeServer.Start(appDirectory, int.Parse(String.IsNullOrEmpty(port) ? "8095" : port), String.IsNullOrEmpty(bindTo) ? null : bindTo);
+			OfficeServer.Start(appDirectory, int.Parse(String.IsNullOrEmpty(port) ? "8095" : port));
 			Console.WriteLine("Office server listening on port {0}.", port);
 			Thread.Sleep(Timeout.Infinite);
 		}
