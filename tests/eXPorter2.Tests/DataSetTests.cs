@@ -30,8 +30,11 @@ namespace eXPorter2.Tests
             {
                 conn.Open();
                 var cmd = conn.CreateCommand();
-                cmd.CommandText = "SELECT COUNT(*) FROM sysdatabases WHERE name = '" + db + "'";
-                if ((int)cmd.ExecuteScalar() > 0)
+                cmd.CommandText = "SELECT COUNT(*) FROM sysdatabases WHERE name = @name";
+                cmd.Parameters.AddWithValue("@name", db);
+                int count = (int)cmd.ExecuteScalar();
+                cmd.Parameters.Clear();
+                if (count > 0)
                 {
                     if (!recreate)
                         return Server + "Initial Catalog=" + db;

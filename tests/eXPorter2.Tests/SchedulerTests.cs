@@ -25,8 +25,11 @@ namespace eXPorter2.Tests
             {
                 conn.Open();
                 var cmd = conn.CreateCommand();
-                cmd.CommandText = "SELECT COUNT(*) FROM sysdatabases WHERE name = '" + Db + "'";
-                if ((int)cmd.ExecuteScalar() > 0)
+                cmd.CommandText = "SELECT COUNT(*) FROM sysdatabases WHERE name = @name";
+                cmd.Parameters.AddWithValue("@name", Db);
+                int count = (int)cmd.ExecuteScalar();
+                cmd.Parameters.Clear();
+                if (count > 0)
                     return;
                 cmd.CommandText = "CREATE DATABASE [" + Db + "]";
                 cmd.ExecuteNonQuery();
