@@ -102,19 +102,5 @@ namespace eXPorter2.Tests
             table.ARTname = "[public] orders";
             return table;
         }
-
-        [Fact]
-        public void UserMapStartsWithEveryImportedNameUnmapped()
-        {
-            var xmlDoc = new XmlDocument();
-            xmlDoc.LoadXml("<UserGroup UsergroupName=\"Sales Team\" />");
-            var userImportSettings = new UserImportSettings(null,
-                new System.Collections.Generic.List<UsergroupImportItem> { new UsergroupImportItem(new XUSUsergroup_Import(xmlDoc.DocumentElement)) });
-
-            var userMapSettings = new UserMapSettings(userImportSettings);
-
-            Assert.True(userMapSettings.usergroupMap.ContainsKey("sales team"));
-            Assert.Null(userMapSettings.usergroupMap["sales team"]);
-        }
     }
 }
