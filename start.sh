@@ -42,6 +42,15 @@ build() { # the web application's bin/ (csproj output path) when it is missing o
   fi
 }
 
+mono_gac() { # Mono's mscorlib holds Span and AsyncMethodBuilderAttribute, which these package assemblies hold too: Mono's
+  # ASP.NET compiles App_GlobalResources against every bin/ assembly with /warnaserror (CS1685), so they load from Mono's GAC
+  local a
+  for a in System.Memory System.Threading.Tasks.Extensions; do
+    [ -f "$WEBROOT/bin/$a.dll" ] || continue
+    gacutil -i "$WEBROOT/bin/$a.dll" >/dev/null && rm "$WEBROOT/bin/$a.dll"
+  done
+}
+
 nginx_conf() {
   mkdir -p "$RUN/nginx"
   cat >"$RUN/nginx.conf" <<CONF
@@ -78,6 +87,7 @@ case "${1:-}" in
     packages
     "$ROOT/stubs/SqlServer/run.sh" start
     build
+    mono_gac
     if ! running fastcgi; then
       (cd "$WEBROOT" && exec nohup fastcgi-mono-server4 "/applications=/:$WEBROOT/" /socket=tcp:127.0.0.1:9000 \
         "/logfile=$RUN/fastcgi.log" /loglevels=Standard >>"$RUN/fastcgi.out" 2>&1 </dev/null) &

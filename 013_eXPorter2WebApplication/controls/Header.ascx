@@ -15,7 +15,7 @@
 <asp:Label ID="LabelSelectedRole" runat="server" />
 <asp:Label ID="LabelRole" runat="server" />
 <asp:Label ID="LabelToChangeYourRole" runat="server" />
-<asp:bDropDownList ID="DDLSelectedRole" runat="server" OnSelectedIndexChanged="DDLSelectedRole_SelectedIndexChanged" AutoPostBack="true" />
+<ex:bDropDownList ID="DDLSelectedRole" runat="server" OnSelectedIndexChanged="DDLSelectedRole_SelectedIndexChanged" AutoPostBack="true" />
 <asp:Panel ID="PanelBottomRight" runat="server"></asp:Panel>
 <asp:LinkButton ID="LinkBack" runat="server" OnClick="LinkBack_Click" Text="Back" />
 <asp:LinkButton ID="LinkLogout" runat="server" OnClick="LinkLogout_Click" Text="Logout" />

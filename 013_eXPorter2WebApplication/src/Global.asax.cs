@@ -224,6 +224,7 @@ namespace eXPorter2WebApplication {
         private void DisableAppPoolRecyclingOnFileChange() {
             System.Reflection.BindingFlags bindingFlags = System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
             System.Reflection.PropertyInfo p = typeof(System.Web.HttpRuntime).GetProperty("FileChangesMonitor", bindingFlags);
+            if (p == null) return; // Mono's HttpRuntime has no FileChangesMonitor (and restarts on no subfolder change)
             object o = p.GetValue(null, null);
 
             System.Reflection.FieldInfo f = o.GetType().GetField("_dirMonSubdirs", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.IgnoreCase);
