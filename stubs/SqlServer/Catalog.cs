@@ -3,7 +3,7 @@ namespace SqlServerStandIn;
 
 static class Catalog
 {
-    public const int Version = 4;
+    public const int Version = 9;
 
     /// <summary>Installed once per database (schema sys: functions and sys.* views; schema isc: INFORMATION_SCHEMA).</summary>
     public const string Sql = @"
@@ -15,6 +15,22 @@ DO $$ BEGIN
   IF NOT EXISTS (SELECT 1 FROM pg_operator WHERE oprname = '+' AND oprleft = 'text'::regtype AND oprright = 'text'::regtype) THEN
     CREATE OPERATOR sys.+ (LEFTARG = text, RIGHTARG = text, FUNCTION = textcat);
   END IF;
+END $$;
+-- SQL Server converts a string to the other operand's or the target column's type implicitly (parameters arrive as citext):
+-- to timestamp and numeric in comparisons (one numeric target keeps integer = citext unambiguous), to the rest on assignment.
+CREATE OR REPLACE FUNCTION sys.citext_int2(citext) RETURNS smallint LANGUAGE sql IMMUTABLE AS $$
+  SELECT CASE lower(trim($1::text)) WHEN 'true' THEN 1 WHEN 'false' THEN 0 ELSE trim($1::text)::smallint END $$;
+DO $$ DECLARE t regtype; c char; BEGIN
+  FOREACH t IN ARRAY ARRAY['timestamp', 'numeric', 'date', 'integer', 'bigint', 'double precision', 'smallint']::regtype[] LOOP
+    c := CASE WHEN t IN ('timestamp'::regtype, 'numeric'::regtype) THEN 'i' ELSE 'a' END;
+    IF EXISTS (SELECT 1 FROM pg_cast WHERE castsource = 'citext'::regtype AND casttarget = t AND castcontext <> c) THEN
+      EXECUTE format('DROP CAST (citext AS %s)', t);
+    END IF;
+    IF NOT EXISTS (SELECT 1 FROM pg_cast WHERE castsource = 'citext'::regtype AND casttarget = t) THEN
+      EXECUTE format('CREATE CAST (citext AS %s) %s AS %s', t, CASE WHEN t = 'smallint'::regtype THEN 'WITH FUNCTION sys.citext_int2(citext)' ELSE 'WITH INOUT' END,
+        CASE c WHEN 'i' THEN 'IMPLICIT' ELSE 'ASSIGNMENT' END);
+    END IF;
+  END LOOP;
 END $$;
 CREATE OR REPLACE FUNCTION sys.datetime(timestamp) RETURNS timestamp LANGUAGE sql IMMUTABLE AS $$
   SELECT date_trunc('second', $1) + make_interval(secs => round((extract(microseconds FROM $1) % 1000000) * 300 / 1000000) / 300.0) $$;
@@ -114,11 +130,12 @@ CREATE VIEW sys.databases AS
          nullif(split_part(shobj_description(oid, 'pg_database'), '|', 2), '')::citext AS owner_sid, NULL::timestamp AS create_date,
          100 AS compatibility_level, 'SQL_Latin1_General_CP1_CI_AS'::citext AS collation_name, 0::int2 AS state, 'ONLINE'::citext AS state_desc
   FROM pg_database WHERE datname NOT IN ('postgres', 'template0', 'template1');
-CREATE VIEW sys.sysdatabases AS SELECT name, database_id::int2 AS dbid, owner_sid AS sid, create_date AS crdate, ''::citext AS filename FROM sys.databases;
+CREATE VIEW sys.sysdatabases AS SELECT name, (1 + database_id::bigint % 32766)::int2 AS dbid, owner_sid AS sid, create_date AS crdate, ''::citext AS filename FROM sys.databases;
 CREATE VIEW sys.database_principals AS
   SELECT v.name::citext AS name, v.id AS principal_id, 'S'::citext AS type, 'SQL_USER'::citext AS type_desc
   FROM (VALUES ('dbo', 1), (current_setting('standin.login', true), 5)) v(name, id) WHERE v.name IS NOT NULL;
-CREATE VIEW sys.syslogins AS SELECT current_setting('standin.login', true)::citext AS loginname, current_setting('standin.login', true)::citext AS name;
+CREATE TABLE IF NOT EXISTS sys.server_logins (name citext PRIMARY KEY, password text); -- CREATE LOGIN, kept in master's
+CREATE VIEW sys.syslogins AS SELECT v.name AS loginname, v.name FROM (SELECT current_setting('standin.login', true)::citext UNION SELECT current_setting('standin.user', true) UNION SELECT name FROM sys.server_logins) v(name) WHERE v.name IS NOT NULL;
 DROP VIEW IF EXISTS isc.tables, isc.columns, isc.views CASCADE;
 CREATE VIEW isc.tables AS
   SELECT sys.db_name()::citext AS table_catalog, 'dbo'::citext AS table_schema, sys.oname(c.oid) AS table_name,
@@ -141,6 +158,6 @@ DO $$ DECLARE r record; BEGIN
     EXECUTE format('COMMENT ON COLUMN isc.%I.%I IS %L', r.relname, r.attname, upper(r.attname) || '|');
   END LOOP;
 END $$;
-CREATE OR REPLACE FUNCTION sys.standin_v4() RETURNS int LANGUAGE sql AS $$ SELECT 1 $$;
+CREATE OR REPLACE FUNCTION sys.standin_v9() RETURNS int LANGUAGE sql AS $$ SELECT 1 $$;
 ";
 }
