@@ -4,9 +4,9 @@
 <asp:Label ID="lblChangeDefDict" runat="server" />
 <asp:Label ID="LabelWelcome" runat="server" />
 <asp:Label ID="LabelPressNext" runat="server" />
-<asp:RadioButton ID="rbStandard" runat="server" Text="Standard" />
+<asp:RadioButton ID="rbStandard" runat="server" GroupName="InstallType" Text="Standard" />
 <asp:Image ID="imgInfoHelp" runat="server" />
-<asp:RadioButton ID="rbCustom" runat="server" Text="Custom" />
+<asp:RadioButton ID="rbCustom" runat="server" GroupName="InstallType" Text="Custom" />
 <asp:Image ID="Image1" runat="server" />
 <asp:UpdatePanel ID="UpdatePanel1" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
 <asp:Button ID="ButtonCancel" runat="server" OnClick="ButtonCancel_Click" Text="Cancel" />

@@ -5,12 +5,12 @@
 <asp:Label ID="Label11" runat="server" />
 <asp:CheckBox ID="chkDefault" runat="server" Text="Default" />
 <asp:Label ID="Label1" runat="server" />
-<asp:RadioButton ID="rbSelect" runat="server" Text="Select" />
+<asp:RadioButton ID="rbSelect" runat="server" GroupName="ServerType" Text="Select" />
 <ex:eDropDownList ID="ddlServer" runat="server" />
 <asp:ImageButton ID="ImgButtonRefreshServers" runat="server" OnClick="ImgButtonRefreshServers_Click" AlternateText="Refresh Servers" ImageUrl="~/images/blank.gif" />
 <asp:CustomValidator ID="CustomValidatorSelectServer" runat="server" />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderSelectServer" runat="server" TargetControlID="CustomValidatorSelectServer" />
-<asp:RadioButton ID="rbSpecify" runat="server" Text="Specify" />
+<asp:RadioButton ID="rbSpecify" runat="server" GroupName="ServerType" Text="Specify" />
 <ex:eTextBox ID="TextBoxSpecify" runat="server" />
 <asp:CustomValidator ID="CustomValidatorSpecifyServer" runat="server" />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderSpecifyServer" runat="server" TargetControlID="CustomValidatorSpecifyServer" />

@@ -5,14 +5,14 @@
 <asp:Label ID="Label11" runat="server" />
 <asp:CheckBox ID="chkDefault" runat="server" Text="Default" />
 <asp:Label ID="sqllblSecurity" runat="server" />
-<asp:RadioButton ID="rbUseeXant" runat="server" Text="Usee Xant" />
+<asp:RadioButton ID="rbUseeXant" runat="server" GroupName="Security" Text="Usee Xant" />
 <asp:Panel ID="PanelCollapseHeader" runat="server"></asp:Panel>
 <asp:Label ID="LabelCollapsePanel" runat="server" />
 <asp:Label ID="LabelShowDetails" runat="server" />
 <asp:ImageButton ID="ImageCollapse" runat="server" AlternateText="Image Collapse" ImageUrl="~/images/blank.gif" />
 <asp:Panel ID="PanelCollapseBody" runat="server"></asp:Panel>
-<asp:RadioButton ID="rbDefUser" runat="server" Text="Def User" />
-<asp:RadioButton ID="rbLocalUser" runat="server" Text="Local User" />
+<asp:RadioButton ID="rbDefUser" runat="server" GroupName="Security" Text="Def User" />
+<asp:RadioButton ID="rbLocalUser" runat="server" GroupName="Security" Text="Local User" />
 <asp:Label ID="sqllblUserID" runat="server" />
 <ex:eTextBox ID="TextBoxUserID" runat="server" />
 <asp:CustomValidator ID="CustomValidatorUserID" runat="server" />
@@ -21,11 +21,11 @@
 <ex:eTextBox ID="TextBoxPassword" runat="server" />
 <ajaxToolkit:CollapsiblePanelExtender ID="CollapsiblePanelExt" runat="server" TargetControlID="PanelCollapseBody" ExpandControlID="PanelCollapseHeader" CollapseControlID="PanelCollapseHeader" Collapsed="true" />
 <asp:Label ID="Label2" runat="server" />
-<asp:RadioButton ID="rbDBSelect" runat="server" Text="DBSelect" />
+<asp:RadioButton ID="rbDBSelect" runat="server" GroupName="Database" Text="DBSelect" />
 <ex:eDropDownList ID="ddlDatabase" runat="server" />
 <asp:CustomValidator ID="CustomValidatorDatabase" runat="server" />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderSelectDatabase" runat="server" TargetControlID="CustomValidatorDatabase" />
-<asp:RadioButton ID="rbDBSpecify" runat="server" Text="DBSpecify" />
+<asp:RadioButton ID="rbDBSpecify" runat="server" GroupName="Database" Text="DBSpecify" />
 <ex:eTextBox ID="TextBoxDBSpecify" runat="server" />
 <asp:CustomValidator ID="CustomValidatorDatabase2" runat="server" />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderSpecifyDatabase" runat="server" TargetControlID="CustomValidatorDatabase2" />

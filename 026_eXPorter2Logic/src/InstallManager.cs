@@ -83,7 +83,8 @@ namespace eXPorter2Logic
             }
         }
 
-        static readonly string protectionProvider = "DataProtectionConfigurationProvider";
+        // Mono has no working provider (no DPAPI; its RSA provider can't read back what it wrote): the sections stay plain there.
+        static readonly string protectionProvider = Type.GetType("Mono.Runtime") != null ? null : "DataProtectionConfigurationProvider";
 
         /// <summary>
         /// Runs the checks in a fixed order and returns at the first state that needs a full
@@ -525,7 +526,7 @@ namespace eXPorter2Logic
 
             if (csec != null)
             {
-                if (!csec.SectionInformation.IsProtected)
+                if (!csec.SectionInformation.IsProtected && protectionProvider != null)
                 {
                     csec.SectionInformation.ProtectSection(protectionProvider);
                 }
@@ -536,6 +537,7 @@ namespace eXPorter2Logic
         static void ProtectWebConfigSection()
         {
             string section = "connectionStrings";
+            if (protectionProvider == null) return; // (Mono's Save would also drop web.config's unchanged sections)
 
             var appPath = HttpContext.Current.Request.ApplicationPath;
 
