@@ -1202,3 +1202,6 @@ CREATE TABLE [dbo].[Scorecard] (
 	CONSTRAINT [PK_Scorecard] PRIMARY KEY CLUSTERED ([ScorecardId])
 )
 GO
+-- The administrator account the install creates (password 'sysadmin', CryptUtil-encrypted as the login compares it)
+INSERT INTO [dbo].[User] ([UserName], [Password], [FullName], [IsAdmin], [UserType], [PagesizeEPs], [PagesizeLPs], [PagesizeOutputs], [Active], [Lang]) VALUES (N'SysAdmin', 'ro9TrclMviv7Y2/ML1X+NA==', N'System Administrator', 1, 2, 15, 15, 15, 1, 0)
+GO
