@@ -98,7 +98,7 @@ case "${1:-}" in
       nginx -p "$RUN" -e "$RUN/nginx-error.log" -c "$RUN/nginx.conf"
     fi
     for _ in $(seq 240); do # the first request compiles the pages: allow a few minutes
-      code="$(curl -s -o /dev/null -m 60 -w '%{http_code}' http://127.0.0.1:8080/ || true)"
+      code="$(curl -s -o /dev/null -m 60 -w '%{http_code}' http://127.0.0.1:8080/Login.aspx || true)"
       case "$code" in 2??|3??) echo "web application on http://127.0.0.1:8080/ (HTTP $code; logs in $RUN)"; exit 0 ;; esac
       running fastcgi || break
       sleep 1
