@@ -927,7 +927,7 @@ CREATE TABLE [dbo].[User] (
 	[IsDashUser] Bit NOT NULL DEFAULT (0),
 	[UsergroupName] NVarChar(50) NULL,
 	[LastRole] TinyInt NULL,
-	[Lang] Int NULL,
+	[Lang] Int NULL DEFAULT (0),
 	[DefWorkbook] NText NULL,
 	[DefSheet] NText NULL,
 	[PreviewRecCount] Int NULL,
@@ -938,9 +938,9 @@ CREATE TABLE [dbo].[User] (
 	[AllowInteractiveFileCopy] Bit NOT NULL DEFAULT (0),
 	[SMSAddress] NVarChar(256) NULL,
 	[CSSName] NText NULL,
-	[PagesizeEPs] SmallInt NOT NULL,
-	[PagesizeLPs] SmallInt NOT NULL,
-	[PagesizeOutputs] SmallInt NOT NULL,
+	[PagesizeEPs] SmallInt NOT NULL DEFAULT (15),
+	[PagesizeLPs] SmallInt NOT NULL DEFAULT (15),
+	[PagesizeOutputs] SmallInt NOT NULL DEFAULT (15),
 	[ShowColDictName] Bit NOT NULL DEFAULT (0),
 	[ShowColRunVar] Bit NOT NULL DEFAULT (0),
 	[ShowColEPType] Bit NOT NULL DEFAULT (0),
@@ -1201,4 +1201,7 @@ CREATE TABLE [dbo].[Scorecard] (
 	[Owner] nvarchar(256) NULL,
 	CONSTRAINT [PK_Scorecard] PRIMARY KEY CLUSTERED ([ScorecardId])
 )
+GO
+-- The administrator account the install creates (password 'sysadmin', CryptUtil-encrypted as the login compares it)
+INSERT INTO [dbo].[User] ([UserName], [Password], [FullName], [IsAdmin], [UserType], [PagesizeEPs], [PagesizeLPs], [PagesizeOutputs], [Active], [Lang]) VALUES (N'SysAdmin', 'ro9TrclMviv7Y2/ML1X+NA==', N'System Administrator', 1, 2, 15, 15, 15, 1, 0)
 GO
