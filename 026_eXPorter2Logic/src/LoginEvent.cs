@@ -19,13 +19,6 @@ namespace eXPorter2Logic
             logout = 100002
         }
 
-        // Mono's WebBaseEvent.Raise throws NotImplementedException (no health monitoring there): the event goes nowhere.
-        private static new void Raise(WebBaseEvent eventRaised)
-        {
-            if (Type.GetType("Mono.Runtime") == null)
-                WebBaseEvent.Raise(eventRaised);
-        }
-
         private static String GetResourceText(String key)
         {
             return ResourceHelper.GetGlobalResourceString("LoginEvent", key);

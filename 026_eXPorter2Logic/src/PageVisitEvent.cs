@@ -19,8 +19,7 @@ namespace eXPorter2Logic
         /// </summary>
         public static void RaisePageVisitEvent(string username)
         {
-            // (Mono's WebBaseEvent.Raise throws NotImplementedException: not raised there)
-            if ((HttpContext.Current != null) && (HttpContext.Current.Request != null) && System.Type.GetType("Mono.Runtime") == null)
+            if ((HttpContext.Current != null) && (HttpContext.Current.Request != null))
             {
                 // The code is offset from WebExtendedBase, the range kept for custom events, so it
                 // does not clash with built-in event codes.
