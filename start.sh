@@ -33,7 +33,7 @@ packages() {
 build() { # the web application's bin/ (csproj output path) when it is missing or older than the sources
   [ "$WEBROOT" = "$APPDIR" ] || return 0
   local dll="$APPDIR/bin/eXPorter2WebApplication.dll"
-  if [ ! -f "$dll" ] || [ -n "$(find "$ROOT" -path "$ROOT/obj" -prune -o \( -name '*.cs' -o -name '*.csproj' \) -newer "$dll" -print -quit)" ]; then
+  if [ ! -f "$dll" ] || [ ! -f "$APPDIR/bin/eXPorter2Scheduler32.exe" ] || [ -n "$(find "$ROOT" -path "$ROOT/obj" -prune -o \( -name '*.cs' -o -name '*.csproj' \) -newer "$dll" -print -quit)" ]; then
     echo "building the web application"
     { dotnet build "$APPDIR" -nologo -v q && # the install wizard writes the scheduler's configs next to its exes in bin/
       dotnet build "$ROOT/021_eXPorter2Scheduler" -nologo -v q "-p:OutputPath=$APPDIR/bin/"; } >"$RUN/build.log" 2>&1 \
