@@ -11,8 +11,8 @@ namespace eXPorter2Driver
     /// </summary>
     public class ProgressConnection : IAnyConnection
     {
-        OdbcConnection odbcConnection;
-        OdbcTransaction transaction;
+        protected OdbcConnection odbcConnection;
+        protected OdbcTransaction transaction;
 
         public ProgressConnection(OdbcConnection odbcConnection)
         {
