@@ -2,12 +2,14 @@
 # Starts/stops the web application here: PostgreSQL and the SQL Server stand-in (the repository),
 # fastcgi-mono-server4 over the web root (127.0.0.1:9000) and nginx in front of it (127.0.0.1:8080).
 # Usage (as root): start.sh start|stop. Pids, nginx config and logs: obj/start/ (git-ignored).
-# EXPORTER2_WEBROOT serves another folder (no build then).
+# EXPORTER2_WEBROOT serves another folder (no build then); EXPORTER2_HTTP_PORT and EXPORTER2_FASTCGI_PORT
+# move the two ports (defaults 8080 and 9000).
 set -euo pipefail
 ROOT="$(cd "$(dirname "$0")" && pwd)"
 APPDIR="$ROOT/013_eXPorter2WebApplication"
 WEBROOT="$(cd "${EXPORTER2_WEBROOT:-$APPDIR}" && pwd)"
 RUN="$ROOT/obj/start"
+HTTP_PORT="${EXPORTER2_HTTP_PORT:-8080}"; FASTCGI_PORT="${EXPORTER2_FASTCGI_PORT:-9000}"
 export MONO_IOMAP=all DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
 
 running() { [ -f "$RUN/$1.pid" ] && kill -0 "$(cat "$RUN/$1.pid")" 2>/dev/null; }
@@ -67,11 +69,11 @@ http {
   scgi_temp_path $RUN/nginx/scgi;
   client_max_body_size 100m;
   server {
-    listen 127.0.0.1:8080;
+    listen 127.0.0.1:$HTTP_PORT;
     root $WEBROOT;
     location = / { return 302 /Login.aspx; }
     location / {
-      fastcgi_pass 127.0.0.1:9000;
+      fastcgi_pass 127.0.0.1:$FASTCGI_PORT;
       include /etc/nginx/fastcgi_params;
       fastcgi_param PATH_INFO "";
       fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
@@ -89,7 +91,7 @@ case "${1:-}" in
     build
     mono_gac
     if ! running fastcgi; then
-      (cd "$WEBROOT" && exec nohup fastcgi-mono-server4 "/applications=/:$WEBROOT/" /socket=tcp:127.0.0.1:9000 \
+      (cd "$WEBROOT" && exec nohup fastcgi-mono-server4 "/applications=/:$WEBROOT/" /socket=tcp:127.0.0.1:$FASTCGI_PORT \
         "/logfile=$RUN/fastcgi.log" /loglevels=Standard >>"$RUN/fastcgi.out" 2>&1 </dev/null) &
       echo $! >"$RUN/fastcgi.pid"
     fi
@@ -98,12 +100,12 @@ case "${1:-}" in
       nginx -p "$RUN" -e "$RUN/nginx-error.log" -c "$RUN/nginx.conf"
     fi
     for _ in $(seq 240); do # the first request compiles the pages: allow a few minutes
-      code="$(curl -s -o /dev/null -m 60 -w '%{http_code}' http://127.0.0.1:8080/Login.aspx || true)"
-      case "$code" in 2??|3??) echo "web application on http://127.0.0.1:8080/ (HTTP $code; logs in $RUN)"; exit 0 ;; esac
+      code="$(curl -s -o /dev/null -m 60 -w '%{http_code}' http://127.0.0.1:$HTTP_PORT/Login.aspx || true)"
+      case "$code" in 2??|3??) echo "web application on http://127.0.0.1:$HTTP_PORT/ (HTTP $code; logs in $RUN)"; exit 0 ;; esac
       running fastcgi || break
       sleep 1
     done
-    echo "http://127.0.0.1:8080/ does not answer (last HTTP ${code:-none}); see $RUN/fastcgi.out" >&2; exit 1 ;;
+    echo "http://127.0.0.1:$HTTP_PORT/ does not answer (last HTTP ${code:-none}); see $RUN/fastcgi.out" >&2; exit 1 ;;
   stop)
     stop_one nginx
     stop_one fastcgi

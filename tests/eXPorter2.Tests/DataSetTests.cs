@@ -12,7 +12,7 @@ namespace eXPorter2.Tests
 {
     public class DataSetTests
     {
-        const string Server = "Data Source=127.0.0.1,1433;User ID=exporter;Password=exporter;";
+        static readonly string Server = "Data Source=" + TestServer.Address + ";User ID=exporter;Password=exporter;";
         const string Db = "exporter2_datasets_test";
 
         static readonly System.Collections.Generic.HashSet<string> created = new System.Collections.Generic.HashSet<string>();

@@ -52,7 +52,7 @@ namespace eXPorter2.Tests
             }
         }
 
-        const string Server = "127.0.0.1,1433";
+        static readonly string Server = TestServer.Address;
 
         [Fact]
         public void TheWizardChecksTheServerAndCreatesTheRepositoryThatTheApplicationLogsInto()

@@ -14,7 +14,7 @@ namespace eXPorter2.Tests
     // later than the clock moves "now" forward.
     public class LogicTests
     {
-        const string Server = "Data Source=127.0.0.1,1433;User ID=exporter;Password=exporter;";
+        static readonly string Server = "Data Source=" + TestServer.Address + ";User ID=exporter;Password=exporter;";
         const string Db = "exporter2_logic_test";   // the name App.config gives the logic part
 
         static string Repository()

@@ -15,7 +15,7 @@ namespace eXPorter2.Tests
     // exe.config pointing at a repository on the SQL Server stand-in. Both write the detailed log.
     public class SchedulerTests
     {
-        const string Server = "Data Source=127.0.0.1,1433;User ID=exporter;Password=exporter;Encrypt=false;";
+        static readonly string Server = "Data Source=" + TestServer.Address + ";User ID=exporter;Password=exporter;Encrypt=false;";
         const string Db = "exporter2_scheduler_test";
         static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
 

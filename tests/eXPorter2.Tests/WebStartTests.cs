@@ -20,7 +20,7 @@ namespace eXPorter2.Tests
     // a repository on the stand-in made from the install script.
     public class WebStartTests
     {
-        const string Server = "Data Source=127.0.0.1,1433;User ID=exporter;Password=exporter;";
+        static readonly string Server = "Data Source=" + TestServer.Address + ";User ID=exporter;Password=exporter;";
 
         static string Repository()
         {
