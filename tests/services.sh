@@ -37,3 +37,9 @@ Servername=127.0.0.1
 Port=5432
 Database=$PG_DB
 INI
+
+# Sample data source (two related tables) that a user trying dictionaries and reports and the tests share.
+SAMPLE_DB=${EXPORTER2_SAMPLE_DATABASE:-exporter2_sample}
+su postgres -c "psql -qtAc \"SELECT 1 FROM pg_database WHERE datname='$SAMPLE_DB'\"" | grep -q 1 \
+  || su postgres -c "psql -qc \"CREATE DATABASE $SAMPLE_DB OWNER $PG_USER\""
+PGOPTIONS=--client-min-messages=warning PGPASSWORD="$PG_PASSWORD" psql -q -h 127.0.0.1 -U "$PG_USER" -d "$SAMPLE_DB" -f "$(dirname "$0")/sample.sql" >/dev/null
