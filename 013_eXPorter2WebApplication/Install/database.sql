@@ -386,6 +386,13 @@ CREATE TABLE [dbo].[FileCopy] (
 	CONSTRAINT [PK_FileCopy] PRIMARY KEY CLUSTERED ([UserName], [EPIDReport])
 )
 GO
+CREATE TABLE [dbo].[IBuilderAuthorization] (
+	[AuthenticationKey] UniqueIdentifier NOT NULL,
+	[UserName] NVarChar(50) NOT NULL,
+	[TimeOfCreation] DateTime NOT NULL,
+	CONSTRAINT [PK_IBuilderAuthorization] PRIMARY KEY CLUSTERED ([AuthenticationKey])
+)
+GO
 CREATE TABLE [dbo].[Kpi] (
 	[KpiId] Int IDENTITY(1,1) NOT NULL,
 	[Name] NVarChar(200) NOT NULL,
@@ -1168,6 +1175,13 @@ CREATE TABLE [dbo].[View] (
 	CONSTRAINT [PK_View] PRIMARY KEY CLUSTERED ([IDReport])
 )
 GO
+CREATE TABLE [dbo].[WebServiceAuthorization] (
+	[AuthenticationKey] NVarChar(128) NOT NULL,
+	[TimeOfCreation] DateTime NOT NULL,
+	[Version] rowversion NOT NULL,
+	CONSTRAINT [PK_WebServiceAuthorization] PRIMARY KEY CLUSTERED ([AuthenticationKey])
+)
+GO
 CREATE TABLE [dbo].[eXPorterDBVersion] (
 	[Version] VarChar(50) NOT NULL,
 	[FirstVersion] VarChar(50) NULL
@@ -1202,6 +1216,20 @@ CREATE TABLE [dbo].[Scorecard] (
 	CONSTRAINT [PK_Scorecard] PRIMARY KEY CLUSTERED ([ScorecardId])
 )
 GO
+-- A dashboard's dashlets, related LPs, owner and assignments go with it when it is deleted or renamed
+ALTER TABLE [dbo].[Dashlet] ADD CONSTRAINT [FK_Dashlet_Dashboard] FOREIGN KEY ([DashboardName]) REFERENCES [dbo].[Dashboard] ([DashboardName]) ON DELETE CASCADE ON UPDATE CASCADE
+GO
+ALTER TABLE [dbo].[DashLP] ADD CONSTRAINT [FK_DashLP_Dashboard] FOREIGN KEY ([DashboardName]) REFERENCES [dbo].[Dashboard] ([DashboardName]) ON DELETE CASCADE ON UPDATE CASCADE
+GO
+ALTER TABLE [dbo].[OwnershipDashboard] ADD CONSTRAINT [FK_OwnershipDashboard_Dashboard] FOREIGN KEY ([DashboardName]) REFERENCES [dbo].[Dashboard] ([DashboardName]) ON DELETE CASCADE ON UPDATE CASCADE
+GO
+ALTER TABLE [dbo].[UserDash] ADD CONSTRAINT [FK_UserDash_Dashboard] FOREIGN KEY ([DashboardName]) REFERENCES [dbo].[Dashboard] ([DashboardName]) ON DELETE CASCADE ON UPDATE CASCADE
+GO
+ALTER TABLE [dbo].[UsergroupDash] ADD CONSTRAINT [FK_UsergroupDash_Dashboard] FOREIGN KEY ([DashboardName]) REFERENCES [dbo].[Dashboard] ([DashboardName]) ON DELETE CASCADE ON UPDATE CASCADE
+GO
 -- The administrator account the install creates (password 'sysadmin', CryptUtil-encrypted as the login compares it)
 INSERT INTO [dbo].[User] ([UserName], [Password], [FullName], [IsAdmin], [UserType], [PagesizeEPs], [PagesizeLPs], [PagesizeOutputs], [Active], [Lang]) VALUES (N'SysAdmin', 'ro9TrclMviv7Y2/ML1X+NA==', N'System Administrator', 1, 2, 15, 15, 15, 1, 0)
+GO
+-- The key the iBuilder web services (DashletService) check callers against, one per repository
+INSERT INTO [dbo].[WebServiceAuthorization] ([AuthenticationKey], [TimeOfCreation]) VALUES (CONVERT(NVarChar(128), NEWID()), GETDATE())
 GO

@@ -54,7 +54,7 @@ namespace eXPorter2WebApplication
                     this.cssIBuilder.Visible = true;
                 }
 
-                Header1.SelectedRole = EUserRole.Designer;
+                Header1.SelectedRole = EUserRole.Dashboard;
                 Header1.PageTitle = "Business Monitor";
                 DesignerParamsManager.canChangeDefaultDict = false;
             }

@@ -10,6 +10,9 @@ static class Ddl
     static IEnumerable<string> ColumnComments(string table, IEnumerable<ColumnDefinition> cols) =>
         cols.Select(c => Comment("COLUMN", table + "." + Tx.Q(c.ColumnIdentifier.Value), c.ColumnIdentifier.Value + "|" + Tx.SqlType(c.DataType)));
 
+    /// <summary>A rowversion (timestamp) column is filled by the server on insert, as SQL Server does.</summary>
+    static string RowVersion(ColumnDefinition c) => Tx.SqlType(c.DataType) is "rowversion" or "timestamp" ? " DEFAULT int8send(txid_current())" : "";
+
     /// <summary>PostgreSQL statements for a DDL statement, or null when the statement is not DDL handled here.</summary>
     public static List<string> Translate(TSqlStatement s, Tx tx)
     {
@@ -19,7 +22,7 @@ static class Ddl
             case CreateTableStatement ct:
                 {
                     var t = Tx.Name(ct.SchemaObjectName);
-                    var defs = ct.Definition.ColumnDefinitions.Select(tx.Emit).Concat(ct.Definition.TableConstraints.Select(tx.Emit));
+                    var defs = ct.Definition.ColumnDefinitions.Select(c => tx.Emit(c) + RowVersion(c)).Concat(ct.Definition.TableConstraints.Select(tx.Emit));
                     l.Add($"CREATE TABLE {t} ({string.Join(", ", defs)})");
                     l.Add(Comment("TABLE", t, ct.SchemaObjectName.BaseIdentifier.Value));
                     l.AddRange(ColumnComments(t, ct.Definition.ColumnDefinitions));

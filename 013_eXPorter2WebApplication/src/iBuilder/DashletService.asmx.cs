@@ -50,7 +50,7 @@ namespace eXPorter2WebApplication.iBuilder
         {
             if (ManagerWebService.RequestIsAuthorized( userName, timeStamp ))
             {
-                ds1.DashTypeDataTable dt = CManagerDashTypes.GetDashTypes();
+                return CManagerDashTypes.GetDashTypes();
             }
 
             return null;

@@ -1,0 +1,31 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.controls.Dashboard3Cols" %>
+<table>
+<tr id="TrHeader" runat="server">
+<td><asp:Label ID="LabelHead1" runat="server" /></td>
+<td id="TdHead2" runat="server"><asp:Label ID="LabelHead2" runat="server" /></td>
+<td id="TdHead3" runat="server"><asp:Label ID="LabelHead3" runat="server" /></td>
+<td id="TdHead2Empty" runat="server" visible="false"></td>
+<td id="TdHead3Empty" runat="server" visible="false"></td>
+</tr>
+<tr>
+<td><asp:Label ID="LabelSummary1" runat="server" /></td>
+<td id="TdSummary2" runat="server"><asp:Label ID="LabelSummary2" runat="server" /></td>
+<td id="TdSummary3" runat="server"><asp:Label ID="LabelSummary3" runat="server" /></td>
+<td id="TdSummary2Empty" runat="server" visible="false"></td>
+<td id="TdSummary3Empty" runat="server" visible="false"></td>
+</tr>
+<tr>
+<td><asp:ImageButton ID="ImageButton1" runat="server" OnClick="ImageButton1_Click" /><asp:Image ID="Image1" runat="server" /></td>
+<td id="TdImage2" runat="server"><asp:ImageButton ID="ImageButton2" runat="server" OnClick="ImageButton2_Click" /><asp:Image ID="Image2" runat="server" /></td>
+<td id="TdImage3" runat="server"><asp:ImageButton ID="ImageButton3" runat="server" OnClick="ImageButton3_Click" /><asp:Image ID="Image3" runat="server" /></td>
+<td id="TdImage2Empty" runat="server" visible="false"></td>
+<td id="TdImage3Empty" runat="server" visible="false"></td>
+</tr>
+<tr>
+<td><asp:Label ID="lblLastUpdated1" runat="server" Text="Last updated:" /> <asp:Label ID="LabelLastUpdated1" runat="server" /></td>
+<td id="TdLastUpdated2" runat="server"><asp:Label ID="lblLastUpdated2" runat="server" Text="Last updated:" /> <asp:Label ID="LabelLastUpdated2" runat="server" /></td>
+<td id="TdLastUpdated3" runat="server"><asp:Label ID="lblLastUpdated3" runat="server" Text="Last updated:" /> <asp:Label ID="LabelLastUpdated3" runat="server" /></td>
+<td id="TdLastUpdated2Empty" runat="server" visible="false"></td>
+<td id="TdLastUpdated3Empty" runat="server" visible="false"></td>
+</tr>
+</table>
