@@ -86,6 +86,7 @@ namespace SetupLoader_level2
             // CodeBase is a URI; after GetDirectoryName the prefix appears as "file:\" and is
             // stripped to give a plain path.
             if (sAppDirectory.StartsWith("file:\\")) sAppDirectory = sAppDirectory.Substring(6);
+            else if (sAppDirectory.StartsWith("file:")) sAppDirectory = sAppDirectory.Substring(5); // Mono keeps the root slash: "file:/dir".
             if (!sAppDirectory.EndsWith("\\")) sAppDirectory = sAppDirectory + "\\";
             return sAppDirectory;
         }

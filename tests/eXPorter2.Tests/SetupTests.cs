@@ -23,6 +23,24 @@ namespace eXPorter2.Tests
             Assert.EndsWith(" SQLSETUPDIR=\"C:\\sqldir\"", cmd);
         }
 
+        // The upgrade goes on (OK) unless the installed version is newer than this one, or is older and in a blacklisted build range.
+        [Theory]
+        [InlineData(14, 20, 100, 14, 19, 500, "OK")]
+        [InlineData(14, 20, 100, 14, 20, 100, "OK")]
+        [InlineData(14, 20, 100, 14, 20, 101, "newer")]
+        [InlineData(14, 20, 100, 15, 0, 0, "newer")]
+        [InlineData(14, 20, 100, 14, 15, 2250, "blacklisted")]
+        [InlineData(14, 20, 100, 14, 15, 2300, "OK")]
+        [InlineData(14, 15, 2210, 14, 15, 2250, "newer")]
+        public void SetupLoaderComparesInstalledVersionWithItsOwn(int major, int minor, int build, int insMajor, int insMinor, int insBuild, string expected)
+        {
+            Type program = Assembly.Load("SetupLoaderlevel2").GetType("SetupLoader_level2.Program");
+            object result = program.GetMethod("CheckVer", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(Activator.CreateInstance(program, true), new object[] { major, minor, build, insMajor, insMinor, insBuild });
+
+            Assert.Equal(expected, result.ToString());
+        }
+
         [Fact]
         public void CommitOfDatabaseOnlyChangeHidesFileManagerInWebConfig()
         {
