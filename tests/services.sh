@@ -23,23 +23,16 @@ fi
 mysql -e "CREATE DATABASE IF NOT EXISTS \`$MY_DB\`; CREATE USER IF NOT EXISTS '$MY_USER'@'127.0.0.1' IDENTIFIED BY '$MY_PASSWORD'; CREATE USER IF NOT EXISTS '$MY_USER'@'localhost' IDENTIFIED BY '$MY_PASSWORD'; GRANT ALL ON \`$MY_DB\`.* TO '$MY_USER'@'127.0.0.1'; GRANT ALL ON \`$MY_DB\`.* TO '$MY_USER'@'localhost'; FLUSH PRIVILEGES;"
 
 # System DSNs standing in for the hosts: MySQL driver over MariaDB's ODBC driver, the ODBC-based
-# drivers (AS400Dsn, AS400 through ADODB) over PostgreSQL's ODBC driver.
-cat > /etc/odbc.ini <<INI
-[exporter2_mysql]
-Driver=MariaDB Unicode
-Server=127.0.0.1
-Port=3306
-Database=$MY_DB
-
-[exporter2_odbc]
-Driver=PostgreSQL Unicode
-Servername=127.0.0.1
-Port=5432
-Database=$PG_DB
-INI
+# drivers (AS400Dsn, AS400 through ADODB) over PostgreSQL's ODBC driver, and the sample data source below.
+# The ODBC administrator's stand-in enters each in odbc.ini and in the registry, where the application lists them.
+: >/etc/odbc.ini
+DSN="$(dirname "$0")/../stubs/odbcad/dsn.sh"
+"$DSN" add exporter2_mysql "MariaDB Unicode" SERVER=127.0.0.1 PORT=3306 DATABASE="$MY_DB" >/dev/null
+"$DSN" add exporter2_odbc "PostgreSQL Unicode" Servername=127.0.0.1 Port=5432 Database="$PG_DB" >/dev/null
 
 # Sample data source (two related tables) that a user trying dictionaries and reports and the tests share.
 SAMPLE_DB=${EXPORTER2_SAMPLE_DATABASE:-exporter2_sample}
 su postgres -c "psql -qtAc \"SELECT 1 FROM pg_database WHERE datname='$SAMPLE_DB'\"" | grep -q 1 \
   || su postgres -c "psql -qc \"CREATE DATABASE $SAMPLE_DB OWNER $PG_USER\""
 PGOPTIONS=--client-min-messages=warning PGPASSWORD="$PG_PASSWORD" psql -q -h 127.0.0.1 -U "$PG_USER" -d "$SAMPLE_DB" -f "$(dirname "$0")/sample.sql" >/dev/null
+"$DSN" add exporter2_sample "PostgreSQL Unicode" Servername=127.0.0.1 Port=5432 Database="$SAMPLE_DB" >/dev/null
