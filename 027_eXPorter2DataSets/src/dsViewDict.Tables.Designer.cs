@@ -3533,6 +3533,10 @@ namespace eXPorter2DataSets {
                 base.Columns.Add(this.columnCFValue);
                 this.columnARTid = new global::System.Data.DataColumn("ARTid", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnARTid);
+                // Rows added in the wizard (no IDDictColumn yet) get their own id, below the stored ones.
+                this.columnARTid.AutoIncrement = true;
+                this.columnARTid.AutoIncrementSeed = -1;
+                this.columnARTid.AutoIncrementStep = -1;
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -1,0 +1,16 @@
+// Date picking for a text box: scwShow(scwID(id), event) opens the browser's own date picker
+// and writes the chosen date (yyyy-mm-dd) into the text box.
+function scwID(id) { return document.getElementById(id); }
+function scwShow(target, ev) {
+  if (!target) return;
+  var d = document.createElement('input');
+  d.type = 'date';
+  d.style.position = 'absolute';
+  d.style.left = (ev && ev.pageX || 0) + 'px';
+  d.style.top = (ev && ev.pageY || 0) + 'px';
+  d.onchange = function () { target.value = d.value; document.body.removeChild(d); };
+  d.onblur = function () { if (d.parentNode) document.body.removeChild(d); };
+  document.body.appendChild(d);
+  d.focus();
+  if (d.showPicker) try { d.showPicker(); } catch (e) { }
+}
