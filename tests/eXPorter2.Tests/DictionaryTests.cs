@@ -1,0 +1,236 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data.Odbc;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Web;
+using System.Web.SessionState;
+using eXPorter2Common;
+using eXPorter2DataAccess;
+using eXPorter2DataSets;
+using eXPorter2DataSources;
+using eXPorter2Logic;
+using eXPorter2Utils;
+using eXPorter2WebApplication.ExtDecimalFix;
+using eXPorter2Worker;
+using Xunit;
+
+namespace eXPorter2.Tests
+{
+    // Dictionaries over the sample data source (tests/services.sh: PostgreSQL exporter2_sample, customers and
+    // orders, entered as the System DSN exporter2_sample), kept in a repository made from the install script.
+    public class DictionaryTests
+    {
+        static readonly string Server = "Data Source=" + TestServer.Address + ";User ID=exporter;Password=exporter;";
+        const string PgUser = "exporter2", PgPassword = "exporter2";
+
+        static string Repository()
+        {
+            string db = "exporter2_dictionaries_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            using (var conn = new SqlConnection(Server + "Initial Catalog=master"))
+            {
+                conn.Open();
+                var cmd = conn.CreateCommand();
+                cmd.CommandText = "CREATE DATABASE [" + db + "]";
+                cmd.ExecuteNonQuery();
+                conn.ChangeDatabase(db);
+                string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
+                string script = File.ReadAllText(Path.Combine(root, "013_eXPorter2WebApplication/Install/database.sql"));
+                foreach (var batch in script.Split(new[] { "\r\nGO\r\n" }, StringSplitOptions.RemoveEmptyEntries).Where(b => b.Trim().Length > 0))
+                {
+                    cmd.CommandText = batch;
+                    cmd.ExecuteNonQuery();
+                }
+            }
+            return db;
+        }
+
+        static void Drop(string db)
+        {
+            using (var conn = new SqlConnection(Server + "Initial Catalog=master"))
+            {
+                conn.Open();
+                new SqlCommand("DROP DATABASE [" + db + "]", conn).ExecuteNonQuery();
+            }
+        }
+
+        // Runs in an AppDomain of its own with the application's path set and a request (see WebStartTests).
+        public class Site : MarshalByRefObject
+        {
+            public static Site Create(string db)
+            {
+                var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
+                var domain = AppDomain.CreateDomain("dictionaries", null, setup);
+                domain.SetData(".appPath", eXPorter2Configuration.FolderManager.GetAppDirectory());
+                domain.SetData(".appVPath", "/");
+                var site = (Site)domain.CreateInstanceAndUnwrap(typeof(Site).Assembly.FullName, typeof(Site).FullName);
+                site.Open(db == null ? null : Server + "Initial Catalog=" + db);
+                return site;
+            }
+
+            public void Open(string connectionString)
+            {
+                if (connectionString != null)
+                {
+                    var settings = (ApplicationSettingsBase)typeof(TableAdapterBase).Assembly.GetType("eXPorter2DataSets.Properties.Settings").GetProperty("Default").GetValue(null);
+                    settings["exporter2ConnectionString"] = connectionString;
+                }
+                HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/admin/SelectTables.aspx", ""), new HttpResponse(TextWriter.Null));
+                SessionStateUtility.AddHttpSessionStateToContext(HttpContext.Current, new HttpSessionStateContainer(
+                    "dict", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true,
+                    HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+            }
+
+            // The wizard's steps, as the pages call the logic: tables and views of the DSN (SelectTables), every
+            // column of the two tables (SelectColumns), a computed field, a criterion, the relation by hand, save.
+            public string CreateSampleDictionary(string name)
+            {
+                MyError error;
+                AnyDB anyDB = CDBManager.TestConnection("exporter2_sample", "PostgreSQL", PgUser, PgPassword, out error);
+                if (anyDB == null)
+                    return error.Msg;
+                var tables = eXPorter2Logic.exportImport.DictImportManager.GetTablesViews("exporter2_sample", PgUser, PgPassword, anyDB, null, out error);
+                var columns = new Dictionary<string, dsViewDict.SysColumnsDataTable>();
+                foreach (dsViewDict.SysTablesViewsRow t in tables.Where(t => t.name == "customers" || t.name == "orders"))
+                {
+                    t.ARTchecked = true;
+                    columns[t.ARTname] = eXPorter2Logic.exportImport.DictImportManager.GetColumns("exporter2_sample", PgUser, PgPassword, t.owner, t.name, null, anyDB, true);
+                }
+
+                var cfs = new dsViewDict.ViewCFsDataTable();
+                var cf = cfs.NewViewCFsRow();
+                cf.TableSchema = "public"; cf.TableName = "orders"; cf.TableDescription = "orders";
+                cf.ColumnName = "amount"; cf.ColumnDescription = "amount";
+                cf.CFOperation = (short)EDictCFOperation.multiply; cf.CFValue = 1.2;
+                cfs.AddViewCFsRow(cf);
+
+                var criterias = new dsViewDict.ViewCriteriasDataTable();
+                var crit = criterias.NewViewCriteriasRow();
+                crit.TableSchema = "public"; crit.TableName = "customers"; crit.TableDescription = "customers";
+                crit.ColumnName = "country"; crit.ColumnDescription = "country";
+                crit.CriteriaType = (short)ECriteriaType.equals; crit.ValueSingle = "UK"; crit.ApplyToAllTables = false; crit.Sequence = 0;
+                DictUtils.SetArtCriteriaColumns(crit);
+                criterias.AddViewCriteriasRow(crit);
+
+                var relation = new CRelation(ERelationType.Inner, "public", "customers", "customers", "public", "orders", "orders", anyDB.supportsDictSchema);
+                relation.RelationDetails.Add(new CRelationDetails(EOperator.Equal, "customer_id", "customer_id", "customer_id", "customer_id"));
+
+                error = DictionaryOperations.CreateDictionary(name, "SysAdmin", "exporter2_sample", PgUser, CryptUtil.Encrypt(PgPassword), "PostgreSQL",
+                    tables, columns, criterias, new List<CRelation> { relation }, cfs, "SysAdmin");
+                return error == null ? null : error.Print();
+            }
+
+            // What opening the dictionary again shows: its tables, relations, computed fields and criteria.
+            public string Describe(string name)
+            {
+                var dict = CManagerDicts.GetDictionary(name);
+                var relations = CManagerDictRelations.GetViewDictRelations(name, true);
+                var cfs = CManagerDictColumns.GetViewDictCFs(name);
+                var criterias = CManagerDictColumns.GetViewDictColumnCriterias(name);
+                return string.Format("{0} {1}; {2}; {3}; {4}", dict.DSN, dict.DriverName,
+                    string.Join(",", relations.Select(r => r.PrimaryTableName + "-" + r.SecondaryTableName + ":" + string.Join("+", r.RelationDetails.Select(d => d.PrimaryColumnName + "=" + d.SecondaryColumnName)))),
+                    string.Join(",", cfs.Select(c => c.TableName + "." + c.ColumnName + " op" + c.CFOperation + " " + c.CFValue)),
+                    string.Join(",", criterias.Select(c => c.ColumnName + " type" + c.CriteriaType + " " + c.ValueSingle)));
+            }
+
+            public string LoginError(string dsnName, string driverName, string password)
+            {
+                MyError error;
+                AnyDB anyDB = CDBManager.TestConnection(dsnName, driverName, PgUser, password, out error);
+                return anyDB == null ? error.Msg : null;
+            }
+
+            // SelectTables' table list, as the page's grid asks it.
+            public string TablesError(string dsnName, string driverName, string user, string password)
+            {
+                MyError error;
+                AnyDB anyDB = CDBManager.TestConnection(dsnName, driverName, user, password, out error);
+                if (anyDB == null)
+                    return "login: " + error.Msg;
+                var tables = eXPorter2Logic.exportImport.DictImportManager.GetTablesViews(dsnName, user, password, anyDB, null, out error);
+                return tables == null ? error.Msg : null;
+            }
+
+            // SelectTables' Next keeps a relation only while both its tables stay ticked.
+            public bool[] RelationValidWithOrders(bool ordersTicked)
+            {
+                MyError error;
+                AnyDB anyDB = CDBManager.TestConnection("exporter2_sample", "PostgreSQL", PgUser, PgPassword, out error);
+                var tables = eXPorter2Logic.exportImport.DictImportManager.GetTablesViews("exporter2_sample", PgUser, PgPassword, anyDB, null, out error);
+                foreach (dsViewDict.SysTablesViewsRow t in tables)
+                    t.ARTchecked = t.name == "customers" || (t.name == "orders" && ordersTicked);
+                var customers = eXPorter2Logic.exportImport.DictImportManager.GetColumns("exporter2_sample", PgUser, PgPassword, "public", "customers", null, anyDB, true);
+                var orders = eXPorter2Logic.exportImport.DictImportManager.GetColumns("exporter2_sample", PgUser, PgPassword, "public", "orders", null, anyDB, true);
+                var relation = new CRelation(ERelationType.Inner, "public", "customers", "customers", "public", "orders", "orders", true);
+                relation.RelationDetails.Add(new CRelationDetails(EOperator.Equal, "customer_id", "customer_id", "customer_id", "customer_id"));
+                var dangling = new CRelation(ERelationType.Inner, "public", "customers", "customers", "public", "orders", "orders", true);
+                dangling.RelationDetails.Add(new CRelationDetails(EOperator.Equal, "customer_id", "customer_id", "no_such_column", "no_such_column"));
+                return new[] { DictUtils.IsRelationValid(relation, tables, customers, orders), DictUtils.IsRelationValid(dangling, tables, customers, orders) };
+            }
+
+            // The decimal fix's reading of the data dictionary (F9801 prefixes, F9210 decimals) through the AS400
+            // driver over the ODBC DSN: one factor for each numeric column that the dictionary knows.
+            public double?[] DivisionFactors(string schema, params string[] tableColumns)
+            {
+                AnyDB as400 = DriverManager.Instance.GetDriverByName("AS400").anyDB;
+                ODBCItem dsn = CDBManager.GetDSNByName("exporter2_odbc", as400);
+                var items = tableColumns.Select(tc => new DecimalFixItem("", tc.Split('.')[0], tc.Split('.')[1])).ToList();
+                new Worker(as400, dsn, schema, PgUser, PgPassword).FillDivisionFactors(items);
+                return items.Select(i => i.divisionFactor).ToArray();
+            }
+        }
+
+        [Fact]
+        public void ADictionaryOverTheSampleKeepsItsTablesRelationComputedFieldAndCriterion()
+        {
+            string db = Repository();
+            try
+            {
+                var site = Site.Create(db);
+                Assert.Null(site.CreateSampleDictionary("sample"));
+                Assert.Equal("exporter2_sample PostgreSQL; customers-orders:customer_id=customer_id; orders.amount op" + (int)EDictCFOperation.multiply + " 1.2; country type" + (int)ECriteriaType.equals + " UK",
+                    site.Describe("sample"));
+                // A second dictionary of the same name is refused.
+                Assert.NotNull(site.CreateSampleDictionary("sample"));
+            }
+            finally
+            {
+                Drop(db);
+            }
+        }
+
+        [Fact]
+        public void LoginsRelationsAndTableListsFailAsTheCodeSays()
+        {
+            var site = Site.Create(null);
+            // A wrong password gives the driver's own error.
+            Assert.Contains("password authentication failed", site.LoginError("exporter2_sample", "PostgreSQL", "wrong"));
+            Assert.Null(site.LoginError("exporter2_sample", "PostgreSQL", PgPassword));
+            // Unticking a table that a relation uses, or a column it joins on, leaves the relation invalid.
+            Assert.Equal(new[] { true, false }, site.RelationValidWithOrders(true));
+            Assert.Equal(new[] { false, false }, site.RelationValidWithOrders(false));
+            // The MySQL driver lists tables through OdbcConnection.GetSchema, which Mono's System.Data lacks.
+            string error = site.TablesError("exporter2_mysql", "MySQL", "exporter2", "exporter2");
+            Assert.NotNull(error);
+            Assert.DoesNotContain("login:", error);
+        }
+
+        [Fact]
+        public void TheDecimalFixDividesEachColumnTheDataDictionaryGivesDecimals()
+        {
+            const string schema = "dictionaries_jde";
+            using (var conn = new OdbcConnection("DSN=exporter2_odbc;UID=" + PgUser + ";PWD=" + PgPassword))
+            {
+                conn.Open();
+                new OdbcCommand("DROP SCHEMA IF EXISTS " + schema + " CASCADE; CREATE SCHEMA " + schema + ";" +
+                    "CREATE TABLE " + schema + ".F9801 (SIPFX char(2), SIBASE char(8)); INSERT INTO " + schema + ".F9801 VALUES ('SD', 'F4211');" +
+                    "CREATE TABLE " + schema + ".F9210 (FRDTAI char(10), FRCDEC char(3)); INSERT INTO " + schema + ".F9210 VALUES ('UPRC', '4'), ('QTY', '0');", conn).ExecuteNonQuery();
+            }
+            var site = Site.Create(null);
+            // The table's prefix and the data item make the column's name; a column the dictionary lacks is left alone.
+            Assert.Equal(new double?[] { 10000, 1, null, null }, site.DivisionFactors(schema, "F4211.SDUPRC", "F4211.SDQTY", "F4211.SDLITM", "F0101.ABAN8"));
+        }
+    }
+}
