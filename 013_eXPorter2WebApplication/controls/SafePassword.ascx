@@ -1,0 +1,7 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.controls.SafePassword" %>
+<asp:Label ID="lblScope" runat="server">
+<asp:TextBox ID="txtPassword" runat="server" TextMode="Password" />
+<asp:HiddenField ID="hfPasswordOrRandom" runat="server" />
+<asp:HiddenField ID="hfRandom" runat="server" />
+<asp:HiddenField ID="hfLblScopeId" runat="server" />
+</asp:Label>
