@@ -20,7 +20,7 @@ namespace eXPorter2WebApplication
 
         private static bool StaysBelowBase(string relPath)
         {
-            if (relPath.IndexOfAny(Path.GetInvalidPathChars()) >= 0 || Path.IsPathRooted(relPath))
+            if (relPath.IndexOfAny(Path.GetInvalidPathChars()) >= 0 || Path.IsPathRooted(relPath.TrimStart('/', '\\')))
             {
                 return false;
             }
