@@ -25,7 +25,7 @@ namespace eXPorter2WebApplication.controls
             if (!IsPostBack)
             {
                 EmailSettings setting = EmailManager.GetEmailSettings();
-                MyDataBind(setting);
+                MyDataBind(setting ?? new EmailSettings());
             }
         }
 
@@ -143,7 +143,7 @@ namespace eXPorter2WebApplication.controls
             try
             {
                 EmailSettings setting = EmailManager.GetEmailSettings();
-                MyDataBind(setting);
+                MyDataBind(setting ?? new EmailSettings());
             }
             catch (Exception error)
             {

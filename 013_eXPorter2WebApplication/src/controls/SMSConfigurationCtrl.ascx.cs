@@ -23,7 +23,7 @@ namespace eXPorter2WebApplication.controls
             if (!IsPostBack)
             {
                 SMSSettings sms = SMSManager.GetSMSSettings();
-                MyDataBind(sms);
+                MyDataBind(sms ?? new SMSSettings());
             }
         }
 
@@ -150,7 +150,7 @@ namespace eXPorter2WebApplication.controls
             try
             {
                 SMSSettings sms = SMSManager.GetSMSSettings();
-                MyDataBind(sms);
+                MyDataBind(sms ?? new SMSSettings());
             }
             catch (Exception ex)
             {
