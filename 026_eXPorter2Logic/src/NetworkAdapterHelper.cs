@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Net.NetworkInformation;
 using System.Management;
 using eXPorter2Common;
 using eXPorter2Configuration;
@@ -12,6 +14,28 @@ namespace eXPorter2Logic
     public class NetworkAdapterHelper
     {
         public static List<NetworkCardInfo> GetMachineNICs()
+        {
+            try
+            {
+                return GetMachineNICsWmi();
+            }
+            catch (NotImplementedException)
+            {
+                // Mono's System.Management has no WMI: there the adapters that are up come from
+                // System.Net.NetworkInformation, with the same fields.
+                List<NetworkCardInfo> nicInfoList = new List<NetworkCardInfo>();
+                foreach (NetworkInterface ni in NetworkInterface.GetAllNetworkInterfaces())
+                {
+                    if (ni.NetworkInterfaceType != NetworkInterfaceType.Loopback && ni.OperationalStatus == OperationalStatus.Up)
+                    {
+                        nicInfoList.Add(new NetworkCardInfo(ni.Description, ni.GetPhysicalAddress().ToString(), ni.NetworkInterfaceType == NetworkInterfaceType.Wireless80211));
+                    }
+                }
+                return nicInfoList;
+            }
+        }
+
+        static List<NetworkCardInfo> GetMachineNICsWmi()
         {
             using (ManagementClass objMC = new ManagementClass("Win32_NetworkAdapterConfiguration"))
             using (ManagementObjectCollection objMOC = objMC.GetInstances())
