@@ -1202,6 +1202,26 @@ CREATE TABLE [dbo].[Scorecard] (
 	CONSTRAINT [PK_Scorecard] PRIMARY KEY CLUSTERED ([ScorecardId])
 )
 GO
+-- Health monitoring's event table (SQL web event provider), which the event and page-visit logs read
+CREATE TABLE [dbo].[aspnet_WebEvent_Events] (
+	[EventId] Char(32) NOT NULL,
+	[EventTimeUtc] DateTime NOT NULL,
+	[EventTime] DateTime NOT NULL,
+	[EventType] NVarChar(256) NOT NULL,
+	[EventSequence] Decimal(19,0) NOT NULL,
+	[EventOccurrence] Decimal(19,0) NOT NULL,
+	[EventCode] Int NOT NULL,
+	[EventDetailCode] Int NOT NULL,
+	[Message] NVarChar(1024) NULL,
+	[ApplicationPath] NVarChar(256) NULL,
+	[ApplicationVirtualPath] NVarChar(256) NULL,
+	[MachineName] NVarChar(256) NOT NULL,
+	[RequestUrl] NVarChar(1024) NULL,
+	[ExceptionType] NVarChar(256) NULL,
+	[Details] NText NULL,
+	CONSTRAINT [PK_aspnet_WebEvent_Events] PRIMARY KEY CLUSTERED ([EventId])
+)
+GO
 -- The administrator account the install creates (password 'sysadmin', CryptUtil-encrypted as the login compares it)
 INSERT INTO [dbo].[User] ([UserName], [Password], [FullName], [IsAdmin], [UserType], [PagesizeEPs], [PagesizeLPs], [PagesizeOutputs], [Active], [Lang]) VALUES (N'SysAdmin', 'ro9TrclMviv7Y2/ML1X+NA==', N'System Administrator', 1, 2, 15, 15, 15, 1, 0)
 GO
