@@ -1,15 +1,17 @@
 #!/usr/bin/env bash
 # Starts/stops the web application here: PostgreSQL and the SQL Server stand-in (the repository),
 # fastcgi-mono-server4 over the web root (127.0.0.1:9000) and nginx in front of it (127.0.0.1:8080).
-# Usage (as root): start.sh start|stop. Pids, nginx config and logs: obj/start/ (git-ignored).
-# EXPORTER2_WEBROOT serves another folder (no build then); EXPORTER2_HTTP_PORT and EXPORTER2_FASTCGI_PORT
-# move the two ports (defaults 8080 and 9000).
+# Also the mail server (Debian's aiosmtpd, keeping what it receives in obj/start/mail) on 127.0.0.1:2525 and
+# the update site's stand-in (stubs/UpdateSite). Usage (as root): start.sh start|stop, or start.sh mail (the
+# mail server alone). Pids, nginx config and logs: obj/start/ (git-ignored).
+# EXPORTER2_WEBROOT serves another folder (no build then); EXPORTER2_HTTP_PORT, EXPORTER2_FASTCGI_PORT and
+# EXPORTER2_SMTP_PORT move the ports (defaults 8080, 9000 and 2525).
 set -euo pipefail
 ROOT="$(cd "$(dirname "$0")" && pwd)"
 APPDIR="$ROOT/013_eXPorter2WebApplication"
 WEBROOT="$(cd "${EXPORTER2_WEBROOT:-$APPDIR}" && pwd)"
 RUN="$ROOT/obj/start"
-HTTP_PORT="${EXPORTER2_HTTP_PORT:-8080}"; FASTCGI_PORT="${EXPORTER2_FASTCGI_PORT:-9000}"
+HTTP_PORT="${EXPORTER2_HTTP_PORT:-8080}"; FASTCGI_PORT="${EXPORTER2_FASTCGI_PORT:-9000}"; SMTP_PORT="${EXPORTER2_SMTP_PORT:-2525}"
 export MONO_IOMAP=all DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
 
 running() { [ -f "$RUN/$1.pid" ] && kill -0 "$(cat "$RUN/$1.pid")" 2>/dev/null; }
@@ -24,7 +26,7 @@ stop_one() { # name
 
 packages() {
   local missing=()
-  for p in nginx-light mono-fastcgi-server4 postgresql mono-complete; do
+  for p in nginx-light mono-fastcgi-server4 postgresql mono-complete python3-aiosmtpd ca-certificates-mono; do
     dpkg -s "$p" >/dev/null 2>&1 || missing+=("$p")
   done
   if [ ${#missing[@]} -gt 0 ]; then
@@ -83,10 +85,62 @@ http {
 CONF
 }
 
+mail_server() { # aiosmtpd as Debian ships it: each mail received on 127.0.0.1:$SMTP_PORT becomes a file of the Maildir $RUN/mail
+  running mail && return 0
+  mkdir -p "$RUN/mail/tmp" "$RUN/mail/new" "$RUN/mail/cur"
+  (exec nohup /usr/bin/python3 -m aiosmtpd -n -l "127.0.0.1:$SMTP_PORT" -c aiosmtpd.handlers.Mailbox "$RUN/mail" >>"$RUN/mail.log" 2>&1 </dev/null) &
+  echo $! >"$RUN/mail.pid"
+}
+
+update_site() { # stubs/UpdateSite: the update site's two names on 127.0.0.1, HTTPS with a certificate of a local CA the machine and Mono trust
+  local keys=/var/lib/exporter2-update-site names="updates.example files-mirror.example" n
+  for n in $names; do grep -qE "^127\.0\.0\.1[[:space:]]+$n\$" /etc/hosts || echo "127.0.0.1 $n" >>/etc/hosts; done
+  if [ ! -f "$keys/site.crt" ]; then
+    mkdir -p "$keys"
+    openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=eXPorter2 update site stand-in CA" \
+      -keyout "$keys/ca.key" -out "$keys/ca.crt" 2>/dev/null
+    openssl req -newkey rsa:2048 -nodes -subj "/CN=updates.example" -keyout "$keys/site.key" -out "$keys/site.csr" 2>/dev/null
+    printf 'subjectAltName=DNS:updates.example,DNS:files-mirror.example\n' >"$keys/san.ext"
+    openssl x509 -req -in "$keys/site.csr" -CA "$keys/ca.crt" -CAkey "$keys/ca.key" -CAcreateserial -days 3650 \
+      -extfile "$keys/san.ext" -out "$keys/site.crt" 2>/dev/null
+    cp "$keys/ca.crt" /usr/local/share/ca-certificates/exporter2-update-site-ca.crt
+    update-ca-certificates >/dev/null 2>&1
+    cert-sync --quiet /etc/ssl/certs/ca-certificates.crt >/dev/null
+  fi
+  curl -sf -o /dev/null -m 5 https://updates.example/eXPorter_latest/autoupdate.txt && return 0
+  mkdir -p "$RUN/update-site"
+  cat >"$RUN/update-site/nginx.conf" <<CONF
+worker_processes 1;
+pid $RUN/update-site.pid;
+error_log $RUN/update-site/error.log;
+events { worker_connections 64; }
+http {
+  access_log $RUN/update-site/access.log;
+  client_body_temp_path $RUN/update-site/body;
+  server {
+    listen 127.0.0.1:443 ssl;
+    server_name $names;
+    ssl_certificate $keys/site.crt;
+    ssl_certificate_key $keys/site.key;
+    root $ROOT/stubs/UpdateSite/www;
+    default_type text/plain;
+  }
+}
+CONF
+  nginx -p "$RUN/update-site" -e "$RUN/update-site/error.log" -c "$RUN/update-site/nginx.conf"
+}
+
 case "${1:-}" in
+  mail)
+    mkdir -p "$RUN"
+    packages
+    mail_server
+    echo "mail server on 127.0.0.1:$SMTP_PORT (mail in $RUN/mail)" ;;
   start)
     mkdir -p "$RUN"
     packages
+    mail_server
+    update_site
     "$ROOT/stubs/SqlServer/run.sh" start
     build
     mono_gac
@@ -109,6 +163,8 @@ case "${1:-}" in
   stop)
     stop_one nginx
     stop_one fastcgi
+    stop_one mail
+    stop_one update-site
     "$ROOT/stubs/SqlServer/run.sh" stop
     echo "web application stopped" ;;
   *) echo "usage: $0 start|stop" >&2; exit 2 ;;
