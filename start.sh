@@ -2,8 +2,8 @@
 # Starts/stops the web application here: PostgreSQL and the SQL Server stand-in (the repository),
 # fastcgi-mono-server4 over the web root (127.0.0.1:9000) and nginx in front of it (127.0.0.1:8080).
 # Also the mail server (Debian's aiosmtpd, keeping what it receives in obj/start/mail) on 127.0.0.1:2525 and
-# the update site's stand-in (stubs/UpdateSite). Usage (as root): start.sh start|stop, or start.sh mail (the
-# mail server alone). Pids, nginx config and logs: obj/start/ (git-ignored).
+# the update site's stand-in (stubs/UpdateSite). Usage (as root): start.sh start|stop, or start.sh services (the
+# mail server and the update site alone, as the tests use them). Pids, nginx config and logs: obj/start/ (git-ignored).
 # EXPORTER2_WEBROOT serves another folder (no build then); EXPORTER2_HTTP_PORT, EXPORTER2_FASTCGI_PORT and
 # EXPORTER2_SMTP_PORT move the ports (defaults 8080, 9000 and 2525).
 set -euo pipefail
@@ -131,14 +131,17 @@ CONF
 }
 
 case "${1:-}" in
-  mail)
+  services)
     mkdir -p "$RUN"
     packages
     mail_server
-    echo "mail server on 127.0.0.1:$SMTP_PORT (mail in $RUN/mail)" ;;
+    update_site
+    echo "mail server on 127.0.0.1:$SMTP_PORT (mail in $RUN/mail), update site on https://updates.example/" ;;
   start)
     mkdir -p "$RUN"
     packages
+    # Mono's ASP.NET watches the web root with inotify: several applications on one machine outgrow the default 128
+    [ "$(cat /proc/sys/fs/inotify/max_user_instances)" -ge 1024 ] || sysctl -qw fs.inotify.max_user_instances=1024
     mail_server
     update_site
     "$ROOT/stubs/SqlServer/run.sh" start
@@ -167,5 +170,5 @@ case "${1:-}" in
     stop_one update-site
     "$ROOT/stubs/SqlServer/run.sh" stop
     echo "web application stopped" ;;
-  *) echo "usage: $0 start|stop" >&2; exit 2 ;;
+  *) echo "usage: $0 start|stop|services" >&2; exit 2 ;;
 esac

@@ -22,7 +22,7 @@ namespace eXPorter2.Tests
     {
         static readonly string Server = "Data Source=" + TestServer.Address + ";User ID=exporter;Password=exporter;";
 
-        static string Repository()
+        internal static string Repository()
         {
             string db = "exporter2_webstart_" + Guid.NewGuid().ToString("N").Substring(0, 8);
             using (var conn = new SqlConnection(Server + "Initial Catalog=master"))
@@ -43,7 +43,7 @@ namespace eXPorter2.Tests
             return db;
         }
 
-        static void Drop(string db)
+        internal static void Drop(string db)
         {
             using (var conn = new SqlConnection(Server + "Initial Catalog=master"))
             {
@@ -74,11 +74,16 @@ namespace eXPorter2.Tests
         {
             public static Site Create(string db)
             {
+                return Create<Site>(db);
+            }
+
+            public static T Create<T>(string db) where T : Site
+            {
                 var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
                 var domain = AppDomain.CreateDomain("webstart", null, setup);
                 domain.SetData(".appPath", eXPorter2Configuration.FolderManager.GetAppDirectory());
                 domain.SetData(".appVPath", "/");
-                var site = (Site)domain.CreateInstanceAndUnwrap(typeof(Site).Assembly.FullName, typeof(Site).FullName);
+                var site = (T)domain.CreateInstanceAndUnwrap(typeof(T).Assembly.FullName, typeof(T).FullName);
                 site.Open(Server + "Initial Catalog=" + db);
                 return site;
             }
