@@ -14,7 +14,7 @@
 <ex:eTextBox ID="TextBoxAdd" runat="server" MaxLength="50" />
 <asp:RequiredFieldValidator ID="RequiredFieldValidator_Add" runat="server" ControlToValidate="TextBoxAdd" ValidationGroup="add" Display="Dynamic" ErrorMessage="Enter the name of the user group." />
 <asp:RegularExpressionValidator ID="RegularExpressionValidator_Add" runat="server" ControlToValidate="TextBoxAdd" ValidationGroup="add" ValidationExpression="^.{1,50}$" Display="Dynamic" ErrorMessage="A user group name has at most 50 characters." />
-<asp:CustomValidator ID="CustomValidator_Add" runat="server" ControlToValidate="TextBoxAdd" ValidationGroup="add" OnServerValidate="CustomValidator_Add_ServerValidate" Display="Dynamic" ErrorMessage="The user group could not be added." />
+<asp:CustomValidator ID="CustomValidator_Add" runat="server" ControlToValidate="TextBoxAdd" ValidationGroup="add" OnServerValidate="CustomValidator_Add_ServerValidate" Display="Dynamic" ErrorMessage="The user group could not be added: is the name taken already?" />
 <asp:Button ID="ButtonAddOK" runat="server" OnClick="ButtonAddOK_Click" ValidationGroup="add" Text="OK" />
 <asp:Button ID="ButtonAddCancel" runat="server" OnClick="ButtonAddCancel_Click" CausesValidation="false" Text="Cancel" />
 </asp:Panel>
@@ -23,7 +23,7 @@
 <ex:eTextBox ID="TextBoxEdit" runat="server" MaxLength="50" />
 <asp:RequiredFieldValidator ID="RequiredFieldValidator_Edit" runat="server" ControlToValidate="TextBoxEdit" ValidationGroup="edit" Display="Dynamic" ErrorMessage="Enter the name of the user group." />
 <asp:RegularExpressionValidator ID="RegularExpressionValidator_Edit" runat="server" ControlToValidate="TextBoxEdit" ValidationGroup="edit" ValidationExpression="^.{1,50}$" Display="Dynamic" ErrorMessage="A user group name has at most 50 characters." />
-<asp:CustomValidator ID="CustomValidator_Edit" runat="server" ControlToValidate="TextBoxEdit" ValidationGroup="edit" OnServerValidate="CustomValidator_Edit_ServerValidate" Display="Dynamic" ErrorMessage="The user group could not be renamed." />
+<asp:CustomValidator ID="CustomValidator_Edit" runat="server" ControlToValidate="TextBoxEdit" ValidationGroup="edit" OnServerValidate="CustomValidator_Edit_ServerValidate" Display="Dynamic" ErrorMessage="The user group could not be renamed: is the name taken already?" />
 <asp:Button ID="ButtonEditOK" runat="server" OnClick="ButtonEditOK_Click" ValidationGroup="edit" Text="OK" />
 <asp:Button ID="ButtonEditCancel" runat="server" OnClick="ButtonEditCancel_Click" CausesValidation="false" Text="Cancel" />
 </asp:Panel>
