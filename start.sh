@@ -1,5 +1,6 @@
 #!/usr/bin/env bash
-# Starts/stops the web application here: PostgreSQL and the SQL Server stand-in (the repository),
+# Starts/stops the web application here: PostgreSQL and the SQL Server stand-in (the repository), the Active Directory
+# stand-in (slapd, 127.0.0.1:389),
 # fastcgi-mono-server4 over the web root (127.0.0.1:9000) and nginx in front of it (127.0.0.1:8080).
 # Usage (as root): start.sh start|stop. Pids, nginx config and logs: obj/start/ (git-ignored).
 # EXPORTER2_WEBROOT serves another folder (no build then); EXPORTER2_HTTP_PORT and EXPORTER2_FASTCGI_PORT
@@ -88,6 +89,7 @@ case "${1:-}" in
     mkdir -p "$RUN"
     packages
     "$ROOT/stubs/SqlServer/run.sh" start
+    "$ROOT/stubs/ActiveDirectory/run.sh" start
     build
     mono_gac
     if ! running fastcgi; then
@@ -110,6 +112,7 @@ case "${1:-}" in
     stop_one nginx
     stop_one fastcgi
     "$ROOT/stubs/SqlServer/run.sh" stop
+    "$ROOT/stubs/ActiveDirectory/run.sh" stop
     echo "web application stopped" ;;
   *) echo "usage: $0 start|stop" >&2; exit 2 ;;
 esac

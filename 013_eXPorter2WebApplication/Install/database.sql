@@ -897,6 +897,9 @@ CREATE TABLE [dbo].[Settings] (
 	CONSTRAINT [PK_Settings] PRIMARY KEY CLUSTERED ([SettingsId])
 )
 GO
+-- The one settings row (licence key, AD synchronization mode and container path), which the code reads and updates
+INSERT INTO [dbo].[Settings] ([ADSynchronizationMode], [KpiLPDailyDefId], [KpiLPWeeklyDefId], [KpiLPMonthlyDefId]) VALUES (0, 0, 0, 0)
+GO
 CREATE TABLE [dbo].[SettingsDrilldown] (
 	[SettingsDrilldownId] Int IDENTITY(1,1) NOT NULL,
 	[Server] NVarChar(MAX) NOT NULL,
@@ -1053,6 +1056,9 @@ CREATE TABLE [dbo].[UserRole] (
 	[IsDefault] Bit NOT NULL DEFAULT (0),
 	CONSTRAINT [PK_UserRole] PRIMARY KEY CLUSTERED ([RoleName])
 )
+GO
+-- The roles a new user (one added from Active Directory) may get by default, by the names UserRoleClass reads
+INSERT INTO [dbo].[UserRole] ([RoleName], [IsDefault]) VALUES (N'Administrator', 0), (N'Designer', 0), (N'NonDesigner', 0), (N'DashDesigner', 0), (N'DashUser', 0), (N'DrillDesigner', 0), (N'DrillUser', 0), (N'KpiDesigner', 0), (N'KpiUser', 0), (N'ProDesigner', 0), (N'ProUser', 0)
 GO
 CREATE TABLE [dbo].[UserScorecard] (
 	[IDUserScorecard] Int IDENTITY(1,1) NOT NULL,

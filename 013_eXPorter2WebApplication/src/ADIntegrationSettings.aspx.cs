@@ -137,6 +137,8 @@ namespace eXPorter2WebApplication
             try
             {
                 ManagerActiveDirectory.SetSynchronizationMode(syncMode);
+                if (syncMode == EADMode.Mixed)
+                    ManagerActiveDirectory.PathLDAPContainer = TbADPath.Text;
                 LblUpdateSynchronizationMode.Text = "Synchronization mode was successfully updated.";
             }
             catch

@@ -539,10 +539,10 @@ namespace eXPorter2Logic
                 {
                     foreach (ADUser adUser in adUsers)
                     {
-                        // Existing users are matched on the display name, while the new user is
-                        // created with the login. The list is not refreshed, so users added in
-                        // this loop are not seen as existing.
-                        Boolean exists = existingUsers.Where(u => u.UserName.ToLower() == adUser.name.ToLower()).Count() > 0;
+                        // Existing users are matched on the login, the name the new user is
+                        // created with. The list is not refreshed, so users added in this loop
+                        // are not seen as existing.
+                        Boolean exists = existingUsers.Where(u => u.UserName.ToLower() == adUser.login.ToLower()).Count() > 0;
                         if (!exists)
                         {
                             // Checks the licence for the default role set before every add. Only

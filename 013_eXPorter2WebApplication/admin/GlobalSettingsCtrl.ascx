@@ -1,0 +1,14 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.GlobalSettingsCtrl" %>
+<%@ Register Src="~/controls/OtherConfigurationCtrl.ascx" TagName="OtherConfigurationCtrl" TagPrefix="uc" %>
+<asp:Label ID="lblGlobalSettings" runat="server" Text="Global settings" />
+<asp:ValidationSummary ID="ValidationSummary1" runat="server" />
+<ajaxToolkit:TabContainer ID="TabContainer1" runat="server">
+  <ajaxToolkit:TabPanel ID="TabEmail" runat="server" HeaderText="E-mail"><ContentTemplate></ContentTemplate></ajaxToolkit:TabPanel>
+  <ajaxToolkit:TabPanel ID="TabSMS" runat="server" HeaderText="SMS"><ContentTemplate></ContentTemplate></ajaxToolkit:TabPanel>
+  <ajaxToolkit:TabPanel ID="TabDrilldown" runat="server" HeaderText="Drilldowns"><ContentTemplate></ContentTemplate></ajaxToolkit:TabPanel>
+  <ajaxToolkit:TabPanel ID="TabOther" runat="server" HeaderText="Other"><ContentTemplate>
+    <uc:OtherConfigurationCtrl ID="OtherConfigurationCtrl1" runat="server" />
+  </ContentTemplate></ajaxToolkit:TabPanel>
+  <ajaxToolkit:TabPanel ID="TabSysLP" runat="server" HeaderText="System LPs"><ContentTemplate></ContentTemplate></ajaxToolkit:TabPanel>
+</ajaxToolkit:TabContainer>
+<asp:Button ID="ButtonBack" runat="server" Text="Back" OnClick="ButtonBack_Click" CausesValidation="false" />
