@@ -1,5 +1,6 @@
 #!/usr/bin/env bash
-# Starts/stops the web application here: PostgreSQL and the SQL Server stand-in (the repository),
+# Starts/stops the web application here: PostgreSQL and the SQL Server stand-in (the repository), the Active Directory
+# stand-in (slapd, 127.0.0.1:389),
 # fastcgi-mono-server4 over the web root (127.0.0.1:9000) and nginx in front of it (127.0.0.1:8080).
 # Also the mail server (Debian's aiosmtpd, keeping what it receives in obj/start/mail) on 127.0.0.1:2525 and
 # the update site's stand-in (stubs/UpdateSite). Usage (as root): start.sh start|stop, or start.sh services (the
@@ -145,6 +146,7 @@ case "${1:-}" in
     mail_server
     update_site
     "$ROOT/stubs/SqlServer/run.sh" start
+    "$ROOT/stubs/ActiveDirectory/run.sh" start
     build
     mono_gac
     if ! running fastcgi; then
@@ -169,6 +171,7 @@ case "${1:-}" in
     stop_one mail
     stop_one update-site
     "$ROOT/stubs/SqlServer/run.sh" stop
+    "$ROOT/stubs/ActiveDirectory/run.sh" stop
     echo "web application stopped" ;;
   *) echo "usage: $0 start|stop|services" >&2; exit 2 ;;
 esac
