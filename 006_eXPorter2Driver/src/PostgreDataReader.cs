@@ -20,7 +20,17 @@ namespace eXPorter2Driver {
     /// Column layout is wrapped so the exporter sees schema in its common form.
     /// </summary>
     public AnyQuerySchema GetSchemaTable() {
-      return new PostgreQuerySchema(reader.GetSchemaTable());
+      DataTable dtSchema = reader.GetSchemaTable();
+      // Npgsql 4 puts its NpgsqlDbType number in ProviderType and leaves AllowDBNull empty (unknown
+      // without key information): the query schema reads the PostgreSQL type name there, and a
+      // column of unknown nullability as one that allows nulls.
+      dtSchema.Columns.Remove("ProviderType");
+      dtSchema.Columns.Add("ProviderType", typeof(string));
+      foreach (DataRow row in dtSchema.Rows) {
+        row["ProviderType"] = ((NpgsqlDataReader)reader).GetPostgresType((int)row["ColumnOrdinal"]).InternalName;
+        if (row["AllowDBNull"] == System.DBNull.Value) row["AllowDBNull"] = true;
+      }
+      return new PostgreQuerySchema(dtSchema);
     }
 
     public bool Read() {

@@ -1,0 +1,5 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.CriteriaPanel" MasterPageFile="~/eXPorter2Designer.Master" Title="Criteria" %>
+<%@ Register Src="~/designer/CriteriaPanelCtrl.ascx" TagName="CriteriaPanelCtrl" TagPrefix="uc" %>
+<asp:Content ContentPlaceHolderID="cphContent" runat="server">
+<uc:CriteriaPanelCtrl ID="CriteriaPanel1" runat="server" />
+</asp:Content>
