@@ -4,12 +4,14 @@
 # Usage (as root): start.sh start|stop. Pids, nginx config and logs: obj/start/ (git-ignored).
 # EXPORTER2_WEBROOT serves another folder (no build then); EXPORTER2_HTTP_PORT and EXPORTER2_FASTCGI_PORT
 # move the two ports (defaults 8080 and 9000).
+# The FTP server of the LP FTP steps (Debian python3-pyftpdlib) listens on 127.0.0.1:EXPORTER2_FTP_PORT (default 2121),
+# account exporter/exporter, folder obj/start/ftp/ (written by upload steps, read by download steps).
 set -euo pipefail
 ROOT="$(cd "$(dirname "$0")" && pwd)"
 APPDIR="$ROOT/013_eXPorter2WebApplication"
 WEBROOT="$(cd "${EXPORTER2_WEBROOT:-$APPDIR}" && pwd)"
 RUN="$ROOT/obj/start"
-HTTP_PORT="${EXPORTER2_HTTP_PORT:-8080}"; FASTCGI_PORT="${EXPORTER2_FASTCGI_PORT:-9000}"
+HTTP_PORT="${EXPORTER2_HTTP_PORT:-8080}"; FASTCGI_PORT="${EXPORTER2_FASTCGI_PORT:-9000}"; FTP_PORT="${EXPORTER2_FTP_PORT:-2121}"
 export MONO_IOMAP=all DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
 
 running() { [ -f "$RUN/$1.pid" ] && kill -0 "$(cat "$RUN/$1.pid")" 2>/dev/null; }
@@ -24,7 +26,7 @@ stop_one() { # name
 
 packages() {
   local missing=()
-  for p in nginx-light mono-fastcgi-server4 postgresql mono-complete; do
+  for p in nginx-light mono-fastcgi-server4 postgresql mono-complete python3-pyftpdlib; do
     dpkg -s "$p" >/dev/null 2>&1 || missing+=("$p")
   done
   if [ ${#missing[@]} -gt 0 ]; then
@@ -95,6 +97,12 @@ case "${1:-}" in
         "/logfile=$RUN/fastcgi.log" /loglevels=Standard >>"$RUN/fastcgi.out" 2>&1 </dev/null) &
       echo $! >"$RUN/fastcgi.pid"
     fi
+    if ! running ftp; then
+      mkdir -p "$RUN/ftp"
+      (exec nohup /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p "$FTP_PORT" -w -d "$RUN/ftp" -u exporter -P exporter \
+        >>"$RUN/ftp.log" 2>&1 </dev/null) &
+      echo $! >"$RUN/ftp.pid"
+    fi
     if ! running nginx; then
       nginx_conf
       nginx -p "$RUN" -e "$RUN/nginx-error.log" -c "$RUN/nginx.conf"
@@ -109,6 +117,7 @@ case "${1:-}" in
   stop)
     stop_one nginx
     stop_one fastcgi
+    stop_one ftp
     "$ROOT/stubs/SqlServer/run.sh" stop
     echo "web application stopped" ;;
   *) echo "usage: $0 start|stop" >&2; exit 2 ;;

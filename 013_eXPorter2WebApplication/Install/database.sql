@@ -1205,3 +1205,33 @@ GO
 -- The administrator account the install creates (password 'sysadmin', CryptUtil-encrypted as the login compares it)
 INSERT INTO [dbo].[User] ([UserName], [Password], [FullName], [IsAdmin], [UserType], [PagesizeEPs], [PagesizeLPs], [PagesizeOutputs], [Active], [Lang]) VALUES (N'SysAdmin', 'ro9TrclMviv7Y2/ML1X+NA==', N'System Administrator', 1, 2, 15, 15, 15, 1, 0)
 GO
+-- The system processes LP steps run, one per SystemProcId (ELPLineProcessType); those run as custom steps get their parameters
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (1, N'Open text file', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (2, N'Open Excel file', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (3, N'Rename file', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (4, N'Copy file with a timestamp', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (5, N'Move file with a timestamp', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (6, N'Copy file', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (7, N'Move file', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (8, N'Send email', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (9, N'Zip file', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (10, N'XSL transformation', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (11, N'Send SMS', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (12, N'Convert Excel file', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (13, N'Open HTML file', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (14, N'Convert Excel file to PDF', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (15, N'Print Excel file', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (16, N'Upload file to FTP', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (17, N'Download file from FTP', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (18, N'Create CSV file from Excel', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (19, N'SAP import', N'', 0, 0)
+INSERT INTO [dbo].[ProcessParam] ([IDProcess], [Sequence], [Name], [Required], [ExtFilter]) SELECT [IDProcess], 0, N'Text file', 1, N'*.txt' FROM [dbo].[Process] WHERE [SystemProcId] = 1
+INSERT INTO [dbo].[ProcessParam] ([IDProcess], [Sequence], [Name], [Required], [ExtFilter]) SELECT [IDProcess], 0, N'File', 1, N'*.*' FROM [dbo].[Process] WHERE [SystemProcId] = 3
+INSERT INTO [dbo].[ProcessParam] ([IDProcess], [Sequence], [Name], [Required], [ExtFilter]) SELECT [IDProcess], 0, N'File', 1, N'*.*' FROM [dbo].[Process] WHERE [SystemProcId] = 9
+INSERT INTO [dbo].[ProcessParam] ([IDProcess], [Sequence], [Name], [Required], [ExtFilter]) SELECT [IDProcess], 0, N'XML file', 1, N'*.xml' FROM [dbo].[Process] WHERE [SystemProcId] = 10
+INSERT INTO [dbo].[ProcessParam] ([IDProcess], [Sequence], [Name], [Required], [ExtFilter]) SELECT [IDProcess], 1, N'XSL file', 1, N'*.xsl' FROM [dbo].[Process] WHERE [SystemProcId] = 10
+INSERT INTO [dbo].[ProcessParam] ([IDProcess], [Sequence], [Name], [Required], [ExtFilter]) SELECT [IDProcess], 0, N'HTML file', 1, N'*.htm*' FROM [dbo].[Process] WHERE [SystemProcId] = 13
+INSERT INTO [dbo].[ProcessParam] ([IDProcess], [Sequence], [Name], [Required], [ExtFilter]) SELECT [IDProcess], 0, N'File', 1, N'*.*' FROM [dbo].[Process] WHERE [SystemProcId] = 19
+INSERT INTO [dbo].[ProcessParam] ([IDProcess], [Sequence], [Name], [Required]) SELECT [IDProcess], 1, N'DTW program', 1 FROM [dbo].[Process] WHERE [SystemProcId] = 19
+INSERT INTO [dbo].[ProcessParam] ([IDProcess], [Sequence], [Name], [Required], [DefaultValue]) SELECT [IDProcess], 2, N'Timeout (minutes)', 0, N'10' FROM [dbo].[Process] WHERE [SystemProcId] = 19
+GO

@@ -1,0 +1,147 @@
+// Client side of the LP designer's pages: each object below is named and filled (element ids,
+// defaults) by the server code of the page or control that uses it.
+function exp_el(id) { return id ? document.getElementById(id) : null; }
+function exp_enable(ids, on) {
+  for (var i = 0; i < ids.length; i++) { var e = exp_el(ids[i]); if (e) e.disabled = !on; }
+}
+function exp_copyOnChange(fromId, toId) {
+  var f = exp_el(fromId), t = exp_el(toId);
+  if (!f || !t) return;
+  var copy = function () { t.value = f.value; };
+  f.onchange = copy; f.onkeyup = copy;
+}
+
+// Add step page: the index of the tab shown goes into the hidden field the server reads.
+var exp_addLPStepManager = {
+  HiddenFieldTabIndex_Id: null,
+  SetCurrentTabIndex: function (index) { var f = exp_el(this.HiddenFieldTabIndex_Id); if (f) f.value = index; }
+};
+var exp_addLPStep_MacrosManager = { ValidationGroup: null, vce_IdArray: [] };
+// Edit step page: the tab of the step's kind is the one shown.
+var exp_editLPStepManager = {
+  TabContainer1_Id: null, ValidationGroup: null, RequiredFieldValidatorStepName_Id: null, RegularExpressionValidatorStepName_Id: null,
+  SetTabIndex: function (index) { if (window.acts && this.TabContainer1_Id) acts.tab(this.TabContainer1_Id, index); }
+};
+document.addEventListener('click', function (e) {
+  var t = e.target;
+  if (t && t.tagName == 'SPAN' && t.getAttribute('data-tab') != null) exp_addLPStepManager.SetCurrentTabIndex(t.getAttribute('data-tab'));
+});
+
+// Copy step: an existing server path or a new one; own credentials only when default impersonation is off.
+var exp_lpStepParamsCopy = {
+  OnRadioChange: function () {
+    var existing = exp_el(this.rbExistingPath_Id);
+    var on = existing && existing.checked;
+    exp_enable([this.ddlExistingPath_Id], on);
+    exp_enable([this.TextBoxDestination_Id, this.CheckBoxAddServerAddress_Id], !on);
+    var self = this;
+    var radios = document.getElementsByName(existing ? existing.name : '');
+    for (var i = 0; i < radios.length; i++) radios[i].onclick = function () { self.OnRadioChange(); };
+  },
+  OnChkUseDefaultImpersonationClick: function () {
+    var c = exp_el(this.chkUseDefaultImpersonation_Id);
+    if (!c) return;
+    exp_enable([this.TextBoxUserName_Id, this.TextBoxPassword_Id], !c.checked);
+    var self = this;
+    c.onclick = function () { self.OnChkUseDefaultImpersonationClick(); };
+  }
+};
+
+// FTP steps: user name and password only without anonymous access.
+function exp_ftpStep() {
+  return {
+    OnChkAnonymousAccessClick: function () {
+      var c = exp_el(this.chkAnonymousAccess_Id);
+      if (!c) return;
+      exp_enable([this.TextBoxUserName_Id, this.TextBoxPassword_Id], !c.checked);
+      var self = this;
+      c.onclick = function () { self.OnChkAnonymousAccessClick(); };
+    }
+  };
+}
+var exp_lpStepParamsFtpFile = exp_ftpStep();
+var exp_lpStepParamsDownloadFtpFile = exp_ftpStep();
+
+// Email step: the global settings fill the SMTP fields; user name and password reach the server
+// through hidden fields.
+var exp_lpStepParamsEmail = {
+  vca_arr: [],
+  OnLoad: function () {
+    var self = this;
+    exp_copyOnChange(this.TextBoxSMTPUserName_Id, this.HiddenFieldUsername_Id);
+    exp_copyOnChange(this.TextBoxSMTPPassword_Id, this.HiddenFieldPassword_Id);
+    var d = exp_el(this.chkDefault_Id), c = exp_el(this.CheckBoxChangeSMTPSettings_Id);
+    var apply = function () {
+      var def = d && d.checked;
+      if (def) {
+        var set = function (id, v) { var e = exp_el(id); if (e) e.value = v; };
+        set(self.TextBoxFrom_Id, self.defFromAddress || '');
+        set(self.TextBoxSMTP_Id, self.defSmtpAddress || '');
+        set(self.TextBoxSMTPPort_Id, self.defSmtpPort || '');
+        var s = exp_el(self.chkSSL_Id); if (s) s.checked = !!self.defSSL;
+      }
+      exp_enable([self.TextBoxFrom_Id, self.TextBoxSMTP_Id, self.TextBoxSMTPPort_Id, self.chkSSL_Id, self.CheckBoxChangeSMTPSettings_Id], !def);
+      exp_enable([self.TextBoxSMTPUserName_Id, self.TextBoxSMTPPassword_Id], !def && c && c.checked);
+    };
+    if (d) d.onclick = apply;
+    if (c) c.onclick = apply;
+    apply();
+  }
+};
+
+// SMS step: as the email step, plus the optional data range of a workbook.
+var exp_lpStepParamsSMS = {
+  vca_arr: [],
+  OnLoad: function () {
+    var self = this;
+    exp_copyOnChange(this.TextBoxPassword_Id, this.HiddenFieldPassword_Id);
+    exp_copyOnChange(this.TextBoxSMTPUserName_Id, this.HiddenFieldSMTPUsername_Id);
+    exp_copyOnChange(this.TextBoxSMTPPassword_Id, this.HiddenFieldSMTPPassword_Id);
+    var d = exp_el(this.chkDefault_Id), c = exp_el(this.chkChangeSMTPSettings_Id), data = exp_el(this.chkSendData_Id);
+    var apply = function () {
+      var def = d && d.checked;
+      if (def) {
+        var set = function (id, v) { var e = exp_el(id); if (e) e.value = v; };
+        set(self.TextBoxFrom_Id, self.defFromAddress || '');
+        set(self.TextBoxTo_Id, self.defToAddress || '');
+        set(self.TextBoxSMTP_Id, self.defSmtpAddress || '');
+        set(self.TextBoxSMTPPort_Id, self.defSmtpPort || '');
+        var s = exp_el(self.chkSSL_Id); if (s) s.checked = !!self.defSSL;
+      }
+      exp_enable([self.TextBoxFrom_Id, self.TextBoxTo_Id, self.TextBoxSMTP_Id, self.TextBoxSMTPPort_Id, self.chkSSL_Id, self.chkChangeSMTPSettings_Id], !def);
+      exp_enable([self.TextBoxSMTPUserName_Id, self.TextBoxSMTPPassword_Id], !def && c && c.checked);
+      exp_enable([self.TextBoxWorkbook_Id, self.ButtonBrowse_Id, self.ddlSheet_Id, self.ddlRangeFromColumn_Id, self.ddlRangeFromRow_Id, self.ddlRangeToColumn_Id, self.ddlRangeToRow_Id], data && data.checked);
+    };
+    if (d) d.onclick = apply;
+    if (c) c.onclick = apply;
+    if (data) data.onclick = apply;
+    apply();
+  }
+};
+
+// LP types: a type name box selects its text when it gets the focus.
+var exp_lpTypes = {
+  SetSelected: function (textBox) { if (textBox && textBox.select) textBox.select(); }
+};
+
+// Running an LP: the page polls the server (RefreshTrigger) and shows each step as it ends.
+var exp_runningLP = {
+  RefreshTrigger_Id: null, CancelTrigger_Id: null, spanDots_Id: null, divSteps_Id: null, spanPercent_Id: null, processingDiv_Id: null,
+  Refresh: function () {
+    var d = exp_el(this.spanDots_Id);
+    if (d) d.innerHTML = d.innerHTML.length >= 5 ? '.' : d.innerHTML + '.';
+    var b = exp_el(this.RefreshTrigger_Id);
+    if (b) b.click();
+  },
+  AddLine: function (text) {
+    var div = exp_el(this.divSteps_Id);
+    if (!div) return;
+    var line = document.createElement('div');
+    line.appendChild(document.createTextNode(text));
+    div.appendChild(line);
+  },
+  UpdatePercent: function (percent) {
+    var s = exp_el(this.spanPercent_Id);
+    if (s) s.innerHTML = percent == null ? '' : percent + '%';
+  }
+};

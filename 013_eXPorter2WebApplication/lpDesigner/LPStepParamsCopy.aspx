@@ -1,0 +1,5 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.LPStepParamsCopy" MasterPageFile="~/eXPorter2LPDesigner.Master" %>
+<%@ Register Src="~/lpDesigner/LPStepParamsCopyCtrl.ascx" TagName="LPStepParamsCopyCtrl" TagPrefix="uc" %>
+<asp:Content ContentPlaceHolderID="cphContent" runat="server">
+<uc:LPStepParamsCopyCtrl ID="LPStepParamsCopy1" runat="server" />
+</asp:Content>

@@ -1,0 +1,5 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.LPStepParamsPrintExcel" MasterPageFile="~/eXPorter2LPDesigner.Master" %>
+<%@ Register Src="~/lpDesigner/LPStepParamsPrintExcel.ascx" TagName="LPStepParamsPrintExcelCtrl" TagPrefix="uc" %>
+<asp:Content ContentPlaceHolderID="cphContent" runat="server">
+<uc:LPStepParamsPrintExcelCtrl ID="LPStepParamsPrintExcel1" runat="server" />
+</asp:Content>

@@ -1,0 +1,18 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.RunningLP" %>
+<%@ Register Src="~/lpDesigner/RunningLPCtrl.ascx" TagName="RunningLPCtrl" TagPrefix="uc" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+  <title></title>
+  <asp:PlaceHolder ID="phCSSJS" runat="server"></asp:PlaceHolder>
+  <span id="cssIBuilder" runat="server"></span>
+</head>
+<body>
+<form id="Form1" runat="server">
+  <asp:ScriptManager ID="ScriptManager1" runat="server">
+    <Scripts><asp:ScriptReference Path="~/lpDesigner/LPDesigner.js" /></Scripts>
+  </asp:ScriptManager>
+  <uc:RunningLPCtrl ID="RunningLP1" runat="server" />
+</form>
+</body>
+</html>
