@@ -898,7 +898,7 @@ namespace eXPorter2Logic.lpExport
             }
         }
 
-        private string SendSMS(string fromAddress, string toAddress, string body, string smtpAddress, System.Net.NetworkCredential networkCredential, string toPhone)
+        private string SendSMS(string fromAddress, string toAddress, string body, string smtpAddress, int smtpPort, bool useSSL, System.Net.NetworkCredential networkCredential, string toPhone)
         {
             MailMessage email = new MailMessage();
             email.From = new MailAddress(fromAddress);
@@ -908,7 +908,8 @@ namespace eXPorter2Logic.lpExport
             email.IsBodyHtml = false;
             email.Priority = System.Net.Mail.MailPriority.Normal;
 
-            SmtpClient smtpClient = new SmtpClient(smtpAddress);
+            SmtpClient smtpClient = new SmtpClient(smtpAddress, smtpPort);
+            smtpClient.EnableSsl = useSSL;
             if (networkCredential != null)
                 smtpClient.Credentials = networkCredential;
             string message = MailManager.SendMail(smtpClient, email);
@@ -957,6 +958,8 @@ namespace eXPorter2Logic.lpExport
                         line.paramState.data.toAddress,
                         text,
                         line.paramState.data.smtpAddress,
+                        line.paramState.data.smtpPort,
+                        line.paramState.data.useSSL,
                         networkCredential,
                         line.paramState.data.toPhone
                         );
@@ -971,6 +974,8 @@ namespace eXPorter2Logic.lpExport
                             line.paramState.data.toAddress,
                             text,
                             line.paramState.data.smtpAddress,
+                            line.paramState.data.smtpPort,
+                            line.paramState.data.useSSL,
                             networkCredential,
                             line.paramState.data.ccPhone
                             );
@@ -985,6 +990,8 @@ namespace eXPorter2Logic.lpExport
                             line.paramState.data.toAddress,
                             text,
                             line.paramState.data.smtpAddress,
+                            line.paramState.data.smtpPort,
+                            line.paramState.data.useSSL,
                             networkCredential,
                             line.paramState.data.bccPhone
                             );
