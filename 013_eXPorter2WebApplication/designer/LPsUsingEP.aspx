@@ -1,0 +1,5 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.LPsUsingEP" MasterPageFile="~/eXPorter2Designer.Master" %>
+<%@ Register Src="~/designer/LPsUsingEPCtrl.ascx" TagName="LPsUsingEPCtrl" TagPrefix="uc" %>
+<asp:Content ContentPlaceHolderID="cphContent" runat="server">
+<uc:LPsUsingEPCtrl ID="LPsUsingEP1" runat="server" />
+</asp:Content>
