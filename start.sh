@@ -7,12 +7,14 @@
 # mail server and the update site alone, as the tests use them). Pids, nginx config and logs: obj/start/ (git-ignored).
 # EXPORTER2_WEBROOT serves another folder (no build then); EXPORTER2_HTTP_PORT, EXPORTER2_FASTCGI_PORT and
 # EXPORTER2_SMTP_PORT move the ports (defaults 8080, 9000 and 2525).
+# The FTP server of the LP FTP steps (Debian python3-pyftpdlib) listens on 127.0.0.1:EXPORTER2_FTP_PORT (default 2121),
+# account exporter/exporter, folder obj/start/ftp/ (written by upload steps, read by download steps).
 set -euo pipefail
 ROOT="$(cd "$(dirname "$0")" && pwd)"
 APPDIR="$ROOT/013_eXPorter2WebApplication"
 WEBROOT="$(cd "${EXPORTER2_WEBROOT:-$APPDIR}" && pwd)"
 RUN="$ROOT/obj/start"
-HTTP_PORT="${EXPORTER2_HTTP_PORT:-8080}"; FASTCGI_PORT="${EXPORTER2_FASTCGI_PORT:-9000}"; SMTP_PORT="${EXPORTER2_SMTP_PORT:-2525}"
+HTTP_PORT="${EXPORTER2_HTTP_PORT:-8080}"; FASTCGI_PORT="${EXPORTER2_FASTCGI_PORT:-9000}"; SMTP_PORT="${EXPORTER2_SMTP_PORT:-2525}"; FTP_PORT="${EXPORTER2_FTP_PORT:-2121}"
 export MONO_IOMAP=all DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
 
 running() { [ -f "$RUN/$1.pid" ] && kill -0 "$(cat "$RUN/$1.pid")" 2>/dev/null; }
@@ -27,7 +29,7 @@ stop_one() { # name
 
 packages() {
   local missing=()
-  for p in nginx-light mono-fastcgi-server4 postgresql mono-complete python3-aiosmtpd ca-certificates-mono; do
+  for p in nginx-light mono-fastcgi-server4 postgresql mono-complete python3-aiosmtpd ca-certificates-mono python3-pyftpdlib; do
     dpkg -s "$p" >/dev/null 2>&1 || missing+=("$p")
   done
   if [ ${#missing[@]} -gt 0 ]; then
@@ -154,6 +156,12 @@ case "${1:-}" in
         "/logfile=$RUN/fastcgi.log" /loglevels=Standard >>"$RUN/fastcgi.out" 2>&1 </dev/null) &
       echo $! >"$RUN/fastcgi.pid"
     fi
+    if ! running ftp; then
+      mkdir -p "$RUN/ftp"
+      (exec nohup /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p "$FTP_PORT" -w -d "$RUN/ftp" -u exporter -P exporter \
+        >>"$RUN/ftp.log" 2>&1 </dev/null) &
+      echo $! >"$RUN/ftp.pid"
+    fi
     if ! running nginx; then
       nginx_conf
       nginx -p "$RUN" -e "$RUN/nginx-error.log" -c "$RUN/nginx.conf"
@@ -170,6 +178,7 @@ case "${1:-}" in
     stop_one fastcgi
     stop_one mail
     stop_one update-site
+    stop_one ftp
     "$ROOT/stubs/SqlServer/run.sh" stop
     "$ROOT/stubs/ActiveDirectory/run.sh" stop
     echo "web application stopped" ;;
