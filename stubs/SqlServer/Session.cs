@@ -312,6 +312,16 @@ sealed class Session
                     _w.Message(false, 0, 1, 0, Convert.ToString(Scalar("SELECT " + tx.Emit(pr.Expression), tx)), _cfg.ServerName);
                     return true;
                 }
+            case RaiseErrorStatement re: // severity up to 10 is an informational message (the drilldown's missing-table check), above it an error
+                {
+                    var tx = new Tx(re.FirstParameter, false);
+                    var text = Convert.ToString(Scalar("SELECT " + tx.Emit(re.FirstParameter), tx));
+                    var sx = new Tx(re.SecondParameter, false);
+                    var cls = Convert.ToInt32(Scalar("SELECT " + sx.Emit(re.SecondParameter), sx));
+                    if (cls > 10) throw new SqlError(50000, text, (byte)Math.Min(cls, 18));
+                    _w.Message(false, 50000, 1, (byte)cls, text, _cfg.ServerName);
+                    return true;
+                }
             case ReturnStatement: return false;
             case ExecuteStatement ex: SystemProc(ex); return true;
             case CreateProcedureStatement or AlterProcedureStatement:

@@ -6,7 +6,7 @@ using eXPorter2Worker.reportExport;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.OleDb;
+using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
 
@@ -30,7 +30,7 @@ namespace eXPorter2Logic.drilldown
         {
             // Get the connection string for the SQL Server with the drilldown data.
             eXPorter2Worker.reportExport.DrillDBSettings databaseSettings = DrilldownSettingsManager.GetSettings();
-            this.connString = databaseSettings.GetConnString_OleDb();
+            this.connString = databaseSettings.GetConnString();
         }
 
         /// <summary>

@@ -1,7 +1,7 @@
 using eXPorter2Configuration;
 using System;
 using System.Collections.Generic;
-using System.Data.OleDb;
+using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
 
@@ -40,19 +40,19 @@ namespace eXPorter2Logic.drilldown
             this.rows = null;
             rowsSkipped = 0;
 
-            using (var conn = new OleDbConnection(connString))
+            using (var conn = new SqlConnection(connString))
             {
                 conn.Open();
 
                 // The handler is attached after Open and before the command runs, so the message
                 // raised by the table check reaches OnMessage.
-                conn.InfoMessage += new OleDbInfoMessageEventHandler(OnMessage);
+                conn.InfoMessage += new SqlInfoMessageEventHandler(OnMessage);
 
-                using (var cmd = new OleDbCommand(sqlWithTableChecking, conn))
+                using (var cmd = new SqlCommand(sqlWithTableChecking, conn))
                 {
                     cmd.CommandTimeout = AppConfiguration.CommandTimeout;
 
-                    using (OleDbDataReader reader = cmd.ExecuteReader())
+                    using (SqlDataReader reader = cmd.ExecuteReader())
                     {
                         this.rows = new List<object[]>();
 
@@ -144,7 +144,7 @@ namespace eXPorter2Logic.drilldown
             return newSql;
         }
 
-        private void OnMessage(object sender, OleDbInfoMessageEventArgs e)
+        private void OnMessage(object sender, SqlInfoMessageEventArgs e)
         {
             // Only the exact text of noTableErrorMsg sets the flag. Other messages are ignored.
             if (e.Message != null

@@ -1,0 +1,4 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.drilldown.AddDrilldownGrid" %>
+<table id="grid" runat="server"></table>
+<div id="pager" runat="server"></div>
+<script type="text/javascript">$(function () { dd_addDrilldownGrid('<%= grid.ClientID %>', '<%= pager.ClientID %>'); });</script>

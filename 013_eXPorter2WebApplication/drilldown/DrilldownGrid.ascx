@@ -1,0 +1,4 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.drilldown.DrilldownGrid" %>
+<table id="grid" runat="server"></table>
+<div id="pager" runat="server"></div>
+<script type="text/javascript">$(function () { dd_drilldownGrid('<%= grid.ClientID %>', '<%= pager.ClientID %>'); });</script>

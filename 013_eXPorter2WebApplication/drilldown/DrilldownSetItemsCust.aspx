@@ -1,0 +1,8 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.drilldown.DrilldownSetItemsCust" MasterPageFile="~/eXPorter2Drilldown.master" Title="Customise drilldown set" %>
+<%@ Register Src="~/drilldown/DrilldownSetItemsCtrl.ascx" TagName="DrilldownSetItemsCtrl" TagPrefix="uc" %>
+<asp:Content ContentPlaceHolderID="cphContent" runat="server">
+<uc:DrilldownSetItemsCtrl ID="DrilldownSetItemsCtrl1" runat="server" />
+<asp:Button ID="btnCancel" runat="server" Text="Cancel" OnClick="btnCancel_Click" />
+<asp:Button ID="btnRemoveCust" runat="server" Text="Remove customisation" OnClick="btnRemoveCust_Click" />
+<asp:Button ID="btnNext" runat="server" Text="Next" OnClick="btnNext_Click" OnClientClick="return dd_fetchSetItems();" />
+</asp:Content>
