@@ -1202,6 +1202,33 @@ CREATE TABLE [dbo].[Scorecard] (
 	CONSTRAINT [PK_Scorecard] PRIMARY KEY CLUSTERED ([ScorecardId])
 )
 GO
+-- Deleting a drilldown or a drilldown set deletes its layers, value columns, set items, customisations and rights (the model's DeleteRule CASCADE).
+ALTER TABLE [dbo].[DrilldownCust] ADD CONSTRAINT [FK_Drilldown_DrilldownCust] FOREIGN KEY ([IDDrilldown]) REFERENCES [dbo].[Drilldown] ([IDDrilldown]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[DrilldownLayer] ADD CONSTRAINT [FK_Drilldown_DrilldownLayer] FOREIGN KEY ([IDDrilldown]) REFERENCES [dbo].[Drilldown] ([IDDrilldown]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[DrilldownLayerCust] ADD CONSTRAINT [FK_DrilldownLayer_DrilldownLayerCust] FOREIGN KEY ([IDDrilldownLayer]) REFERENCES [dbo].[DrilldownLayer] ([IDDrilldownLayer]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[DrilldownValueColumn] ADD CONSTRAINT [FK_DrilldownLayer_DrilldownValueColumn] FOREIGN KEY ([IDDrilldownLayer]) REFERENCES [dbo].[DrilldownLayer] ([IDDrilldownLayer]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[DrilldownValueColumnCust] ADD CONSTRAINT [FK_DrilldownValueColumn_DrilldownValueColumnCust] FOREIGN KEY ([IDDrilldownValueColumn]) REFERENCES [dbo].[DrilldownValueColumn] ([IDDrilldownValueColumn]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[DrilldownSetItem] ADD CONSTRAINT [FK_Drilldown_DrilldownSetItem] FOREIGN KEY ([IDDrilldown]) REFERENCES [dbo].[Drilldown] ([IDDrilldown]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[DrilldownSetItem] ADD CONSTRAINT [FK_DrilldownSet_DrilldownSetItem] FOREIGN KEY ([IDDrilldownSet]) REFERENCES [dbo].[DrilldownSet] ([IDDrilldownSet]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[DrilldownSetItemCust] ADD CONSTRAINT [FK_DrilldownSetItem_DrilldownSetItemCust] FOREIGN KEY ([IDDrilldownSetItem]) REFERENCES [dbo].[DrilldownSetItem] ([IDDrilldownSetItem]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[DrilldownSetCust] ADD CONSTRAINT [FK_DrilldownSet_DrilldownSetCust] FOREIGN KEY ([IDDrilldownSet]) REFERENCES [dbo].[DrilldownSet] ([IDDrilldownSet]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[UserDrilldown] ADD CONSTRAINT [FK_Drilldown_UserDrilldown] FOREIGN KEY ([IDDrilldown]) REFERENCES [dbo].[Drilldown] ([IDDrilldown]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[UsergroupDrilldown] ADD CONSTRAINT [FK_Drilldown_UsergroupDrilldown] FOREIGN KEY ([IDDrilldown]) REFERENCES [dbo].[Drilldown] ([IDDrilldown]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[UserDrilldownSet] ADD CONSTRAINT [FK_DrilldownSet_UserDrilldownSet] FOREIGN KEY ([IDDrilldownSet]) REFERENCES [dbo].[DrilldownSet] ([IDDrilldownSet]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[UsergroupDrilldownSet] ADD CONSTRAINT [FK_DrilldownSet_UsergroupDrilldownSet] FOREIGN KEY ([IDDrilldownSet]) REFERENCES [dbo].[DrilldownSet] ([IDDrilldownSet]) ON DELETE CASCADE
+GO
 -- The administrator account the install creates (password 'sysadmin', CryptUtil-encrypted as the login compares it)
 INSERT INTO [dbo].[User] ([UserName], [Password], [FullName], [IsAdmin], [UserType], [PagesizeEPs], [PagesizeLPs], [PagesizeOutputs], [Active], [Lang]) VALUES (N'SysAdmin', 'ro9TrclMviv7Y2/ML1X+NA==', N'System Administrator', 1, 2, 15, 15, 15, 1, 0)
 GO
