@@ -7,7 +7,7 @@
   <title>Drilldown</title>
   <asp:PlaceHolder ID="phCSSJS" runat="server">
     <script type="text/javascript" src="<%= ResolveUrl("~/scripts/jquery/jquery.min.js") %>"></script>
-    <script type="text/javascript" src="<%= ResolveUrl("~/scripts/highcharts/highcharts.js") %>"></script>
+    <script type="text/javascript" charset="utf-8" src="<%= ResolveUrl("~/scripts/highcharts/highcharts.js") %>"></script>
     <script type="text/javascript" src="<%= ResolveUrl("~/drilldown/drilldown.js") %>"></script>
   </asp:PlaceHolder>
 </head>

@@ -331,10 +331,8 @@ function dd_draw(c, data) {
             c.path.push({ rank: ranks[idx], name: categories[idx] });
             dd_load(c);
         } } },
-        events: { legendItemClick: function () {
-            var url = dd_custUrl(c, 'js_saveSerieVisibilityUrl');
-            if (url) $.get(url + '&serieIdx=' + this.index + '&visible=' + (this.visible ? '0' : '1'));
-        } }
+        // a series shown or hidden from the legend is saved with its new visibility
+        events: { show: function () { dd_saveVisibility(c, this); }, hide: function () { dd_saveVisibility(c, this); } }
     };
     if (c.chart) c.chart.destroy();
     c.chart = new Highcharts.Chart(options);
@@ -342,6 +340,11 @@ function dd_draw(c, data) {
     var legendOn = options.legend ? options.legend.enabled !== false : true;
     c.$panel.find('.js_legendToggle').text(legendOn ? 'Hide legend' : 'Show legend').data('on', legendOn);
     if (common.rowsSkipped > 0) $msg.text(common.rowsSkipped + ' rows are not shown.');
+}
+
+function dd_saveVisibility(c, series) {
+    var url = dd_custUrl(c, 'js_saveSerieVisibilityUrl');
+    if (url) $.get(url + '&serieIdx=' + series.index + '&visible=' + (series.visible ? '1' : '0'));
 }
 
 function dd_chartOf(el) {
