@@ -1,0 +1,31 @@
+// Script every master page registers (CommonMaster: eXPorter2WebApplication.common.js): helpers that
+// controls and pages of every area call.
+
+// eTextBox's onkeydown: Enter in a text box doesn't submit the form.
+function EXP_NoSubmitOnEnter(e) {
+  e = e || window.event;
+  return (e.keyCode || e.which) != 13;
+}
+
+// Posts back through a hidden field (its ValueChanged handler runs): the field gets a new value first.
+function EXP_PostBackHiddenField(id) {
+  var field = document.getElementById(id);
+  if (!field) return;
+  field.value = new Date().getTime().toString();
+  __doPostBack(field.name, '');
+}
+
+// Adds (on) or removes (off) a style class of an element.
+function EXP_SetElementStyleClass(element, className, on) {
+  if (!element) return;
+  var classes = (element.className || '').split(/\s+/).filter(function (c) { return c && c != className; });
+  if (on) classes.push(className);
+  element.className = classes.join(' ');
+}
+
+// Whether a global variable of that name is defined.
+function EXP_IsSet(name) {
+  return typeof window[name] != 'undefined';
+}
+
+if (window.Sys && Sys.Application) Sys.Application.notifyScriptLoaded();
