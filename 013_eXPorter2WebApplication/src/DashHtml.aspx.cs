@@ -18,9 +18,10 @@ namespace eXPorter2WebApplication
             }
         }
 
+        // A leading "/" is the application folder's root, as FolderManager.GetAbsolutePath takes it.
         private static bool StaysBelowBase(string relPath)
         {
-            if (relPath.IndexOfAny(Path.GetInvalidPathChars()) >= 0 || Path.IsPathRooted(relPath.TrimStart('/', '\\')))
+            if (relPath.IndexOfAny(Path.GetInvalidPathChars()) >= 0 || Path.IsPathRooted(relPath.StartsWith("/") ? relPath.Substring(1) : relPath))
             {
                 return false;
             }
