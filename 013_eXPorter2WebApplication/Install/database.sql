@@ -1316,3 +1316,6 @@ GO
 -- The key the iBuilder web services (DashletService) check callers against, one per repository
 INSERT INTO [dbo].[WebServiceAuthorization] ([AuthenticationKey], [TimeOfCreation]) VALUES (CONVERT(NVarChar(128), NEWID()), GETDATE())
 GO
+-- The system variables that CVariablePredefined works out when read ($TODAY, $YESTERDAY, $CURRENTUSER, $BLANK, $NULL); names in lower case, as its Value getter matches them, and no owner
+INSERT INTO [dbo].[VarPredefined] ([Name], [ColumnType], [SystemVariable], [VarValue], [Description], [CreatorName], [DateCreated], [OwnerName]) VALUES (N'today', 1, 1, NULL, NULL, N'SysAdmin', GETDATE(), N''), (N'yesterday', 1, 1, NULL, NULL, N'SysAdmin', GETDATE(), N''), (N'currentuser', 2, 1, NULL, NULL, N'SysAdmin', GETDATE(), N''), (N'blank', 2, 1, NULL, NULL, N'SysAdmin', GETDATE(), N''), (N'null', 2, 1, NULL, NULL, N'SysAdmin', GETDATE(), N'')
+GO

@@ -1,4 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.controls.RuntimeVariableList" %>
+<%@ Register Src="~/controls/RuntimeVariableValueList.ascx" TagName="RuntimeVariableValueList" TagPrefix="uc" %>
 <asp:Button ID="ButtonOKTop" runat="server" Text="OK" OnClick="ButtonOK_Click" />
 <asp:Button ID="ButtonCancelTop" runat="server" Text="Cancel" OnClick="ButtonCancel_Click" CausesValidation="false" />
 <asp:Button ID="ButtonClearTop" runat="server" Text="Clear" Visible="false" />
@@ -7,7 +8,9 @@
 <table><tr><td id="TDValues" runat="server">
   <asp:Label ID="LabelNoVars" runat="server" Visible="false" Text="There are no runtime variables." />
   <asp:Repeater ID="RepeaterRuntimeVariableLists" runat="server" OnItemCreated="RepeaterRuntimeVariableLists_ItemCreated">
-    <ItemTemplate></ItemTemplate>
+    <ItemTemplate>
+      <uc:RuntimeVariableValueList ID="RuntimeVariableValueList1" runat="server" />
+    </ItemTemplate>
   </asp:Repeater>
 </td></tr></table>
 <asp:Button ID="ButtonOK" runat="server" Text="OK" OnClick="ButtonOK_Click" />
