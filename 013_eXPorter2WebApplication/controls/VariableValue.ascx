@@ -1,8 +1,8 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.controls.VariableValue" %>
 <%@ Register Src="~/controls/VariableValueListByHand.ascx" TagName="VariableValueListByHand" TagPrefix="uc" %>
-<asp:HiddenField ID="HFListBoxVisibility" runat="server" />
-<asp:HiddenField ID="HFDDLVisibility" runat="server" />
-<asp:HiddenField ID="HFTextBoxVisibility" runat="server" />
+<asp:HiddenField ID="HFListBoxVisibility" runat="server" Value="1" />
+<asp:HiddenField ID="HFDDLVisibility" runat="server" Value="1" />
+<asp:HiddenField ID="HFTextBoxVisibility" runat="server" Value="1" />
 <table>
 <tr><td><asp:Label ID="LabelDesc" runat="server" /> <asp:Label ID="LabelName0" runat="server" Text="(name:" /> <asp:Label ID="LabelName" runat="server" /><asp:Label ID="LabelName2" runat="server" Text=")" /></td>
 <td><asp:Label ID="LabelType" runat="server" /></td></tr>
