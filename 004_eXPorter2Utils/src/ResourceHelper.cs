@@ -13,7 +13,9 @@ namespace eXPorter2Utils
             ScriptManager sc = ScriptManager.GetCurrent(page);
             if (sc != null)
             {
-                ScriptReference sr = new ScriptReference(path);
+                // Resolved here: Mono's ScriptManager puts an app-relative ("~/") path after the
+                // page's folder.
+                ScriptReference sr = new ScriptReference(page.ResolveUrl(path));
                 // "pl" is the only culture listed with a localized script file. Other UI cultures
                 // get the neutral script.
                 sr.ResourceUICultures = new string[] { "pl" };
