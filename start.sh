@@ -1,17 +1,20 @@
 #!/usr/bin/env bash
-# Starts/stops the web application here: PostgreSQL and the SQL Server stand-in (the repository),
+# Starts/stops the web application here: PostgreSQL and the SQL Server stand-in (the repository), the Active Directory
+# stand-in (slapd, 127.0.0.1:389),
 # fastcgi-mono-server4 over the web root (127.0.0.1:9000) and nginx in front of it (127.0.0.1:8080).
 # Also the mail server (Debian's aiosmtpd, keeping what it receives in obj/start/mail) on 127.0.0.1:2525 and
 # the update site's stand-in (stubs/UpdateSite). Usage (as root): start.sh start|stop, or start.sh services (the
 # mail server and the update site alone, as the tests use them). Pids, nginx config and logs: obj/start/ (git-ignored).
 # EXPORTER2_WEBROOT serves another folder (no build then); EXPORTER2_HTTP_PORT, EXPORTER2_FASTCGI_PORT and
 # EXPORTER2_SMTP_PORT move the ports (defaults 8080, 9000 and 2525).
+# The FTP server of the LP FTP steps (Debian python3-pyftpdlib) listens on 127.0.0.1:EXPORTER2_FTP_PORT (default 2121),
+# account exporter/exporter, folder obj/start/ftp/ (written by upload steps, read by download steps).
 set -euo pipefail
 ROOT="$(cd "$(dirname "$0")" && pwd)"
 APPDIR="$ROOT/013_eXPorter2WebApplication"
 WEBROOT="$(cd "${EXPORTER2_WEBROOT:-$APPDIR}" && pwd)"
 RUN="$ROOT/obj/start"
-HTTP_PORT="${EXPORTER2_HTTP_PORT:-8080}"; FASTCGI_PORT="${EXPORTER2_FASTCGI_PORT:-9000}"; SMTP_PORT="${EXPORTER2_SMTP_PORT:-2525}"
+HTTP_PORT="${EXPORTER2_HTTP_PORT:-8080}"; FASTCGI_PORT="${EXPORTER2_FASTCGI_PORT:-9000}"; SMTP_PORT="${EXPORTER2_SMTP_PORT:-2525}"; FTP_PORT="${EXPORTER2_FTP_PORT:-2121}"
 export MONO_IOMAP=all DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
 
 running() { [ -f "$RUN/$1.pid" ] && kill -0 "$(cat "$RUN/$1.pid")" 2>/dev/null; }
@@ -26,7 +29,7 @@ stop_one() { # name
 
 packages() {
   local missing=()
-  for p in nginx-light mono-fastcgi-server4 postgresql mono-complete python3-aiosmtpd ca-certificates-mono; do
+  for p in nginx-light mono-fastcgi-server4 postgresql mono-complete python3-aiosmtpd ca-certificates-mono python3-pyftpdlib; do
     dpkg -s "$p" >/dev/null 2>&1 || missing+=("$p")
   done
   if [ ${#missing[@]} -gt 0 ]; then
@@ -150,6 +153,7 @@ case "${1:-}" in
     mail_server
     update_site
     "$ROOT/stubs/SqlServer/run.sh" start
+    "$ROOT/stubs/ActiveDirectory/run.sh" start
     build
     scripts
     mono_gac
@@ -157,6 +161,12 @@ case "${1:-}" in
       (cd "$WEBROOT" && exec nohup fastcgi-mono-server4 "/applications=/:$WEBROOT/" /socket=tcp:127.0.0.1:$FASTCGI_PORT \
         "/logfile=$RUN/fastcgi.log" /loglevels=Standard >>"$RUN/fastcgi.out" 2>&1 </dev/null) &
       echo $! >"$RUN/fastcgi.pid"
+    fi
+    if ! running ftp; then
+      mkdir -p "$RUN/ftp"
+      (exec nohup /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p "$FTP_PORT" -w -d "$RUN/ftp" -u exporter -P exporter \
+        >>"$RUN/ftp.log" 2>&1 </dev/null) &
+      echo $! >"$RUN/ftp.pid"
     fi
     if ! running nginx; then
       nginx_conf
@@ -174,7 +184,9 @@ case "${1:-}" in
     stop_one fastcgi
     stop_one mail
     stop_one update-site
+    stop_one ftp
     "$ROOT/stubs/SqlServer/run.sh" stop
+    "$ROOT/stubs/ActiveDirectory/run.sh" stop
     echo "web application stopped" ;;
   *) echo "usage: $0 start|stop|services" >&2; exit 2 ;;
 esac

@@ -386,6 +386,13 @@ CREATE TABLE [dbo].[FileCopy] (
 	CONSTRAINT [PK_FileCopy] PRIMARY KEY CLUSTERED ([UserName], [EPIDReport])
 )
 GO
+CREATE TABLE [dbo].[IBuilderAuthorization] (
+	[AuthenticationKey] UniqueIdentifier NOT NULL,
+	[UserName] NVarChar(50) NOT NULL,
+	[TimeOfCreation] DateTime NOT NULL,
+	CONSTRAINT [PK_IBuilderAuthorization] PRIMARY KEY CLUSTERED ([AuthenticationKey])
+)
+GO
 CREATE TABLE [dbo].[Kpi] (
 	[KpiId] Int IDENTITY(1,1) NOT NULL,
 	[Name] NVarChar(200) NOT NULL,
@@ -897,6 +904,9 @@ CREATE TABLE [dbo].[Settings] (
 	CONSTRAINT [PK_Settings] PRIMARY KEY CLUSTERED ([SettingsId])
 )
 GO
+-- The one settings row (licence key, AD synchronization mode and container path), which the code reads and updates
+INSERT INTO [dbo].[Settings] ([ADSynchronizationMode], [KpiLPDailyDefId], [KpiLPWeeklyDefId], [KpiLPMonthlyDefId]) VALUES (0, 0, 0, 0)
+GO
 CREATE TABLE [dbo].[SettingsDrilldown] (
 	[SettingsDrilldownId] Int IDENTITY(1,1) NOT NULL,
 	[Server] NVarChar(MAX) NOT NULL,
@@ -1054,6 +1064,9 @@ CREATE TABLE [dbo].[UserRole] (
 	CONSTRAINT [PK_UserRole] PRIMARY KEY CLUSTERED ([RoleName])
 )
 GO
+-- The roles a new user (one added from Active Directory) may get by default, by the names UserRoleClass reads
+INSERT INTO [dbo].[UserRole] ([RoleName], [IsDefault]) VALUES (N'Administrator', 0), (N'Designer', 0), (N'NonDesigner', 0), (N'DashDesigner', 0), (N'DashUser', 0), (N'DrillDesigner', 0), (N'DrillUser', 0), (N'KpiDesigner', 0), (N'KpiUser', 0), (N'ProDesigner', 0), (N'ProUser', 0)
+GO
 CREATE TABLE [dbo].[UserScorecard] (
 	[IDUserScorecard] Int IDENTITY(1,1) NOT NULL,
 	[UserName] NVarChar(50) NOT NULL,
@@ -1168,6 +1181,13 @@ CREATE TABLE [dbo].[View] (
 	CONSTRAINT [PK_View] PRIMARY KEY CLUSTERED ([IDReport])
 )
 GO
+CREATE TABLE [dbo].[WebServiceAuthorization] (
+	[AuthenticationKey] NVarChar(128) NOT NULL,
+	[TimeOfCreation] DateTime NOT NULL,
+	[Version] rowversion NOT NULL,
+	CONSTRAINT [PK_WebServiceAuthorization] PRIMARY KEY CLUSTERED ([AuthenticationKey])
+)
+GO
 CREATE TABLE [dbo].[eXPorterDBVersion] (
 	[Version] VarChar(50) NOT NULL,
 	[FirstVersion] VarChar(50) NULL
@@ -1222,6 +1242,77 @@ CREATE TABLE [dbo].[aspnet_WebEvent_Events] (
 	CONSTRAINT [PK_aspnet_WebEvent_Events] PRIMARY KEY CLUSTERED ([EventId])
 )
 GO
+-- Deleting a drilldown or a drilldown set deletes its layers, value columns, set items, customisations and rights (the model's DeleteRule CASCADE).
+ALTER TABLE [dbo].[DrilldownCust] ADD CONSTRAINT [FK_Drilldown_DrilldownCust] FOREIGN KEY ([IDDrilldown]) REFERENCES [dbo].[Drilldown] ([IDDrilldown]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[DrilldownLayer] ADD CONSTRAINT [FK_Drilldown_DrilldownLayer] FOREIGN KEY ([IDDrilldown]) REFERENCES [dbo].[Drilldown] ([IDDrilldown]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[DrilldownLayerCust] ADD CONSTRAINT [FK_DrilldownLayer_DrilldownLayerCust] FOREIGN KEY ([IDDrilldownLayer]) REFERENCES [dbo].[DrilldownLayer] ([IDDrilldownLayer]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[DrilldownValueColumn] ADD CONSTRAINT [FK_DrilldownLayer_DrilldownValueColumn] FOREIGN KEY ([IDDrilldownLayer]) REFERENCES [dbo].[DrilldownLayer] ([IDDrilldownLayer]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[DrilldownValueColumnCust] ADD CONSTRAINT [FK_DrilldownValueColumn_DrilldownValueColumnCust] FOREIGN KEY ([IDDrilldownValueColumn]) REFERENCES [dbo].[DrilldownValueColumn] ([IDDrilldownValueColumn]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[DrilldownSetItem] ADD CONSTRAINT [FK_Drilldown_DrilldownSetItem] FOREIGN KEY ([IDDrilldown]) REFERENCES [dbo].[Drilldown] ([IDDrilldown]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[DrilldownSetItem] ADD CONSTRAINT [FK_DrilldownSet_DrilldownSetItem] FOREIGN KEY ([IDDrilldownSet]) REFERENCES [dbo].[DrilldownSet] ([IDDrilldownSet]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[DrilldownSetItemCust] ADD CONSTRAINT [FK_DrilldownSetItem_DrilldownSetItemCust] FOREIGN KEY ([IDDrilldownSetItem]) REFERENCES [dbo].[DrilldownSetItem] ([IDDrilldownSetItem]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[DrilldownSetCust] ADD CONSTRAINT [FK_DrilldownSet_DrilldownSetCust] FOREIGN KEY ([IDDrilldownSet]) REFERENCES [dbo].[DrilldownSet] ([IDDrilldownSet]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[UserDrilldown] ADD CONSTRAINT [FK_Drilldown_UserDrilldown] FOREIGN KEY ([IDDrilldown]) REFERENCES [dbo].[Drilldown] ([IDDrilldown]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[UsergroupDrilldown] ADD CONSTRAINT [FK_Drilldown_UsergroupDrilldown] FOREIGN KEY ([IDDrilldown]) REFERENCES [dbo].[Drilldown] ([IDDrilldown]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[UserDrilldownSet] ADD CONSTRAINT [FK_DrilldownSet_UserDrilldownSet] FOREIGN KEY ([IDDrilldownSet]) REFERENCES [dbo].[DrilldownSet] ([IDDrilldownSet]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[UsergroupDrilldownSet] ADD CONSTRAINT [FK_DrilldownSet_UsergroupDrilldownSet] FOREIGN KEY ([IDDrilldownSet]) REFERENCES [dbo].[DrilldownSet] ([IDDrilldownSet]) ON DELETE CASCADE
+GO
+-- A dashboard's dashlets, related LPs, owner and assignments go with it when it is deleted or renamed
+ALTER TABLE [dbo].[Dashlet] ADD CONSTRAINT [FK_Dashlet_Dashboard] FOREIGN KEY ([DashboardName]) REFERENCES [dbo].[Dashboard] ([DashboardName]) ON DELETE CASCADE ON UPDATE CASCADE
+GO
+ALTER TABLE [dbo].[DashLP] ADD CONSTRAINT [FK_DashLP_Dashboard] FOREIGN KEY ([DashboardName]) REFERENCES [dbo].[Dashboard] ([DashboardName]) ON DELETE CASCADE ON UPDATE CASCADE
+GO
+ALTER TABLE [dbo].[OwnershipDashboard] ADD CONSTRAINT [FK_OwnershipDashboard_Dashboard] FOREIGN KEY ([DashboardName]) REFERENCES [dbo].[Dashboard] ([DashboardName]) ON DELETE CASCADE ON UPDATE CASCADE
+GO
+ALTER TABLE [dbo].[UserDash] ADD CONSTRAINT [FK_UserDash_Dashboard] FOREIGN KEY ([DashboardName]) REFERENCES [dbo].[Dashboard] ([DashboardName]) ON DELETE CASCADE ON UPDATE CASCADE
+GO
+ALTER TABLE [dbo].[UsergroupDash] ADD CONSTRAINT [FK_UsergroupDash_Dashboard] FOREIGN KEY ([DashboardName]) REFERENCES [dbo].[Dashboard] ([DashboardName]) ON DELETE CASCADE ON UPDATE CASCADE
+GO
 -- The administrator account the install creates (password 'sysadmin', CryptUtil-encrypted as the login compares it)
 INSERT INTO [dbo].[User] ([UserName], [Password], [FullName], [IsAdmin], [UserType], [PagesizeEPs], [PagesizeLPs], [PagesizeOutputs], [Active], [Lang]) VALUES (N'SysAdmin', 'ro9TrclMviv7Y2/ML1X+NA==', N'System Administrator', 1, 2, 15, 15, 15, 1, 0)
+GO
+-- The system processes LP steps run, one per SystemProcId (ELPLineProcessType); those run as custom steps get their parameters
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (1, N'Open text file', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (2, N'Open Excel file', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (3, N'Rename file', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (4, N'Copy file with a timestamp', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (5, N'Move file with a timestamp', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (6, N'Copy file', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (7, N'Move file', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (8, N'Send email', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (9, N'Zip file', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (10, N'XSL transformation', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (11, N'Send SMS', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (12, N'Convert Excel file', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (13, N'Open HTML file', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (14, N'Convert Excel file to PDF', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (15, N'Print Excel file', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (16, N'Upload file to FTP', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (17, N'Download file from FTP', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (18, N'Create CSV file from Excel', N'', 0, 0)
+INSERT INTO [dbo].[Process] ([SystemProcId], [Name], [ProgramName], [IsDLL], [CreatesLink]) VALUES (19, N'SAP import', N'', 0, 0)
+INSERT INTO [dbo].[ProcessParam] ([IDProcess], [Sequence], [Name], [Required], [ExtFilter]) SELECT [IDProcess], 0, N'Text file', 1, N'*.txt' FROM [dbo].[Process] WHERE [SystemProcId] = 1
+INSERT INTO [dbo].[ProcessParam] ([IDProcess], [Sequence], [Name], [Required], [ExtFilter]) SELECT [IDProcess], 0, N'File', 1, N'*.*' FROM [dbo].[Process] WHERE [SystemProcId] = 3
+INSERT INTO [dbo].[ProcessParam] ([IDProcess], [Sequence], [Name], [Required], [ExtFilter]) SELECT [IDProcess], 0, N'File', 1, N'*.*' FROM [dbo].[Process] WHERE [SystemProcId] = 9
+INSERT INTO [dbo].[ProcessParam] ([IDProcess], [Sequence], [Name], [Required], [ExtFilter]) SELECT [IDProcess], 0, N'XML file', 1, N'*.xml' FROM [dbo].[Process] WHERE [SystemProcId] = 10
+INSERT INTO [dbo].[ProcessParam] ([IDProcess], [Sequence], [Name], [Required], [ExtFilter]) SELECT [IDProcess], 1, N'XSL file', 1, N'*.xsl' FROM [dbo].[Process] WHERE [SystemProcId] = 10
+INSERT INTO [dbo].[ProcessParam] ([IDProcess], [Sequence], [Name], [Required], [ExtFilter]) SELECT [IDProcess], 0, N'HTML file', 1, N'*.htm*' FROM [dbo].[Process] WHERE [SystemProcId] = 13
+INSERT INTO [dbo].[ProcessParam] ([IDProcess], [Sequence], [Name], [Required], [ExtFilter]) SELECT [IDProcess], 0, N'File', 1, N'*.*' FROM [dbo].[Process] WHERE [SystemProcId] = 19
+INSERT INTO [dbo].[ProcessParam] ([IDProcess], [Sequence], [Name], [Required]) SELECT [IDProcess], 1, N'DTW program', 1 FROM [dbo].[Process] WHERE [SystemProcId] = 19
+INSERT INTO [dbo].[ProcessParam] ([IDProcess], [Sequence], [Name], [Required], [DefaultValue]) SELECT [IDProcess], 2, N'Timeout (minutes)', 0, N'10' FROM [dbo].[Process] WHERE [SystemProcId] = 19
+GO
+-- The key the iBuilder web services (DashletService) check callers against, one per repository
+INSERT INTO [dbo].[WebServiceAuthorization] ([AuthenticationKey], [TimeOfCreation]) VALUES (CONVERT(NVarChar(128), NEWID()), GETDATE())
 GO
