@@ -1280,6 +1280,15 @@ ALTER TABLE [dbo].[UserDash] ADD CONSTRAINT [FK_UserDash_Dashboard] FOREIGN KEY 
 GO
 ALTER TABLE [dbo].[UsergroupDash] ADD CONSTRAINT [FK_UsergroupDash_Dashboard] FOREIGN KEY ([DashboardName]) REFERENCES [dbo].[Dashboard] ([DashboardName]) ON DELETE CASCADE ON UPDATE CASCADE
 GO
+-- An owner of a dictionary, EP, LP or dashboard cannot be deleted (UserManager.DeleteUser then deactivates it); renaming a user renames its ownerships
+ALTER TABLE [dbo].[OwnershipDict] ADD CONSTRAINT [FK_OwnershipDict_User] FOREIGN KEY ([UserName]) REFERENCES [dbo].[User] ([UserName]) ON UPDATE CASCADE
+GO
+ALTER TABLE [dbo].[OwnershipEP] ADD CONSTRAINT [FK_OwnershipEP_User] FOREIGN KEY ([UserName]) REFERENCES [dbo].[User] ([UserName]) ON UPDATE CASCADE
+GO
+ALTER TABLE [dbo].[OwnershipLP] ADD CONSTRAINT [FK_OwnershipLP_User] FOREIGN KEY ([UserName]) REFERENCES [dbo].[User] ([UserName]) ON UPDATE CASCADE
+GO
+ALTER TABLE [dbo].[OwnershipDashboard] ADD CONSTRAINT [FK_OwnershipDashboard_User] FOREIGN KEY ([UserName]) REFERENCES [dbo].[User] ([UserName]) ON UPDATE CASCADE
+GO
 -- The administrator account the install creates (password 'sysadmin', CryptUtil-encrypted as the login compares it)
 INSERT INTO [dbo].[User] ([UserName], [Password], [FullName], [IsAdmin], [UserType], [PagesizeEPs], [PagesizeLPs], [PagesizeOutputs], [Active], [Lang]) VALUES (N'SysAdmin', 'ro9TrclMviv7Y2/ML1X+NA==', N'System Administrator', 1, 2, 15, 15, 15, 1, 0)
 GO

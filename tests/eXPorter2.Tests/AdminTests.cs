@@ -53,6 +53,18 @@ namespace eXPorter2.Tests
                 return UserManager.DeleteUser(username).result;
             }
 
+            public bool IsActive(string username)
+            {
+                return CManagerUsers.GetUser(username).Active;
+            }
+
+            // The user becomes a dictionary's owner, as the dictionary's creation makes it (DictionaryOperations).
+            public void Own(string dictName, string username)
+            {
+                using (var adapter = AdapterManager.Create<eXPorter2DataSets.ds2TableAdapters.OwnershipDictTableAdapter>())
+                    adapter.InsertQuery(dictName, username);
+            }
+
             // Saves the settings, forgets the cached copy as a restart does, reads them back and sends the test mail.
             public string[] EmailSettings(string host, int port)
             {
@@ -123,6 +135,12 @@ namespace eXPorter2.Tests
                 Assert.Equal("Alice Designer,True,False,Sales", admin.Show("alice"));
                 Assert.Equal(EDeleteUserResult.Ok, admin.DeleteUser("bob"));
                 Assert.Null(admin.Show("bob"));
+                // An owner is only disabled, and can't sign in any more.
+                Assert.Equal(EAddUserResult.Ok, admin.AddUser("carol", "carol1", false, true, "Sales"));
+                admin.Own("Sales data", "carol");
+                Assert.Equal(EDeleteUserResult.Deactivated, admin.DeleteUser("carol"));
+                Assert.False(admin.IsActive("carol"));
+                Assert.False(admin.SignIn("carol", "carol1"));
 
                 Assert.True(admin.SignIn("alice", "alice1"));
                 Assert.False(admin.SignIn("bob", "bob1"));
