@@ -13,8 +13,7 @@ namespace eXPorter2Utils
             ScriptManager sc = ScriptManager.GetCurrent(page);
             if (sc != null)
             {
-                // Resolved here: Mono's ScriptManager puts an app-relative ("~/") path after the
-                // page's folder.
+                // Resolved here: Mono's ScriptManager writes a script path as given, "~/" included.
                 ScriptReference sr = new ScriptReference(page.ResolveUrl(path));
                 // "pl" is the only culture listed with a localized script file. Other UI cultures
                 // get the neutral script.
