@@ -49,11 +49,6 @@ build() { # the web application's bin/ (csproj output path) when it is missing o
   fi
 }
 
-scripts() { # the script libraries the pages load (013's package.json), as their npm packages ship them
-  [ "$WEBROOT" = "$APPDIR" ] || return 0
-  [ -d "$APPDIR/node_modules/jquery" ] || (cd "$APPDIR" && npm ci --no-audit --no-fund >"$RUN/npm.log" 2>&1)
-}
-
 mono_gac() { # Mono's mscorlib holds Span and AsyncMethodBuilderAttribute, which these package assemblies hold too: Mono's
   # ASP.NET compiles App_GlobalResources against every bin/ assembly with /warnaserror (CS1685), so they load from Mono's GAC
   local a
@@ -155,7 +150,6 @@ case "${1:-}" in
     "$ROOT/stubs/SqlServer/run.sh" start
     "$ROOT/stubs/ActiveDirectory/run.sh" start
     build
-    scripts
     mono_gac
     if ! running fastcgi; then
       (cd "$WEBROOT" && exec nohup fastcgi-mono-server4 "/applications=/:$WEBROOT/" /socket=tcp:127.0.0.1:$FASTCGI_PORT \
