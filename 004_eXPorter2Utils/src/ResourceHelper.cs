@@ -13,7 +13,8 @@ namespace eXPorter2Utils
             ScriptManager sc = ScriptManager.GetCurrent(page);
             if (sc != null)
             {
-                ScriptReference sr = new ScriptReference(path);
+                // Resolved here: Mono's ScriptReference writes a path's "~" into the page unresolved.
+                ScriptReference sr = new ScriptReference(page.ResolveUrl(path));
                 // "pl" is the only culture listed with a localized script file. Other UI cultures
                 // get the neutral script.
                 sr.ResourceUICultures = new string[] { "pl" };

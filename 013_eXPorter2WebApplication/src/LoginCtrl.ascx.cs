@@ -463,6 +463,9 @@ namespace eXPorter2WebApplication
 			try
 			{
 				string username = TextBoxUserName.Text.Trim();
+				// A directory user types DOMAIN\login and is known here by the login, as ActualLogIn signs him in.
+				if (username.Contains("\\") && GetSynchronizationMode() != EADMode.DISABLED)
+					username = eXPorter2Logic.ManagerActiveDirectory.GetUserNameFromDomainAndUserString(username);
 				eXPorter2DataSets.ds1.UserRow user = eXPorter2DataAccess.CManagerUsers.GetUser(username);
 				//It -always- checks you are created on the Exporter database
 				bool validUser = ((user != null) && (user.Active));

@@ -168,9 +168,8 @@ namespace eXPorter2Logic
             DirectoryEntry root = new DirectoryEntry(PathLDAP, ADUserName, ADUserPassword);
             try
             {
-                // Reading NativeObject forces the bind, so a bad path or bad credentials throw
-                // here and end up in the empty catch.
-                Object nativeObject = root.NativeObject; // Fails if the object doesn't exist.
+                // The search binds, so a bad path or bad credentials throw there and end up in the
+                // empty catch.
                 using (DirectorySearcher dsUser = new DirectorySearcher(root))
                 {
                     dsUser.Filter = "(sAMAccountName=" + EscapeLdapFilterValue(login) + ")";
@@ -237,7 +236,6 @@ namespace eXPorter2Logic
             DirectoryEntry root = new DirectoryEntry(PathLDAPContainer, ADUserName, ADUserPassword);
             try
             {
-                Object nativeObject = root.NativeObject; // Fails if the object doesn't exist.
                 using (DirectorySearcher dsUser = new DirectorySearcher(root))
                 {
                     dsUser.Filter = "(sAMAccountName=" + EscapeLdapFilterValue(userName) + ")";
@@ -268,7 +266,6 @@ namespace eXPorter2Logic
             DirectoryEntry root = new DirectoryEntry(PathLDAP, ADUserName, ADUserPassword);
             try
             {
-                Object nativeObject = root.NativeObject; // Fails if the object doesn't exist.
                 using (DirectorySearcher dsUser = new DirectorySearcher(root))
                 {
                     dsUser.Filter = "(sAMAccountName=" + EscapeLdapFilterValue(userName) + ")";
@@ -288,7 +285,7 @@ namespace eXPorter2Logic
 
         /// <summary>
         /// Binds as the user, so a successful bind plus finding the account counts as a valid
-        /// login. A wrong password throws at NativeObject and the result is false.
+        /// login. A wrong password throws at the search and the result is false.
         /// </summary>
         private static Boolean IsAuthenticated(String userName, String password, String pathLDAP)
         {
@@ -296,7 +293,6 @@ namespace eXPorter2Logic
             DirectoryEntry root = new DirectoryEntry(pathLDAP, userName, password);
             try
             {
-                Object nativeObject = root.NativeObject; // Fails if the object doesn't exist.
                 using (DirectorySearcher dsUser = new DirectorySearcher(root))
                 {
                     dsUser.Filter = "(sAMAccountName=" + EscapeLdapFilterValue(userName) + ")";
@@ -336,7 +332,6 @@ namespace eXPorter2Logic
             DirectoryEntry root = new DirectoryEntry(PathLDAP, ADUserName, ADUserPassword);
             try
             {
-                Object nativeObject = root.NativeObject; // Fails if the object doesn't exist.
                 using (DirectorySearcher dsUser = new DirectorySearcher(root))
                 {
                     dsUser.Filter = "(sAMAccountName=" + EscapeLdapFilterValue(login) + ")";

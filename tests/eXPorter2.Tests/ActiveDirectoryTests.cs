@@ -67,6 +67,13 @@ namespace eXPorter2.Tests
                 return new[] { users.Select(u => u.login + " " + u.name + " " + u.email).OrderBy(s => s, StringComparer.Ordinal).ToArray(), groups.Select(g => g.groupName).OrderBy(s => s, StringComparer.Ordinal).ToArray() };
             }
 
+            // The login's checks of a directory user (DOMAIN\login, its password): found with that password, and
+            // the group the user is in.
+            public string SignIn(string login, string password)
+            {
+                return ManagerActiveDirectory.IsAuthenticatedInActiveDirectory(login, password) + " " + ManagerActiveDirectory.GetUserMemberOfByLogin(login);
+            }
+
             // The sync page's save with every row ticked: what was added, what was there, the users' errors.
             public string[][] SyncAll()
             {
@@ -165,6 +172,22 @@ namespace eXPorter2.Tests
                 string[][] read = Site.Create(db, "Admin#2024").Read(EADMode.Mixed, "OU=Staff,DC=corp,DC=local");
                 Assert.Equal(new[] { "abrown", "jsmith", "pjones" }, read[0].Select(u => u.Split(' ')[0]));
                 Assert.Equal(new[] { "Finance", "Sales" }, read[1]);
+            }
+            finally
+            {
+                Drop(db);
+            }
+        }
+
+        [Fact]
+        public void ADirectoryUserSignsInWithTheDirectoryPasswordOnly()
+        {
+            string db = Repository();
+            try
+            {
+                var site = Site.Create(db, "Admin#2024");
+                Assert.Equal("True CN=Sales,OU=Staff,DC=corp,DC=local", site.SignIn("jsmith", "John#2024"));
+                Assert.StartsWith("False", site.SignIn("jsmith", "Anna#2024"));
             }
             finally
             {
