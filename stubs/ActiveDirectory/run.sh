@@ -54,7 +54,7 @@ start() {
   echo $! >"$FRONT_PIDF"
   for _ in $(seq 40); do
     if answers; then
-      echo "AD stand-in on ldap://127.0.0.1:$PORT/DC=corp,DC=local (slapd pid $(cat "$PIDF") on $SLAPD_PORT, logs in $LOGS)"; return 0
+      echo "AD stand-in on ldap://127.0.0.1:$PORT/DC=corp,DC=local (slapd pid $(cat "$PIDF" 2>/dev/null) on $SLAPD_PORT, logs in $LOGS)"; return 0
     fi
     sleep 0.25
   done
