@@ -1,23 +1,32 @@
-// Role tick boxes of the user details page and of the Active Directory integration settings page. Each page sets
-// the boxes' client ids (..._Id) and texts in its startup script. OnRoleChange keeps the "allow" box's label in
-// step with the Designer box and keeps SysAdmin an administrator; AlertAndRedirect tells the user and moves on.
+// Client side of the user details control (and of the Active Directory settings' role boxes, which
+// have no professional roles): the "allow" check box's wording follows the designer role, professional
+// roles cover the single roles of their kind, and the system administrator's boxes stay as the server set them.
 var exp_userDetailsManager = {
-  CheckBoxAdmin_Id: null, CheckBoxDesigner_Id: null, CheckBoxNonDesigner_Id: null,
-  CheckBoxDashDesigner_Id: null, CheckBoxDashUser_Id: null, CheckBoxDrillDesigner_Id: null, CheckBoxDrillUser_Id: null,
-  CheckBoxKpiDesigner_Id: null, CheckBoxKpiUser_Id: null, CheckBoxProDesigner_Id: null, CheckBoxProUser_Id: null,
-  CheckBoxAllowLabel_Id: null, CheckBoxAllow_DesignerText: "", CheckBoxAllow_NonDesignerText: "", isSysAdmin: false,
-
+  el: function (id) { return id ? document.getElementById(id) : null; },
   OnRoleChange: function (sender) {
-    var el = function (id) { return id ? document.getElementById(id) : null; };
-    var label = el(this.CheckBoxAllowLabel_Id), designer = el(this.CheckBoxDesigner_Id), admin = el(this.CheckBoxAdmin_Id);
-    if (label && designer)
-      label.innerHTML = designer.checked ? this.CheckBoxAllow_DesignerText : this.CheckBoxAllow_NonDesignerText;
-    if (admin && this.isSysAdmin)
-      admin.checked = true;
+    var m = exp_userDetailsManager;
+    var designer = m.el(m.CheckBoxDesigner_Id), proDesigner = m.el(m.CheckBoxProDesigner_Id) || {}, proUser = m.el(m.CheckBoxProUser_Id) || {};
+    if (!designer) return;
+    var label = m.el(m.CheckBoxAllowLabel_Id);
+    if (label) label.innerHTML = (designer.checked || proDesigner.checked) ? m.CheckBoxAllow_DesignerText : m.CheckBoxAllow_NonDesignerText;
+    if (m.isSysAdmin) return;
+    var designers = [m.CheckBoxDesigner_Id, m.CheckBoxDashDesigner_Id, m.CheckBoxDrillDesigner_Id, m.CheckBoxKpiDesigner_Id];
+    var users = [m.CheckBoxNonDesigner_Id, m.CheckBoxDashUser_Id, m.CheckBoxDrillUser_Id, m.CheckBoxKpiUser_Id];
+    for (var i = 0; i < designers.length; i++) {
+      m.el(designers[i]).disabled = !!proDesigner.checked;
+      m.el(users[i]).disabled = !!(proDesigner.checked || proUser.checked);
+    }
   },
-
-  AlertAndRedirect: function (message, url) {
-    alert(message);
+  ValidateRoles: function (source, args) {
+    var m = exp_userDetailsManager;
+    var ids = [m.CheckBoxAdmin_Id, m.CheckBoxDesigner_Id, m.CheckBoxNonDesigner_Id, m.CheckBoxDashDesigner_Id, m.CheckBoxDashUser_Id,
+      m.CheckBoxDrillDesigner_Id, m.CheckBoxDrillUser_Id, m.CheckBoxKpiDesigner_Id, m.CheckBoxKpiUser_Id, m.CheckBoxProDesigner_Id, m.CheckBoxProUser_Id];
+    args.IsValid = false;
+    for (var i = 0; i < ids.length; i++) if (m.el(ids[i]) && m.el(ids[i]).checked) args.IsValid = true;
+  },
+  AlertAndRedirect: function (msg, url) {
+    alert(msg);
     window.location = url;
   }
 };
+if (window.Sys && Sys.Application) Sys.Application.notifyScriptLoaded();
