@@ -10,7 +10,7 @@ DIR="$(cd "$(dirname "$0")" && pwd)"
 LOGS="$DIR/logs"; DATA="$LOGS/data"; CONF="$LOGS/slapd.conf"; PIDF="$LOGS/slapd.pid"; LOG="$LOGS/slapd.log"
 PORT="${ADSTANDIN_PORT:-389}"; SLAPD_PORT="${ADSTANDIN_SLAPD_PORT:-3890}"; FRONT_PIDF="$LOGS/logon.pid"
 ADMIN_DN="CN=Administrator,CN=Users,DC=corp,DC=local"; ADMIN_PW="Admin#2024"
-running() { [ -f "$PIDF" ] && kill -0 "$(cat "$PIDF")" 2>/dev/null; }
+running() { [ -f "$PIDF" ] && kill -0 "$(cat "$PIDF" 2>/dev/null)" 2>/dev/null; }
 front_running() { [ -f "$FRONT_PIDF" ] && kill -0 "$(cat "$FRONT_PIDF")" 2>/dev/null; }
 answers() { ldapsearch -x -H "ldap://127.0.0.1:$PORT" -D "$ADMIN_DN" -w "$ADMIN_PW" -b "DC=corp,DC=local" -s base >/dev/null 2>&1; }
 
@@ -22,8 +22,11 @@ packages() {
   fi
 }
 
-conf() { # anonymous binds only authenticate (as AD refuses anonymous searches); bound accounts read
+conf() { # anonymous binds only authenticate (as AD refuses anonymous searches); bound accounts read. Idle connections
+  # are closed after 2 s (AD after 15 min): Mono's LDAP client leaves some open (after a failed bind, for one), and
+  # their reader threads end the web server when the application restarts with them open.
   cat >"$CONF" <<CONF
+idletimeout 2
 include /etc/ldap/schema/core.schema
 include /etc/ldap/schema/cosine.schema
 include /etc/ldap/schema/inetorgperson.schema
@@ -66,7 +69,7 @@ stop() {
   if running; then
     kill "$(cat "$PIDF")"
     for _ in $(seq 40); do running || break; sleep 0.25; done
-    running && kill -9 "$(cat "$PIDF")"
+    running && kill -9 "$(cat "$PIDF" 2>/dev/null)"
   fi
   rm -f "$PIDF" "$FRONT_PIDF"; echo "AD stand-in stopped"
 }
