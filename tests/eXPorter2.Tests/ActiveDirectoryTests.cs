@@ -36,8 +36,10 @@ namespace eXPorter2.Tests
                     "<add key=\"{2}\" value=\"{3}\" /><add key=\"{4}\" value=\"{5}\" /></appSettings></configuration>",
                     key(AppConfiguration.EConfigKey.SiteActiveDirectory), Ldap, key(AppConfiguration.EConfigKey.ActiveDirectoryUserName), Account,
                     key(AppConfiguration.EConfigKey.ActiveDirectoryPasswordEnc), CryptUtil.Encrypt(password)));
-                File.Copy(written, webConfig, true);
-                File.Delete(written);
+                if (File.Exists(webConfig))
+                    File.Replace(written, webConfig, null);   // at once: other tests read the file meanwhile
+                else
+                    File.Move(written, webConfig);
                 string config = Path.Combine(Path.GetTempPath(), db + ".config");
                 File.WriteAllText(config, string.Format("<configuration><connectionStrings><add name=\"{0}\" connectionString=\"{1}\" /></connectionStrings></configuration>",
                     ConnectionStrings.newKey, Server + "Initial Catalog=" + db));
