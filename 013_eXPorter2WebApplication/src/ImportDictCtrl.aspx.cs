@@ -33,7 +33,7 @@ namespace eXPorter2WebApplication
                 title = resobj.ToString();
                 // The step number is filled into the title according to the hosting page type and
                 // the Ep import type.
-                title = ImportParams.FillStepInfo(title, Page.GetType().BaseType, EImportType.Ep);
+                title = ImportParams.FillStepInfo(title, Page.GetType().BaseType, EImportType.Dictionaries);
                 LabelTitle.Text = title;
             }
         }
@@ -120,7 +120,7 @@ namespace eXPorter2WebApplication
                         int newID = Utils.random.Next();
                         bool allowPartialImport = chkAllowPartialImport.Checked;
                         SessionSettingsManager<ImportSettings>.SetToSession(newID, ImportSettings.CreateForDict(absolutePath, allowPartialImport));
-                        HistoryManager.Redirect(ImportUserStep2.GetRedirectAddress(newID, EImportType.Ep));
+                        HistoryManager.Redirect(ImportUserStep2.GetRedirectAddress(newID, EImportType.Dictionaries));
                     }
                     else
                     {
@@ -157,7 +157,7 @@ namespace eXPorter2WebApplication
                             int newID = Utils.random.Next();
                             bool allowPartialImport = chkAllowPartialImport.Checked;
                             SessionSettingsManager<ImportSettings>.SetToSession(newID, ImportSettings.CreateForDict(tempName, allowPartialImport));
-                            HistoryManager.Redirect(ImportUserStep2.GetRedirectAddress(newID, EImportType.Ep));
+                            HistoryManager.Redirect(ImportUserStep2.GetRedirectAddress(newID, EImportType.Dictionaries));
                         }
                     }
 
