@@ -13,7 +13,8 @@ namespace eXPorter2Utils
             ScriptManager sc = ScriptManager.GetCurrent(page);
             if (sc != null)
             {
-                ScriptReference sr = new ScriptReference(path);
+                // The path made absolute here: Mono's ScriptManager writes an app-relative ("~/") path out unresolved.
+                ScriptReference sr = new ScriptReference(VirtualPathUtility.ToAbsolute(path));
                 // "pl" is the only culture listed with a localized script file. Other UI cultures
                 // get the neutral script.
                 sr.ResourceUICultures = new string[] { "pl" };
