@@ -99,11 +99,8 @@ window.acts = window.acts || {
   add: function (id, o) {
     o.get_id = function () { return id; };
     o.dispose = function () { };
-    if (window.Sys && Sys.Application) {
-      var old = Sys.Application.findComponent(id);
-      if (old) Sys.Application.removeComponent(old);
-      Sys.Application.addComponent(o);
-    }
+    // entered in the application's component list directly: addComponent (debug script) takes only Sys.Component objects
+    if (window.Sys && Sys.Application && Sys.Application._components) Sys.Application._components[id] = o;
     return o;
   },
   modal: function (id, popupId, targetId, okId, cancelId, onOk, show) {
