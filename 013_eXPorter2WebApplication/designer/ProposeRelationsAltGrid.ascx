@@ -1,0 +1,3 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.ProposeRelationsAltGrid" %>
+<table id="grid" runat="server"><tr><td></td></tr></table>
+<div id="pager" runat="server"></div>
