@@ -27,8 +27,8 @@
 <asp:Button ID="ButtonUpdate" runat="server" Text="Update" OnClick="ButtonUpdate_Click" />
 <asp:Button ID="ButtonDelete" runat="server" Text="Delete" OnClick="ButtonDelete_Click" />
 <ajaxToolkit:ConfirmButtonExtender ID="ButtonDeleteConfirm" runat="server" TargetControlID="ButtonDelete" ConfirmText="Delete the selected dictionary?" />
-<ajaxToolkit:ModalPopupExtender ID="ModalPopupExtender1" runat="server" TargetControlID="ButtonDelete" PopupControlID="PanelConfirm" OkControlID="ButtonConfirmOK" CancelControlID="ButtonConfirmCancel" />
-<asp:Panel ID="PanelConfirm" runat="server">
+<ajaxToolkit:ModalPopupExtender ID="ModalPopupExtender1" runat="server" TargetControlID="ButtonConfirmOK" PopupControlID="PanelConfirm" CancelControlID="ButtonConfirmCancel" />
+<asp:Panel ID="PanelConfirm" runat="server" style="display:none">
 <asp:Panel ID="PanelDrag" runat="server">Delete</asp:Panel>
 <asp:Panel ID="PanelConfirmBody" runat="server">Delete the selected dictionary?</asp:Panel>
 <asp:Button ID="ButtonConfirmOK" runat="server" Text="OK" />
