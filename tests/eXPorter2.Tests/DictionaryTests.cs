@@ -170,6 +170,19 @@ namespace eXPorter2.Tests
                 return new[] { DictUtils.IsRelationValid(relation, tables, customers, orders), DictUtils.IsRelationValid(dangling, tables, customers, orders) };
             }
 
+            // Table enquiry (the EPs using a dictionary table) and the dependencies that keep the dictionary from deletion.
+            public string EPsUsing(string dictName, string tableName)
+            {
+                using (var adapter = AdapterManager.Create<eXPorter2DataSets.dsViewReportTableAdapters.TableInquiryTableAdapter>())
+                    return string.Join(",", adapter.GetDataForEPs(dictName, "public", tableName).Select(r => r.Name + "/" + r.Owner));
+            }
+
+            public string DeleteDependencies(string dictName)
+            {
+                DictDependencies deps = DictionaryOperations.CanDeleteDict(dictName);
+                return deps == null ? null : string.Join("; ", deps.Messages);
+            }
+
             // The decimal fix's reading of the data dictionary (F9801 prefixes, F9210 decimals) through the AS400
             // driver over the ODBC DSN: one factor for each numeric column that the dictionary knows.
             public double?[] DivisionFactors(string schema, params string[] tableColumns)
@@ -194,6 +207,48 @@ namespace eXPorter2.Tests
                     site.Describe("sample"));
                 // A second dictionary of the same name is refused.
                 Assert.NotNull(site.CreateSampleDictionary("sample"));
+            }
+            finally
+            {
+                Drop(db);
+            }
+        }
+
+        [Fact]
+        public void AnEPOverATableShowsInTheTableEnquiryAndKeepsTheDictionaryFromDeletion()
+        {
+            string db = Repository();
+            try
+            {
+                var site = Site.Create(db);
+                Assert.Null(site.CreateSampleDictionary("sample"));
+                Assert.Equal("", site.EPsUsing("sample", "customers"));
+                Assert.Null(site.DeleteDependencies("sample"));
+                // An EP over customers, as the EP designer's save leaves it.
+                using (var conn = new SqlConnection(Server + "Initial Catalog=" + db))
+                {
+                    conn.Open();
+                    Func<string, SqlCommand> sql = text =>
+                    {
+                        var c = new SqlCommand(text, conn);
+                        c.Parameters.AddWithValue("@dict", "sample");
+                        c.Parameters.AddWithValue("@user", "SysAdmin");
+                        return c;
+                    };
+                    sql("INSERT INTO Report (DictName, CreatorName, DateCreated) VALUES (@dict, @user, GETDATE())").ExecuteNonQuery();
+                    var id = sql("SELECT IDReport FROM Report WHERE DictName = @dict").ExecuteScalar();
+                    foreach (var text in new[] { "INSERT INTO EP (IDReport, EPName, SimpleTimePeriod) VALUES (@id, 'orders_by_customer', 0)",
+                        "INSERT INTO OwnershipEP (EPIDReport, UserName) VALUES (@id, @user)",
+                        "INSERT INTO ReportTable (IDReport, IDDictTable, Sequence) SELECT @id, IDDictTable, 0 FROM DictTable WHERE DictName = @dict AND TableName = 'customers'" })
+                    {
+                        var c = sql(text);
+                        c.Parameters.AddWithValue("@id", id);
+                        c.ExecuteNonQuery();
+                    }
+                }
+                Assert.Equal("orders_by_customer/SysAdmin", site.EPsUsing("sample", "customers"));
+                Assert.Equal("", site.EPsUsing("sample", "orders"));
+                Assert.Contains("orders_by_customer", site.DeleteDependencies("sample"));
             }
             finally
             {
