@@ -1,0 +1,5 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.OpenEP" MasterPageFile="~/eXPorter2Designer.Master" Title="Open EP" %>
+<%@ Register Src="~/designer/OpenEPCtrl.ascx" TagName="OpenEPCtrl" TagPrefix="uc" %>
+<asp:Content ContentPlaceHolderID="cphContent" runat="server">
+<uc:OpenEPCtrl ID="OpenEP1" runat="server" />
+</asp:Content>
