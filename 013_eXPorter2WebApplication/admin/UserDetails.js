@@ -1,11 +1,11 @@
-// Client side of the user details control: the "allow" check box's wording follows the designer
-// role, professional roles cover the single roles of their kind, and the system administrator's
-// boxes stay as the server set them.
+// Client side of the user details control (and of the Active Directory settings' role boxes, which
+// have no professional roles): the "allow" check box's wording follows the designer role, professional
+// roles cover the single roles of their kind, and the system administrator's boxes stay as the server set them.
 var exp_userDetailsManager = {
-  el: function (id) { return document.getElementById(id); },
+  el: function (id) { return id ? document.getElementById(id) : null; },
   OnRoleChange: function (sender) {
     var m = exp_userDetailsManager;
-    var designer = m.el(m.CheckBoxDesigner_Id), proDesigner = m.el(m.CheckBoxProDesigner_Id), proUser = m.el(m.CheckBoxProUser_Id);
+    var designer = m.el(m.CheckBoxDesigner_Id), proDesigner = m.el(m.CheckBoxProDesigner_Id) || {}, proUser = m.el(m.CheckBoxProUser_Id) || {};
     if (!designer) return;
     var label = m.el(m.CheckBoxAllowLabel_Id);
     if (label) label.innerHTML = (designer.checked || proDesigner.checked) ? m.CheckBoxAllow_DesignerText : m.CheckBoxAllow_NonDesignerText;
@@ -13,8 +13,8 @@ var exp_userDetailsManager = {
     var designers = [m.CheckBoxDesigner_Id, m.CheckBoxDashDesigner_Id, m.CheckBoxDrillDesigner_Id, m.CheckBoxKpiDesigner_Id];
     var users = [m.CheckBoxNonDesigner_Id, m.CheckBoxDashUser_Id, m.CheckBoxDrillUser_Id, m.CheckBoxKpiUser_Id];
     for (var i = 0; i < designers.length; i++) {
-      m.el(designers[i]).disabled = proDesigner.checked;
-      m.el(users[i]).disabled = proDesigner.checked || proUser.checked;
+      m.el(designers[i]).disabled = !!proDesigner.checked;
+      m.el(users[i]).disabled = !!(proDesigner.checked || proUser.checked);
     }
   },
   ValidateRoles: function (source, args) {
