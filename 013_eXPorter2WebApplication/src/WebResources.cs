@@ -4,3 +4,6 @@ using System.Web.UI;
 [assembly: WebResource("eXPorter2WebApplication.controls.WaitPanelCtrl.js", "text/javascript")]
 [assembly: WebResource("eXPorter2WebApplication.common.js", "text/javascript")]
 [assembly: WebResource("eXPorter2WebApplication.MultipleRequests.js", "text/javascript")]
+[assembly: WebResource("eXPorter2WebApplication.controls.EPExportResultsCtrl.js", "text/javascript")]
+[assembly: WebResource("eXPorter2WebApplication.controls.Preview.js", "text/javascript")]
+[assembly: WebResource("eXPorter2WebApplication.controls.ArtificialFlan.js", "text/javascript")]
