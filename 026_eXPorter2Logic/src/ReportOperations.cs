@@ -1320,7 +1320,7 @@ namespace eXPorter2Logic
                         // make the final delete fail on the rows that still reference the columns.
                         string strList = "DELETE FROM ReportColumn WHERE IDViewReportColumn IN (" + strIDReportColumnListToCheck + ") AND IsSelected = 0; " +
                                             "DELETE FROM ComputedField WHERE (IDComputedField IN (SELECT ComputedField.IDComputedField FROM ComputedField INNER JOIN " +
-                                                                                                    "ReportColumn ON ComputedField.IDComputedField = ReportColumn.IDComputedField WHERE (ReportColumn.IDReportColumn IN (" + strIDReportColumnListToCheck + "))); " +
+                                                                                                    "ReportColumn ON ComputedField.IDComputedField = ReportColumn.IDComputedField WHERE (ReportColumn.IDReportColumn IN (" + strIDReportColumnListToCheck + ")))); " +
                                             "DELETE FROM ReportColumn WHERE IDReportColumn IN (" + strIDReportColumnListToCheck + ")";
 
                         #endregion
