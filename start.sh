@@ -58,6 +58,13 @@ mono_gac() { # Mono's mscorlib holds Span and AsyncMethodBuilderAttribute, which
   done
 }
 
+fastcgi_host() { # Debian's fastcgi-mono-server4 with a config of its own beside it: Mono's OleDb (not implemented) throws from the
+  # finalizer of every OleDbConnection it was asked to make (Access exports, OleDb drivers), which would end the process; the
+  # runtime's legacy unhandled-exception policy keeps it serving, as on .NET where OleDb exists
+  cp /usr/lib/mono/4.5/fastcgi-mono-server4.exe "$RUN/"
+  printf '<?xml version="1.0" encoding="utf-8"?>\n<configuration>\n  <dllmap dll="fpm_helper" target="libfpm_helper.so"/>\n  <runtime><legacyUnhandledExceptionPolicy enabled="true"/></runtime>\n</configuration>\n' >"$RUN/fastcgi-mono-server4.exe.config"
+}
+
 nginx_conf() {
   mkdir -p "$RUN/nginx"
   cat >"$RUN/nginx.conf" <<CONF
@@ -152,7 +159,8 @@ case "${1:-}" in
     build
     mono_gac
     if ! running fastcgi; then
-      (cd "$WEBROOT" && exec nohup fastcgi-mono-server4 "/applications=/:$WEBROOT/" /socket=tcp:127.0.0.1:$FASTCGI_PORT \
+      fastcgi_host
+      (cd "$WEBROOT" && exec nohup mono "$RUN/fastcgi-mono-server4.exe" "/applications=/:$WEBROOT/" /socket=tcp:127.0.0.1:$FASTCGI_PORT \
         "/logfile=$RUN/fastcgi.log" /loglevels=Standard >>"$RUN/fastcgi.out" 2>&1 </dev/null) &
       echo $! >"$RUN/fastcgi.pid"
     fi
