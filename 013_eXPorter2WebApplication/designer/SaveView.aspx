@@ -1,0 +1,5 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.SaveView" MasterPageFile="~/eXPorter2Designer.Master" %>
+<%@ Register Src="~/designer/SaveViewCtrl.ascx" TagName="SaveViewCtrl" TagPrefix="uc" %>
+<asp:Content ContentPlaceHolderID="cphContent" runat="server">
+<uc:SaveViewCtrl ID="SaveView1" runat="server" />
+</asp:Content>
