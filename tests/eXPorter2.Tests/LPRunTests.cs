@@ -1,0 +1,265 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI.WebControls;
+using eXPorter2Common;
+using eXPorter2Configuration;
+using eXPorter2DataSets;
+using eXPorter2Logic;
+using eXPorter2Logic.lp;
+using eXPorter2Logic.lpExport;
+using eXPorter2Utils;
+using eXPorter2WebApplication;
+using Xunit;
+
+namespace eXPorter2.Tests
+{
+    // LPs as the LP designer saves, opens, edits and runs them, against the FTP server start.sh and .ci/run serve
+    // (127.0.0.1:EXPORTER2_FTP_PORT, default 2121, account exporter/exporter), in a repository made from the install script.
+    public class LPRunTests
+    {
+        static readonly string Server = "Data Source=" + TestServer.Address + ";User ID=exporter;Password=exporter;";
+        static readonly string Ftp = "ftp://127.0.0.1:" + (Environment.GetEnvironmentVariable("EXPORTER2_FTP_PORT") ?? "2121") + "/";
+
+        static string Repository()
+        {
+            string db = "exporter2_lps_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            using (var conn = new SqlConnection(Server + "Initial Catalog=master"))
+            {
+                conn.Open();
+                var cmd = conn.CreateCommand();
+                cmd.CommandText = "CREATE DATABASE [" + db + "]";
+                cmd.ExecuteNonQuery();
+                conn.ChangeDatabase(db);
+                string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
+                string script = File.ReadAllText(Path.Combine(root, "013_eXPorter2WebApplication/Install/database.sql"));
+                foreach (var batch in script.Split(new[] { "\r\nGO\r\n" }, StringSplitOptions.RemoveEmptyEntries).Where(b => b.Trim().Length > 0))
+                {
+                    cmd.CommandText = batch;
+                    cmd.ExecuteNonQuery();
+                }
+            }
+            return db;
+        }
+
+        static void Drop(string db)
+        {
+            using (var conn = new SqlConnection(Server + "Initial Catalog=master"))
+            {
+                conn.Open();
+                new SqlCommand("DROP DATABASE [" + db + "]", conn).ExecuteNonQuery();
+            }
+        }
+
+        // The save page's own checks, as its validators run them on a postback.
+        class SaveProbe : SaveLPCtrl
+        {
+            public bool NameIsFree(string name)
+            {
+                var args = new ServerValidateEventArgs(name, true);
+                CustomValidator1_ServerValidate(null, args);
+                return args.IsValid;
+            }
+
+            public bool HasSteps()
+            {
+                var args = new ServerValidateEventArgs("", true);
+                CustomValidator2_ServerValidate(null, args);
+                return args.IsValid;
+            }
+        }
+
+        // Runs in an AppDomain of its own with the application's path set, in a request of a signed-in designer
+        // (see WebStartTests).
+        public class Site : MarshalByRefObject
+        {
+            public static Site Create(string db)
+            {
+                var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
+                var domain = AppDomain.CreateDomain("lps", null, setup);
+                domain.SetData(".appPath", FolderManager.GetAppDirectory());
+                domain.SetData(".appVPath", "/");
+                var site = (Site)domain.CreateInstanceAndUnwrap(typeof(Site).Assembly.FullName, typeof(Site).FullName);
+                site.Open(Server + "Initial Catalog=" + db);
+                return site;
+            }
+
+            public void Open(string connectionString)
+            {
+                var settings = (ApplicationSettingsBase)typeof(TableAdapterBase).Assembly.GetType("eXPorter2DataSets.Properties.Settings").GetProperty("Default").GetValue(null);
+                settings["exporter2ConnectionString"] = connectionString;
+                HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/lpDesigner/LPDesigner.aspx", ""), new HttpResponse(TextWriter.Null));
+                SessionStateUtility.AddHttpSessionStateToContext(HttpContext.Current, new HttpSessionStateContainer(
+                    "lps", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true,
+                    HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+                UserManager.AddUser("lpdesigner", "LP designer", CryptUtil.Encrypt("Secret1"), false, true, true, false, false, false, false, false, false, false, false,
+                    EUserType.advanced, null, null, null, false, true);
+                Current.user = User.Construct("lpdesigner");
+            }
+
+            // A file of the designer's folder; returns its relative path.
+            public string WriteFile(string name, string text)
+            {
+                string rel = "/UserData/lpdesigner/" + name;
+                File.WriteAllText(FolderManager.GetAbsolutePath(rel), text);
+                return rel;
+            }
+
+            public string ReadFile(string rel)
+            {
+                string abs = FolderManager.GetAbsolutePath(rel);
+                return File.Exists(abs) ? File.ReadAllText(abs) : null;
+            }
+
+            public void MakeFolder(string rel)
+            {
+                Directory.CreateDirectory(FolderManager.GetAbsolutePath(rel));
+            }
+
+            // Steps as the parameter pages make them (LPStepProc_Copy/FtpFile/DownloadFtpFile.GetLine), from
+            // { kind, file or FTP path, folder or password }.
+            static LPLineSet Lines(string[][] steps)
+            {
+                var lines = new LPLineSet();
+                foreach (string[] s in steps)
+                {
+                    if (s[0] == "copy")
+                        lines.Add(new LPLineProcessCopy(6, new ParamStateCopy(s[1], false, -1, s[2], false, ECopyType.CopyAndMoveFiles, false, null, null)));
+                    else if (s[0] == "upload")
+                        lines.Add(new LPLineProcessUploadFtpFile(new ParamStateUploadFtpFile(s[1], Ftp, true, "exporter", s[2], false)));
+                    else
+                        lines.Add(new LPLineProcessDownloadFtpFile(new ParamStateDownloadFtpFile(s[2], Ftp + s[1], true, "exporter", "exporter", false)));
+                }
+                return lines;
+            }
+
+            // Saves the steps as a new LP (SaveLPCtrl.ActualSaveAsLP) and returns the save page's answer.
+            public string Save(string name, string[][] steps)
+            {
+                MyError error = LPManager.SaveLP(name, Lines(steps), "job", null, false, new List<LPVariableSet>());
+                return error == null ? null : error.Print();
+            }
+
+            // Opens the LP (OpenLPCtrl.ActualOpenLP) and lists its steps as the designer's grid shows them.
+            public string[] OpenLP(string name)
+            {
+                OpenLPCtrl.ActualOpenLP(name);
+                LPLineSet lines = LPManager.LPLines;
+                return Enumerable.Range(0, lines.Count).Select(i => lines.GetLine(i).PrintTitle()).ToArray();
+            }
+
+            // The designer's Up button on a step, then Save (SaveLPCtrl.Save).
+            public string MoveUpAndSave(int stepIndex)
+            {
+                LPLineSet lines = LPManager.LPLines;
+                LPLine line = lines.GetLine(stepIndex - 1);
+                lines.SetLine(stepIndex - 1, lines.GetLine(stepIndex));
+                lines.SetLine(stepIndex, line);
+                LPManager.OnMoveStepUp(stepIndex);
+                MyError error;
+                ELPSaveResult result = SaveLPCtrl.Save(DesignerParamsManager.lpName, DesignerParamsManager.lpName, out error);
+                return result == ELPSaveResult.Ok ? null : result + ": " + (error == null ? "" : error.Print());
+            }
+
+            // Runs the open LP as the running page's worker does and returns each step's outcome and message.
+            public string[] Run()
+            {
+                var manager = new LPExportManager(LPManager.LPLines, LPManager.CopyLPVariableSetList(LPManager.lpVariableSetList),
+                    null, null, null, DesignerParamsManager.lpName, null, null);
+                return manager.ActualExport().Select(r => r.GetType().Name + ": " + r.Print(false)).ToArray();
+            }
+
+            public string[] RunUnsaved(string[][] steps)
+            {
+                return new LPExportManager(Lines(steps), null, null, null, null, null, null, null).ActualExport()
+                    .Select(r => r.GetType().Name + ": " + r.Print(false)).ToArray();
+            }
+
+            public string MainLog()
+            {
+                return File.ReadAllText(FolderManager.GetAbsolutePath("/UserData/lpdesigner/log/" + eXPorter2Logic.lpExport.MainLog.fileName));
+            }
+
+            public bool[] SaveChecks(string takenName)
+            {
+                var probe = new SaveProbe();
+                new SaveLP().Controls.Add(probe);
+                bool takenIsFree = probe.NameIsFree(takenName);
+                bool newIsFree = probe.NameIsFree(takenName + " 2");
+                LPManager.Clear();
+                return new[] { takenIsFree, newIsFree, probe.HasSteps() };
+            }
+        }
+
+        [Fact]
+        public void AnLPSavedOpenedReorderedAndRunCopiesSendsAndFetchesItsFilesAndLogsEachStep()
+        {
+            string app = FolderManager.GetAppDirectory();
+            if (!File.Exists(app + "web.config"))
+                File.WriteAllText(app + "web.config", "<configuration><appSettings/></configuration>");
+            string db = Repository();
+            string copies = Path.Combine(Path.GetTempPath(), "lprun_" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Directory.CreateDirectory(copies);
+            try
+            {
+                var site = Site.Create(db);
+                string name = "lprun" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".txt";
+                string file = site.WriteFile(name, "orders of the day");
+                site.MakeFolder("/UserData/lpdesigner/fetched");
+                // Saved with the download before the upload it needs; the designer then moves the upload up.
+                Assert.Null(site.Save("Daily files", new[] { new[] { "copy", file, copies }, new[] { "download", name, "/UserData/lpdesigner/fetched" }, new[] { "upload", file, "exporter" } }));
+
+                string[] steps = site.OpenLP("Daily files");
+                Assert.Equal(3, steps.Length);
+                Assert.StartsWith("Download file from FTP", steps[1]);
+                Assert.Null(site.MoveUpAndSave(2));
+                steps = site.OpenLP("Daily files");
+                Assert.StartsWith("Send file", steps[1]);
+
+                string[] results = site.Run();
+                Assert.Equal(new[] { "CLPStepExportResult_Success", "CLPStepExportResult_Success", "CLPStepExportResult_Success" }, results.Select(r => r.Split(':')[0]));
+                Assert.Equal("orders of the day", File.ReadAllText(Path.Combine(copies, name)));
+                Assert.Equal("orders of the day", site.ReadFile("/UserData/lpdesigner/fetched/" + name));
+                string log = site.MainLog();
+                Assert.Contains("Linked Process - DAILY FILES", log);
+                Assert.Equal(3, log.Split(new[] { "-  SUCCESSFUL." }, StringSplitOptions.None).Length - 1);
+            }
+            finally
+            {
+                Directory.Delete(copies, true);
+                Drop(db);
+            }
+        }
+
+        [Fact]
+        public void AWrongFtpPasswordFailsItsStepWithTheServersRefusalAndSavingChecksNameAndSteps()
+        {
+            string app = FolderManager.GetAppDirectory();
+            if (!File.Exists(app + "web.config"))
+                File.WriteAllText(app + "web.config", "<configuration><appSettings/></configuration>");
+            string db = Repository();
+            try
+            {
+                var site = Site.Create(db);
+                string file = site.WriteFile("refused.txt", "x");
+                string[] results = site.RunUnsaved(new[] { new[] { "upload", file, "wrong" } });
+                Assert.Single(results);
+                Assert.StartsWith("CLPStepExportResult_Failure: Sending file '/lpdesigner/refused.txt' to FTP", results[0]);
+                Assert.Contains("(530)", results[0]);
+
+                // A name already used and an LP without steps are refused; another name is free.
+                Assert.Null(site.Save("Taken", new[] { new[] { "copy", file, Path.GetTempPath() } }));
+                Assert.Equal(new[] { false, true, false }, site.SaveChecks("Taken"));
+            }
+            finally
+            {
+                Drop(db);
+            }
+        }
+    }
+}
