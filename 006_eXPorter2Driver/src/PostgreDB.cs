@@ -206,7 +206,9 @@ namespace eXPorter2Driver
 
 		public override bool GetAllowDBNull(int index)
 		{
-			return (bool)dtSchema.Rows[index]["AllowDBNull"];
+			// Npgsql leaves AllowDBNull empty where it does not know it; such a column may hold nulls.
+			object allowDBNull = dtSchema.Rows[index]["AllowDBNull"];
+			return allowDBNull == DBNull.Value || (bool)allowDBNull;
 		}
 
 		public override System.Type GetColumnType(int index)

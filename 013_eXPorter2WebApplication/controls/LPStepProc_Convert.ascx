@@ -3,7 +3,13 @@
 <ContentTemplate>
 <div id="div_Ajax" runat="server">
 <asp:Label ID="lblCEConvertType" runat="server" Text="Conversion:" />
-<ex:bDropDownList ID="ddlConvertType" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlConvertType_SelectedIndexChanged" />
+<ex:bDropDownList ID="ddlConvertType" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlConvertType_SelectedIndexChanged">
+  <asp:ListItem Value="0" Text="A range to an image" />
+  <asp:ListItem Value="1" Text="A chart to an image" />
+  <asp:ListItem Value="2" Text="The whole workbook to HTML" />
+  <asp:ListItem Value="3" Text="A range to HTML" />
+  <asp:ListItem Value="4" Text="A sheet to HTML" />
+</ex:bDropDownList>
 <asp:Panel ID="PanelRangeToImage" runat="server">
 <asp:Label ID="lblCESelectWorkbook" runat="server" Text="Excel file:" />
 <ex:eTextBox ID="TextBoxSrc_RTI" runat="server" />

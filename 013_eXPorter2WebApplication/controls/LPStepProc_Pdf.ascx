@@ -3,7 +3,11 @@
 <ContentTemplate>
 <div id="div_Ajax" runat="server">
 <asp:Label ID="lblCEConvertType" runat="server" Text="Conversion:" />
-<ex:bDropDownList ID="ddlConvertType" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlConvertType_SelectedIndexChanged" />
+<ex:bDropDownList ID="ddlConvertType" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlConvertType_SelectedIndexChanged">
+  <asp:ListItem Value="0" Text="The whole workbook" />
+  <asp:ListItem Value="1" Text="A range of a sheet" />
+  <asp:ListItem Value="2" Text="A sheet" />
+</ex:bDropDownList>
 <asp:Panel ID="PanelFileToPdf" runat="server">
 <asp:Label ID="Label4" runat="server" Text="Excel file:" />
 <ex:eTextBox ID="TextBoxSrc_FTH" runat="server" />

@@ -923,7 +923,7 @@ namespace eXPorter2Logic.fileManager
         public static string ReplaceAbsWithRel(string absPath)
         {
             // Example: "C:\App\UserData\shared\x\a.csv" becomes "/shared/x/a.csv".
-            return absPath.Replace(absRootDir, "/").Replace("\\", "/");
+            return absPath.Replace("\\", "/").Replace(absRootDir.Replace("\\", "/"), "/");
         }
     }
 
