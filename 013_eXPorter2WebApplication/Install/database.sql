@@ -1235,3 +1235,10 @@ INSERT INTO [dbo].[ProcessParam] ([IDProcess], [Sequence], [Name], [Required], [
 INSERT INTO [dbo].[ProcessParam] ([IDProcess], [Sequence], [Name], [Required]) SELECT [IDProcess], 1, N'DTW program', 1 FROM [dbo].[Process] WHERE [SystemProcId] = 19
 INSERT INTO [dbo].[ProcessParam] ([IDProcess], [Sequence], [Name], [Required], [DefaultValue]) SELECT [IDProcess], 2, N'Timeout (minutes)', 0, N'10' FROM [dbo].[Process] WHERE [SystemProcId] = 19
 GO
+-- An LP's ownership, the users' and groups' access to it, their preferences and last use follow the LP (LINQ models: LP_* associations, DeleteRule CASCADE): LPManager.DeleteLP and UpdateLP's rename rely on it
+ALTER TABLE [dbo].[OwnershipLP] ADD CONSTRAINT [FK_OwnershipLP_LP] FOREIGN KEY ([LPName]) REFERENCES [dbo].[LP] ([LPName]) ON DELETE CASCADE ON UPDATE CASCADE
+ALTER TABLE [dbo].[UserLP] ADD CONSTRAINT [FK_UserLP_LP] FOREIGN KEY ([LPName]) REFERENCES [dbo].[LP] ([LPName]) ON DELETE CASCADE ON UPDATE CASCADE
+ALTER TABLE [dbo].[UsergroupLP] ADD CONSTRAINT [FK_UsergroupLP_LP] FOREIGN KEY ([LPName]) REFERENCES [dbo].[LP] ([LPName]) ON DELETE CASCADE ON UPDATE CASCADE
+ALTER TABLE [dbo].[UserLPPreferences] ADD CONSTRAINT [FK_UserLPPreferences_LP] FOREIGN KEY ([LPName]) REFERENCES [dbo].[LP] ([LPName]) ON DELETE CASCADE ON UPDATE CASCADE
+ALTER TABLE [dbo].[UserLastLPUsed] ADD CONSTRAINT [FK_UserLastLPUsed_LP] FOREIGN KEY ([LPName]) REFERENCES [dbo].[LP] ([LPName]) ON DELETE CASCADE ON UPDATE CASCADE
+GO

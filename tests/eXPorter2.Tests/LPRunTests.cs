@@ -180,6 +180,13 @@ namespace eXPorter2.Tests
                     .Select(r => r.GetType().Name + ": " + r.Print(false)).ToArray();
             }
 
+            // The designer's Delete (LPDesignerCtrl: LPManager.DeleteLP) returns its error.
+            public string Delete(string name)
+            {
+                MyError error = LPManager.DeleteLP(name, Current.user.UserName);
+                return error == null ? null : error.Print();
+            }
+
             public string MainLog()
             {
                 return File.ReadAllText(FolderManager.GetAbsolutePath("/UserData/lpdesigner/log/" + eXPorter2Logic.lpExport.MainLog.fileName));
@@ -226,7 +233,7 @@ namespace eXPorter2.Tests
                 Assert.Equal("orders of the day", File.ReadAllText(Path.Combine(copies, name)));
                 Assert.Equal("orders of the day", site.ReadFile("/UserData/lpdesigner/fetched/" + name));
                 string log = site.MainLog();
-                Assert.Contains("Linked Process - DAILY FILES", log);
+                log = log.Substring(log.LastIndexOf("Linked Process - DAILY FILES"));  // this run's part of the user's log
                 Assert.Equal(3, log.Split(new[] { "-  SUCCESSFUL." }, StringSplitOptions.None).Length - 1);
             }
             finally
@@ -237,7 +244,7 @@ namespace eXPorter2.Tests
         }
 
         [Fact]
-        public void AWrongFtpPasswordFailsItsStepWithTheServersRefusalAndSavingChecksNameAndSteps()
+        public void AWrongFtpPasswordFailsItsStepWithTheServersRefusalAndSavingChecksNameStepsAndDeletion()
         {
             string app = FolderManager.GetAppDirectory();
             if (!File.Exists(app + "web.config"))
@@ -255,6 +262,10 @@ namespace eXPorter2.Tests
                 // A name already used and an LP without steps are refused; another name is free.
                 Assert.Null(site.Save("Taken", new[] { new[] { "copy", file, Path.GetTempPath() } }));
                 Assert.Equal(new[] { false, true, false }, site.SaveChecks("Taken"));
+                // Deleted, its name is free again and saves anew (its ownership went with it).
+                Assert.Null(site.Delete("Taken"));
+                Assert.Equal(new[] { true, true, false }, site.SaveChecks("Taken"));
+                Assert.Null(site.Save("Taken", new[] { new[] { "copy", file, Path.GetTempPath() } }));
             }
             finally
             {
