@@ -9,7 +9,7 @@
   <asp:Label ID="LabelNoVars" runat="server" Visible="false" Text="There are no runtime variables." />
   <asp:Repeater ID="RepeaterRuntimeVariableLists" runat="server" OnItemCreated="RepeaterRuntimeVariableLists_ItemCreated">
     <ItemTemplate>
-<uc:RuntimeVariableValueList ID="RuntimeVariableValueList1" runat="server" />
+      <uc:RuntimeVariableValueList ID="RuntimeVariableValueList1" runat="server" />
     </ItemTemplate>
   </asp:Repeater>
 </td></tr></table>

@@ -1,83 +1,82 @@
-// Runtime variable values (RuntimeVariableList): each variable's input is registered as a group. Ignoring a
-// variable or taking its value from another variable disables the variable's own input, and such a group, or
-// one whose input may stay empty, passes validation.
-var exp_runVarListManager = {
-    TDValues_Id: null,
-    allowedEmpty_Ids: [],
-    groups: [],
+// Runtime variable values asked before a report or LP runs.
+// exp_runtimeVariableValidate: client checks of a typed value (number, date, text) and of a list or
+// drop-down choice, and the "Ignore" box that switches a variable's input off.
+// exp_runVarListManager: the LP form, where each variable's input is registered as a group that may be
+// ignored or take its values from another variable of the LP.
+function exp_rv_el(id) { return id ? document.getElementById(id) : null; }
+function exp_rv_sibling(src, from, to) {
+  var id = (src && src.id) ? src.id : '';
+  var i = id.lastIndexOf(from);
+  return i >= 0 ? exp_rv_el(id.substring(0, i) + to + id.substring(i + from.length)) : null;
+}
+function exp_rv_ignored(src, validatorName) {
+  var c = exp_rv_sibling(src, validatorName, 'CheckBoxIgnore');
+  return c && c.checked;
+}
+function exp_rv_allowedEmpty(ctrl) {
+  var ids = exp_runVarListManager.allowedEmpty_Ids;
+  for (var i = 0; ctrl && i < ids.length; i++) if (ids[i] == ctrl.id) return true;
+  return false;
+}
+var scwNextAction = null;
 
-    RegisterGroup: function (ignoreId, valuesId, pickDateId, validationGroup, calloutId, useValueFromId, variableId, buttonIds, defCopyRule) {
-        var m = exp_runVarListManager;
-        var g = { ignoreId: ignoreId, valuesId: valuesId, pickDateId: pickDateId, useValueFromId: useValueFromId,
-                  variableId: variableId, buttonIds: buttonIds || [] };
-        m.groups.push(g);
-        var ignore = document.getElementById(ignoreId), useFrom = document.getElementById(useValueFromId);
-        if (ignore) ignore.onclick = function () { m.UpdateGroup(g); };
-        if (useFrom) useFrom.onchange = function () { m.UpdateGroup(g); };
-        m.UpdateGroup(g);
-    },
-
-    IsBlocked: function (g) {
-        var ignore = document.getElementById(g.ignoreId), useFrom = document.getElementById(g.useValueFromId);
-        return (ignore && ignore.checked) || (useFrom && useFrom.value !== '');
-    },
-
-    UpdateGroup: function (g) {
-        var blocked = exp_runVarListManager.IsBlocked(g);
-        var ids = [g.valuesId, g.pickDateId].concat(g.buttonIds);
-        for (var i = 0; i < ids.length; i++) {
-            var el = ids[i] && document.getElementById(ids[i]);
-            if (el) el.disabled = blocked;
-        }
-    },
-
-    GroupOf: function (inputId) {
-        var groups = exp_runVarListManager.groups;
-        for (var i = 0; i < groups.length; i++)
-            if (groups[i].valuesId === inputId) return groups[i];
-        return null;
-    },
-
-    OnInputChange: function (input) {
-        var g = exp_runVarListManager.GroupOf(input.id);
-        if (g) exp_runVarListManager.UpdateGroup(g);
-    },
-
-    // scwNextAction = OnCalendarClosed.runsAfterSCW(image, textBoxId): what runs once a date is picked.
-    OnCalendarClosed: {
-        runsAfterSCW: function (image, textBoxId) {
-            return function () { exp_runVarListManager.OnInputChange(document.getElementById(textBoxId)); };
-        }
-    }
+var exp_runtimeVariableValidate = {
+  trim: function (s) { return (s || '').replace(/^\s+|\s+$/g, ''); },
+  // The typed value is read from the text box beside the validator; a variable left empty passes only
+  // where the form allows empty values.
+  check: function (src, args, valid) {
+    var t = exp_rv_sibling(src, 'CustomValidatorTextBox', 'TextBoxValue');
+    var v = t ? exp_runtimeVariableValidate.trim(t.value) : '';
+    args.IsValid = !t || t.disabled || exp_rv_ignored(src, 'CustomValidatorTextBox') || (v == '' ? exp_rv_allowedEmpty(t) : valid(v));
+  },
+  ValidateVariableValue_Number: function (src, args) {
+    exp_runtimeVariableValidate.check(src, args, function (v) { return !isNaN(Number(v.replace(',', '.'))); });
+  },
+  ValidateVariableValue_Date: function (src, args) {
+    exp_runtimeVariableValidate.check(src, args, function (v) { return !isNaN(Date.parse(v)); });
+  },
+  ValidateVariableValue_Text: function (src, args) {
+    exp_runtimeVariableValidate.check(src, args, function (v) { return true; });
+  },
+  // A list box needs at least one selected value, a drop-down a value other than the empty first one.
+  ValidateListBox: function (src, args) {
+    args.IsValid = true;
+    if (exp_rv_ignored(src, 'CustomValidatorListBox')) return;
+    var l = exp_rv_sibling(src, 'CustomValidatorListBox', 'ListBoxItems'), d = exp_rv_sibling(src, 'CustomValidatorListBox', 'ddlItem');
+    if (l) { args.IsValid = l.selectedIndex >= 0; return; }
+    if (d) args.IsValid = d.value != '' && d.value != '-1';
+  },
+  ValidateDDL: function (src, args) {
+    var d = exp_rv_sibling(src, 'CustomValidatorDDL', 'ddlItem');
+    args.IsValid = exp_rv_ignored(src, 'CustomValidatorDDL') || !d || (d.value != '' && d.value != '-1');
+  },
+  EnableDisable: function (chkId, ctrlId, imgId) {
+    var off = exp_rv_el(chkId).checked, c = exp_rv_el(ctrlId), img = exp_rv_el(imgId);
+    if (c) c.disabled = off;
+    if (img) img.disabled = off;
+  }
 };
 
-// Client validation of the value inputs (CustomValidator.ClientValidationFunction).
-var exp_runtimeVariableValidate = {
-    Skip: function (source, value) {
-        var id = source.controltovalidate, m = exp_runVarListManager;
-        var g = m.GroupOf(id);
-        if (g && m.IsBlocked(g)) return true;
-        return value === '' && m.allowedEmpty_Ids.indexOf(id) >= 0;
-    },
-    Check: function (source, args, test) {
-        var v = (args.Value || '').replace(/^\s+|\s+$/g, '');
-        args.IsValid = exp_runtimeVariableValidate.Skip(source, v) || (v !== '' && test(v));
-    },
-    ValidateVariableValue_Number: function (source, args) {
-        exp_runtimeVariableValidate.Check(source, args, function (v) { return !isNaN(Number(v)); });
-    },
-    ValidateVariableValue_Date: function (source, args) {
-        exp_runtimeVariableValidate.Check(source, args, function (v) { return !isNaN(Date.parse(v)); });
-    },
-    ValidateVariableValue_Text: function (source, args) {
-        exp_runtimeVariableValidate.Check(source, args, function () { return true; });
-    },
-    ValidateVariableValue_Choice: function (source, args) {
-        exp_runtimeVariableValidate.Check(source, args, function (v) { return v !== '-1'; });
-    },
-    ValidateVariableValue_List: function (source, args) {
-        var list = document.getElementById(source.controltovalidate), any = false;
-        for (var i = 0; list && i < list.options.length; i++) any = any || list.options[i].selected;
-        args.IsValid = exp_runtimeVariableValidate.Skip(source, any ? 'x' : '') || any;
-    }
+var exp_runVarListManager = {
+  TDValues_Id: null, allowedEmpty_Ids: [], groups: {},
+  // One group per variable: its ignore box, its input, date picker, validation group, callout, the
+  // drop-down naming the variable it copies its values from, and the buttons of a by-hand list.
+  RegisterGroup: function (ignoreId, inputId, pickDateId, valGroup, calloutId, useValueFromId, varIdent, buttonIds, defCopyFromVarIdent) {
+    var g = { ignoreId: ignoreId, inputId: inputId, pickDateId: pickDateId, valGroup: valGroup, useValueFromId: useValueFromId,
+      varIdent: varIdent, buttonIds: buttonIds || [], defCopyFromVarIdent: defCopyFromVarIdent };
+    this.groups[varIdent] = g;
+    var me = this, chk = exp_rv_el(ignoreId), from = exp_rv_el(useValueFromId);
+    if (chk) chk.onclick = function () { me.Refresh(g); };
+    if (from) from.onchange = function () { me.Refresh(g); };
+    this.Refresh(g);
+  },
+  // An ignored variable, or one copying another's values, has its own input switched off.
+  Refresh: function (g) {
+    var chk = exp_rv_el(g.ignoreId), from = exp_rv_el(g.useValueFromId);
+    var off = (chk && chk.checked) || (from && from.value != '' && from.selectedIndex > 0);
+    var ids = [g.inputId, g.pickDateId].concat(g.buttonIds);
+    for (var i = 0; i < ids.length; i++) { var c = exp_rv_el(ids[i]); if (c) c.disabled = !!off; }
+  },
+  OnInputChange: function (input) { },
+  OnCalendarClosed: { runsAfterSCW: function (img, textBoxId) { return null; } }
 };
