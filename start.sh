@@ -4,7 +4,7 @@
 # fastcgi-mono-server4 over the web root (127.0.0.1:9000) and nginx in front of it (127.0.0.1:8080).
 # Also the mail server (Debian's aiosmtpd, keeping what it receives in obj/start/mail) on 127.0.0.1:2525 and
 # the update site's stand-in (stubs/UpdateSite). Usage (as root): start.sh start|stop, or start.sh services (the
-# mail server and the update site alone, as the tests use them). Pids, nginx config and logs: obj/start/ (git-ignored).
+# mail server, the FTP server and the update site alone, as the tests use them). Pids, nginx config and logs: obj/start/ (git-ignored).
 # EXPORTER2_WEBROOT serves another folder (no build then); EXPORTER2_HTTP_PORT, EXPORTER2_FASTCGI_PORT and
 # EXPORTER2_SMTP_PORT move the ports (defaults 8080, 9000 and 2525).
 # The FTP server of the LP FTP steps (Debian python3-pyftpdlib) listens on 127.0.0.1:EXPORTER2_FTP_PORT (default 2121),
@@ -102,6 +102,14 @@ mail_server() { # aiosmtpd as Debian ships it: each mail received on 127.0.0.1:$
   echo $! >"$RUN/mail.pid"
 }
 
+ftp_server() { # pyftpdlib as Debian ships it: account exporter/exporter, folder $RUN/ftp, on 127.0.0.1:$FTP_PORT
+  running ftp && return 0
+  mkdir -p "$RUN/ftp"
+  (exec nohup /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p "$FTP_PORT" -w -d "$RUN/ftp" -u exporter -P exporter \
+    >>"$RUN/ftp.log" 2>&1 </dev/null) &
+  echo $! >"$RUN/ftp.pid"
+}
+
 update_site() { # stubs/UpdateSite: the update site's two names on 127.0.0.1, HTTPS with a certificate of a local CA the machine and Mono trust
   local keys=/var/lib/exporter2-update-site names="updates.example files-mirror.example" n
   for n in $names; do grep -qE "^127\.0\.0\.1[[:space:]]+$n\$" /etc/hosts || echo "127.0.0.1 $n" >>/etc/hosts; done
@@ -145,14 +153,16 @@ case "${1:-}" in
     mkdir -p "$RUN"
     packages
     mail_server
+    ftp_server
     update_site
-    echo "mail server on 127.0.0.1:$SMTP_PORT (mail in $RUN/mail), update site on https://updates.example/" ;;
+    echo "mail server on 127.0.0.1:$SMTP_PORT (mail in $RUN/mail), FTP server on 127.0.0.1:$FTP_PORT (folder $RUN/ftp), update site on https://updates.example/" ;;
   start)
     mkdir -p "$RUN"
     packages
     # Mono's ASP.NET watches the web root with inotify: several applications on one machine outgrow the default 128
     [ "$(cat /proc/sys/fs/inotify/max_user_instances)" -ge 1024 ] || sysctl -qw fs.inotify.max_user_instances=1024
     mail_server
+    ftp_server
     update_site
     "$ROOT/stubs/SqlServer/run.sh" start
     "$ROOT/stubs/ActiveDirectory/run.sh" start
@@ -163,12 +173,6 @@ case "${1:-}" in
       (cd "$WEBROOT" && exec nohup mono "$RUN/fastcgi-mono-server4.exe" "/applications=/:$WEBROOT/" /socket=tcp:127.0.0.1:$FASTCGI_PORT \
         "/logfile=$RUN/fastcgi.log" /loglevels=Standard >>"$RUN/fastcgi.out" 2>&1 </dev/null) &
       echo $! >"$RUN/fastcgi.pid"
-    fi
-    if ! running ftp; then
-      mkdir -p "$RUN/ftp"
-      (exec nohup /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p "$FTP_PORT" -w -d "$RUN/ftp" -u exporter -P exporter \
-        >>"$RUN/ftp.log" 2>&1 </dev/null) &
-      echo $! >"$RUN/ftp.pid"
     fi
     if ! running nginx; then
       nginx_conf
