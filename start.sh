@@ -24,7 +24,7 @@ stop_one() { # name
 
 packages() {
   local missing=()
-  for p in nginx-light mono-fastcgi-server4 postgresql mono-complete; do
+  for p in nginx-light mono-fastcgi-server4 postgresql mono-complete libgdiplus; do
     dpkg -s "$p" >/dev/null 2>&1 || missing+=("$p")
   done
   if [ ${#missing[@]} -gt 0 ]; then

@@ -1205,3 +1205,15 @@ GO
 -- The administrator account the install creates (password 'sysadmin', CryptUtil-encrypted as the login compares it)
 INSERT INTO [dbo].[User] ([UserName], [Password], [FullName], [IsAdmin], [UserType], [PagesizeEPs], [PagesizeLPs], [PagesizeOutputs], [Active], [Lang]) VALUES (N'SysAdmin', 'ro9TrclMviv7Y2/ML1X+NA==', N'System Administrator', 1, 2, 15, 15, 15, 1, 0)
 GO
+-- The default KPI LPs (system LPs that run the EPs KPIs are based on, daily, weekly and monthly) and the settings row that names them
+INSERT INTO [dbo].[LP] ([LPName], [Description], [AllowModify], [CreatorName], [DateCreated], [IsSystemLP]) VALUES (N'sys_lp_daily', N'System LP run once a day', 0, N'SysAdmin', GETDATE(), 1)
+INSERT INTO [dbo].[LP] ([LPName], [Description], [AllowModify], [CreatorName], [DateCreated], [IsSystemLP]) VALUES (N'sys_lp_weekly', N'System LP run once a week', 0, N'SysAdmin', GETDATE(), 1)
+INSERT INTO [dbo].[LP] ([LPName], [Description], [AllowModify], [CreatorName], [DateCreated], [IsSystemLP]) VALUES (N'sys_lp_monthly', N'System LP run once a month', 0, N'SysAdmin', GETDATE(), 1)
+INSERT INTO [dbo].[OwnershipLP] ([LPName], [UserName]) VALUES (N'sys_lp_daily', N'SysAdmin')
+INSERT INTO [dbo].[OwnershipLP] ([LPName], [UserName]) VALUES (N'sys_lp_weekly', N'SysAdmin')
+INSERT INTO [dbo].[OwnershipLP] ([LPName], [UserName]) VALUES (N'sys_lp_monthly', N'SysAdmin')
+INSERT INTO [dbo].[KpiLPDailyDef] ([LPName], [Hour24], [Minute], [Monday], [Tuesday], [Wednesday], [Thursday], [Friday], [Saturday], [Sunday]) VALUES (N'sys_lp_daily', 23, 0, 1, 1, 1, 1, 1, 0, 0)
+INSERT INTO [dbo].[KpiLPWeeklyDef] ([LPName], [Hour24], [Minute], [DayOfWeek]) VALUES (N'sys_lp_weekly', 23, 30, 6)
+INSERT INTO [dbo].[KpiLPMonthlyDef] ([LPName], [Hour24], [Minute], [DayOfMonth]) VALUES (N'sys_lp_monthly', 23, 45, 1)
+INSERT INTO [dbo].[Settings] ([ADSynchronizationMode], [KpiLPDailyDefId], [KpiLPWeeklyDefId], [KpiLPMonthlyDefId]) SELECT 0, d.KpiLPDailyDefId, w.KpiLPWeeklyDefId, m.KpiLPMonthlyDefId FROM [dbo].[KpiLPDailyDef] d, [dbo].[KpiLPWeeklyDef] w, [dbo].[KpiLPMonthlyDef] m
+GO

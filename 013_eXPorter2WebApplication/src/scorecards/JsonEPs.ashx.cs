@@ -108,7 +108,7 @@ namespace eXPorter2WebApplication.scorecards
 			var repo = new RepoKpi();
 			var reportColumns = repo
 				.GetEPColumns( reportId )
-				.Where( c => c.dataType == EDataType.Numeric || c.dataType == EDataType.Text );
+				.Where( c => c.dataType == EDataType.Numeric || c.dataType == EDataType.Date );
 			var cols = reportColumns.Select( col => new
 			{
 				id = col.IDReportColumn,

@@ -359,6 +359,11 @@ namespace eXPorter2Worker.reportExport
 
         public override void End()
         {
+            Release();
+        }
+
+        private void Release()
+        {
             if (insertCmd != null)
             {
                 insertCmd.Dispose();
@@ -402,9 +407,12 @@ namespace eXPorter2Worker.reportExport
 
         #region IDisposable Members
 
+        /// <summary>
+        /// Releases the command and the connection only: the KPI writers' End feeds the KPIs, once.
+        /// </summary>
         public void Dispose()
         {
-            End();
+            Release();
         }
 
         #endregion

@@ -416,7 +416,7 @@ namespace eXPorter2Logic.scorecards
 					// The derived target scales the EP-based target by the roll-up length. For
 					// example, a target of 10 a day on a 5-day daily EP becomes 50 for weekly. It
 					// stays non-fixed, so it can be recalculated later.
-					int tm = ScorecardManager.GetTargetMultiplier(epBasedKpi.KpiOnEPs.First().Report.EP, simpleKpiAF);
+					int tm = ScorecardManager.GetTargetMultiplier(repoKpi.GetEP(epBasedKpi.KpiOnEPs.First().IDReport), simpleKpiAF);
 					targetValue = epBasedKpi.TargetValue.Value * tm;
 				}
 

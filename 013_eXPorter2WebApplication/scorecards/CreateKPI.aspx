@@ -1,0 +1,8 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.scorecards.CreateKPI" MasterPageFile="~/eXPorter2Scorecard.master" Title="Create KPI" %>
+<%@ Register Src="~/scorecards/EditKpiCtrl.ascx" TagName="EditKpiCtrl" TagPrefix="uc" %>
+<asp:Content ContentPlaceHolderID="cphContent" runat="server">
+<h2><asp:Label ID="lblTitle" runat="server" Text="Create KPI" /></h2>
+<uc:EditKpiCtrl ID="EditKpiCtrl1" runat="server" />
+<asp:Button ID="btnCancel" runat="server" Text="Cancel" OnClick="btnCancel_Click" />
+<asp:Button ID="btnSave" runat="server" Text="Save" OnClientClick="return sc_save($('.js_kpiError').attr('id'));" UseSubmitBehavior="false" />
+</asp:Content>

@@ -1,0 +1,7 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.scorecards.CreateKPIDone" MasterPageFile="~/eXPorter2Scorecard.master" Title="KPI created" %>
+<%@ Register Src="~/scorecards/EditKPIDoneCtrl.ascx" TagName="EditKPIDoneCtrl" TagPrefix="uc" %>
+<asp:Content ContentPlaceHolderID="cphContent" runat="server">
+<h2><asp:Label ID="lblTitle" runat="server" Text="KPI created" /></h2>
+<uc:EditKPIDoneCtrl ID="EditKPIDoneCtrl1" runat="server" />
+<asp:Button ID="btnDone" runat="server" Text="Done" OnClick="btnDone_Click" />
+</asp:Content>

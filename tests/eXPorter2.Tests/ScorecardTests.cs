@@ -1,0 +1,247 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Web.UI.WebControls;
+using eXPorter2Common;
+using eXPorter2DataRepo.models;
+using eXPorter2DataSets;
+using eXPorter2Logic;
+using eXPorter2Logic.scorecards;
+using eXPorter2Utils;
+using eXPorter2Utils.exportWriter;
+using eXPorter2Worker.reportExport;
+using Xunit;
+
+namespace eXPorter2.Tests
+{
+    // Scorecards: a KPI on an EP saved by ScorecardManager, scored from the EP's rows as an LP run
+    // writes them (ExportListener with the KPI writer), its history, and the checks that refuse a save
+    // or a deletion.
+    public class ScorecardTests
+    {
+        const string Db = "exporter2_scorecards_test";
+
+        // The logic runs in an AppDomain of its own whose configuration names the repository (the LINQ
+        // to SQL repositories read it there), signed in as a KPI designer.
+        public class Site : MarshalByRefObject
+        {
+            public static Site Create()
+            {
+                string cs = DataSetTests.Repository(Db);
+                string app = eXPorter2Configuration.FolderManager.GetAppDirectory();
+                if (!File.Exists(app + "web.config"))
+                    File.WriteAllText(app + "web.config", "<configuration><appSettings/></configuration>");
+                string config = Path.Combine(Path.GetTempPath(), Db + ".config");
+                File.WriteAllText(config, "<configuration><connectionStrings><add name=\"eXPorter2DataSets.Properties.Settings.exporter2ConnectionString\" connectionString=\""
+                    + cs + "\" providerName=\"System.Data.SqlClient\" /></connectionStrings></configuration>");
+                var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config };
+                var site = (Site)AppDomain.CreateDomain("scorecards", null, setup).CreateInstanceAndUnwrap(typeof(Site).Assembly.FullName, typeof(Site).FullName);
+                site.SignIn(cs);
+                return site;
+            }
+
+            void SignIn(string cs)
+            {
+                var settings = (System.Configuration.ApplicationSettingsBase)typeof(TableAdapterBase).Assembly.GetType("eXPorter2DataSets.Properties.Settings").GetProperty("Default").GetValue(null);
+                settings["exporter2ConnectionString"] = cs;
+                string name = "kpi" + Guid.NewGuid().ToString("N").Substring(0, 6);
+                UserManager.AddUser(name, name, CryptUtil.Encrypt("Secret1"), false, false, false, false, false, false, false, true, false, false, false,
+                    EUserType.advanced, null, null, null, false, true);
+                // User.Construct would raise the login event (see ExportImportTests); the user is built from its row.
+                Current.user = (eXPorter2Logic.User)Activator.CreateInstance(typeof(eXPorter2Logic.User), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic,
+                    null, new object[] { eXPorter2DataAccess.CManagerUsers.GetUser(name) }, null);
+            }
+
+            // An EP over orders (Amount, Order date) run daily, as the EP designer saves one.
+            public int NewEP(string name)
+            {
+                var repo = new RepoKpi();
+                var dict = new eXPorter2DataRepo.models.Dictionary { DictName = name, DSN = "exporter2_sample", DriverName = "PostgreSQL", DateCreated = DateTime.Now };
+                string query = new eXPorter2Logic.sql.ReportXml("[orders].[amount] AS [Amount], [orders].[order_date] AS [Order date]", "[public].[orders] [orders]", null, null, null, null, false).xmlDoc.OuterXml;
+                var report = new Report { Dictionary = dict, DateCreated = DateTime.Now, Query = query };
+                var table = new ReportTable { Report = report };
+                new ReportColumn { ReportTable = table, Description = "Amount", ColumnType = (byte)EColumnType.NUMBER, IsSelected = true, OutputSequence = 0 };
+                new ReportColumn { ReportTable = table, Description = "Order date", ColumnType = (byte)EColumnType.DATE, IsSelected = true, OutputSequence = 1, Sequence = 1 };
+                repo.db.EPs.InsertOnSubmit(new EP { Report = report, EPName = name, SimpleTimePeriod = (int)ESimpleTimePeriod.Daily });
+                new OwnershipEP { Report = report, UserName = Current.user.UserName };
+                repo.Save();
+                // As the designer's save does, the EP joins the default KPI LP of its period.
+                eXPorter2Logic.kpiLP.KpiLPManager.HandleEP(name, name);
+                return report.IDReport;
+            }
+
+            // The KPI form as EditKpiCtrl.FetchData reads it: the EP's value and date columns, a sum over a
+            // month with a target, thresholds of change and of difference from the target.
+            KpiEditFVM Form(string name, int idReport, decimal? target, string weekly)
+            {
+                var columns = new RepoKpi().GetEPColumns(idReport);
+                return new KpiEditFVM
+                {
+                    name = name,
+                    nameWeekly = weekly,
+                    kpiOnEPEditFVM = new KpiOnEPEditFVM
+                    {
+                        reportId = idReport, epColumnId = columns[0].IDReportColumn, epDateColumnId = columns[1].IDReportColumn,
+                        epSimpleTimePeriod = (int)ESimpleTimePeriod.Daily, addKpiWeekly = weekly != null
+                    },
+                    characteristics = new KpiEditCharacteristicsFVM { aggrFun = EAggrFun.Sum, properPot = EProperTimePeriod.Monthly, targetScore = target, decimalPlaces = 2, unitOfMeasure = "EUR" },
+                    thresholdsDef = new KpiEditThresholdsDefFVM
+                    {
+                        thChColor1 = Color.Red, thChColor2 = Color.Orange, thChColor3 = Color.Gray, thChColor4 = Color.YellowGreen, thChColor5 = Color.Green,
+                        thChValue_1_2 = -10, thChValue_2_3 = -1, thChValue_3_4 = 1, thChValue_4_5 = 10,
+                        thDiColor1 = Color.Red, thDiColor2 = Color.Orange, thDiColor3 = Color.Gray, thDiColor4 = Color.YellowGreen, thDiColor5 = Color.Green,
+                        thDiValue_1_2 = -20, thDiValue_2_3 = -5, thDiValue_3_4 = 5, thDiValue_4_5 = 20
+                    }
+                };
+            }
+
+            public int CreateKPI(string name, int idReport, decimal? target, string weekly)
+            {
+                return new ScorecardManager().CreateKPI(Form(name, idReport, target, weekly));
+            }
+
+            public void ModifyKPI(int kpiId, string name, int idReport, decimal? target, string weekly)
+            {
+                // The users' buffer has expired, as it does between requests: the save reads the user again.
+                eXPorter2DataAccess.CAdminBuffer.Users.Clear();
+                new ScorecardManager().ModifyKPI(kpiId, Form(name, idReport, target, weekly));
+            }
+
+            // One run of the EP's KPI LP line: its rows (amounts dated today) go through the export
+            // listener with the KPI writer, as ExportManager hands a query's rows to it.
+            public string Run(int idReport, string epName, params decimal[] amounts)
+            {
+                DrillDBSettings drill = DrilldownSettingsManager.GetSettings();
+                var options = new EPExportOptions(new TrimCaseSettings(false, false, false, false)) { simpleTimePeriod = ESimpleTimePeriod.Daily };
+                options.sqlServerOptions = new EPSqlServerExportOptions(drill.username, drill.password, drill.server, drill.database, DrilldownSettingsManager.KpiEPTable(idReport), ESqlReplace.UpdateInsert);
+                using (var listener = new ExportListener(options, false, Current.user.UserName, new KpiExportEPInfo(epName, epName, idReport)))
+                {
+                    listener.Begin();
+                    listener.SchemaTable(new SchemaInfo(new System.Collections.Generic.List<SchemaColumnInfo> {
+                        new SchemaColumnInfo("Amount", System.Data.OleDb.OleDbType.Decimal, SqlDbType.Decimal, typeof(decimal), 12, true),
+                        new SchemaColumnInfo("Order date", System.Data.OleDb.OleDbType.DBTimeStamp, SqlDbType.DateTime, typeof(DateTime), 8, true) }), null);
+                    listener.HeaderCell("Amount", 0);
+                    listener.HeaderCell("Order date", 1);
+                    listener.HeaderEnd();
+                    foreach (decimal amount in amounts)
+                    {
+                        listener.Cell(amount, 0, "Amount");
+                        listener.Cell(DateTime.Today, 1, "Order date");
+                        listener.RowEnd();
+                    }
+                    listener.End();
+                    return string.Join(" ", listener.GetResults().OfType<SingleExportResult_Failure>().Select(f => f.ErrorMessage));
+                }
+            }
+
+            // The KPI's results, newest last: value, target, difference and change with their colours.
+            public string[] History(int kpiId)
+            {
+                return new RepoKpi().SearchKpiHistory(kpiId, null, null, false).ToList().OrderBy(r => r.KpiResultId)
+                    .Select(r => string.Join(" ", Print(r.AggrValue), Print(r.TargetValue), Print(r.Difference), r.DiffColor, Print(r.Change), r.ChangeColor)).ToArray();
+            }
+
+            static string Print(decimal? value)
+            {
+                return value == null ? "" : value.Value.PrintDecimal(2);
+            }
+
+            // The KPI's scores so far move back by its period of time (a month), as when the next period is scored.
+            public void PeriodPasses(int kpiId)
+            {
+                var repo = new RepoKpi();
+                foreach (KpiResult r in repo.db.KpiResults.Where(r => r.KpiId == kpiId))
+                {
+                    r.ExecutionDate = r.ExecutionDate.AddMonths(-1);
+                    r.AggrTimeFrameStart = r.AggrTimeFrameStart.AddMonths(-1);
+                }
+                repo.Save();
+            }
+
+            public string KpiName(int kpiId)
+            {
+                return new RepoKpi().GetKpiForce(kpiId).Name;
+            }
+
+            public int WeeklyKpiId(int kpiId)
+            {
+                return new RepoKpi().db.KpiOnKpis.Single(k => k.FamilyEPBasedKpiId == kpiId && k.FamilySimpleAF == (int)ESimpleKpiAF.Weekly).KpiId;
+            }
+
+            static string Refused(Action action)
+            {
+                try { action(); return null; }
+                catch (Exception e) { return e.Message; }
+            }
+
+            public string CreateKPIRefused(string name, int idReport)
+            {
+                return Refused(() => CreateKPI(name, idReport, null, null));
+            }
+
+            public string DelKpi(int kpiId)
+            {
+                return new ScorecardManager().DelKpi(kpiId);
+            }
+
+            // The KPI form of the create and edit pages, as it reads a name left empty.
+            class KpiForm : eXPorter2WebApplication.scorecards.EditKpiCtrl
+            {
+                public string Save(string name)
+                {
+                    txtName = new TextBox { Text = name };
+                    return Refused(() => FetchData());
+                }
+            }
+
+            public string SaveForm(string name)
+            {
+                return new KpiForm().Save(name);
+            }
+        }
+
+        static readonly Site site = Site.Create();
+
+        // A KPI is created on an EP with a target and thresholds, with its weekly KPI; each run of the EP's
+        // KPI LP scores it from the rows of its period: the sum, its difference from the target and its
+        // change since the last score, coloured by the thresholds; the weekly KPI adds the daily scores up.
+        // Editing it (a TransactionScope in ScorecardManager) saves.
+        [Fact]
+        public void KpiIsScoredFromTheEPRowsOfEachRunAndKeepsItsHistory()
+        {
+            string ep = "Orders" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            int idReport = site.NewEP(ep);
+            int kpiId = site.CreateKPI("Sales " + ep, idReport, 100, "Sales weekly " + ep);
+
+            Assert.Equal("", site.Run(idReport, ep, 40, 50));
+            Assert.Equal(new[] { "90.00 100.00 -10.00 #FFA500  " }, site.History(kpiId));
+
+            site.PeriodPasses(kpiId);
+            Assert.Equal("", site.Run(idReport, ep, 70, 80));
+            string[] history = site.History(kpiId);
+            Assert.Equal(2, history.Length);
+            Assert.Equal("150.00 100.00 50.00 #008000 60.00 #008000", history[1]);
+            Assert.NotEmpty(site.History(site.WeeklyKpiId(kpiId)));
+
+            site.ModifyKPI(kpiId, "Daily sales " + ep, idReport, 120, "Sales weekly " + ep);
+            Assert.Equal("Daily sales " + ep, site.KpiName(kpiId));
+        }
+
+        // A KPI without a name, with a name already taken, and the deletion of a KPI that other KPIs
+        // (its weekly KPI) are based on are refused with the code's messages.
+        [Fact]
+        public void KpiSavesAndDeletionsAreRefusedWithTheirMessages()
+        {
+            string ep = "Orders" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            int idReport = site.NewEP(ep);
+            int kpiId = site.CreateKPI("Sales " + ep, idReport, null, "Sales weekly " + ep);
+
+            Assert.Equal("KPI name 'Sales " + ep + "' is already taken.", site.CreateKPIRefused("Sales " + ep, idReport));
+            Assert.Equal("Please provide a name for the KPI.", site.SaveForm("  "));
+            Assert.Equal("KPI 'Sales " + ep + "' cannot be deleted, as it is used by some other KPIs.", site.DelKpi(kpiId));
+            Assert.Equal("Sales " + ep, site.KpiName(kpiId));
+        }
+    }
+}
