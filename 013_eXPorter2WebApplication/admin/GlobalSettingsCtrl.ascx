@@ -2,6 +2,7 @@
 <%@ Register Src="~/controls/EmailConfigurationCtrl.ascx" TagName="EmailConfigurationCtrl" TagPrefix="uc" %>
 <%@ Register Src="~/controls/SMSConfigurationCtrl.ascx" TagName="SMSConfigurationCtrl" TagPrefix="uc" %>
 <%@ Register Src="~/controls/OtherConfigurationCtrl.ascx" TagName="OtherConfigurationCtrl" TagPrefix="uc" %>
+<%@ Register Src="~/controls/SysLPConfigurationCtrl.ascx" TagName="SysLPConfigurationCtrl" TagPrefix="uc" %>
 <asp:Label ID="lblGlobalSettings" runat="server" Text="Global settings" />
 <asp:ValidationSummary ID="ValidationSummary1" runat="server" />
 <ajaxToolkit:TabContainer ID="TabContainer1" runat="server">
@@ -14,6 +15,7 @@
 <ajaxToolkit:TabPanel ID="TabDrilldown" runat="server" HeaderText="Drilldown"><ContentTemplate>
 </ContentTemplate></ajaxToolkit:TabPanel>
 <ajaxToolkit:TabPanel ID="TabSysLP" runat="server" HeaderText="System LPs"><ContentTemplate>
+<uc:SysLPConfigurationCtrl ID="SysLPConfigurationCtrl1" runat="server" />
 </ContentTemplate></ajaxToolkit:TabPanel>
 <ajaxToolkit:TabPanel ID="TabOther" runat="server" HeaderText="Other"><ContentTemplate>
 <uc:OtherConfigurationCtrl ID="OtherConfigurationCtrl1" runat="server" />

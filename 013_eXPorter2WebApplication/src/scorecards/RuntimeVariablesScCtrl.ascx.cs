@@ -77,9 +77,9 @@ namespace eXPorter2WebApplication.scorecards
                     }
                 }
 
-                // With no variables at all the step is skipped: the page moves forward and its own
-                // history entry is removed.
-                if (listVariables == null)
+                // With no variables at all (the shared sets come back empty, not null) the step is skipped:
+                // the page moves forward and its own history entry is removed.
+                if (listVariables == null || listVariables.Count == 0)
                 {
                     this.GoForward();
 
