@@ -875,7 +875,7 @@ namespace eXPorter2DataRepo.models
             var kpiOnKpi = this.Kpi.KpiOnKpis.First();
             var properTimePeriod = (EProperTimePeriod)kpiOnKpi.ProperAggrFreq;
             DateTime timeFrameEnd = GetTimeFrameEnd(this.AggrTimeFrameStart, properTimePeriod);
-            return executionDateTime >= this.AggrTimeFrameStart && executionDateTime <= timeFrameEnd;
+            return executionDateTime >= this.AggrTimeFrameStart && executionDateTime < timeFrameEnd;
         }
 
         /// <summary>

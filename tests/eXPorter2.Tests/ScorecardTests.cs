@@ -12,6 +12,7 @@ using eXPorter2Logic.scorecards;
 using eXPorter2Utils;
 using eXPorter2Utils.exportWriter;
 using eXPorter2Worker.reportExport;
+using eXPorter2Worker.scorecards;
 using Xunit;
 
 namespace eXPorter2.Tests
@@ -165,6 +166,11 @@ namespace eXPorter2.Tests
                 return new RepoKpi().GetKpiForce(kpiId).Name;
             }
 
+            public string AggrFreq(int kpiId)
+            {
+                return new RepoKpi().GetKpiForce(kpiId).PrintAggrFreq();
+            }
+
             public int WeeklyKpiId(int kpiId)
             {
                 return new RepoKpi().db.KpiOnKpis.Single(k => k.FamilyEPBasedKpiId == kpiId && k.FamilySimpleAF == (int)ESimpleKpiAF.Weekly).KpiId;
@@ -206,7 +212,7 @@ namespace eXPorter2.Tests
 
         // A KPI is created on an EP with a target and thresholds, with its weekly KPI; each run of the EP's
         // KPI LP scores it from the rows of its period: the sum, its difference from the target and its
-        // change since the last score, coloured by the thresholds; the weekly KPI adds the daily scores up.
+        // change since the last score, coloured by the thresholds; the weekly KPI adds the daily scores of its week up.
         // Editing it (a TransactionScope in ScorecardManager) saves.
         [Fact]
         public void KpiIsScoredFromTheEPRowsOfEachRunAndKeepsItsHistory()
@@ -224,9 +230,29 @@ namespace eXPorter2.Tests
             Assert.Equal(2, history.Length);
             Assert.Equal("150.00 100.00 50.00 #008000 60.00 #008000", history[1]);
             Assert.NotEmpty(site.History(site.WeeklyKpiId(kpiId)));
+            Assert.Equal("1 week", site.AggrFreq(site.WeeklyKpiId(kpiId)));
 
             site.ModifyKPI(kpiId, "Daily sales " + ep, idReport, 120, "Sales weekly " + ep);
             Assert.Equal("Daily sales " + ep, site.KpiName(kpiId));
+        }
+
+        // A weekly KPI initialised from its daily KPI's past scores counts each score in the week that
+        // holds its day (a week also breaks on the 1st): Sunday the 3rd in the week of the 1st, Monday the
+        // 4th in its own week.
+        [Fact]
+        public void WeeklyKpiInitCountsEachDailyScoreInTheWeekOfItsDay()
+        {
+            var daily = new Kpi();
+            daily.KpiResults.Add(new KpiResult { AggrTimeFrameStart = new DateTime(2024, 3, 3), AggrValue = 10m });
+            daily.KpiResults.Add(new KpiResult { AggrTimeFrameStart = new DateTime(2024, 3, 4), AggrValue = 20m });
+            var weekly = new Kpi { IsKpiBased = true, InitialImportPossible = true, AggrFun = (int)EAggrFun.Sum, ProperPot = (int)EProperTimePeriod.Monthly };
+            weekly.KpiOnKpis.Add(new KpiOnKpi { BaseKpi = daily, ProperAggrFreq = (int)EProperTimePeriod.Weekly });
+            weekly.KpiThresholdConfs.Add(new KpiThresholdConf());
+
+            new KpiFeederOnKpi(weekly, true).Init();
+
+            Assert.Equal(new[] { "2024-03-01 10", "2024-03-04 20" },
+                weekly.KpiResults.Select(r => r.AggrTimeFrameStart.ToString("yyyy-MM-dd") + " " + r.AggrValue.ToString("0")));
         }
 
         // A KPI without a name, with a name already taken, and the deletion of a KPI that other KPIs

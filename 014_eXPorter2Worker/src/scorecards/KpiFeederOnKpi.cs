@@ -92,7 +92,7 @@ namespace eXPorter2Worker.scorecards {
                 // Skips whole periods with no executions so the new result lands in the period
                 // that holds executionDateTime. For example, with a monthly frequency, start 1 Jan
                 // and execution 10 Mar, the loop ends with start 1 Mar and end 1 Apr.
-                while (executionDateTime > end) {
+                while (executionDateTime >= end) {
                     start = end;
                     end = ScUtils.GenProperTimeFrameStart((EProperTimePeriod)kpiOnKpi.ProperAggrFreq, start, true);
                 }

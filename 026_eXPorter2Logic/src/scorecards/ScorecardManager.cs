@@ -346,11 +346,11 @@ namespace eXPorter2Logic.scorecards
 			switch (simpleKpiAF) {
 				case ESimpleKpiAF.Weekly:
 					kpiDefProperPot = defWeeklyPOT;
-					epAggrFreq = EProperTimePeriod.Day;
+					epAggrFreq = EProperTimePeriod.MondayStartWeek;
 					break;
 				case ESimpleKpiAF.Monthly:
 					kpiDefProperPot = defMonthlyPOT;
-					epAggrFreq = EProperTimePeriod.MondayStartWeek;
+					epAggrFreq = EProperTimePeriod.CalendarMonth;
 					break;
 				default:
 					throw new Exception("Unknown ESimpleKpiAF value.");
