@@ -29,7 +29,7 @@ stop_one() { # name
 
 packages() {
   local missing=()
-  for p in nginx-light mono-fastcgi-server4 postgresql mono-complete python3-aiosmtpd ca-certificates-mono python3-pyftpdlib; do
+  for p in nginx-light mono-fastcgi-server4 postgresql mono-complete libgdiplus python3-aiosmtpd ca-certificates-mono python3-pyftpdlib; do
     dpkg -s "$p" >/dev/null 2>&1 || missing+=("$p")
   done
   if [ ${#missing[@]} -gt 0 ]; then

@@ -1335,3 +1335,15 @@ GO
 -- The system variables that CVariablePredefined works out when read ($TODAY, $YESTERDAY, $CURRENTUSER, $BLANK, $NULL); names in lower case, as its Value getter matches them, and no owner
 INSERT INTO [dbo].[VarPredefined] ([Name], [ColumnType], [SystemVariable], [VarValue], [Description], [CreatorName], [DateCreated], [OwnerName]) VALUES (N'today', 1, 1, NULL, NULL, N'SysAdmin', GETDATE(), N''), (N'yesterday', 1, 1, NULL, NULL, N'SysAdmin', GETDATE(), N''), (N'currentuser', 2, 1, NULL, NULL, N'SysAdmin', GETDATE(), N''), (N'blank', 2, 1, NULL, NULL, N'SysAdmin', GETDATE(), N''), (N'null', 2, 1, NULL, NULL, N'SysAdmin', GETDATE(), N'')
 GO
+-- The default KPI LPs (system LPs that run the EPs KPIs are based on, daily, weekly and monthly), which the settings row names
+INSERT INTO [dbo].[LP] ([LPName], [Description], [AllowModify], [CreatorName], [DateCreated], [IsSystemLP]) VALUES (N'sys_lp_daily', N'System LP run once a day', 0, N'SysAdmin', GETDATE(), 1)
+INSERT INTO [dbo].[LP] ([LPName], [Description], [AllowModify], [CreatorName], [DateCreated], [IsSystemLP]) VALUES (N'sys_lp_weekly', N'System LP run once a week', 0, N'SysAdmin', GETDATE(), 1)
+INSERT INTO [dbo].[LP] ([LPName], [Description], [AllowModify], [CreatorName], [DateCreated], [IsSystemLP]) VALUES (N'sys_lp_monthly', N'System LP run once a month', 0, N'SysAdmin', GETDATE(), 1)
+INSERT INTO [dbo].[OwnershipLP] ([LPName], [UserName]) VALUES (N'sys_lp_daily', N'SysAdmin')
+INSERT INTO [dbo].[OwnershipLP] ([LPName], [UserName]) VALUES (N'sys_lp_weekly', N'SysAdmin')
+INSERT INTO [dbo].[OwnershipLP] ([LPName], [UserName]) VALUES (N'sys_lp_monthly', N'SysAdmin')
+INSERT INTO [dbo].[KpiLPDailyDef] ([LPName], [Hour24], [Minute], [Monday], [Tuesday], [Wednesday], [Thursday], [Friday], [Saturday], [Sunday]) VALUES (N'sys_lp_daily', 23, 0, 1, 1, 1, 1, 1, 0, 0)
+INSERT INTO [dbo].[KpiLPWeeklyDef] ([LPName], [Hour24], [Minute], [DayOfWeek]) VALUES (N'sys_lp_weekly', 23, 30, 6)
+INSERT INTO [dbo].[KpiLPMonthlyDef] ([LPName], [Hour24], [Minute], [DayOfMonth]) VALUES (N'sys_lp_monthly', 23, 45, 1)
+UPDATE [dbo].[Settings] SET [KpiLPDailyDefId] = (SELECT MIN([KpiLPDailyDefId]) FROM [dbo].[KpiLPDailyDef]), [KpiLPWeeklyDefId] = (SELECT MIN([KpiLPWeeklyDefId]) FROM [dbo].[KpiLPWeeklyDef]), [KpiLPMonthlyDefId] = (SELECT MIN([KpiLPMonthlyDefId]) FROM [dbo].[KpiLPMonthlyDef])
+GO

@@ -3,6 +3,7 @@
 <%@ Register Src="~/controls/SMSConfigurationCtrl.ascx" TagName="SMSConfigurationCtrl" TagPrefix="uc" %>
 <%@ Register Src="~/controls/SysLPConfigurationCtrl.ascx" TagName="SysLPConfigurationCtrl" TagPrefix="uc" %>
 <%@ Register Src="~/controls/OtherConfigurationCtrl.ascx" TagName="OtherConfigurationCtrl" TagPrefix="uc" %>
+<%@ Register Src="~/controls/SysLPConfigurationCtrl.ascx" TagName="SysLPConfigurationCtrl" TagPrefix="uc" %>
 <asp:Label ID="lblGlobalSettings" runat="server" Text="Global settings" />
 <asp:ValidationSummary ID="ValidationSummary1" runat="server" />
 <ajaxToolkit:TabContainer ID="TabContainer1" runat="server">
