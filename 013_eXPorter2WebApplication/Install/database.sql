@@ -1322,9 +1322,28 @@ INSERT INTO [dbo].[ProcessParam] ([IDProcess], [Sequence], [Name], [Required], [
 INSERT INTO [dbo].[ProcessParam] ([IDProcess], [Sequence], [Name], [Required]) SELECT [IDProcess], 1, N'DTW program', 1 FROM [dbo].[Process] WHERE [SystemProcId] = 19
 INSERT INTO [dbo].[ProcessParam] ([IDProcess], [Sequence], [Name], [Required], [DefaultValue]) SELECT [IDProcess], 2, N'Timeout (minutes)', 0, N'10' FROM [dbo].[Process] WHERE [SystemProcId] = 19
 GO
+-- An LP's ownership, the users' and groups' access to it, their preferences and last use follow the LP (LINQ models: LP_* associations, DeleteRule CASCADE): LPManager.DeleteLP and UpdateLP's rename rely on it
+ALTER TABLE [dbo].[OwnershipLP] ADD CONSTRAINT [FK_OwnershipLP_LP] FOREIGN KEY ([LPName]) REFERENCES [dbo].[LP] ([LPName]) ON DELETE CASCADE ON UPDATE CASCADE
+ALTER TABLE [dbo].[UserLP] ADD CONSTRAINT [FK_UserLP_LP] FOREIGN KEY ([LPName]) REFERENCES [dbo].[LP] ([LPName]) ON DELETE CASCADE ON UPDATE CASCADE
+ALTER TABLE [dbo].[UsergroupLP] ADD CONSTRAINT [FK_UsergroupLP_LP] FOREIGN KEY ([LPName]) REFERENCES [dbo].[LP] ([LPName]) ON DELETE CASCADE ON UPDATE CASCADE
+ALTER TABLE [dbo].[UserLPPreferences] ADD CONSTRAINT [FK_UserLPPreferences_LP] FOREIGN KEY ([LPName]) REFERENCES [dbo].[LP] ([LPName]) ON DELETE CASCADE ON UPDATE CASCADE
+ALTER TABLE [dbo].[UserLastLPUsed] ADD CONSTRAINT [FK_UserLastLPUsed_LP] FOREIGN KEY ([LPName]) REFERENCES [dbo].[LP] ([LPName]) ON DELETE CASCADE ON UPDATE CASCADE
+GO
 -- The key the iBuilder web services (DashletService) check callers against, one per repository
 INSERT INTO [dbo].[WebServiceAuthorization] ([AuthenticationKey], [TimeOfCreation]) VALUES (CONVERT(NVarChar(128), NEWID()), GETDATE())
 GO
 -- The system variables that CVariablePredefined works out when read ($TODAY, $YESTERDAY, $CURRENTUSER, $BLANK, $NULL); names in lower case, as its Value getter matches them, and no owner
 INSERT INTO [dbo].[VarPredefined] ([Name], [ColumnType], [SystemVariable], [VarValue], [Description], [CreatorName], [DateCreated], [OwnerName]) VALUES (N'today', 1, 1, NULL, NULL, N'SysAdmin', GETDATE(), N''), (N'yesterday', 1, 1, NULL, NULL, N'SysAdmin', GETDATE(), N''), (N'currentuser', 2, 1, NULL, NULL, N'SysAdmin', GETDATE(), N''), (N'blank', 2, 1, NULL, NULL, N'SysAdmin', GETDATE(), N''), (N'null', 2, 1, NULL, NULL, N'SysAdmin', GETDATE(), N'')
+GO
+-- The default KPI LPs (system LPs that run the EPs KPIs are based on, daily, weekly and monthly), which the settings row names
+INSERT INTO [dbo].[LP] ([LPName], [Description], [AllowModify], [CreatorName], [DateCreated], [IsSystemLP]) VALUES (N'sys_lp_daily', N'System LP run once a day', 0, N'SysAdmin', GETDATE(), 1)
+INSERT INTO [dbo].[LP] ([LPName], [Description], [AllowModify], [CreatorName], [DateCreated], [IsSystemLP]) VALUES (N'sys_lp_weekly', N'System LP run once a week', 0, N'SysAdmin', GETDATE(), 1)
+INSERT INTO [dbo].[LP] ([LPName], [Description], [AllowModify], [CreatorName], [DateCreated], [IsSystemLP]) VALUES (N'sys_lp_monthly', N'System LP run once a month', 0, N'SysAdmin', GETDATE(), 1)
+INSERT INTO [dbo].[OwnershipLP] ([LPName], [UserName]) VALUES (N'sys_lp_daily', N'SysAdmin')
+INSERT INTO [dbo].[OwnershipLP] ([LPName], [UserName]) VALUES (N'sys_lp_weekly', N'SysAdmin')
+INSERT INTO [dbo].[OwnershipLP] ([LPName], [UserName]) VALUES (N'sys_lp_monthly', N'SysAdmin')
+INSERT INTO [dbo].[KpiLPDailyDef] ([LPName], [Hour24], [Minute], [Monday], [Tuesday], [Wednesday], [Thursday], [Friday], [Saturday], [Sunday]) VALUES (N'sys_lp_daily', 23, 0, 1, 1, 1, 1, 1, 0, 0)
+INSERT INTO [dbo].[KpiLPWeeklyDef] ([LPName], [Hour24], [Minute], [DayOfWeek]) VALUES (N'sys_lp_weekly', 23, 30, 6)
+INSERT INTO [dbo].[KpiLPMonthlyDef] ([LPName], [Hour24], [Minute], [DayOfMonth]) VALUES (N'sys_lp_monthly', 23, 45, 1)
+UPDATE [dbo].[Settings] SET [KpiLPDailyDefId] = (SELECT MIN([KpiLPDailyDefId]) FROM [dbo].[KpiLPDailyDef]), [KpiLPWeeklyDefId] = (SELECT MIN([KpiLPWeeklyDefId]) FROM [dbo].[KpiLPWeeklyDef]), [KpiLPMonthlyDefId] = (SELECT MIN([KpiLPMonthlyDefId]) FROM [dbo].[KpiLPMonthlyDef])
 GO
