@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
@@ -73,7 +74,7 @@ namespace eXPorter2WebApplication {
 
                 EPImportSettings epImportSettings = this.sessionEPImportSettings;
                 LPImportSettings lpImportSettings = this.sessionLPImportSettings;
-                EPImportItem epImportItem = epImportSettings.GetSelectedItems().ElementAt(i);
+                EPImportItem epImportItem = epImportSettings.GetSelectedItems(EPImportItem.ESel.SELECTED).ElementAt(i);
                 DictImportItem dictImportItem = epImportSettings.dictImportSettings.GetDictItem(epImportItem.xepEPImport.xepReport.dictName, true);
 
                 var rbCreate = this.GetRBCreate(e.Row);
@@ -762,7 +763,7 @@ namespace eXPorter2WebApplication {
 
             EPImportSettings epImportSettings = this.sessionEPImportSettings;
             LPImportSettings lpImportSettings = this.sessionLPImportSettings;
-            EPImportItem epImportItem = epImportSettings.GetSelectedItems().ElementAt(rowIndex);
+            EPImportItem epImportItem = epImportSettings.GetSelectedItems(EPImportItem.ESel.SELECTED).ElementAt(rowIndex);
             DictImportItem dictImportItem = epImportSettings.dictImportSettings.GetDictItem(epImportItem.xepEPImport.xepReport.dictName, true);
 
             /*
@@ -853,6 +854,39 @@ namespace eXPorter2WebApplication {
         protected void ButtonBack_Click(Object sender, EventArgs e) {
             try {
                 (this.Page as ImportEPStep3).GoBack();
+            } catch(Exception ex) {
+                WebUtils.Alert(MyError.Print(ex), "error", sender as Control);
+            }
+        }
+        #endregion
+
+        #region ButtonImport
+        protected void ButtonImport_Click(Object sender, EventArgs e) {
+            try {
+                Regex nameRegex = new Regex("^" + Resources.RegexStrings.ValidObjectName + "$");
+                EPImportSettings epImportSettings = this.sessionEPImportSettings;
+                List<EPImportItem> epImportItems = epImportSettings.GetSelectedItems(EPImportItem.ESel.SELECTED);
+                List<RowInfo> rowInfos = new List<RowInfo>();
+                for(int i = 0; i < epImportItems.Count; i++) {
+                    RowInfo rowInfo = this.GetOrGatherData(i);
+                    if(rowInfo.action == EReportItemImportAction.Create ? !nameRegex.IsMatch(rowInfo.epName ?? "") : String.IsNullOrEmpty(rowInfo.epName)) {
+                        this.GoToPageWithRowIndex(i);
+                        WebUtils.Alert(String.Format(this.GetLocalResourceObject("NotValidEPNameMessage").ToString(), rowInfo.epName), "InvalidEPName", this.ButtonImport);
+                        return;
+                    }
+                    rowInfos.Add(rowInfo);
+                }
+                for(int i = 0; i < epImportItems.Count; i++) {
+                    epImportItems[i].action = rowInfos[i].action;
+                    epImportItems[i].newEPName = rowInfos[i].epName;
+                }
+
+                string conflicts = ConflictManager.CheckConflicts_EPs(epImportItems, epImportSettings.dictImportSettings);
+                if(conflicts != null) {
+                    WebUtils.Alert(conflicts, "Conflict", this.ButtonImport);
+                    return;
+                }
+                (this.Page as ImportEPStep3).GoNext();
             } catch(Exception ex) {
                 WebUtils.Alert(MyError.Print(ex), "error", sender as Control);
             }

@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Data;
 using System.Collections.Generic;
 using System.Linq;
@@ -1209,6 +1210,66 @@ namespace eXPorter2WebApplication
         }
 
 
+
+        /// <summary>
+        /// Takes each row's choice (rows of other pages as they were left), skips the rows the page
+        /// marked as no longer needed, checks the names and their conflicts, and goes on.
+        /// </summary>
+        protected void ButtonImport_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                EPImportSettings epImportSettings = sessionEPImportSettings;
+                List<ViewImportItem> viewImportItems = epImportSettings.viewImportsSettings.GetSelectedItems();
+                List<EPImportItem> epImportItems = epImportSettings.GetSelectedItems(EPImportItem.ESel.SUB);
+                List<int> skips = GetSkipIndices(hfSkip.Value);
+                Regex nameRegex = new Regex("^" + Resources.RegexStrings.ValidObjectName + "$");
+                for (int i = 0; i < viewImportItems.Count + epImportItems.Count; i++)
+                {
+                    bool isEP;
+                    int relIndex;
+                    DecodeRowIndex(i, viewImportItems.Count, epImportItems.Count, out isEP, out relIndex);
+                    if (skips.Contains(i))
+                    {
+                        if (isEP)
+                            epImportItems[relIndex].selectionState = EPImportItem.ESel.none;
+                        else
+                            viewImportItems[relIndex].selectedForImport = false;
+                        continue;
+                    }
+                    SubReportRowInfo rowInfo = GetOrGatherData(i);
+                    if (rowInfo.action == EReportItemImportAction.CREATE ? !nameRegex.IsMatch(rowInfo.reportName ?? "") : string.IsNullOrEmpty(rowInfo.reportName))
+                    {
+                        GoToPageWithRowIndex(i);
+                        WebUtils.Alert(string.Format(GetLocalResourceObject("NotValidNameMessage").ToString(), rowInfo.reportName), "InvalidName", this.ButtonImport);
+                        return;
+                    }
+                    if (isEP)
+                    {
+                        epImportItems[relIndex].action = rowInfo.action;
+                        epImportItems[relIndex].newEPName = rowInfo.reportName;
+                    }
+                    else
+                    {
+                        viewImportItems[relIndex].action = rowInfo.action;
+                        viewImportItems[relIndex].newViewName = rowInfo.reportName;
+                    }
+                }
+
+                string conflicts = ConflictManager.CheckConflicts_Views(epImportSettings.viewImportsSettings.GetSelectedItems(), epImportSettings.dictImportSettings)
+                    ?? ConflictManager.CheckConflicts_EPs(epImportSettings.GetSelectedItems(), epImportSettings.dictImportSettings);
+                if (conflicts != null)
+                {
+                    WebUtils.Alert(conflicts, "Conflict", this.ButtonImport);
+                    return;
+                }
+                ((ImportSubReport)this.Page).GoNext();
+            }
+            catch (Exception exc)
+            {
+                WebUtils.Alert(MyError.Print(exc), "error", (Control)sender);
+            }
+        }
 
         private List<int> GetSkipIndices(string value)
         {

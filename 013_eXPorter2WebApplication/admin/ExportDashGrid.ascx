@@ -1,0 +1,17 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.ExportDashGrid" %>
+<asp:HiddenField ID="hfRowSelectionInfo" runat="server" />
+<asp:HiddenField ID="hfAllSelected" runat="server" />
+<table id="grid" runat="server"><tr><td></td></tr></table>
+<div id="pager" runat="server"></div>
+<input type="button" value="Select all" onclick="window['g_<%= grid.ClientID %>'].all(true);" />
+<input type="button" value="Select none" onclick="window['g_<%= grid.ClientID %>'].all(false);" />
+<script type="text/javascript">
+jQuery(function () {
+  window['g_<%= grid.ClientID %>'] = EXP_ExportGrid({
+    grid: '<%= grid.ClientID %>', pager: '<%= pager.ClientID %>', hfAll: '<%= hfAllSelected.ClientID %>', hfRows: '<%= hfRowSelectionInfo.ClientID %>',
+    url: jQuery('.exp_dataUrl').text(), sortname: 'DashboardName',
+    colNames: ['Dashboard', 'Owner'],
+    colModel: [{ name: 'DashboardName', index: 'DashboardName', width: 240 }, { name: 'OwnershipDashboard.UserName', index: 'OwnershipDashboard.UserName', width: 140 }]
+  });
+});
+</script>

@@ -1,0 +1,9 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.ExportDashResultCtrl" %>
+<asp:Label ID="LabelTitle" runat="server" Text="Export dashboards: result" />
+<asp:Label ID="Label1" runat="server" Text="Dashboards exported:" />
+<asp:Repeater ID="RepeaterDashboards" runat="server"><HeaderTemplate><ul></HeaderTemplate><ItemTemplate><li><%# Server.HtmlEncode(Container.DataItem.ToString()) %></li></ItemTemplate><FooterTemplate></ul></FooterTemplate></asp:Repeater>
+<asp:Label ID="Label3" runat="server" Text="They are in the file" />
+<asp:Label ID="Label4" runat="server" Text="(click to download):" />
+<asp:HyperLink ID="HyperLinkImg" runat="server"><asp:Image ID="ImageDownload" runat="server" AlternateText="Download" /></asp:HyperLink>
+<asp:HyperLink ID="LinkDownload" runat="server" />
+<asp:Button ID="ButtonBack" runat="server" OnClick="ButtonDone_Click" Text="Done" />
