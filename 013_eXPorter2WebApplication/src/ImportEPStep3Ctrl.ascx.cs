@@ -886,10 +886,38 @@ namespace eXPorter2WebApplication {
                     WebUtils.Alert(conflicts, "Conflict", this.ButtonImport);
                     return;
                 }
+                SelectVariables(epImportSettings, SessionSettingsManager<UserMapSettings>.GetFromSession(this.Parameters.index));
                 (this.Page as ImportEPStep3).GoNext();
             } catch(Exception ex) {
                 WebUtils.Alert(MyError.Print(ex), "error", sender as Control);
             }
+        }
+
+        /// <summary>
+        /// Selects the variables the imported reports use (EPs and views not replaced by existing ones,
+        /// with the views they read), each with the new owner of its report.
+        /// </summary>
+        public static void SelectVariables(EPImportSettings epImportSettings, UserMapSettings userMapSettings) {
+            Dictionary<string, List<string>> allowedDictViews = new Dictionary<string, List<string>>();
+            foreach(ViewImportItem view in epImportSettings.viewImportsSettings.GetSelectedItems()) {
+                if(view.action != EReportItemImportAction.UseExisting) {
+                    string dictName = view.xepViewImport.xepReport.dictName.ToLower();
+                    if(!allowedDictViews.ContainsKey(dictName)) {
+                        allowedDictViews[dictName] = new List<string>();
+                    }
+                    allowedDictViews[dictName].Add(view.xepViewImport.viewName.ToLower());
+                }
+            }
+            CVariableRefSetDict ownerVarNames = new CVariableRefSetDict();
+            foreach(EPImportItem ep in epImportSettings.GetSelectedItems()) {
+                if(ep.action != EReportItemImportAction.UseExisting) {
+                    XEPReport_Import report = ep.xepEPImport.xepReport;
+                    report.GetVariableNames(ownerVarNames, epImportSettings.variableImportsSettings, epImportSettings.viewImportsSettings,
+                        new CReportRef(report.dictName, ep.xepEPImport.epName, null), allowedDictViews, false);
+                }
+            }
+            epImportSettings.variableImportsSettings.DeselectAll();
+            epImportSettings.variableImportsSettings.SelectVariablesAndAssignOwners(ownerVarNames, epImportSettings, userMapSettings);
         }
         #endregion
 

@@ -1263,6 +1263,7 @@ namespace eXPorter2WebApplication
                     WebUtils.Alert(conflicts, "Conflict", this.ButtonImport);
                     return;
                 }
+                ImportEPStep3Ctrl.SelectVariables(epImportSettings, SessionSettingsManager<UserMapSettings>.GetFromSession(this.Parameters.index));
                 ((ImportSubReport)this.Page).GoNext();
             }
             catch (Exception exc)
