@@ -356,7 +356,7 @@ namespace eXPorter2WebApplication
 
                 // The row index is used against GetSelectedItems(). This only lines up with the
                 // grid if that list matches the bound dashImportsItems in count and order.
-                DashImportItem item = dashImportSettings.GetSelectedItems()[e.Row.RowIndex];
+                DashImportItem item = dashImportSettings.dashImportsItems[e.Row.RowIndex];
 
                 RadioButton RBCreate = GetRBCreate(e.Row);
                 TextBox TBCreate = GetTextBoxCreate(e.Row);

@@ -186,6 +186,8 @@ namespace eXPorter2Logic.exportImport {
 		/// Inserts one row for each user and dictionary pair. Does nothing when either list is null
 		/// or empty.
 		/// </summary>
+		// The Assign* methods clear the buffered lists of what users hold, which the Fix* methods read
+		// again after each grant.
 		private static void AssignDictsToUsers(List<string> dictNames, List<string> userNames) {
 			if(dictNames != null && dictNames.Count > 0 && userNames != null && userNames.Count > 0) {
 				using(UserDictTableAdapter tableAdapter = AdapterManager.Create<UserDictTableAdapter>()) {
@@ -195,6 +197,8 @@ namespace eXPorter2Logic.exportImport {
 						}
 					}
 				}
+				CManagerDicts.ClearViewDictByUserBuffer(true);
+				CManagerDicts.ClearViewDictByUserNameOnlyBuffer(true);
 			}
 		}
 		private static void AssignEPsToUsers(List<int> epIDs, List<string> userNames) {
@@ -206,6 +210,7 @@ namespace eXPorter2Logic.exportImport {
 						}
 					}
 				}
+				CManagerReport.ClearEPListBuffer_byUser(true);
 			}
 		}
 		private static void AssignLPsToUsers(List<string> lpNames, List<string> userNames) {
@@ -217,6 +222,7 @@ namespace eXPorter2Logic.exportImport {
 						}
 					}
 				}
+				CManagerLP.ClearLPListBuffer(true);
 			}
 		}
 
