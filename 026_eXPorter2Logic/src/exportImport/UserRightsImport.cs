@@ -171,6 +171,10 @@ namespace eXPorter2Logic.exportImport {
 			}
 
 			string newDictName = dictImportItem.newDictName;
+			// An updated dictionary keeps the rights it had.
+			if(dictImportItem.updateExistingDict == true) {
+				userNameList.RemoveAll(userName => CManagerDicts.GetDictsAssignedToUser(userName).Contains(newDictName));
+			}
 			if(userNameList.Count > 0) {
 				AssignDictsToUsers(new List<string>() { newDictName }, userNameList);
 			}
