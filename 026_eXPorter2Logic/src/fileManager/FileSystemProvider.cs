@@ -122,8 +122,9 @@ namespace eXPorter2Logic.fileManager
                 if (_absRootDir == null)
                 {
                     // Computed once per application domain and cached. It always ends with a
-                    // backslash, which the Replace calls below rely on.
-                    _absRootDir = eXPorter2Configuration.FolderManager.GetAppDirectory() + "UserData\\";
+                    // separator, which the Replace calls below rely on; in the form the file
+                    // system gives full names (Mono's separator is /), so they compare with it.
+                    _absRootDir = Path.GetFullPath(eXPorter2Configuration.FolderManager.GetAppDirectory() + "UserData\\");
                 }
 
                 return _absRootDir;
@@ -175,7 +176,8 @@ namespace eXPorter2Logic.fileManager
 
         public int GetFSEntryId(string absPath)
         {
-            absPath = RemoveLastSlash(absPath);
+            // One key per folder or file, in the file system's form of its full name.
+            absPath = RemoveLastSlash(Path.GetFullPath(absPath));
 
             int fsEntryId;
             if (!dictFSEntryIds.TryGetValue(absPath, out fsEntryId))
