@@ -64,8 +64,9 @@ namespace eXPorter2Logic.lpExport
                             {
                                 if (lpParam.data.value != null)
                                 {
+                                    // The program gets the file's path in the file system's own form (Mono's /).
                                     if (lpParam.data.extFilter != null && lpParam.data.extFilter.Trim().Length > 0)
-                                        paramValueStr = FolderManager.GetAbsolutePath(lpParam.data.value);
+                                        paramValueStr = Path.GetFullPath(FolderManager.GetAbsolutePath(lpParam.data.value));
                                     else paramValueStr = lpParam.data.value;
                                 }
                                 else paramValueStr = lpParam.data.defaultValue;
