@@ -40,12 +40,15 @@ packages() {
 build() { # the web application's bin/ (csproj output path) when it is missing or older than the sources
   [ "$WEBROOT" = "$APPDIR" ] || return 0
   local dll="$APPDIR/bin/eXPorter2WebApplication.dll"
-  if [ ! -f "$dll" ] || [ ! -f "$APPDIR/bin/eXPorter2Scheduler32.exe" ] || [ -n "$(find "$ROOT" -path "$ROOT/obj" -prune -o \( -name '*.cs' -o -name '*.csproj' \) -newer "$dll" -print -quit)" ]; then
+  if [ ! -f "$dll" ] || [ ! -f "$APPDIR/bin/eXPorter2Scheduler32.exe" ] || [ ! -f "$APPDIR/bin/eXPorter2Loader.exe" ] || [ -n "$(find "$ROOT" -path "$ROOT/obj" -prune -o \( -name '*.cs' -o -name '*.csproj' \) -newer "$dll" -print -quit)" ]; then
     echo "building the web application"
     { dotnet build "$APPDIR" -nologo -v q && # the install wizard writes the scheduler's configs next to its exes in bin/
-      dotnet build "$ROOT/021_eXPorter2Scheduler" -nologo -v q "-p:OutputPath=$APPDIR/bin/"; } >"$RUN/build.log" 2>&1 \
+      dotnet build "$ROOT/021_eXPorter2Scheduler" -nologo -v q "-p:OutputPath=$APPDIR/bin/" &&
+      # a schedule's task starts bin\eXPorter2Loader.exe, which starts the scheduler beside it (README: Scheduler and loader)
+      dotnet build "$ROOT/008_eXPorter2SchedulerLoader" -nologo -v q "-p:OutputPath=$APPDIR/bin/"; } >"$RUN/build.log" 2>&1 \
       || { grep -E " error " "$RUN/build.log" | sed -E 's/\[\/.*//' | sort -u | head -20 >&2; echo "build failed: $RUN/build.log" >&2; exit 1; }
     cp "$APPDIR/bin/eXPorter2Scheduler.exe" "$APPDIR/bin/eXPorter2Scheduler32.exe"
+    chmod +x "$APPDIR/bin/eXPorter2Scheduler.exe" "$APPDIR/bin/eXPorter2Scheduler32.exe"
   fi
 }
 

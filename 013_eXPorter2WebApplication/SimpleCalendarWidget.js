@@ -1,5 +1,8 @@
 // Date picking for a text box: scwShow(scwID(id), event) opens the browser's own date picker
-// and writes the chosen date (yyyy-mm-dd) into the text box.
+// and writes the chosen date (yyyy-mm-dd) into the text box; then it runs scwNextAction, if one was set (a function
+// made by f.runsAfterSCW(args), which calls f with those arguments), once.
+var scwNextAction = null;
+Function.prototype.runsAfterSCW = function () { var f = this, a = arguments; return function () { return f.apply(this, a); }; };
 function scwID(id) { return document.getElementById(id); }
 function scwShow(target, ev) {
   if (!target) return;
@@ -8,7 +11,10 @@ function scwShow(target, ev) {
   d.style.position = 'absolute';
   d.style.left = (ev && ev.pageX || 0) + 'px';
   d.style.top = (ev && ev.pageY || 0) + 'px';
-  d.onchange = function () { target.value = d.value; document.body.removeChild(d); };
+  d.onchange = function () {
+    target.value = d.value; document.body.removeChild(d);
+    var next = scwNextAction; scwNextAction = null; if (next) next();
+  };
   d.onblur = function () { if (d.parentNode) document.body.removeChild(d); };
   document.body.appendChild(d);
   d.focus();

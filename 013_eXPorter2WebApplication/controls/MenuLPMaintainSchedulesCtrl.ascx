@@ -1,0 +1,5 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.controls.MenuLPMaintainSchedulesCtrl" %>
+<asp:LinkButton ID="LinkGoToDesignLP" runat="server" OnClick="LinkGoToDesignLP_Click" Text="Design LP" />
+<asp:LinkButton ID="LinkScheduler" runat="server" OnClick="LinkScheduler_Click" Text="Scheduler" />
+<asp:HyperLink ID="LinkMainLog" runat="server" Text="Main Log" />
+<asp:HyperLink ID="LinkDetailedLog" runat="server" Text="Detailed Log" />

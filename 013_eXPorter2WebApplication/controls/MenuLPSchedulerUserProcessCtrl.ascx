@@ -1,0 +1,4 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.controls.MenuLPSchedulerUserProcessCtrl" %>
+<asp:LinkButton ID="LinkMaintainSchedules" runat="server" OnClick="LinkMaintainSchedules_Click" Text="Maintain Schedules" />
+<asp:HyperLink ID="LinkMainLog" runat="server" Text="Main Log" />
+<asp:HyperLink ID="LinkDetailedLog" runat="server" Text="Detailed Log" />

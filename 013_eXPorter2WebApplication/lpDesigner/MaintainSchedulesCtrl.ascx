@@ -1,0 +1,3 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.MaintainSchedulesCtrl" %>
+<%@ Register Src="~/controls/MaintainSchedulesCtrl.ascx" TagName="MaintainSchedulesCtrl" TagPrefix="uc" %>
+<uc:MaintainSchedulesCtrl ID="MaintainSchedulesCtrl1" runat="server" />

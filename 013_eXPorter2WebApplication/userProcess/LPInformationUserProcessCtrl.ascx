@@ -1,0 +1,3 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.LPSchedulerUserProcessCtrl" %>
+<%@ Register Src="~/controls/LPSchedulerCtrl.ascx" TagName="LPSchedulerCtrl" TagPrefix="uc" %>
+<uc:LPSchedulerCtrl ID="LPSchedulerCtrl1" runat="server" />
