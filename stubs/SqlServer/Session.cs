@@ -589,7 +589,64 @@ sealed class Session
             Done(cmd, rows.Count, true); return;
         }
         if (schema == null) { Done(cmd, Math.Max(affected, 0), cmd != 0); return; }
-        SendRows(schema.Select((d, i) => ColFor(d, rows, i)).ToList(), rows);
+        var cols = schema.Select((d, i) => ColFor(d, rows, i)).ToList();
+        var outer = (s as SelectStatement)?.QueryExpression;
+        while (outer is QueryParenthesisExpression op) outer = op.QueryExpression;
+        if (outer is QuerySpecification spec && spec.SelectElements.Count == cols.Count && spec.SelectElements.All(e => e is SelectScalarExpression))
+            for (int i = 0; i < cols.Count; i++)
+                if (cols[i].Kind == K.SmallInt && schema[i].TableOID == 0 && IsBit(((SelectScalarExpression)spec.SelectElements[i]).Expression, spec))
+                    cols[i].Kind = K.Bit;
+        SendRows(cols, rows);
+    }
+
+    // ---- bit typing of computed columns: bits are smallint columns here, so an expression over them is smallint; SQL Server
+    // types a CASE whose results are bit columns (or NULL) as bit, as LINQ to SQL reads a bit column reached through an outer join
+    bool IsBit(ScalarExpression e, QuerySpecification q)
+    {
+        while (e is ParenthesisExpression p) e = p.Expression;
+        IEnumerable<ScalarExpression> results = e switch
+        {
+            SearchedCaseExpression c => c.WhenClauses.Select(w => w.ThenExpression).Append(c.ElseExpression),
+            SimpleCaseExpression c => c.WhenClauses.Select(w => w.ThenExpression).Append(c.ElseExpression),
+            _ => null
+        };
+        if (results != null)
+        {
+            var rs = results.Where(r => r != null && r is not NullLiteral).ToList();
+            return rs.Count > 0 && rs.All(r => IsBit(r, q));
+        }
+        if (e is not ColumnReferenceExpression cr || cr.MultiPartIdentifier == null) return false;
+        var ids = cr.MultiPartIdentifier.Identifiers;
+        string col = ids[^1].Value, alias = ids.Count > 1 ? ids[^2].Value : null;
+        foreach (var t in Tables(q.FromClause?.TableReferences))
+        {
+            if (t is NamedTableReference n && (alias == null || Eq(alias, n.Alias?.Value ?? n.SchemaObject.BaseIdentifier.Value)))
+            {
+                using var c = new NpgsqlCommand("SELECT split_part(col_description(attrelid, attnum), '|', 2) FROM pg_attribute WHERE attrelid = to_regclass($1) AND attname = $2", _pg);
+                c.Parameters.AddWithValue(Tx.Name(n.SchemaObject)); c.Parameters.AddWithValue(col.ToLowerInvariant());
+                if (c.ExecuteScalar() is string type && type == "bit") return true;
+                if (alias != null) return false;
+            }
+            else if (t is QueryDerivedTable d && (alias == null || Eq(alias, d.Alias.Value)))
+            {
+                var inner = d.QueryExpression;
+                while (inner is QueryParenthesisExpression ip) inner = ip.QueryExpression;
+                var el = (inner as QuerySpecification)?.SelectElements.OfType<SelectScalarExpression>().FirstOrDefault(x =>
+                    Eq(col, x.ColumnName?.Value ?? (x.Expression as ColumnReferenceExpression)?.MultiPartIdentifier?.Identifiers[^1].Value));
+                if (el != null) return IsBit(el.Expression, (QuerySpecification)inner);
+                if (alias != null) return false;
+            }
+        }
+        return false;
+    }
+
+    static bool Eq(string a, string b) => string.Equals(a, b, StringComparison.OrdinalIgnoreCase);
+
+    static IEnumerable<TableReference> Tables(IEnumerable<TableReference> refs)
+    {
+        foreach (var r in refs ?? Enumerable.Empty<TableReference>())
+            if (r is JoinTableReference j) { foreach (var x in Tables(new[] { j.FirstTableReference, j.SecondTableReference })) yield return x; }
+            else yield return r;
     }
 
     /// <summary>Column type and name for a PostgreSQL result column, using the T-SQL type kept in the column comment.</summary>

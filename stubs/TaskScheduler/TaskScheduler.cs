@@ -126,6 +126,10 @@ namespace Microsoft.Win32.TaskScheduler
                 throw new FileNotFoundException("The system cannot find the file specified.", path);
             if (definition.Actions.Count == 0)
                 throw new InvalidOperationException("The task XML is missing a required element or attribute: Actions.");
+            // The service refuses a weekly trigger on no day (SCHED_E_INVALIDVALUE).
+            if (definition.Triggers.OfType<WeeklyTrigger>().Any(t => t.DaysOfWeek == 0))
+                throw new System.Runtime.InteropServices.COMException(
+                    "The task XML contains a value which is incorrectly formatted or out of range. (DaysOfWeek)", unchecked((int)0x80041318));
             definition.Principal.UserId = userId;
             definition.Principal.LogonType = logonType;
             definition.ToXml().Save(file);
