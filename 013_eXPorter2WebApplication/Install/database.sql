@@ -1280,6 +1280,33 @@ ALTER TABLE [dbo].[UserDash] ADD CONSTRAINT [FK_UserDash_Dashboard] FOREIGN KEY 
 GO
 ALTER TABLE [dbo].[UsergroupDash] ADD CONSTRAINT [FK_UsergroupDash_Dashboard] FOREIGN KEY ([DashboardName]) REFERENCES [dbo].[Dashboard] ([DashboardName]) ON DELETE CASCADE ON UPDATE CASCADE
 GO
+-- Deleting a KPI deletes its links to EPs and KPIs, thresholds, results (with their thresholds and lower results), scorecard places and rights; deleting a scorecard deletes its columns, KPI places and rights (the model's DeleteRule CASCADE).
+ALTER TABLE [dbo].[KpiOnEP] ADD CONSTRAINT [FK_Kpi_KpiOnEP] FOREIGN KEY ([KpiId]) REFERENCES [dbo].[Kpi] ([KpiId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[KpiOnKpi] ADD CONSTRAINT [FK_Kpi_KpiOnKpi] FOREIGN KEY ([KpiId]) REFERENCES [dbo].[Kpi] ([KpiId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[KpiThresholdConf] ADD CONSTRAINT [FK_Kpi_KpiThresholdConf] FOREIGN KEY ([KpiId]) REFERENCES [dbo].[Kpi] ([KpiId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[KpiResult] ADD CONSTRAINT [FK_Kpi_KpiResult] FOREIGN KEY ([KpiId]) REFERENCES [dbo].[Kpi] ([KpiId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[ScorecardKpi] ADD CONSTRAINT [FK_Kpi_ScorecardKpi] FOREIGN KEY ([KpiId]) REFERENCES [dbo].[Kpi] ([KpiId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[UserKpi] ADD CONSTRAINT [FK_Kpi_UserKpi] FOREIGN KEY ([KpiId]) REFERENCES [dbo].[Kpi] ([KpiId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[UsergroupKpi] ADD CONSTRAINT [FK_Kpi_UsergroupKpi] FOREIGN KEY ([KpiId]) REFERENCES [dbo].[Kpi] ([KpiId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[KpiResultThresholdConf] ADD CONSTRAINT [FK_KpiResult_KpiResultThresholdConf] FOREIGN KEY ([KpiResultId]) REFERENCES [dbo].[KpiResult] ([KpiResultId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[KpiResultLowerKpiResult] ADD CONSTRAINT [FK_KpiResult_KpiResultLowerKpiResult] FOREIGN KEY ([KpiResultId]) REFERENCES [dbo].[KpiResult] ([KpiResultId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[ScorecardColumn] ADD CONSTRAINT [FK_Scorecard_ScorecardColumn] FOREIGN KEY ([ScorecardId]) REFERENCES [dbo].[Scorecard] ([ScorecardId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[ScorecardKpi] ADD CONSTRAINT [FK_Scorecard_ScorecardKpi] FOREIGN KEY ([ScorecardId]) REFERENCES [dbo].[Scorecard] ([ScorecardId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[UserScorecard] ADD CONSTRAINT [FK_Scorecard_UserScorecard] FOREIGN KEY ([ScorecardId]) REFERENCES [dbo].[Scorecard] ([ScorecardId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[UsergroupScorecard] ADD CONSTRAINT [FK_Scorecard_UsergroupScorecard] FOREIGN KEY ([ScorecardId]) REFERENCES [dbo].[Scorecard] ([ScorecardId]) ON DELETE CASCADE
+GO
 -- The administrator account the install creates (password 'sysadmin', CryptUtil-encrypted as the login compares it)
 INSERT INTO [dbo].[User] ([UserName], [Password], [FullName], [IsAdmin], [UserType], [PagesizeEPs], [PagesizeLPs], [PagesizeOutputs], [Active], [Lang]) VALUES (N'SysAdmin', 'ro9TrclMviv7Y2/ML1X+NA==', N'System Administrator', 1, 2, 15, 15, 15, 1, 0)
 GO

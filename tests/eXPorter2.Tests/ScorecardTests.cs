@@ -192,6 +192,16 @@ namespace eXPorter2.Tests
                 return new ScorecardManager().DelKpi(kpiId);
             }
 
+            public void CreateScorecard(string name, params int[] kpiIds)
+            {
+                new ScorecardManager().CreateScorecard(new ScorecardEditFVM { name = name, kpiIds = kpiIds.ToList() });
+            }
+
+            public int[] ScorecardKpiIds(string name)
+            {
+                return new RepoKpi().db.ScorecardKpis.Where(k => k.Scorecard.Name == name).Select(k => k.KpiId).ToArray();
+            }
+
             // The KPI form of the create and edit pages, as it reads a name left empty.
             class KpiForm : eXPorter2WebApplication.scorecards.EditKpiCtrl
             {
@@ -256,7 +266,8 @@ namespace eXPorter2.Tests
         }
 
         // A KPI without a name, with a name already taken, and the deletion of a KPI that other KPIs
-        // (its weekly KPI) are based on are refused with the code's messages.
+        // (its weekly KPI) are based on are refused with the code's messages; a KPI deleted from under
+        // a scorecard leaves it.
         [Fact]
         public void KpiSavesAndDeletionsAreRefusedWithTheirMessages()
         {
@@ -268,6 +279,11 @@ namespace eXPorter2.Tests
             Assert.Equal("Please provide a name for the KPI.", site.SaveForm("  "));
             Assert.Equal("KPI 'Sales " + ep + "' cannot be deleted, as it is used by some other KPIs.", site.DelKpi(kpiId));
             Assert.Equal("Sales " + ep, site.KpiName(kpiId));
+
+            int weeklyId = site.WeeklyKpiId(kpiId);
+            site.CreateScorecard("Board " + ep, kpiId, weeklyId);
+            Assert.Null(site.DelKpi(weeklyId));
+            Assert.Equal(new[] { kpiId }, site.ScorecardKpiIds("Board " + ep));
         }
     }
 }
