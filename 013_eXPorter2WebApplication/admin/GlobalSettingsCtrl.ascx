@@ -1,6 +1,7 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.GlobalSettingsCtrl" %>
 <%@ Register Src="~/controls/EmailConfigurationCtrl.ascx" TagName="EmailConfigurationCtrl" TagPrefix="uc" %>
 <%@ Register Src="~/controls/SMSConfigurationCtrl.ascx" TagName="SMSConfigurationCtrl" TagPrefix="uc" %>
+<%@ Register Src="~/controls/SysLPConfigurationCtrl.ascx" TagName="SysLPConfigurationCtrl" TagPrefix="uc" %>
 <%@ Register Src="~/controls/OtherConfigurationCtrl.ascx" TagName="OtherConfigurationCtrl" TagPrefix="uc" %>
 <%@ Register Src="~/controls/SysLPConfigurationCtrl.ascx" TagName="SysLPConfigurationCtrl" TagPrefix="uc" %>
 <asp:Label ID="lblGlobalSettings" runat="server" Text="Global settings" />

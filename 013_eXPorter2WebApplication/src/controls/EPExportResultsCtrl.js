@@ -1,11 +1,9 @@
-// Client side of EPExportResultsCtrl: while the export runs, the page posts its hidden refresh trigger
-// back (inside the update panel) to ask the worker how far it got; the wait panel's Abort posts the
-// cancel trigger back.
+// Export results control: while the export runs, its refresh trigger is posted back every half second
+// (the server schedules each next poll) and the wait panel shows the worker's status.
 var exp_epExportManager = {
-    Refresh: function (eventTarget, status) {
-        __doPostBack(eventTarget, '');
-    },
-    AbortExecution: function (eventTarget) {
-        __doPostBack(eventTarget, '');
+    Refresh: function (triggerUniqueId, status) {
+        var dots = document.querySelector ? document.querySelector('[id$="spanDots"]') : null;
+        if (dots && status) dots.title = status;
+        __doPostBack(triggerUniqueId, '');
     }
 };
