@@ -3,7 +3,7 @@
 <%@ Register Src="~/controls/SMSConfigurationCtrl.ascx" TagName="SMSConfigurationCtrl" TagPrefix="uc" %>
 <%@ Register Src="~/controls/SysLPConfigurationCtrl.ascx" TagName="SysLPConfigurationCtrl" TagPrefix="uc" %>
 <%@ Register Src="~/controls/OtherConfigurationCtrl.ascx" TagName="OtherConfigurationCtrl" TagPrefix="uc" %>
-<%@ Register Src="~/controls/SysLPConfigurationCtrl.ascx" TagName="SysLPConfigurationCtrl" TagPrefix="uc" %>
+<%@ Register Src="~/controls/DrilldownConfigurationCtrl.ascx" TagName="DrilldownConfigurationCtrl" TagPrefix="uc" %>
 <asp:Label ID="lblGlobalSettings" runat="server" Text="Global settings" />
 <asp:ValidationSummary ID="ValidationSummary1" runat="server" />
 <ajaxToolkit:TabContainer ID="TabContainer1" runat="server">
@@ -14,6 +14,7 @@
 <uc:SMSConfigurationCtrl ID="SMSConfigurationCtrl1" runat="server" />
 </ContentTemplate></ajaxToolkit:TabPanel>
 <ajaxToolkit:TabPanel ID="TabDrilldown" runat="server" HeaderText="Drilldown"><ContentTemplate>
+<uc:DrilldownConfigurationCtrl ID="DrilldownConfigurationCtrl1" runat="server" />
 </ContentTemplate></ajaxToolkit:TabPanel>
 <ajaxToolkit:TabPanel ID="TabSysLP" runat="server" HeaderText="System LPs"><ContentTemplate>
 <uc:SysLPConfigurationCtrl ID="SysLPConfigurationCtrl1" runat="server" />
