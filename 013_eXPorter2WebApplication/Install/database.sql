@@ -1280,6 +1280,33 @@ ALTER TABLE [dbo].[UserDash] ADD CONSTRAINT [FK_UserDash_Dashboard] FOREIGN KEY 
 GO
 ALTER TABLE [dbo].[UsergroupDash] ADD CONSTRAINT [FK_UsergroupDash_Dashboard] FOREIGN KEY ([DashboardName]) REFERENCES [dbo].[Dashboard] ([DashboardName]) ON DELETE CASCADE ON UPDATE CASCADE
 GO
+-- Deleting a KPI deletes its links to EPs and KPIs, thresholds, results (with their thresholds and lower results), scorecard places and rights; deleting a scorecard deletes its columns, KPI places and rights (the model's DeleteRule CASCADE).
+ALTER TABLE [dbo].[KpiOnEP] ADD CONSTRAINT [FK_Kpi_KpiOnEP] FOREIGN KEY ([KpiId]) REFERENCES [dbo].[Kpi] ([KpiId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[KpiOnKpi] ADD CONSTRAINT [FK_Kpi_KpiOnKpi] FOREIGN KEY ([KpiId]) REFERENCES [dbo].[Kpi] ([KpiId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[KpiThresholdConf] ADD CONSTRAINT [FK_Kpi_KpiThresholdConf] FOREIGN KEY ([KpiId]) REFERENCES [dbo].[Kpi] ([KpiId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[KpiResult] ADD CONSTRAINT [FK_Kpi_KpiResult] FOREIGN KEY ([KpiId]) REFERENCES [dbo].[Kpi] ([KpiId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[ScorecardKpi] ADD CONSTRAINT [FK_Kpi_ScorecardKpi] FOREIGN KEY ([KpiId]) REFERENCES [dbo].[Kpi] ([KpiId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[UserKpi] ADD CONSTRAINT [FK_Kpi_UserKpi] FOREIGN KEY ([KpiId]) REFERENCES [dbo].[Kpi] ([KpiId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[UsergroupKpi] ADD CONSTRAINT [FK_Kpi_UsergroupKpi] FOREIGN KEY ([KpiId]) REFERENCES [dbo].[Kpi] ([KpiId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[KpiResultThresholdConf] ADD CONSTRAINT [FK_KpiResult_KpiResultThresholdConf] FOREIGN KEY ([KpiResultId]) REFERENCES [dbo].[KpiResult] ([KpiResultId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[KpiResultLowerKpiResult] ADD CONSTRAINT [FK_KpiResult_KpiResultLowerKpiResult] FOREIGN KEY ([KpiResultId]) REFERENCES [dbo].[KpiResult] ([KpiResultId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[ScorecardColumn] ADD CONSTRAINT [FK_Scorecard_ScorecardColumn] FOREIGN KEY ([ScorecardId]) REFERENCES [dbo].[Scorecard] ([ScorecardId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[ScorecardKpi] ADD CONSTRAINT [FK_Scorecard_ScorecardKpi] FOREIGN KEY ([ScorecardId]) REFERENCES [dbo].[Scorecard] ([ScorecardId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[UserScorecard] ADD CONSTRAINT [FK_Scorecard_UserScorecard] FOREIGN KEY ([ScorecardId]) REFERENCES [dbo].[Scorecard] ([ScorecardId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[UsergroupScorecard] ADD CONSTRAINT [FK_Scorecard_UsergroupScorecard] FOREIGN KEY ([ScorecardId]) REFERENCES [dbo].[Scorecard] ([ScorecardId]) ON DELETE CASCADE
+GO
 -- An owner of a dictionary, EP, LP or dashboard cannot be deleted (UserManager.DeleteUser then deactivates it); renaming a user renames its ownerships
 ALTER TABLE [dbo].[OwnershipDict] ADD CONSTRAINT [FK_OwnershipDict_User] FOREIGN KEY ([UserName]) REFERENCES [dbo].[User] ([UserName]) ON UPDATE CASCADE
 GO
@@ -1322,9 +1349,28 @@ INSERT INTO [dbo].[ProcessParam] ([IDProcess], [Sequence], [Name], [Required], [
 INSERT INTO [dbo].[ProcessParam] ([IDProcess], [Sequence], [Name], [Required]) SELECT [IDProcess], 1, N'DTW program', 1 FROM [dbo].[Process] WHERE [SystemProcId] = 19
 INSERT INTO [dbo].[ProcessParam] ([IDProcess], [Sequence], [Name], [Required], [DefaultValue]) SELECT [IDProcess], 2, N'Timeout (minutes)', 0, N'10' FROM [dbo].[Process] WHERE [SystemProcId] = 19
 GO
+-- An LP's ownership, the users' and groups' access to it, their preferences and last use follow the LP (LINQ models: LP_* associations, DeleteRule CASCADE): LPManager.DeleteLP and UpdateLP's rename rely on it
+ALTER TABLE [dbo].[OwnershipLP] ADD CONSTRAINT [FK_OwnershipLP_LP] FOREIGN KEY ([LPName]) REFERENCES [dbo].[LP] ([LPName]) ON DELETE CASCADE ON UPDATE CASCADE
+ALTER TABLE [dbo].[UserLP] ADD CONSTRAINT [FK_UserLP_LP] FOREIGN KEY ([LPName]) REFERENCES [dbo].[LP] ([LPName]) ON DELETE CASCADE ON UPDATE CASCADE
+ALTER TABLE [dbo].[UsergroupLP] ADD CONSTRAINT [FK_UsergroupLP_LP] FOREIGN KEY ([LPName]) REFERENCES [dbo].[LP] ([LPName]) ON DELETE CASCADE ON UPDATE CASCADE
+ALTER TABLE [dbo].[UserLPPreferences] ADD CONSTRAINT [FK_UserLPPreferences_LP] FOREIGN KEY ([LPName]) REFERENCES [dbo].[LP] ([LPName]) ON DELETE CASCADE ON UPDATE CASCADE
+ALTER TABLE [dbo].[UserLastLPUsed] ADD CONSTRAINT [FK_UserLastLPUsed_LP] FOREIGN KEY ([LPName]) REFERENCES [dbo].[LP] ([LPName]) ON DELETE CASCADE ON UPDATE CASCADE
+GO
 -- The key the iBuilder web services (DashletService) check callers against, one per repository
 INSERT INTO [dbo].[WebServiceAuthorization] ([AuthenticationKey], [TimeOfCreation]) VALUES (CONVERT(NVarChar(128), NEWID()), GETDATE())
 GO
 -- The system variables that CVariablePredefined works out when read ($TODAY, $YESTERDAY, $CURRENTUSER, $BLANK, $NULL); names in lower case, as its Value getter matches them, and no owner
 INSERT INTO [dbo].[VarPredefined] ([Name], [ColumnType], [SystemVariable], [VarValue], [Description], [CreatorName], [DateCreated], [OwnerName]) VALUES (N'today', 1, 1, NULL, NULL, N'SysAdmin', GETDATE(), N''), (N'yesterday', 1, 1, NULL, NULL, N'SysAdmin', GETDATE(), N''), (N'currentuser', 2, 1, NULL, NULL, N'SysAdmin', GETDATE(), N''), (N'blank', 2, 1, NULL, NULL, N'SysAdmin', GETDATE(), N''), (N'null', 2, 1, NULL, NULL, N'SysAdmin', GETDATE(), N'')
+GO
+-- The default KPI LPs (system LPs that run the EPs KPIs are based on, daily, weekly and monthly), which the settings row names
+INSERT INTO [dbo].[LP] ([LPName], [Description], [AllowModify], [CreatorName], [DateCreated], [IsSystemLP]) VALUES (N'sys_lp_daily', N'System LP run once a day', 0, N'SysAdmin', GETDATE(), 1)
+INSERT INTO [dbo].[LP] ([LPName], [Description], [AllowModify], [CreatorName], [DateCreated], [IsSystemLP]) VALUES (N'sys_lp_weekly', N'System LP run once a week', 0, N'SysAdmin', GETDATE(), 1)
+INSERT INTO [dbo].[LP] ([LPName], [Description], [AllowModify], [CreatorName], [DateCreated], [IsSystemLP]) VALUES (N'sys_lp_monthly', N'System LP run once a month', 0, N'SysAdmin', GETDATE(), 1)
+INSERT INTO [dbo].[OwnershipLP] ([LPName], [UserName]) VALUES (N'sys_lp_daily', N'SysAdmin')
+INSERT INTO [dbo].[OwnershipLP] ([LPName], [UserName]) VALUES (N'sys_lp_weekly', N'SysAdmin')
+INSERT INTO [dbo].[OwnershipLP] ([LPName], [UserName]) VALUES (N'sys_lp_monthly', N'SysAdmin')
+INSERT INTO [dbo].[KpiLPDailyDef] ([LPName], [Hour24], [Minute], [Monday], [Tuesday], [Wednesday], [Thursday], [Friday], [Saturday], [Sunday]) VALUES (N'sys_lp_daily', 23, 0, 1, 1, 1, 1, 1, 0, 0)
+INSERT INTO [dbo].[KpiLPWeeklyDef] ([LPName], [Hour24], [Minute], [DayOfWeek]) VALUES (N'sys_lp_weekly', 23, 30, 6)
+INSERT INTO [dbo].[KpiLPMonthlyDef] ([LPName], [Hour24], [Minute], [DayOfMonth]) VALUES (N'sys_lp_monthly', 23, 45, 1)
+UPDATE [dbo].[Settings] SET [KpiLPDailyDefId] = (SELECT MIN([KpiLPDailyDefId]) FROM [dbo].[KpiLPDailyDef]), [KpiLPWeeklyDefId] = (SELECT MIN([KpiLPWeeklyDefId]) FROM [dbo].[KpiLPWeeklyDef]), [KpiLPMonthlyDefId] = (SELECT MIN([KpiLPMonthlyDefId]) FROM [dbo].[KpiLPMonthlyDef])
 GO
