@@ -1356,6 +1356,10 @@ ALTER TABLE [dbo].[UsergroupLP] ADD CONSTRAINT [FK_UsergroupLP_LP] FOREIGN KEY (
 ALTER TABLE [dbo].[UserLPPreferences] ADD CONSTRAINT [FK_UserLPPreferences_LP] FOREIGN KEY ([LPName]) REFERENCES [dbo].[LP] ([LPName]) ON DELETE CASCADE ON UPDATE CASCADE
 ALTER TABLE [dbo].[UserLastLPUsed] ADD CONSTRAINT [FK_UserLastLPUsed_LP] FOREIGN KEY ([LPName]) REFERENCES [dbo].[LP] ([LPName]) ON DELETE CASCADE ON UPDATE CASCADE
 GO
+-- A user process keeps its parameters and goes with them (ds1: FK_ProcessParam_Process); one that LP steps run cannot be deleted (ds1: FK_LPLineParamSystemProc_Process), so CManagerProcesses.DeleteProcess fails and the process page lists those LPs
+ALTER TABLE [dbo].[ProcessParam] ADD CONSTRAINT [FK_ProcessParam_Process] FOREIGN KEY ([IDProcess]) REFERENCES [dbo].[Process] ([IDProcess]) ON DELETE CASCADE
+ALTER TABLE [dbo].[LPLineParamSystemProc] ADD CONSTRAINT [FK_LPLineParamSystemProc_Process] FOREIGN KEY ([IDProcess]) REFERENCES [dbo].[Process] ([IDProcess])
+GO
 -- The key the iBuilder web services (DashletService) check callers against, one per repository
 INSERT INTO [dbo].[WebServiceAuthorization] ([AuthenticationKey], [TimeOfCreation]) VALUES (CONVERT(NVarChar(128), NEWID()), GETDATE())
 GO

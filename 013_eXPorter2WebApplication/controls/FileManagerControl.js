@@ -92,6 +92,8 @@ var exp_fileManager = {
       });
     };
     var openDir = function (fsEntryId) {
+      // The open folder and the folders above it stay expanded, so a subfolder opened from the contents shows.
+      for (var n = nodes[dirId]; n; n = n.parent != null ? nodes[n.parent] : null) n.expanded = true;
       dirId = fsEntryId; page = 1; checked = {};
       if (isDirFilter) choose({ id: fsEntryId, isDir: true });
       loadTree(loadContents);

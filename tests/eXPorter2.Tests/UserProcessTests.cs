@@ -195,6 +195,15 @@ namespace eXPorter2.Tests
                 return listed.Concat(steps.Select(r => r.GetType().Name)).ToArray();
             }
 
+            // EditProcess' Delete: refused while an LP runs the process (the page then lists those LPs), else done.
+            public string[] DeleteProcess(string name)
+            {
+                var process = CManagerProcesses.GetProcesses().Single(p => p.Name == name);
+                if (CManagerProcesses.DeleteProcess(process.IDProcess) == null)
+                    return null;
+                return CManagerProcesses.GetLPsUsingProcess(process.IDProcess).Select(r => r.LPName).ToArray();
+            }
+
             // The file manager of the signed-in user (FileManagerControl, JsonFSDirs, JsonFSContents, DownloadFile):
             // the folders at the root of its tree, the contents of folder, and a file's path from its entry id.
             public string[] Tree()
@@ -246,6 +255,7 @@ namespace eXPorter2.Tests
                 Assert.Null(site.SaveLPForThePlainUser(idReport, shared + "/customers.csv"));
 
                 Assert.Equal(new[] { LP, "CLPStepExportResult_Success", "CLPStepExportResult_Success" }, site.RunAsThePlainUser("DE"));
+                Assert.Equal(new[] { LP }, site.DeleteProcess("Compress file"));
                 // The user's tree holds the user's own folder and the shared one, not the designer's.
                 Assert.Equal(new[] { "shared", Plain }, site.Tree().OrderBy(n => n).ToArray());
                 Assert.Equal(new[] { "customers.csv CSV Document", "customers.csv.gz " }, site.Contents(shared));
