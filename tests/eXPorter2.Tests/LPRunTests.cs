@@ -19,12 +19,15 @@ using Xunit;
 
 namespace eXPorter2.Tests
 {
-    // LPs as the LP designer saves, opens, edits and runs them, against the FTP server start.sh and .ci/run serve
-    // (127.0.0.1:EXPORTER2_FTP_PORT, default 2121, account exporter/exporter), in a repository made from the install script.
+    // LPs as the LP designer saves, opens, edits and runs them, against the FTP server and the mail server that
+    // start.sh serves (start.sh services, as .ci/run starts them: FTP on 127.0.0.1:EXPORTER2_FTP_PORT, default 2121,
+    // account exporter/exporter; mail on 127.0.0.1:EXPORTER2_SMTP_PORT, default 2525, kept in obj/start/mail),
+    // in a repository made from the install script.
     public class LPRunTests
     {
         static readonly string Server = "Data Source=" + TestServer.Address + ";User ID=exporter;Password=exporter;";
         static readonly string Ftp = "ftp://127.0.0.1:" + (Environment.GetEnvironmentVariable("EXPORTER2_FTP_PORT") ?? "2121") + "/";
+        static readonly int Smtp = int.Parse(Environment.GetEnvironmentVariable("EXPORTER2_SMTP_PORT") ?? "2525");
 
         static string Repository()
         {
@@ -116,6 +119,20 @@ namespace eXPorter2.Tests
                 return File.Exists(abs) ? File.ReadAllText(abs) : null;
             }
 
+            // Whether nothing holds the file open any more (a file the application still has open can't be had alone).
+            public bool CanOpenAlone(string rel)
+            {
+                try
+                {
+                    using (File.Open(FolderManager.GetAbsolutePath(rel), FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                        return true;
+                }
+                catch (IOException)
+                {
+                    return false;
+                }
+            }
+
             public void MakeFolder(string rel)
             {
                 Directory.CreateDirectory(FolderManager.GetAbsolutePath(rel));
@@ -130,6 +147,9 @@ namespace eXPorter2.Tests
                 {
                     if (s[0] == "copy")
                         lines.Add(new LPLineProcessCopy(6, new ParamStateCopy(s[1], false, -1, s[2], false, ECopyType.CopyAndMoveFiles, false, null, null)));
+                    else if (s[0] == "email")  // as LPStepProc_Email.GetLine makes it: { "email", attachment, subject }
+                        lines.Add(new LPLineProcessEmail(new ParamStateEmail("someone@example.com", "", "", "lp@exporter.local", "127.0.0.1", false, null, null,
+                            new List<string> { s[1] }, s[2], "The files of the day.", Smtp, false, false)));
                     else if (s[0] == "upload")
                         lines.Add(new LPLineProcessUploadFtpFile(new ParamStateUploadFtpFile(s[1], Ftp, true, "exporter", s[2], false)));
                     else
@@ -239,6 +259,34 @@ namespace eXPorter2.Tests
             finally
             {
                 Directory.Delete(copies, true);
+                Drop(db);
+            }
+        }
+
+        [Fact]
+        public void AnEmailStepSendsItsAttachmentAndLetsTheFileGo()
+        {
+            string app = FolderManager.GetAppDirectory();
+            if (!File.Exists(app + "web.config"))
+                File.WriteAllText(app + "web.config", "<configuration><appSettings/></configuration>");
+            string db = Repository();
+            try
+            {
+                var site = Site.Create(db);
+                string subject = "lprun mail " + Guid.NewGuid().ToString("N").Substring(0, 8);
+                string file = site.WriteFile("attached.csv", "id;name\n1;Alpha");
+                string[] results = site.RunUnsaved(new[] { new[] { "email", file, subject } });
+                Assert.Single(results);
+                Assert.StartsWith("CLPStepExportResult_Success", results[0]);  // its text is a resource of the web application
+                // The message let its attachment go: the next run's export over the file, or its download, can open it.
+                Assert.True(site.CanOpenAlone(file));
+                string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
+                string mail = Directory.GetFiles(Path.Combine(root, "obj/start/mail/new")).Select(File.ReadAllText).SingleOrDefault(m => m.Contains("Subject: " + subject));
+                Assert.NotNull(mail);
+                Assert.Contains("filename=attached.csv", mail);
+            }
+            finally
+            {
                 Drop(db);
             }
         }

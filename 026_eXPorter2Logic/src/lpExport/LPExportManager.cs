@@ -866,7 +866,10 @@ namespace eXPorter2Logic.lpExport
                             string filePath = FolderUtils.GetRelFilePathAtAnotherUser(attachmentRelPath, userToRunAt);
                             var absPath = FolderManager.GetAbsolutePath(filePath);
                             if (!File.Exists(absPath))
+                            {
+                                ReleaseAttachments(email);
                                 return new CLPStepExportResult_NoData(string.Format("File '{0}' doesn't exist.", CExportReportManager.GenerateDisplayFolder(filePath, false)));
+                            }
                             absPath = absPath.Replace("/", "\\");
                             email.Attachments.Add(new Attachment(absPath));
                         }
@@ -881,6 +884,7 @@ namespace eXPorter2Logic.lpExport
                     smtpClient.Credentials = new System.Net.NetworkCredential(line.paramState.data.smtpUsername, line.paramState.data.smtpPassword);
                 }
 
+                bool queued = false;
                 try
                 {
                     smtpClient.EnableSsl = line.paramState.data.useSSL;
@@ -888,14 +892,31 @@ namespace eXPorter2Logic.lpExport
                     if (errorMessage == null)
                         return new CLPStepExportResult_Success(null, null, String.Format(GetResourceText("MailSendSuccess"), line.paramState.data.subject));
                     else
+                    {
+                        queued = true;  // MailManager keeps the message to send it again later
                         return new CLPStepExportResult_Failure(null, null, String.Format(GetResourceText("MailSendError"), errorMessage, line.paramState.data.subject));
+                    }
                 }
                 catch (Exception exc)
                 {
                     // fail
                     return new CLPStepExportResult_Failure(null, null, exc.Message);
                 }
+                finally
+                {
+                    if (!queued)
+                        ReleaseAttachments(email);
+                }
             }
+        }
+
+        // The attachments keep their files open until each is disposed (Mono's MailMessage.Dispose leaves them
+        // open): the file's download, or the next export over it, would meet a sharing violation.
+        private static void ReleaseAttachments(MailMessage email)
+        {
+            foreach (Attachment attachment in email.Attachments)
+                attachment.Dispose();
+            email.Dispose();
         }
 
         private string SendSMS(string fromAddress, string toAddress, string body, string smtpAddress, int smtpPort, bool useSSL, System.Net.NetworkCredential networkCredential, string toPhone)
