@@ -1,0 +1,326 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Web;
+using System.Web.UI.WebControls;
+using eXPorter2Common;
+using eXPorter2DataAccess;
+using eXPorter2DataSets;
+using eXPorter2DataSources;
+using eXPorter2Logic;
+using eXPorter2Logic.lpExport;
+using eXPorter2Logic.report;
+using eXPorter2Logic.reportExport;
+using eXPorter2Logic.sql;
+using eXPorter2Utils;
+using eXPorter2Utils.exportWriter;
+using eXPorter2WebApplication;
+using eXPorter2WebApplication.controls;
+using eXPorter2Worker.reportExport;
+using Xunit;
+
+namespace eXPorter2.Tests
+{
+    // The EP designer and its exports over the sample data source (tests/services.sh: customers and orders), as the
+    // designer pages call the logic, in a request of a designer on a repository made from the install script.
+    public class ReportTests
+    {
+        static readonly string Server = "Data Source=" + TestServer.Address + ";User ID=exporter;Password=exporter;";
+
+        public class Site : WebStartTests.Site
+        {
+            const string PgUser = "exporter2", PgPassword = "exporter2";
+            string user;
+
+            // SaveEP's check of the name (its custom validator).
+            class SaveEPProbe : SaveEPCtrl
+            {
+                public bool NameFree(string name)
+                {
+                    var args = new ServerValidateEventArgs(name, true);
+                    CustomValidator1_ServerValidate(null, args);
+                    return args.IsValid;
+                }
+            }
+
+            // A designer signed in (as the application starts: its Excel settings, and the repository in the web
+            // configuration, where Mono's System.Web reads it: see DashboardTests) and the dictionary Sales over the
+            // sample's two tables and their relation.
+            public string Prepare(string user, string db)
+            {
+                this.user = user;
+                var connectionStrings = ConfigurationManager.ConnectionStrings;
+                typeof(ConfigurationElement).GetField("readOnly", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(connectionStrings, false);
+                connectionStrings.Add(new ConnectionStringSettings(eXPorter2Configuration.ConnectionStrings.newKey, Server + "Initial Catalog=" + db));
+                eXPorter2Worker.reportExport.ExcelUtils.LoadExcelSettings();
+                UserManager.AddUser(user, "Reports", CryptUtil.Encrypt("pw"), false, true, false, false, false, false, false, false, false, false, false,
+                    EUserType.advanced, null, null, null, true, true);
+                Current.user = User.Construct(user);
+                MyError error;
+                var anyDB = eXPorter2Worker.CDBManager.TestConnection("exporter2_sample", "PostgreSQL", PgUser, PgPassword, out error);
+                var tables = eXPorter2Logic.exportImport.DictImportManager.GetTablesViews("exporter2_sample", PgUser, PgPassword, anyDB, null, out error);
+                var columns = new Dictionary<string, dsViewDict.SysColumnsDataTable>();
+                foreach (dsViewDict.SysTablesViewsRow t in tables.Where(t => t.name == "customers" || t.name == "orders"))
+                {
+                    t.ARTchecked = true;
+                    columns[t.ARTname] = eXPorter2Logic.exportImport.DictImportManager.GetColumns("exporter2_sample", PgUser, PgPassword, t.owner, t.name, null, anyDB, true);
+                }
+                var relation = new CRelation(ERelationType.Inner, "public", "customers", "customers", "public", "orders", "orders", anyDB.supportsDictSchema);
+                relation.RelationDetails.Add(new CRelationDetails(EOperator.Equal, "customer_id", "customer_id", "customer_id", "customer_id"));
+                error = DictionaryOperations.CreateDictionary("Sales", user, "exporter2_sample", PgUser, CryptUtil.Encrypt(PgPassword), "PostgreSQL",
+                    tables, columns, new dsViewDict.ViewCriteriasDataTable(), new List<CRelation> { relation }, new dsViewDict.ViewCFsDataTable(), user);
+                Current.anyDB = anyDB;
+                CVariableManager_User.AddPredefinedVariable("Region", user, "Region", EColumnType.text, "north", user, DateTime.Now);
+                return error == null ? null : error.Print();
+            }
+
+            // A new EP: AddTablesViews (both tables, every column ticked, joined by the dictionary's relation unless
+            // the Relations page removes it), all unticked but name, order_date and amount (or all), the criteria
+            // panel (amount > 70, sorted by name then date) and Subtotals (the sum of amount for each name).
+            public void Design(bool joined, bool tick)
+            {
+                EPDesignerCtrl.ClearAll();
+                DesignerParamsManager.SetParams(null, EReport.none, "Sales");
+                var items = CReportItemManager.GetReportItems();
+                var added = new List<dsViewReport.ViewReportItemRow>();
+                foreach (dsViewReport.ViewReportItemRow dictItem in CManagerReportItems.GetReportItemsByDictName("Sales"))
+                {
+                    var item = CReportItemManager.AddNewReportItem(items, false, dictItem.IDItem, dictItem.Name, null, dictItem.Name);
+                    item.TableSchema = dictItem.TableSchema;
+                    added.Add(item);
+                }
+                DesignerManager.SetReportTablesDescriptions(items);
+                CReportItemManager.SetReportItems(items);
+                RelationManager.AddByReportItems(added);
+                // Relations: Remove all, OK.
+                if (!joined)
+                    RelationManager.SetRelations(new dsViewReport.ViewReportRelationDataTable());
+                foreach (var item in added)
+                    foreach (var column in CReportColumnsManager.GetReportItemColumns(item))
+                        if (!tick || column.Name != "name" && column.Name != "order_date" && column.Name != "amount")
+                            EPDesignerCtrl.UnselectColumn(column);
+                if (!tick)
+                    return;
+                ReportCriteria_AdvManager.Criterias.Add(new ReportCriteriaSingleValue<IField>(new FieldBeingColumn("orders", "amount"),
+                    EContinuation.and, 0, 0, ECriteriaType.isGreaterThan, SqlDataType.CreateFromString("70", EColumnType.Number)));
+                int num = 0;
+                foreach (SqlColumn column in CReportColumnsManager.Columns.Where(c => c.displayName == "customers.name" || c.displayName == "orders.order_date"))
+                {
+                    column.sortDirection = SortDirection.Ascending;
+                    column.sortNum = num++;
+                }
+                new ReportCriteria_Columns().Apply();
+                new ReportCriteria_Criteria().Apply();
+                ReportCriteriaManager.ClearCriteriaPanel();
+                foreach (var column in CReportColumnsManager.GetSubtotalsData_UsedInEP())
+                    if (column.Name == "amount")
+                        column.SubtotalFunction = -9;
+                    else if (column.Name == "name")
+                        column.SubtotalFunction = 1;
+            }
+
+            // Preview (PreviewCtrl): the worker writes the preview workbook and gives it as HTML; its cells' texts.
+            public string[] Preview()
+            {
+                var dict = CManagerDicts.GetDictionary("Sales");
+                var options = new EPExportOptions(SaveEPCtrl.ExcelOptionsForPreview, Current.user.GetSettings().trimCaseSettings);
+                var sqlSubstConf = SqlSubstConf.CreateForExecution();
+                string userQuery = UserQuery.GetEPUserQuery();
+                List<string> descriptions = null;
+                ReportSql sql;
+                if (userQuery != null)
+                    sql = ReportSql.Create(CFormula.MakeFromText(userQuery, DesignerParamsManager.reportOwner), DesignerManager.Distinct, "Sales");
+                else
+                {
+                    var xml = DesignerManager.BuildReportXml(sqlSubstConf, options, false);
+                    sql = ReportSql.Create(xml.reportXml.xmlDoc, DesignerManager.Distinct, "Sales");
+                    descriptions = xml.reportXmlBuilderResult.reportXmlBuilder.GetColumnDescriptions();
+                }
+                var shrinker = new SqlShrinker(Current.anyDB.sqlShrinkerConfig);
+                string text = sql.GetSqlQuery(sqlSubstConf, null, shrinker);
+                var subtotals = LPExportManager.ActualGetSubtotalsData_UsedInEP(shrinker);
+                var info = Run(new WorkerThreadParams(dict.DSN, dict.Username, CryptUtil.Decrypt(dict.Password), text, null, null, descriptions, options,
+                    userQuery == null, user, new EPExportConf(Current.anyDB, subtotals), true, null, null));
+                return Regex.Matches(info.GetResultSet().html, @"<td[^>]*>(.*?)</td>", RegexOptions.Singleline)
+                    .Cast<Match>().Select(m => HttpUtility.HtmlDecode(Regex.Replace(m.Groups[1].Value, "<[^>]+>", "")).Trim()).Where(c => c.Length > 0).ToArray();
+            }
+
+            static WorkerThreadInfo Run(WorkerThreadParams parameters)
+            {
+                var info = new WorkerThreadInfo(parameters);
+                while (info.IsBusy() || info.GetResultSet() == null && info.GetFatalError() == null)
+                    Thread.Sleep(100);
+                if (info.GetFatalError() != null)
+                    throw new Exception(info.GetFatalError().Print());
+                return info;
+            }
+
+            // Modify SQL (ModifySqlCtrl): the SQL it shows, edited and kept as the EP's own query.
+            public void ModifySql(string from, string to)
+            {
+                var sqlSubstConf = SqlSubstConf.CreateForModifySql();
+                var xml = DesignerManager.BuildReportXml(sqlSubstConf, CExportReportManager.GetReportExportOptions(Current.user.GetSettings()), false);
+                string sql = ReportSql.Create(xml.reportXmlForUseInUserQuery.xmlDoc, DesignerManager.Distinct, "Sales")
+                    .GetSqlQuery(sqlSubstConf, null, new SqlShrinker(Current.anyDB.sqlShrinkerConfig));
+                UserQuery.SetEPUserQuery(HttpUtility.HtmlDecode(sql).Replace(from, to));
+            }
+
+            // SaveEP: the name's check, then the EP as SaveEPCtrl.ActualSaveAsEP saves it; the builder's result or
+            // the error.
+            public string Save(string name, string outDb)
+            {
+                if (!new SaveEPProbe().NameFree(name))
+                    return "name taken";
+                EPExportOptions options = Options(outDb);
+                options.epName = name;
+                var xml = DesignerManager.BuildReportXml(SqlSubstConf.CreateForSaving(), options, false);
+                if (xml.reportXml == null)
+                    return xml.reportXmlBuilderResult.result.ToString();
+                MyError error = ReportOperations.CreateEP("Sales", user, user, name, xml.reportXml.xmlDoc.OuterXml, xml.reportXmlForUseInUserQuery_outerXml,
+                    xml.reportXmlForDrilldown_outerXml, CReportItemManager.GetReportItems(), CReportColumnsManager.reportColumns, RelationManager.GetRelations(),
+                    ReportCriteriaManager.Criterias, null, DesignerManager.Distinct, options.trimCaseSettings, UserQuery.GetEPUserQuery(), options);
+                return error == null ? null : error.Print();
+            }
+
+            // The options SaveEP's type controls give: CSV (with a copy named by the predefined variable Region),
+            // text, XML, HTML, Excel and a table on the SQL Server stand-in (when a database is given).
+            EPExportOptions Options(string outDb)
+            {
+                string folder = "/UserData/" + user;
+                var options = new EPExportOptions(Current.user.GetSettings().trimCaseSettings);
+                options.csvOptions = new EPCsvExportOptions(folder, "sales", true, ",", "sales_[#REGION]");
+                options.textOptions = new EPTextExportOptions(folder, "sales", "\t", "\n", ".txt", null);
+                options.xmlOptions = new EPXmlExportOptions(folder, "sales", null);
+                options.htmlOptions = new EPHtmlExportOptions(folder, "sales");
+                options.excelOptions = new EPExcelExportOptions(folder, "sales", "Sales", 1, 2, false, false, 0, EExcelReplace.replaceWorkbook, false, false, false, null);
+                if (outDb != null)
+                    options.sqlServerOptions = new EPSqlServerExportOptions("exporter", "exporter", TestServer.Address, outDb, "sales_report", ESqlReplace.replaceTable);
+                return options;
+            }
+
+            public string Open(string name)
+            {
+                EPDesignerCtrl.ClearAll();
+                return DesignerManager.ActualOpenEP(name, "Sales");
+            }
+
+            // Export (EPExportResultsCtrl): the open EP's options, its copy names, its SQL, the worker; each
+            // result's file or error.
+            public string[] Export()
+            {
+                var dict = CManagerDicts.GetDictionary("Sales");
+                EPExportOptions options = SaveEPCtrl.ExportOptions;
+                FileCopyFileNameBuilder.GenCopyFileNames(options);
+                var sqlSubstConf = SqlSubstConf.CreateForExecution();
+                var xml = DesignerManager.BuildReportXml(sqlSubstConf, options, false);
+                string userQuery = UserQuery.GetEPUserQuery();
+                ReportSql sql = userQuery != null
+                    ? (ReportSql)ReportSql.Create(CFormula.MakeFromText(userQuery, DesignerParamsManager.reportOwner), DesignerManager.Distinct, "Sales")
+                    : ReportSql.Create(xml.reportXml.xmlDoc, DesignerManager.Distinct, "Sales");
+                var shrinker = new SqlShrinker(Current.anyDB.sqlShrinkerConfig);
+                string text = sql.GetSqlQuery(sqlSubstConf, null, shrinker);
+                var info = Run(new WorkerThreadParams(dict.DSN, dict.Username, CryptUtil.Decrypt(dict.Password), text, null, null,
+                    userQuery != null ? null : xml.reportXmlBuilderResult.reportXmlBuilder.GetColumnDescriptions(), options, userQuery == null, user,
+                    new EPExportConf(Current.anyDB, LPExportManager.ActualGetSubtotalsData_UsedInEP(shrinker)), false, DesignerManager.IDReport, xml.groupIDReportColumnList));
+                return info.GetResultSet().results.Select(r => r is SingleExportResult_Failure ? "failed: " + ((SingleExportResult_Failure)r).ErrorMessage
+                    : Path.GetFileName((((SingleExportResult_Success)r).GetAbsFilePath(eXPorter2Configuration.FolderManager.GetAppDirectory()) ?? "").Replace('\\', '/'))).ToArray();
+            }
+        }
+
+        static string Database(string name, bool create)
+        {
+            using (var conn = new SqlConnection(Server + "Initial Catalog=master"))
+            {
+                conn.Open();
+                new SqlCommand((create ? "CREATE" : "DROP") + " DATABASE [" + name + "]", conn).ExecuteNonQuery();
+            }
+            return name;
+        }
+
+        [Fact]
+        public void ADesignedEPPreviewsItsRowsAndSubtotalsKeepsItsModifiedSqlAndExportsToEachType()
+        {
+            // The settings the application reads beside bin/ (as WebStartTests makes them).
+            string app = eXPorter2Configuration.FolderManager.GetAppDirectory();
+            if (!File.Exists(app + "web.config"))
+                File.WriteAllText(app + "web.config", "<configuration><appSettings/></configuration>");
+            string db = WebStartTests.Repository();
+            string outDb = Database("exporter2_reports_out_" + Guid.NewGuid().ToString("N").Substring(0, 8), true);
+            string user = "reports_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string folder = Path.Combine(app, "UserData", user);
+            try
+            {
+                var site = WebStartTests.Site.Create<Site>(db);
+                Assert.Null(site.Prepare(user, db));
+                site.Design(true, true);
+                // Rows numbered as the workbook's; each name's orders over 70 by date, then the name's subtotal.
+                Assert.Equal("1|name|order_date|amount|2|Alpha Ltd|2026-01-05|120|3|Alpha Ltd|2026-02-11|80.50|4|Alpha Ltd Total|=SUBTOTAL(9,R2C3:R3C3)|" +
+                    "5|Beta GmbH|2026-01-20|300|6|Beta GmbH|2026-03-15|150|7|Beta GmbH Total|=SUBTOTAL(9,R5C3:R6C3)|" +
+                    "8|Delta Inc|2026-01-09|410|9|Delta Inc|2026-03-30|75.75|10|Delta Inc Total|=SUBTOTAL(9,R8C3:R9C3)|" +
+                    "11|Gamma SA|2026-02-01|99.99|12|Gamma SA Total|=SUBTOTAL(9,R11C3:R11C3)|13|Grand Total|=SUBTOTAL(9,R2C3:R12C3)", string.Join("|", site.Preview()));
+
+                // The SQL as the user edits it runs in its place (without subtotals).
+                site.ModifySql("70", "100");
+                Assert.Equal("1|name|order_date|amount|2|Alpha Ltd|2026-01-05|120|3|Beta GmbH|2026-01-20|300|4|Beta GmbH|2026-03-15|150|5|Delta Inc|2026-01-09|410",
+                    string.Join("|", site.Preview()));
+
+                Assert.Null(site.Save("SalesByCustomer", outDb));
+                Assert.Null(site.Open("SalesByCustomer"));
+                // Each type writes the EP's rows, the CSV's copy is named by the variable; SQL Server gives no file.
+                Assert.Equal(new[] { "sales.xlsx", "sales.xml", "sales.html", "sales.txt", "sales.csv", "sales_north.csv", "" }, site.Export());
+                foreach (string file in new[] { "sales.xml", "sales.html", "sales.txt", "sales.csv" })
+                {
+                    string text = File.ReadAllText(Path.Combine(folder, file));
+                    Assert.True(text.Contains("Delta Inc") && text.Contains("410.00") && !text.Contains("Gamma SA"), file);
+                }
+                string[] csv = File.ReadAllLines(Path.Combine(folder, "sales.csv"));
+                Assert.Equal(new[] { "name", "Alpha Ltd", "Beta GmbH", "Beta GmbH", "Delta Inc" }, csv.Select(l => l.Split(',')[0]));
+                Assert.Equal(csv, File.ReadAllLines(Path.Combine(folder, "sales_north.csv")));
+                Assert.Contains("410", eXPorter2ExcelLocal.ExcelUtilsLocal.ExportToSpaceDelimitedText(Path.Combine(folder, "sales.xlsx"), "Sales", 1, 2, 3, 6));
+                using (var conn = new SqlConnection(Server + "Initial Catalog=" + outDb))
+                {
+                    conn.Open();
+                    Assert.Equal(980m, Convert.ToDecimal(new SqlCommand("SELECT SUM(amount) FROM sales_report HAVING COUNT(*) = 4", conn).ExecuteScalar()));
+                }
+            }
+            finally
+            {
+                WebStartTests.Drop(db);
+                Database(outDb, false);
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void SavingAnEPWithoutColumnsWithUnjoinedTablesOrUnderATakenNameIsRefused()
+        {
+            string db = WebStartTests.Repository();
+            string user = "reports_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            try
+            {
+                var site = WebStartTests.Site.Create<Site>(db);
+                Assert.Null(site.Prepare(user, db));
+                // What SaveEP shows as errNoColumns and errUnjoinedTables, then its name check's message.
+                site.Design(true, false);
+                Assert.Equal(ReportXmlBuilderResult.EResult.no_columns.ToString(), site.Save("Sales", null));
+                site.Design(false, true);
+                Assert.Equal(ReportXmlBuilderResult.EResult.unjoined_tables.ToString(), site.Save("Sales", null));
+                site.Design(true, true);
+                Assert.Null(site.Save("Sales", null));
+                site.Design(true, true);
+                Assert.Equal("name taken", site.Save("Sales", null));
+            }
+            finally
+            {
+                WebStartTests.Drop(db);
+            }
+        }
+    }
+}
