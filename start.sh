@@ -4,7 +4,7 @@
 # fastcgi-mono-server4 over the web root (127.0.0.1:9000) and nginx in front of it (127.0.0.1:8080).
 # Also the mail server (Debian's aiosmtpd, keeping what it receives in obj/start/mail) on 127.0.0.1:2525 and
 # the update site's stand-in (stubs/UpdateSite). Usage (as root): start.sh start|stop, or start.sh services (the
-# mail server and the update site alone, as the tests use them). Pids, nginx config and logs: obj/start/ (git-ignored).
+# mail server, the FTP server and the update site alone, as the tests use them). Pids, nginx config and logs: obj/start/ (git-ignored).
 # EXPORTER2_WEBROOT serves another folder (no build then); EXPORTER2_HTTP_PORT, EXPORTER2_FASTCGI_PORT and
 # EXPORTER2_SMTP_PORT move the ports (defaults 8080, 9000 and 2525).
 # The FTP server of the LP FTP steps (Debian python3-pyftpdlib) listens on 127.0.0.1:EXPORTER2_FTP_PORT (default 2121),
@@ -29,7 +29,7 @@ stop_one() { # name
 
 packages() {
   local missing=()
-  for p in nginx-light mono-fastcgi-server4 postgresql mono-complete python3-aiosmtpd ca-certificates-mono python3-pyftpdlib; do
+  for p in nginx-light mono-fastcgi-server4 postgresql mono-complete libgdiplus python3-aiosmtpd ca-certificates-mono python3-pyftpdlib; do
     dpkg -s "$p" >/dev/null 2>&1 || missing+=("$p")
   done
   if [ ${#missing[@]} -gt 0 ]; then
@@ -40,12 +40,15 @@ packages() {
 build() { # the web application's bin/ (csproj output path) when it is missing or older than the sources
   [ "$WEBROOT" = "$APPDIR" ] || return 0
   local dll="$APPDIR/bin/eXPorter2WebApplication.dll"
-  if [ ! -f "$dll" ] || [ ! -f "$APPDIR/bin/eXPorter2Scheduler32.exe" ] || [ -n "$(find "$ROOT" -path "$ROOT/obj" -prune -o \( -name '*.cs' -o -name '*.csproj' \) -newer "$dll" -print -quit)" ]; then
+  if [ ! -f "$dll" ] || [ ! -f "$APPDIR/bin/eXPorter2Scheduler32.exe" ] || [ ! -f "$APPDIR/bin/eXPorter2Loader.exe" ] || [ -n "$(find "$ROOT" -path "$ROOT/obj" -prune -o \( -name '*.cs' -o -name '*.csproj' \) -newer "$dll" -print -quit)" ]; then
     echo "building the web application"
     { dotnet build "$APPDIR" -nologo -v q && # the install wizard writes the scheduler's configs next to its exes in bin/
-      dotnet build "$ROOT/021_eXPorter2Scheduler" -nologo -v q "-p:OutputPath=$APPDIR/bin/"; } >"$RUN/build.log" 2>&1 \
+      dotnet build "$ROOT/021_eXPorter2Scheduler" -nologo -v q "-p:OutputPath=$APPDIR/bin/" &&
+      # a schedule's task starts bin\eXPorter2Loader.exe, which starts the scheduler beside it (README: Scheduler and loader)
+      dotnet build "$ROOT/008_eXPorter2SchedulerLoader" -nologo -v q "-p:OutputPath=$APPDIR/bin/"; } >"$RUN/build.log" 2>&1 \
       || { grep -E " error " "$RUN/build.log" | sed -E 's/\[\/.*//' | sort -u | head -20 >&2; echo "build failed: $RUN/build.log" >&2; exit 1; }
     cp "$APPDIR/bin/eXPorter2Scheduler.exe" "$APPDIR/bin/eXPorter2Scheduler32.exe"
+    chmod +x "$APPDIR/bin/eXPorter2Scheduler.exe" "$APPDIR/bin/eXPorter2Scheduler32.exe"
   fi
 }
 
@@ -102,6 +105,14 @@ mail_server() { # aiosmtpd as Debian ships it: each mail received on 127.0.0.1:$
   echo $! >"$RUN/mail.pid"
 }
 
+ftp_server() { # pyftpdlib as Debian ships it: account exporter/exporter, folder $RUN/ftp, on 127.0.0.1:$FTP_PORT
+  running ftp && return 0
+  mkdir -p "$RUN/ftp"
+  (exec nohup /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p "$FTP_PORT" -w -d "$RUN/ftp" -u exporter -P exporter \
+    >>"$RUN/ftp.log" 2>&1 </dev/null) &
+  echo $! >"$RUN/ftp.pid"
+}
+
 update_site() { # stubs/UpdateSite: the update site's two names on 127.0.0.1, HTTPS with a certificate of a local CA the machine and Mono trust
   local keys=/var/lib/exporter2-update-site names="updates.example files-mirror.example" n
   for n in $names; do grep -qE "^127\.0\.0\.1[[:space:]]+$n\$" /etc/hosts || echo "127.0.0.1 $n" >>/etc/hosts; done
@@ -145,14 +156,16 @@ case "${1:-}" in
     mkdir -p "$RUN"
     packages
     mail_server
+    ftp_server
     update_site
-    echo "mail server on 127.0.0.1:$SMTP_PORT (mail in $RUN/mail), update site on https://updates.example/" ;;
+    echo "mail server on 127.0.0.1:$SMTP_PORT (mail in $RUN/mail), FTP server on 127.0.0.1:$FTP_PORT (folder $RUN/ftp), update site on https://updates.example/" ;;
   start)
     mkdir -p "$RUN"
     packages
     # Mono's ASP.NET watches the web root with inotify: several applications on one machine outgrow the default 128
     [ "$(cat /proc/sys/fs/inotify/max_user_instances)" -ge 1024 ] || sysctl -qw fs.inotify.max_user_instances=1024
     mail_server
+    ftp_server
     update_site
     "$ROOT/stubs/SqlServer/run.sh" start
     "$ROOT/stubs/ActiveDirectory/run.sh" start
@@ -163,12 +176,6 @@ case "${1:-}" in
       (cd "$WEBROOT" && exec nohup mono "$RUN/fastcgi-mono-server4.exe" "/applications=/:$WEBROOT/" /socket=tcp:127.0.0.1:$FASTCGI_PORT \
         "/logfile=$RUN/fastcgi.log" /loglevels=Standard >>"$RUN/fastcgi.out" 2>&1 </dev/null) &
       echo $! >"$RUN/fastcgi.pid"
-    fi
-    if ! running ftp; then
-      mkdir -p "$RUN/ftp"
-      (exec nohup /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p "$FTP_PORT" -w -d "$RUN/ftp" -u exporter -P exporter \
-        >>"$RUN/ftp.log" 2>&1 </dev/null) &
-      echo $! >"$RUN/ftp.pid"
     fi
     if ! running nginx; then
       nginx_conf
