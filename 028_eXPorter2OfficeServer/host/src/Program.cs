@@ -20,6 +20,9 @@ namespace eXPorter2OfficeServerHost
 			{
 				appDirectory = AppDomain.CurrentDomain.BaseDirectory;
 			}
+			// The server joins paths to the folder as Windows gives it, ending in a backslash (its temporary
+			// files, App_Data\Temp, and the relative paths the clients get back start from there).
+			appDirectory = appDirectory.TrimEnd('/', '\\') + "\\";
 
 			OfficeServer.Start(appDirectory, int.Parse(String.IsNullOrEmpty(port) ? "8095" : port));
 			Console.WriteLine("Office server listening on port {0}.", port);
