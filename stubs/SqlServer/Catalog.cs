@@ -3,7 +3,7 @@ namespace SqlServerStandIn;
 
 static class Catalog
 {
-    public const int Version = 9;
+    public const int Version = 10;
 
     /// <summary>Installed once per database (schema sys: functions and sys.* views; schema isc: INFORMATION_SCHEMA).</summary>
     public const string Sql = @"
@@ -158,6 +158,23 @@ DO $$ DECLARE r record; BEGIN
     EXECUTE format('COMMENT ON COLUMN isc.%I.%I IS %L', r.relname, r.attname, upper(r.attname) || '|');
   END LOOP;
 END $$;
-CREATE OR REPLACE FUNCTION sys.standin_v9() RETURNS int LANGUAGE sql AS $$ SELECT 1 $$;
+-- A smalldatetime keeps whole minutes: a value written to such a column is rounded to the minute, as SQL Server
+-- stores it (Ddl gives each such column this trigger; tables made before it get theirs here).
+CREATE OR REPLACE FUNCTION sys.smalldatetime_round() RETURNS trigger LANGUAGE plpgsql AS $$
+DECLARE c text; v timestamp; BEGIN
+  FOREACH c IN ARRAY TG_ARGV LOOP
+    v := (to_jsonb(NEW) ->> c)::timestamp;
+    IF v IS NOT NULL THEN NEW := jsonb_populate_record(NEW, jsonb_build_object(c, date_trunc('minute', v + interval '30 seconds'))); END IF;
+  END LOOP;
+  RETURN NEW;
+END $$;
+DO $$ DECLARE r record; BEGIN
+  FOR r IN SELECT c.oid::regclass AS t, a.attname AS col FROM pg_attribute a JOIN pg_class c ON c.oid = a.attrelid
+    WHERE c.relkind = 'r' AND a.attnum > 0 AND col_description(c.oid, a.attnum) LIKE '%|smalldatetime'
+      AND NOT EXISTS (SELECT 1 FROM pg_trigger g WHERE g.tgrelid = c.oid AND g.tgname = a.attname || '_smalldatetime') LOOP
+    EXECUTE format('CREATE TRIGGER %I BEFORE INSERT OR UPDATE ON %s FOR EACH ROW EXECUTE FUNCTION sys.smalldatetime_round(%L)', r.col || '_smalldatetime', r.t, r.col);
+  END LOOP;
+END $$;
+CREATE OR REPLACE FUNCTION sys.standin_v10() RETURNS int LANGUAGE sql AS $$ SELECT 1 $$;
 ";
 }

@@ -13,6 +13,11 @@ static class Ddl
     /// <summary>A rowversion (timestamp) column is filled by the server on insert, as SQL Server does.</summary>
     static string RowVersion(ColumnDefinition c) => Tx.SqlType(c.DataType) is "rowversion" or "timestamp" ? " DEFAULT int8send(txid_current())" : "";
 
+    /// <summary>A smalldatetime column keeps whole minutes (sys.smalldatetime_round, Catalog).</summary>
+    static IEnumerable<string> SmallDateTime(string table, IEnumerable<ColumnDefinition> cols) =>
+        cols.Where(c => Tx.SqlType(c.DataType) == "smalldatetime").Select(c => c.ColumnIdentifier.Value.ToLowerInvariant()).Select(n =>
+            $"CREATE TRIGGER {Tx.Q(n + "_smalldatetime")} BEFORE INSERT OR UPDATE ON {table} FOR EACH ROW EXECUTE FUNCTION sys.smalldatetime_round({Tx.Lit(n)})");
+
     /// <summary>PostgreSQL statements for a DDL statement, or null when the statement is not DDL handled here.</summary>
     public static List<string> Translate(TSqlStatement s, Tx tx)
     {
@@ -26,6 +31,7 @@ static class Ddl
                     l.Add($"CREATE TABLE {t} ({string.Join(", ", defs)})");
                     l.Add(Comment("TABLE", t, ct.SchemaObjectName.BaseIdentifier.Value));
                     l.AddRange(ColumnComments(t, ct.Definition.ColumnDefinitions));
+                    l.AddRange(SmallDateTime(t, ct.Definition.ColumnDefinitions));
                     return l;
                 }
             case AlterTableAddTableElementStatement at:
@@ -33,6 +39,7 @@ static class Ddl
                     var t = Tx.Name(at.SchemaObjectName);
                     foreach (var c in at.Definition.ColumnDefinitions) l.Add($"ALTER TABLE {t} ADD COLUMN {tx.Emit(c)}");
                     l.AddRange(ColumnComments(t, at.Definition.ColumnDefinitions));
+                    l.AddRange(SmallDateTime(t, at.Definition.ColumnDefinitions));
                     foreach (var c in at.Definition.TableConstraints)
                         l.Add(c is DefaultConstraintDefinition dc && dc.Column != null
                             ? $"ALTER TABLE {t} ALTER COLUMN {Tx.Q(dc.Column.Value)} SET {tx.Emit(dc)}"
