@@ -71,7 +71,7 @@ namespace eXPorter2WebApplication {
 					id = rowList.IndexOf(row),
 					cell = new string[]{
 				  row.LPName, 
-          row.OwnershipLP is OwnershipLP ? row.OwnershipLP.UserName:"", 
+          row.OwnershipLP is eXPorter2DataRepo.models.OwnershipLP ? row.OwnershipLP.UserName:"", 
           row.DateCreated.ToString("yyyy-MM-dd"),
           row.LPName
 					}

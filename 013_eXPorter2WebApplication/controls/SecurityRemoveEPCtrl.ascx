@@ -1,0 +1,8 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.controls.SecurityRemoveEPCtrl" %>
+<table>
+<tr><td><asp:Image ID="ImageWarning" runat="server" ImageUrl="~/images/blank.gif" AlternateText="Warning" />
+<asp:Label ID="LabelDependencyEPs" runat="server" Visible="false" Text="The EP {0} can't be taken from the {2} {1}: these LPs and dashboards of the {2} use it. Remove the {2}'s rights to them first." />
+<asp:Label ID="LabelDependencyOwner" runat="server" Visible="false" Text="The EP {0} can't be taken from the {2} {1}: the {2} owns it." /></td></tr>
+<tr id="Tr1" runat="server"><td>Used by:</td></tr>
+<tr id="Tr2" runat="server"><td><asp:GridView ID="GridViewDep" runat="server" AutoGenerateColumns="false"><Columns><asp:BoundField DataField="ObjectType" HeaderText="Type" /><asp:BoundField DataField="Name" HeaderText="Name" /></Columns></asp:GridView></td></tr>
+</table>
