@@ -1,0 +1,12 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.SecurityStep1DashCtrl" %>
+<%@ Register Src="~/controls/SecurityStep1Ctrl.ascx" TagName="SecurityStep1Ctrl" TagPrefix="uc" %>
+<h3>Dashboard security</h3>
+<uc:SecurityStep1Ctrl ID="SecurityStep1Ctrl1" runat="server" />
+<ul>
+<li><a href="SecurityStep2Dash.aspx?type=0&amp;groupName=">By user</a></li>
+<li><a href="SecurityStep2ObjDash.aspx?type=1&amp;groupName=">By Dashboard</a></li>
+</ul>
+<asp:GridView ID="GridViewGroups" runat="server" AutoGenerateColumns="false" DataSourceID="odsGroups" EmptyDataText="There are no user groups.">
+<Columns><asp:TemplateField HeaderText="By user group"><ItemTemplate><a href='SecurityDashGroup.aspx?type=0&amp;groupName=<%# HttpUtility.UrlEncode((string)Eval("UsergroupName")) %>'><%# HttpUtility.HtmlEncode((string)Eval("UsergroupName")) %></a></ItemTemplate></asp:TemplateField></Columns>
+</asp:GridView>
+<asp:ObjectDataSource ID="odsGroups" runat="server" TypeName="eXPorter2DataAccess.CManagerUsers" SelectMethod="GetUsergroups" />
