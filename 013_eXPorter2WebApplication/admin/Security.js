@@ -84,3 +84,37 @@ function EXP_SecListGrid(gridId, pagerId, url, extraPost, colNames, colModel, so
   });
   $grid.jqGrid("filterToolbar", { searchOnEnter: false });
 }
+
+// Ownership grids (drilldowns, drilldown sets, KPIs, scorecards): each row's cells are the name, the
+// owner, the users who may own it and the key; the new-owner column offers those users, and each
+// change is kept in the hidden field hfData as "key\nuser" lines, which the page reads on Save
+// (JqGridHelper.JqGrid_DDL_Parse).
+function EXP_SecOwnerGrid(gridId, pagerId, hfDataId, url, objText, sortName) {
+  var $grid = $("#" + gridId), $data = $("#" + hfDataId), chosen = {};
+  var parts = $data.val() ? $data.val().split("\n") : [];
+  for (var i = 0; i + 1 < parts.length; i += 2) chosen[parts[i]] = parts[i + 1];
+  function save() {
+    var list = [];
+    $.each(chosen, function (id, v) { list.push(id, v); });
+    $data.val(list.join("\n"));
+  }
+  $grid.jqGrid({
+    url: url, datatype: "json", mtype: "GET",
+    jsonReader: EXP_SecReader, beforeProcessing: EXP_SecPrepare,
+    colNames: [objText, "Owner", "New owner"],
+    colModel: [{ name: "Name", index: "Name" }, { name: "Owner", index: "Owner" }, {
+      name: "NewOwner", sortable: false, search: false,
+      formatter: function (v, o, row) {
+        var owner = chosen.hasOwnProperty(o.rowId) ? chosen[o.rowId] : row[1], s = "<select class='secOwner'>";
+        $.each(v || [], function (k, u) { s += "<option" + (u === owner ? " selected" : "") + ">" + $("<div/>").text(u).html() + "</option>"; });
+        return s + "</select>";
+      }
+    }],
+    rowNum: 20, pager: "#" + pagerId, sortname: sortName, sortorder: "asc", viewrecords: true, height: "auto"
+  });
+  $grid.jqGrid("filterToolbar", { searchOnEnter: false });
+  $grid.on("change", "select.secOwner", function () {
+    chosen[$(this).closest("tr.jqgrow").attr("id")] = $(this).val();
+    save();
+  });
+}

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" Class="eXPorter2WebApplication.JsonSecurityObjKpiUsers" %>

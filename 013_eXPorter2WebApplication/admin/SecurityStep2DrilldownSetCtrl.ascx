@@ -1,0 +1,3 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.SecurityStep2DrilldownSetCtrl" %>
+<%@ Register Src="~/controls/SecurityStep2Ctrl.ascx" TagName="SecurityStep2Ctrl" TagPrefix="uc" %>
+<uc:SecurityStep2Ctrl ID="SecurityStep2Ctrl1" runat="server" />

@@ -1,0 +1,12 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.SecurityStep2ObjDrilldownSet" MasterPageFile="~/eXPorter2Admin.Master" %>
+<%@ Register Src="~/admin/SecurityStep2ObjDrilldownSetGrid.ascx" TagName="Grid" TagPrefix="uc" %>
+<asp:Content ContentPlaceHolderID="cphHead" runat="server">
+<link rel="stylesheet" type="text/css" href="../scripts/jqgrid/ui.jqgrid.min.css" />
+<script type="text/javascript" src="../scripts/jqgrid/jquery.jqgrid.min.js"></script>
+<script type="text/javascript" src="Security.js"></script>
+</asp:Content>
+<asp:Content ContentPlaceHolderID="cphContent" runat="server">
+<asp:Label ID="lblEdit" runat="server" Text="Choose the drilldown set whose rights to set." />
+<uc:Grid ID="SecurityStep2ObjDrilldownSetGrid1" runat="server" />
+<asp:Button ID="btnBack" runat="server" OnClick="btnBack_Click" Text="Back" />
+</asp:Content>

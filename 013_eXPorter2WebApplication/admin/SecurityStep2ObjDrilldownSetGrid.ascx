@@ -1,0 +1,11 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.SecurityStep2ObjDrilldownSetGrid" %>
+<table id="grid" runat="server"><tr><td></td></tr></table>
+<div id="pager" runat="server"></div>
+<script type="text/javascript">
+$(function () {
+  EXP_SecObjGrid("<%= grid.ClientID %>", "<%= pager.ClientID %>", "JsonSecurityObjDrilldownSets.aspx",
+    ["Drilldown set", "Owner", "Created"],
+    [{ name: "Name", index: "Name" }, { name: "Owner", index: "Owner" }, { name: "DateCreated", index: "DateCreated", search: false }],
+    "Name", "Rights", "SecurityStep3ObjDrilldownSet.aspx?idDrilldownSet=");
+});
+</script>
