@@ -1,6 +1,6 @@
 // Grids of the security and ownership pages (free-jqgrid over the pages' Json* answers).
 // The answers name their parts in two ways ({total, records} or {totalPages, totalRecords}; a row's
-// key as id, Key or i): EXP_SecReader reads either.
+// key as id, Key or i; its cells as cell or Value): EXP_SecReader reads either.
 // EXP_SecObjGrid lists the objects of a kind; its last column leads to the object's next step.
 // EXP_SecChkGrid lists users or groups with a tick box each: the ticks the user changes are kept in
 // the grid's two hidden fields, which the page reads on Save (JqGridHelper.JqGrid_Chk_Parse): the
@@ -14,6 +14,7 @@ function EXP_SecPrepare(data) {
   for (var i = 0; i < rows.length; i++) {
     var r = rows[i];
     if (r.id === undefined) r.id = (r.Key !== undefined) ? r.Key : r.i;
+    if (r.cell === undefined) r.cell = r.Value;
   }
 }
 var EXP_SecReader = { root: "rows", page: "page", total: "total", records: "records", repeatitems: true, cell: "cell", id: "id" };
