@@ -1280,6 +1280,33 @@ ALTER TABLE [dbo].[UserDash] ADD CONSTRAINT [FK_UserDash_Dashboard] FOREIGN KEY 
 GO
 ALTER TABLE [dbo].[UsergroupDash] ADD CONSTRAINT [FK_UsergroupDash_Dashboard] FOREIGN KEY ([DashboardName]) REFERENCES [dbo].[Dashboard] ([DashboardName]) ON DELETE CASCADE ON UPDATE CASCADE
 GO
+-- Deleting a KPI deletes its links to EPs and KPIs, thresholds, results (with their thresholds and lower results), scorecard places and rights; deleting a scorecard deletes its columns, KPI places and rights (the model's DeleteRule CASCADE).
+ALTER TABLE [dbo].[KpiOnEP] ADD CONSTRAINT [FK_Kpi_KpiOnEP] FOREIGN KEY ([KpiId]) REFERENCES [dbo].[Kpi] ([KpiId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[KpiOnKpi] ADD CONSTRAINT [FK_Kpi_KpiOnKpi] FOREIGN KEY ([KpiId]) REFERENCES [dbo].[Kpi] ([KpiId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[KpiThresholdConf] ADD CONSTRAINT [FK_Kpi_KpiThresholdConf] FOREIGN KEY ([KpiId]) REFERENCES [dbo].[Kpi] ([KpiId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[KpiResult] ADD CONSTRAINT [FK_Kpi_KpiResult] FOREIGN KEY ([KpiId]) REFERENCES [dbo].[Kpi] ([KpiId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[ScorecardKpi] ADD CONSTRAINT [FK_Kpi_ScorecardKpi] FOREIGN KEY ([KpiId]) REFERENCES [dbo].[Kpi] ([KpiId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[UserKpi] ADD CONSTRAINT [FK_Kpi_UserKpi] FOREIGN KEY ([KpiId]) REFERENCES [dbo].[Kpi] ([KpiId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[UsergroupKpi] ADD CONSTRAINT [FK_Kpi_UsergroupKpi] FOREIGN KEY ([KpiId]) REFERENCES [dbo].[Kpi] ([KpiId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[KpiResultThresholdConf] ADD CONSTRAINT [FK_KpiResult_KpiResultThresholdConf] FOREIGN KEY ([KpiResultId]) REFERENCES [dbo].[KpiResult] ([KpiResultId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[KpiResultLowerKpiResult] ADD CONSTRAINT [FK_KpiResult_KpiResultLowerKpiResult] FOREIGN KEY ([KpiResultId]) REFERENCES [dbo].[KpiResult] ([KpiResultId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[ScorecardColumn] ADD CONSTRAINT [FK_Scorecard_ScorecardColumn] FOREIGN KEY ([ScorecardId]) REFERENCES [dbo].[Scorecard] ([ScorecardId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[ScorecardKpi] ADD CONSTRAINT [FK_Scorecard_ScorecardKpi] FOREIGN KEY ([ScorecardId]) REFERENCES [dbo].[Scorecard] ([ScorecardId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[UserScorecard] ADD CONSTRAINT [FK_Scorecard_UserScorecard] FOREIGN KEY ([ScorecardId]) REFERENCES [dbo].[Scorecard] ([ScorecardId]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[UsergroupScorecard] ADD CONSTRAINT [FK_Scorecard_UsergroupScorecard] FOREIGN KEY ([ScorecardId]) REFERENCES [dbo].[Scorecard] ([ScorecardId]) ON DELETE CASCADE
+GO
 -- An owner of a dictionary, EP, LP or dashboard cannot be deleted (UserManager.DeleteUser then deactivates it); renaming a user renames its ownerships
 ALTER TABLE [dbo].[OwnershipDict] ADD CONSTRAINT [FK_OwnershipDict_User] FOREIGN KEY ([UserName]) REFERENCES [dbo].[User] ([UserName]) ON UPDATE CASCADE
 GO
@@ -1328,6 +1355,10 @@ ALTER TABLE [dbo].[UserLP] ADD CONSTRAINT [FK_UserLP_LP] FOREIGN KEY ([LPName]) 
 ALTER TABLE [dbo].[UsergroupLP] ADD CONSTRAINT [FK_UsergroupLP_LP] FOREIGN KEY ([LPName]) REFERENCES [dbo].[LP] ([LPName]) ON DELETE CASCADE ON UPDATE CASCADE
 ALTER TABLE [dbo].[UserLPPreferences] ADD CONSTRAINT [FK_UserLPPreferences_LP] FOREIGN KEY ([LPName]) REFERENCES [dbo].[LP] ([LPName]) ON DELETE CASCADE ON UPDATE CASCADE
 ALTER TABLE [dbo].[UserLastLPUsed] ADD CONSTRAINT [FK_UserLastLPUsed_LP] FOREIGN KEY ([LPName]) REFERENCES [dbo].[LP] ([LPName]) ON DELETE CASCADE ON UPDATE CASCADE
+GO
+-- A user process keeps its parameters and goes with them (ds1: FK_ProcessParam_Process); one that LP steps run cannot be deleted (ds1: FK_LPLineParamSystemProc_Process), so CManagerProcesses.DeleteProcess fails and the process page lists those LPs
+ALTER TABLE [dbo].[ProcessParam] ADD CONSTRAINT [FK_ProcessParam_Process] FOREIGN KEY ([IDProcess]) REFERENCES [dbo].[Process] ([IDProcess]) ON DELETE CASCADE
+ALTER TABLE [dbo].[LPLineParamSystemProc] ADD CONSTRAINT [FK_LPLineParamSystemProc_Process] FOREIGN KEY ([IDProcess]) REFERENCES [dbo].[Process] ([IDProcess])
 GO
 -- The key the iBuilder web services (DashletService) check callers against, one per repository
 INSERT INTO [dbo].[WebServiceAuthorization] ([AuthenticationKey], [TimeOfCreation]) VALUES (CONVERT(NVarChar(128), NEWID()), GETDATE())
