@@ -1374,3 +1374,6 @@ INSERT INTO [dbo].[KpiLPWeeklyDef] ([LPName], [Hour24], [Minute], [DayOfWeek]) V
 INSERT INTO [dbo].[KpiLPMonthlyDef] ([LPName], [Hour24], [Minute], [DayOfMonth]) VALUES (N'sys_lp_monthly', 23, 45, 1)
 UPDATE [dbo].[Settings] SET [KpiLPDailyDefId] = (SELECT MIN([KpiLPDailyDefId]) FROM [dbo].[KpiLPDailyDef]), [KpiLPWeeklyDefId] = (SELECT MIN([KpiLPWeeklyDefId]) FROM [dbo].[KpiLPWeeklyDef]), [KpiLPMonthlyDefId] = (SELECT MIN([KpiLPMonthlyDefId]) FROM [dbo].[KpiLPMonthlyDef])
 GO
+-- The start-up task that registers the KPI LPs' schedules (StartupTaskManager: EStartupTask.CreateSysLPsSchedule) when the application first starts, while the KPI LPs are empty
+INSERT INTO [dbo].[StartupTask] ([TaskType], [Completed]) VALUES (3, 0)
+GO

@@ -117,11 +117,6 @@ namespace eXPorter2Scheduler
                 log.AddMessage("[Scheduler] Constructing user '" + userName + "' failed.");
             }
 
-            List<eXPorter2Logic.lp.LPVariableSet> lpVarSets = eXPorter2Logic.lp.LPManager.LoadLPVariableSetList(lpName, idScheduleInst);
-
-            // A null list is reported as zero sets rather than throwing.
-            log.AddMessage("[Scheduler] Loaded " + (lpVarSets == null ? 0 : lpVarSets.Count) + " LP Variable sets.");
-
             eXPorter2Worker.reportExport.LPForKpiParam lpForKpi = null;
 
             using (var taLP = eXPorter2DataAccess.AdapterManager.Create<eXPorter2DataSets.ds1TableAdapters.LPTableAdapter>())
@@ -134,6 +129,8 @@ namespace eXPorter2Scheduler
                     if (dtLP[0].IsSystemLP)
                     {
                         lpForKpi = eXPorter2Worker.reportExport.LPForKpiParam.CreateForRegularKpiLPExecution();
+                        // A KPI LP runs as SysAdmin, who holds no EP rights: it opens with all its EPs.
+                        eXPorter2Logic.lp.LPManager.OpenLP(lpName, true, true);
                     }
                 }
                 else
@@ -142,6 +139,11 @@ namespace eXPorter2Scheduler
                     return;
                 }
             }
+
+            List<eXPorter2Logic.lp.LPVariableSet> lpVarSets = eXPorter2Logic.lp.LPManager.LoadLPVariableSetList(lpName, idScheduleInst);
+
+            // A null list is reported as zero sets rather than throwing.
+            log.AddMessage("[Scheduler] Loaded " + (lpVarSets == null ? 0 : lpVarSets.Count) + " LP Variable sets.");
 
 
             // LPLines is read from LPManager after LoadLPVariableSetList, so that load must happen

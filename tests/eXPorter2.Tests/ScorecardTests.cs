@@ -47,20 +47,85 @@ namespace eXPorter2.Tests
             {
                 var settings = (System.Configuration.ApplicationSettingsBase)typeof(TableAdapterBase).Assembly.GetType("eXPorter2DataSets.Properties.Settings").GetProperty("Default").GetValue(null);
                 settings["exporter2ConnectionString"] = cs;
+                // Mono's System.Web, once loaded (a scheduled LP's export loads it), answers the configuration without this
+                // domain's file (see DrilldownTests): the repositories' connection string is added to what it answers.
+                new System.Web.HttpContext(new System.Web.HttpRequest("", "http://127.0.0.1/", ""), new System.Web.HttpResponse(TextWriter.Null));
+                var strings = System.Configuration.ConfigurationManager.ConnectionStrings;
+                typeof(System.Configuration.ConfigurationElement).GetField("readOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(strings, false);
+                strings.Add(new System.Configuration.ConnectionStringSettings(eXPorter2Configuration.ConnectionStrings.newKey, cs, "System.Data.SqlClient"));
                 string name = "kpi" + Guid.NewGuid().ToString("N").Substring(0, 6);
                 UserManager.AddUser(name, name, CryptUtil.Encrypt("Secret1"), false, false, false, false, false, false, false, true, false, false, false,
                     EUserType.advanced, null, null, null, false, true);
-                // User.Construct would raise the login event (see ExportImportTests); the user is built from its row.
-                Current.user = (eXPorter2Logic.User)Activator.CreateInstance(typeof(eXPorter2Logic.User), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic,
+                Current.user = Row(name);
+            }
+
+            // User.Construct would raise the login event (see ExportImportTests); the user is built from its row.
+            static eXPorter2Logic.User Row(string name)
+            {
+                return (eXPorter2Logic.User)Activator.CreateInstance(typeof(eXPorter2Logic.User), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic,
                     null, new object[] { eXPorter2DataAccess.CManagerUsers.GetUser(name) }, null);
+            }
+
+            // SysAdmin saves KPI LP definitions (Global settings, System LPs: KpiLPDailyEdit/KpiLPWeeklyEdit.btnSave_Click).
+            // A new daily KPI LP made the default one (EPs given the daily period join it), every day at midnight, or
+            // the default daily one saved again; or the default weekly one on the given day. Returns the page's message.
+            public string SaveKpiLP(bool newDaily, DayOfWeek? weekly)
+            {
+                var designer = Current.user;
+                Current.user = Row(Constants.sysAdminUserName);
+                try
+                {
+                    var repo = new RepoBasic();
+                    Setting setting = repo.db.Settings.First();
+                    if (weekly != null)
+                    {
+                        setting.KpiLPWeeklyDef.DayOfWeek = (int)weekly.Value;
+                        repo.Save();
+                        return eXPorter2Logic.lp.CManagerLPSchedules.CreateUpdateSysLPScheduleWeekly(setting.KpiLPWeeklyDef);
+                    }
+                    if (newDaily)
+                    {
+                        var lp = new LP { AllowModify = false, CreatorName = Current.user.UserName, DateCreated = DateTime.Now, IsSystemLP = true,
+                            LPName = eXPorter2Logic.kpiLP.KpiLPManager.GenNewLPName(repo, "sys_lp_daily_") };
+                        new OwnershipLP { LP = lp, UserName = Current.user.UserName };
+                        setting.KpiLPDailyDef = new KpiLPDailyDef { LP = lp, Monday = true, Tuesday = true, Wednesday = true, Thursday = true, Friday = true, Saturday = true, Sunday = true };
+                    }
+                    repo.Save();
+                    return eXPorter2Logic.lp.CManagerLPSchedules.CreateUpdateSysLPScheduleDaily(setting.KpiLPDailyDef);
+                }
+                finally { Current.user = designer; }
+            }
+
+            // The first day the default KPI LP of the period is scheduled on.
+            public DateTime KpiLPStart(bool weekly)
+            {
+                var repo = new RepoBasic();
+                Setting setting = repo.db.Settings.First();
+                string lp = weekly ? setting.KpiLPWeeklyDef.LPName : setting.KpiLPDailyDef.LPName;
+                return repo.db.Schedules.Single(s => s.LPName == lp).StartDate;
+            }
+
+            // Two days pass, and the task starts the default daily KPI LP's schedule (the loader, then the scheduler,
+            // outside any web request) at its time: the scheduler runs its due instance.
+            public void RunDailyKpiLP()
+            {
+                var repo = new RepoBasic();
+                string lp = repo.db.Settings.First().KpiLPDailyDef.LPName;
+                Schedule schedule = repo.db.Schedules.Single(s => s.LPName == lp);
+                schedule.StartDate = schedule.StartDate.AddDays(-2);
+                repo.Save();
+                var designer = Current.user;
+                try { new eXPorter2Scheduler.ScheduleWorker(schedule.IDSchedule).Work(); }
+                finally { Current.user = designer; }
             }
 
             // An EP over orders (Amount, Order date) run daily, as the EP designer saves one.
             public int NewEP(string name)
             {
                 var repo = new RepoKpi();
-                var dict = new eXPorter2DataRepo.models.Dictionary { DictName = name, DSN = "exporter2_sample", DriverName = "PostgreSQL", DateCreated = DateTime.Now };
-                string query = new eXPorter2Logic.sql.ReportXml("[orders].[amount] AS [Amount], [orders].[order_date] AS [Order date]", "[public].[orders] [orders]", null, null, null, null, false).xmlDoc.OuterXml;
+                var dict = new eXPorter2DataRepo.models.Dictionary { DictName = name, DSN = "exporter2_sample", DriverName = "PostgreSQL", DateCreated = DateTime.Now,
+                    Username = "exporter2", Password = CryptUtil.Encrypt("exporter2") };
+                string query = new eXPorter2Logic.sql.ReportXml("\"orders\".\"amount\" AS \"Amount\", \"orders\".\"order_date\" AS \"Order date\"", "\"public\".\"orders\" \"orders\"", null, null, null, null, false).xmlDoc.OuterXml;
                 var report = new Report { Dictionary = dict, DateCreated = DateTime.Now, Query = query };
                 var table = new ReportTable { Report = report };
                 new ReportColumn { ReportTable = table, Description = "Amount", ColumnType = (byte)EColumnType.NUMBER, IsSelected = true, OutputSequence = 0 };
@@ -244,6 +309,25 @@ namespace eXPorter2.Tests
 
             site.ModifyKPI(kpiId, "Daily sales " + ep, idReport, 120, "Sales weekly " + ep);
             Assert.Equal("Daily sales " + ep, site.KpiName(kpiId));
+        }
+
+        // A KPI is fed through its KPI LP: SysAdmin saves a new daily KPI LP (its schedule SysAdmin's), the KPI designer's
+        // EP given the daily period joins it, SysAdmin saves the definition again with that EP in it, and the scheduler
+        // runs it as SysAdmin at its time: the KPI gets its score. A weekly KPI LP starts on its day.
+        [Fact]
+        public void AKpiIsFedByTheKpiLPThatSysAdminSchedules()
+        {
+            Assert.Null(site.SaveKpiLP(true, null));
+            string ep = "Orders" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            int kpiId = site.CreateKPI("Sales " + ep, site.NewEP(ep), 100, null);
+            Assert.Null(site.SaveKpiLP(false, null));
+            Assert.Equal(DateTime.Today.AddDays(1), site.KpiLPStart(false));
+            Assert.Empty(site.History(kpiId));
+            site.RunDailyKpiLP();
+            Assert.Single(site.History(kpiId));
+
+            Assert.Null(site.SaveKpiLP(false, DateTime.Today.AddDays(2).DayOfWeek));
+            Assert.Equal(DateTime.Today.AddDays(2).AddHours(23).AddMinutes(30), site.KpiLPStart(true));
         }
 
         // A weekly KPI initialised from its daily KPI's past scores counts each score in the week that

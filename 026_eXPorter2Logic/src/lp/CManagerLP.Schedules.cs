@@ -118,10 +118,9 @@ namespace eXPorter2Logic.lp
             DateTime startDate = new DateTime(dtNow.Year, dtNow.Month, dtNow.Day, kpiLPWeeklyDef.Hour24, kpiLPWeeklyDef.Minute, 0);
             if (startDate < dtNow)
                 startDate = startDate.AddDays(1);
-            // DayOfWeek in the weekly definition is compared against GetDayOfTheWeekIdx, so it is
-            // read as 0 = Monday through 6 = Sunday. A value outside 0 to 6 never matches, and the
-            // loop never ends.
-            while (GetDayOfTheWeekIdx(startDate.DayOfWeek) != kpiLPWeeklyDef.DayOfWeek)
+            // DayOfWeek in the weekly definition is a System.DayOfWeek value (0 = Sunday), as the
+            // trigger below reads it. A value outside 0 to 6 never matches, and the loop never ends.
+            while (startDate.DayOfWeek != (DayOfWeek)kpiLPWeeklyDef.DayOfWeek)
             {
                 startDate = startDate.AddDays(1);
             }
@@ -163,7 +162,9 @@ namespace eXPorter2Logic.lp
             // update or a creation.
             Schedule schedule = repo.db.Schedules.Where(s => s.LPName == lpName).FirstOrDefault();
             int? idSchedule = schedule == null ? null : (int?)schedule.IDSchedule;
-            LPLineSet lpLines = LPManager.OpenLP(lpName, false);
+            // A KPI LP holds the EPs of every KPI designer and runs as SysAdmin, who holds no EP rights (the
+            // start-up task calls this with no user signed in): it opens with all its EPs.
+            LPLineSet lpLines = LPManager.OpenLP(lpName, false, true);
             if (lpLines == null)
                 lpLines = new LPLineSet();
 
