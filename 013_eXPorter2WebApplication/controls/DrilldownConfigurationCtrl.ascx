@@ -6,7 +6,7 @@
 <tr><td><asp:Label ID="Label1" runat="server" Text="SQL Server" /></td>
 <td><asp:RadioButton ID="rbSelect" runat="server" GroupName="server" Text="Select" /> <ex:eDropDownList ID="ddlServer" runat="server" onchange="document.getElementById(dd_hfServer).value = this.value;" />
 <asp:ImageButton ID="ImgButtonRefreshServers" runat="server" AlternateText="Refresh" /><asp:Image ID="imgWaitServers" runat="server" Visible="false" /><br />
-<asp:RadioButton ID="rbSpecify" runat="server" GroupName="server" Text="Specify" /> <ex:eTextBox ID="txtSpecify" runat="server" /></td></tr>
+<asp:RadioButton ID="rbSpecify" runat="server" GroupName="server" Text="Specify" Checked="true" /> <ex:eTextBox ID="txtSpecify" runat="server" /></td></tr>
 <tr><td><asp:Label ID="sqllblSecurity" runat="server" Text="Security" /></td><td><asp:CheckBox ID="chkNTAuth" runat="server" Text="Windows authentication" /></td></tr>
 <tr><td><asp:Label ID="sqllblUserID" runat="server" Text="User ID" /></td><td><ex:eTextBox ID="txtUserID" runat="server" /></td></tr>
 <tr><td><asp:Label ID="sqllblPassword" runat="server" Text="Password" /></td><td><uc:SafePassword ID="SafePassword1" runat="server" /></td></tr>
