@@ -1,7 +1,8 @@
 // Script every master page registers (CommonMaster: eXPorter2WebApplication.MultipleRequests.js): an
 // asynchronous postback started while another is running waits for it instead of cancelling it, as the
-// page request manager would; queued postbacks run one after another.
-(function () {
+// page request manager would; queued postbacks run one after another. Set up once the page's scripts ran
+// (this one comes before MicrosoftAjax.js).
+document.addEventListener('DOMContentLoaded', function () {
   if (!window.Sys || !Sys.WebForms || !Sys.WebForms.PageRequestManager) return;
   var prm = Sys.WebForms.PageRequestManager.getInstance();
   var queue = [];
@@ -19,6 +20,6 @@
     if (next.target) __doPostBack(next.target, next.argument);
     else if (next.element && next.element.click) next.element.click();
   });
-})();
+});
 
 if (window.Sys && Sys.Application) Sys.Application.notifyScriptLoaded();

@@ -28,4 +28,13 @@ function EXP_IsSet(name) {
   return typeof window[name] != 'undefined';
 }
 
+// Mono's MicrosoftAjax.js (loaded after this script) takes every WebKit browser for Safari 2, whose script
+// loader counts a script that a partial postback loads as loaded when the script calls notifyScriptLoaded;
+// the script's load event then reports it again, for no loading task ("Cannot read properties of null
+// (reading '_notified')") or for the next script, whose loading then fails. Browsers of today report each
+// load by the load event, which the loader waits for when the browser is not taken for Safari.
+document.addEventListener('DOMContentLoaded', function () {
+  if (window.Sys && Sys.Browser && Sys.Browser.agent === Sys.Browser.Safari) Sys.Browser.agent = Sys.Browser.WebKit = {};
+});
+
 if (window.Sys && Sys.Application) Sys.Application.notifyScriptLoaded();
