@@ -26,8 +26,8 @@
 <asp:ListItem Value="3" Text="Full outer join" />
 </ex:bDropDownList>
 <ex:bListBox ID="ListBoxRelations" runat="server" Rows="6" />
-<img id="btnUp" runat="server" alt="Up" src="~/images/up.gif" onclick="exp_dictTableRelationDetails.Move(-1);" />
-<img id="btnDown" runat="server" alt="Down" src="~/images/down.gif" onclick="exp_dictTableRelationDetails.Move(1);" />
+<img id="btnUp" runat="server" alt="Up" onclick="exp_dictTableRelationDetails.Move(-1);" />
+<img id="btnDown" runat="server" alt="Down" onclick="exp_dictTableRelationDetails.Move(1);" />
 </asp:Panel>
 <asp:Button ID="ButtonCancel" runat="server" Text="Cancel" OnClick="ButtonCancel_Click" />
 <asp:Button ID="ButtonOK" runat="server" Text="OK" OnClick="ButtonOK_Click" />
