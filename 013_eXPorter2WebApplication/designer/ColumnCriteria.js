@@ -54,12 +54,13 @@ var exp_cc_CriteriaManager = {
     ColumnOnChange: function () {
         var c = this.el(this.ddlColumn_Id), o = this.el(this.ddlOperation_Id), col = this.columns[c.value];
         var allowed = this.el(this.rbComputedField_Id).checked ? this.cfOperationIDs : this.el(this.rbEP_Id).checked ? this.epOperationIDs : null;
+        var cur = o.value;
         o.options.length = 0;
         this.el(this.SpanColumnType_Id).innerHTML = col ? '(' + (this.typeNames[col.type] || '') + ')' : '';
         if (col) for (var i = 0; i < col.ops.length; i++) {
             if (allowed && allowed.indexOf(parseInt(col.ops[i], 10)) < 0) continue;
             var op = new Option(this.names[col.ops[i]] || col.ops[i], col.ops[i]);
-            if (String(this.startOperation) == col.ops[i]) op.selected = true;
+            if ((cur || String(this.startOperation)) == col.ops[i]) op.selected = true;
             o.options[o.options.length] = op;
         }
         this.FillChoices(col);
@@ -84,7 +85,7 @@ var exp_cc_CriteriaManager = {
             l.options.length = 0;
             for (var v = 0; v < this.variables.length; v++) {
                 var vr = this.variables[v];
-                if (vr.columnType == type || vr.isNull) l.options[l.options.length] = new Option(vr.description, vr.kind + '|' + vr.name, false, vr.name == lists[k][1]);
+                if (vr.columnType == type || vr.isNull) l.options[l.options.length] = new Option(vr.description || vr.name, vr.kind + '|' + vr.name, false, vr.name == lists[k][1]);
             }
         }
     },
