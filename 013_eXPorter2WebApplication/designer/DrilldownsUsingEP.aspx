@@ -1,5 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.DrilldownsUsingEP" MasterPageFile="~/eXPorter2Designer.Master" Title="Drilldowns using this report" %>
 <%@ Register Src="~/designer/DrilldownsUsingEPGrid.ascx" TagName="DrilldownsUsingEPGrid" TagPrefix="uc" %>
+<asp:Content ContentPlaceHolderID="cphMenu" runat="server"></asp:Content>
 <asp:Content ContentPlaceHolderID="cphHead" runat="server">
 <link rel="stylesheet" href="<%= ResolveUrl("~/scripts/jqgrid/ui.jqgrid.min.css") %>" />
 <script type="text/javascript" src="<%= ResolveUrl("~/scripts/jquery/jquery.min.js") %>"></script>

@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.DrilldownsUsingEPDelSummary" MasterPageFile="~/eXPorter2Designer.Master" Title="Deleted drilldowns" %>
+<asp:Content ContentPlaceHolderID="cphMenu" runat="server"></asp:Content>
 <asp:Content ContentPlaceHolderID="cphContent" runat="server">
 <h2><asp:Label ID="lblEdit" runat="server" Text="Deleted drilldowns" /></h2>
 <asp:Panel ID="pnlDeleted" runat="server"><asp:Label ID="Label1" runat="server" Text="These drilldowns were deleted:" />

@@ -1,5 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.ProposeRelationsSum" MasterPageFile="~/eXPorter2Designer.Master" %>
 <%@ Register Src="~/designer/ProposeRelationsSumGrid.ascx" TagName="ProposeRelationsSumGrid" TagPrefix="uc" %>
+<asp:Content ContentPlaceHolderID="cphMenu" runat="server"></asp:Content>
 <asp:Content ContentPlaceHolderID="cphHead" runat="server">
 <link rel="stylesheet" type="text/css" href="../scripts/jqgrid/ui.jqgrid.min.css" />
 <script type="text/javascript" src="../scripts/jquery/jquery.min.js"></script>

@@ -2,6 +2,7 @@
 <%@ Register Src="~/designer/ProposeRelationsSumm.ascx" TagName="ProposeRelationsSumm" TagPrefix="uc" %>
 <%@ Register Src="~/designer/ProposeRelationsSummaryAddedRelationsGrid.ascx" TagName="ProposeRelationsSummaryAddedRelationsGrid" TagPrefix="uc" %>
 <%@ Register Src="~/designer/ProposeRelationsSummaryAddedTablesGrid.ascx" TagName="ProposeRelationsSummaryAddedTablesGrid" TagPrefix="uc" %>
+<asp:Content ContentPlaceHolderID="cphMenu" runat="server"></asp:Content>
 <asp:Content ContentPlaceHolderID="cphHead" runat="server">
 <link rel="stylesheet" type="text/css" href="../scripts/jqgrid/ui.jqgrid.min.css" />
 <script type="text/javascript" src="../scripts/jquery/jquery.min.js"></script>

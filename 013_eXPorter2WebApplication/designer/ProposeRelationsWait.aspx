@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.ProposeRelationsWait" MasterPageFile="~/eXPorter2Designer.Master" %>
+<asp:Content ContentPlaceHolderID="cphMenu" runat="server"></asp:Content>
 <asp:Content ContentPlaceHolderID="cphHead" runat="server">
 <link rel="stylesheet" type="text/css" href="../scripts/jqgrid/ui.jqgrid.min.css" />
 <script type="text/javascript" src="../scripts/jquery/jquery.min.js"></script>

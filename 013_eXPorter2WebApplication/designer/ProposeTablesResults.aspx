@@ -1,6 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.ProposeTablesResults" MasterPageFile="~/eXPorter2Designer.Master" %>
 <%@ Register Src="~/designer/ProposeRelationsTablesResultsGrid.ascx" TagName="ProposeRelationsTablesResultsGrid" TagPrefix="uc" %>
 <%@ Register Src="~/controls/VaribleValueListCtrl.ascx" TagName="VariableValueList" TagPrefix="uc" %>
+<asp:Content ContentPlaceHolderID="cphMenu" runat="server"></asp:Content>
 <asp:Content ContentPlaceHolderID="cphHead" runat="server">
 <link rel="stylesheet" type="text/css" href="../scripts/jqgrid/ui.jqgrid.min.css" />
 <script type="text/javascript" src="../scripts/jquery/jquery.min.js"></script>
