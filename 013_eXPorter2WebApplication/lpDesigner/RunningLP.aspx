@@ -10,7 +10,7 @@
 <body>
 <form id="Form1" runat="server">
   <asp:ScriptManager ID="ScriptManager1" runat="server">
-    <Scripts><asp:ScriptReference Path="~/lpDesigner/LPDesigner.js" /></Scripts>
+    <Scripts><asp:ScriptReference Path="LPDesigner.js" /></Scripts>
   </asp:ScriptManager>
   <uc:RunningLPCtrl ID="RunningLP1" runat="server" />
 </form>
