@@ -145,11 +145,3 @@ var exp_runningLP = {
     if (s) s.innerHTML = percent == null ? '' : percent + '%';
   }
 };
-// The LP menus' Main Log and Detailed Log: the log opens in a window of its own ("viewlog.aspx?…", which the
-// application's BeginRequest sends on to DownloadFile.aspx).
-var exp_lpLog = {
-  OpenLogWindow: function (url) {
-    var w = window.open(url, 'exp_lpLog', 'width=900,height=600,resizable=yes,scrollbars=yes');
-    if (w) w.focus();
-  }
-};

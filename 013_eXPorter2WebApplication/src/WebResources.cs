@@ -7,3 +7,4 @@ using System.Web.UI;
 [assembly: WebResource("eXPorter2WebApplication.controls.EPExportResultsCtrl.js", "text/javascript")]
 [assembly: WebResource("eXPorter2WebApplication.controls.Preview.js", "text/javascript")]
 [assembly: WebResource("eXPorter2WebApplication.controls.ArtificialFlan.js", "text/javascript")]
+[assembly: WebResource("eXPorter2WebApplication.controls.menu.OpenLogWindow.js", "text/javascript")]
