@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.PredefinedVariableDetails" MasterPageFile="~/eXPorter2LPDesigner.Master" Title="Predefined Variables" %>
+<asp:Content ContentPlaceHolderID="cphMenu" runat="server"></asp:Content>
 <asp:Content ContentPlaceHolderID="cphContent" runat="server">
 <script type="text/javascript" src="<%= ResolveUrl("~/SimpleCalendarWidget.js") %>"></script>
 <asp:UpdatePanel ID="UpdatePanel1" runat="server"><ContentTemplate>

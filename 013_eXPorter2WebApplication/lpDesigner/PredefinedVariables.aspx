@@ -1,5 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.PredefinedVariables" MasterPageFile="~/eXPorter2LPDesigner.Master" Title="Predefined Variables" %>
 <%@ Register Src="~/lpDesigner/ParametersPredefinedVariables.ascx" TagName="PredefinedVariablesGrid" TagPrefix="uc" %>
+<asp:Content ContentPlaceHolderID="cphMenu" runat="server"></asp:Content>
 <asp:Content ContentPlaceHolderID="cphHead" runat="server">
 <link rel="stylesheet" href="<%= ResolveUrl("~/scripts/jqgrid/ui.jqgrid.min.css") %>" />
 <script type="text/javascript" src="<%= ResolveUrl("~/scripts/jquery/jquery.min.js") %>"></script>
