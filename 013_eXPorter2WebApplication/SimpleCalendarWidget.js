@@ -12,6 +12,7 @@ function scwShow(target, ev) {
   d.style.left = (ev && ev.pageX || 0) + 'px';
   d.style.top = (ev && ev.pageY || 0) + 'px';
   d.onchange = function () {
+    d.onblur = null; // removing the focused picker blurs it, and onblur would remove it first
     target.value = d.value; document.body.removeChild(d);
     var next = scwNextAction; scwNextAction = null; if (next) next();
   };
