@@ -9,9 +9,8 @@
 </head>
 <body>
 <form id="Form1" runat="server">
-  <asp:ScriptManager ID="ScriptManager1" runat="server">
-    <Scripts><asp:ScriptReference Path="~/lpDesigner/LPDesigner.js" /></Scripts>
-  </asp:ScriptManager>
+  <asp:ScriptManager ID="ScriptManager1" runat="server" />
+  <script type="text/javascript" src="<%= ResolveUrl("~/lpDesigner/LPDesigner.js") %>"></script>
   <uc:RunningLPCtrl ID="RunningLP1" runat="server" />
 </form>
 </body>
