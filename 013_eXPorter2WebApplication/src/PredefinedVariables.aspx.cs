@@ -117,6 +117,7 @@ namespace eXPorter2WebApplication
 
                         CVariablePredefined preVar = ManagerVariables.GetPredefinedVar(idPreVar);
                         preVarFVM = PreVarFVM.Create(preVar);
+                        if (preVarFVM == null) continue; // a system variable ($TODAY...): Create gives none, it has no value to edit
                         preVarFVMs.Add(preVarFVM);
                     }
                     preVarFVM.SetEditRight(hasEditRight, dictName, epName, idReport);

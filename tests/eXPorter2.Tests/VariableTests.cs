@@ -97,6 +97,56 @@ namespace eXPorter2.Tests
                 var refused = CVariableManager_User.RemoveVariable(Owner, name, EVariableType.Runtime);
                 return refused != null ? refused.PrintForJS() : ManagerVariables.GetRuntimeVar(name, Owner) == null ? "deleted" : "kept";
             }
+
+            // SaveEP of the designer's report over both tables comparing country with @COUNTRY, order_date with $TODAY
+            // and amount with #MINAMOUNT (see DashboardTests.MakeSalesDashboard), then the LP designer's step on it.
+            public string SaveReportAndAddItToAnLP()
+            {
+                UserManager.AddUser(Owner, "Variables", eXPorter2Utils.CryptUtil.Encrypt("pw"), false, true, true, false, false, false, false, false, false, false, false,
+                    EUserType.advanced, null, null, null, true, true);
+                Current.user = User.Construct(Owner);
+                DesignerParamsManager.SetParams(null, EReport.EP, "sample");
+                var items = CReportItemManager.GetReportItems();
+                var added = new List<eXPorter2DataSets.dsViewReport.ViewReportItemRow>();
+                foreach (var dictItem in eXPorter2DataAccess.CManagerReportItems.GetReportItemsByDictName("sample"))
+                {
+                    var item = CReportItemManager.AddNewReportItem(items, false, dictItem.IDItem, dictItem.Name, null, dictItem.Name);
+                    item.TableSchema = dictItem.TableSchema;
+                    added.Add(item);
+                }
+                DesignerManager.SetReportTablesDescriptions(items);
+                CReportItemManager.SetReportItems(items);
+                RelationManager.AddByReportItems(added);
+                foreach (var item in added)
+                    foreach (var column in CReportColumnsManager.GetReportItemColumns(item))
+                        CReportColumnsManager.SelectColumn(column);
+                ReportCriteriaManager.Criterias = new List<ReportCriteria<IField>> {
+                    new ReportCriteriaSingleVariable<IField>(new FieldBeingColumn("customers", "country"), EContinuation.and, 0, 0, ECriteriaType.equals,
+                        "Country", ManagerVariables.GetRuntimeVar("Country", Owner).IDVarRuntime, EVariableType.runtime),
+                    new ReportCriteriaSingleVariable<IField>(new FieldBeingColumn("orders", "order_date"), EContinuation.and, 0, 0, ECriteriaType.isLessThanOrEqualTo,
+                        "today", ManagerVariables.GetSystemVariableByName("today").IDVarPredefined, EVariableType.predefined),
+                    new ReportCriteriaSingleVariable<IField>(new FieldBeingColumn("orders", "amount"), EContinuation.and, 0, 0, ECriteriaType.isGreaterThanOrEqualTo,
+                        "MinAmount", ManagerVariables.GetPredefinedVar("MinAmount", Owner).IDVarPredefined, EVariableType.predefined) };
+                var options = new EPExportOptions(new TrimCaseSettings(false, false, false, false));
+                options.epName = "orders";
+                options.htmlOptions = new EPHtmlExportOptions("/UserData/" + Owner + "/reports", "orders.html");
+                var xml = DesignerManager.BuildReportXml(SqlSubstConf.CreateForSaving(), options, false);
+                int? idReport;
+                MyError error = ReportOperations.CreateEP(new eXPorter2Logic.exportImport.ReportCreationData("sample", Owner, DateTime.Now, null, null, xml.reportXml.xmlDoc.OuterXml,
+                    xml.reportXmlForUseInUserQuery_outerXml, xml.reportXmlForDrilldown_outerXml, items, CReportColumnsManager.reportColumns, RelationManager.GetRelations(),
+                    ReportCriteriaManager.Criterias, null, false, options.trimCaseSettings, false), Owner, "orders", null, options, out idReport);
+                var lines = new eXPorter2Logic.lp.LPLineSet();
+                lines.Add(new eXPorter2Logic.lp.LPLineEP("sample", "orders", idReport.Value));
+                eXPorter2Logic.lp.LPManager.LPLines = lines;
+                return error == null ? null : error.Print();
+            }
+
+            // The LP designer's Predefined Variables: the variables of the LP's reports whose value may be edited.
+            public string LPPredefinedVariables()
+            {
+                int storeIdx = eXPorter2WebApplication.PredefinedVariables.PrepareForRedirect();
+                return string.Join("; ", eXPorter2Utils.DataStore<PreVarValueChanger>.GetFromStore(storeIdx).preVarFVMs.Select(p => p.nameDisplay + " " + p.value));
+            }
         }
 
         [Fact]
@@ -115,6 +165,25 @@ namespace eXPorter2.Tests
                 // By description unless a sequence was saved.
                 Assert.Equal(new[] { "Country", "Customer" }, site.AskedOrder());
                 Assert.Equal(new[] { "Customer", "Country" }, site.AskedOrder("Customer", "Country"));
+            }
+            finally
+            {
+                WebStartTests.Drop(db);
+            }
+        }
+
+        [Fact]
+        public void ASavedReportKeepsItsVariableFromDeletionAndItsLPOffersItsOwnPredefinedVariables()
+        {
+            string db = WebStartTests.Repository();
+            try
+            {
+                var site = WebStartTests.Site.Create<Site>(db);
+                site.AddVariables();
+                Assert.Null(site.SaveReportAndAddItToAnLP());
+                Assert.Equal("This variable cannot be removed, as it is used by criterias in the following reports:\r\n[EP] orders, Dictionary: sample", site.Delete("Country", false));
+                // $TODAY has no value to edit: only the designer's #MINAMOUNT is offered.
+                Assert.Equal("#MinAmount 100", site.LPPredefinedVariables());
             }
             finally
             {
