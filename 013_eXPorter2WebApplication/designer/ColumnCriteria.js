@@ -84,7 +84,7 @@ var exp_cc_CriteriaManager = {
             l.options.length = 0;
             for (var v = 0; v < this.variables.length; v++) {
                 var vr = this.variables[v];
-                if (vr.columnType == type || vr.isNull) l.options[l.options.length] = new Option(vr.description, vr.kind + '|' + vr.name, false, vr.name == lists[k][1]);
+                if (vr.columnType == type || vr.isNull) l.options[l.options.length] = new Option(vr.description || '@#$'.charAt(vr.kind) + vr.name.toUpperCase(), vr.kind + '|' + vr.name, false, vr.name == lists[k][1]);
             }
         }
     },
