@@ -10,7 +10,7 @@
 <body>
 <form id="Form1" runat="server">
   <asp:ScriptManager ID="ScriptManager1" runat="server" />
-  <script type="text/javascript" src="<%= ResolveUrl("~/lpDesigner/LPDesigner.js") %>"></script>
+  <script type="text/javascript" src='<%= ResolveUrl("~/lpDesigner/LPDesigner.js") %>'></script>
   <uc:RunningLPCtrl ID="RunningLP1" runat="server" />
 </form>
 </body>

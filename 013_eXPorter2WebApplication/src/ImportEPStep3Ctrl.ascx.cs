@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
@@ -73,7 +74,7 @@ namespace eXPorter2WebApplication {
 
                 EPImportSettings epImportSettings = this.sessionEPImportSettings;
                 LPImportSettings lpImportSettings = this.sessionLPImportSettings;
-                EPImportItem epImportItem = epImportSettings.GetSelectedItems().ElementAt(i);
+                EPImportItem epImportItem = epImportSettings.GetSelectedItems(EPImportItem.ESel.SELECTED).ElementAt(i);
                 DictImportItem dictImportItem = epImportSettings.dictImportSettings.GetDictItem(epImportItem.xepEPImport.xepReport.dictName, true);
 
                 var rbCreate = this.GetRBCreate(e.Row);
@@ -762,7 +763,7 @@ namespace eXPorter2WebApplication {
 
             EPImportSettings epImportSettings = this.sessionEPImportSettings;
             LPImportSettings lpImportSettings = this.sessionLPImportSettings;
-            EPImportItem epImportItem = epImportSettings.GetSelectedItems().ElementAt(rowIndex);
+            EPImportItem epImportItem = epImportSettings.GetSelectedItems(EPImportItem.ESel.SELECTED).ElementAt(rowIndex);
             DictImportItem dictImportItem = epImportSettings.dictImportSettings.GetDictItem(epImportItem.xepEPImport.xepReport.dictName, true);
 
             /*
@@ -856,6 +857,67 @@ namespace eXPorter2WebApplication {
             } catch(Exception ex) {
                 WebUtils.Alert(MyError.Print(ex), "error", sender as Control);
             }
+        }
+        #endregion
+
+        #region ButtonImport
+        protected void ButtonImport_Click(Object sender, EventArgs e) {
+            try {
+                Regex nameRegex = new Regex("^" + Resources.RegexStrings.ValidObjectName + "$");
+                EPImportSettings epImportSettings = this.sessionEPImportSettings;
+                List<EPImportItem> epImportItems = epImportSettings.GetSelectedItems(EPImportItem.ESel.SELECTED);
+                List<RowInfo> rowInfos = new List<RowInfo>();
+                for(int i = 0; i < epImportItems.Count; i++) {
+                    RowInfo rowInfo = this.GetOrGatherData(i);
+                    if(rowInfo.action == EReportItemImportAction.Create ? !nameRegex.IsMatch(rowInfo.epName ?? "") : String.IsNullOrEmpty(rowInfo.epName)) {
+                        this.GoToPageWithRowIndex(i);
+                        WebUtils.Alert(String.Format(this.GetLocalResourceObject("NotValidEPNameMessage").ToString(), rowInfo.epName), "InvalidEPName", this.ButtonImport);
+                        return;
+                    }
+                    rowInfos.Add(rowInfo);
+                }
+                for(int i = 0; i < epImportItems.Count; i++) {
+                    epImportItems[i].action = rowInfos[i].action;
+                    epImportItems[i].newEPName = rowInfos[i].epName;
+                }
+
+                string conflicts = ConflictManager.CheckConflicts_EPs(epImportItems, epImportSettings.dictImportSettings);
+                if(conflicts != null) {
+                    WebUtils.Alert(conflicts, "Conflict", this.ButtonImport);
+                    return;
+                }
+                SelectVariables(epImportSettings, SessionSettingsManager<UserMapSettings>.GetFromSession(this.Parameters.index));
+                (this.Page as ImportEPStep3).GoNext();
+            } catch(Exception ex) {
+                WebUtils.Alert(MyError.Print(ex), "error", sender as Control);
+            }
+        }
+
+        /// <summary>
+        /// Selects the variables the imported reports use (EPs and views not replaced by existing ones,
+        /// with the views they read), each with the new owner of its report.
+        /// </summary>
+        public static void SelectVariables(EPImportSettings epImportSettings, UserMapSettings userMapSettings) {
+            Dictionary<string, List<string>> allowedDictViews = new Dictionary<string, List<string>>();
+            foreach(ViewImportItem view in epImportSettings.viewImportsSettings.GetSelectedItems()) {
+                if(view.action != EReportItemImportAction.UseExisting) {
+                    string dictName = view.xepViewImport.xepReport.dictName.ToLower();
+                    if(!allowedDictViews.ContainsKey(dictName)) {
+                        allowedDictViews[dictName] = new List<string>();
+                    }
+                    allowedDictViews[dictName].Add(view.xepViewImport.viewName.ToLower());
+                }
+            }
+            CVariableRefSetDict ownerVarNames = new CVariableRefSetDict();
+            foreach(EPImportItem ep in epImportSettings.GetSelectedItems()) {
+                if(ep.action != EReportItemImportAction.UseExisting) {
+                    XEPReport_Import report = ep.xepEPImport.xepReport;
+                    report.GetVariableNames(ownerVarNames, epImportSettings.variableImportsSettings, epImportSettings.viewImportsSettings,
+                        new CReportRef(report.dictName, ep.xepEPImport.epName, null), allowedDictViews, false);
+                }
+            }
+            epImportSettings.variableImportsSettings.DeselectAll();
+            epImportSettings.variableImportsSettings.SelectVariablesAndAssignOwners(ownerVarNames, epImportSettings, userMapSettings);
         }
         #endregion
 
