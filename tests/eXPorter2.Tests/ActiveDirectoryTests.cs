@@ -90,27 +90,6 @@ namespace eXPorter2.Tests
             }
         }
 
-        static string Repository()
-        {
-            string db = "exporter2_ad_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            using (var conn = new SqlConnection(Server + "Initial Catalog=master"))
-            {
-                conn.Open();
-                var cmd = conn.CreateCommand();
-                cmd.CommandText = "CREATE DATABASE [" + db + "]";
-                cmd.ExecuteNonQuery();
-                conn.ChangeDatabase(db);
-                string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
-                string script = File.ReadAllText(Path.Combine(root, "013_eXPorter2WebApplication/Install/database.sql"));
-                foreach (var batch in script.Split(new[] { "\r\nGO\r\n" }, StringSplitOptions.RemoveEmptyEntries).Where(b => b.Trim().Length > 0))
-                {
-                    cmd.CommandText = batch;
-                    cmd.ExecuteNonQuery();
-                }
-            }
-            return db;
-        }
-
         static string Query(string db, string sql)
         {
             using (var conn = new SqlConnection(Server + "Initial Catalog=" + db))
@@ -124,19 +103,10 @@ namespace eXPorter2.Tests
             }
         }
 
-        static void Drop(string db)
-        {
-            using (var conn = new SqlConnection(Server + "Initial Catalog=master"))
-            {
-                conn.Open();
-                new SqlCommand("DROP DATABASE [" + db + "]", conn).ExecuteNonQuery();
-            }
-        }
-
         [Fact]
         public void FullSyncAddsTheDirectorysGroupsAndUsersOnceAndFindsThemPresentAfter()
         {
-            string db = Repository();
+            string db = WebStartTests.Repository("ad");
             try
             {
                 var site = Site.Create(db, "Admin#2024");
@@ -161,14 +131,14 @@ namespace eXPorter2.Tests
             }
             finally
             {
-                Drop(db);
+                WebStartTests.Drop(db);
             }
         }
 
         [Fact]
         public void ContainerModeReadsTheContainerOnly()
         {
-            string db = Repository();
+            string db = WebStartTests.Repository("ad");
             try
             {
                 string[][] read = Site.Create(db, "Admin#2024").Read(EADMode.Mixed, "OU=Staff,DC=corp,DC=local");
@@ -177,14 +147,14 @@ namespace eXPorter2.Tests
             }
             finally
             {
-                Drop(db);
+                WebStartTests.Drop(db);
             }
         }
 
         [Fact]
         public void ADirectoryUserSignsInWithTheDirectoryPasswordOnly()
         {
-            string db = Repository();
+            string db = WebStartTests.Repository("ad");
             try
             {
                 var site = Site.Create(db, "Admin#2024");
@@ -193,14 +163,14 @@ namespace eXPorter2.Tests
             }
             finally
             {
-                Drop(db);
+                WebStartTests.Drop(db);
             }
         }
 
         [Fact]
         public void AWrongDirectoryPasswordReadsNothingAndNoModeRefusesToRead()
         {
-            string db = Repository();
+            string db = WebStartTests.Repository("ad");
             try
             {
                 var site = Site.Create(db, "wrong");
@@ -212,7 +182,7 @@ namespace eXPorter2.Tests
             }
             finally
             {
-                Drop(db);
+                WebStartTests.Drop(db);
             }
         }
     }

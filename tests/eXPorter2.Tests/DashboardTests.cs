@@ -28,36 +28,6 @@ namespace eXPorter2.Tests
     {
         static readonly string Server = "Data Source=" + TestServer.Address + ";User ID=exporter;Password=exporter;";
 
-        static string Repository()
-        {
-            string db = "exporter2_dashboards_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            using (var conn = new SqlConnection(Server + "Initial Catalog=master"))
-            {
-                conn.Open();
-                var cmd = conn.CreateCommand();
-                cmd.CommandText = "CREATE DATABASE [" + db + "]";
-                cmd.ExecuteNonQuery();
-                conn.ChangeDatabase(db);
-                string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
-                string script = File.ReadAllText(Path.Combine(root, "013_eXPorter2WebApplication/Install/database.sql"));
-                foreach (var batch in script.Split(new[] { "\r\nGO\r\n" }, StringSplitOptions.RemoveEmptyEntries).Where(b => b.Trim().Length > 0))
-                {
-                    cmd.CommandText = batch;
-                    cmd.ExecuteNonQuery();
-                }
-            }
-            return db;
-        }
-
-        static void Drop(string db)
-        {
-            using (var conn = new SqlConnection(Server + "Initial Catalog=master"))
-            {
-                conn.Open();
-                new SqlCommand("DROP DATABASE [" + db + "]", conn).ExecuteNonQuery();
-            }
-        }
-
         // Runs in an AppDomain of its own, outside a request (the logic keeps its session as the scheduler's).
         public class Site : MarshalByRefObject
         {
@@ -227,7 +197,7 @@ namespace eXPorter2.Tests
         [Fact]
         public void ADashboardKeepsItsDashletsLevelsAndLPsAnEditChangesThemAndOnlyItsOwnerDeletesIt()
         {
-            string db = Repository();
+            string db = WebStartTests.Repository("dashboards");
             try
             {
                 var site = Site.Create(db);
@@ -249,14 +219,14 @@ namespace eXPorter2.Tests
             }
             finally
             {
-                Drop(db);
+                WebStartTests.Drop(db);
             }
         }
 
         [Fact]
         public void TheServiceListsAndRefreshesWithTheRepositorysKeyTheReportFollowsTheVariableAndAnotherKeyIsRefused()
         {
-            string db = Repository();
+            string db = WebStartTests.Repository("dashboards");
             try
             {
                 var site = Site.Create(db);
@@ -283,7 +253,7 @@ namespace eXPorter2.Tests
             }
             finally
             {
-                Drop(db);
+                WebStartTests.Drop(db);
             }
         }
     }

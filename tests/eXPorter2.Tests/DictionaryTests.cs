@@ -26,36 +26,6 @@ namespace eXPorter2.Tests
         static readonly string Server = "Data Source=" + TestServer.Address + ";User ID=exporter;Password=exporter;";
         const string PgUser = "exporter2", PgPassword = "exporter2";
 
-        static string Repository()
-        {
-            string db = "exporter2_dictionaries_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            using (var conn = new SqlConnection(Server + "Initial Catalog=master"))
-            {
-                conn.Open();
-                var cmd = conn.CreateCommand();
-                cmd.CommandText = "CREATE DATABASE [" + db + "]";
-                cmd.ExecuteNonQuery();
-                conn.ChangeDatabase(db);
-                string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
-                string script = File.ReadAllText(Path.Combine(root, "013_eXPorter2WebApplication/Install/database.sql"));
-                foreach (var batch in script.Split(new[] { "\r\nGO\r\n" }, StringSplitOptions.RemoveEmptyEntries).Where(b => b.Trim().Length > 0))
-                {
-                    cmd.CommandText = batch;
-                    cmd.ExecuteNonQuery();
-                }
-            }
-            return db;
-        }
-
-        static void Drop(string db)
-        {
-            using (var conn = new SqlConnection(Server + "Initial Catalog=master"))
-            {
-                conn.Open();
-                new SqlCommand("DROP DATABASE [" + db + "]", conn).ExecuteNonQuery();
-            }
-        }
-
         // Runs in an AppDomain of its own with the application's path set and a request (see WebStartTests).
         public class Site : MarshalByRefObject
         {
@@ -198,7 +168,7 @@ namespace eXPorter2.Tests
         [Fact]
         public void ADictionaryOverTheSampleKeepsItsTablesRelationComputedFieldAndCriterion()
         {
-            string db = Repository();
+            string db = WebStartTests.Repository("dictionaries");
             try
             {
                 var site = Site.Create(db);
@@ -210,14 +180,14 @@ namespace eXPorter2.Tests
             }
             finally
             {
-                Drop(db);
+                WebStartTests.Drop(db);
             }
         }
 
         [Fact]
         public void AnEPOverATableShowsInTheTableEnquiryAndKeepsTheDictionaryFromDeletion()
         {
-            string db = Repository();
+            string db = WebStartTests.Repository("dictionaries");
             try
             {
                 var site = Site.Create(db);
@@ -252,7 +222,7 @@ namespace eXPorter2.Tests
             }
             finally
             {
-                Drop(db);
+                WebStartTests.Drop(db);
             }
         }
 

@@ -30,16 +30,10 @@ namespace eXPorter2.Tests
         // A repository from the install script with the designer "drill", the report (id 1) and its drilldown table.
         static string Repository()
         {
-            string db = "exporter2_drilldowns_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            using (var conn = new SqlConnection(Server + "Initial Catalog=master"))
+            string db = WebStartTests.Repository("drilldowns");
+            using (var conn = new SqlConnection(Server + "Initial Catalog=" + db))
             {
                 conn.Open();
-                Exec(conn, "CREATE DATABASE [" + db + "]");
-                conn.ChangeDatabase(db);
-                string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
-                string script = File.ReadAllText(Path.Combine(root, "013_eXPorter2WebApplication/Install/database.sql"));
-                foreach (var batch in script.Split(new[] { "\r\nGO\r\n" }, StringSplitOptions.RemoveEmptyEntries).Where(b => b.Trim().Length > 0))
-                    Exec(conn, batch);
                 Exec(conn, "INSERT INTO [User] (UserName, Password, FullName, IsAdmin, UserType, PagesizeEPs, PagesizeLPs, PagesizeOutputs, Active, Lang, IsDrillDesigner) VALUES ('drill', '', 'drill', 0, 2, 10, 10, 10, 1, 0, 1)");
                 Exec(conn, "INSERT INTO Dictionary (DictName, DSN, DateCreated, DriverName) VALUES ('Sample', 'exporter2_sample', @p0, 'PostgreSQL')", DateTime.Now);
                 Exec(conn, "INSERT INTO Report (DictName, DateCreated) VALUES ('Sample', @p0)", DateTime.Now);
@@ -54,15 +48,6 @@ namespace eXPorter2.Tests
                 Exec(conn, "INSERT INTO Drilldata_1 VALUES ('DE', 'Beta GmbH', 495.25), ('UK', 'Alpha Ltd', 200.5), ('US', 'Delta Inc', 500), ('US', 'Echo LLC', 45.75)");
             }
             return db;
-        }
-
-        static void Drop(string db)
-        {
-            using (var conn = new SqlConnection(Server + "Initial Catalog=master"))
-            {
-                conn.Open();
-                Exec(conn, "DROP DATABASE [" + db + "]");
-            }
         }
 
         // The save page's own checks, on a posted name.
@@ -207,7 +192,7 @@ namespace eXPorter2.Tests
             }
             finally
             {
-                Drop(db);
+                WebStartTests.Drop(db);
             }
         }
 
@@ -227,7 +212,7 @@ namespace eXPorter2.Tests
             }
             finally
             {
-                Drop(db);
+                WebStartTests.Drop(db);
             }
         }
     }

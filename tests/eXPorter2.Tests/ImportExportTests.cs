@@ -28,36 +28,6 @@ namespace eXPorter2.Tests
     {
         static readonly string Server = "Data Source=" + TestServer.Address + ";User ID=exporter;Password=exporter;";
 
-        static string Repository()
-        {
-            string db = "exporter2_importexport_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            using (var conn = new SqlConnection(Server + "Initial Catalog=master"))
-            {
-                conn.Open();
-                var cmd = conn.CreateCommand();
-                cmd.CommandText = "CREATE DATABASE [" + db + "]";
-                cmd.ExecuteNonQuery();
-                conn.ChangeDatabase(db);
-                string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
-                string script = File.ReadAllText(Path.Combine(root, "013_eXPorter2WebApplication/Install/database.sql"));
-                foreach (var batch in script.Split(new[] { "\r\nGO\r\n" }, StringSplitOptions.RemoveEmptyEntries).Where(b => b.Trim().Length > 0))
-                {
-                    cmd.CommandText = batch;
-                    cmd.ExecuteNonQuery();
-                }
-            }
-            return db;
-        }
-
-        static void Drop(string db)
-        {
-            using (var conn = new SqlConnection(Server + "Initial Catalog=master"))
-            {
-                conn.Open();
-                new SqlCommand("DROP DATABASE [" + db + "]", conn).ExecuteNonQuery();
-            }
-        }
-
         // Each kind's objects as the other areas' pages make them, owned by dana; a second designer, anna.
         static Site MakeSite(string db)
         {
@@ -78,7 +48,7 @@ namespace eXPorter2.Tests
         [Fact]
         public void UsersExportedToAFileImportUnderNewNames()
         {
-            string db = Repository();
+            string db = WebStartTests.Repository("importexport");
             try
             {
                 var site = Site.Create(db);
@@ -88,7 +58,7 @@ namespace eXPorter2.Tests
                 site.Open("staff.xus", null);
                 Assert.Equal("anna2:Sales2,peter2:Sales2", site.ImportUsers("2"));
             }
-            finally { Drop(db); }
+            finally { WebStartTests.Drop(db); }
         }
 
         // Two EPs exported with their dictionary, variable and owner come back in a new dictionary, owned by the user
@@ -96,7 +66,7 @@ namespace eXPorter2.Tests
         [Fact]
         public void EPsExportedImportIntoANewDictionaryWithTheirVariable()
         {
-            string db = Repository();
+            string db = WebStartTests.Repository("importexport");
             try
             {
                 var site = MakeSite(db);
@@ -104,14 +74,14 @@ namespace eXPorter2.Tests
                 site.Open("reports.xep", "anna");
                 Assert.Equal("success: customerlist/anna,orders/anna; Country/anna", site.ImportEPs("SampleCopy"));
             }
-            finally { Drop(db); }
+            finally { WebStartTests.Drop(db); }
         }
 
         // LPs exported with the EPs they run come back under new names, running the EPs imported with them.
         [Fact]
         public void LPsExportedImportWithTheirEPs()
         {
-            string db = Repository();
+            string db = WebStartTests.Repository("importexport");
             try
             {
                 var site = MakeSite(db);
@@ -120,14 +90,14 @@ namespace eXPorter2.Tests
                 Assert.Equal("success: SalesRefresh2>SampleLP.orders,CustomerRefresh2>SampleLP.customerlist", site.ImportLPs("2", "SampleLP"));
                 Assert.Equal("customerlist/anna,orders/anna", site.Reports("SampleLP"));
             }
-            finally { Drop(db); }
+            finally { WebStartTests.Drop(db); }
         }
 
         // Two dashboards imported by the administrator onto the LPs the repository has (who gets each LP once).
         [Fact]
         public void DashboardsExportedImportOntoTheExistingLPs()
         {
-            string db = Repository();
+            string db = WebStartTests.Repository("importexport");
             try
             {
                 var site = MakeSite(db);
@@ -136,7 +106,7 @@ namespace eXPorter2.Tests
                 site.Open("dashboards.xda", "dana");
                 Assert.Equal("success: Sales2>SalesRefresh,Customers2>CustomerRefresh", site.ImportDashboardsOnExistingLPs("2"));
             }
-            finally { Drop(db); }
+            finally { WebStartTests.Drop(db); }
         }
 
         // A file that is no export is refused with the zip reader's message; an export of another kind holds none of
@@ -144,7 +114,7 @@ namespace eXPorter2.Tests
         [Fact]
         public void AFileThatIsNoExportOrOfAnotherKindImportsNothing()
         {
-            string db = Repository();
+            string db = WebStartTests.Repository("importexport");
             try
             {
                 var site = MakeSite(db);
@@ -155,7 +125,7 @@ namespace eXPorter2.Tests
                 Assert.Null(site.Export("ep", new[] { "orders" }, "reports.xep"));
                 Assert.Equal("1 users, 1 EPs, 0 LPs, 0 dashboards", site.Load("reports.xep"));
             }
-            finally { Drop(db); }
+            finally { WebStartTests.Drop(db); }
         }
 
         // Runs in an AppDomain of its own, outside a request (the logic keeps its session as the scheduler's).

@@ -29,36 +29,6 @@ namespace eXPorter2.Tests
         static readonly string Ftp = "ftp://127.0.0.1:" + (Environment.GetEnvironmentVariable("EXPORTER2_FTP_PORT") ?? "2121") + "/";
         static readonly int Smtp = int.Parse(Environment.GetEnvironmentVariable("EXPORTER2_SMTP_PORT") ?? "2525");
 
-        static string Repository()
-        {
-            string db = "exporter2_lps_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            using (var conn = new SqlConnection(Server + "Initial Catalog=master"))
-            {
-                conn.Open();
-                var cmd = conn.CreateCommand();
-                cmd.CommandText = "CREATE DATABASE [" + db + "]";
-                cmd.ExecuteNonQuery();
-                conn.ChangeDatabase(db);
-                string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
-                string script = File.ReadAllText(Path.Combine(root, "013_eXPorter2WebApplication/Install/database.sql"));
-                foreach (var batch in script.Split(new[] { "\r\nGO\r\n" }, StringSplitOptions.RemoveEmptyEntries).Where(b => b.Trim().Length > 0))
-                {
-                    cmd.CommandText = batch;
-                    cmd.ExecuteNonQuery();
-                }
-            }
-            return db;
-        }
-
-        static void Drop(string db)
-        {
-            using (var conn = new SqlConnection(Server + "Initial Catalog=master"))
-            {
-                conn.Open();
-                new SqlCommand("DROP DATABASE [" + db + "]", conn).ExecuteNonQuery();
-            }
-        }
-
         // The save page's own checks, as its validators run them on a postback.
         class SaveProbe : SaveLPCtrl
         {
@@ -229,7 +199,7 @@ namespace eXPorter2.Tests
             string app = FolderManager.GetAppDirectory();
             if (!File.Exists(app + "web.config"))
                 File.WriteAllText(app + "web.config", "<configuration><appSettings/></configuration>");
-            string db = Repository();
+            string db = WebStartTests.Repository("lps");
             string copies = Path.Combine(Path.GetTempPath(), "lprun_" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Directory.CreateDirectory(copies);
             try
@@ -259,7 +229,7 @@ namespace eXPorter2.Tests
             finally
             {
                 Directory.Delete(copies, true);
-                Drop(db);
+                WebStartTests.Drop(db);
             }
         }
 
@@ -269,7 +239,7 @@ namespace eXPorter2.Tests
             string app = FolderManager.GetAppDirectory();
             if (!File.Exists(app + "web.config"))
                 File.WriteAllText(app + "web.config", "<configuration><appSettings/></configuration>");
-            string db = Repository();
+            string db = WebStartTests.Repository("lps");
             try
             {
                 var site = Site.Create(db);
@@ -287,7 +257,7 @@ namespace eXPorter2.Tests
             }
             finally
             {
-                Drop(db);
+                WebStartTests.Drop(db);
             }
         }
 
@@ -297,7 +267,7 @@ namespace eXPorter2.Tests
             string app = FolderManager.GetAppDirectory();
             if (!File.Exists(app + "web.config"))
                 File.WriteAllText(app + "web.config", "<configuration><appSettings/></configuration>");
-            string db = Repository();
+            string db = WebStartTests.Repository("lps");
             try
             {
                 var site = Site.Create(db);
@@ -317,7 +287,7 @@ namespace eXPorter2.Tests
             }
             finally
             {
-                Drop(db);
+                WebStartTests.Drop(db);
             }
         }
     }

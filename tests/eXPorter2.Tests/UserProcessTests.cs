@@ -31,36 +31,6 @@ namespace eXPorter2.Tests
         static readonly string Server = "Data Source=" + TestServer.Address + ";User ID=exporter;Password=exporter;";
         const string Designer = "updesigner", Plain = "upuser", LP = "Customers of a country";
 
-        static string Repository()
-        {
-            string db = "exporter2_userprocess_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            using (var conn = new SqlConnection(Server + "Initial Catalog=master"))
-            {
-                conn.Open();
-                var cmd = conn.CreateCommand();
-                cmd.CommandText = "CREATE DATABASE [" + db + "]";
-                cmd.ExecuteNonQuery();
-                conn.ChangeDatabase(db);
-                string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
-                string script = File.ReadAllText(Path.Combine(root, "013_eXPorter2WebApplication/Install/database.sql"));
-                foreach (var batch in script.Split(new[] { "\r\nGO\r\n" }, StringSplitOptions.RemoveEmptyEntries).Where(b => b.Trim().Length > 0))
-                {
-                    cmd.CommandText = batch;
-                    cmd.ExecuteNonQuery();
-                }
-            }
-            return db;
-        }
-
-        static void Drop(string db)
-        {
-            using (var conn = new SqlConnection(Server + "Initial Catalog=master"))
-            {
-                conn.Open();
-                new SqlCommand("DROP DATABASE [" + db + "]", conn).ExecuteNonQuery();
-            }
-        }
-
         // Runs in an AppDomain of its own, in a request with a session (the file manager keeps its entries there).
         public class Site : MarshalByRefObject
         {
@@ -242,7 +212,7 @@ namespace eXPorter2.Tests
         [Fact]
         public void AUserProcessInAnLPRunsForThePlainUserItIsGivenToAndItsFilesAreListedReadAndDeleted()
         {
-            string db = Repository();
+            string db = WebStartTests.Repository("userprocess");
             string shared = "/UserData/shared/upjob";
             try
             {
@@ -267,7 +237,7 @@ namespace eXPorter2.Tests
             }
             finally
             {
-                Drop(db);
+                WebStartTests.Drop(db);
                 string dir = FolderManager.GetAbsolutePath(shared);
                 if (Directory.Exists(dir))
                     Directory.Delete(dir, true);

@@ -22,9 +22,9 @@ namespace eXPorter2.Tests
     {
         static readonly string Server = "Data Source=" + TestServer.Address + ";User ID=exporter;Password=exporter;";
 
-        internal static string Repository()
+        internal static string Repository(string area = "webstart")
         {
-            string db = "exporter2_webstart_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string db = "exporter2_" + area + "_" + Guid.NewGuid().ToString("N").Substring(0, 8);
             using (var conn = new SqlConnection(Server + "Initial Catalog=master"))
             {
                 conn.Open();
