@@ -52,8 +52,7 @@ namespace eXPorter2.Tests
             // The typed DataSets take the repository from their settings (see LogicTests.Licence).
             public void Open(string connectionString)
             {
-                var settings = (ApplicationSettingsBase)typeof(TableAdapterBase).Assembly.GetType("eXPorter2DataSets.Properties.Settings").GetProperty("Default").GetValue(null);
-                settings["exporter2ConnectionString"] = connectionString;
+                TestServer.Repository(connectionString);
             }
 
             // The settings page's save (mode, and the container path in container mode), then the sync page's read

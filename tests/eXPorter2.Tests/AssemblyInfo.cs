@@ -10,5 +10,33 @@ namespace eXPorter2.Tests
     static class TestServer
     {
         public static readonly string Address = System.Environment.GetEnvironmentVariable("EXPORTER2_TEST_SQLSERVER") ?? "127.0.0.1,1433";
+
+        // The typed DataSets take the repository from their settings.
+        public static void Repository(string connectionString)
+        {
+            var settings = (System.Configuration.ApplicationSettingsBase)typeof(eXPorter2DataSets.TableAdapterBase).Assembly
+                .GetType("eXPorter2DataSets.Properties.Settings").GetProperty("Default").GetValue(null);
+            settings["exporter2ConnectionString"] = connectionString;
+        }
+
+        // Once System.Web has started, Mono answers ConfigurationManager from the web configuration, which has no
+        // application file outside a host: the repository's connection string, where the typed DataSets and the
+        // LINQ contexts read it, is entered into it.
+        public static void WebConfiguration(string connectionString)
+        {
+            var strings = System.Configuration.ConfigurationManager.ConnectionStrings;
+            typeof(System.Configuration.ConfigurationElement).GetField("readOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(strings, false);
+            strings.Remove(eXPorter2Configuration.ConnectionStrings.newKey);
+            strings.Add(new System.Configuration.ConnectionStringSettings(eXPorter2Configuration.ConnectionStrings.newKey, connectionString, "System.Data.SqlClient"));
+        }
+
+        // The application folder (bin/'s parent), with the web.config the scheduler's side of the configuration reads.
+        public static string AppFolder()
+        {
+            string app = eXPorter2Configuration.FolderManager.GetAppDirectory();
+            if (!System.IO.File.Exists(app + "web.config"))
+                System.IO.File.WriteAllText(app + "web.config", "<configuration><appSettings/></configuration>");
+            return app;
+        }
     }
 }

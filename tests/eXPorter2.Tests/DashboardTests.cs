@@ -36,9 +36,7 @@ namespace eXPorter2.Tests
             public static Site Create(string db)
             {
                 // The scheduler's side of the configuration is the web.config beside bin/ (as WebStartTests makes it).
-                string app = eXPorter2Configuration.FolderManager.GetAppDirectory();
-                if (!File.Exists(app + "web.config"))
-                    File.WriteAllText(app + "web.config", "<configuration><appSettings/></configuration>");
+                TestServer.AppFolder();
                 var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory };
                 var site = (Site)AppDomain.CreateDomain("dashboards", null, setup).CreateInstanceAndUnwrap(typeof(Site).Assembly.FullName, typeof(Site).FullName);
                 site.Open(Server + "Initial Catalog=" + db);
@@ -52,9 +50,7 @@ namespace eXPorter2.Tests
             public void Open(string connectionString)
             {
                 HttpContext.GetGlobalResourceObject("WebResources", "NoFileFound");
-                var connectionStrings = ConfigurationManager.ConnectionStrings;
-                typeof(ConfigurationElement).GetField("readOnly", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(connectionStrings, false);
-                connectionStrings.Add(new ConnectionStringSettings(eXPorter2Configuration.ConnectionStrings.newKey, connectionString));
+                TestServer.WebConfiguration(connectionString);
             }
 
             // A designer of reports and dashboards, signed in.

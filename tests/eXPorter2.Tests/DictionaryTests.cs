@@ -44,8 +44,7 @@ namespace eXPorter2.Tests
             {
                 if (connectionString != null)
                 {
-                    var settings = (ApplicationSettingsBase)typeof(TableAdapterBase).Assembly.GetType("eXPorter2DataSets.Properties.Settings").GetProperty("Default").GetValue(null);
-                    settings["exporter2ConnectionString"] = connectionString;
+                    TestServer.Repository(connectionString);
                 }
                 HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/admin/SelectTables.aspx", ""), new HttpResponse(TextWriter.Null));
                 SessionStateUtility.AddHttpSessionStateToContext(HttpContext.Current, new HttpSessionStateContainer(

@@ -92,9 +92,7 @@ namespace eXPorter2.Tests
                 Request("");
                 // Mono's System.Web answers the configuration of a request outside a web server without this
                 // domain's file: the repositories' connection string is added to what it answers.
-                var strings = System.Configuration.ConfigurationManager.ConnectionStrings;
-                typeof(System.Configuration.ConfigurationElement).GetField("readOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(strings, false);
-                strings.Add(new System.Configuration.ConnectionStringSettings(eXPorter2Configuration.ConnectionStrings.newKey, connectionString, "System.Data.SqlClient"));
+                TestServer.WebConfiguration(connectionString);
                 Current.user = eXPorter2Logic.User.Construct("drill", false);
             }
 

@@ -19,8 +19,7 @@ namespace eXPorter2.Tests
         static string LogicRepository()
         {
             string cs = DataSetTests.Repository("exporter2_logic_test", false);
-            var settings = (System.Configuration.ApplicationSettingsBase)typeof(TableAdapterBase).Assembly.GetType("eXPorter2DataSets.Properties.Settings").GetProperty("Default").GetValue(null);
-            settings["exporter2ConnectionString"] = cs;
+            TestServer.Repository(cs);
             // The settings file the application reads beside its bin folder (the drivers' command timeout).
             string webConfig = eXPorter2Configuration.FolderManager.GetAppDirectory() + "web.config";
             if (!System.IO.File.Exists(webConfig))

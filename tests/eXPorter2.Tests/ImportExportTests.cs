@@ -135,9 +135,7 @@ namespace eXPorter2.Tests
 
             public static Site Create(string db)
             {
-                string app = eXPorter2Configuration.FolderManager.GetAppDirectory();
-                if (!File.Exists(app + "web.config"))
-                    File.WriteAllText(app + "web.config", "<configuration><appSettings/></configuration>");
+                TestServer.AppFolder();
                 var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory };
                 var site = (Site)AppDomain.CreateDomain("importexport", null, setup).CreateInstanceAndUnwrap(typeof(Site).Assembly.FullName, typeof(Site).FullName);
                 site.Open(Server + "Initial Catalog=" + db);
@@ -149,9 +147,7 @@ namespace eXPorter2.Tests
             public void Open(string connectionString)
             {
                 HttpContext.GetGlobalResourceObject("WebResources", "NoFileFound");
-                var connectionStrings = ConfigurationManager.ConnectionStrings;
-                typeof(ConfigurationElement).GetField("readOnly", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(connectionStrings, false);
-                connectionStrings.Add(new ConnectionStringSettings(eXPorter2Configuration.ConnectionStrings.newKey, connectionString));
+                TestServer.WebConfiguration(connectionString);
             }
 
             // A designer of reports and dashboards (Maintain Users), signed in; an existing account is taken as it is.

@@ -64,8 +64,7 @@ namespace eXPorter2.Tests
 
             public void Open(string connectionString)
             {
-                var settings = (ApplicationSettingsBase)typeof(TableAdapterBase).Assembly.GetType("eXPorter2DataSets.Properties.Settings").GetProperty("Default").GetValue(null);
-                settings["exporter2ConnectionString"] = connectionString;
+                TestServer.Repository(connectionString);
                 HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/lpDesigner/LPDesigner.aspx", ""), new HttpResponse(TextWriter.Null));
                 SessionStateUtility.AddHttpSessionStateToContext(HttpContext.Current, new HttpSessionStateContainer(
                     "lps", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true,
@@ -196,9 +195,7 @@ namespace eXPorter2.Tests
         [Fact]
         public void AnLPSavedOpenedReorderedAndRunCopiesSendsAndFetchesItsFilesAndLogsEachStep()
         {
-            string app = FolderManager.GetAppDirectory();
-            if (!File.Exists(app + "web.config"))
-                File.WriteAllText(app + "web.config", "<configuration><appSettings/></configuration>");
+            TestServer.AppFolder();
             string db = WebStartTests.Repository("lps");
             string copies = Path.Combine(Path.GetTempPath(), "lprun_" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Directory.CreateDirectory(copies);
@@ -236,9 +233,7 @@ namespace eXPorter2.Tests
         [Fact]
         public void AnEmailStepSendsItsAttachmentAndLetsTheFileGo()
         {
-            string app = FolderManager.GetAppDirectory();
-            if (!File.Exists(app + "web.config"))
-                File.WriteAllText(app + "web.config", "<configuration><appSettings/></configuration>");
+            TestServer.AppFolder();
             string db = WebStartTests.Repository("lps");
             try
             {
@@ -264,9 +259,7 @@ namespace eXPorter2.Tests
         [Fact]
         public void AWrongFtpPasswordFailsItsStepWithTheServersRefusalAndSavingChecksNameStepsAndDeletion()
         {
-            string app = FolderManager.GetAppDirectory();
-            if (!File.Exists(app + "web.config"))
-                File.WriteAllText(app + "web.config", "<configuration><appSettings/></configuration>");
+            TestServer.AppFolder();
             string db = WebStartTests.Repository("lps");
             try
             {

@@ -63,8 +63,7 @@ namespace eXPorter2.Tests
             // back to the default (Integrated Security).
             public void Configure()
             {
-                var settings = (ApplicationSettingsBase)typeof(TableAdapterBase).Assembly.GetType("eXPorter2DataSets.Properties.Settings").GetProperty("Default").GetValue(null);
-                settings["exporter2ConnectionString"] = eXPorter2Configuration.ConnectionStrings.GetExporter2ConnectionString();
+                TestServer.Repository(eXPorter2Configuration.ConnectionStrings.GetExporter2ConnectionString());
             }
 
             public Tuple<ELicenseStatus, int?> CheckLic()

@@ -55,9 +55,7 @@ namespace eXPorter2.Tests
             public string Prepare(string user, string db)
             {
                 this.user = user;
-                var connectionStrings = ConfigurationManager.ConnectionStrings;
-                typeof(ConfigurationElement).GetField("readOnly", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(connectionStrings, false);
-                connectionStrings.Add(new ConnectionStringSettings(eXPorter2Configuration.ConnectionStrings.newKey, Server + "Initial Catalog=" + db));
+                TestServer.WebConfiguration(Server + "Initial Catalog=" + db);
                 eXPorter2Worker.reportExport.ExcelUtils.LoadExcelSettings();
                 UserManager.AddUser(user, "Reports", CryptUtil.Encrypt("pw"), false, true, false, false, false, false, false, false, false, false, false,
                     EUserType.advanced, null, null, null, true, true);
@@ -247,9 +245,7 @@ namespace eXPorter2.Tests
         public void ADesignedEPPreviewsItsRowsAndSubtotalsKeepsItsModifiedSqlAndExportsToEachType()
         {
             // The settings the application reads beside bin/ (as WebStartTests makes them).
-            string app = eXPorter2Configuration.FolderManager.GetAppDirectory();
-            if (!File.Exists(app + "web.config"))
-                File.WriteAllText(app + "web.config", "<configuration><appSettings/></configuration>");
+            string app = TestServer.AppFolder();
             string db = WebStartTests.Repository();
             string outDb = Database("exporter2_reports_out_" + Guid.NewGuid().ToString("N").Substring(0, 8), true);
             string user = "reports_" + Guid.NewGuid().ToString("N").Substring(0, 8);

@@ -30,11 +30,7 @@ namespace eXPorter2.Tests
             {
                 var settings = (System.Configuration.ApplicationSettingsBase)typeof(eXPorter2DataSets.TableAdapterBase).Assembly
                     .GetType("eXPorter2DataSets.Properties.Settings").GetProperty("Default").GetValue(null);
-                var connectionStrings = System.Configuration.ConfigurationManager.ConnectionStrings;
-                typeof(System.Configuration.ConfigurationElement).GetField("readOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .SetValue(connectionStrings, false);
-                connectionStrings.Remove(eXPorter2Configuration.ConnectionStrings.newKey);
-                connectionStrings.Add(new System.Configuration.ConnectionStringSettings(eXPorter2Configuration.ConnectionStrings.newKey, (string)settings["exporter2ConnectionString"]));
+                TestServer.WebConfiguration((string)settings["exporter2ConnectionString"]);
             }
 
             // A designer and an LP of one wait step, saved as the LP designer saves it.
@@ -130,9 +126,7 @@ namespace eXPorter2.Tests
         // The application's folder (the test's) holds a web.config, as WebStartTests writes it.
         static string Repository()
         {
-            string app = eXPorter2Configuration.FolderManager.GetAppDirectory();
-            if (!File.Exists(app + "web.config"))
-                File.WriteAllText(app + "web.config", "<configuration><appSettings/></configuration>");
+            TestServer.AppFolder();
             return WebStartTests.Repository();
         }
 

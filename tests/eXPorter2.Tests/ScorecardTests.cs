@@ -31,9 +31,7 @@ namespace eXPorter2.Tests
             public static Site Create()
             {
                 string cs = DataSetTests.Repository(Db);
-                string app = eXPorter2Configuration.FolderManager.GetAppDirectory();
-                if (!File.Exists(app + "web.config"))
-                    File.WriteAllText(app + "web.config", "<configuration><appSettings/></configuration>");
+                TestServer.AppFolder();
                 string config = Path.Combine(Path.GetTempPath(), Db + ".config");
                 File.WriteAllText(config, "<configuration><connectionStrings><add name=\"eXPorter2DataSets.Properties.Settings.exporter2ConnectionString\" connectionString=\""
                     + cs + "\" providerName=\"System.Data.SqlClient\" /></connectionStrings></configuration>");
@@ -45,14 +43,11 @@ namespace eXPorter2.Tests
 
             void SignIn(string cs)
             {
-                var settings = (System.Configuration.ApplicationSettingsBase)typeof(TableAdapterBase).Assembly.GetType("eXPorter2DataSets.Properties.Settings").GetProperty("Default").GetValue(null);
-                settings["exporter2ConnectionString"] = cs;
+                TestServer.Repository(cs);
                 // Mono's System.Web, once loaded (a scheduled LP's export loads it), answers the configuration without this
                 // domain's file (see DrilldownTests): the repositories' connection string is added to what it answers.
                 new System.Web.HttpContext(new System.Web.HttpRequest("", "http://127.0.0.1/", ""), new System.Web.HttpResponse(TextWriter.Null));
-                var strings = System.Configuration.ConfigurationManager.ConnectionStrings;
-                typeof(System.Configuration.ConfigurationElement).GetField("readOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(strings, false);
-                strings.Add(new System.Configuration.ConnectionStringSettings(eXPorter2Configuration.ConnectionStrings.newKey, cs, "System.Data.SqlClient"));
+                TestServer.WebConfiguration(cs);
                 string name = "kpi" + Guid.NewGuid().ToString("N").Substring(0, 6);
                 UserManager.AddUser(name, name, CryptUtil.Encrypt("Secret1"), false, false, false, false, false, false, false, true, false, false, false,
                     EUserType.advanced, null, null, null, false, true);

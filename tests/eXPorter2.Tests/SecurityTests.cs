@@ -38,8 +38,7 @@ namespace eXPorter2.Tests
             void Open(string connectionString)
             {
                 cs = connectionString;
-                var settings = (System.Configuration.ApplicationSettingsBase)typeof(eXPorter2DataSets.TableAdapterBase).Assembly.GetType("eXPorter2DataSets.Properties.Settings").GetProperty("Default").GetValue(null);
-                settings["exporter2ConnectionString"] = cs;
+                TestServer.Repository(cs);
             }
 
             void Exec(string sql, params object[] values)

@@ -38,9 +38,7 @@ namespace eXPorter2.Tests
 
             public static Site Create(string db)
             {
-                string app = FolderManager.GetAppDirectory();
-                if (!File.Exists(app + "web.config"))
-                    File.WriteAllText(app + "web.config", "<configuration><appSettings/></configuration>");
+                string app = TestServer.AppFolder();
                 var domain = AppDomain.CreateDomain("userprocess", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
                 domain.SetData(".appPath", app);
                 domain.SetData(".appVPath", "/");
@@ -54,9 +52,7 @@ namespace eXPorter2.Tests
             public void Open(string connectionString)
             {
                 HttpContext.GetGlobalResourceObject("WebResources", "NoFileFound");
-                var connectionStrings = ConfigurationManager.ConnectionStrings;
-                typeof(ConfigurationElement).GetField("readOnly", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(connectionStrings, false);
-                connectionStrings.Add(new ConnectionStringSettings(ConnectionStrings.newKey, connectionString));
+                TestServer.WebConfiguration(connectionString);
                 HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/userProcess/LPList.aspx", ""), new HttpResponse(TextWriter.Null));
                 SessionStateUtility.AddHttpSessionStateToContext(HttpContext.Current, new HttpSessionStateContainer(
                     "userprocess", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true,

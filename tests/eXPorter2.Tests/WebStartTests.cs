@@ -91,8 +91,7 @@ namespace eXPorter2.Tests
             // The typed DataSets take the repository from their settings (see LogicTests.Licence).
             public void Open(string connectionString)
             {
-                var settings = (ApplicationSettingsBase)typeof(TableAdapterBase).Assembly.GetType("eXPorter2DataSets.Properties.Settings").GetProperty("Default").GetValue(null);
-                settings["exporter2ConnectionString"] = connectionString;
+                TestServer.Repository(connectionString);
                 HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/Login.aspx", ""), new HttpResponse(TextWriter.Null));
                 SessionStateUtility.AddHttpSessionStateToContext(HttpContext.Current, new HttpSessionStateContainer(
                     "login", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true,
@@ -116,9 +115,7 @@ namespace eXPorter2.Tests
         [Fact]
         public void TheLoginAcceptsTheAccountsPasswordAndRefusesAnother()
         {
-            string app = eXPorter2Configuration.FolderManager.GetAppDirectory();
-            if (!File.Exists(app + "web.config"))
-                File.WriteAllText(app + "web.config", "<configuration><appSettings/></configuration>");
+            TestServer.AppFolder();
             string db = Repository();
             try
             {
