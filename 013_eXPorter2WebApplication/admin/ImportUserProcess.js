@@ -10,14 +10,18 @@ var exp_processImportManager = {
     m.vceReplace_IdArray = []; m.vceUseExisting_IdArray = []; m.hfReplace_IdArray = []; m.hfUseExisting_IdArray = [];
   },
   el: function (id) { return id ? document.getElementById(id) : null; },
-  // Enables the control and the validators that check it.
+  // Enables the control and the validators that check it (Mono's validation script has no ValidatorEnable: it skips
+  // a validator whose _enabled is false, which its ValidatorOnLoad, run after this page's OnLoad, sets from enabled).
   Enable: function (id, on) {
     var c = this.el(id);
     if (!c) return;
     c.disabled = !on;
-    if (window.Page_Validators && window.ValidatorEnable)
+    if (window.Page_Validators)
       for (var i = 0; i < Page_Validators.length; i++)
-        if (Page_Validators[i].controltovalidate == id) ValidatorEnable(Page_Validators[i], on);
+        if (Page_Validators[i].controltovalidate == id) {
+          if (window.ValidatorEnable) ValidatorEnable(Page_Validators[i], on);
+          else { Page_Validators[i]._enabled = on; Page_Validators[i].enabled = on ? 'True' : 'False'; }
+        }
   },
   Update: function (i) {
     var rbCreate = this.el(this.rbCreate_IdArray[i]), rbReplace = this.el(this.rbReplace_IdArray[i]), rbUse = this.el(this.rbUseExisting_IdArray[i]);

@@ -195,6 +195,15 @@ namespace eXPorter2.Tests
                 return listed.Concat(steps.Select(r => r.GetType().Name)).ToArray();
             }
 
+            // The User role's Settings (SettingsUserProcess, SettingsCtrl's OK): what the form gathers is saved for the
+            // signed-in plain user; returns the settings read again as the next sign-in reads them.
+            public string SaveSettings(int previewRows, string book, string sheet)
+            {
+                MyError error = User.SetSettings(Plain, new CUserSettings(previewRows, 200, book, sheet, false, false, false, false, new TrimCaseSettings(false, true, true, false)));
+                CUserSettings saved = User.Construct(Plain).GetSettings();
+                return error != null ? error.Print() : string.Join(" ", saved.maxPreviewRowsCount, saved.workbookName, saved.sheetName, saved.trimCaseSettings.trimColumns, saved.trimCaseSettings.criteriasCI);
+            }
+
             // EditProcess' Delete: refused while an LP runs the process (the page then lists those LPs), else done.
             public string[] DeleteProcess(string name)
             {
@@ -255,6 +264,7 @@ namespace eXPorter2.Tests
                 Assert.Null(site.SaveLPForThePlainUser(idReport, shared + "/customers.csv"));
 
                 Assert.Equal(new[] { LP, "CLPStepExportResult_Success", "CLPStepExportResult_Success" }, site.RunAsThePlainUser("DE"));
+                Assert.Equal("50 PeteBook Data True True", site.SaveSettings(50, "PeteBook", "Data"));
                 Assert.Equal(new[] { LP }, site.DeleteProcess("Compress file"));
                 // The user's tree holds the user's own folder and the shared one, not the designer's.
                 Assert.Equal(new[] { "shared", Plain }, site.Tree().OrderBy(n => n).ToArray());
