@@ -24,13 +24,13 @@
               <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderTBCreate2" runat="server" TargetControlID="CustomValidatorTBCreate" />
               <br />
               <asp:RadioButton ID="RBReplace" runat="server" GroupName="Action" Text="Replace:" />
-              <ex:eDropDownList ID="ddlReplace" runat="server" />
+              <ex:eDropDownList ID="ddlReplace" runat="server" EmptyItemText="(choose)" EmptyItemValue="" />
               <asp:HiddenField ID="hfReplace" runat="server" />
               <asp:RequiredFieldValidator ID="RequiredFieldValidatorDDLReplace" runat="server" ControlToValidate="ddlReplace" Display="None" ErrorMessage="Choose the process to replace." />
               <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderDDLReplace" runat="server" TargetControlID="RequiredFieldValidatorDDLReplace" />
               <br />
               <asp:RadioButton ID="RBUseExisting" runat="server" GroupName="Action" Text="Use existing:" />
-              <ex:eDropDownList ID="ddlUseExisting" runat="server" />
+              <ex:eDropDownList ID="ddlUseExisting" runat="server" EmptyItemText="(choose)" EmptyItemValue="" />
               <asp:HiddenField ID="hfUseExisting" runat="server" />
               <asp:RequiredFieldValidator ID="RequiredFieldValidatorDDLUseExisting" runat="server" ControlToValidate="ddlUseExisting" Display="None" ErrorMessage="Choose the process to use." />
               <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderDDLUseExisting" runat="server" TargetControlID="RequiredFieldValidatorDDLUseExisting" />
