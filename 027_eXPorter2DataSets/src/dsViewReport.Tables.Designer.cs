@@ -626,6 +626,7 @@ namespace eXPorter2DataSets {
                 base.Columns.Add(this.columnIDReportTable);
                 this.columnDictTableName = new global::System.Data.DataColumn("DictTableName", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnDictTableName);
+                this.columnDescription.MaxLength = 100;
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -393,6 +393,7 @@ namespace eXPorter2WebApplication.controls
                     {
                         case EColumnType.date:
                         case EColumnType.datetime:
+                        case EColumnType.text:
                             functions = dateTextFunctions;
                             break;
 
@@ -401,7 +402,7 @@ namespace eXPorter2WebApplication.controls
                             break;
                     }
 
-                    // Types with no list, such as text, get an empty dropdown.
+                    // Types with no list, such as long text, get an empty dropdown.
                     if(functions != null)
                     {
                         foreach (EColumnFunction function in functions)
