@@ -1,5 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.DashboardLevelCtrl" %>
-<table>
+<table width="100%">
 <tr id="TrHeader" runat="server"><td><asp:Label ID="LabelTitle1" runat="server" Text="Dashlet:" /> <asp:Label ID="LabelTitle2" runat="server" /></td></tr>
 <tr><td><asp:Panel ID="PanelContent" runat="server">
 <iframe id="IFrameContent" runat="server" width="100%" height="600" frameborder="0"></iframe>
