@@ -620,6 +620,7 @@ namespace eXPorter2DataSets {
                 base.Columns.Add(this.columnName);
                 this.columnDescription = new global::System.Data.DataColumn("Description", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnDescription);
+                this.columnDescription.MaxLength = 100;
                 this.columnIsView = new global::System.Data.DataColumn("IsView", typeof(bool), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnIsView);
                 this.columnIDReportTable = new global::System.Data.DataColumn("IDReportTable", typeof(int), null, global::System.Data.MappingType.Element);
