@@ -5,7 +5,8 @@ function EXP_SaveEP_El(id) { return id ? document.getElementById(id) : null; }
 function EXP_SaveEP_On(id) { var e = EXP_SaveEP_El(id); return !!(e && e.checked); }
 function EXP_SaveEP_Val(id) { var e = EXP_SaveEP_El(id); return e ? e.value.replace(/^\s+|\s+$/g, '') : ''; }
 function EXP_SaveEP_Enable(ids, on) {
-    for (var i = 0; i < ids.length; i++) { var e = EXP_SaveEP_El(ids[i]); if (e) e.disabled = !on; }
+    // radio buttons stay enabled: a disabled group posts no value, which Mono's event validation refuses
+    for (var i = 0; i < ids.length; i++) { var e = EXP_SaveEP_El(ids[i]); if (e && e.type != 'radio') e.disabled = !on; }
 }
 function EXP_SaveEP_Manager(checkBoxKey, fieldKeys) {
     this.vce_IdArray = [];
