@@ -47,6 +47,13 @@ namespace eXPorter2OfficeServer.helpers
 
             DateTime startTime = DateTime.Now;
 
+            // Without Windows (Mono on Linux) the Office stand-in runs in this process: no Office
+            // process shows up, so none is waited for (each instance waited the full 10 seconds).
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                return new List<int>();
+            }
+
             while (true)
             {
                 // Every new process with the same name counts, so concurrent launches can leave
