@@ -204,6 +204,27 @@ namespace eXPorter2.Tests
                 return options;
             }
 
+            // SaveAsView (SaveAsViewCtrl.ActualSaveAsView), then a new EP over the view (AddTablesViews); the view's
+            // output columns the EP offers.
+            public string SaveViewAndDesignOverIt(string viewName)
+            {
+                var options = new ViewExportOptions(false, Current.user.GetSettings().trimCaseSettings);
+                var xml = DesignerManager.BuildReportXml(SqlSubstConf.CreateForSaving(), options, false);
+                MyError error = ReportOperations.CreateView("Sales", user, user, viewName, xml.reportXml.xmlDoc.OuterXml, xml.reportXmlForUseInUserQuery_outerXml,
+                    CReportItemManager.GetReportItems(), CReportColumnsManager.reportColumns, RelationManager.GetRelations(), ReportCriteriaManager.Criterias,
+                    DesignerManager.Distinct, options);
+                if (error != null)
+                    return error.Print();
+                EPDesignerCtrl.ClearAll();
+                DesignerParamsManager.SetParams(null, EReport.none, "Sales");
+                var items = CReportItemManager.GetReportItems();
+                var view = CManagerReportItems.GetReportItemsByDictName("Sales").Single(i => i.IsView);
+                var item = CReportItemManager.AddNewReportItem(items, true, view.IDItem, view.Name, null, null);
+                DesignerManager.SetReportTablesDescriptions(items);
+                CReportItemManager.SetReportItems(items);
+                return string.Join("|", CReportColumnsManager.GetReportItemColumns(item).Where(c => c.IsSelected).Select(c => c.Name));
+            }
+
             public string Open(string name)
             {
                 EPDesignerCtrl.ClearAll();
@@ -293,6 +314,33 @@ namespace eXPorter2.Tests
             {
                 WebStartTests.Drop(db);
                 Database(outDb, false);
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
+            }
+        }
+
+        // A sub-report: the design saved as a view (SaveAsView), a new EP over the view (AddTablesViews) saves and runs.
+        [Fact]
+        public void AnEPOverASavedViewSavesAndExportsTheViewsRows()
+        {
+            string db = WebStartTests.Repository();
+            string user = "reports_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            try
+            {
+                var site = WebStartTests.Site.Create<Site>(db);
+                Assert.Null(site.Prepare(user, db));
+                site.Design(true, true);
+                Assert.Equal("name|order_date|amount", site.SaveViewAndDesignOverIt("BigOrders"));
+                Assert.Null(site.Save("OverView", null));
+                Assert.Null(site.Open("OverView"));
+                Assert.Contains("sales.csv", site.Export());
+                Assert.Equal(new[] { "name", "Alpha Ltd", "Alpha Ltd", "Beta GmbH", "Beta GmbH", "Delta Inc", "Delta Inc", "Gamma SA" },
+                    File.ReadAllLines(Path.Combine(eXPorter2Configuration.FolderManager.GetAppDirectory(), "UserData", user, "sales.csv")).Select(l => l.Split(',')[0]));
+            }
+            finally
+            {
+                WebStartTests.Drop(db);
+                string folder = Path.Combine(eXPorter2Configuration.FolderManager.GetAppDirectory(), "UserData", user);
                 if (Directory.Exists(folder))
                     Directory.Delete(folder, true);
             }
