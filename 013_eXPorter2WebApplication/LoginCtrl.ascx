@@ -48,6 +48,6 @@
 <asp:Label ID="LabelUserNotAuthorizedInActiveDirectory" runat="server" Visible="false" Text="You are not authorised in Active Directory." />
 <asp:Label ID="LabelCannotCreateExporterUser" runat="server" Visible="false" Text="The user could not be created." />
 <asp:Label ID="LabelAlreadyLoggedIn" runat="server" Visible="false" Text="This user is already logged in. Press Continue to log in here." />
-<asp:Button ID="ButtonContinue" runat="server" Visible="false" OnClick="ButtonContinue_Click" Text="Continue" />
+<asp:Button ID="ButtonContinue" runat="server" Visible="false" OnClick="ButtonContinue_Click" CausesValidation="false" Text="Continue" />
 <asp:UpdateProgress ID="UpdateProgress1" runat="server"><ProgressTemplate>Please wait...</ProgressTemplate></asp:UpdateProgress>
 <flan:UpdateProgressOverlayExtender ID="UpdateProgressOverlayExtender1" runat="server" TargetControlID="UpdateProgress1" />
