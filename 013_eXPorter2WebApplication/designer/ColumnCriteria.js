@@ -13,7 +13,7 @@ function EXP_ColumnCriteria_Validate(source, args) {
 var exp_cc_CriteriaManager = {
     names: ['begins with', 'contains', 'does not begin with', 'does not contain', 'does not end with', 'is not equal to',
         'ends with', 'is equal to', 'is in list', 'is greater than or equal to', 'is greater than', 'is less than or equal to',
-        'is less than', 'is not in list', 'is between'],
+        'is less than', 'is not in list', 'is between', 'is true', 'is false', 'is not true', 'is not false', 'is true (FCSP)', 'is false (FCSP)'],
     typeNames: ['number', 'date', 'text', 'long text', 'other'],
     computedFields: [], variables: [], cfOperationIDs: [], epOperationIDs: [], columns: {}, columnOrder: [],
     el: function (id) { return id ? document.getElementById(id) : null; },
