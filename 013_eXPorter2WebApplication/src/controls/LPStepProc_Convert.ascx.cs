@@ -410,7 +410,7 @@ namespace eXPorter2WebApplication.controls
                 // destination folder, 2 destination file.
                 string popSubmitCommand = (Page as ILPStepProc).GetRedirectAddressForReturn(0, index, 0);
 
-                HistoryManager.Redirect(ChooseAnyFile.GetRedirectAddressFS(EFSEntryType.File, null, folder, popSubmitCommand));
+                HistoryManager.Redirect(ChooseAnyFile.GetRedirectAddressFS(EFSEntryType.excel, null, folder, popSubmitCommand));
             }
             catch (Exception ex)
             {

@@ -42,7 +42,7 @@ namespace eXPorter2WebApplication.controls
 				// source workbook, 1 the destination folder, 2 the destination file.
 				string returnAddress = ((ILPStepProc)Page).GetRedirectAddressForReturn(0, tempParamStateIndex, 0);
 
-				HistoryManager.Redirect(ChooseAnyFile.GetRedirectAddressFS(EFSEntryType.File, null, initialDir, returnAddress));
+				HistoryManager.Redirect(ChooseAnyFile.GetRedirectAddressFS(EFSEntryType.excel, null, initialDir, returnAddress));
 			}
 			catch (Exception ex)
 			{

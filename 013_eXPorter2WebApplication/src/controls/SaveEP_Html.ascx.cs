@@ -103,7 +103,7 @@ namespace eXPorter2WebApplication.controls
 			{
 				SaveEP ownerPage = (SaveEP)this.Page;
 
-				ownerPage.GetSaveEPCtrl().OnChooseFile(EFSEntryType.File, EPExportOptions.EExportType.Html);
+				ownerPage.GetSaveEPCtrl().OnChooseFile(EFSEntryType.html, EPExportOptions.EExportType.Html);
 			}
 			catch (Exception E)
 			{
