@@ -38,5 +38,27 @@ namespace eXPorter2.Tests
                 System.IO.File.WriteAllText(app + "web.config", "<configuration><appSettings/></configuration>");
             return app;
         }
+
+        // The dictionary's tables (or those chosen, views too) added to the open report as Add/Remove Tables adds them,
+        // with the dictionary's relations between them.
+        public static System.Collections.Generic.List<eXPorter2DataSets.dsViewReport.ViewReportItemRow> AddReportItems(string dictName,
+            System.Func<eXPorter2DataSets.dsViewReport.ViewReportItemRow, bool> chosen = null)
+        {
+            var items = eXPorter2Logic.CReportItemManager.GetReportItems();
+            var added = new System.Collections.Generic.List<eXPorter2DataSets.dsViewReport.ViewReportItemRow>();
+            foreach (eXPorter2DataSets.dsViewReport.ViewReportItemRow dictItem in eXPorter2DataAccess.CManagerReportItems.GetReportItemsByDictName(dictName))
+            {
+                if (chosen != null && !chosen(dictItem))
+                    continue;
+                var item = eXPorter2Logic.CReportItemManager.AddNewReportItem(items, dictItem.IsView, dictItem.IDItem, dictItem.Name, null, dictItem.IsView ? null : dictItem.Name);
+                if (!dictItem.IsTableSchemaNull())
+                    item.TableSchema = dictItem.TableSchema;
+                added.Add(item);
+            }
+            eXPorter2Logic.DesignerManager.SetReportTablesDescriptions(items);
+            eXPorter2Logic.CReportItemManager.SetReportItems(items);
+            eXPorter2Logic.RelationManager.AddByReportItems(added);
+            return added;
+        }
     }
 }

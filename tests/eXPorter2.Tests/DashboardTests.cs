@@ -123,17 +123,7 @@ namespace eXPorter2.Tests
                 // The EP designer (AddTablesViews, column ticks, criteria panel, SaveEP).
                 Current.anyDB = anyDB;
                 DesignerParamsManager.SetParams(null, EReport.EP, "Sample");
-                var items = CReportItemManager.GetReportItems();
-                var added = new List<dsViewReport.ViewReportItemRow>();
-                foreach (dsViewReport.ViewReportItemRow dictItem in CManagerReportItems.GetReportItemsByDictName("Sample"))
-                {
-                    var item = CReportItemManager.AddNewReportItem(items, false, dictItem.IDItem, dictItem.Name, null, dictItem.Name);
-                    item.TableSchema = dictItem.TableSchema;
-                    added.Add(item);
-                }
-                DesignerManager.SetReportTablesDescriptions(items);
-                CReportItemManager.SetReportItems(items);
-                RelationManager.AddByReportItems(added);
+                var added = TestServer.AddReportItems("Sample");
                 foreach (var item in added)
                     foreach (var column in CReportColumnsManager.GetReportItemColumns(item))
                         if (column.Name != "customer_id")
@@ -146,7 +136,7 @@ namespace eXPorter2.Tests
                 var xml = DesignerManager.BuildReportXml(SqlSubstConf.CreateForSaving(), options, false);
                 int? idReport;
                 error = ReportOperations.CreateEP(new eXPorter2Logic.exportImport.ReportCreationData("Sample", Current.user.UserName, DateTime.Now, null, null, xml.reportXml.xmlDoc.OuterXml,
-                    xml.reportXmlForUseInUserQuery_outerXml, xml.reportXmlForDrilldown_outerXml, items, CReportColumnsManager.reportColumns, RelationManager.GetRelations(),
+                    xml.reportXmlForUseInUserQuery_outerXml, xml.reportXmlForDrilldown_outerXml, CReportItemManager.GetReportItems(), CReportColumnsManager.reportColumns, RelationManager.GetRelations(),
                     ReportCriteriaManager.Criterias, null, false, options.trimCaseSettings, false), Current.user.UserName, "orders", null, options, out idReport);
                 if (error != null)
                     return error.Print();

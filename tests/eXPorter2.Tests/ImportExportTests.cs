@@ -199,18 +199,7 @@ namespace eXPorter2.Tests
             {
                 DesignerManager.OnCloseReport();
                 DesignerParamsManager.SetParams(null, EReport.EP, "Sample");
-                var items = CReportItemManager.GetReportItems();
-                var added = new List<dsViewReport.ViewReportItemRow>();
-                foreach (dsViewReport.ViewReportItemRow dictItem in CManagerReportItems.GetReportItemsByDictName("Sample").Where(i => itemNames.Contains(i.Name)))
-                {
-                    var item = CReportItemManager.AddNewReportItem(items, dictItem.IsView, dictItem.IDItem, dictItem.Name, null, dictItem.IsView ? null : dictItem.Name);
-                    if (!dictItem.IsTableSchemaNull())
-                        item.TableSchema = dictItem.TableSchema;
-                    added.Add(item);
-                }
-                DesignerManager.SetReportTablesDescriptions(items);
-                CReportItemManager.SetReportItems(items);
-                RelationManager.AddByReportItems(added);
+                var added = TestServer.AddReportItems("Sample", i => itemNames.Contains(i.Name));
                 foreach (var item in added)
                     foreach (var column in CReportColumnsManager.GetReportItemColumns(item))
                         if (column.Name != "customer_id")

@@ -85,17 +85,7 @@ namespace eXPorter2.Tests
             {
                 EPDesignerCtrl.ClearAll();
                 DesignerParamsManager.SetParams(null, EReport.none, "Sales");
-                var items = CReportItemManager.GetReportItems();
-                var added = new List<dsViewReport.ViewReportItemRow>();
-                foreach (dsViewReport.ViewReportItemRow dictItem in CManagerReportItems.GetReportItemsByDictName("Sales"))
-                {
-                    var item = CReportItemManager.AddNewReportItem(items, false, dictItem.IDItem, dictItem.Name, null, dictItem.Name);
-                    item.TableSchema = dictItem.TableSchema;
-                    added.Add(item);
-                }
-                DesignerManager.SetReportTablesDescriptions(items);
-                CReportItemManager.SetReportItems(items);
-                RelationManager.AddByReportItems(added);
+                var added = TestServer.AddReportItems("Sales");
                 // Relations: Remove all, OK.
                 if (!joined)
                     RelationManager.SetRelations(new dsViewReport.ViewReportRelationDataTable());

@@ -106,17 +106,7 @@ namespace eXPorter2.Tests
                     EUserType.advanced, null, null, null, true, true);
                 Current.user = User.Construct(Owner);
                 DesignerParamsManager.SetParams(null, EReport.EP, "sample");
-                var items = CReportItemManager.GetReportItems();
-                var added = new List<eXPorter2DataSets.dsViewReport.ViewReportItemRow>();
-                foreach (var dictItem in eXPorter2DataAccess.CManagerReportItems.GetReportItemsByDictName("sample"))
-                {
-                    var item = CReportItemManager.AddNewReportItem(items, false, dictItem.IDItem, dictItem.Name, null, dictItem.Name);
-                    item.TableSchema = dictItem.TableSchema;
-                    added.Add(item);
-                }
-                DesignerManager.SetReportTablesDescriptions(items);
-                CReportItemManager.SetReportItems(items);
-                RelationManager.AddByReportItems(added);
+                var added = TestServer.AddReportItems("sample");
                 foreach (var item in added)
                     foreach (var column in CReportColumnsManager.GetReportItemColumns(item))
                         CReportColumnsManager.SelectColumn(column);
@@ -133,7 +123,7 @@ namespace eXPorter2.Tests
                 var xml = DesignerManager.BuildReportXml(SqlSubstConf.CreateForSaving(), options, false);
                 int? idReport;
                 MyError error = ReportOperations.CreateEP(new eXPorter2Logic.exportImport.ReportCreationData("sample", Owner, DateTime.Now, null, null, xml.reportXml.xmlDoc.OuterXml,
-                    xml.reportXmlForUseInUserQuery_outerXml, xml.reportXmlForDrilldown_outerXml, items, CReportColumnsManager.reportColumns, RelationManager.GetRelations(),
+                    xml.reportXmlForUseInUserQuery_outerXml, xml.reportXmlForDrilldown_outerXml, CReportItemManager.GetReportItems(), CReportColumnsManager.reportColumns, RelationManager.GetRelations(),
                     ReportCriteriaManager.Criterias, null, false, options.trimCaseSettings, false), Owner, "orders", null, options, out idReport);
                 var lines = new eXPorter2Logic.lp.LPLineSet();
                 lines.Add(new eXPorter2Logic.lp.LPLineEP("sample", "orders", idReport.Value));
