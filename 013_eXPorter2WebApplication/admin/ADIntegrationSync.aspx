@@ -5,7 +5,7 @@
 <link rel="stylesheet" type="text/css" href="../scripts/jqgrid/ui.jqgrid.min.css" />
 <script type="text/javascript" src="../scripts/jquery/jquery.min.js"></script>
 <script type="text/javascript" src="../scripts/jqgrid/jquery.jqgrid.min.js"></script>
-<script type="text/javascript" src="ADIntegrationSync.js"></script>
+<script type="text/javascript" src="Security.js"></script>
 </asp:Content>
 <asp:Content ContentPlaceHolderID="cphContent" runat="server">
 <asp:Label ID="lblTitle" runat="server" Text="Tick the Active Directory users and groups to add, then press Synchronize." />

@@ -5,7 +5,8 @@
 <asp:HiddenField ID="hfAllSelected" runat="server" />
 <script type="text/javascript">
 $(function () {
-  EXP_ADSyncGrid("<%= grid.ClientID %>", "<%= pager.ClientID %>", "<%= hfAllSelected.ClientID %>", "<%= hfRowSelectionInfo.ClientID %>", "JsonADSync.aspx",
+  EXP_SecChkGrid("<%= grid.ClientID %>", "<%= pager.ClientID %>", "<%= hfAllSelected.ClientID %>", "<%= hfRowSelectionInfo.ClientID %>", "JsonADSync.aspx",
+    { storeIdx: function () { return $(".adStoreIdx").text(); } },
     ["Group"], [{ name: "groupName", index: "groupName", width: 300 }], "groupName");
 });
 </script>

@@ -5,7 +5,8 @@
 <asp:HiddenField ID="hfAllSelected" runat="server" />
 <script type="text/javascript">
 $(function () {
-  EXP_ADSyncGrid("<%= grid.ClientID %>", "<%= pager.ClientID %>", "<%= hfAllSelected.ClientID %>", "<%= hfRowSelectionInfo.ClientID %>", "JsonADSyncUsers.aspx",
+  EXP_SecChkGrid("<%= grid.ClientID %>", "<%= pager.ClientID %>", "<%= hfAllSelected.ClientID %>", "<%= hfRowSelectionInfo.ClientID %>", "JsonADSyncUsers.aspx",
+    { storeIdx: function () { return $(".adStoreIdx").text(); } },
     ["Name", "Login", "E-mail"], [{ name: "name", index: "name", width: 200 }, { name: "login", index: "login", width: 120 }, { name: "email", index: "email", width: 220 }], "name");
 });
 </script>
