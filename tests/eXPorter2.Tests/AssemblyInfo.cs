@@ -60,5 +60,28 @@ namespace eXPorter2.Tests
             eXPorter2Logic.RelationManager.AddByReportItems(added);
             return added;
         }
+
+        // The dictionary over the sample data source (tests/services.sh) as the dictionary wizard saves it: customers
+        // and orders, joined on customer_id. Gives the data source's connection; the error, if any, in error.
+        public static eXPorter2DataSources.AnyDB SampleDictionary(string name, string owner, out eXPorter2Common.MyError error)
+        {
+            const string PgUser = "exporter2", PgPassword = "exporter2";
+            var anyDB = eXPorter2Worker.CDBManager.TestConnection("exporter2_sample", "PostgreSQL", PgUser, PgPassword, out error);
+            var tables = eXPorter2Logic.exportImport.DictImportManager.GetTablesViews("exporter2_sample", PgUser, PgPassword, anyDB, null, out error);
+            var columns = new System.Collections.Generic.Dictionary<string, eXPorter2DataSets.dsViewDict.SysColumnsDataTable>();
+            foreach (eXPorter2DataSets.dsViewDict.SysTablesViewsRow t in tables)
+            {
+                if (t.name != "customers" && t.name != "orders")
+                    continue;
+                t.ARTchecked = true;
+                columns[t.ARTname] = eXPorter2Logic.exportImport.DictImportManager.GetColumns("exporter2_sample", PgUser, PgPassword, t.owner, t.name, null, anyDB, true);
+            }
+            var relation = new eXPorter2Utils.CRelation(eXPorter2Common.ERelationType.Inner, "public", "customers", "customers", "public", "orders", "orders", anyDB.supportsDictSchema);
+            relation.RelationDetails.Add(new eXPorter2Utils.CRelationDetails(eXPorter2Common.EOperator.Equal, "customer_id", "customer_id", "customer_id", "customer_id"));
+            error = eXPorter2Logic.DictionaryOperations.CreateDictionary(name, owner, "exporter2_sample", PgUser, eXPorter2Utils.CryptUtil.Encrypt(PgPassword), "PostgreSQL",
+                tables, columns, new eXPorter2DataSets.dsViewDict.ViewCriteriasDataTable(), new System.Collections.Generic.List<eXPorter2Utils.CRelation> { relation },
+                new eXPorter2DataSets.dsViewDict.ViewCFsDataTable(), owner);
+            return anyDB;
+        }
     }
 }

@@ -131,8 +131,6 @@ namespace eXPorter2.Tests
         // Runs in an AppDomain of its own, outside a request (the logic keeps its session as the scheduler's).
         public class Site : MarshalByRefObject
         {
-            const string PgUser = "exporter2", PgPassword = "exporter2";
-
             public static Site Create(string db)
             {
                 TestServer.AppFolder();
@@ -173,18 +171,7 @@ namespace eXPorter2.Tests
             public string MakeDictionary()
             {
                 MyError error;
-                var anyDB = eXPorter2Worker.CDBManager.TestConnection("exporter2_sample", "PostgreSQL", PgUser, PgPassword, out error);
-                var tables = DictImportManager.GetTablesViews("exporter2_sample", PgUser, PgPassword, anyDB, null, out error);
-                var columns = new Dictionary<string, dsViewDict.SysColumnsDataTable>();
-                foreach (dsViewDict.SysTablesViewsRow t in tables.Where(t => t.name == "customers" || t.name == "orders"))
-                {
-                    t.ARTchecked = true;
-                    columns[t.ARTname] = DictImportManager.GetColumns("exporter2_sample", PgUser, PgPassword, t.owner, t.name, null, anyDB, true);
-                }
-                var relation = new CRelation(ERelationType.Inner, "public", "customers", "customers", "public", "orders", "orders", anyDB.supportsDictSchema);
-                relation.RelationDetails.Add(new CRelationDetails(EOperator.Equal, "customer_id", "customer_id", "customer_id", "customer_id"));
-                error = DictionaryOperations.CreateDictionary("Sample", Current.user.UserName, "exporter2_sample", PgUser, CryptUtil.Encrypt(PgPassword), "PostgreSQL",
-                    tables, columns, new dsViewDict.ViewCriteriasDataTable(), new List<CRelation> { relation }, new dsViewDict.ViewCFsDataTable(), Current.user.UserName);
+                var anyDB = TestServer.SampleDictionary("Sample", Current.user.UserName, out error);
                 if (error != null)
                     return error.Print();
                 idCountry = CVariableManager_User.AddRuntimeVariable("Country", Current.user.UserName, "Country of the customers", EColumnType.text, new[] { "DE", "FR", "UK" });

@@ -35,7 +35,6 @@ namespace eXPorter2.Tests
 
         public class Site : WebStartTests.Site
         {
-            const string PgUser = "exporter2", PgPassword = "exporter2";
             string user;
 
             // SaveEP's check of the name (its custom validator).
@@ -61,18 +60,7 @@ namespace eXPorter2.Tests
                     EUserType.advanced, null, null, null, true, true);
                 Current.user = User.Construct(user);
                 MyError error;
-                var anyDB = eXPorter2Worker.CDBManager.TestConnection("exporter2_sample", "PostgreSQL", PgUser, PgPassword, out error);
-                var tables = eXPorter2Logic.exportImport.DictImportManager.GetTablesViews("exporter2_sample", PgUser, PgPassword, anyDB, null, out error);
-                var columns = new Dictionary<string, dsViewDict.SysColumnsDataTable>();
-                foreach (dsViewDict.SysTablesViewsRow t in tables.Where(t => t.name == "customers" || t.name == "orders"))
-                {
-                    t.ARTchecked = true;
-                    columns[t.ARTname] = eXPorter2Logic.exportImport.DictImportManager.GetColumns("exporter2_sample", PgUser, PgPassword, t.owner, t.name, null, anyDB, true);
-                }
-                var relation = new CRelation(ERelationType.Inner, "public", "customers", "customers", "public", "orders", "orders", anyDB.supportsDictSchema);
-                relation.RelationDetails.Add(new CRelationDetails(EOperator.Equal, "customer_id", "customer_id", "customer_id", "customer_id"));
-                error = DictionaryOperations.CreateDictionary("Sales", user, "exporter2_sample", PgUser, CryptUtil.Encrypt(PgPassword), "PostgreSQL",
-                    tables, columns, new dsViewDict.ViewCriteriasDataTable(), new List<CRelation> { relation }, new dsViewDict.ViewCFsDataTable(), user);
+                var anyDB = TestServer.SampleDictionary("Sales", user, out error);
                 Current.anyDB = anyDB;
                 CVariableManager_User.AddPredefinedVariable("Region", user, "Region", EColumnType.text, "north", user, DateTime.Now);
                 return error == null ? null : error.Print();
