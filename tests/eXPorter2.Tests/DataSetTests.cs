@@ -17,9 +17,9 @@ namespace eXPorter2.Tests
 
         static readonly System.Collections.Generic.HashSet<string> created = new System.Collections.Generic.HashSet<string>();
 
-        // Creates the repository from the install script once per run (its batches are split on "GO" lines);
-        // with recreate false an existing database is kept as it is.
-        internal static string Repository(string db = Db, bool recreate = true)
+        // Creates the repository anew from the install script once per run (its batches are split on "GO" lines);
+        // a test class that needs a database another class made gets it here.
+        internal static string Repository(string db = Db)
         {
             lock (created)
             {
@@ -36,8 +36,6 @@ namespace eXPorter2.Tests
                 cmd.Parameters.Clear();
                 if (count > 0)
                 {
-                    if (!recreate)
-                        return Server + "Initial Catalog=" + db;
                     cmd.CommandText = "DROP DATABASE [" + db + "]";
                     cmd.ExecuteNonQuery();
                 }

@@ -18,7 +18,7 @@ namespace eXPorter2.Tests
         // default; they get the repository that App.config names.
         static string LogicRepository()
         {
-            string cs = DataSetTests.Repository("exporter2_logic_test", false);
+            string cs = DataSetTests.Repository("exporter2_logic_test");
             TestServer.Repository(cs);
             // The settings file the application reads beside its bin folder (the drivers' command timeout).
             string webConfig = eXPorter2Configuration.FolderManager.GetAppDirectory() + "web.config";
@@ -45,16 +45,21 @@ namespace eXPorter2.Tests
             column.ARTdescription = "Amount";
             column.ARTsequence = 0;
             columns.AddSysColumnsRow(column);
+            // The dictionary's owner (exported with it, so with a password as UserManager stores it), the local user the
+            // import maps him to, and the logged-in user the export runs for (kept in the session).
+            using (var db = new biDataContext(cs))
+            {
+                var alice = DataRepoTests.NewUser("alice" + tag);
+                alice.Password = CryptUtil.Encrypt("pw");
+                db.Users.InsertOnSubmit(alice);
+                db.Users.InsertOnSubmit(DataRepoTests.NewUser("bob" + tag));
+                db.Users.InsertOnSubmit(DataRepoTests.NewUser("carol" + tag));
+                db.SubmitChanges();
+            }
             Assert.Null(DictionaryOperations.CreateDictionary("Sales" + tag, "alice", "salesdsn", "reader", CryptUtil.Encrypt("pw"), "PostgreSQL", tables,
                 new Dictionary<string, dsViewDict.SysColumnsDataTable> { { "[public] orders", columns } }, new dsViewDict.ViewCriteriasDataTable(),
                 new List<CRelation>(), new dsViewDict.ViewCFsDataTable(), "alice" + tag));
 
-            // The export runs for the logged-in user, kept in the session.
-            using (var db = new biDataContext(cs))
-            {
-                db.Users.InsertOnSubmit(DataRepoTests.NewUser("carol" + tag));
-                db.SubmitChanges();
-            }
             // User.Construct would raise the login event, which Mono's System.Web doesn't implement
             // (WebBaseEvent.Raise throws NotImplementedException); the user is built from its row as Construct does.
             Current.user = (eXPorter2Logic.User)Activator.CreateInstance(typeof(eXPorter2Logic.User), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic,
@@ -65,6 +70,8 @@ namespace eXPorter2.Tests
 
             DictImportSettings dictImportSettings = DictImportManager.LoadImportSettings(xmlDoc);
             UserImportSettings userImportSettings = UserImportManager.LoadImportSettings(xmlDoc);
+            // The users step leaves out a user that the repository has already (the owner).
+            Assert.Single(userImportSettings.userItems).selectedForImport = false;
             var userMapSettings = new UserMapSettings(userImportSettings);
             userMapSettings.userMap["alice" + tag] = "bob" + tag;
             DictImportItem item = Assert.Single(dictImportSettings.items);

@@ -14,34 +14,11 @@ namespace eXPorter2.Tests
     // later than the clock moves "now" forward.
     public class LogicTests
     {
-        static readonly string Server = "Data Source=" + TestServer.Address + ";User ID=exporter;Password=exporter;";
         const string Db = "exporter2_logic_test";   // the name App.config gives the logic part
 
         static string Repository()
         {
-            using (var conn = new SqlConnection(Server + "Initial Catalog=master"))
-            {
-                conn.Open();
-                var cmd = conn.CreateCommand();
-                cmd.CommandText = "SELECT COUNT(*) FROM sysdatabases WHERE name = @name";
-                cmd.Parameters.AddWithValue("@name", Db);
-                int count = (int)cmd.ExecuteScalar();
-                cmd.Parameters.Clear();
-                if (count == 0)
-                {
-                    cmd.CommandText = "CREATE DATABASE [" + Db + "]";
-                    cmd.ExecuteNonQuery();
-                    conn.ChangeDatabase(Db);
-                    string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
-                    string script = File.ReadAllText(Path.Combine(root, "013_eXPorter2WebApplication/Install/database.sql"));
-                    foreach (var batch in script.Split(new[] { "\r\nGO\r\n" }, StringSplitOptions.RemoveEmptyEntries).Where(b => b.Trim().Length > 0))
-                    {
-                        cmd.CommandText = batch;
-                        cmd.ExecuteNonQuery();
-                    }
-                }
-            }
-            return Server + "Initial Catalog=" + Db;
+            return DataSetTests.Repository(Db);
         }
 
         // The licence manager runs in an AppDomain of its own, configured by App.config: in the test run's

@@ -21,26 +21,7 @@ namespace eXPorter2.Tests
 
         static void Repository()
         {
-            using (var conn = new SqlConnection(Server + "Initial Catalog=master"))
-            {
-                conn.Open();
-                var cmd = conn.CreateCommand();
-                cmd.CommandText = "SELECT COUNT(*) FROM sysdatabases WHERE name = @name";
-                cmd.Parameters.AddWithValue("@name", Db);
-                int count = (int)cmd.ExecuteScalar();
-                cmd.Parameters.Clear();
-                if (count > 0)
-                    return;
-                cmd.CommandText = "CREATE DATABASE [" + Db + "]";
-                cmd.ExecuteNonQuery();
-                conn.ChangeDatabase(Db);
-                string script = File.ReadAllText(Path.Combine(Root, "013_eXPorter2WebApplication/Install/database.sql"));
-                foreach (var batch in script.Split(new[] { "\r\nGO\r\n" }, StringSplitOptions.RemoveEmptyEntries).Where(b => b.Trim().Length > 0))
-                {
-                    cmd.CommandText = batch;
-                    cmd.ExecuteNonQuery();
-                }
-            }
+            DataSetTests.Repository(Db);
         }
 
         // Copies the builds of both programs into APP/bin, writes APP/web.config, and sets the
