@@ -53,7 +53,7 @@ namespace eXPorter2WebApplication.controls
 
 				js.AppendLine( "});" );
 
-				WebUtils.Script( js.ToString(), "startJS", this );
+				WebUtils.Script( js.ToString(), "startJS" + script_Id, this );
 
 				// The id is kept in a hidden field so FillActiveDirectoryPassword can call the
 				// script again on later postbacks, when ClientID is not read here.
