@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Data;
 using System.IO;
 using System.Reflection;
@@ -202,6 +203,31 @@ namespace eXPorter2.Tests
             grid.RememberStateAfterSortAndPage = false;
             grid.GatherData();
             Assert.Equal(new List<string> { "k4", "k6" }, grid.SelectedValues);
+        }
+
+        [Fact]
+        public void ATextChangedInARowOfTheEditGridUpdatesThatRow()
+        {
+            // The dictionary wizard's columns grid: every row editable, its description in TextBox1
+            // (a page that rendered it would also accept the box's post).
+            Page page = new Page { EnableEventValidation = false };
+            EditChkGridView grid = new EditChkGridView { ID = "GridViewColumns", AutoGenerateColumns = false, IDFieldName = "ID" };
+            grid.Columns.Add(new TemplateField { ItemTemplate = new CompiledTemplateBuilder(c => c.Controls.Add(new TextBox { ID = "TextBox1" })) });
+            page.Controls.Add(grid);
+            Call(grid, "OnInit", EventArgs.Empty);
+            DataTable table = Table("customers", "orders", "items");
+            grid.GetDataTableDelegate = () => table;
+            grid.MyDataBind();
+            // As the wizard's RowUpdating handler: the row's text box into its data row.
+            grid.RowUpdating += (sender, e) => table.Rows[e.RowIndex]["Name"] = ((TextBox)grid.Rows[e.RowIndex].FindControl("TextBox1")).Text;
+
+            // "Orders" typed in the second row's box is posted back.
+            IPostBackDataHandler box = (IPostBackDataHandler)grid.Rows[1].FindControl("TextBox1");
+            string name = ((Control)box).UniqueID;
+            Assert.True(box.LoadPostData(name, new NameValueCollection { { name, "Orders" } }));
+            box.RaisePostDataChangedEvent();
+            Assert.Equal(new[] { "customers", "Orders", "items" }, new[] { table.Rows[0]["Name"], table.Rows[1]["Name"], table.Rows[2]["Name"] });
+            Assert.Equal(-1, grid.EditIndex);
         }
     }
 }

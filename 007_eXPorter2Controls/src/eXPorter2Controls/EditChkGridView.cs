@@ -58,8 +58,12 @@ namespace eXPorter2Controls
             //Find the GridView row containing the changed control and update it
             GridViewRow row = ((Control)sender).NamingContainer as GridViewRow;
             // Calls UpdateRow with causesValidation false, so the row is written without running
-            // validation.
+            // validation. Mono's GridView updates only the row at EditIndex (NotSupportedException
+            // otherwise), where .NET updates any row: the row is the edited one while it updates.
+            int editIndex = EditIndex;
+            EditIndex = row.RowIndex;
             UpdateRow(row.RowIndex, false);
+            EditIndex = editIndex;
         }
     }
 }
