@@ -69,12 +69,12 @@ namespace eXPorter2DataSets.ds2TableAdapters
     public partial class UserEPTableAdapter
     {
         public virtual int InsertQueryWithIDReport(string userName, int idReport) { return InsertQueryWithIDReportAndDate(userName, idReport, DateTime.Now); }
-        public virtual int InsertQueryWithIDReportAndDate(string userName, int idReport, DateTime? dateAssigned) { return Q.Execute(CommandCollection[0], "INSERT INTO dbo.UserEP (UserName, EPIDReport, DateAssigned) VALUES (@user, @id, @date)", "@user", userName, "@id", idReport, "@date", dateAssigned); }
+        public virtual int InsertQueryWithIDReportAndDate(string userName, int idReport, DateTime? dateAssigned) { return Q.Execute(CommandCollection[0], "INSERT INTO dbo.UserEP (UserName, EPIDReport, DateAssigned) SELECT @user, @id, @date WHERE NOT EXISTS (SELECT * FROM dbo.UserEP WHERE UserName = @user AND EPIDReport = @id)", "@user", userName, "@id", idReport, "@date", dateAssigned); }
     }
     public partial class UsergroupEPTableAdapter
     {
         public virtual int InsertQueryWithIDReport(string usergroupName, int idReport) { return InsertQueryWithIDReportAndDate(usergroupName, idReport, DateTime.Now); }
-        public virtual int InsertQueryWithIDReportAndDate(string usergroupName, int idReport, DateTime? dateAssigned) { return Q.Execute(CommandCollection[0], "INSERT INTO dbo.UsergroupEP (UsergroupName, EPIDReport, DateAssigned) VALUES (@group, @id, @date)", "@group", usergroupName, "@id", idReport, "@date", dateAssigned); }
+        public virtual int InsertQueryWithIDReportAndDate(string usergroupName, int idReport, DateTime? dateAssigned) { return Q.Execute(CommandCollection[0], "INSERT INTO dbo.UsergroupEP (UsergroupName, EPIDReport, DateAssigned) SELECT @group, @id, @date WHERE NOT EXISTS (SELECT * FROM dbo.UsergroupEP WHERE UsergroupName = @group AND EPIDReport = @id)", "@group", usergroupName, "@id", idReport, "@date", dateAssigned); }
     }
 }
 

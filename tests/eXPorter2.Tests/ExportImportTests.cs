@@ -89,6 +89,72 @@ namespace eXPorter2.Tests
             }
         }
 
+        // A dictionary that a user and a user group hold, exported and imported over itself ("Replace" in the
+        // import's dictionary step), is updated; the user and the group keep their right, held once each.
+        [Fact]
+        public void DictionaryReplacedByItsExportKeepsTheRightsItsHoldersHad()
+        {
+            string cs = LogicRepository();
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            string dictName = "Held" + tag, owner = "dora" + tag, holder = "erik" + tag, group = "Staff" + tag;
+            using (var db = new biDataContext(cs))
+            {
+                // Users as Maintain Users makes them (with a password: the file's users need one).
+                foreach (string name in new[] { owner, holder })
+                {
+                    eXPorter2DataRepo.models.User user = DataRepoTests.NewUser(name);
+                    user.Password = CryptUtil.Encrypt("pw");
+                    db.Users.InsertOnSubmit(user);
+                }
+                db.Usergroups.InsertOnSubmit(new Usergroup { UsergroupName = group });
+                db.SubmitChanges();
+            }
+            var tables = new dsViewDict.SysTablesViewsDataTable();
+            tables.AddSysTablesViewsRow(MakeTable(tables));
+            var columns = new dsViewDict.SysColumnsDataTable();
+            dsViewDict.SysColumnsRow column = columns.NewSysColumnsRow();
+            column.name = "amount";
+            column.type = (int)EColumnType.varchar;
+            column.selected = true;
+            column.ARTdescription = "Amount";
+            column.ARTsequence = 0;
+            columns.AddSysColumnsRow(column);
+            Assert.Null(DictionaryOperations.CreateDictionary(dictName, owner, "salesdsn", "reader", CryptUtil.Encrypt("pw"), "PostgreSQL", tables,
+                new Dictionary<string, dsViewDict.SysColumnsDataTable> { { "[public] orders", columns } }, new dsViewDict.ViewCriteriasDataTable(),
+                new List<CRelation>(), new dsViewDict.ViewCFsDataTable(), owner));
+            // Dictionary security: the user and the group are given the dictionary.
+            eXPorter2DataAccess.CManagerDicts.AssignDictionariesToUser(new List<string> { dictName }, holder);
+            eXPorter2DataAccess.CManagerDicts.AssignDictionariesToGroup(new List<string> { dictName }, group);
+
+            Current.user = (eXPorter2Logic.User)Activator.CreateInstance(typeof(eXPorter2Logic.User), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic,
+                null, new object[] { eXPorter2DataAccess.CManagerUsers.GetUser(owner) }, null);
+            var xmlDoc = new XmlDocument();
+            XmlElement root = (XmlElement)xmlDoc.AppendChild(xmlDoc.CreateElement("eXPorter"));
+            UserExportManager.ActualExportUsers(DictExportManager.ActualExportDictionaries(new List<string> { dictName }, root, new ExportProgress(null)), root);
+
+            DictImportSettings dictImportSettings = DictImportManager.LoadImportSettings(xmlDoc);
+            UserImportSettings userImportSettings = UserImportManager.LoadImportSettings(xmlDoc);
+            // The users step imports none of them (they are here); the mapping step: each stands for itself.
+            userImportSettings.userItems.ForEach(u => u.selectedForImport = false);
+            userImportSettings.usergroupItems.ForEach(g => g.selectedForImport = false);
+            var userMapSettings = new UserMapSettings(userImportSettings);
+            foreach (string user in userMapSettings.userMap.Keys.ToList())
+                userMapSettings.userMap[user] = user;
+            userMapSettings.usergroupMap[group.ToLower()] = group;
+            DictImportItem item = Assert.Single(dictImportSettings.items);
+            item.newDictName = dictName;
+            item.newDSNName = item.xdiDictImport.dsn;
+            item.updateExistingDict = true;
+            Assert.True(DictImportManager.ImportDictionaries(dictImportSettings, userImportSettings, userMapSettings,
+                new ImportProgress(null, userImportSettings, dictImportSettings), false, true, false), item.ErrorMsg);
+
+            using (var db = new biDataContext(cs))
+            {
+                Assert.Equal(1, db.UserDicts.Count(r => r.DictName == dictName && r.UserName == holder));
+                Assert.Equal(1, db.UsergroupDicts.Count(r => r.DictName == dictName && r.UsergroupName == group));
+            }
+        }
+
         static dsViewDict.SysTablesViewsRow MakeTable(dsViewDict.SysTablesViewsDataTable tables)
         {
             dsViewDict.SysTablesViewsRow table = tables.NewSysTablesViewsRow();

@@ -174,6 +174,7 @@ namespace eXPorter2Logic.exportImport {
 			// An updated dictionary keeps the rights it had.
 			if(dictImportItem.updateExistingDict == true) {
 				userNameList.RemoveAll(userName => CManagerDicts.GetDictsAssignedToUser(userName).Contains(newDictName));
+				userGroupNameList.RemoveAll(userGroupName => CManagerDicts.GetDictNamesAssignedToGroup(userGroupName).Contains(newDictName));
 			}
 			if(userNameList.Count > 0) {
 				AssignDictsToUsers(new List<string>() { newDictName }, userNameList);

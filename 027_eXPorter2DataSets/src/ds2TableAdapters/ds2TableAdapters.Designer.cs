@@ -500,7 +500,7 @@ namespace eXPorter2DataSets.ds2TableAdapters {
         protected override string[] CommandTexts() {
             return new string[] {
                     "SELECT UserName, DashboardName, DateAssigned FROM dbo.[UserDash]",
-                    "INSERT INTO dbo.UserDash (UserName, DashboardName, DateAssigned) VALUES (@userName, @dashboardName, GETDATE())",
+                    "INSERT INTO dbo.UserDash (UserName, DashboardName, DateAssigned) SELECT @userName, @dashboardName, GETDATE() WHERE NOT EXISTS (SELECT * FROM dbo.UserDash WHERE UserName = @userName AND DashboardName = @dashboardName)",
                     "DELETE FROM dbo.UserDash WHERE (UserName = @userName) AND (DashboardName = @dashboardName)",
                     "SELECT * FROM dbo.UserDash WHERE (DashboardName = @dashboardName)",
                     "INSERT INTO dbo.UserDash (UserName, DashboardName, DateAssigned) VALUES (@userName, @dashboardName, @dateAssigned)"};
@@ -806,7 +806,7 @@ namespace eXPorter2DataSets.ds2TableAdapters {
         protected override string[] CommandTexts() {
             return new string[] {
                     "SELECT UserName, LPName, DateAssigned FROM dbo.[UserLP]",
-                    "INSERT INTO dbo.UserLP (UserName, LPName, DateAssigned) VALUES (@userName, @lpName, GETDATE())",
+                    "INSERT INTO dbo.UserLP (UserName, LPName, DateAssigned) SELECT @userName, @lpName, GETDATE() WHERE NOT EXISTS (SELECT * FROM dbo.UserLP WHERE UserName = @userName AND LPName = @lpName)",
                     "DELETE FROM dbo.UserLP WHERE (UserName = @userName) AND (LPName = @lpName)",
                     "SELECT * FROM dbo.UserLP WHERE (LPName = @lpName)"};
         }
@@ -900,7 +900,7 @@ namespace eXPorter2DataSets.ds2TableAdapters {
             return new string[] {
                     "SELECT UsergroupName, DashboardName, DateAssigned FROM dbo.[UsergroupDash]",
                     "SELECT * FROM dbo.UsergroupDash WHERE (UsergroupName = @usergroupName)",
-                    "INSERT INTO dbo.UsergroupDash (UsergroupName, DashboardName, DateAssigned) VALUES (@usergroupName, @dashboardName, GETDATE())",
+                    "INSERT INTO dbo.UsergroupDash (UsergroupName, DashboardName, DateAssigned) SELECT @usergroupName, @dashboardName, GETDATE() WHERE NOT EXISTS (SELECT * FROM dbo.UsergroupDash WHERE UsergroupName = @usergroupName AND DashboardName = @dashboardName)",
                     "DELETE FROM dbo.UsergroupDash WHERE (UsergroupName = @usergroupName) AND (DashboardName = @dashboardName)",
                     "SELECT * FROM dbo.UsergroupDash WHERE (DashboardName = @dashboardName)",
                     "INSERT INTO dbo.UsergroupDash (UsergroupName, DashboardName, DateAssigned) VALUES (@usergroupName, @dashboardName, @dateAssigned)"};
@@ -1233,7 +1233,7 @@ namespace eXPorter2DataSets.ds2TableAdapters {
             return new string[] {
                     "SELECT UsergroupName, LPName, DateAssigned FROM dbo.[UsergroupLP]",
                     "SELECT * FROM dbo.UsergroupLP WHERE (UsergroupName = @usergroupName)",
-                    "INSERT INTO dbo.UsergroupLP (UsergroupName, LPName, DateAssigned) VALUES (@usergroupName, @lpName, GETDATE())",
+                    "INSERT INTO dbo.UsergroupLP (UsergroupName, LPName, DateAssigned) SELECT @usergroupName, @lpName, GETDATE() WHERE NOT EXISTS (SELECT * FROM dbo.UsergroupLP WHERE UsergroupName = @usergroupName AND LPName = @lpName)",
                     "DELETE FROM dbo.UsergroupLP WHERE (UsergroupName = @usergroupName) AND (LPName = @lpName)",
                     "SELECT * FROM dbo.UsergroupLP WHERE (LPName = @lpName)"};
         }
