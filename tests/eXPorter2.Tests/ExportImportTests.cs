@@ -35,30 +35,10 @@ namespace eXPorter2.Tests
         {
             string cs = LogicRepository();
             string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
-            var tables = new dsViewDict.SysTablesViewsDataTable();
-            tables.AddSysTablesViewsRow(MakeTable(tables));
-            var columns = new dsViewDict.SysColumnsDataTable();
-            dsViewDict.SysColumnsRow column = columns.NewSysColumnsRow();
-            column.name = "amount";
-            column.type = (int)EColumnType.varchar;
-            column.selected = true;
-            column.ARTdescription = "Amount";
-            column.ARTsequence = 0;
-            columns.AddSysColumnsRow(column);
-            // The dictionary's owner (exported with it, so with a password as UserManager stores it), the local user the
-            // import maps him to, and the logged-in user the export runs for (kept in the session).
-            using (var db = new biDataContext(cs))
-            {
-                var alice = DataRepoTests.NewUser("alice" + tag);
-                alice.Password = CryptUtil.Encrypt("pw");
-                db.Users.InsertOnSubmit(alice);
-                db.Users.InsertOnSubmit(DataRepoTests.NewUser("bob" + tag));
-                db.Users.InsertOnSubmit(DataRepoTests.NewUser("carol" + tag));
-                db.SubmitChanges();
-            }
-            Assert.Null(DictionaryOperations.CreateDictionary("Sales" + tag, "alice", "salesdsn", "reader", CryptUtil.Encrypt("pw"), "PostgreSQL", tables,
-                new Dictionary<string, dsViewDict.SysColumnsDataTable> { { "[public] orders", columns } }, new dsViewDict.ViewCriteriasDataTable(),
-                new List<CRelation>(), new dsViewDict.ViewCFsDataTable(), "alice" + tag));
+            // The dictionary's owner, the local user the import maps him to, and the logged-in user the export runs for
+            // (kept in the session).
+            EnterUsers(cs, "alice" + tag, "bob" + tag, "carol" + tag);
+            CreateDictionary("Sales" + tag, "alice" + tag);
 
             // User.Construct would raise the login event, which Mono's System.Web doesn't implement
             // (WebBaseEvent.Raise throws NotImplementedException); the user is built from its row as Construct does.
@@ -104,31 +84,14 @@ namespace eXPorter2.Tests
             string cs = LogicRepository();
             string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
             string dictName = "Held" + tag, owner = "dora" + tag, holder = "erik" + tag, group = "Staff" + tag;
+            EnterUsers(cs, owner, holder);
             using (var db = new biDataContext(cs))
             {
-                // Users as Maintain Users makes them (with a password: the file's users need one).
-                foreach (string name in new[] { owner, holder })
-                {
-                    eXPorter2DataRepo.models.User user = DataRepoTests.NewUser(name);
-                    user.Password = CryptUtil.Encrypt("pw");
-                    db.Users.InsertOnSubmit(user);
-                }
                 db.Usergroups.InsertOnSubmit(new Usergroup { UsergroupName = group });
                 db.SubmitChanges();
             }
-            var tables = new dsViewDict.SysTablesViewsDataTable();
-            tables.AddSysTablesViewsRow(MakeTable(tables));
-            var columns = new dsViewDict.SysColumnsDataTable();
-            dsViewDict.SysColumnsRow column = columns.NewSysColumnsRow();
-            column.name = "amount";
-            column.type = (int)EColumnType.varchar;
-            column.selected = true;
-            column.ARTdescription = "Amount";
-            column.ARTsequence = 0;
-            columns.AddSysColumnsRow(column);
-            Assert.Null(DictionaryOperations.CreateDictionary(dictName, owner, "salesdsn", "reader", CryptUtil.Encrypt("pw"), "PostgreSQL", tables,
-                new Dictionary<string, dsViewDict.SysColumnsDataTable> { { "[public] orders", columns } }, new dsViewDict.ViewCriteriasDataTable(),
-                new List<CRelation>(), new dsViewDict.ViewCFsDataTable(), owner));
+            eXPorter2DataAccess.CManagerUsers.ClearUsergroupsBuffer(true);
+            CreateDictionary(dictName, owner);
             // Dictionary security: the user and the group are given the dictionary.
             eXPorter2DataAccess.CManagerDicts.AssignDictionariesToUser(new List<string> { dictName }, holder);
             eXPorter2DataAccess.CManagerDicts.AssignDictionariesToGroup(new List<string> { dictName }, group);
@@ -160,6 +123,40 @@ namespace eXPorter2.Tests
                 Assert.Equal(1, db.UserDicts.Count(r => r.DictName == dictName && r.UserName == holder));
                 Assert.Equal(1, db.UsergroupDicts.Count(r => r.DictName == dictName && r.UsergroupName == group));
             }
+        }
+
+        // Users as Maintain Users enters them: with a password (an exported owner needs one), the users' buffer cleared.
+        static void EnterUsers(string cs, params string[] names)
+        {
+            using (var db = new biDataContext(cs))
+            {
+                foreach (string name in names)
+                {
+                    eXPorter2DataRepo.models.User user = DataRepoTests.NewUser(name);
+                    user.Password = CryptUtil.Encrypt("pw");
+                    db.Users.InsertOnSubmit(user);
+                }
+                db.SubmitChanges();
+            }
+            eXPorter2DataAccess.CManagerUsers.ClearUsersBuffer(true);
+        }
+
+        // A dictionary as the wizard creates it: the table orders (described "Orders") with its column amount ("Amount").
+        static void CreateDictionary(string name, string owner)
+        {
+            var tables = new dsViewDict.SysTablesViewsDataTable();
+            tables.AddSysTablesViewsRow(MakeTable(tables));
+            var columns = new dsViewDict.SysColumnsDataTable();
+            dsViewDict.SysColumnsRow column = columns.NewSysColumnsRow();
+            column.name = "amount";
+            column.type = (int)EColumnType.varchar;
+            column.selected = true;
+            column.ARTdescription = "Amount";
+            column.ARTsequence = 0;
+            columns.AddSysColumnsRow(column);
+            Assert.Null(DictionaryOperations.CreateDictionary(name, owner, "salesdsn", "reader", CryptUtil.Encrypt("pw"), "PostgreSQL", tables,
+                new Dictionary<string, dsViewDict.SysColumnsDataTable> { { "[public] orders", columns } }, new dsViewDict.ViewCriteriasDataTable(),
+                new List<CRelation>(), new dsViewDict.ViewCFsDataTable(), owner));
         }
 
         static dsViewDict.SysTablesViewsRow MakeTable(dsViewDict.SysTablesViewsDataTable tables)
