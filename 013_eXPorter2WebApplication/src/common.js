@@ -37,4 +37,20 @@ document.addEventListener('DOMContentLoaded', function () {
   if (window.Sys && Sys.Browser && Sys.Browser.agent === Sys.Browser.Safari) Sys.Browser.agent = Sys.Browser.WebKit = {};
 });
 
+// Mono's Page_ClientValidate (WebUIValidation_2.0.js) passes a validator without evaluating it when GetElement finds no
+// element for its ControlToValidate, so a CustomValidator without ControlToValidate never ran its client function, which
+// .NET calls (with an empty value: the validator checks the form as a whole). GetElement of no id answers the form, so
+// such a validator is evaluated; validators with a target are checked as before. A partial postback may set Mono's script
+// up again, hence on each load.
+function EXP_ValidateWithoutTarget() {
+  var getElement = window.GetElement;
+  if (!getElement || getElement.exp_noTarget) return;
+  window.GetElement = function (id) { return id ? getElement(id) : theForm; };
+  window.GetElement.exp_noTarget = true;
+}
+document.addEventListener('DOMContentLoaded', function () {
+  EXP_ValidateWithoutTarget();
+  if (window.Sys && Sys.Application) Sys.Application.add_load(EXP_ValidateWithoutTarget);
+});
+
 if (window.Sys && Sys.Application) Sys.Application.notifyScriptLoaded();
