@@ -104,7 +104,8 @@ var exp_lpSchedulerDetailsManager = {
   ValidateMonth2: function (source, args) {
     var m = exp_lpSchedulerDetailsManager;
     if (m.taskIndex() != 2) return;
-    var s = m.StartOf('M'), e = m.EndOf('M'), day = m.el(m.ddlMonthDate_Id).selectedIndex + 1;
+    // the control gives no id of the day list, which is named as the hour list is
+    var s = m.StartOf('M'), e = m.EndOf('M'), day = m.el(m.ddlMHours_Id.replace(/ddlMHours$/, 'ddlMonthDate')).selectedIndex + 1;
     if (!s || !e) return;
     var span = Math.ceil((e - s) / 86400000);
     if (span >= 31) return;
