@@ -33,7 +33,7 @@ var exp_runtimeVariableValidate = {
     exp_runtimeVariableValidate.check(src, args, function (v) { return !isNaN(Number(v.replace(',', '.'))); });
   },
   ValidateVariableValue_Date: function (src, args) {
-    exp_runtimeVariableValidate.check(src, args, function (v) { return !isNaN(Date.parse(v)); });
+    exp_runtimeVariableValidate.check(src, args, EXP_IsDate);
   },
   ValidateVariableValue_Text: function (src, args) {
     exp_runtimeVariableValidate.check(src, args, function (v) { return true; });

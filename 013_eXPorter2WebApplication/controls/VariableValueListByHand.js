@@ -10,7 +10,7 @@ function EXP_ListByHandManager(columnType, addId, delId, textId, listId, hiddenI
     var v = (document.getElementById(me.textId).value || '').replace(/^\s+|\s+$/g, '');
     if (v == '') args.IsValid = false;
     else if (me.columnType == 0) args.IsValid = !isNaN(Number(v.replace(',', '.')));
-    else if (me.columnType == 1) args.IsValid = !isNaN(Date.parse(v));
+    else if (me.columnType == 1) args.IsValid = EXP_IsDate(v);
     else args.IsValid = true;
   };
   this.ValidateList = function (src, args) {

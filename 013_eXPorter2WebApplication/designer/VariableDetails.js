@@ -23,7 +23,7 @@ var exp_variableManager = {
     if (!t || !d || !m.IsPredefined()) return;
     var v = t.value.replace(/^\s+|\s+$/g, '');
     if (d.value == '0') args.IsValid = v != '' && !isNaN(Number(v.replace(',', '.')));
-    else if (d.value == '1') args.IsValid = v != '' && !isNaN(Date.parse(v));
+    else if (d.value == '1') args.IsValid = v != '' && EXP_IsDate(v);
   },
   WarnIfDataTypeChanged: function () {
     var d = this.el(this.ddlDataType_Id);

@@ -23,7 +23,7 @@ function exp_valueMatchesType(v, type) {
   v = exp_trim(v);
   if (v == '') return false;
   if (type == 0) return !isNaN(Number(v.replace(',', '.')));
-  if (type == 1) return !isNaN(Date.parse(v));
+  if (type == 1) return EXP_IsDate(v);
   return true;
 }
 

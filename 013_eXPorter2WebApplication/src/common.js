@@ -23,6 +23,12 @@ function EXP_SetElementStyleClass(element, className, on) {
   element.className = classes.join(' ');
 }
 
+// Whether a text is a date as the server reads it (CConverting.ParseDateTime: dd/mm/yyyy, also with dashes, a time may
+// follow), or one the browser reads, as the date picker's yyyy-mm-dd.
+function EXP_IsDate(text) {
+  return /^\s*\d{1,2}[\/\-]\d{1,2}[\/\-]\d{4}(\s|$)/.test(text) || !isNaN(Date.parse(text));
+}
+
 // Whether a global variable of that name is defined.
 function EXP_IsSet(name) {
   return typeof window[name] != 'undefined';
