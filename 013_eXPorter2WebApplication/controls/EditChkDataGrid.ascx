@@ -20,8 +20,8 @@
 </table>
 <asp:Button ID="ButtonList" runat="server" Text="List" CausesValidation="false" OnClick="ButtonList_Click" />
 </asp:Panel>
-<asp:ImageButton ID="ImageButtonAllItems" runat="server" AlternateText="All" CausesValidation="false" OnClick="ImageButtonAllTables_Click" />
-<asp:ImageButton ID="ImageButtonSelItems" runat="server" AlternateText="Selected" CausesValidation="false" OnClick="ImageButtonSelTables_Click" />
+<asp:ImageButton ID="ImageButtonAllItems" runat="server" AlternateText="All" ToolTip="All" CausesValidation="false" OnClick="ImageButtonAllTables_Click" />
+<asp:ImageButton ID="ImageButtonSelItems" runat="server" AlternateText="Selected" ToolTip="Selected" CausesValidation="false" OnClick="ImageButtonSelTables_Click" />
 <asp:Panel ID="PanelAll" runat="server">
 <ex:EditChkGridView ID="GridViewTablesViews" runat="server" AutoGenerateColumns="false" AllowSorting="true" AllowPaging="true" PageSize="20" OnRowUpdating="GridViewTablesViews_RowUpdating">
 <Columns>

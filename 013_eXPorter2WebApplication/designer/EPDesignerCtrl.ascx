@@ -39,8 +39,8 @@
     <table id="TableBottom" runat="server">
       <tr>
         <td>
-          <asp:ImageButton ID="ButtonRelationships" runat="server" OnClick="ButtonRelationships_Click" />
-          <asp:ImageButton ID="ButtonSelectedCols" runat="server" OnClick="ButtonSelectedCols_Click" />
+          <asp:ImageButton ID="ButtonRelationships" runat="server" ToolTip="<%$ Resources:ButtonRelationships %>" OnClick="ButtonRelationships_Click" />
+          <asp:ImageButton ID="ButtonSelectedCols" runat="server" ToolTip="<%$ Resources:ButtonSelectedCols %>" OnClick="ButtonSelectedCols_Click" />
           <asp:LinkButton ID="lnkColumnSearch" runat="server" OnClick="LinkColumnSearch_Click" />
           <asp:LinkButton ID="lnkVarSequence" runat="server" OnClick="LinkVarSequence_Click" />
           <asp:Button ID="ButtonCriteria" runat="server" OnClick="ButtonCriteria_Click" />
