@@ -317,7 +317,7 @@ namespace eXPorter2Logic
             }
             if (!drDepReport.IsCreatorNameNull())
             {
-                message.Append(string.Format(ResourceHelper.GetGlobalResourceString("DictUpdateResult", "EpOwner"), typeStr, drDepReport.CreatorName));
+                message.Append(string.Format(ResourceHelper.GetGlobalResourceString("DictUpdateResult", "Creator"), typeStr, drDepReport.CreatorName));
             }
             message.Append(string.Format(ResourceHelper.GetGlobalResourceString("DictUpdateResult", "CreationDate"), 
                 typeStr, drDepReport.DateCreated.ToString("dd/MM/yyyy", System.Globalization.DateTimeFormatInfo.InvariantInfo)));
