@@ -50,7 +50,7 @@ namespace eXPorter2.Tests
             {
                 if (chosen != null && !chosen(dictItem))
                     continue;
-                var item = eXPorter2Logic.CReportItemManager.AddNewReportItem(items, dictItem.IsView, dictItem.IDItem, dictItem.Name, null, dictItem.IsView ? null : dictItem.Name);
+                var item = eXPorter2Logic.CReportItemManager.AddNewReportItem(items, dictItem.IsView, dictItem.IDItem, dictItem.Name, null, dictItem.IsView ? null : dictItem.DictTableName);
                 if (!dictItem.IsTableSchemaNull())
                     item.TableSchema = dictItem.TableSchema;
                 added.Add(item);
@@ -62,8 +62,10 @@ namespace eXPorter2.Tests
         }
 
         // The dictionary over the sample data source (tests/services.sh) as the dictionary wizard saves it: customers
-        // and orders, joined on customer_id. Gives the data source's connection; the error, if any, in error.
-        public static eXPorter2DataSources.AnyDB SampleDictionary(string name, string owner, out eXPorter2Common.MyError error)
+        // and orders, joined on customer_id, with the descriptions describe types in the wizard's grids (a table, its
+        // columns). Gives the data source's connection; the error, if any, in error.
+        public static eXPorter2DataSources.AnyDB SampleDictionary(string name, string owner, out eXPorter2Common.MyError error,
+            System.Action<eXPorter2DataSets.dsViewDict.SysTablesViewsRow, eXPorter2DataSets.dsViewDict.SysColumnsDataTable> describe = null)
         {
             const string PgUser = "exporter2", PgPassword = "exporter2";
             var anyDB = eXPorter2Worker.CDBManager.TestConnection("exporter2_sample", "PostgreSQL", PgUser, PgPassword, out error);
@@ -75,6 +77,8 @@ namespace eXPorter2.Tests
                     continue;
                 t.ARTchecked = true;
                 columns[t.ARTname] = eXPorter2Logic.exportImport.DictImportManager.GetColumns("exporter2_sample", PgUser, PgPassword, t.owner, t.name, null, anyDB, true);
+                if (describe != null)
+                    describe(t, columns[t.ARTname]);
             }
             var relation = new eXPorter2Utils.CRelation(eXPorter2Common.ERelationType.Inner, "public", "customers", "customers", "public", "orders", "orders", anyDB.supportsDictSchema);
             relation.RelationDetails.Add(new eXPorter2Utils.CRelationDetails(eXPorter2Common.EOperator.Equal, "customer_id", "customer_id", "customer_id", "customer_id"));

@@ -50,8 +50,8 @@ namespace eXPorter2.Tests
 
             // A designer signed in (as the application starts: its Excel settings, and the repository in the web
             // configuration, where Mono's System.Web reads it: see DashboardTests) and the dictionary Sales over the
-            // sample's two tables and their relation.
-            public string Prepare(string user, string db)
+            // sample's two tables and their relation (described as describe types them in the wizard).
+            public string Prepare(string user, string db, Action<dsViewDict.SysTablesViewsRow, dsViewDict.SysColumnsDataTable> describe = null)
             {
                 this.user = user;
                 TestServer.WebConfiguration(Server + "Initial Catalog=" + db);
@@ -60,7 +60,7 @@ namespace eXPorter2.Tests
                     EUserType.advanced, null, null, null, true, true);
                 Current.user = User.Construct(user);
                 MyError error;
-                var anyDB = TestServer.SampleDictionary("Sales", user, out error);
+                var anyDB = TestServer.SampleDictionary("Sales", user, out error, describe);
                 Current.anyDB = anyDB;
                 CVariableManager_User.AddPredefinedVariable("Region", user, "Region", EColumnType.text, "north", user, DateTime.Now);
                 return error == null ? null : error.Print();
@@ -99,6 +99,29 @@ namespace eXPorter2.Tests
                         column.SubtotalFunction = -9;
                     else if (column.Name == "name")
                         column.SubtotalFunction = 1;
+            }
+
+            // A new EP over customers described as "Customers", its columns as "Customer no." and "Customer name", and
+            // orders (joined on the first): those two and amount ticked, the customers before C, by number down and then amount.
+            public void DesignOverDescribedColumns()
+            {
+                EPDesignerCtrl.ClearAll();
+                DesignerParamsManager.SetParams(null, EReport.none, "Sales");
+                foreach (var item in TestServer.AddReportItems("Sales"))
+                    foreach (var column in CReportColumnsManager.GetReportItemColumns(item))
+                        if (column.Description != "Customer no." && column.Description != "Customer name" && column.Description != "amount")
+                            EPDesignerCtrl.UnselectColumn(column);
+                ReportCriteria_AdvManager.Criterias.Add(new ReportCriteriaSingleValue<IField>(new FieldBeingColumn("Customers", "Customer name"),
+                    EContinuation.and, 0, 0, ECriteriaType.isLessThan, SqlDataType.CreateFromString("C", EColumnType.Text)));
+                foreach (SqlColumn column in CReportColumnsManager.Columns)
+                    if (column.displayName == "Customers.Customer no." || column.displayName == "orders.amount")
+                    {
+                        column.sortDirection = column.displayName == "orders.amount" ? SortDirection.Ascending : SortDirection.Descending;
+                        column.sortNum = column.displayName == "orders.amount" ? 1 : 0;
+                    }
+                new ReportCriteria_Columns().Apply();
+                new ReportCriteria_Criteria().Apply();
+                ReportCriteriaManager.ClearCriteriaPanel();
             }
 
             // Preview (PreviewCtrl): the worker writes the preview workbook and gives it as HTML; its cells' texts.
@@ -317,6 +340,39 @@ namespace eXPorter2.Tests
                 string folder = Path.Combine(eXPorter2Configuration.FolderManager.GetAppDirectory(), "UserData", user);
                 if (Directory.Exists(folder))
                     Directory.Delete(folder, true);
+            }
+        }
+
+        // A table and columns given descriptions in the dictionary wizard: the EP names them by their descriptions (its
+        // table, columns, criterion and sort) and its SQL by their names, before and after it is saved and reopened.
+        [Fact]
+        public void AnEPOverColumnsDescribedInTheDictionaryPreviewsTheirRowsUnderTheDescriptions()
+        {
+            TestServer.AppFolder();
+            string db = WebStartTests.Repository();
+            string user = "reports_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            try
+            {
+                var site = WebStartTests.Site.Create<Site>(db);
+                Assert.Null(site.Prepare(user, db, (table, columns) =>
+                {
+                    if (table.name != "customers")
+                        return;
+                    table.ARTdescription = "Customers";
+                    foreach (dsViewDict.SysColumnsRow column in columns)
+                        if (column.name != "country")
+                            column.ARTdescription = column.name == "name" ? "Customer name" : "Customer no.";
+                }));
+                site.DesignOverDescribedColumns();
+                string rows = "1|Customer no.|Customer name|amount|2|2|Beta GmbH|45.25|3|2|Beta GmbH|150|4|2|Beta GmbH|300|5|1|Alpha Ltd|80.50|6|1|Alpha Ltd|120";
+                Assert.Equal(rows, string.Join("|", site.Preview()));
+                Assert.Null(site.Save("Described", null));
+                Assert.Null(site.Open("Described"));
+                Assert.Equal(rows, string.Join("|", site.Preview()));
+            }
+            finally
+            {
+                WebStartTests.Drop(db);
             }
         }
 
