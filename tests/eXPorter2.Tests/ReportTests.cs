@@ -320,6 +320,7 @@ namespace eXPorter2.Tests
         [Fact]
         public void AnEPOverASavedViewSavesAndExportsTheViewsRows()
         {
+            TestServer.AppFolder();
             string db = WebStartTests.Repository();
             string user = "reports_" + Guid.NewGuid().ToString("N").Substring(0, 8);
             try
