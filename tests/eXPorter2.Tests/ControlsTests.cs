@@ -8,6 +8,7 @@ using System.Text;
 using System.Web;
 using System.Web.SessionState;
 using System.Web.UI;
+using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using eXPorter2Controls;
 using Xunit;
@@ -228,6 +229,44 @@ namespace eXPorter2.Tests
             box.RaisePostDataChangedEvent();
             Assert.Equal(new[] { "customers", "Orders", "items" }, new[] { table.Rows[0]["Name"], table.Rows[1]["Name"], table.Rows[2]["Name"] });
             Assert.Equal(-1, grid.EditIndex);
+        }
+
+        /// <summary>A page with admin/UserDetails.ascx's user-type radios, none ticked (a directory user's).</summary>
+        class RadioPage : ePage
+        {
+            public RadioButton Basic = new RadioButton { ID = "RadioButtonBasic", GroupName = "UserType" };
+
+            protected override void FrameworkInitialize()
+            {
+                base.FrameworkInitialize();
+                HtmlForm form = new HtmlForm { ID = "form1" };
+                Controls.Add(form);
+                form.Controls.Add(Basic);
+                form.Controls.Add(new RadioButton { ID = "RadioButtonMedium", GroupName = "UserType" });
+                form.Controls.Add(new RadioButton { ID = "RadioButtonAdvanced", GroupName = "UserType" });
+            }
+        }
+
+        [Fact]
+        public void ARadioGroupPostedWithoutAChoiceLoadsAsOnDotNet()
+        {
+            StringWriter html = new StringWriter();
+            Request(new HttpContext(new HttpRequest("", "http://127.0.0.1/Grid.aspx", ""), new HttpResponse(html)));
+            new RadioPage().ProcessRequest(HttpContext.Current);
+
+            // The page's hidden fields come back (as a form posts them by GET) and nothing for the group: it loads
+            // unticked (Mono refused the post).
+            string posted = "";
+            foreach (string field in new[] { "__VIEWSTATE", "__EVENTVALIDATION" })
+            {
+                string value = System.Text.RegularExpressions.Regex.Match(html.ToString(), "name=\"" + field + "\"[^>]*value=\"([^\"]*)\"").Groups[1].Value;
+                posted += field + "=" + HttpUtility.UrlEncode(value) + "&";
+            }
+            Request(new HttpContext(new HttpRequest("", "http://127.0.0.1/Grid.aspx", posted.TrimEnd('&')), new HttpResponse(TextWriter.Null)));
+            RadioPage page = new RadioPage();
+            page.ProcessRequest(HttpContext.Current);
+            Assert.True(page.IsPostBack);
+            Assert.False(page.Basic.Checked);
         }
     }
 }

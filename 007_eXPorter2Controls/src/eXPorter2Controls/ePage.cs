@@ -1,5 +1,6 @@
 using System;
 using System.Web.UI;
+using System.Web.UI.WebControls;
 using eXPorter2Common;
 using eXPorter2Logic;
 using eXPorter2Utils;
@@ -11,6 +12,32 @@ namespace eXPorter2Controls
         protected override void OnInit(EventArgs e)
         {
             base.OnInit(e);
+        }
+
+        protected override void Render(HtmlTextWriter writer)
+        {
+            RegisterRadioGroups(this);
+            base.Render(writer);
+        }
+
+        /// <summary>
+        /// Mono's RadioButton validates its group's posted value also when none is posted (no radio
+        /// of the group ticked), which no rendered radio registers; .NET validates only a radio's own
+        /// value. Each rendered group is also registered without a value, so it loads as on .NET.
+        /// </summary>
+        private void RegisterRadioGroups(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                if (!control.Visible) continue;
+                RadioButton radio = control as RadioButton;
+                if (radio != null)
+                {
+                    string id = radio.UniqueID;
+                    ClientScript.RegisterForEventValidation(radio.GroupName.Length == 0 ? id : id.Substring(0, id.LastIndexOf(IdSeparator) + 1) + radio.GroupName);
+                }
+                RegisterRadioGroups(control);
+            }
         }
 
         /// <summary>
