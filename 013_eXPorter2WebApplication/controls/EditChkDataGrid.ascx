@@ -15,7 +15,7 @@
 <asp:ListItem Value="all" Text="Tables and views" />
 </asp:RadioButtonList>
 <asp:Label ID="lblSchema" runat="server" Text="Schema" />
-<ex:eDropDownList ID="DDLSchema" runat="server" />
+<ex:eDropDownList ID="DDLSchema" runat="server" EmptyItemText="(all)" EmptyItemValue="" />
 <ajaxToolkit:ListSearchExtender ID="ListSearchExtender3" runat="server" TargetControlID="DDLSchema" /></td></tr>
 </table>
 <asp:Button ID="ButtonList" runat="server" Text="List" CausesValidation="false" OnClick="ButtonList_Click" />
@@ -23,7 +23,7 @@
 <asp:ImageButton ID="ImageButtonAllItems" runat="server" AlternateText="All" ToolTip="All" CausesValidation="false" OnClick="ImageButtonAllTables_Click" />
 <asp:ImageButton ID="ImageButtonSelItems" runat="server" AlternateText="Selected" ToolTip="Selected" CausesValidation="false" OnClick="ImageButtonSelTables_Click" />
 <asp:Panel ID="PanelAll" runat="server">
-<ex:EditChkGridView ID="GridViewTablesViews" runat="server" AutoGenerateColumns="false" AllowSorting="true" AllowPaging="true" PageSize="20" OnRowUpdating="GridViewTablesViews_RowUpdating">
+<ex:EditChkGridView ID="GridViewTablesViews" runat="server" AutoGenerateColumns="false" RememberStateAfterSortAndPage="true" AllowSorting="true" AllowPaging="true" PageSize="20" OnRowUpdating="GridViewTablesViews_RowUpdating">
 <Columns>
 <asp:TemplateField HeaderText="Table or view" SortExpression="ARTname"><ItemTemplate><asp:LinkButton ID="LinkButton1" runat="server" CausesValidation="false" OnClick="LinkButton_Click"><asp:Label ID="LabelName" runat="server" Text='<%# Eval("ARTname") %>' /></asp:LinkButton></ItemTemplate></asp:TemplateField>
 <asp:TemplateField HeaderText="Description" SortExpression="ARTdescription"><ItemTemplate><asp:TextBox ID="TextBox1" runat="server" Text='<%# Eval("ARTdescription") %>' /></ItemTemplate></asp:TemplateField>
@@ -32,7 +32,7 @@
 <asp:BoundField DataField="remarks" HeaderText="Remarks" SortExpression="remarks" ReadOnly="true" />
 </Columns>
 </ex:EditChkGridView>
-<ex:EditChkGridView ID="GridViewColumns" runat="server" AutoGenerateColumns="false" AllowSorting="true" AllowPaging="true" PageSize="20" OnRowUpdating="GridViewColumns_RowUpdating">
+<ex:EditChkGridView ID="GridViewColumns" runat="server" AutoGenerateColumns="false" RememberStateAfterSortAndPage="true" AllowSorting="true" AllowPaging="true" PageSize="20" OnRowUpdating="GridViewColumns_RowUpdating">
 <Columns>
 <asp:TemplateField HeaderText="Column" SortExpression="name"><ItemTemplate><asp:Label ID="LabelName2" runat="server" Text='<%# Eval("name") %>' /></ItemTemplate></asp:TemplateField>
 <asp:TemplateField HeaderText="Description" SortExpression="ARTdescription"><ItemTemplate><asp:TextBox ID="TextBox1" runat="server" Text='<%# Eval("ARTdescription") %>' /></ItemTemplate></asp:TemplateField>

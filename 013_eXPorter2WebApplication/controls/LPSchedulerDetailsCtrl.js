@@ -46,8 +46,8 @@ var exp_lpSchedulerDetailsManager = {
   },
 
   ParseDate: function (text) {
-    var m = /^(\d{2})\/(\d{2})\/(\d{4})$/.exec(this.NormalizeDate(text || ''));
-    return m ? new Date(+m[3], +m[2] - 1, +m[1]) : null;
+    var m = /^(\d{2})\/(\d{2})\/(\d{4})$/.exec(this.NormalizeDate(text || '')), d = m ? new Date(+m[3], +m[2] - 1, +m[1]) : null;
+    return d && d.getMonth() == +m[2] - 1 ? d : null;
   },
 
   // the start date with the chosen time: the hour list starts at 12, so its index is the hour (PM adds 12)

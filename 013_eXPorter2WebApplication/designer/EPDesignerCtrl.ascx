@@ -56,7 +56,7 @@
                 <asp:TemplateField><ItemTemplate><%# GetRelationTypeText((short)Eval("RelationType")) %></ItemTemplate></asp:TemplateField>
                 <asp:BoundField DataField="ARTtableSecondaryDesc" />
                 <asp:BoundField DataField="ARTcolumnSecondaryDesc" />
-                <asp:BoundField DataField="Operator" />
+                <asp:TemplateField><ItemTemplate><%# new string[] { "=", "&lt;&gt;", "&lt;=", "&gt;=", "&lt;", "&gt;" }[(short)Eval("Operator")] %></ItemTemplate></asp:TemplateField>
               </Columns>
             </ex:EmptyGridView>
             <ex:EmptyGridView ID="GridViewSelectedColumns" runat="server" AutoGenerateColumns="false">
