@@ -12,7 +12,7 @@
 <tr><td><asp:Label ID="sqllblPassword" runat="server" Text="Password" /></td><td><uc:SafePassword ID="SafePassword1" runat="server" /></td></tr>
 <tr><td><asp:Label ID="lblDatabase" runat="server" Text="Database" /></td><td>
 <asp:UpdatePanel ID="UpdatePanel2" runat="server"><ContentTemplate>
-<asp:Panel ID="pnlDatabases" runat="server"><ex:eDropDownList ID="ddlDatabases" runat="server" />
+<asp:Panel ID="pnlDatabases" runat="server"><ex:eDropDownList ID="ddlDatabases" runat="server" EmptyItemText="(select)" EmptyItemValue="" />
 <asp:Button ID="btnFetchDatabases" runat="server" Text="Fetch databases" OnClick="btnFetchDatabases_Click" />
 <asp:Label ID="lblErrorDatabases" runat="server" /></asp:Panel>
 </ContentTemplate></asp:UpdatePanel>

@@ -6,7 +6,7 @@
 <asp:Button ID="ButtonBrowse" runat="server" Text="Browse" CausesValidation="false" OnClick="ButtonBrowse_Click" />
 <asp:Label ID="Label1" runat="server" Text="Destination folder:" />
 <asp:RadioButton ID="rbExistingPath" runat="server" GroupName="Destination" Text="A folder used before:" />
-<ex:eDropDownList ID="ddlExistingPath" runat="server" />
+<ex:eDropDownList ID="ddlExistingPath" runat="server" EmptyItemText="(select)" EmptyItemValue="" />
 <asp:CustomValidator ID="CustomValidatorPathIndex" runat="server" ControlToValidate="ddlExistingPath" Display="Dynamic" ErrorMessage="Choose a folder." />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderPathIndex" runat="server" TargetControlID="CustomValidatorPathIndex" />
 <asp:RadioButton ID="rbNewPath" runat="server" GroupName="Destination" Text="Another folder:" />

@@ -3,7 +3,7 @@
 <table>
   <tr><td colspan="2"><asp:Label ID="Label1" runat="server" Text="1. Server" /></td></tr>
   <tr><td><asp:RadioButton ID="rbSelect" runat="server" GroupName="SqlServer" Text="Select:" /></td>
-      <td><ex:eDropDownList ID="ddlServer" runat="server" />
+      <td><ex:eDropDownList ID="ddlServer" runat="server" EmptyItemValue="" />
         <asp:ImageButton ID="ImgButtonRefreshServers" runat="server" ImageUrl="~/images/blank.gif" AlternateText="Refresh" CausesValidation="false" OnClick="ImgButtonRefreshServers_Click" />
         <asp:CustomValidator ID="CustomValidatorSelectServer" runat="server" ValidationGroup="SaveEPSqlServer" Display="Dynamic" ClientValidationFunction="exp_saveEP_SqlServerManager.ValidateSelectServer" ErrorMessage="Select a server." />
         <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderSelectServer" runat="server" TargetControlID="CustomValidatorSelectServer" /></td></tr>
@@ -23,7 +23,7 @@
         <ajaxToolkit:AnimationExtender ID="ae2" runat="server" TargetControlID="ButtonHidden2" /></td></tr>
   <tr><td colspan="2">3. Table</td></tr>
   <tr><td><asp:Label ID="sqllblDatabase" runat="server" Text="Database:" /></td>
-      <td><ex:eDropDownList ID="ddlDatabase" runat="server" />
+      <td><ex:eDropDownList ID="ddlDatabase" runat="server" EmptyItemText="(select)" EmptyItemValue="" />
         <asp:CustomValidator ID="CustomValidatorDatabase" runat="server" ValidationGroup="SaveEP" Display="Dynamic" ClientValidationFunction="exp_saveEP_SqlServerManager.ValidateDatabase" ErrorMessage="Select a database." />
         <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderDatabase" runat="server" TargetControlID="CustomValidatorDatabase" />
         <asp:CustomValidator ID="CustomValidatorDBDisabled" runat="server" ValidationGroup="SaveEPSqlServerDB" Display="Dynamic" ClientValidationFunction="exp_saveEP_SqlServerManager.ValidateDBDisabled" ErrorMessage="Press Next to list the server's databases first." />

@@ -1,6 +1,6 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.controls.SelectEP" %>
 <asp:Label ID="lblSelectEPType" runat="server" Text="EP type:" />
-<ex:eDropDownList ID="ddlSelectEPType" runat="server" />
+<ex:eDropDownList ID="ddlSelectEPType" runat="server" EmptyItemValue="" />
 <asp:Label ID="LblSearch" runat="server" Text="Search" />
 <asp:TextBox ID="TextBoxSearch" runat="server" />
 <input type="button" id="SearchTrigger" runat="server" value="Search" onserverclick="SearchTrigger_Click" />

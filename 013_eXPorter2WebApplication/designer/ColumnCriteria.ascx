@@ -72,7 +72,7 @@
       <asp:Label ID="Label5" runat="server" Text="Column:" /> <ex:bDropDownList ID="ddlField" runat="server" />
     </asp:Panel>
     <asp:Panel ID="PanelEP" runat="server" style="display:none">
-      <asp:Label ID="Label6" runat="server" Text="EP:" /> <ex:eDropDownList ID="ddlEPName" runat="server" onchange="exp_cc_CriteriaManager.EPOnChange();" />
+      <asp:Label ID="Label6" runat="server" Text="EP:" /> <ex:eDropDownList ID="ddlEPName" runat="server" EmptyItemText="(choose)" EmptyItemValue="" onchange="exp_cc_CriteriaManager.EPOnChange();" />
       <asp:Label ID="Label7" runat="server" Text="Column:" /> <ex:bDropDownList ID="ddlEPColumnDesc" runat="server" />
     </asp:Panel>
   </asp:Panel>

@@ -24,7 +24,7 @@
               <asp:CustomValidator ID="CustomValidatorExport" runat="server" ValidationGroup="SaveEP" Display="Dynamic" ClientValidationFunction="exp_saveEPManager.ValidateExport" ErrorMessage="Choose at least one export type." />
             </td></tr>
         <tr><td><asp:Label ID="lblReportType" runat="server" Text="EP type:" /></td>
-            <td><ex:eDropDownList ID="ddlEPType" runat="server" /> <asp:LinkButton ID="ButtonEPTypes" runat="server" OnClick="ButtonEPTypes_Click" Text="EP types..." CausesValidation="false" /></td></tr>
+            <td><ex:eDropDownList ID="ddlEPType" runat="server" EmptyItemText="(no EP type)" EmptyItemValue="" /> <asp:LinkButton ID="ButtonEPTypes" runat="server" OnClick="ButtonEPTypes_Click" Text="EP types..." CausesValidation="false" /></td></tr>
         <tr><td></td><td><asp:CheckBox ID="CheckBoxAllowModify" runat="server" Text="Allow other users to modify this EP" /></td></tr>
       </table>
     </asp:Panel>

@@ -6,7 +6,7 @@
 <asp:CheckBox ID="chkDefault" runat="server" Text="Default" />
 <asp:Label ID="Label1" runat="server" />
 <asp:RadioButton ID="rbSelect" runat="server" GroupName="ServerType" Text="Select" />
-<ex:eDropDownList ID="ddlServer" runat="server" />
+<ex:eDropDownList ID="ddlServer" runat="server" EmptyItemText="(select)" EmptyItemValue="" />
 <asp:ImageButton ID="ImgButtonRefreshServers" runat="server" OnClick="ImgButtonRefreshServers_Click" AlternateText="Refresh Servers" ImageUrl="~/images/blank.gif" />
 <asp:CustomValidator ID="CustomValidatorSelectServer" runat="server" />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderSelectServer" runat="server" TargetControlID="CustomValidatorSelectServer" />

@@ -22,7 +22,7 @@
 <ajaxToolkit:CollapsiblePanelExtender ID="CollapsiblePanelExt" runat="server" TargetControlID="PanelCollapseBody" ExpandControlID="PanelCollapseHeader" CollapseControlID="PanelCollapseHeader" Collapsed="true" />
 <asp:Label ID="Label2" runat="server" />
 <asp:RadioButton ID="rbDBSelect" runat="server" GroupName="Database" Text="DBSelect" />
-<ex:eDropDownList ID="ddlDatabase" runat="server" />
+<ex:eDropDownList ID="ddlDatabase" runat="server" EmptyItemText="(select)" EmptyItemValue="" />
 <asp:CustomValidator ID="CustomValidatorDatabase" runat="server" />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderSelectDatabase" runat="server" TargetControlID="CustomValidatorDatabase" />
 <asp:RadioButton ID="rbDBSpecify" runat="server" GroupName="Database" Text="DBSpecify" />
