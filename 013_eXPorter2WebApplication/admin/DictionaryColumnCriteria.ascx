@@ -4,8 +4,8 @@
 <asp:Label ID="lblTitle" runat="server" Text="Criterion" />
 <table>
 <tr><td><asp:Label ID="lblContinuation" runat="server" Text="Joined to the criteria before by" /></td><td><ex:bDropDownList ID="ddlContinuation" runat="server">
-<asp:ListItem Value="0" Text="And" />
-<asp:ListItem Value="1" Text="Or" />
+<asp:ListItem Value="1" Text="And" />
+<asp:ListItem Value="0" Text="Or" />
 </ex:bDropDownList><ajaxToolkit:ListSearchExtender ID="ListSearchExtender1" runat="server" TargetControlID="ddlContinuation" /></td></tr>
 <tr><td><asp:Label ID="lbltableName" runat="server" Text="Table" /></td><td><ex:bDropDownList ID="ddlTableName" runat="server" onchange="exp_dictColumnCriteria.TableOnChange();" />
 <ajaxToolkit:ListSearchExtender ID="ListSearchExtender3" runat="server" TargetControlID="ddlTableName" /></td></tr>

@@ -6,7 +6,7 @@
 <asp:Panel ID="Panel1" runat="server">
 <ex:RadioGridView ID="GridViewCriteria" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="20">
 <Columns>
-<asp:TemplateField HeaderText="And/Or"><ItemTemplate><%# Eval("AndOr") == DBNull.Value ? "" : ((bool)Eval("AndOr") ? "Or" : "And") %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField HeaderText="And/Or"><ItemTemplate><%# Eval("AndOr") == DBNull.Value ? "" : ((bool)Eval("AndOr") ? "And" : "Or") %></ItemTemplate></asp:TemplateField>
 <asp:BoundField DataField="TableDescription" HeaderText="Table" />
 <asp:BoundField DataField="ColumnDescription" HeaderText="Column" />
 <asp:BoundField DataField="ARToperation" HeaderText="Operation" />

@@ -10,7 +10,7 @@
     <asp:Button ID="ButtonLoadMacros" runat="server" Text="Load macros" OnClick="ButtonLoadMacros_Click" CausesValidation="false" />
     <asp:Label ID="lblMacro" runat="server" Text="Macro:" />
     <ex:eDropDownList ID="ddlMacros" runat="server" EmptyItemText="(select)" EmptyItemValue="" />
-    <asp:CustomValidator ID="CustomValidatorMacro" runat="server" ControlToValidate="ddlMacros" ValidationGroup="Macros" Display="Dynamic" ErrorMessage="Choose a macro." />
+    <asp:CustomValidator ID="CustomValidatorMacro" runat="server" ControlToValidate="ddlMacros" ValidateEmptyText="true" ClientValidationFunction="exp_validateChosen" ValidationGroup="Macros" Display="Dynamic" ErrorMessage="Choose a macro." />
     <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderMacro" runat="server" TargetControlID="CustomValidatorMacro" />
     <asp:Label ID="LabelMessage" runat="server" />
   </ContentTemplate>

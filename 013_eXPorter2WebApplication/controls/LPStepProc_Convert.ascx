@@ -18,7 +18,7 @@
 <asp:Button ID="ButtonBrowse_RTI" runat="server" Text="Browse" CausesValidation="false" OnClick="ButtonBrowse_Click" />
 <asp:Label ID="lblCESelectSheet" runat="server" Text="Sheet:" />
 <ex:eDropDownList ID="ddlSheets_RTI" runat="server" EmptyItemText="(select)" EmptyItemValue="" AutoPostBack="true" OnSelectedIndexChanged="ddlSheet_SelectedIndexChanged" />
-<asp:CustomValidator ID="CustomValidatorddlSheets_RTI" runat="server" ControlToValidate="ddlSheets_RTI" Display="Dynamic" ErrorMessage="Choose a value." />
+<asp:CustomValidator ID="CustomValidatorddlSheets_RTI" runat="server" ControlToValidate="ddlSheets_RTI" ValidateEmptyText="true" ClientValidationFunction="exp_validateChosen" Display="Dynamic" ErrorMessage="Choose a value." />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderddlSheets_RTI" runat="server" TargetControlID="CustomValidatorddlSheets_RTI" />
 <asp:Label ID="lblCESelectDestinationPath" runat="server" Text="Destination folder:" />
 <ex:eTextBox ID="TextBoxDest_RTI" runat="server" />
@@ -34,20 +34,20 @@
 <asp:Label ID="lblCEFromCell" runat="server" Text="From cell" />
 <asp:Label ID="lblCEFromColumn" runat="server" Text="From column:" />
 <ex:bDropDownList ID="ddlRangeFromColumn_RTI" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlRangeFromColumn_SelectedIndexChanged" />
-<asp:CustomValidator ID="CustomValidatorddlRangeFromColumn_RTI" runat="server" ControlToValidate="ddlRangeFromColumn_RTI" Display="Dynamic" ErrorMessage="Choose a value." />
+<asp:CustomValidator ID="CustomValidatorddlRangeFromColumn_RTI" runat="server" ControlToValidate="ddlRangeFromColumn_RTI" ValidateEmptyText="true" ClientValidationFunction="exp_validateChosen" Display="Dynamic" ErrorMessage="Choose a value." />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderddlRangeFromColumn_RTI" runat="server" TargetControlID="CustomValidatorddlRangeFromColumn_RTI" />
 <asp:Label ID="lblCEFromRow" runat="server" Text="From row:" />
 <ex:bDropDownList ID="ddlRangeFromRow_RTI" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlRangeFromRow_SelectedIndexChanged" />
-<asp:CustomValidator ID="CustomValidatorddlRangeFromRow_RTI" runat="server" ControlToValidate="ddlRangeFromRow_RTI" Display="Dynamic" ErrorMessage="Choose a value." />
+<asp:CustomValidator ID="CustomValidatorddlRangeFromRow_RTI" runat="server" ControlToValidate="ddlRangeFromRow_RTI" ValidateEmptyText="true" ClientValidationFunction="exp_validateChosen" Display="Dynamic" ErrorMessage="Choose a value." />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderddlRangeFromRow_RTI" runat="server" TargetControlID="CustomValidatorddlRangeFromRow_RTI" />
 <asp:Label ID="lblCEToCell" runat="server" Text="To cell" />
 <asp:Label ID="lblCEToColumn" runat="server" Text="To column:" />
 <ex:bDropDownList ID="ddlRangeToColumn_RTI" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlRangeToColumn_SelectedIndexChanged" />
-<asp:CustomValidator ID="CustomValidatorddlRangeToColumn_RTI" runat="server" ControlToValidate="ddlRangeToColumn_RTI" Display="Dynamic" ErrorMessage="Choose a value." />
+<asp:CustomValidator ID="CustomValidatorddlRangeToColumn_RTI" runat="server" ControlToValidate="ddlRangeToColumn_RTI" ValidateEmptyText="true" ClientValidationFunction="exp_validateChosen" Display="Dynamic" ErrorMessage="Choose a value." />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderddlRangeToColumn_RTI" runat="server" TargetControlID="CustomValidatorddlRangeToColumn_RTI" />
 <asp:Label ID="lblCEToRow" runat="server" Text="To row:" />
 <ex:bDropDownList ID="ddlRangeToRow_RTI" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlRangeToRow_SelectedIndexChanged" />
-<asp:CustomValidator ID="CustomValidatorddlRangeToRow_RTI" runat="server" ControlToValidate="ddlRangeToRow_RTI" Display="Dynamic" ErrorMessage="Choose a value." />
+<asp:CustomValidator ID="CustomValidatorddlRangeToRow_RTI" runat="server" ControlToValidate="ddlRangeToRow_RTI" ValidateEmptyText="true" ClientValidationFunction="exp_validateChosen" Display="Dynamic" ErrorMessage="Choose a value." />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderddlRangeToRow_RTI" runat="server" TargetControlID="CustomValidatorddlRangeToRow_RTI" />
 </asp:Panel>
 <asp:Panel ID="PanelChartToImage" runat="server">
@@ -58,7 +58,7 @@
 <asp:Button ID="ButtonBrowse_CTI" runat="server" Text="Browse" CausesValidation="false" OnClick="ButtonBrowse_Click" />
 <asp:Label ID="Label2" runat="server" Text="Chart:" />
 <ex:eDropDownList ID="ddlCharts" runat="server" EmptyItemText="(select)" EmptyItemValue="" AutoPostBack="true" OnSelectedIndexChanged="ddlCharts_SelectedIndexChanged" />
-<asp:CustomValidator ID="CustomValidatorddlCharts" runat="server" ControlToValidate="ddlCharts" Display="Dynamic" ErrorMessage="Choose a value." />
+<asp:CustomValidator ID="CustomValidatorddlCharts" runat="server" ControlToValidate="ddlCharts" ValidateEmptyText="true" ClientValidationFunction="exp_validateChosen" Display="Dynamic" ErrorMessage="Choose a value." />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderddlCharts" runat="server" TargetControlID="CustomValidatorddlCharts" />
 <asp:Label ID="Label3" runat="server" Text="Destination folder:" />
 <ex:eTextBox ID="TextBoxDest_CTI" runat="server" />
@@ -104,7 +104,7 @@
 <asp:Button ID="ButtonBrowse_RTH" runat="server" Text="Browse" CausesValidation="false" OnClick="ButtonBrowse_Click" />
 <asp:Label ID="Label7" runat="server" Text="Sheet:" />
 <ex:eDropDownList ID="ddlSheets_RTH" runat="server" EmptyItemText="(select)" EmptyItemValue="" AutoPostBack="true" OnSelectedIndexChanged="ddlSheet_SelectedIndexChanged" />
-<asp:CustomValidator ID="CustomValidatorddlSheets_RTH" runat="server" ControlToValidate="ddlSheets_RTH" Display="Dynamic" ErrorMessage="Choose a value." />
+<asp:CustomValidator ID="CustomValidatorddlSheets_RTH" runat="server" ControlToValidate="ddlSheets_RTH" ValidateEmptyText="true" ClientValidationFunction="exp_validateChosen" Display="Dynamic" ErrorMessage="Choose a value." />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderddlSheets_RTH" runat="server" TargetControlID="CustomValidatorddlSheets_RTH" />
 <asp:Label ID="Label8" runat="server" Text="Destination folder:" />
 <ex:eTextBox ID="TextBoxDest_RTH" runat="server" />
@@ -120,20 +120,20 @@
 <asp:Label ID="Label10" runat="server" Text="From cell" />
 <asp:Label ID="Label11" runat="server" Text="From column:" />
 <ex:bDropDownList ID="ddlRangeFromColumn_RTH" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlRangeFromColumn_SelectedIndexChanged" />
-<asp:CustomValidator ID="CustomValidatorddlRangeFromColumn_RTH" runat="server" ControlToValidate="ddlRangeFromColumn_RTH" Display="Dynamic" ErrorMessage="Choose a value." />
+<asp:CustomValidator ID="CustomValidatorddlRangeFromColumn_RTH" runat="server" ControlToValidate="ddlRangeFromColumn_RTH" ValidateEmptyText="true" ClientValidationFunction="exp_validateChosen" Display="Dynamic" ErrorMessage="Choose a value." />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderddlRangeFromColumn_RTH" runat="server" TargetControlID="CustomValidatorddlRangeFromColumn_RTH" />
 <asp:Label ID="Label12" runat="server" Text="From row:" />
 <ex:bDropDownList ID="ddlRangeFromRow_RTH" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlRangeFromRow_SelectedIndexChanged" />
-<asp:CustomValidator ID="CustomValidatorddlRangeFromRow_RTH" runat="server" ControlToValidate="ddlRangeFromRow_RTH" Display="Dynamic" ErrorMessage="Choose a value." />
+<asp:CustomValidator ID="CustomValidatorddlRangeFromRow_RTH" runat="server" ControlToValidate="ddlRangeFromRow_RTH" ValidateEmptyText="true" ClientValidationFunction="exp_validateChosen" Display="Dynamic" ErrorMessage="Choose a value." />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderddlRangeFromRow_RTH" runat="server" TargetControlID="CustomValidatorddlRangeFromRow_RTH" />
 <asp:Label ID="Label13" runat="server" Text="To cell" />
 <asp:Label ID="Label14" runat="server" Text="To column:" />
 <ex:bDropDownList ID="ddlRangeToColumn_RTH" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlRangeToColumn_SelectedIndexChanged" />
-<asp:CustomValidator ID="CustomValidatorddlRangeToColumn_RTH" runat="server" ControlToValidate="ddlRangeToColumn_RTH" Display="Dynamic" ErrorMessage="Choose a value." />
+<asp:CustomValidator ID="CustomValidatorddlRangeToColumn_RTH" runat="server" ControlToValidate="ddlRangeToColumn_RTH" ValidateEmptyText="true" ClientValidationFunction="exp_validateChosen" Display="Dynamic" ErrorMessage="Choose a value." />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderddlRangeToColumn_RTH" runat="server" TargetControlID="CustomValidatorddlRangeToColumn_RTH" />
 <asp:Label ID="Label15" runat="server" Text="To row:" />
 <ex:bDropDownList ID="ddlRangeToRow_RTH" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlRangeToRow_SelectedIndexChanged" />
-<asp:CustomValidator ID="CustomValidatorddlRangeToRow_RTH" runat="server" ControlToValidate="ddlRangeToRow_RTH" Display="Dynamic" ErrorMessage="Choose a value." />
+<asp:CustomValidator ID="CustomValidatorddlRangeToRow_RTH" runat="server" ControlToValidate="ddlRangeToRow_RTH" ValidateEmptyText="true" ClientValidationFunction="exp_validateChosen" Display="Dynamic" ErrorMessage="Choose a value." />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderddlRangeToRow_RTH" runat="server" TargetControlID="CustomValidatorddlRangeToRow_RTH" />
 </asp:Panel>
 <asp:Panel ID="PanelSheetToHtml" runat="server">
@@ -144,7 +144,7 @@
 <asp:Button ID="ButtonBrowse_STH" runat="server" Text="Browse" CausesValidation="false" OnClick="ButtonBrowse_Click" />
 <asp:Label ID="Label17" runat="server" Text="Sheet:" />
 <ex:eDropDownList ID="ddlSheets_STH" runat="server" EmptyItemText="(select)" EmptyItemValue="" AutoPostBack="true" OnSelectedIndexChanged="ddlSheet_SelectedIndexChanged" />
-<asp:CustomValidator ID="CustomValidatorddlSheets_STH" runat="server" ControlToValidate="ddlSheets_STH" Display="Dynamic" ErrorMessage="Choose a value." />
+<asp:CustomValidator ID="CustomValidatorddlSheets_STH" runat="server" ControlToValidate="ddlSheets_STH" ValidateEmptyText="true" ClientValidationFunction="exp_validateChosen" Display="Dynamic" ErrorMessage="Choose a value." />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderddlSheets_STH" runat="server" TargetControlID="CustomValidatorddlSheets_STH" />
 <asp:Label ID="Label18" runat="server" Text="Destination folder:" />
 <ex:eTextBox ID="TextBoxDest_STH" runat="server" />

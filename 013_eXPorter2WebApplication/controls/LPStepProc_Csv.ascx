@@ -10,7 +10,7 @@
 <asp:Button ID="ButtonBrowse" runat="server" Text="Browse" CausesValidation="false" OnClick="ButtonBrowse_Click" />
 <asp:Label ID="Label17" runat="server" Text="Sheet:" />
 <ex:eDropDownList ID="ddlSheets" runat="server" EmptyItemText="(select)" EmptyItemValue="" AutoPostBack="true" OnSelectedIndexChanged="ddlSheet_SelectedIndexChanged" />
-<asp:CustomValidator ID="CustomValidatorddlSheets" runat="server" ControlToValidate="ddlSheets" Display="Dynamic" ErrorMessage="Choose the sheet." />
+<asp:CustomValidator ID="CustomValidatorddlSheets" runat="server" ControlToValidate="ddlSheets" ValidateEmptyText="true" ClientValidationFunction="exp_validateChosen" Display="Dynamic" ErrorMessage="Choose the sheet." />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderddlSheets" runat="server" TargetControlID="CustomValidatorddlSheets" />
 <asp:Label ID="Label18" runat="server" Text="Destination folder:" />
 <ex:eTextBox ID="TextBoxDest" runat="server" />

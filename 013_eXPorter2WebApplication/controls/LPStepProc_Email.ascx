@@ -11,23 +11,23 @@
 <asp:Panel ID="PanelCollapseBody" runat="server">
   <asp:Label ID="lblFrom" runat="server" Text="From:" />
   <ex:eTextBox ID="TextBoxFrom" runat="server" />
-  <asp:CustomValidator ID="CustomValidatorFrom" runat="server" ControlToValidate="TextBoxFrom" Display="Dynamic" ErrorMessage="Enter the sender's address." />
+  <asp:CustomValidator ID="CustomValidatorFrom" runat="server" ControlToValidate="TextBoxFrom" ValidateEmptyText="true" ClientValidationFunction="exp_lpStepParamsEmail.ValidateSettingsField" Display="Dynamic" ErrorMessage="Enter the sender's address." />
   <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderFrom" runat="server" TargetControlID="CustomValidatorFrom" />
-  <asp:CustomValidator ID="CustomValidatorFrom1" runat="server" ControlToValidate="TextBoxFrom" Display="Dynamic" ErrorMessage="The sender's address is not valid." />
+  <asp:CustomValidator ID="CustomValidatorFrom1" runat="server" ControlToValidate="TextBoxFrom" ClientValidationFunction="exp_lpStepParamsEmail.ValidateFromAddress" Display="Dynamic" ErrorMessage="The sender's address is not valid." />
   <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderFrom2" runat="server" TargetControlID="CustomValidatorFrom1" />
   <asp:Label ID="lblSMTPServer" runat="server" Text="SMTP server:" />
   <ex:eTextBox ID="TextBoxSMTP" runat="server" />
-  <asp:CustomValidator ID="CustomValidatorSMTP" runat="server" ControlToValidate="TextBoxSMTP" Display="Dynamic" ErrorMessage="Enter the SMTP server." />
+  <asp:CustomValidator ID="CustomValidatorSMTP" runat="server" ControlToValidate="TextBoxSMTP" ValidateEmptyText="true" ClientValidationFunction="exp_lpStepParamsEmail.ValidateSettingsField" Display="Dynamic" ErrorMessage="Enter the SMTP server." />
   <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderSMTP" runat="server" TargetControlID="CustomValidatorSMTP" />
   <asp:Label ID="lblSMTPPort" runat="server" Text="SMTP port:" />
   <ex:eTextBox ID="TextBoxSMTPPort" runat="server" />
   <ajaxToolkit:FilteredTextBoxExtender ID="ftbe" runat="server" TargetControlID="TextBoxSMTPPort" FilterType="Numbers" />
-  <asp:CustomValidator ID="CustomValidatorSMTPPort" runat="server" ControlToValidate="TextBoxSMTPPort" Display="Dynamic" ErrorMessage="Enter the SMTP port." />
+  <asp:CustomValidator ID="CustomValidatorSMTPPort" runat="server" ControlToValidate="TextBoxSMTPPort" ValidateEmptyText="true" ClientValidationFunction="exp_lpStepParamsEmail.ValidateSettingsField" Display="Dynamic" ErrorMessage="Enter the SMTP port." />
   <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderSMTPPort" runat="server" TargetControlID="CustomValidatorSMTPPort" />
   <asp:CheckBox ID="CheckBoxChangeSMTPSettings" runat="server" Text="The SMTP server needs a user name and password" />
   <asp:Label ID="lblSMTPUserName" runat="server" Text="User name:" />
   <ex:eTextBox ID="TextBoxSMTPUserName" runat="server" />
-  <asp:CustomValidator ID="CustomValidatorUserName" runat="server" ControlToValidate="TextBoxSMTPUserName" Display="Dynamic" ErrorMessage="Enter the user name." />
+  <asp:CustomValidator ID="CustomValidatorUserName" runat="server" ControlToValidate="TextBoxSMTPUserName" ValidateEmptyText="true" ClientValidationFunction="exp_lpStepParamsEmail.ValidateUserName" Display="Dynamic" ErrorMessage="Enter the user name." />
   <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderUserName" runat="server" TargetControlID="CustomValidatorUserName" />
   <asp:Label ID="lblSMTPPassword" runat="server" Text="Password:" />
   <ex:eTextBox ID="TextBoxSMTPPassword" runat="server" TextMode="Password" />
@@ -37,7 +37,7 @@
 <ajaxToolkit:CollapsiblePanelExtender ID="CollapsiblePanelExt" runat="server" TargetControlID="PanelCollapseBody" ExpandControlID="PanelCollapseHeader" CollapseControlID="PanelCollapseHeader" Collapsed="false" />
 <asp:Label ID="lblTo" runat="server" Text="To:" />
 <ex:eTextBox ID="TextBoxToAddress" runat="server" />
-<asp:CustomValidator ID="CustomValidatorToAddress" runat="server" ControlToValidate="TextBoxToAddress" Display="Dynamic" ErrorMessage="Enter the recipient's address." />
+<asp:CustomValidator ID="CustomValidatorToAddress" runat="server" ControlToValidate="TextBoxToAddress" ValidateEmptyText="true" ClientValidationFunction="exp_lpStepParamsEmail.ValidateToAddress" Display="Dynamic" ErrorMessage="Enter the recipient's address." />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderToAddress" runat="server" TargetControlID="CustomValidatorToAddress" />
 <asp:RegularExpressionValidator ID="RegularExpressionValidatorToAddress" runat="server" ControlToValidate="TextBoxToAddress" Display="Dynamic" ErrorMessage="Enter email addresses separated by semicolons." ValidationExpression="^\s*[^@\s;]+@[^@\s;]+(\s*;\s*[^@\s;]+@[^@\s;]+)*\s*;?\s*$" />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderToAddress2" runat="server" TargetControlID="RegularExpressionValidatorToAddress" />

@@ -11,7 +11,7 @@
 <asp:CheckBox ID="chkAnonymousAccess" runat="server" Text="Anonymous access" />
 <asp:Label ID="lblUserName" runat="server" Text="User name:" />
 <ex:eTextBox ID="TextBoxUserName" runat="server" />
-<asp:CustomValidator ID="CustomValidatorUserName" runat="server" ControlToValidate="TextBoxUserName" Display="Dynamic" ErrorMessage="Enter the user name." />
+<asp:CustomValidator ID="CustomValidatorUserName" runat="server" ControlToValidate="TextBoxUserName" ValidateEmptyText="true" ClientValidationFunction="exp_lpStepParamsFtpFile.ValidateUserName" Display="Dynamic" ErrorMessage="Enter the user name." />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderUserName" runat="server" TargetControlID="CustomValidatorUserName" />
 <asp:Label ID="lblPassword" runat="server" Text="Password:" />
 <ex:eTextBox ID="TextBoxPassword" runat="server" TextMode="Password" />

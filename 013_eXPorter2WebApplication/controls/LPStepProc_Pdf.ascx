@@ -33,7 +33,7 @@
 <asp:Button ID="ButtonBrowse_RTH" runat="server" Text="Browse" CausesValidation="false" OnClick="ButtonBrowse_Click" />
 <asp:Label ID="Label7" runat="server" Text="Sheet:" />
 <ex:eDropDownList ID="ddlSheets_RTH" runat="server" EmptyItemText="(select)" EmptyItemValue="" AutoPostBack="true" OnSelectedIndexChanged="ddlSheet_SelectedIndexChanged" />
-<asp:CustomValidator ID="CustomValidatorddlSheets_RTH" runat="server" ControlToValidate="ddlSheets_RTH" Display="Dynamic" ErrorMessage="Choose a value." />
+<asp:CustomValidator ID="CustomValidatorddlSheets_RTH" runat="server" ControlToValidate="ddlSheets_RTH" ValidateEmptyText="true" ClientValidationFunction="exp_validateChosen" Display="Dynamic" ErrorMessage="Choose a value." />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderddlSheets_RTH" runat="server" TargetControlID="CustomValidatorddlSheets_RTH" />
 <asp:Label ID="Label8" runat="server" Text="Destination folder:" />
 <ex:eTextBox ID="TextBoxDest_RTH" runat="server" />
@@ -49,20 +49,20 @@
 <asp:Label ID="Label10" runat="server" Text="From cell" />
 <asp:Label ID="Label11" runat="server" Text="From column:" />
 <ex:bDropDownList ID="ddlRangeFromColumn_RTH" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlRangeFromColumn_SelectedIndexChanged" />
-<asp:CustomValidator ID="CustomValidatorddlRangeFromColumn_RTH" runat="server" ControlToValidate="ddlRangeFromColumn_RTH" Display="Dynamic" ErrorMessage="Choose a value." />
+<asp:CustomValidator ID="CustomValidatorddlRangeFromColumn_RTH" runat="server" ControlToValidate="ddlRangeFromColumn_RTH" ValidateEmptyText="true" ClientValidationFunction="exp_validateChosen" Display="Dynamic" ErrorMessage="Choose a value." />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderddlRangeFromColumn_RTH" runat="server" TargetControlID="CustomValidatorddlRangeFromColumn_RTH" />
 <asp:Label ID="Label12" runat="server" Text="From row:" />
 <ex:bDropDownList ID="ddlRangeFromRow_RTH" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlRangeFromRow_SelectedIndexChanged" />
-<asp:CustomValidator ID="CustomValidatorddlRangeFromRow_RTH" runat="server" ControlToValidate="ddlRangeFromRow_RTH" Display="Dynamic" ErrorMessage="Choose a value." />
+<asp:CustomValidator ID="CustomValidatorddlRangeFromRow_RTH" runat="server" ControlToValidate="ddlRangeFromRow_RTH" ValidateEmptyText="true" ClientValidationFunction="exp_validateChosen" Display="Dynamic" ErrorMessage="Choose a value." />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderddlRangeFromRow_RTH" runat="server" TargetControlID="CustomValidatorddlRangeFromRow_RTH" />
 <asp:Label ID="Label13" runat="server" Text="To cell" />
 <asp:Label ID="Label14" runat="server" Text="To column:" />
 <ex:bDropDownList ID="ddlRangeToColumn_RTH" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlRangeToColumn_SelectedIndexChanged" />
-<asp:CustomValidator ID="CustomValidatorddlRangeToColumn_RTH" runat="server" ControlToValidate="ddlRangeToColumn_RTH" Display="Dynamic" ErrorMessage="Choose a value." />
+<asp:CustomValidator ID="CustomValidatorddlRangeToColumn_RTH" runat="server" ControlToValidate="ddlRangeToColumn_RTH" ValidateEmptyText="true" ClientValidationFunction="exp_validateChosen" Display="Dynamic" ErrorMessage="Choose a value." />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderddlRangeToColumn_RTH" runat="server" TargetControlID="CustomValidatorddlRangeToColumn_RTH" />
 <asp:Label ID="Label15" runat="server" Text="To row:" />
 <ex:bDropDownList ID="ddlRangeToRow_RTH" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlRangeToRow_SelectedIndexChanged" />
-<asp:CustomValidator ID="CustomValidatorddlRangeToRow_RTH" runat="server" ControlToValidate="ddlRangeToRow_RTH" Display="Dynamic" ErrorMessage="Choose a value." />
+<asp:CustomValidator ID="CustomValidatorddlRangeToRow_RTH" runat="server" ControlToValidate="ddlRangeToRow_RTH" ValidateEmptyText="true" ClientValidationFunction="exp_validateChosen" Display="Dynamic" ErrorMessage="Choose a value." />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderddlRangeToRow_RTH" runat="server" TargetControlID="CustomValidatorddlRangeToRow_RTH" />
 </asp:Panel>
 <asp:Panel ID="PanelSheetToPdf" runat="server">
@@ -73,7 +73,7 @@
 <asp:Button ID="ButtonBrowse_STH" runat="server" Text="Browse" CausesValidation="false" OnClick="ButtonBrowse_Click" />
 <asp:Label ID="Label17" runat="server" Text="Sheet:" />
 <ex:eDropDownList ID="ddlSheets_STH" runat="server" EmptyItemText="(select)" EmptyItemValue="" AutoPostBack="true" OnSelectedIndexChanged="ddlSheet_SelectedIndexChanged" />
-<asp:CustomValidator ID="CustomValidatorddlSheets_STH" runat="server" ControlToValidate="ddlSheets_STH" Display="Dynamic" ErrorMessage="Choose a value." />
+<asp:CustomValidator ID="CustomValidatorddlSheets_STH" runat="server" ControlToValidate="ddlSheets_STH" ValidateEmptyText="true" ClientValidationFunction="exp_validateChosen" Display="Dynamic" ErrorMessage="Choose a value." />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderddlSheets_STH" runat="server" TargetControlID="CustomValidatorddlSheets_STH" />
 <asp:Label ID="Label18" runat="server" Text="Destination folder:" />
 <ex:eTextBox ID="TextBoxDest_STH" runat="server" />

@@ -6,7 +6,7 @@
 <asp:Button ID="ButtonBrowse" runat="server" Text="Browse" CausesValidation="false" OnClick="ButtonBrowse_Click" />
 <asp:Label ID="Label2" runat="server" Text="Sheet:" />
 <ex:eDropDownList ID="ddlSheet" runat="server" EmptyItemText="(select)" EmptyItemValue="" />
-<asp:CustomValidator ID="CustomValidator1" runat="server" ControlToValidate="ddlSheet" Display="Dynamic" ErrorMessage="Choose the sheet." />
+<asp:CustomValidator ID="CustomValidator1" runat="server" ControlToValidate="ddlSheet" ValidateEmptyText="true" ClientValidationFunction="exp_validateChosen" Display="Dynamic" ErrorMessage="Choose the sheet." />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtender2" runat="server" TargetControlID="CustomValidator1" />
 <asp:Label ID="Label3" runat="server" Text="Printer:" />
 <ex:eDropDownList ID="ddlPrinter" runat="server" EmptyItemText="(select)" EmptyItemValue="" />

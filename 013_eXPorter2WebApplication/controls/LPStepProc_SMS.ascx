@@ -11,23 +11,23 @@
 <asp:Panel ID="PanelCollapseBody" runat="server">
 <asp:Label ID="lblFrom" runat="server" Text="From:" />
 <ex:eTextBox ID="TextBoxFrom" runat="server" />
-<asp:CustomValidator ID="CustomValidatorFrom" runat="server" ControlToValidate="TextBoxFrom" Display="Dynamic" ErrorMessage="Required." />
+<asp:CustomValidator ID="CustomValidatorFrom" runat="server" ControlToValidate="TextBoxFrom" ValidateEmptyText="true" ClientValidationFunction="exp_lpStepParamsSMS.ValidateSettingsField" Display="Dynamic" ErrorMessage="Required." />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderFrom" runat="server" TargetControlID="CustomValidatorFrom" />
-<asp:CustomValidator ID="CustomValidatorFrom1" runat="server" ControlToValidate="TextBoxFrom" Display="Dynamic" ErrorMessage="Required." />
+<asp:CustomValidator ID="CustomValidatorFrom1" runat="server" ControlToValidate="TextBoxFrom" ClientValidationFunction="exp_lpStepParamsSMS.ValidateFromAddress" Display="Dynamic" ErrorMessage="The sender's address is not valid." />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderFrom2" runat="server" TargetControlID="CustomValidatorFrom1" />
 <asp:Label ID="lblSMTPServer" runat="server" Text="SMTP server:" />
 <ex:eTextBox ID="TextBoxSMTP" runat="server" />
-<asp:CustomValidator ID="CustomValidatorSMTP" runat="server" ControlToValidate="TextBoxSMTP" Display="Dynamic" ErrorMessage="Required." />
+<asp:CustomValidator ID="CustomValidatorSMTP" runat="server" ControlToValidate="TextBoxSMTP" ValidateEmptyText="true" ClientValidationFunction="exp_lpStepParamsSMS.ValidateSettingsField" Display="Dynamic" ErrorMessage="Required." />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderSMTP" runat="server" TargetControlID="CustomValidatorSMTP" />
 <asp:Label ID="lblSMTPPort" runat="server" Text="SMTP port:" />
 <ex:eTextBox ID="TextBoxSMTPPort" runat="server" />
 <ajaxToolkit:FilteredTextBoxExtender ID="ftbe" runat="server" TargetControlID="TextBoxSMTPPort" FilterType="Numbers" />
-<asp:CustomValidator ID="CustomValidatorSMTPPort" runat="server" ControlToValidate="TextBoxSMTPPort" Display="Dynamic" ErrorMessage="Required." />
+<asp:CustomValidator ID="CustomValidatorSMTPPort" runat="server" ControlToValidate="TextBoxSMTPPort" ValidateEmptyText="true" ClientValidationFunction="exp_lpStepParamsSMS.ValidateSettingsField" Display="Dynamic" ErrorMessage="Required." />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderSMTPPort" runat="server" TargetControlID="CustomValidatorSMTPPort" />
 <asp:CheckBox ID="CheckBoxChangeSMTPSettings" runat="server" Text="The SMTP server needs a user name and password" />
 <asp:Label ID="lblSMTPUserName" runat="server" Text="User name:" />
 <ex:eTextBox ID="TextBoxSMTPUserName" runat="server" />
-<asp:CustomValidator ID="CustomValidatorUserName" runat="server" ControlToValidate="TextBoxSMTPUserName" Display="Dynamic" ErrorMessage="Required." />
+<asp:CustomValidator ID="CustomValidatorUserName" runat="server" ControlToValidate="TextBoxSMTPUserName" ValidateEmptyText="true" ClientValidationFunction="exp_lpStepParamsSMS.ValidateUserName" Display="Dynamic" ErrorMessage="Required." />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderUserName" runat="server" TargetControlID="CustomValidatorUserName" />
 <asp:Label ID="lblSMTPPassword" runat="server" Text="Password:" />
 <ex:eTextBox ID="TextBoxSMTPPassword" runat="server" TextMode="Password" />
@@ -58,7 +58,7 @@
 <asp:CheckBox ID="chkSendData" runat="server" Text="Send data from a workbook" />
 <asp:Label ID="lblSelectWB" runat="server" Text="Workbook:" />
 <ex:eTextBox ID="TextBoxWorkbook" runat="server" />
-<asp:CustomValidator ID="CustomValidatorWorkbook" runat="server" ControlToValidate="TextBoxWorkbook" Display="Dynamic" ErrorMessage="Required." />
+<asp:CustomValidator ID="CustomValidatorWorkbook" runat="server" ControlToValidate="TextBoxWorkbook" ValidateEmptyText="true" ClientValidationFunction="exp_lpStepParamsSMS.ValidateDataField" Display="Dynamic" ErrorMessage="Required." />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderWorkbook" runat="server" TargetControlID="CustomValidatorWorkbook" />
 <asp:Button ID="ButtonBrowse" runat="server" Text="Browse" CausesValidation="false" OnClick="ButtonBrowse_Click" />
 <asp:Label ID="lblSelectSheet" runat="server" Text="Sheet:" />
@@ -67,20 +67,20 @@
 <asp:Label ID="lblFromCell" runat="server" Text="From cell" />
 <asp:Label ID="lblFColumn" runat="server" Text="column:" />
 <ex:bDropDownList ID="ddlRangeFromColumn" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlRangeFromColumn_SelectedIndexChanged" />
-<asp:CustomValidator ID="CustomValidatorRangeFromColumn" runat="server" ControlToValidate="ddlRangeFromColumn" Display="Dynamic" ErrorMessage="Required." />
+<asp:CustomValidator ID="CustomValidatorRangeFromColumn" runat="server" ControlToValidate="ddlRangeFromColumn" ValidateEmptyText="true" ClientValidationFunction="exp_lpStepParamsSMS.ValidateDataField" Display="Dynamic" ErrorMessage="Required." />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderRangeFromColumn" runat="server" TargetControlID="CustomValidatorRangeFromColumn" />
 <asp:Label ID="lblFRow" runat="server" Text="row:" />
 <ex:bDropDownList ID="ddlRangeFromRow" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlRangeFromRow_SelectedIndexChanged" />
-<asp:CustomValidator ID="CustomValidatorRangeFromRow" runat="server" ControlToValidate="ddlRangeFromRow" Display="Dynamic" ErrorMessage="Required." />
+<asp:CustomValidator ID="CustomValidatorRangeFromRow" runat="server" ControlToValidate="ddlRangeFromRow" ValidateEmptyText="true" ClientValidationFunction="exp_lpStepParamsSMS.ValidateDataField" Display="Dynamic" ErrorMessage="Required." />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderRangeFromRow" runat="server" TargetControlID="CustomValidatorRangeFromRow" />
 <asp:Label ID="lblToCell" runat="server" Text="To cell" />
 <asp:Label ID="lblTColum" runat="server" Text="column:" />
 <ex:bDropDownList ID="ddlRangeToColumn" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlRangeToColumn_SelectedIndexChanged" />
-<asp:CustomValidator ID="CustomValidatorRangeToColumn" runat="server" ControlToValidate="ddlRangeToColumn" Display="Dynamic" ErrorMessage="Required." />
+<asp:CustomValidator ID="CustomValidatorRangeToColumn" runat="server" ControlToValidate="ddlRangeToColumn" ValidateEmptyText="true" ClientValidationFunction="exp_lpStepParamsSMS.ValidateDataField" Display="Dynamic" ErrorMessage="Required." />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderRangeToColumn" runat="server" TargetControlID="CustomValidatorRangeToColumn" />
 <asp:Label ID="lblTRow" runat="server" Text="row:" />
 <ex:bDropDownList ID="ddlRangeToRow" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlRangeToRow_SelectedIndexChanged" />
-<asp:CustomValidator ID="CustomValidatorRangeToRow" runat="server" ControlToValidate="ddlRangeToRow" Display="Dynamic" ErrorMessage="Required." />
+<asp:CustomValidator ID="CustomValidatorRangeToRow" runat="server" ControlToValidate="ddlRangeToRow" ValidateEmptyText="true" ClientValidationFunction="exp_lpStepParamsSMS.ValidateDataField" Display="Dynamic" ErrorMessage="Required." />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderRangeToRow" runat="server" TargetControlID="CustomValidatorRangeToRow" />
 <asp:Panel ID="PanelPreview" runat="server" Visible="false">
 <asp:Label ID="lblTitle" runat="server" Text="Preview" />

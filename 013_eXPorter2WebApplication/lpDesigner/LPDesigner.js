@@ -10,11 +10,19 @@ function exp_copyOnChange(fromId, toId) {
   var copy = function () { t.value = f.value; };
   f.onchange = copy; f.onkeyup = copy;
 }
+// A step's list left at its empty first entry "(select)", or not filled yet, is no choice.
+function exp_validateChosen(source, args) { args.IsValid = args.Value != ''; }
 
 // Add step page: the index of the tab shown goes into the hidden field the server reads.
 var exp_addLPStepManager = {
   HiddenFieldTabIndex_Id: null,
-  SetCurrentTabIndex: function (index) { var f = exp_el(this.HiddenFieldTabIndex_Id); if (f) f.value = index; }
+  SetCurrentTabIndex: function (index) { var f = exp_el(this.HiddenFieldTabIndex_Id); if (f) f.value = index; },
+  // Add: the macro step's own checks (its validation group) run when it is the tab added from; the
+  // form's submit then stops on a failed one.
+  Validate: function () {
+    var f = exp_el(this.HiddenFieldTabIndex_Id);
+    if (f && f.value == '1') Page_ClientValidate(exp_addLPStep_MacrosManager.ValidationGroup);
+  }
 };
 var exp_addLPStep_MacrosManager = { ValidationGroup: null, vce_IdArray: [] };
 // Edit step page: the tab of the step's kind is the one shown.
@@ -44,6 +52,20 @@ var exp_lpStepParamsCopy = {
     exp_enable([this.TextBoxUserName_Id, this.TextBoxPassword_Id], !c.checked);
     var self = this;
     c.onclick = function () { self.OnChkUseDefaultImpersonationClick(); };
+  },
+  // The step's validators: the folder list or the folder box, whichever is chosen; the user name
+  // only without the application's account.
+  ValidatePathIndex: function (source, args) {
+    var e = exp_el(exp_lpStepParamsCopy.rbExistingPath_Id);
+    args.IsValid = !(e && e.checked) || args.Value != '';
+  },
+  ValidatePath: function (source, args) {
+    var e = exp_el(exp_lpStepParamsCopy.rbExistingPath_Id);
+    args.IsValid = (e && e.checked) || args.Value.replace(/\s/g, '').length > 0;
+  },
+  ValidateUserName: function (source, args) {
+    var c = exp_el(exp_lpStepParamsCopy.chkUseDefaultImpersonation_Id);
+    args.IsValid = (c && c.checked) || args.Value.replace(/\s/g, '').length > 0;
   }
 };
 
@@ -56,6 +78,10 @@ function exp_ftpStep() {
       exp_enable([this.TextBoxUserName_Id, this.TextBoxPassword_Id], !c.checked);
       var self = this;
       c.onclick = function () { self.OnChkAnonymousAccessClick(); };
+    },
+    ValidateUserName: function (source, args) {
+      var c = exp_el(this.chkAnonymousAccess_Id);
+      args.IsValid = (c && c.checked) || args.Value.replace(/\s/g, '').length > 0;
     }
   };
 }
@@ -86,7 +112,21 @@ var exp_lpStepParamsEmail = {
     if (d) d.onclick = apply;
     if (c) c.onclick = apply;
     apply();
-  }
+  },
+  // The step's validators: sender and SMTP fields count only without the global settings, the user
+  // name only when the SMTP server needs one.
+  OwnSettings: function () { var d = exp_el(this.chkDefault_Id); return !(d && d.checked); },
+  ValidateSettingsField: function (source, args) {
+    args.IsValid = !exp_lpStepParamsEmail.OwnSettings() || args.Value.replace(/\s/g, '').length > 0;
+  },
+  ValidateFromAddress: function (source, args) {
+    args.IsValid = !exp_lpStepParamsEmail.OwnSettings() || /^[^@]*@[^@]*$/.test(args.Value);
+  },
+  ValidateUserName: function (source, args) {
+    var c = exp_el(exp_lpStepParamsEmail.CheckBoxChangeSMTPSettings_Id);
+    args.IsValid = !exp_lpStepParamsEmail.OwnSettings() || !(c && c.checked) || args.Value.replace(/\s/g, '').length > 0;
+  },
+  ValidateToAddress: function (source, args) { args.IsValid = args.Value.replace(/\s/g, '').length > 0; }
 };
 
 // SMS step: as the email step, plus the optional data range of a workbook.
@@ -116,6 +156,22 @@ var exp_lpStepParamsSMS = {
     if (c) c.onclick = apply;
     if (data) data.onclick = apply;
     apply();
+  },
+  // The step's validators: as the email step's; the workbook and its range count only when data is sent.
+  OwnSettings: function () { var d = exp_el(this.chkDefault_Id); return !(d && d.checked); },
+  ValidateSettingsField: function (source, args) {
+    args.IsValid = !exp_lpStepParamsSMS.OwnSettings() || args.Value.replace(/\s/g, '').length > 0;
+  },
+  ValidateFromAddress: function (source, args) {
+    args.IsValid = !exp_lpStepParamsSMS.OwnSettings() || /^[^@]*@[^@]*$/.test(args.Value);
+  },
+  ValidateUserName: function (source, args) {
+    var c = exp_el(exp_lpStepParamsSMS.chkChangeSMTPSettings_Id);
+    args.IsValid = !exp_lpStepParamsSMS.OwnSettings() || !(c && c.checked) || args.Value.replace(/\s/g, '').length > 0;
+  },
+  ValidateDataField: function (source, args) {
+    var c = exp_el(exp_lpStepParamsSMS.chkSendData_Id);
+    args.IsValid = !(c && c.checked) || args.Value.replace(/\s/g, '').length > 0;
   }
 };
 

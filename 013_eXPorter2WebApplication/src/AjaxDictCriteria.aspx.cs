@@ -137,9 +137,10 @@ namespace eXPorter2WebApplication
                     ECriteriaType.GreaterThan,
                     ECriteriaType.LessOrEqualsTo,
                     ECriteriaType.LessThan,
-                    ECriteriaType.Like,
+                    ECriteriaType.IN,
                     ECriteriaType.NotEqualsTo,
-                    ECriteriaType.NotLike
+                    ECriteriaType.NOTIN,
+                    ECriteriaType.BETWEEN
                 };
                 case EColumnType.ctBoolean:
                     return new List<ECriteriaType>
@@ -160,7 +161,7 @@ namespace eXPorter2WebApplication
                     ECriteriaType.GreaterThan,
                     ECriteriaType.LessOrEqualsTo,
                     ECriteriaType.LessThan,
-                    ECriteriaType.Like,
+                    ECriteriaType.IN,
                     ECriteriaType.IsFalse, 
                     ECriteriaType.IsFalseInFCSP, 
                     ECriteriaType.IsNotFalse, 
@@ -168,7 +169,8 @@ namespace eXPorter2WebApplication
                     ECriteriaType.IsTrue, 
                     ECriteriaType.IsTrueInFCSP,
                     ECriteriaType.NotEqualsTo,
-                    ECriteriaType.NotLike
+                    ECriteriaType.NOTIN,
+                    ECriteriaType.BETWEEN
                 };
             }
         }
@@ -190,8 +192,8 @@ namespace eXPorter2WebApplication
         {
             return new List<ECriteriaType>
                 {
-                    ECriteriaType.NotEqualsTo,
-                    ECriteriaType.NotLike
+                    ECriteriaType.IN,
+                    ECriteriaType.NOTIN
                 };
         }
     }

@@ -401,5 +401,21 @@ namespace eXPorter2.Tests
                 WebStartTests.Drop(db);
             }
         }
+
+        // The criterion pages' operator lists as their scripts read them (a column's operations from AjaxReportCriteria
+        // and AjaxDictCriteria, the EP comparison's from ColumnCriteria): each operator once; a column's with in list,
+        // not in list and between (8, 13, 14: the list and range panels); the EP's the two FetchCriteria builds it for.
+        [Fact]
+        public void TheCriterionPagesOfferEachOperatorOnceWithTheListRangeAndEPOperators()
+        {
+            foreach (EColumnType type in new[] { EColumnType.text, EColumnType.longtext, EColumnType.number, EColumnType.date, EColumnType.other })
+            {
+                string[] ops = AjaxDictCriteria.ListOfCriteriaTypesToString(AjaxDictCriteria.GetCriteriaTypeList(type)).Split(',');
+                Assert.Equal(ops.Length, ops.Distinct().Count());
+                if (type != EColumnType.other)
+                    Assert.Superset(new HashSet<string> { "8", "13", "14" }, new HashSet<string>(ops));
+            }
+            Assert.Equal("8,13", AjaxDictCriteria.ListOfCriteriaTypesToString(AjaxDictCriteria.GetCriteriaTypeListAllowedWhenComparingWithEPColumn()));
+        }
     }
 }
