@@ -185,6 +185,15 @@ namespace eXPorter2WebApplication {
 
         protected void Application_AuthenticateRequest(object sender, EventArgs e) { }
 
+        protected void Application_EndRequest(object sender, EventArgs e) {
+            // Mono can lose the abort of Response.End (Response.Redirect) in a page's catch (Exception): it then stays requested
+            // on the worker thread, with a state object of this application domain, and ends the web server at a later request
+            // on that thread once the domain has been unloaded (a web.config save); ASP.NET resets that abort, as here
+            if ((System.Threading.Thread.CurrentThread.ThreadState & System.Threading.ThreadState.AbortRequested) != 0) {
+                System.Threading.Thread.ResetAbort();
+            }
+        }
+
         protected void Application_Error(object sender, EventArgs e) {
             Exception ex1 = Server.GetLastError();
             if (ex1 != null) {
