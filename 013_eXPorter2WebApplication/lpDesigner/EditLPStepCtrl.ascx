@@ -59,7 +59,7 @@
   <ContentTemplate>
     <asp:Button ID="ButtonCancel" runat="server" Text="Cancel" OnClick="ButtonCancel_Click" CausesValidation="false" />
     <asp:Button ID="ButtonPreview" runat="server" Text="Preview" OnClick="ButtonPreview_Click" Visible="false" />
-    <asp:Button ID="ButtonOK" runat="server" Text="OK" OnClick="ButtonOK_Click" />
+    <asp:Button ID="ButtonOK" runat="server" Text="OK" OnClick="ButtonOK_Click" OnClientClick="return exp_editLPStepManager.Validate();" />
   </ContentTemplate>
 </asp:UpdatePanel>
 <asp:UpdateProgress ID="UpdateProgress1" runat="server" AssociatedUpdatePanelID="UpdatePanel1"><ProgressTemplate>Please wait...</ProgressTemplate></asp:UpdateProgress>

@@ -28,7 +28,15 @@ var exp_addLPStep_MacrosManager = { ValidationGroup: null, vce_IdArray: [] };
 // Edit step page: the tab of the step's kind is the one shown.
 var exp_editLPStepManager = {
   TabContainer1_Id: null, ValidationGroup: null, RequiredFieldValidatorStepName_Id: null, RegularExpressionValidatorStepName_Id: null,
-  SetTabIndex: function (index) { if (window.acts && this.TabContainer1_Id) acts.tab(this.TabContainer1_Id, index); }
+  SetTabIndex: function (index) { if (window.acts && this.TabContainer1_Id) acts.tab(this.TabContainer1_Id, index); },
+  // OK: the button's own checks (the step name) and then a macro step's (the group its control names
+  // when shown); the form's submit then stops on a failed one. The button's own call, which would
+  // check the step name again and so reset the result, is skipped by the true returned.
+  Validate: function () {
+    var g = exp_addLPStep_MacrosManager.ValidationGroup;
+    if (Page_ClientValidate(this.ValidationGroup) && g) Page_ClientValidate(g);
+    return true;
+  }
 };
 document.addEventListener('click', function (e) {
   var t = e.target;

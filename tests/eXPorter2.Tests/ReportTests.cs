@@ -124,6 +124,18 @@ namespace eXPorter2.Tests
                 ReportCriteriaManager.ClearCriteriaPanel();
             }
 
+            // The dictionary's criteria as its criterion page saves them, in this order (Sequence), each but the first joined
+            // to the one before by its And/Or (AndOr): orders from March on; Or a UK customer's (columns of different tables).
+            public void SaveDictCriteria()
+            {
+                using (var adapter = AdapterManager.Create<eXPorter2DataSets.ds1TableAdapters.DictCriteriaTableAdapter>())
+                {
+                    adapter.InsertQuery("order_date", "Sales", "public", "orders", null, (short)ECriteriaType.range, null, "01/03/2026", "31/12/2026", null, false, 0);
+                    adapter.InsertQuery("country", "Sales", "public", "customers", false, (short)ECriteriaType.equals, "UK", null, null, null, false, 1);
+                }
+                CManagerDictColumns.ClearViewCriteriasBuffer(true, "Sales");
+            }
+
             // Preview (PreviewCtrl): the worker writes the preview workbook and gives it as HTML; its cells' texts.
             public string[] Preview()
             {
@@ -370,6 +382,30 @@ namespace eXPorter2.Tests
                 Assert.Null(site.Save("Described", null));
                 Assert.Null(site.Open("Described"));
                 Assert.Equal(rows, string.Join("|", site.Preview()));
+            }
+            finally
+            {
+                WebStartTests.Drop(db);
+            }
+        }
+
+        // The dictionary's criteria reach the EP's query in their saved order, each joined to the one before as the
+        // criterion page shows, though customers' columns come before orders': (from March on Or UK) and the EP's amount > 70.
+        [Fact]
+        public void AnEPPreviewsTheRowsOfItsDictionarysCriteriaJoinedInTheirSavedOrder()
+        {
+            TestServer.AppFolder();
+            string db = WebStartTests.Repository();
+            string user = "reports_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            try
+            {
+                var site = WebStartTests.Site.Create<Site>(db);
+                Assert.Null(site.Prepare(user, db));
+                site.SaveDictCriteria();
+                site.Design(true, true);
+                Assert.Equal("1|name|order_date|amount|2|Alpha Ltd|2026-01-05|120|3|Alpha Ltd|2026-02-11|80.50|4|Alpha Ltd Total|=SUBTOTAL(9,R2C3:R3C3)|" +
+                    "5|Beta GmbH|2026-03-15|150|6|Beta GmbH Total|=SUBTOTAL(9,R5C3:R5C3)|7|Delta Inc|2026-03-30|75.75|8|Delta Inc Total|=SUBTOTAL(9,R7C3:R7C3)|" +
+                    "9|Grand Total|=SUBTOTAL(9,R2C3:R8C3)", string.Join("|", site.Preview()));
             }
             finally
             {

@@ -556,6 +556,17 @@ namespace eXPorter2Logic.sql {
                 }
             }
 
+            //specify criteria for all columns of the report's tables, yes - even those which are not in report or included in the export (just to be able to use them in criteria comparison with other column) - in their saved order (Sequence), as each one's And/Or joins it to the one before
+            foreach (ViewCriteriasRow drDictCriteria in dtDictCriterias) {
+                foreach (ViewReportItemRow drItem in dsViewReportItems) {
+                    ds1.DictTableRow drDictTable = drItem.IsView ? null : GetDictTable(dtDictTables, drItem.IDItem);
+                    if (drDictTable != null && drDictTable.TableSchema == drDictCriteria.TableSchema && drDictTable.TableName == drDictCriteria.TableName) {
+                        ds1.DictColumnDataTable dtDictColumns = CManagerDictColumns.GetColumns(dictName, drDictTable.TableSchema, drDictTable.TableName);
+                        sqlDictCriterias.AddRange(GenerateDictCriteriaList(drDictTable, GetDictColumn(dtDictColumns, dtDictColumns.NameColumn, drDictCriteria.ColumnName), new ViewCriteriasRow[] { drDictCriteria }));
+                    }
+                }
+            }
+
             if (dictTableRelations.Count > 0) {
                 UnjoinedTableAdvCheck advCheck = new UnjoinedTableAdvCheck();
 
@@ -613,25 +624,6 @@ namespace eXPorter2Logic.sql {
                             }
                         }
                     }
-                }
-            }
-
-            //specify criteria for all columns, yes - even those which are not in report or included in the export (just to be able to use them in criteria comparison with other column)
-            foreach (ds1.DictColumnRow drDictColumn in dtDictColumns) {
-                //criteria
-                ViewCriteriasRow[] drDictCriterias = (ViewCriteriasRow[]) dtDictCriterias.Select(
-                    string.Format(
-                        "{0}='{1}' AND {2}='{3}' AND {4}='{5}'",
-                        dtDictCriterias.TableSchemaColumn.ColumnName,
-                        Common.EscapeValueForSqlQuotes(drDictTable.TableSchema),
-                        dtDictCriterias.TableNameColumn.ColumnName,
-                        Common.EscapeValueForSqlQuotes(drDictTable.TableName),
-                        dtDictCriterias.ColumnNameColumn.ColumnName,
-                        Common.EscapeValueForSqlQuotes(drDictColumn.Name)
-                    )
-                );
-                if (drDictCriterias.Length > 0) {
-                    sqlDictCriterias.AddRange(GenerateDictCriteriaList(drDictTable, drDictColumn, drDictCriterias));
                 }
             }
         }
