@@ -1,7 +1,7 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="eXPorter2WebApplication.controls.PreviewCtrl" %>
 <%@ Register Src="~/controls/WaitPanelCtrl.ascx" TagName="WaitPanelCtrl" TagPrefix="uc" %>
 <asp:Panel ID="PanelWait" runat="server"><uc:WaitPanelCtrl ID="WaitPanelCtrl1" runat="server" /></asp:Panel>
-<asp:UpdatePanel ID="UpdatePanel1" runat="server">
+<asp:UpdatePanel ID="UpdatePanel1" runat="server" UpdateMode="Conditional">
   <ContentTemplate>
     <input type="button" id="RefreshTrigger" runat="server" style="display:none" onserverclick="RefreshTrigger_Click" />
     <input type="button" id="CancelTrigger" runat="server" style="display:none" onserverclick="CancelTrigger_Click" />

@@ -44,7 +44,7 @@
 <asp:Panel ID="PanelPreview" runat="server" style="display:none">
 <asp:Panel ID="PanelTitle" runat="server">Preview of the computed field</asp:Panel>
 <asp:Panel ID="PanelBody" runat="server">
-<asp:UpdatePanel ID="UpdatePanelPreview" runat="server" UpdateMode="Conditional"><ContentTemplate>
+<asp:UpdatePanel ID="UpdatePanelPreview" runat="server"><ContentTemplate>
 <asp:Panel ID="PanelPreviewContents" runat="server">
 <input type="button" id="ButtonPreviewTrigger" runat="server" style="display:none" onserverclick="ButtonPreviewTrigger_Click" />
 <asp:Label ID="lblError" runat="server" Visible="false" />

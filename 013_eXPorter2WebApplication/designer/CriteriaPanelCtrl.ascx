@@ -60,11 +60,11 @@
 <asp:Button ID="ButtonCancel" runat="server" Text="Cancel" OnClick="ButtonCancel_Click" />
 <asp:Button ID="ButtonPreview" runat="server" Text="Preview" OnClientClick="exp_criteriaPanel_TabManager.Preview(); return false;" />
 <asp:Button ID="ButtonOK" runat="server" Text="OK" OnClick="ButtonOK_Click" />
-<ajaxToolkit:ModalPopupExtender ID="ModalPopupExtender1" runat="server" TargetControlID="ButtonPreview" PopupControlID="PanelPreview" />
+<ajaxToolkit:ModalPopupExtender ID="ModalPopupExtender1" runat="server" TargetControlID="ButtonPreview" PopupControlID="PanelPreview" CancelControlID="ButtonClosePreview" />
 <asp:Panel ID="PanelPreview" runat="server" style="display:none">
   <asp:Panel ID="PanelTitle" runat="server">Preview</asp:Panel>
   <asp:Panel ID="PanelBody" runat="server">
-    <asp:UpdatePanel ID="UpdatePanelPreview" runat="server" UpdateMode="Conditional">
+    <asp:UpdatePanel ID="UpdatePanelPreview" runat="server">
       <ContentTemplate>
         <asp:Panel ID="PanelPreviewContents" runat="server">
           <uc:VariableValueListInPopup ID="VariableValueListInPopup1" runat="server" Visible="false" />

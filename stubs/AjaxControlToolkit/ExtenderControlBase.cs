@@ -123,7 +123,8 @@ window.acts = window.acts || {
       },
       hide: function () { bg.style.display = 'none'; p.style.display = 'none'; }
     });
-    var on = function (cid, f) { var c = acts.el(cid); if (c) c.onclick = function () { f(); return false; }; };
+    // added beside the control's own onclick, as the toolkit does; it shows or hides the latest call's popup
+    var on = function (cid, f) { var c = acts.el(cid); if (!c) return; if (!c._actsModal) c.addEventListener('click', function (e) { e.preventDefault(); c._actsModal(); }); c._actsModal = f; };
     on(targetId, o.show);
     on(cancelId, o.hide);
     on(okId, function () { o.hide(); if (onOk) new Function(onOk)(); });
@@ -161,7 +162,8 @@ window.acts = window.acts || {
     if (!t || t._acts) return;
     t._acts = 1;
     var f = t.onclick;
-    t.onclick = function (e) { if (!window.confirm(text)) return false; return f ? f.call(this, e) : true; };
+    // where a popup shows on the same click, the popup asks instead (the toolkit's DisplayModalPopupID)
+    t.onclick = function (e) { if (!t._actsModal && !window.confirm(text)) return false; return f ? f.call(this, e) : true; };
   },
   filter: function (targetId, chars) {
     var t = acts.el(targetId);

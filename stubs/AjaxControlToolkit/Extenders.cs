@@ -44,7 +44,7 @@ namespace AjaxControlToolkit
         }
     }
 
-    /// <summary>Asks ConfirmText before the target button's click goes on.</summary>
+    /// <summary>Asks ConfirmText before the target button's click goes on (a modal popup on the same target asks instead).</summary>
     public class ConfirmButtonExtender : ExtenderControlBase
     {
         public string ConfirmText { get; set; }
