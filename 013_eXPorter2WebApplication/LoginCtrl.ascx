@@ -18,8 +18,8 @@
 <asp:CustomValidator ID="CustomValidatorPassword" runat="server" ErrorMessage="Wrong password." OnServerValidate="CustomValidatorPassword_ServerValidate" />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtender4" runat="server" TargetControlID="CustomValidatorPassword" />
 <asp:CheckBox ID="CheckBoxRemember" runat="server" Text="Check Box Remember" />
-<asp:ImageButton ID="ImageButtonLogin" runat="server" OnClick="ImageButtonLogin_Click" AlternateText="Image Button Login" ImageUrl="~/images/blank.gif" />
-<asp:ImageButton ID="ImgBtnAutomaticLogin" runat="server" Visible="false" OnClick="ImgBtnAutomaticLogin_Click" AlternateText="Img Btn Automatic Login" ImageUrl="~/images/blank.gif" />
+<asp:ImageButton ID="ImageButtonLogin" runat="server" OnClick="ImageButtonLogin_Click" AlternateText="Image Button Login" ToolTip="Sign in" ImageUrl="~/images/blank.gif" />
+<asp:ImageButton ID="ImgBtnAutomaticLogin" runat="server" Visible="false" OnClick="ImgBtnAutomaticLogin_Click" AlternateText="Img Btn Automatic Login" ToolTip="Automatic sign in" ImageUrl="~/images/blank.gif" />
 <asp:Label ID="lblUnauthorised" runat="server" Visible="false" Text="You are not authorised to use the application." />
 <asp:Label ID="LabelLicenseExpired" runat="server" Visible="false" Text="The licence has expired." />
 <asp:Label ID="LabelLicenseInvalid" runat="server" Visible="false" Text="The licence is not valid." />

@@ -6,7 +6,7 @@
     <asp:RequiredFieldValidator ID="RequiredFieldValidatorFilePath" runat="server" ControlToValidate="TextBoxFilePath" ValidationGroup="Macros" Display="Dynamic" ErrorMessage="Choose a file." />
     <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderFilePath" runat="server" TargetControlID="RequiredFieldValidatorFilePath" />
     <asp:Button ID="ButtonBrowse" runat="server" Text="Browse" OnClick="ButtonBrowse_Click" CausesValidation="false" />
-    <asp:ImageButton ID="ButtonClear" runat="server" ImageUrl="~/images/blank.gif" AlternateText="Clear" OnClick="ImageButtonClear_Click" CausesValidation="false" />
+    <asp:ImageButton ID="ButtonClear" runat="server" ImageUrl="~/images/blank.gif" AlternateText="Clear" ToolTip="Clear" OnClick="ImageButtonClear_Click" CausesValidation="false" />
     <asp:Button ID="ButtonLoadMacros" runat="server" Text="Load macros" OnClick="ButtonLoadMacros_Click" CausesValidation="false" />
     <asp:Label ID="lblMacro" runat="server" Text="Macro:" />
     <ex:eDropDownList ID="ddlMacros" runat="server" EmptyItemText="(select)" EmptyItemValue="" />

@@ -6,7 +6,7 @@
 <asp:Panel ID="PanelCollapseHeader" runat="server">
 <asp:Label ID="LabelCollapsePanel" runat="server" Text="Sender, gateway and SMTP server" />
 <asp:Label ID="LabelShowDetails" runat="server" Text="(show details)" />
-<asp:ImageButton ID="ImageCollapse" runat="server" ImageUrl="~/images/blank.gif" AlternateText="Show details" CausesValidation="false" />
+<asp:ImageButton ID="ImageCollapse" runat="server" ImageUrl="~/images/blank.gif" AlternateText="Show details" ToolTip="Show details" CausesValidation="false" />
 </asp:Panel>
 <asp:Panel ID="PanelCollapseBody" runat="server">
 <asp:Label ID="lblFrom" runat="server" Text="From:" />

@@ -4,7 +4,7 @@
   <tr><td colspan="2"><asp:Label ID="Label1" runat="server" Text="1. Server" /></td></tr>
   <tr><td><asp:RadioButton ID="rbSelect" runat="server" GroupName="SqlServer" Text="Select:" /></td>
       <td><ex:eDropDownList ID="ddlServer" runat="server" EmptyItemValue="" />
-        <asp:ImageButton ID="ImgButtonRefreshServers" runat="server" ImageUrl="~/images/blank.gif" AlternateText="Refresh" CausesValidation="false" OnClick="ImgButtonRefreshServers_Click" />
+        <asp:ImageButton ID="ImgButtonRefreshServers" runat="server" ImageUrl="~/images/blank.gif" AlternateText="Refresh" ToolTip="Refresh" CausesValidation="false" OnClick="ImgButtonRefreshServers_Click" />
         <asp:CustomValidator ID="CustomValidatorSelectServer" runat="server" ValidationGroup="SaveEPSqlServer" Display="Dynamic" ClientValidationFunction="exp_saveEP_SqlServerManager.ValidateSelectServer" ErrorMessage="Select a server." />
         <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderSelectServer" runat="server" TargetControlID="CustomValidatorSelectServer" /></td></tr>
   <tr><td><asp:RadioButton ID="rbSpecify" runat="server" GroupName="SqlServer" Text="Specify:" Checked="true" /></td>

@@ -3,7 +3,7 @@
 <ex:eDropDownList ID="ddlSelectEPType" runat="server" EmptyItemValue="" />
 <asp:Label ID="LblSearch" runat="server" Text="Search" />
 <asp:TextBox ID="TextBoxSearch" runat="server" />
-<input type="button" id="SearchTrigger" runat="server" value="Search" onserverclick="SearchTrigger_Click" />
+<input type="button" id="SearchTrigger" runat="server" value="Search" CausesValidation="false" onserverclick="SearchTrigger_Click" />
 <asp:Label ID="LabelNoEPs" runat="server" Visible="false" Text="There are no EPs." />
 <asp:UpdatePanel ID="UpdatePanel1" runat="server" UpdateMode="Conditional">
   <ContentTemplate>

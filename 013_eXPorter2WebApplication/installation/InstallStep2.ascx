@@ -7,7 +7,7 @@
 <asp:Label ID="Label1" runat="server" />
 <asp:RadioButton ID="rbSelect" runat="server" GroupName="ServerType" Text="Select" />
 <ex:eDropDownList ID="ddlServer" runat="server" EmptyItemText="(select)" EmptyItemValue="" />
-<asp:ImageButton ID="ImgButtonRefreshServers" runat="server" OnClick="ImgButtonRefreshServers_Click" AlternateText="Refresh Servers" ImageUrl="~/images/blank.gif" />
+<asp:ImageButton ID="ImgButtonRefreshServers" runat="server" OnClick="ImgButtonRefreshServers_Click" AlternateText="Refresh Servers" ToolTip="Refresh servers" ImageUrl="~/images/blank.gif" />
 <asp:CustomValidator ID="CustomValidatorSelectServer" runat="server" />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderSelectServer" runat="server" TargetControlID="CustomValidatorSelectServer" />
 <asp:RadioButton ID="rbSpecify" runat="server" GroupName="ServerType" Text="Specify" />

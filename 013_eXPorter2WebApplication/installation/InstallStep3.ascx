@@ -9,7 +9,7 @@
 <asp:Panel ID="PanelCollapseHeader" runat="server"></asp:Panel>
 <asp:Label ID="LabelCollapsePanel" runat="server" />
 <asp:Label ID="LabelShowDetails" runat="server" />
-<asp:ImageButton ID="ImageCollapse" runat="server" AlternateText="Image Collapse" ImageUrl="~/images/blank.gif" />
+<asp:ImageButton ID="ImageCollapse" runat="server" AlternateText="Image Collapse" ToolTip="Collapse" ImageUrl="~/images/blank.gif" />
 <asp:Panel ID="PanelCollapseBody" runat="server"></asp:Panel>
 <asp:RadioButton ID="rbDefUser" runat="server" GroupName="Security" Text="Def User" />
 <asp:RadioButton ID="rbLocalUser" runat="server" GroupName="Security" Text="Local User" />
