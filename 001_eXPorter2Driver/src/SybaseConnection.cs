@@ -65,7 +65,7 @@ namespace eXPorter2Driver {
 			} else {
 				// Restriction order is catalog, schema, table, column; nulls leave that part
 				// unfiltered.
-				return oleDbConnection.GetOleDbSchemaTable (OleDbSchemaGuid.Columns, new object[4] { null, schemaName, tableName, null });
+				return oleDbConnection.GetOleDbSchemaTable (OleDbSchemaGuid.Columns, new object[4] { null, string.IsNullOrEmpty(schemaName) ? null : schemaName, tableName, null });
 			}
 		}
 
@@ -77,7 +77,7 @@ namespace eXPorter2Driver {
 		private DataTable ExecSql(string sql) {
 			using (OleDbCommand cmd = oleDbConnection.CreateCommand()) {
 				cmd.CommandText = sql;
-				OleDbDataReader sqlReader = cmd.ExecuteReader();
+				using (OleDbDataReader sqlReader = cmd.ExecuteReader()) {
 				DataTable schemaTable = new DataTable();
 				while (sqlReader.Read()) {
 					if (schemaTable.Columns.Count == 0) {
@@ -95,6 +95,7 @@ namespace eXPorter2Driver {
 					schemaTable.Rows.Add (row);
 				}
 				return schemaTable;
+				}
 			}
 		}
 
