@@ -859,7 +859,7 @@ namespace eXPorter2DataRepo.models
 		}
         
         /// <summary>
-        /// Returns false whenever LastKpiId is null, and true when the result is already closed.
+        /// Returns false whenever LastKpiId is null, and false when the result is already closed.
         /// Only an open result is then checked against the frame of the first KpiOnKpi of its KPI.
         /// The execution time must fall between the frame start and the frame end, both included.
         /// First throws if the KPI has no KpiOnKpi.
@@ -870,7 +870,7 @@ namespace eXPorter2DataRepo.models
                 return false;
 
             if (!this.IsOpen)
-                return true;
+                return false;
 
             var kpiOnKpi = this.Kpi.KpiOnKpis.First();
             var properTimePeriod = (EProperTimePeriod)kpiOnKpi.ProperAggrFreq;
@@ -1002,8 +1002,8 @@ namespace eXPorter2DataRepo.models
         /// Moves datetime forward to the next scheduled run at the definition's hour and minute, on
         /// a ticked weekday. A time already past the run time goes to that time on the next day.
         /// With a run at 19:00, 21:30 plus 1440 minus 150 minutes gives 19:00 the next day. A time
-        /// before the run time keeps its clock time, as the example above notes, only the day is
-        /// moved.
+        /// before the run time is moved forward to the run time on the same day, as the example in
+        /// the method notes.
         /// </summary>
         private DateTime CalcNextExecutionDate(DateTime datetime, KpiLPDailyDef kpiLPDailyDef)
         {
@@ -1030,6 +1030,10 @@ namespace eXPorter2DataRepo.models
                 int diffMinutes = totalMinuteTimeForExecution - totalMinuteTimeForLP;
                 int minutesToAdd = 1440 - diffMinutes;
                 datetime = datetime.AddMinutes((double)minutesToAdd);
+            }
+            else if (totalMinuteTimeForExecution < totalMinuteTimeForLP)
+            {
+                datetime = datetime.AddMinutes((double)(totalMinuteTimeForLP - totalMinuteTimeForExecution));
             }
             while ((datetime.DayOfWeek == DayOfWeek.Monday && kpiLPDailyDef.Monday
                 || datetime.DayOfWeek == DayOfWeek.Tuesday && kpiLPDailyDef.Tuesday
