@@ -64,6 +64,11 @@ namespace eXPorter2Utils
         private static Dictionary<int, WSSession> wsSessionDict = new Dictionary<int, WSSession>();
         private static Dictionary<int, WSContext> wsContextDict = new Dictionary<int, WSContext>();
 
+        /// <summary>
+        /// Guards all four dictionaries above.
+        /// </summary>
+        private static readonly object containersLock = new object();
+
         public static ISessionContainer SessionContainer
         {
             get
@@ -80,6 +85,7 @@ namespace eXPorter2Utils
                     // MakeCopyOfSessionAndContextForThread before its first session access, or
                     // this throws.
                     int managedThreadId = Thread.CurrentThread.ManagedThreadId;
+                    lock (containersLock)
                     if (epLpExportWorkerSessionDict.ContainsKey(managedThreadId))
                     {
                         return epLpExportWorkerSessionDict[managedThreadId];
@@ -96,6 +102,7 @@ namespace eXPorter2Utils
                     int? wsSessionId = GetWSThreadId(Thread.CurrentThread.Name);
                     if (wsSessionId.HasValue)
                     {
+                        lock (containersLock)
                         if(wsSessionDict.ContainsKey(wsSessionId.Value))
                         {
                             return wsSessionDict[wsSessionId.Value];
@@ -129,6 +136,7 @@ namespace eXPorter2Utils
                 {
                     // Same registration rule as the session: an unregistered worker thread throws.
                     int managedThreadId = Thread.CurrentThread.ManagedThreadId;
+                    lock (containersLock)
                     if (epLpExportWorkerContextDict.ContainsKey(managedThreadId))
                     {
                         return epLpExportWorkerContextDict[managedThreadId];
@@ -143,6 +151,7 @@ namespace eXPorter2Utils
                     int? wsSessionId = GetWSThreadId(Thread.CurrentThread.Name);
                     if (wsSessionId.HasValue)
                     {
+                        lock (containersLock)
                         if (wsContextDict.ContainsKey(wsSessionId.Value))
                         {
                             return wsContextDict[wsSessionId.Value];
@@ -168,10 +177,12 @@ namespace eXPorter2Utils
         public static void CreateWSSessionAndContext(int sessionId)
         {
             var session = new WSSession(sessionId);
-            wsSessionDict[sessionId] = session;
-
             var context = new WSContext();
-            wsContextDict[sessionId] = context;
+            lock (containersLock)
+            {
+                wsSessionDict[sessionId] = session;
+                wsContextDict[sessionId] = context;
+            }
         }
 
         /// <summary>
@@ -179,8 +190,11 @@ namespace eXPorter2Utils
         /// </summary>
         public static void DeleteWSSessionAndContext(int sessionId)
         {
-            wsSessionDict.Remove(sessionId);
-            wsContextDict.Remove(sessionId);
+            lock (containersLock)
+            {
+                wsSessionDict.Remove(sessionId);
+                wsContextDict.Remove(sessionId);
+            }
         }
 
         //method for copying session data from the current request (Web context, or WS session)
@@ -191,10 +205,12 @@ namespace eXPorter2Utils
             // entry for the same id is replaced. This must finish before that thread first reads
             // its session.
             var session = new WorkerThreadSession();
-            epLpExportWorkerSessionDict[managedThreadId] = session;
-
             var context = new WorkerThreadContext();
-            epLpExportWorkerContextDict[managedThreadId] = context;
+            lock (containersLock)
+            {
+                epLpExportWorkerSessionDict[managedThreadId] = session;
+                epLpExportWorkerContextDict[managedThreadId] = context;
+            }
 
 
             if (HttpContext.Current != null)
@@ -221,6 +237,7 @@ namespace eXPorter2Utils
                 // Without an HTTP context, only a WS thread has data to copy. Called from any
                 // other thread, the new stores stay empty.
                 int? wsSessionId = GetWSThreadId(Thread.CurrentThread.Name);
+                lock (containersLock)
                 if (wsSessionId.HasValue)
                 {
                     if (wsSessionDict.ContainsKey(wsSessionId.Value))
