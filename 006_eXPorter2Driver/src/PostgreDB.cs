@@ -256,7 +256,7 @@ namespace eXPorter2Driver
 				return System.Data.OleDb.OleDbType.VarChar;
 			else if (type == "float8")
 				return System.Data.OleDb.OleDbType.Double;
-			else if (type == "timez" || type == "time" || type == "timestamptz" || type == "timestampt")
+			else if (type == "timetz" || type == "time" || type == "timestamptz" || type == "timestamp")
 				return System.Data.OleDb.OleDbType.DBTime;
 			else if (type == "refcursor" || type == "oidvector")
 				return System.Data.OleDb.OleDbType.VarChar;
@@ -310,7 +310,7 @@ namespace eXPorter2Driver
 				return SqlDbType.Text;
 			else if (type == "float8")
 				return SqlDbType.Float;
-			else if (type == "timez" || type == "time" || type == "timestamptz" || type == "timestampt")
+			else if (type == "timetz" || type == "time" || type == "timestamptz" || type == "timestamp")
 				return SqlDbType.Time;
 			else if (type == "refcursor" || type == "oidvector")
 				return SqlDbType.Text;
