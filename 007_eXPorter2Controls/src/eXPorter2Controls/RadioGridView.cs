@@ -30,9 +30,9 @@ namespace eXPorter2Controls
         {
             if(this.Page.IsPostBack)
             {
-                // The posted value is read only once a selection already exists in ViewState; the
-                // first selection comes from binding.
-                if(this.SelectedRowIDValue != null)
+                // The posted value is read on every postback; an empty post keeps the
+                // stored selection.
+                if(this.SelectedRowIDValue != null || !string.IsNullOrEmpty(HttpContext.Current.Request.Form[this.groupName]))
                 {
                     string val = GetSelectedRowIDValue;
                     if(val != null)
