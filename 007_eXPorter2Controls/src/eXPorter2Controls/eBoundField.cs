@@ -12,7 +12,7 @@ namespace eXPorter2Controls
         /// Matches only the exact wrapper that OnDataBindField produces, so StripTags leaves any
         /// other HTML as it is.
         /// </summary>
-        private static Regex stripHtmlRegex = new Regex("^<span .*? title=\".*?\" class='ExpBoundField'>(?<text>.*)</span>$", RegexOptions.Compiled);
+        private static Regex stripHtmlRegex = new Regex("^<span .*? title=\".*?\" class='ExpBoundField'>(?<text>.*)</span>$", RegexOptions.Compiled | RegexOptions.Singleline);
 
         public string expWidth
         {
@@ -25,9 +25,9 @@ namespace eXPorter2Controls
             base.OnDataBindField(sender, e);
 
             DataControlFieldCell cell = sender as DataControlFieldCell;
-            // sender is checked for null rather than cell, so a sender that is not a
-            // DataControlFieldCell reaches cell.Text and throws.
-            if(sender != null)
+            // Only a DataControlFieldCell sender is wrapped; other senders, such as edit
+            // controls, are left as they are.
+            if(cell != null)
             {
                 string width = this.expWidth;
                 if(width != null)
