@@ -24,9 +24,9 @@ namespace eXPorter2Controls
             if(emptyItemText_ != null && emptyItemValue_ != null)
             {
                 Items.Insert(0, new ListItem(emptyItemText_, emptyItemValue_));
-                // Goes through the shifted property: base index - 1 + 1, then minus one, keeps the
-                // same data item selected after the insert moved it down one.
-                SelectedIndex--;
+                // Goes through the shifted property: base index - 1 + 1 keeps the same data item
+                // selected, since the insert already moved it down one.
+                SelectedIndex = base.SelectedIndex - 1;
             }
         }
 
@@ -53,12 +53,12 @@ namespace eXPorter2Controls
             get
             {
                 // Shifted by one for the empty entry: base index 0 gives -1, and a base index of
-                // -1 gives -2. The shift applies even when no empty entry is configured.
-                return base.SelectedIndex - 1;
+                // -1 gives -2. The shift applies only when an empty entry is configured.
+                return base.SelectedIndex - (emptyItemText_ != null && emptyItemValue_ != null ? 1 : 0);
             }
             set
             {
-                base.SelectedIndex = value + 1;
+                base.SelectedIndex = value + (emptyItemText_ != null && emptyItemValue_ != null ? 1 : 0);
             }
         }
 
@@ -67,7 +67,7 @@ namespace eXPorter2Controls
             get
             {
                 // Index 0, the empty entry, counts as no selection.
-                if(base.SelectedIndex <= 0)
+                if(base.SelectedIndex < (emptyItemText_ != null && emptyItemValue_ != null ? 1 : 0))
                 {
                     return null;
                 }
@@ -80,7 +80,7 @@ namespace eXPorter2Controls
         {
             get
             {
-                if(base.SelectedIndex > 0)
+                if(base.SelectedIndex >= (emptyItemText_ != null && emptyItemValue_ != null ? 1 : 0))
                 {
                     return base.SelectedValue;
                 }
