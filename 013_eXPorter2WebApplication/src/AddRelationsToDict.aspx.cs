@@ -24,6 +24,7 @@ namespace eXPorter2WebApplication
             if (this.Parameters == null || this.GetRelationsTemp() == null)
             {
                 WebLogic.HistoryManager.Redirect(EPDesigner.GetRedirectAddress(eXPorter2Logic.Current.user.DefaultDictionary));
+                return;
             }
 
             // Basic users cannot add relations and are always sent back.
