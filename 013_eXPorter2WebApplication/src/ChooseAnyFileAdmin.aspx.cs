@@ -169,6 +169,11 @@ namespace eXPorter2WebApplication
             path = HttpUtility.UrlDecode(path);
 
             String back = Parameters.back;
+            if (!IsLocalUrl(back))
+            {
+                HistoryManager.Redirect(MainPanel.GetRedirectAddress(), true);
+                return;
+            }
             // Adds "?" or "&" depending on whether the back address already has a query string.
             if (!back.Contains("?"))
             {
@@ -194,6 +199,22 @@ namespace eXPorter2WebApplication
 
             HistoryManager.OnCancelButtonClick();
             this.Response.Redirect(back);
+        }
+
+        private static bool IsLocalUrl(String url)
+        {
+            if (string.IsNullOrEmpty(url))
+            {
+                return false;
+            }
+            String u = url.Trim().Replace('\\', '/');
+            if (u.StartsWith("//"))
+            {
+                return false;
+            }
+            int colon = u.IndexOf(':');
+            int sep = u.IndexOfAny(new char[] { '/', '?', '#' });
+            return colon < 0 || (sep >= 0 && sep < colon);
         }
 
         public string GetMenuTitle()
