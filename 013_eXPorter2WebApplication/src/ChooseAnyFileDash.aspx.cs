@@ -98,12 +98,29 @@ namespace eXPorter2WebApplication
 			HistoryManager.OnCancelButtonClick();
 			path = System.Web.HttpUtility.UrlDecode(path);
 			string backUrl = Parameters.back;
+			if(!IsLocalUrl(backUrl))
+			{
+				HistoryManager.Redirect(Dashboard.GetRedirectAddress(), true);
+				return;
+			}
 			if(path != null)
 				backUrl = backUrl + "&path=" + System.Web.HttpUtility.UrlEncode(path);
 			else if(Parameters.file != null)
 				backUrl = backUrl + "&path=" + System.Web.HttpUtility.UrlEncode(Parameters.file);
 
 			Response.Redirect(backUrl);
+		}
+		private static bool IsLocalUrl(string url)
+		{
+			if(string.IsNullOrEmpty(url))
+				return false;
+			url = url.Trim();
+			if(url.IndexOfAny(new[] { '\t', '\r', '\n' }) >= 0)
+				return false;
+			if(url.StartsWith("//") || url.StartsWith("/\\") || url.StartsWith("\\"))
+				return false;
+			Uri uri;
+			return Uri.TryCreate(url, UriKind.Relative, out uri);
 		}
 
 
