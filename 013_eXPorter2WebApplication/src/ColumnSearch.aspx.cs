@@ -65,12 +65,13 @@ namespace eXPorter2WebApplication
             lblDataUrl.Text = JsonColumnSearch.GetUrl(Parameters.storeIdx); // used by the javascript code
             lblEditUrl.Text = JsonColumnSearch.GetUrlEdit(Parameters.storeIdx); // used by the javascript code
 
-            // Blank schemas are left out of the schema filter list, but duplicates are kept, so a
-            // schema appears once for each column that uses it.
+            // Blank schemas are left out of the schema filter list, and duplicates are removed, so a
+            // schema appears only once however many columns use it.
             List<string>
                 lsTableSchema = columnList.columns
                                         .Where(i => (i.tableSchema != null && i.tableSchema != ""))
                                         .Select(i => i.tableSchema)
+                                        .Distinct()
                                         .OrderBy(s => s)
                                         .ToList();
             ddlTableSchema.DataSource = lsTableSchema;
@@ -79,6 +80,7 @@ namespace eXPorter2WebApplication
             List<string>
                 lsTableReportDescs = columnList.columns
                                                 .Select(i => i.tableReportDesc)
+                                                .Distinct()
                                                 .OrderBy(s => s)
                                                 .ToList();
             // Computed fields have no table of their own, so their report item name is appended
@@ -91,7 +93,7 @@ namespace eXPorter2WebApplication
             ddlTableReportDesc.DataBind();
 
             List<string>
-                lsDataTypes = columnList.columns.Select(i => i.dataType).OrderBy(s => s).ToList();
+                lsDataTypes = columnList.columns.Select(i => i.dataType).Distinct().OrderBy(s => s).ToList();
             ddlDataType.DataSource = lsDataTypes;
             ddlDataType.DataBind();
 
