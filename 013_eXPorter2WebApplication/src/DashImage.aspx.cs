@@ -9,7 +9,7 @@ namespace eXPorter2WebApplication
         {
             SetTitle(GetLocalResourceObject("PageTitle"));
                 
-            if (Parameters.path != null)
+            if (Parameters.path != null && Array.IndexOf(Parameters.path.Split('/', '\\'), "..") < 0)
             {
 				DownloadFile.SendFile(Parameters.path, true, Response, Request);
             }
