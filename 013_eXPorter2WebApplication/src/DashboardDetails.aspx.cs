@@ -75,9 +75,13 @@ public partial class DashboardDetailsCtrl : eControl
             {
                 dashOptions = LoadDashboardOptions(Parameters.dashboardName);
                 SetDashboardOptionsToSession(Parameters.dashBoardIndex, dashOptions);
+                MyDataBind();
+            }
+            else
+            {
+                MyDataBind(dashOptions);
             }
 
-            MyDataBind();
             Page.SetFocus(TextBoxDashboardName);
         }
     }
