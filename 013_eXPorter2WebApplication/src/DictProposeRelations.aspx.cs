@@ -266,12 +266,9 @@ namespace eXPorter2WebApplication
                             }
 
                             p.alreadyExists = theRelationExistsWithSameColumns;
-                            // The inverted flag is kept only for a matched column pair; otherwise
-                            // it is reset to false, so new details are added in the proposal's own
-                            // direction.
-                            p.existingTableRelIsInverted = !theRelationExistsWithSameColumns
-                                ? false
-                                : relIsInverted;
+                            // The inverted flag follows the existing relation, so new details are
+                            // added in that relation's direction.
+                            p.existingTableRelIsInverted = relIsInverted;
                         }
                     }
                 }
@@ -469,10 +466,9 @@ namespace eXPorter2WebApplication
             if (dictRelations != null && dictRelations.Count > 0)
             {
                 bool relIsInverted;
-                // Schemas are passed without null coalescing here, so a null schema does not match
-                // a stored "".
-                dictRelation = this.GetDictRelationBySchemaAndTable(dictRelations, newRelation.primarySchemaName,
-                    newRelation.primaryTableName, newRelation.secondarySchemaName, newRelation.secondaryTableName,
+                // Schemas are null-coalesced to "" so that a null schema matches a stored "".
+                dictRelation = this.GetDictRelationBySchemaAndTable(dictRelations, newRelation.primarySchemaName ?? "",
+                    newRelation.primaryTableName, newRelation.secondarySchemaName ?? "", newRelation.secondaryTableName,
                     out relIsInverted);
             }
 
