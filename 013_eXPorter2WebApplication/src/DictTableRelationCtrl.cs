@@ -697,8 +697,8 @@ namespace eXPorter2WebApplication
 			
 			ScriptManager.RegisterStartupScript(this, typeof(string), "EXP_clientIDs", sb.ToString(), true);
 			
-			ddlPrimarySchema.Attributes["onclick"] = "exp_dictTableRelation.ComboOnChange(this)";
-			ddlSecondarySchema.Attributes["onclick"] = "exp_dictTableRelation.ComboOnChange(this)";
+			ddlPrimarySchema.Attributes["onchange"] = "exp_dictTableRelation.ComboOnChange(this)";
+			ddlSecondarySchema.Attributes["onchange"] = "exp_dictTableRelation.ComboOnChange(this)";
 			ButtonAddRelation.OnClientClick = "return exp_dictTableRelation.CheckBeforeAdding();";
 			
 			base.OnPreRender(e);
