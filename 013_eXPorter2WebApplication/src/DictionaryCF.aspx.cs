@@ -41,8 +41,18 @@ namespace eXPorter2WebApplication
         }
         public override int GetHashCode()
         {
-            // The hash is per instance, so equal CFInfo objects can have different hash codes.
-            return base.GetHashCode();
+            // The hash is built from the same fields that Equals compares, so equal CFInfo objects
+            // share a hash code.
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + (this.tableSchema == null ? 0 : this.tableSchema.GetHashCode());
+                hash = hash * 31 + (this.tableName == null ? 0 : this.tableName.GetHashCode());
+                hash = hash * 31 + (this.columnName == null ? 0 : this.columnName.GetHashCode());
+                hash = hash * 31 + this.cfOperation.GetHashCode();
+                hash = hash * 31 + (this.cfValue == 0 ? 0 : this.cfValue.GetHashCode());
+                return hash;
+            }
         }
         public string Print()
         {
