@@ -80,9 +80,9 @@ namespace eXPorter2WebApplication
             GridViewDictionaries.IDFieldName = dtDicts.DictNameColumn.ColumnName;
 
             bool emptyFilter = (dtDicts.Count == 0);
-            ButtonDelete.Enabled = !emptyFilter;
-            ButtonNewBasedOn.Enabled = !emptyFilter;
-            ButtonUpdate.Enabled = !emptyFilter;
+            ButtonDelete.Enabled = !emptyFilter && !PanelConfirmDelete.Visible;
+            ButtonNewBasedOn.Enabled = !emptyFilter && !PanelConfirmDelete.Visible;
+            ButtonUpdate.Enabled = !emptyFilter && !PanelConfirmDelete.Visible;
 
             LabelDictCount.Text = dtDicts.Count.ToString();
             return dtDicts;
@@ -233,7 +233,8 @@ namespace eXPorter2WebApplication
                 string dictName = HiddenFieldDictNameToDelete.Value;
                 if (dictName.Trim() != string.Empty)
                 {
-                    DeleteDict(dictName);
+                    if (DeleteDict(dictName))
+                        EPDesignerCtrl.ClearAll();
                     GridViewDictionaries.SelectedRowIDValue = null;
                     this.MyDataBind();
                 }
