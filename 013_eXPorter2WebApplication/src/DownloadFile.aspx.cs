@@ -35,11 +35,11 @@ namespace eXPorter2WebApplication
                         }
                         break;
                     case DownloadFilePatternParams.EDownloadType.userData:
-                        if (Parameters.relFilePath != null)
+                        if (Parameters.relFilePath != null && Array.IndexOf(Parameters.relFilePath.Split('/', '\\'), "..") < 0)
                         {
                             success = SendFile(Parameters.relFilePath, Parameters.preview, Response, Request);
                         }
-                        else if (Parameters.relFolder != null && Parameters.filename != null)
+                        else if (Parameters.relFolder != null && Parameters.filename != null && Array.IndexOf((Parameters.relFolder + "/" + Parameters.filename).Split('/', '\\'), "..") < 0)
                         {
                             success = this.SendFile(Parameters.relFolder, Parameters.filename, Parameters.preview);
                         }
@@ -186,7 +186,7 @@ namespace eXPorter2WebApplication
                     FileStream stream = null;
                     try
                     {
-                        stream = File.Open(fileInfo.FullName, FileMode.Open);
+                        stream = File.Open(fileInfo.FullName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                     }
                     catch (Exception ex)
                     {
