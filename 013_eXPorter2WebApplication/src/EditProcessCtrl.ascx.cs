@@ -134,7 +134,7 @@ namespace eXPorter2WebApplication
                         this.GridViewParams.Columns[this.GridViewParams.Columns.Count - 1].Visible = false;
                     }
 
-                    this.LabelConfirmDelete.Text = String.Format("Are you sure you want to delete Process <b>{0}</b>?", process.Name);
+                    this.LabelConfirmDelete.Text = String.Format("Are you sure you want to delete Process <b>{0}</b>?", System.Web.HttpUtility.HtmlEncode(process.Name));
                 }
             }
             else
