@@ -406,7 +406,8 @@ namespace eXPorter2WebApplication
         {
             try
             {
-                UserExportSettings exportOptions = LocalExportOptions;
+                UserExportSettings exportOptions = GetOptions();
+                SetExportOptionsToSession(Parameters.index, exportOptions);
 
                 ds1.UserDataTable dt = CManagerUsers.GetUsers();
                 // Replaces the stored selection with every user, and MyDataBind pushes it into the
@@ -428,7 +429,8 @@ namespace eXPorter2WebApplication
         {
             try
             {
-                UserExportSettings exportOptions = LocalExportOptions;
+                UserExportSettings exportOptions = GetOptions();
+                SetExportOptionsToSession(Parameters.index, exportOptions);
                 // null means no selection, the same form GetSelectedUsers returns.
                 exportOptions.userNames = null;
                 MyDataBind();
@@ -443,7 +445,8 @@ namespace eXPorter2WebApplication
         {
             try
             {
-                UserExportSettings exportOptions = LocalExportOptions;
+                UserExportSettings exportOptions = GetOptions();
+                SetExportOptionsToSession(Parameters.index, exportOptions);
 
                 ds1.UsergroupDataTable dt = CManagerUsers.GetUsergroups();
                 exportOptions.usergroupNames = new List<string>(dt.Count);
@@ -463,7 +466,8 @@ namespace eXPorter2WebApplication
         {
             try
             {
-                UserExportSettings exportOptions = LocalExportOptions;
+                UserExportSettings exportOptions = GetOptions();
+                SetExportOptionsToSession(Parameters.index, exportOptions);
                 exportOptions.usergroupNames = null;
                 MyDataBind();
             }
