@@ -91,9 +91,12 @@ namespace eXPorter2WebApplication
             else if (Parameters.importType == EImportType.DASH)
             {
                 DashImportSettings dashImportSettings = SessionSettingsManager<DashImportSettings>.GetFromSession(Parameters.index);
-                // A dashboard import keeps its LP results nested inside it. This read assumes the
-                // dashboard settings are still in session.
-                lpImportSettings = dashImportSettings.lpImportSettings;
+                // A dashboard import keeps its LP results nested inside it. When the dashboard
+                // settings are no longer in session, lpImportSettings stays null.
+                if (dashImportSettings != null)
+                {
+                    lpImportSettings = dashImportSettings.lpImportSettings;
+                }
             }
             else
             {
