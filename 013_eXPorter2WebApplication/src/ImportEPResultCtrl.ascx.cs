@@ -90,15 +90,14 @@ namespace eXPorter2WebApplication
             else if (Parameters.importType == EImportType.LP)
             {
                 LPImportSettings lpImportSettings = SessionSettingsManager<LPImportSettings>.GetFromSession(Parameters.index);
-                // The LP and dashboard paths assume their outer settings are still in session. A
-                // null value here throws before the null check below.
-                epImportSettings = lpImportSettings.epImportSettings;
+                // The LP and dashboard settings may be missing from the session.
+                epImportSettings = lpImportSettings != null ? lpImportSettings.epImportSettings : null;
             }
             else if (Parameters.importType == EImportType.DASH)
             {
                 DashImportSettings dashImportSettings = SessionSettingsManager<DashImportSettings>.GetFromSession(Parameters.index);
                 // Dashboard settings hold LP settings, which hold the EP settings.
-                epImportSettings = dashImportSettings.lpImportSettings.epImportSettings;
+                epImportSettings = dashImportSettings != null ? dashImportSettings.lpImportSettings.epImportSettings : null;
             }
             else
             {

@@ -63,10 +63,10 @@ namespace eXPorter2WebApplication {
         importEPSettings = SessionSettingsManager<EPImportSettings>.GetFromSession(this.Parameters.index);
       } else if (this.Parameters.importType == EImportType.Lp) {
         LPImportSettings importLPSettings = SessionSettingsManager<LPImportSettings>.GetFromSession(this.Parameters.index);
-        importEPSettings = importLPSettings.epImportSettings;
+        importEPSettings = importLPSettings != null ? importLPSettings.epImportSettings : null;
       } else if (this.Parameters.importType == EImportType.Dash) {
         DashImportSettings importDashSettings = SessionSettingsManager<DashImportSettings>.GetFromSession(this.Parameters.index);
-        importEPSettings = importDashSettings.lpImportSettings.epImportSettings;
+        importEPSettings = importDashSettings != null ? importDashSettings.lpImportSettings.epImportSettings : null;
       } else {
         // Unknown import types have no export results and go back to the main panel.
         HistoryManager.Redirect(MainPanel.GetRedirectAddress(), true);
