@@ -67,7 +67,7 @@ namespace eXPorter2WebApplication {
         importLPSettings = SessionSettingsManager<LPImportSettings>.GetFromSession(this.Parameters.index);
       } else if (this.Parameters.importType == EImportType.Dash) {
         DashImportSettings importDashSettings = eXPorter2Logic.exportImport.SessionSettingsManager<DashImportSettings>.GetFromSession(this.Parameters.index);
-        importLPSettings = importDashSettings.lpImportSettings;
+        importLPSettings = (importDashSettings != null) ? importDashSettings.lpImportSettings : null;
       } else {
         // Any other import type cannot have user-process results and goes back to the main panel.
         HistoryManager.Redirect(MainPanel.GetRedirectAddress(), true);
