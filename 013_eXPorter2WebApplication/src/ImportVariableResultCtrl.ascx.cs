@@ -80,13 +80,13 @@ namespace eXPorter2WebApplication
             else if (Parameters.importType == EImportType.LogicProcess)
             {
                 LPImportSettings lpImportSettings = SessionSettingsManager<LPImportSettings>.GetFromSession(Parameters.index);
-                // The logic and dashboard settings are read from the session without a null check.
-                epImportSettings = lpImportSettings.epImportSettings;
+                // The logic and dashboard settings may be missing from the session.
+                epImportSettings = lpImportSettings != null ? lpImportSettings.epImportSettings : null;
             }
             else if (Parameters.importType == EImportType.Dashboard)
             {
                 DashImportSettings dashImportSettings = SessionSettingsManager<DashImportSettings>.GetFromSession(Parameters.index);
-                epImportSettings = dashImportSettings.lpImportSettings.epImportSettings;
+                epImportSettings = dashImportSettings != null ? dashImportSettings.lpImportSettings.epImportSettings : null;
             }
             else
             {
