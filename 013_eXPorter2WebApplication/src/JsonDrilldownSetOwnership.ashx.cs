@@ -89,15 +89,14 @@ namespace eXPorter2WebApplication
 
         /// <summary>
         /// Adds the row's owner when it is not a drill-down user, so the current owner is always
-        /// offered. The add changes the shared list, so owners added for earlier rows also appear
-        /// in later rows.
+        /// offered. The add works on a copy, so the shared list stays the same for every row.
         /// </summary>
         private List<String> GenOwnerList(DrilldownSet drilldown, List<String> drilldownUserNames)
         {
             String drilldownOwner = drilldown.Owner;
             if (!drilldownUserNames.Contains(drilldownOwner))
             {
-                drilldownUserNames.Add(drilldownOwner);
+                drilldownUserNames = new List<String>(drilldownUserNames) { drilldownOwner };
             }
             // The list is reassigned to a new sorted copy; the shared list keeps its insertion
             // order.

@@ -101,18 +101,17 @@ namespace eXPorter2WebApplication
         }
 
         /// <summary>
-        /// Adds the KPI's owner to the shared list if missing and returns a sorted copy, so owners
-        /// added for earlier rows stay in the list for later rows.
+        /// Adds the KPI's owner to a copy of the shared list if missing and returns it sorted, so
+        /// the shared list stays the same for every row.
         /// </summary>
         private List<string> GenOwnerList(Kpi kpi, List<string> kpiUserNames)
         {
             string owner = kpi.Owner;
             if (!kpiUserNames.Contains(owner))
             {
-                kpiUserNames.Add(owner);
+                kpiUserNames = new List<string>(kpiUserNames) { owner };
             }
 
-            // Sorting builds a new list, so only the Add above changes the caller's list.
             kpiUserNames = kpiUserNames.OrderBy(u => u).ToList();
 
             return kpiUserNames;

@@ -106,14 +106,13 @@ namespace eXPorter2WebApplication
         }
         /// <summary>
         /// Adds the row's current owner when it is missing, so the drop-down can always show the
-        /// present owner. The Add changes the shared list, so owners added for earlier rows also
-        /// appear for later rows. The sorted copy is returned and the shared list is not reordered.
+        /// present owner. The add works on a copy, so the shared list stays the same for every row.
         /// </summary>
         private lst GenOwnerList(Drilldown drilldown, lst drilldownUserNames)
         {
             string current = drilldown.Owner;
             if(!drilldownUserNames.Contains(current))
-                    drilldownUserNames.Add(current);
+                    drilldownUserNames = new lst(drilldownUserNames) { current };
             drilldownUserNames = drilldownUserNames.OrderBy(u=>u).ToList();
             return drilldownUserNames;
         }
