@@ -88,7 +88,16 @@ namespace eXPorter2WebApplication
             {
                 string sortDirection = string.Equals(sord, "desc", StringComparison.OrdinalIgnoreCase) ? "desc" : "asc";
                 string sortExpr = sortColumn + " " + sortDirection;
-                ordered = ordered.OrderBy(sortExpr);
+                if (sortColumn == "Report.OwnershipEP.UserName")
+                {
+                    ordered = sortDirection == "desc"
+                        ? ordered.OrderByDescending(e => e.Report.OwnershipEP == null ? "" : e.Report.OwnershipEP.UserName)
+                        : ordered.OrderBy(e => e.Report.OwnershipEP == null ? "" : e.Report.OwnershipEP.UserName);
+                }
+                else
+                {
+                    ordered = ordered.OrderBy(sortExpr);
+                }
             }
 
             List<EP> rsp = ordered.Skip(pageIndex*pageSize).Take(pageSize).ToList();
