@@ -60,8 +60,8 @@ namespace eXPorter2WebApplication
 
             var sortCriteria = BuildSortCriteria(typeof(LP), sidx, sord);
             // The sort string is built only from real property names, so the dynamic OrderBy never
-            // parses raw request text.
-            var rowList = totalRecords.AsQueryable().OrderBy(sortCriteria).Skip(pageIndex * pageSize).Take(pageSize).ToList();
+            // parses raw request text; the config lets it hold the iif that BuildSortCriteria adds.
+            var rowList = totalRecords.AsQueryable().OrderBy(new ParsingConfig { RestrictOrderByToPropertyOrField = false }, sortCriteria).Skip(pageIndex * pageSize).Take(pageSize).ToList();
             var jsonData = new
             {
                 total = totalPages,
@@ -97,8 +97,11 @@ namespace eXPorter2WebApplication
         {
             var current = type;
             var names = new List<string>();
+            var checks = new List<string>();
             foreach (var part in (sidx ?? "").Split('.'))
             {
+                if (names.Count != 0 && !current.IsValueType)
+                    checks.Add(string.Join(".", names) + " == null");
                 var prop = part.Length == 0 ? null : current.GetProperty(part, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
                 if (prop == null)
                     throw new ArgumentException("Unknown sort column.", "sidx");
@@ -110,7 +113,10 @@ namespace eXPorter2WebApplication
             var direction = (sord ?? "").Trim().ToLowerInvariant();
             if (direction.Length != 0 && direction != "asc" && direction != "desc" && direction != "ascending" && direction != "descending")
                 throw new ArgumentException("Unknown sort order.", "sord");
-            return string.Format("{0} {1}", string.Join(".", names), direction);
+            var path = string.Join(".", names);
+            if (checks.Count != 0 && (!current.IsValueType || Nullable.GetUnderlyingType(current) != null))
+                path = string.Format("iif({0}, null, {1})", string.Join(" || ", checks), path);
+            return string.Format("{0} {1}", path, direction);
         }
 
         public static IQueryable<LP> SearchLPs(LPExportSettings lpExportSettings, string[] arrLPName, string[] arrLPOwner, string lpType, bool? searchChecked, bool? allSelected, Dictionary<string, bool> rowSelectionInfo)
