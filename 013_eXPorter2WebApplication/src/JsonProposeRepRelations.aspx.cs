@@ -148,7 +148,7 @@ namespace eXPorter2WebApplication
             {
                 bool selected;
                 // An explicit choice for a row wins; otherwise the select-all state applies, and
-                // with neither a row counts as selected.
+                // with neither a row keeps its own selected value.
                 if (rowSelectionInfo.ContainsKey(row.idDictTable))
                 {
                     selected = rowSelectionInfo[row.idDictTable];
@@ -157,7 +157,7 @@ namespace eXPorter2WebApplication
                 {
                     selected = allSelected.Value;
                 }
-                else selected = true;
+                else selected = row.selected;
 
                 // Keeps only the rows whose selection state matches the one searched for.
                 if (selected == searchChecked)

@@ -173,13 +173,13 @@ namespace eXPorter2WebApplication
 				bool isChecked;
 
 				// A row's explicit choice overrides the select-all flag. When neither is known the
-				// row counts as selected.
+				// row keeps its own selected value.
 				if (rowSelectionInfo.ContainsKey (t.idDictTable))
 					isChecked = rowSelectionInfo [t.idDictTable];
 				else if (allSelected != null)
 					isChecked = allSelected.Value;
 				else
-					isChecked = true;
+					isChecked = t.selected;
 
 				if (isChecked == searchChecked)
 					filteredList.Add (t);
