@@ -107,12 +107,13 @@ namespace eXPorter2WebApplication
         }
 
         /// <summary>
-        /// Adds the owner to the shared list passed in when it is missing. That list is reused for
-        /// later rows, so owners pile up across the page.
+        /// Adds the owner to a copy of the shared list passed in when it is missing. The shared list
+        /// is left as it was for later rows.
         /// </summary>
         private List<string> GenOwnerList(Scorecard scorecard, List<string> scorecardUserNames)
         {
             var owner = scorecard.Owner;
+            scorecardUserNames = new List<string>(scorecardUserNames);
             if (!scorecardUserNames.Contains(owner))
                 scorecardUserNames.Add(owner);
 
