@@ -90,6 +90,10 @@ namespace eXPorter2WebApplication
             // the cast.
             var totalPages = (int)Math.Ceiling((float)totalRecords / (float)pageSize);
 
+            if (String.IsNullOrEmpty(sidx) || typeof(ImportDictSchema).GetProperty(sidx, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase) == null)
+                sidx = "dictName";
+            if (!String.Equals(sord, "asc", StringComparison.OrdinalIgnoreCase) && !String.Equals(sord, "desc", StringComparison.OrdinalIgnoreCase))
+                sord = "asc";
             var dataSource = string.Format("{0} {1}", sidx, sord);
             // Sorting happens before Skip/Take, so paging follows the requested order. sidx and
             // sord are joined into one Dynamic LINQ ordering string, e.g. "dictName desc", so sidx

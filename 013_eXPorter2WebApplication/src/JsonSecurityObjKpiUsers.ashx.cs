@@ -66,6 +66,10 @@ namespace eXPorter2WebApplication
 			int totalPages = (int)Math.Ceiling((float)totalRecords / (float)pageSize);
 
 
+			if (String.IsNullOrEmpty(sidx) || typeof(User).GetProperty(sidx, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase) == null)
+				sidx = "UserName";
+			if (!String.Equals(sord, "asc", StringComparison.OrdinalIgnoreCase) && !String.Equals(sord, "desc", StringComparison.OrdinalIgnoreCase))
+				sord = "asc";
 			string sortExpr = String.Format("{0} {1}", sidx, sord);
 			List<User> arrRows = users.AsQueryable().OrderBy(sortExpr).Skip(pageIndex * pageSize).Take(pageSize).ToList();
 
