@@ -3,6 +3,7 @@ using eXPorter2Common;
 using System;
 using System.Linq.Dynamic.Core;
 using System.Linq;
+using System.Reflection;
 using System.Web;
 using System.Web.Script.Serialization;
 
@@ -58,7 +59,10 @@ namespace eXPorter2WebApplication
             var totalRecords = scList.Count();
             var totalPages = (int)Math.Ceiling((float)totalRecords / (float)pageSize);
 
-            String sortPhrase = String.Format("{0} {1}", sidx, sord);
+            PropertyInfo sortProperty = typeof(Scorecard).GetProperty(sidx ?? String.Empty,
+                BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+            String sortDirection = String.Equals(sord, "desc", StringComparison.OrdinalIgnoreCase) ? "desc" : "asc";
+            String sortPhrase = String.Format("{0} {1}", sortProperty != null ? sortProperty.Name : "ScorecardId", sortDirection);
 
             var processedList = scList.OrderBy(sortPhrase)
                     .Skip(pageIndex * pageSize)
