@@ -91,7 +91,10 @@ namespace eXPorter2WebApplication
 				// values.
 				LPStepProc_Custom1.ClearSessionParamState();
 				HistoryManager.OnCancelButtonClick();
-				Response.Redirect(Parameters.back);
+				if (IsLocalUrl(Parameters.back))
+					Response.Redirect(Parameters.back);
+				else
+					HistoryManager.Redirect(LPDesigner.GetRedirectAddress((LPDesignerParams)Parameters), true);
 			}
 			catch (Exception ex)
 			{
@@ -99,6 +102,14 @@ namespace eXPorter2WebApplication
 			}
 		}
         #endregion
+
+		private static bool IsLocalUrl(string url)
+		{
+			if (string.IsNullOrEmpty(url)) return false;
+			if (url.StartsWith("//") || url.StartsWith("\\\\") || url.StartsWith("/\\") || url.StartsWith("\\/")) return false;
+			Uri u;
+			return Uri.TryCreate(url, UriKind.Relative, out u);
+		}
 
         #region Step Members
 		public int? Index { get { return Parameters.index; } }
