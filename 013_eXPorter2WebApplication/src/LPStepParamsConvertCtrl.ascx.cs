@@ -39,6 +39,13 @@ namespace eXPorter2WebApplication
                 }
             }
         }
+        private static bool IsLocalUrl(string url)
+        {
+            if (string.IsNullOrEmpty(url)) return false;
+            if (url.StartsWith("//") || url.StartsWith("/\\") || url.StartsWith("\\")) return false;
+            Uri u;
+            return Uri.TryCreate(url, UriKind.Relative, out u);
+        }
         private LPStepParamsConvertParams Parameters
         {
             get
@@ -128,7 +135,8 @@ namespace eXPorter2WebApplication
                 this.LPStepProc_Convert1.ClearSessionParamState();
                 WebLogic.HistoryManager.OnCancelButtonClick();
                 
-                this.Response.Redirect(this.Parameters.back);
+                string back = this.Parameters.back;
+                this.Response.Redirect(IsLocalUrl(back) ? back : LPDesigner.GetRedirectAddress(this.Parameters));
             }
             catch (Exception ex)
             {
