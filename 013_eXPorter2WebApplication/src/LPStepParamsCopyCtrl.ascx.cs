@@ -68,12 +68,30 @@ namespace eXPorter2WebApplication
             {
                 LPStepProc_Copy1.ClearSessionParamState();
                 HistoryManager.OnCancelButtonClick();
-                Response.Redirect(Parameters.back);
+                if (IsLocalUrl(Parameters.back))
+                {
+                    Response.Redirect(Parameters.back);
+                }
+                else
+                {
+                    HistoryManager.Redirect(
+                        LPDesigner.GetRedirectAddress((LPDesignerParams)Parameters)
+                    );
+                }
             }
             catch (Exception ex)
             {
                 WebUtils.Alert(MyError.Print(ex), "error", (Control)sender);
             }
+        }
+
+        private static bool IsLocalUrl(string url)
+        {
+            return !string.IsNullOrEmpty(url)
+                && !url.StartsWith("//")
+                && !url.StartsWith("/\\")
+                && !url.StartsWith("\\")
+                && Uri.IsWellFormedUriString(url, UriKind.Relative);
         }
 
         public int? Index
