@@ -75,12 +75,31 @@ namespace eXPorter2WebApplication
         
         HistoryManager.OnCancelButtonClick();
         
-        this.Response.Redirect(Parameters.back);
+        if (IsLocalUrl(Parameters.back))
+          this.Response.Redirect(Parameters.back);
+        else
+          HistoryManager.Redirect(LPDesigner.GetRedirectAddress((LPDesignerParams)Parameters));
       }
       catch (Exception ex)
       {
         WebUtils.Alert(MyError.Print(ex), "error", (Control) sender);
       }
+    }
+    
+    private static bool IsLocalUrl(string url)
+    {
+      if (string.IsNullOrEmpty(url))
+        return false;
+      foreach (char c in url)
+      {
+        if (char.IsControl(c) || char.IsWhiteSpace(c))
+          return false;
+      }
+      if (url.StartsWith("//") || url.StartsWith("/\\") || url.StartsWith("\\"))
+        return false;
+      int colon = url.IndexOf(':');
+      int stop = url.IndexOfAny(new[] { '/', '?', '#' });
+      return colon < 0 || (stop >= 0 && stop < colon);
     }
     
     public int? Index

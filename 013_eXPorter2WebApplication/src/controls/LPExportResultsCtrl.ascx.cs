@@ -248,9 +248,9 @@ namespace eXPorter2WebApplication.controls
                 if (Page is LPResult)
                 {
                     LPResultParams pr = (Page as LPResult).Parameters;
-                    // An explicit back address wins. Otherwise the user returns to the designer or
+                    // An explicit in-app back address wins. Otherwise the user returns to the designer or
                     // the details page.
-                    if (pr.back != null)
+                    if (IsLocalUrl(pr.back))
                     {
                         Response.Redirect(pr.back);
                     }
@@ -262,7 +262,7 @@ namespace eXPorter2WebApplication.controls
                 else
                 {
                     LPResultUserProcessParams pr2 = (Page as LPResultUserProcess).Parameters;
-                    if (pr2.back != null)
+                    if (IsLocalUrl(pr2.back))
                     {
                         Response.Redirect(pr2.back);
                     }
@@ -280,6 +280,22 @@ namespace eXPorter2WebApplication.controls
             {
                 WebUtils.Alert(MyError.Print(ex), "error", sender as Control);
             }
+        }
+
+        private static bool IsLocalUrl(string url)
+        {
+            if (string.IsNullOrEmpty(url))
+                return false;
+            foreach (char c in url)
+            {
+                if (char.IsControl(c) || char.IsWhiteSpace(c))
+                    return false;
+            }
+            if (url.StartsWith("//") || url.StartsWith("/\\") || url.StartsWith("\\"))
+                return false;
+            int colon = url.IndexOf(':');
+            int stop = url.IndexOfAny(new[] { '/', '?', '#' });
+            return colon < 0 || (stop >= 0 && stop < colon);
         }
     }
 }
