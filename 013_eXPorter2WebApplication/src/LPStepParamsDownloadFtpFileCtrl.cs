@@ -59,11 +59,19 @@ namespace eXPorter2WebApplication {
 			try {
 				LPStepProc_DownloadFtpFile1.ClearSessionParamState();
 				HistoryManager.OnCancelButtonClick();
-				Response.Redirect(Parameters.back);
+				Response.Redirect(IsLocalUrl(Parameters.back) ? Parameters.back : LPDesigner.GetRedirectAddress(Parameters));
 			} catch (Exception ex) {
 				WebUtils.Alert(eXPorter2Common.MyError.Print(ex), "error", (Control) sender);
 			}
 		}
+		private static bool IsLocalUrl(string url) {
+			if (string.IsNullOrEmpty(url) || url.StartsWith("//") || url.StartsWith("/\\") || url.StartsWith("\\")) {
+				return false;
+			}
+			Uri u;
+			return Uri.TryCreate(url, UriKind.Relative, out u);
+		}
+
 		public int? Index {
 			get { return Parameters.index; }
 		}
