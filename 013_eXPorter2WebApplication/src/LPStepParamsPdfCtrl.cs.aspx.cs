@@ -152,12 +152,31 @@ namespace eXPorter2WebApplication
 				
 				HistoryManager.OnCancelButtonClick();
 				
-				Response.Redirect( Parameters.back );
+				Response.Redirect( IsLocalUrl( Parameters.back ) ? Parameters.back : LPDesigner.GetRedirectAddress( Parameters ) );
 			}
 			catch( Exception ex )
 			{
 				WebUtils.Alert(MyError.Print(ex), "error", (Control)sender);
 			}
+		}
+		
+		private bool IsLocalUrl( string url )
+		{
+			if( String.IsNullOrEmpty( url ) )
+				return false;
+			foreach( char c in url )
+			{
+				if( Char.IsControl( c ) )
+					return false;
+			}
+			string trimmed = url.Trim();
+			if( trimmed.StartsWith( "//" ) || trimmed.StartsWith( "/\\" ) || trimmed.StartsWith( "\\" ) )
+				return false;
+			Uri absolute;
+			if( !Uri.TryCreate( trimmed, UriKind.Absolute, out absolute ) )
+				return true;
+			return ( absolute.Scheme == Uri.UriSchemeHttp || absolute.Scheme == Uri.UriSchemeHttps )
+				&& String.Equals( absolute.Host, Request.Url.Host, StringComparison.OrdinalIgnoreCase );
 		}
 		
 		/// <summary>
