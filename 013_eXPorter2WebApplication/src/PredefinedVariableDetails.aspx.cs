@@ -125,6 +125,11 @@ namespace eXPorter2WebApplication
     private void MyDataBind()
     {
       PreVarValueChanger preVarValueChanger = DataStore<PreVarValueChanger>.GetFromStore(Parameters.storeIdx);
+      if (preVarValueChanger == null)
+      {
+        Response.Redirect(LPDesigner.GetRedirectAddress(), true);
+        return;
+      }
       // SingleOrDefault returns null when no variable has this id, which sends the user back. It
       // throws when two variables share the id.
       PreVarFVM preVarFVM = preVarValueChanger.preVarFVMs.Where(p => p.idVarPredefined == Parameters.idPreVar).SingleOrDefault();
