@@ -94,6 +94,14 @@ namespace eXPorter2WebApplication
 			lblDataUrl.Text = JsonProposeRepRelations.GetUrl( Parameters.storeIdx );
 
 			RelationProposer relationProposer = DataStore<RelationProposer>.GetFromStore( Parameters.storeIdx );
+
+			// maybe session lost
+			if( relationProposer == null )
+			{
+				Response.Redirect( EPDesigner.GetRedirectAddress( Parameters ) );
+				return;
+			}
+
 			// Reset runs on every first load, so coming back to this page starts proposing again
 			// from a clean state.
 			relationProposer.Reset();
