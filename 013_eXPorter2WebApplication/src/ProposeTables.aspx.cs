@@ -73,6 +73,10 @@ namespace eXPorter2WebApplication {
 			lblDataUrl.Text = JsonProposeRepTables.GetUrl(Parameters.storeIdx);
 
 			TableProposer tp = DataStore<TableProposer>.GetFromStore(Parameters.storeIdx);
+			if (tp == null) {
+				Response.Redirect(EPDesigner.GetRedirectAddress(Parameters));
+				return;
+			}
 			// Reset runs on each first load, so returning to this page starts the proposal over.
 			tp.Reset();
 		}
