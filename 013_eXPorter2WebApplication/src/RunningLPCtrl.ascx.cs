@@ -198,12 +198,11 @@ public class RunningLPCtrl : eXPorter2Controls.eControl
 		//★ Show results
 		HistoryManager.EraseItem(0);
 
-		// Parameters.copy.Value throws when copy is null, although MyDataBind treated a null copy
-		// as true.
+		// A missing copy flag counts as true, as in MyDataBind.
 		if (Parameters.usedInUserProcess)
 		{
 			//Results
-			Response.Redirect(LPResultUserProcess.GetRedirectAddress(Parameters.lpName, Parameters.copy.Value));
+			Response.Redirect(LPResultUserProcess.GetRedirectAddress(Parameters.lpName, !Parameters.copy.HasValue || Parameters.copy.Value));
 		}
 		else
 		{
