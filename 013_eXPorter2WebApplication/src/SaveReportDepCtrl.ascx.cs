@@ -108,9 +108,19 @@ namespace eXPorter2WebApplication
             // Both stored results are cleared so this page does not show them again.
             SaveEPCtrl.LastEPUpdateResult = null;
             SaveViewCtrl.LastViewUpdateResult = null;
-            // An explicit goBackUrl overrides the default designer address.
-            if (Parameters.goBackUrl != null) this.Response.Redirect(Parameters.goBackUrl);
+            // An explicit goBackUrl on this site overrides the default designer address.
+            if (Parameters.goBackUrl != null && this.IsLocalUrl(Parameters.goBackUrl)) this.Response.Redirect(Parameters.goBackUrl);
             else this.Response.Redirect(EPDesigner.GetRedirectAddress(this.Parameters));
+        }
+        private bool IsLocalUrl(string url)
+        {
+            if (string.IsNullOrEmpty(url)) return false;
+            if (url.StartsWith("//") || url.StartsWith("/\\") || url.StartsWith("\\")) return false;
+            if (url.StartsWith("/")) return true;
+            Uri abs;
+            if (Uri.TryCreate(url, UriKind.Absolute, out abs))
+                return string.Equals(abs.Host, this.Request.Url.Host, StringComparison.OrdinalIgnoreCase);
+            return true;
         }
         public string GetMenuTitle()
         {
