@@ -206,7 +206,7 @@ namespace eXPorter2WebApplication
         /// <summary>
         /// Returns distinct provider and dictionary pairs reached through the layouts of the given
         /// dashboards, leaving out reports the group already has through UsergroupEP. The last
-        /// subquery drops every row once the group already holds any of the listed dashboards.
+        /// subquery leaves out dashboards the group already holds.
         /// Returns null when no names are given.
         /// </summary>
         private DataTable GetDependentEPsAdd_UG(List<string> dashNames, string usergroupName)
@@ -214,7 +214,7 @@ namespace eXPorter2WebApplication
             if (dashNames != null && dashNames.Count > 0)
             {
                 string query = string.Format(
-@"SELECT DISTINCT EP.EPName, Report.DictName FROM LPLineParamEP INNER JOIN LPLine ON LPLineParamEP.IDLPLine = LPLine.IDLPLine INNER JOIN Report ON LPLineParamEP.IDReport = Report.IDReport INNER JOIN EP ON Report.IDReport = EP.IDReport INNER JOIN LP ON LPLine.LPName = LP.LPName INNER JOIN DashLP ON LP.LPName = DashLP.LPName INNER JOIN Dashboard ON DashLP.DashboardName = Dashboard.DashboardName WHERE (Dashboard.DashboardName IN {1}) AND ((SELECT     COUNT(*) AS epCount FROM         UsergroupEP AS UsergroupEP_1 WHERE     (UsergroupName = '{0}') AND (EPIDReport = Report.IDReport)) = 0) AND ((SELECT     COUNT(*) AS dashCount FROM         UsergroupDash AS UsergroupDash_1 WHERE     (UsergroupName = '{0}') AND (DashboardName IN {1})) = 0) ",
+@"SELECT DISTINCT EP.EPName, Report.DictName FROM LPLineParamEP INNER JOIN LPLine ON LPLineParamEP.IDLPLine = LPLine.IDLPLine INNER JOIN Report ON LPLineParamEP.IDReport = Report.IDReport INNER JOIN EP ON Report.IDReport = EP.IDReport INNER JOIN LP ON LPLine.LPName = LP.LPName INNER JOIN DashLP ON LP.LPName = DashLP.LPName INNER JOIN Dashboard ON DashLP.DashboardName = Dashboard.DashboardName WHERE (Dashboard.DashboardName IN {1}) AND ((SELECT     COUNT(*) AS epCount FROM         UsergroupEP AS UsergroupEP_1 WHERE     (UsergroupName = '{0}') AND (EPIDReport = Report.IDReport)) = 0) AND ((SELECT     COUNT(*) AS dashCount FROM         UsergroupDash AS UsergroupDash_1 WHERE     (UsergroupName = '{0}') AND (UsergroupDash_1.DashboardName = Dashboard.DashboardName)) = 0) ",
                     Common.EscapeValueForSqlQuotes(usergroupName),
                     eXPorter2Utils.Utils.ListToStringForSql(dashNames));
 
