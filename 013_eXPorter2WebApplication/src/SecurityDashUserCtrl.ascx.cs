@@ -270,9 +270,9 @@ namespace eXPorter2WebApplication
         {
             if (dashNames != null && dashNames.Count > 0)
             {
-                // One query covers the whole name list. The UserDash subquery counts rows for any
-                // of the listed dashboards, so a single existing assignment empties the whole
-                // result, unlike the per-dashboard check in the LP query.
+                // One query covers the whole name list. The UserDash subquery is checked for each
+                // dashboard row, so only dashboards not yet assigned to the user contribute EPs,
+                // like the per-dashboard check in the LP query.
                 string lQuery = string.Format("SELECT DISTINCT EP.EPName, Report.DictName "
                         + "FROM LPLineParamEP INNER JOIN "
                         + "LPLine ON LPLineParamEP.IDLPLine = LPLine.IDLPLine INNER JOIN "
@@ -285,7 +285,7 @@ namespace eXPorter2WebApplication
                         + "OwnershipEP ON Report.IDReport = OwnershipEP.EPIDReport "
                         + "WHERE (Dashboard.DashboardName IN {1}) AND (OwnershipDashboard.UserName <> '{0}') AND (OwnershipEP.UserName <> '{0}') "
                         + "AND ((SELECT COUNT(*) AS epCount FROM UserEP AS UserEP_1 WHERE (UserName = '{0}') AND (EPIDReport = Report.IDReport)) = 0) "
-                        + "AND  ((SELECT COUNT(*) AS dashCount FROM UserDash AS UserDash_1 WHERE (UserName = '{0}') AND (DashboardName IN {1})) = 0)",
+                        + "AND  ((SELECT COUNT(*) AS dashCount FROM UserDash AS UserDash_1 WHERE (UserDash_1.UserName = '{0}') AND (UserDash_1.DashboardName = Dashboard.DashboardName)) = 0)",
                         Common.EscapeValueForSqlQuotes(userName), Utils.ListToStringForSql(dashNames));
                 using (TransactionReference lRef = new TransactionReference())
                 {
