@@ -118,15 +118,18 @@ namespace eXPorter2WebApplication
         //---------------------------------------------------------------------------------
         private void MyDataBind()
         {          
+            if (!IsPostBack)
+            {
+                ds1.EPTypeDataTable epTypes = CManagerEPTypes.GetEPTypes();
+                ddlEPType.DataSource = epTypes;
+                ddlEPType.DataTextField = epTypes.EPTypeNameColumn.ColumnName;
+                ddlEPType.DataValueField = epTypes.EPTypeNameColumn.ColumnName;
+                ddlEPType.DataBind();
+            }
+
             //**
             this.MyDataBind(Parameters.userName, Parameters.dictName);
             //**           
-            
-            ds1.EPTypeDataTable epTypes = CManagerEPTypes.GetEPTypes();
-            ddlEPType.DataSource = epTypes;
-            ddlEPType.DataTextField = epTypes.EPTypeNameColumn.ColumnName;
-            ddlEPType.DataValueField = epTypes.EPTypeNameColumn.ColumnName;
-            ddlEPType.DataBind();
         }
 
         //---------------------------------------------------------------------------------
