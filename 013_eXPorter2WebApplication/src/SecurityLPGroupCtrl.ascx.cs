@@ -130,13 +130,15 @@ namespace eXPorter2WebApplication
         {
             if (Parameters != null)
             {
-                MyDataBind(Parameters.groupName);
-
+                string selType = ddlLPType.SelectedValue;
                 ds1.LPTypeDataTable dtLPType = CManagerLPTypes.GetLPTypes();
                 ddlLPType.DataSource = dtLPType;
                 ddlLPType.DataTextField = dtLPType.LPTypeNameColumn.ColumnName;
                 ddlLPType.DataValueField = dtLPType.LPTypeNameColumn.ColumnName;
                 ddlLPType.DataBind();
+                if (ddlLPType.Items.FindByValue(selType) != null) ddlLPType.SelectedValue = selType;
+
+                MyDataBind(Parameters.groupName);
             }
         }
         private void MyDataBind(string groupName)

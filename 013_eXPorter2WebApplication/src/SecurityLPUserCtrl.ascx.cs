@@ -103,17 +103,19 @@ namespace eXPorter2WebApplication
         {
             if (Parameters != null)
             {
-                GridViewLPsAvail.MyDataBind();
-                GridViewLPsSel.MyDataBind();
-                TextBoxUserName.Text = Parameters.userName;
-                ButtonAdd.Enabled = !GridViewLPsAvail.IsTableEmpty;
-                ButtonRemove.Enabled = !GridViewLPsSel.IsTableEmpty;
-
+                string selType = ddlLPType.SelectedValue;
                 ds1.LPTypeDataTable dtLPType = CManagerLPTypes.GetLPTypes();
                 ddlLPType.DataSource = dtLPType;
                 ddlLPType.DataTextField = dtLPType.LPTypeNameColumn.ColumnName;
                 ddlLPType.DataValueField = dtLPType.LPTypeNameColumn.ColumnName;
                 ddlLPType.DataBind();
+                if (ddlLPType.Items.FindByValue(selType) != null) ddlLPType.SelectedValue = selType;
+
+                GridViewLPsAvail.MyDataBind();
+                GridViewLPsSel.MyDataBind();
+                TextBoxUserName.Text = Parameters.userName;
+                ButtonAdd.Enabled = !GridViewLPsAvail.IsTableEmpty;
+                ButtonRemove.Enabled = !GridViewLPsSel.IsTableEmpty;
             }
         }
 
