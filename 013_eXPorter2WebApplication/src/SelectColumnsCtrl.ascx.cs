@@ -74,7 +74,7 @@ namespace eXPorter2WebApplication {
 
             this.ButtonSelectAll.Visible = selectedTab == EditChkDataGrid.ETab.allItems;
             this.ButtonDeselectAll.Visible = selectedTab == EditChkDataGrid.ETab.allItems;
-            this.ButtonCleanTable.Visible = selectedTab == EditChkDataGrid.ETab.allItems;
+            this.ButtonCleanTable.Visible = selectedTab == EditChkDataGrid.ETab.allItems && Parameters != null && Parameters.cmd == ECmd.Update;
             base.OnPreRender(e);
         }
         #endregion
@@ -103,8 +103,8 @@ namespace eXPorter2WebApplication {
                     this.LabelTitle.Text = s;
                     this.LabelTitle.ToolTip = s;
                 }
-                // Cleaning a table applies only to an update; on later postbacks OnPreRender sets
-                // visibility by tab instead.
+                // Cleaning a table applies only to an update; OnPreRender also limits it to the
+                // all-items tab.
                 ButtonCleanTable.Visible = (Parameters.cmd == ECmd.Update);
             }
             // Cleared and refilled on every load so Cancel stays clickable without the list
