@@ -150,9 +150,10 @@ namespace eXPorter2WebApplication
                         }
                     }
 
-                    // Runs after both casts, so startupVariable must not be null here; a name that
-                    // matches no variable would throw at this point.
-                    VariableDetailsAdvCtrl.VarColumnType = startupVariable.ColumnType;
+                    // Runs after both casts; a name that matches no variable leaves startupVariable
+                    // null, and OnPreRender then sends the user back to the list.
+                    if (startupVariable != null)
+                        VariableDetailsAdvCtrl.VarColumnType = startupVariable.ColumnType;
                 }
             }
         }
@@ -484,7 +485,7 @@ namespace eXPorter2WebApplication
                 else
                 {
                     //not found: name might be wrong -- redirect to list
-                    HistoryManager.Redirect(VariableList.GetRedirectAddress(Parameters));
+                    HistoryManager.Redirect(VariableList.GetRedirectAddress(Parameters), true);
                 }
             }
             else //add new
