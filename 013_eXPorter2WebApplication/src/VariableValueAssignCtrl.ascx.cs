@@ -83,7 +83,7 @@ namespace eXPorter2WebApplication
             // History is told about the cancel before redirecting, and the backward URL wins over
             // the designer default.
             HistoryManager.OnCancelButtonClick();
-            if (Parameters.backwardUrl != null)
+            if (Parameters.backwardUrl != null && IsLocalUrl(Parameters.backwardUrl))
             {
                 Response.Redirect(Parameters.backwardUrl);
             }
@@ -92,6 +92,17 @@ namespace eXPorter2WebApplication
                 Response.Redirect(EPDesigner.GetRedirectAddress((EPDesignerParams)Parameters));
             }
         }
+        private static bool IsLocalUrl(string url)
+        {
+            string trimmed = url.Trim();
+            if (trimmed.Length == 0 || trimmed.StartsWith("//") || trimmed.StartsWith("/\\") || trimmed.StartsWith("\\"))
+            {
+                return false;
+            }
+            Uri absolute;
+            return !Uri.TryCreate(trimmed, UriKind.Absolute, out absolute);
+        }
+
         public string GetMenuTitle()
         {
             string title = string.Empty;
