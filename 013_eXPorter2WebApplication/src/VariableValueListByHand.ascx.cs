@@ -19,12 +19,7 @@ namespace eXPorter2WebApplication
 
         protected override void OnInit(EventArgs e)
         {
-            // The index is kept in view state so a control keeps its script object name across
-            // postbacks rather than taking a new number.
-            if (ControlIndex == null) {
-                ControlIndex = controlCount.ToString();
-                ++controlCount;
-            }
+            // The index is taken on first use of ControlIndex, once view state is loaded and tracked.
             base.OnInit(e);
         }
 
@@ -95,7 +90,17 @@ namespace eXPorter2WebApplication
         }
 
         public string ControlIndex {
-            get { return ViewState["ControlIndex" + ClientID] as string; }
+            get {
+                // The index is kept in view state so a control keeps its script object name across
+                // postbacks rather than taking a new number.
+                string index = ViewState["ControlIndex" + ClientID] as string;
+                if (index == null) {
+                    index = controlCount.ToString();
+                    ++controlCount;
+                    ViewState["ControlIndex" + ClientID] = index;
+                }
+                return index;
+            }
             set { ViewState["ControlIndex" + ClientID] = value; }
         }
 
