@@ -15,10 +15,15 @@ namespace eXPorter2WebApplication.WebLogic
             var result = new Dictionary<int, string>();
             if(!string.IsNullOrEmpty(strRowData))
             {
-                // CRLF is normalised first, and empty lines are dropped, so blank lines never
-                // shift the id/value pairing.
-                string[] arrRowData_DDL = strRowData.Replace("\r\n", "\n").Split(new string[] { "\n" }, System.StringSplitOptions.RemoveEmptyEntries);
-                for (int i = 0; i < arrRowData_DDL.Length; i = i + 2)
+                // CRLF is normalised first, and empty lines are kept, so an empty value keeps
+                // its place in the id/value pairing; a single trailing newline is ignored.
+                string[] arrRowData_DDL = strRowData.Replace("\r\n", "\n").Split(new string[] { "\n" }, System.StringSplitOptions.None);
+                int lineCount = arrRowData_DDL.Length;
+                if (lineCount % 2 == 1 && arrRowData_DDL[lineCount - 1] == "")
+                {
+                    lineCount--;
+                }
+                for (int i = 0; i < lineCount; i = i + 2)
                 {
                     int rowid = int.Parse(arrRowData_DDL[i]);
                     string rowValue = arrRowData_DDL[i + 1];
