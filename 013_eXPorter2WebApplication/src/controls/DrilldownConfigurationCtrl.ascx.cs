@@ -95,9 +95,12 @@ namespace eXPorter2WebApplication.controls
             }
             ddlDatabases.DataSource = dbs;
             ddlDatabases.DataBind();
-            // Setting SelectedValue to a name that is not in the fetched list throws, so the saved
-            // database must still exist on the server.
-            ddlDatabases.SelectedValue = dbSel;
+            // Setting SelectedValue to a name that is not in the fetched list throws, so it is set
+            // only when that database is in the list.
+            if (ddlDatabases.Items.FindByValue(dbSel) != null)
+            {
+                ddlDatabases.SelectedValue = dbSel;
+            }
 
             // Display possible error in fetching databases.
             lblErrorDatabases.Text = errorFetchDbs;
