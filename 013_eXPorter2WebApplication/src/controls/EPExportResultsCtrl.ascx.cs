@@ -54,7 +54,7 @@ namespace eXPorter2WebApplication.controls
                 else if (Page is ExportResultsUserProcess)
                 {
                     var parms = (Page as ExportResultsUserProcess).Parameters;
-                    var pagePreviousUrl = EPDetails.GetRedirectAddress(parms.idReport, parms.suppressHeaders.Value, parms.copy.Value);
+                    var pagePreviousUrl = EPDetails.GetRedirectAddress(parms.idReport, parms.suppressHeaders.Value, parms.copy.HasValue && parms.copy.Value);
                     HyperLinkImageFileManager.NavigateUrl = FileManagementUserProcess.GetRedirectAddress(pagePreviousUrl);
                     HyperLinkFileManager.NavigateUrl = FileManagementUserProcess.GetRedirectAddress(pagePreviousUrl);
                 }
@@ -1119,7 +1119,7 @@ namespace eXPorter2WebApplication.controls
             else if (Page is ExportResultsUserProcess)
             {
                 var parms = (Page as ExportResultsUserProcess).Parameters;
-                Response.Redirect(EPDetails.GetRedirectAddress(parms.idReport, parms.suppressHeaders.Value, parms.copy.Value), true);
+                Response.Redirect(EPDetails.GetRedirectAddress(parms.idReport, parms.suppressHeaders.Value, parms.copy.HasValue && parms.copy.Value), true);
             }
             else if (Page is ExportResultsSc)
             {
