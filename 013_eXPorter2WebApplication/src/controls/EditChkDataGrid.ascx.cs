@@ -683,8 +683,8 @@ namespace eXPorter2WebApplication.controls {
         /// </summary>
         private void OnRenameColumnDescription(string columnName, string columnDesc) {
             SelectColumnsParams parameters = ((SelectColumns)Page).Parameters;
-            string tableSchema = parameters.ownerName;
-            string tableName = parameters.tableName;
+            string tableSchema = parameters != null ? parameters.ownerName : null;
+            string tableName = parameters != null ? parameters.tableName : null;
             string savedDictName = null;
             if (parameters != null && parameters.cmd != ECmd.Unknown) {
                 savedDictName = parameters.dictName;
