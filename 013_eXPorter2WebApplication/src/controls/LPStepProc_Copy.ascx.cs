@@ -111,6 +111,10 @@ namespace eXPorter2WebApplication.controls
             bool changeImpersonation = !chkUseDefaultImpersonation.Checked;
             string username = TextBoxUserName.Text.Trim();
             string password = TextBoxPassword.Text;
+            if (password.Length == 0 && changeImpersonation)
+            {
+                password = this.LocalState.data.password;
+            }
 
             return new ParamStateCopy(sourcePath, rbExistingChecked, serverPathIndex, serverPath, add,
                 this.CopyType, changeImpersonation, username, password);
@@ -235,7 +239,7 @@ namespace eXPorter2WebApplication.controls
                 StringBuilder script = new StringBuilder();
 
                 script.Append("document.getElementById('" + TextBoxPassword.ClientID + "').value = '" +
-                    Common.EscapeValueForJavascript(TextBoxPassword.Text) + "';\r\n");
+                    Common.EscapeValueForJavascript(string.Empty) + "';\r\n");
 
                 script.Append("exp_lpStepParamsCopy.rbExistingPath_Id = '" + this.rbExistingPath.ClientID + "';\r\n");
                 script.Append("exp_lpStepParamsCopy.ddlExistingPath_Id = '" + this.ddlExistingPath.ClientID + "';\r\n");
