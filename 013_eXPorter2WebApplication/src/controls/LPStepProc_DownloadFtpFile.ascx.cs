@@ -124,6 +124,10 @@ namespace eXPorter2WebApplication.controls
             bool useCredentials = !this.chkAnonymousAccess.Checked;
             string username = this.TextBoxUserName.Text.Trim();
             string password = this.TextBoxPassword.Text;
+            if (password.Length == 0 && useCredentials)
+            {
+                password = LocalState.data.password ?? "";
+            }
             bool useSSL = this.chkUseSSL.Checked;
 
             return new ParamStateDownloadFtpFile(destination, source, useCredentials, username, password, useSSL);
@@ -222,8 +226,6 @@ namespace eXPorter2WebApplication.controls
             if (Visible)
             {
                 var scriptBuilder = new StringBuilder();
-
-                scriptBuilder.Append("document.getElementById('" + TextBoxPassword.ClientID + "').value = '" + Common.EscapeValueForJavascript(this.TextBoxPassword.Text) + "';\r\n");
 
                 scriptBuilder.Append("exp_lpStepParamsDownloadFtpFile.chkAnonymousAccess_Id = '" + chkAnonymousAccess.ClientID + "';\r\n");
                 scriptBuilder.Append("exp_lpStepParamsDownloadFtpFile.TextBoxUserName_Id = '" + TextBoxUserName.ClientID + "';\r\n");

@@ -101,6 +101,10 @@ namespace eXPorter2WebApplication.controls
             bool useCredentials = !chkAnonymousAccess.Checked;
             String username = TextBoxUserName.Text.Trim();
             String password = TextBoxPassword.Text;
+            if (password.Length == 0 && useCredentials)
+            {
+                password = LocalState.data.password ?? "";
+            }
             bool useSSL = chkUseSSL.Checked;
 
             ParamStateUploadFtpFile paramState = new ParamStateUploadFtpFile(filePathClean, destinationAdr, useCredentials, username, password, useSSL);
@@ -210,10 +214,6 @@ namespace eXPorter2WebApplication.controls
             if (Visible)
             {
                 StringBuilder javaScript = new StringBuilder();
-                javaScript.Append(
-                      "document.getElementById('" + TextBoxPassword.ClientID + "').value = '" +
-                          Common.EscapeValueForJavascript(TextBoxPassword.Text) + "';\r\n"
-                );
 
                 javaScript.Append("exp_lpStepParamsFtpFile.chkAnonymousAccess_Id = '" + chkAnonymousAccess.ClientID + "';\r\n");
                 javaScript.Append("exp_lpStepParamsFtpFile.TextBoxUserName_Id = '" + TextBoxUserName.ClientID + "';\r\n");  
