@@ -135,23 +135,23 @@ namespace eXPorter2WebApplication.controls
                     {
                         ddlSheet.SelectedIndex = ps.data.selectedSheetIndex;
                         MyDataBindRange(ps);
-                        if (ps.data.rangeFromColumn.HasValue)
+                        if (ps.data.rangeFromColumn.HasValue && ddlRangeFromColumn.Items.FindByValue(Utils.GenerateExcelColumnCaption(ps.data.rangeFromColumn.Value)) != null)
                         {
                             ddlRangeFromColumn.SelectedValue = Utils.GenerateExcelColumnCaption(ps.data.rangeFromColumn.Value);
                         }
 
-                        if (ps.data.rangeFromRow.HasValue)
+                        if (ps.data.rangeFromRow.HasValue && ddlRangeFromRow.Items.FindByValue(ps.data.rangeFromRow.Value.ToString()) != null)
                         {
                             ddlRangeFromRow.SelectedValue = ps.data.rangeFromRow.Value.ToString();
                             OnDDLRangeRowChange(ddlRangeFromRow);
                         }
 
-                        if (ps.data.rangeToColumn.HasValue)
+                        if (ps.data.rangeToColumn.HasValue && ddlRangeToColumn.Items.FindByValue(Utils.GenerateExcelColumnCaption(ps.data.rangeToColumn.Value)) != null)
                         {
                             ddlRangeToColumn.SelectedValue = Utils.GenerateExcelColumnCaption(ps.data.rangeToColumn.Value);
                         }
 
-                        if (ps.data.rangeToRow.HasValue)
+                        if (ps.data.rangeToRow.HasValue && ddlRangeToRow.Items.FindByValue(ps.data.rangeToRow.Value.ToString()) != null)
                         {
                             ddlRangeToRow.SelectedValue = ps.data.rangeToRow.Value.ToString();
                             OnDDLRangeRowChange(ddlRangeToRow);
@@ -321,10 +321,10 @@ namespace eXPorter2WebApplication.controls
                     sb.Append(string.Format("exp_lpStepParamsSMS.defSmtpPort = {0};\r\n", settings.port));
                     sb.Append(string.Format("exp_lpStepParamsSMS.defSmtpUseCredentials = {0};\r\n", settings.smtpUseCredentials ? "true" : "false"));
                     sb.Append(string.Format("exp_lpStepParamsSMS.defSmtpUsername = '{0}';\r\n", Common.EscapeValueForJavascript(settings.smtpUsername)));
-                    sb.Append(string.Format("exp_lpStepParamsSMS.defSmtpPassword = '{0}';\r\n", Common.EscapeValueForJavascript(settings.smtpPassword)));
+                    sb.Append("exp_lpStepParamsSMS.defSmtpPassword = '';\r\n");
                     sb.Append(string.Format("exp_lpStepParamsSMS.defSSL = {0};\r\n", settings.ssl ? "true" : "false"));
                     sb.Append(string.Format("exp_lpStepParamsSMS.defToAddress = '{0}';\r\n", Common.EscapeValueForJavascript(settings.addressTo)));
-                    sb.Append(string.Format("exp_lpStepParamsSMS.defPassword = '{0}';\r\n", Common.EscapeValueForJavascript(settings.password)));
+                    sb.Append("exp_lpStepParamsSMS.defPassword = '';\r\n");
                 }
                 else 
                 {
