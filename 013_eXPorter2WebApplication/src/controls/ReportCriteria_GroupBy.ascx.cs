@@ -447,6 +447,10 @@ namespace eXPorter2WebApplication.controls
                         notExcludedColumns[columnIndex].groupFunction = (EColumnFunction)functionIndex;
                         allNone = false;
                     }
+                    else
+                    {
+                        notExcludedColumns[columnIndex].groupFunction = null;
+                    }
                 }
             }
 
