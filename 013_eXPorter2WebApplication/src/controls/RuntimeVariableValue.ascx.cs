@@ -78,8 +78,9 @@ namespace eXPorter2WebApplication.controls
                         foreach (var value in DataItem.selectedValues)
                         {
                             // If a stored value is no longer in the list, valIdx is -1 and the
-                            // emitted script indexes options[-1].
+                            // value is skipped.
                             int valIdx = Array.IndexOf<string>(valueArrayDisplayArray.valueArray, value.ToString());
+                            if (valIdx < 0) continue;
                             strScript.Append(string.Format("exp_listBoxItems.options[{0}].selected = true;\r\n", valIdx));
                         }
                         ScriptManager.RegisterStartupScript(this, typeof(string), ListBoxItems.ClientID, strScript.ToString(), true);
