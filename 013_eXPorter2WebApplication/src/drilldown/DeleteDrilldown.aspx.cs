@@ -86,9 +86,10 @@ namespace eXPorter2WebApplication.drilldown
             catch (Exception ex)
             {
                 ShowError(ex.Message);
+                return;
             }
-            // Runs even when the delete failed, so the redirect replaces the page and the error
-            // text set just above is not seen.
+            // Reached only when the delete did not fail, so the error text set just above stays
+            // on the page.
             this.GoBack();
         }
 
