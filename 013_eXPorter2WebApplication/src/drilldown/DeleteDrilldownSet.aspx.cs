@@ -72,9 +72,9 @@ namespace eXPorter2WebApplication.drilldown
             }
             catch (Exception ex)
             {
-                // The message is set, but GoBack redirects straight after, so it is not seen on
-                // this page.
+                // The message is shown on this page and no redirect follows.
                 ShowError(ex.Message);
+                return;
             }
             GoBack();
         }
