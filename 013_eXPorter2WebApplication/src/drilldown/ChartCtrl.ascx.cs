@@ -88,7 +88,7 @@ namespace eXPorter2WebApplication.drilldown
                 if (DrilldownCustStateProvider.userInstance.Has(stateIndex))
                     return DrilldownCustStateProvider.userInstance.Get(stateIndex);
 
-                throw new Exception("No drilldown state found.");
+                throw new NoDDEditStateException("No drilldown state found.");
             }
         }
 

@@ -158,9 +158,9 @@ namespace eXPorter2WebApplication.drilldown
 				else if (DrilldownCustStateProvider.userInstance.Has(familyIndex))
 					return DrilldownCustStateProvider.userInstance.Get(familyIndex);
 
-				// This plain Exception is not the NoDDEditStateException caught in
-				// MyDataBind_Preview, so it is not turned into a redirect there.
-				throw new Exception("No drilldown state found.");
+				// MyDataBind_Preview catches this NoDDEditStateException and redirects
+				// to the drilldown list.
+				throw new NoDDEditStateException("No drilldown state found.");
 			}
 		}
 
