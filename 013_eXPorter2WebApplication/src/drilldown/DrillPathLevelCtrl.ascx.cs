@@ -38,11 +38,11 @@ namespace eXPorter2WebApplication.drilldown
             int levelIdx = itemLevel.index;
             this.pnlItem.CssClass += " js_level_"+levelIdx;
             this.lblLevelIndex.Text = levelIdx.ToString();
-            this.lblName.Text = itemLevel.displayName;
+            this.lblName.Text = HttpUtility.HtmlEncode(itemLevel.displayName);
             this.txtName.Text = itemLevel.displayName;
-            this.lblXTitle.Text = itemLevel.xTitle;
+            this.lblXTitle.Text = HttpUtility.HtmlEncode(itemLevel.xTitle);
             this.txtXTitle.Text = itemLevel.xTitle;
-            this.lblYTitle.Text = itemLevel.yTitle;
+            this.lblYTitle.Text = HttpUtility.HtmlEncode(itemLevel.yTitle);
             this.txtYTitle.Text = itemLevel.yTitle;
         }
 
