@@ -66,6 +66,12 @@ namespace eXPorter2WebApplication.scorecards
             try
             {
                 ScorecardManager scMgr = new ScorecardManager();
+                Kpi k = scMgr.GetKpi(kpiId.Value);
+                if (k == null || !k.CanBeDeletedBy(Current.user.UserName))
+                {
+                    GoBack();
+                    return;
+                }
                 string errorMsg=scMgr.DelKpi(kpiId.Value);
                 if (!String.IsNullOrEmpty(errorMsg))
                 {
