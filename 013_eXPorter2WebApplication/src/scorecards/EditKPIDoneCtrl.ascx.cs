@@ -46,15 +46,15 @@ namespace eXPorter2WebApplication.scorecards
             {
                 throw new Exception("KPI not found.");
             }
-            // SingleOrDefault throws if the KPI has more than one related entry.
-            KpiOnKpi ascendantKpi = createdKpi.DescendantKpiOnKpis.SingleOrDefault(); //we only consider one
+            // Only the first related entry is used if the KPI has more than one.
+            KpiOnKpi ascendantKpi = createdKpi.DescendantKpiOnKpis.FirstOrDefault(); //we only consider one
             string ascendantKpiNameAndAscendant = ""; //it will show either just the name, or both the name and the ascendant
             if (ascendantKpi != null)
             {
                 ascendantKpiNameAndAscendant = ascendantKpi.Kpi.Name;
                 // Only two levels are shown: the related KPI and, if there is one, the one above
                 // it, for example "Sales, Revenue".
-                KpiOnKpi ascendantAscendantKpi = ascendantKpi.Kpi.DescendantKpiOnKpis.SingleOrDefault(); //we only consider one
+                KpiOnKpi ascendantAscendantKpi = ascendantKpi.Kpi.DescendantKpiOnKpis.FirstOrDefault(); //we only consider one
                 if (ascendantAscendantKpi != null)
                 {
                     ascendantKpiNameAndAscendant = ascendantKpiNameAndAscendant + string.Format(", {0}", ascendantAscendantKpi.Kpi.Name);
