@@ -239,10 +239,10 @@ namespace eXPorter2WebApplication.scorecards
                     else if (aggrFreq == EProperTimePeriod.TWO_MONTHS ||
                         aggrFreq == EProperTimePeriod.SIX_MONTHS)
                     {
-                        // SIX_MONTHS passes 4, not 6, so a range starting in January prints
-                        // "January - May". TWO_MONTHS passes 2, so a range starting in January
-                        // prints "January - March", since the end is start plus the count.
-                        int monthCount = aggrFreq == EProperTimePeriod.TWO_MONTHS ? 2 : 4;
+                        // SIX_MONTHS is the four-month frame (m4) and passes 3, so a range starting in January
+                        // prints "January - April". TWO_MONTHS passes 1, so a range starting in January
+                        // prints "January - February", since the end is start plus the count.
+                        int monthCount = aggrFreq == EProperTimePeriod.TWO_MONTHS ? 1 : 3;
                         return PrintMonthRange(kpiResult.AggrTimeFrameStart, monthCount);
                     }
                     else if (aggrFreq == EProperTimePeriod.QUARTER)
