@@ -957,7 +957,7 @@ namespace eXPorter2WebApplication.ws {
         if (!IsInsideFolder(absFilePath, FolderManager.GetAppDirectory())) {
           return null;
         }
-        return new FileStream(absFilePath, FileMode.Open);
+        return new FileStream(absFilePath, FileMode.Open, FileAccess.Read, FileShare.Read);
       }
       catch {
         return null;
