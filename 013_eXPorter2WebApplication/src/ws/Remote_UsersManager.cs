@@ -85,20 +85,24 @@ namespace eXPorter2WebApplication.ws {
         /// An expired phrase is not removed. It only stops being returned.
         /// </summary>
         public static string Get( string username ) {
-            if ( passPhraseDict.ContainsKey( username ) ) {
-                PassPhraseInfo info = passPhraseDict[username];
-                if ( !info.IsExpired() ) {
-                    return info.value;
-                }
+            lock ( passPhraseDict ) {
+                if ( passPhraseDict.ContainsKey( username ) ) {
+                    PassPhraseInfo info = passPhraseDict[username];
+                    if ( !info.IsExpired() ) {
+                        return info.value;
+                    }
 
+                }
+                return null;
             }
-            return null;
         }
 
         public static string Create( string username ) {
             PassPhraseInfo info = new PassPhraseInfo();
 
-            passPhraseDict[username] = info;
+            lock ( passPhraseDict ) {
+                passPhraseDict[username] = info;
+            }
             return info.value;
         }
 
