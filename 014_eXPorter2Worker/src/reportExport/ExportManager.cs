@@ -310,7 +310,15 @@ namespace eXPorter2Worker.reportExport
             }
             catch (Exception ex)
             {
-                exportWriter.Error(ex.Message + "\r\n" + ex.StackTrace);
+                IAnyConnection openConn = conn;
+                if (openConn != null)
+                {
+                    try { openConn.Close(); } catch { }
+                    conn = null;
+                }
+                ExportWriter writer = exportWriter;
+                if (writer != null)
+                    writer.Error(ex.Message + "\r\n" + ex.StackTrace);
                 log.AddMessage(new MyError(ex));
                 log.AddMessage(string.Format("</Report time='{0}' endTime='{1}'>", startTime, DateTime.Now));
                 return null;
