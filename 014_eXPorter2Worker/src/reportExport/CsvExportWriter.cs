@@ -134,12 +134,13 @@ namespace eXPorter2Worker.reportExport {
         }
 
         public override void End() {
-            // This assumes Begin opened the writer; if Begin failed before that, writer is null
-            // and this throws.
-            writer.Flush();
-            writer.Close();
-            writer.Dispose();
-            writer = null;
+            // A writer that Begin failed to open is skipped.
+            if (writer != null) {
+                writer.Flush();
+                writer.Close();
+                writer.Dispose();
+                writer = null;
+            }
             if (errorMessage == null) {
 
                 path = this.GetAbsOutputFilePath(this.csvOptions.destFolder, this.csvOptions.fileName, ".csv");

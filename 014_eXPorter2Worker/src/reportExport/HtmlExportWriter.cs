@@ -64,8 +64,8 @@ namespace eXPorter2Worker.reportExport
 
             xw.WriteBeginTag("meta");
             xw.WriteAttribute("http-equiv", "Content-Type");
-            // The page declares windows-1250, while StreamWriter writes UTF-8 by default.
-            xw.WriteAttribute("content", "text/html; charset=windows-1250");
+            // The page declares UTF-8, matching the StreamWriter default encoding.
+            xw.WriteAttribute("content", "text/html; charset=utf-8");
             xw.Write("/>");
             xw.WriteLine();
 
@@ -172,10 +172,13 @@ namespace eXPorter2Worker.reportExport
                 xw.WriteLine();
             }
 
-            xw.Flush();
-            xw.Close();
-            xw.Dispose();
-            xw = null;
+            if (xw != null)
+            {
+                xw.Flush();
+                xw.Close();
+                xw.Dispose();
+                xw = null;
+            }
 
             if (errorMessage == null)
             {
@@ -208,8 +211,8 @@ namespace eXPorter2Worker.reportExport
         }
 
         /// <summary>
-        /// Closes the writer, ignoring failures; xw is null afterwards, so End would then throw on
-        /// Flush.
+        /// Closes the writer, ignoring failures; the message is kept by ExportListener, which
+        /// calls no End after it.
         /// </summary>
         public override void Error(string errorMessage)
         {

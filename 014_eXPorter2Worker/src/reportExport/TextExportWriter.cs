@@ -95,14 +95,17 @@ namespace eXPorter2Worker.reportExport
         }
 
         /// <summary>
-        /// writer is null if Begin failed or Error ran, and Flush then throws.
+        /// writer is null if Begin failed or Error ran, and closing it is then skipped.
         /// </summary>
         public override void End()
         {
-            writer.Flush();
-            writer.Close();
-            writer.Dispose();
-            writer = null;
+            if (writer != null)
+            {
+                writer.Flush();
+                writer.Close();
+                writer.Dispose();
+                writer = null;
+            }
 
             if (errorMessage == null)
             {
