@@ -208,7 +208,7 @@ namespace eXPorter2Worker.reportExport
                     break;
                 }
                 aggrFreqRanges.Add(new AggrFreqRange(pFrom, pTo));
-                if (pTo >= maxDate)
+                if (pTo.AddMinutes(1) > maxDate)
                 {
                     break;
                 }
@@ -270,8 +270,8 @@ namespace eXPorter2Worker.reportExport
                 repoBasic.Save();
 
                 // Periods are processed in ascending order and each UPDATE only touches rows still
-                // on the whole execution, so each row goes to the first period whose end is at or
-                // after its date.
+                // on the whole execution, so each row goes to the first period whose last minute
+                // is at or after its date.
                 AssignRawDataToExecutions(kpiEPExecutions, kpiEPExecution);
                 FeedDataToKPIs(kpiEPExecutions, this.kpiInitExportEPInfo.idReport);
             }
@@ -331,18 +331,20 @@ namespace eXPorter2Worker.reportExport
                     {
                         sqlParam1.Value = kpiEPExecution.KpiEPExecutionId;
                         sqlParam2.Value = kpiEPExecution_whole.KpiEPExecutionId;
-                        sqlParam3.Value = kpiEPExecution.ExecutionEnded.Value;
+                        // The last datetime value (3 ms steps) within the period's last minute.
+                        sqlParam3.Value = kpiEPExecution.ExecutionEnded.Value.AddMinutes(1).AddMilliseconds(-3);
 
                         sqlCommand.ExecuteNonQuery();
                     } // foreach
                 } // using
 
-                // Not reached if an UPDATE throws; the error is recorded instead.
+                // Not reached if an UPDATE throws; the error is recorded and rethrown instead.
                 this.CloseConnection();
             }
             catch (Exception exc)
             {
                 errorMessage = exc.Message + "\r\n" + exc.StackTrace;
+                throw;
             }
             finally
             {
