@@ -141,9 +141,9 @@ namespace eXPorter2Worker.reportExport
                 else
                 {
                     byte[] byteArr = (obj as byte[]);
-                    // Binary values are written as hex text instead of going through
+                    // Binary values are written as base64 text instead of going through
                     // ObjectToString.
-                    xw.WriteBinHex(byteArr, 0, byteArr.Length);
+                    xw.WriteBase64(byteArr, 0, byteArr.Length);
                 }
                 xw.WriteEndElement();
                 xw.WriteWhitespace("\r\n");
@@ -171,16 +171,22 @@ namespace eXPorter2Worker.reportExport
                 xw.WriteEndElement();
             }
 
-            // Runs even after an error so the temporary file handle is released; xw is assumed to
-            // exist, so End must not follow a failed Begin or SchemaTable.
-            xw.Flush();
-            xw.Close();
-            xw = null;
+            // Runs even after an error so the temporary file handle is released; a writer that
+            // was never created is skipped.
+            if (xw != null)
+            {
+                xw.Flush();
+                xw.Close();
+                xw = null;
+            }
 
-            writer.Flush();
-            writer.Close();
-            writer.Dispose();
-            writer = null;
+            if (writer != null)
+            {
+                writer.Flush();
+                writer.Close();
+                writer.Dispose();
+                writer = null;
+            }
 
             if (errorMessage == null)
             {
