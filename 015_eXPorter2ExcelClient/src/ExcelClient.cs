@@ -37,20 +37,28 @@ namespace eXPorter2ExcelClient
 
       private ExcelClient()
       {
-         for (int i = 0; ; i++)
+         try
          {
-            try
+            for (int i = 0; ; i++)
             {
-               OpenConnection();
-               break;
+               try
+               {
+                  OpenConnection();
+                  break;
+               }
+               catch
+               {
+                  if (i < reconnectTryCount)
+                     Reconnect();
+                  else
+                     throw;
+               }
             }
-            catch
-            {
-               if (i < reconnectTryCount)
-                  Reconnect();
-               else
-                  throw;
-            }
+         }
+         catch
+         {
+            Dispose();
+            throw;
          }
       }
 
