@@ -293,7 +293,7 @@ namespace eXPorter2Driver
                             Math.Min(topVal, maxRecordCount)) + sql.Substring(savedIdx);
                     }
                 }
-                else
+                else if(!firstWord.ToLower().StartsWith("top("))
                 {
                     sql = string.Format("SELECT {0}TOP {1}", distinctIdx.HasValue ? "DISTINCT " : string.Empty,
                         maxRecordCount) + sql.Substring(distinctIdx.HasValue ? distinctIdx.Value : start);
