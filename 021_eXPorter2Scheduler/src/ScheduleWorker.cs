@@ -316,6 +316,7 @@ namespace eXPorter2Scheduler
                     }
                     catch (System.Threading.AbandonedMutexException)
                     {
+                        acquired = true;
                         log.AddMessage("[Scheduler] Mutex was abandoned in another process. " + log.PrintFullDateTime());
                     }
 
@@ -325,7 +326,7 @@ namespace eXPorter2Scheduler
                 finally
                 {
                     // Only the owning thread may release a mutex, so release happens only when the
-                    // wait reported success.
+                    // wait gave this thread ownership.
                     if (acquired)
                     {
                         mutex.ReleaseMutex();
