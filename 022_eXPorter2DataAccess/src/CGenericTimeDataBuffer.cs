@@ -43,6 +43,7 @@ namespace eXPorter2DataAccess
             cleanUpThread = new Thread(CleanUp);
             cleanUpThread.Name = "Buffer cleanup";
             cleanUpThread.Priority = ThreadPriority.Lowest;
+            cleanUpThread.IsBackground = true;
             cleanUpThread.Start();
         }
 
@@ -134,6 +135,7 @@ namespace eXPorter2DataAccess
         {
             // Removing a key invalidates any open enumerator. Each pass therefore takes a new one
             // and removes its first key, until no keys remain.
+            mutex.WaitOne();
             do
             {
                 Dictionary<Int32, T>.Enumerator f = dict.GetEnumerator();
@@ -143,18 +145,27 @@ namespace eXPorter2DataAccess
                     ActualRemoveItem(f.Current.Key);
                 }
             } while (dict.Keys.Count > 0);
+            mutex.ReleaseMutex();
         }
 
         public void Clear(Int32[] indexes)
         {
             // Keys that are not present are skipped, so ActualRemoveItem never looks up a missing
             // key.
-            foreach (Int32 index in indexes)
+            mutex.WaitOne();
+            try
             {
-                if (dict.ContainsKey(index))
+                foreach (Int32 index in indexes)
                 {
-                    ActualRemoveItem(index);
+                    if (dict.ContainsKey(index))
+                    {
+                        ActualRemoveItem(index);
+                    }
                 }
+            }
+            finally
+            {
+                mutex.ReleaseMutex();
             }
         }
 
