@@ -7,8 +7,8 @@ using eXPorter2Utils;
 namespace eXPorter2DataAccess
 {
     /// <summary>
-    /// A cache keyed by string. Each instance starts a cleanup thread that never ends and is not a
-    /// background thread, so a live buffer can keep the process running.
+    /// A cache keyed by string. Each instance starts a cleanup thread that never ends; it is a
+    /// background thread, so it does not keep the process running.
     /// </summary>
     public class CGenericTimeDataBuffer_string<T>
     {
@@ -27,6 +27,7 @@ namespace eXPorter2DataAccess
             cleanUpThread = new Thread(CleanUp);
             cleanUpThread.Name = "Buffer cleanup";
             cleanUpThread.Priority = ThreadPriority.Lowest;
+            cleanUpThread.IsBackground = true;
             cleanUpThread.Start();
         }
         #endregion
@@ -116,11 +117,12 @@ namespace eXPorter2DataAccess
         }
 
         /// <summary>
-        /// Takes no lock, so it relies on the caller's own mutex. It can race with AddToBuffer and
-        /// the cleanup thread.
+        /// Takes the buffer's own mutex, so it does not race with AddToBuffer or the cleanup
+        /// thread.
         /// </summary>
         public void Clear()
         {
+            mutex.WaitOne();
             // Using do-while due to iterator aggregate is being modified while using it.
             do
             {
@@ -131,13 +133,15 @@ namespace eXPorter2DataAccess
                     ActualRemoveItem(enm.Current.Key);
                 }
             } while (dict.Keys.Count > 0);
+            mutex.ReleaseMutex();
         }
 
         /// <summary>
-        /// Missing keys are skipped. Like Clear(), this runs without the buffer's own mutex.
+        /// Missing keys are skipped. Like Clear(), this runs under the buffer's own mutex.
         /// </summary>
         public void Clear(string[] indexes)
         {
+            mutex.WaitOne();
             foreach (string index in indexes)
             {
                 if (dict.ContainsKey(index))
@@ -145,6 +149,7 @@ namespace eXPorter2DataAccess
                     ActualRemoveItem(index);
                 }
             }
+            mutex.ReleaseMutex();
         }
 
         private void SetLastAccessTime(string index)
