@@ -190,22 +190,30 @@ namespace eXPorter2DataAccess
         private static ds1.DictColumnRow GetColumnFromBuffer(string dictName, int idDictColumn)
         {
             Dictionary<int, ds1.DictColumnRow> drDictColumn = CAdminBuffer.DictColumn.GetFromBuffer(dictName);
-            if (drDictColumn != null && drDictColumn.ContainsKey(idDictColumn))
-                return drDictColumn[idDictColumn];
-            else
-                return null;
+            if (drDictColumn != null)
+            {
+                lock (drDictColumn)
+                {
+                    if (drDictColumn.ContainsKey(idDictColumn))
+                        return drDictColumn[idDictColumn];
+                }
+            }
+            return null;
         }
 
         private static void SaveColumnToBuffer(ds1.DictColumnRow drColumn, string dictName, int idDictColumn)
         {
             // The map taken from the buffer is updated in place; callers of GetColumnFromBuffer
-            // read it without the lock.
+            // read it under a lock on the map itself.
             Dictionary<int, ds1.DictColumnRow> drDictColumn = CAdminBuffer.DictColumn.GetFromBuffer(dictName);
             if (drDictColumn == null)
                 drDictColumn = new Dictionary<int, ds1.DictColumnRow>();
 
             // The indexer overwrites an existing id instead of throwing on a duplicate.
-            drDictColumn[idDictColumn] = drColumn;
+            lock (drDictColumn)
+            {
+                drDictColumn[idDictColumn] = drColumn;
+            }
             // Storing the map again also covers the first-column case, when the map was just
             // created.
             CAdminBuffer.DictColumn.AddToBuffer(drDictColumn, dictName);
