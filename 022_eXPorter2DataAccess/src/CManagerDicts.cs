@@ -345,8 +345,8 @@ namespace eXPorter2DataAccess
         public static void AssignDictionariesToUser(List<string> newDictNames, string username)
         {
             // The baseline is read before any mutex is taken and comes from the cached by-user
-            // view. It can therefore be as old as that cache entry.
-            List<string> dictNames = CManagerDicts.GetDictsAssignedToUser(username);
+            // name-only view. It can therefore be as old as that cache entry.
+            List<string> dictNames = CManagerDicts.GetDictsAssignedToUserNameOnly(username);
 
             // Every cache cleared below is locked before the database is written. No reader can
             // then refill one of them mid-change and keep that result afterwards.
@@ -527,8 +527,8 @@ namespace eXPorter2DataAccess
             // cleared.
             groupDictMutex.WaitOne();
             viewDictsByGroupMutex.WaitOne();
-            viewDictsViaGroupMutex.WaitOne();
             viewDictsByUserMutex.WaitOne();
+            viewDictsViaGroupMutex.WaitOne();
             
 
             try
