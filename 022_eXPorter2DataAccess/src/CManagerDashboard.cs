@@ -742,8 +742,8 @@ namespace eXPorter2DataAccess
             CManagerDicts.viewDictsByUserNameOnlyMutex.WaitOne();
             CManagerDicts.viewDictsViaGroupMutex.WaitOne();
 
-            CManagerReport.viewEPsViaGroupMutex.WaitOne();
             CManagerReport.viewEPListMutex_byUser.WaitOne();
+            CManagerReport.viewEPsViaGroupMutex.WaitOne();
             CManagerReport.viewEPListMutex.WaitOne();
 
             using (TransactionReference tr = new TransactionReference())

@@ -699,8 +699,8 @@ namespace eXPorter2DataAccess
                 CManagerDicts.viewDictsByUserMutex.WaitOne();
                 CManagerDicts.viewDictsByUserNameOnlyMutex.WaitOne();
                 CManagerDicts.viewDictsViaGroupMutex.WaitOne();
-                CManagerReport.viewEPsViaGroupMutex.WaitOne();
                 CManagerReport.viewEPListMutex_byUser.WaitOne();
+                CManagerReport.viewEPsViaGroupMutex.WaitOne();
                 CManagerReport.viewEPListMutex.WaitOne();
                 try
                 {

@@ -119,8 +119,8 @@ namespace eXPorter2DataAccess
         }
 
         /// <summary>
-        /// Reads the inner map for the dictionary, or starts a new one, then sets the entry and
-        /// stores the map again. This is a read-modify-write, so the caller must hold the mutex
+        /// Copies the inner map for the dictionary, or starts a new one, then sets the entry and
+        /// stores the copy. This is a read-modify-write, so the caller must hold the mutex
         /// that guards this buffer. Otherwise two writers could each start from the old map and one
         /// entry would be lost.
         /// </summary>
@@ -130,6 +130,10 @@ namespace eXPorter2DataAccess
             if (temp == null)
             {
                 temp = new Dictionary<string, eXPorter2DataSets.dsViewReport.ReportDetailsRow>();
+            }
+            else
+            {
+                temp = new Dictionary<string, eXPorter2DataSets.dsViewReport.ReportDetailsRow>(temp);
             }
 
             temp[viewName] = drReportDetails;
@@ -327,6 +331,10 @@ namespace eXPorter2DataAccess
             if (temp == null)
             {
                 temp = new Dictionary<string, eXPorter2DataSets.dsViewReport.ViewEPListDataTable>();
+            }
+            else
+            {
+                temp = new Dictionary<string, eXPorter2DataSets.dsViewReport.ViewEPListDataTable>(temp);
             }
 
             temp[userName] = dtEPList;
@@ -773,11 +781,10 @@ namespace eXPorter2DataAccess
         public static void AssignEPsToUser(List<string> newEPNames, string username, string dictName)
         {
             List<string> oldEPNames = GetEPNamesAssignedToUser(username, dictName);
-            // The lock order here differs from AssignEPsToGroup, which takes groupEPsMutex, then
-            // viewEPListMutex_byUser, then viewEPsViaGroupMutex. If both run at once, each can
-            // hold one mutex while waiting for the other.
-            viewEPsViaGroupMutex.WaitOne();
+            // The lock order here matches AssignEPsToGroup, which takes groupEPsMutex, then
+            // viewEPListMutex_byUser, then viewEPsViaGroupMutex, then viewEPListMutex.
             viewEPListMutex_byUser.WaitOne();
+            viewEPsViaGroupMutex.WaitOne();
             viewEPListMutex.WaitOne();
             try
             {

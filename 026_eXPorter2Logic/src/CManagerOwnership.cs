@@ -264,8 +264,8 @@ namespace eXPorter2Logic
                     CManagerDicts.viewDictsByUserNameOnlyMutex.WaitOne();
                     CManagerDicts.viewDictsViaGroupMutex.WaitOne();
 
-                    CManagerReport.viewEPsViaGroupMutex.WaitOne();
                     CManagerReport.viewEPListMutex_byUser.WaitOne();
+                    CManagerReport.viewEPsViaGroupMutex.WaitOne();
 
                     Dictionary<string, string>.Enumerator iter = lpToUser.GetEnumerator();
                     using (OwnershipLPTableAdapter a = AdapterManager.Create<OwnershipLPTableAdapter>())
@@ -379,8 +379,8 @@ namespace eXPorter2Logic
                     CManagerDicts.viewDictsByUserNameOnlyMutex.WaitOne();
                     CManagerDicts.viewDictsViaGroupMutex.WaitOne();
 
-                    CManagerReport.viewEPsViaGroupMutex.WaitOne();
                     CManagerReport.viewEPListMutex_byUser.WaitOne();
+                    CManagerReport.viewEPsViaGroupMutex.WaitOne();
 
                     CManagerLP.viewLPListMutex.WaitOne();
                     CManagerLP.viewLPsViaGroupMutex.WaitOne();
