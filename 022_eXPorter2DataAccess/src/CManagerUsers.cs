@@ -498,8 +498,8 @@ namespace eXPorter2DataAccess {
 		}
 
 		/// <summary>
-		/// This writes to the database only; it takes no mutex and clears no buffer, so the cached
-		/// row is updated separately by Save.
+		/// This writes to the database only; it takes no mutex and clears no buffer, so Save clears
+		/// the users buffer after it.
 		/// </summary>
 		public static void SetUserPreferences(CUserProcessPreferences preferences, string username) {
 			using (ds1TableAdapters.UserTableAdapter ua = AdapterManager.Create< ds1TableAdapters.UserTableAdapter>()) {
@@ -547,25 +547,19 @@ namespace eXPorter2DataAccess {
 			showColLPLastRun = drUser.ShowColLPLastRun;
 		}
 
-		private void UpdateRow(ds1.UserRow drUser) {
-			drUser.PagesizeEPs = pageSizeEPs;
-			drUser.PagesizeLPs = pageSizeLPs;
-			drUser.ShowColDictName = showColDictName;
-			drUser.ShowColRunVar = showColRunVar;
-			drUser.ShowColEPType = showColEPType;
-			drUser.ShowColLPType = showColLPType;
-			drUser.ShowColEPLastRun = showColEPLastRun;
-			drUser.ShowColLPLastRun = showColLPLastRun;
-		}
-
 		/// <summary>
-		/// The cached row is updated first so readers of the buffer see the new values without a
-		/// reload, then the database is written. GetUser returns null for an unknown or duplicated
-		/// name, and UpdateRow then throws before anything is saved.
+		/// The database is written, then the users buffer is cleared, as the other user setters do,
+		/// so the shared cached rows are never changed while other threads filter them.
 		/// </summary>
 		public void Save(string username) {
-			UpdateRow(CManagerUsers.GetUser(username));
-			CManagerUsers.SetUserPreferences(this, username);
+			CManagerUsers.usersMutex.WaitOne();
+			try {
+				CManagerUsers.SetUserPreferences(this, username);
+				CManagerUsers.ClearUsersBuffer(false);
+			}
+			finally {
+				CManagerUsers.usersMutex.ReleaseMutex();
+			}
 		}
 
 		public UserProcessPreferencesInfo CopyToPrefInfo() {
