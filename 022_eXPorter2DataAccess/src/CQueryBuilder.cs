@@ -68,6 +68,12 @@ namespace eXPorter2DataAccess
             if (cqs == null)
             {
                 cqs = GetReportQueryRecursive(idReport, isEP, true, forDrilldown);
+                if (cqs == null)
+                {
+                    queryWithoutViews = null;
+                    queryViewsOnly = null;
+                    return null;
+                }
                 // Assigns the shared list itself, not a copy, so it keeps growing with later
                 // expansions on this instance.
                 cqs.queryViewsOnly = GetQueryViewsOnly(forUseInUserQuery);
