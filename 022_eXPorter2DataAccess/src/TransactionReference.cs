@@ -64,6 +64,7 @@ namespace eXPorter2DataAccess
         {
             if (startedTransaction)
             {
+                startedTransaction = false;
                 TransactionHolder holder = TransactionManager.GetCurrentTransactionHolder();
                 if (holder != null)
                 {
