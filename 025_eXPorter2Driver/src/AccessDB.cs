@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Globalization;
 using System.Data;
 using System.Data.Odbc;
 using System.Data.OleDb;
@@ -183,9 +184,9 @@ namespace eXPorter2Driver
         public override string SqlDateTime(DateTime dateTime, bool enclose)
         {
             if (enclose)
-                return String.Format("#{0}#", dateTime.ToString(dateTimeFormat));
+                return String.Format("#{0}#", dateTime.ToString(dateTimeFormat, CultureInfo.InvariantCulture));
             else
-                return String.Format("{0}", dateTime.ToString(dateTimeFormat));
+                return String.Format("{0}", dateTime.ToString(dateTimeFormat, CultureInfo.InvariantCulture));
         }
 
         /// <summary>
