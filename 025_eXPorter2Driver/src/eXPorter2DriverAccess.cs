@@ -134,7 +134,7 @@ namespace eXPorter2Driver
 			{ 
 				if (columnSize == 129) { return System.Data.SqlDbType.Char; }
 				else if (columnSize == 130) { return System.Data.SqlDbType.NChar; }
-				else if (columnSize == 203) { return System.Data.SqlDbType.Binary; }
+				else if (columnSize == 203) { return System.Data.SqlDbType.NText; }
 				else if (columnSize == 202) { return System.Data.SqlDbType.NVarChar; }
 				else if (columnSize == 201) { return System.Data.SqlDbType.Text; }
 				else if (columnSize == 200) { return System.Data.SqlDbType.VarChar; }
