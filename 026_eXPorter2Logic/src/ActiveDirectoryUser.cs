@@ -25,10 +25,10 @@ namespace eXPorter2Logic
                 ds1.UsergroupDataTable usergroupTable = CManagerUsers.GetUsergroups();
                 foreach (ds1.UsergroupRow currenUGRow in usergroupTable)
                 {
-                    // This is a substring test, so a group name matches anywhere in memberOf,
-                    // including inside a longer group name.
-                    if (currenUGRow["UsergroupName"] != null
-                        && memberOf.Contains(currenUGRow["UsergroupName"].ToString()))
+                    // A group name must equal a whole value of the group path (the text after '='
+                    // up to the next ','), so a name inside a longer group name does not match.
+                    if (!string.IsNullOrEmpty(System.Convert.ToString(currenUGRow["UsergroupName"]))
+                        && System.Array.Exists(memberOf.Split(','), part => part.Substring(part.IndexOf('=') + 1) == currenUGRow["UsergroupName"].ToString()))
                     {
                         retVal = true;
                         break;
