@@ -103,9 +103,9 @@ namespace eXPorter2Logic
                 List<ViewRuntimeVariable> list = e.Current.Value;
                 foreach (ViewRuntimeVariable itemInList in list)
                 {
-                    // Merging mutates the first entry seen for an id, and that entry is the one
-                    // stored in the per-view list, so its flags can change.
-                    AddViewRuntimeVariableToList(output, itemInList);
+                    // Merging mutates the first entry seen for an id, so a copy is added and the
+                    // entry stored in the per-view list keeps its flags.
+                    AddViewRuntimeVariableToList(output, new ViewRuntimeVariable(itemInList));
                 }
             }
             foreach (ViewRuntimeVariable viewRuntimeVariable in output)
