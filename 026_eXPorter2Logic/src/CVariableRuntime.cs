@@ -35,11 +35,13 @@ namespace eXPorter2Logic
 			this.idVarRuntime = variableRuntime_org.idVarRuntime;
 			if (variableRuntime_org.SelectedValues != null)
 			{
-				this.SelectedValues = new System.Collections.Generic.List<eXPorter2Logic.sql.SqlDataType>(variableRuntime_org.SelectedValues.Count);
-				foreach (eXPorter2Logic.sql.SqlDataType value_org in variableRuntime_org.SelectedValues)
+				System.Collections.Generic.List<eXPorter2Logic.sql.SqlDataType> selectedValues_org = variableRuntime_org.SelectedValues;
+				System.Collections.Generic.List<eXPorter2Logic.sql.SqlDataType> selectedValues_copy = new System.Collections.Generic.List<eXPorter2Logic.sql.SqlDataType>(selectedValues_org.Count);
+				foreach (eXPorter2Logic.sql.SqlDataType value_org in selectedValues_org)
 				{
-					this.SelectedValues.Add(sql.SqlDataType.Copy(value_org));
+					selectedValues_copy.Add(sql.SqlDataType.Copy(value_org));
 				}
+				this.SelectedValues = selectedValues_copy;
 			}
 			else
 			{
