@@ -980,6 +980,8 @@ namespace eXPorter2Logic
                             }
 
                             DictUpdateResult res = GetColumnDependencies_Unselect(idColumnList);
+                            if (res == null)
+                                throw;
 
                             return res;
                         }
@@ -1048,6 +1050,8 @@ namespace eXPorter2Logic
                         {
                                 // This means there are some columns with dependencies to be removed. Find out the dependencies.
                             DictUpdateResult res = GetColumnDependencies_Unselect(idColumnList);
+                            if (res == null)
+                                throw;
 
                             return res;
                         }
