@@ -18,7 +18,7 @@ namespace eXPorter2Logic
 
         /// <summary>
         /// Invokes convertMethod on firstConvObj with the file name; any exception, including a
-        /// null method, is swallowed, so failures leave no trace.
+        /// null method, is passed on to the caller.
         /// </summary>
         public void Work(String filename)
         {
@@ -27,7 +27,7 @@ namespace eXPorter2Logic
             {
 				convertMethod.Invoke(firstConvObj, pars);
             }
-            catch { }
+            catch { throw; }
         }
     }
 
