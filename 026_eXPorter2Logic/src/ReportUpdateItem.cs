@@ -193,11 +193,12 @@ namespace eXPorter2Logic
 						string baseDescription = drColumnTable.Name;
 						int i = 0;
 						// The loop counts more than one match because the copied row is itself in
-						// dtItems. Each pass tries the next suffix index until the description is
+						// the report's items. Each pass tries the next suffix index until the description is
 						// unique, capped at the column's MaxLength.
-						while (dtItems.Select(
+						dsViewReport.ViewReportItemDataTable dtReportItems = CReportItemManager.GetReportItems();
+						while (dtReportItems.Select(
 							string.Format("{0}='{1}'",
-								dtItems.DescriptionColumn.ColumnName,
+								dtReportItems.DescriptionColumn.ColumnName,
 								Common.EscapeValueForSqlQuotes(drColumnTable.Description))
 							).Length > 1)
 						{
