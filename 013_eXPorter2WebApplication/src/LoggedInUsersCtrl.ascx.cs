@@ -41,6 +41,7 @@ namespace eXPorter2WebApplication
             dataTable.Columns.Add("DateTimeCreated", typeof(DateTime));
             dataTable.Columns.Add("LoginTimeDuration", typeof(int));
 
+            lock (eXPorter2Logic.User.sessionLock)
             foreach(KeyValuePair<string, CUserSessionInfo> pair in eXPorter2Logic.User.UserNameToSession)
             {
                 string userName = pair.Key;

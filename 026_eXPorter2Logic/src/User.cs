@@ -24,9 +24,11 @@ namespace eXPorter2Logic {
 
         /// <summary>
         /// Maps lower-cased user name to that user's only tracked session. It is static and shared
-        /// by every request, with no locking in this class.
+        /// by every request; every access, in this class or outside it, locks sessionLock.
         /// </summary>
         public static Dictionary<string, CUserSessionInfo> UserNameToSession = new Dictionary<string, CUserSessionInfo>();
+
+        public static readonly object sessionLock = new object();
         
         public static User Construct(string username) {
             return Construct(username, true);
@@ -57,11 +59,13 @@ namespace eXPorter2Logic {
                 if(SessionContainer.SessionID != null) {
                     string sessionID = SessionContainer.SessionID;
                     // Keys are lower-cased so differently cased logins share one entry.
-                    if(UserNameToSession.ContainsKey(username.ToLower()) && !updateDateTime) {
-                        UserNameToSession[username.ToLower()].sessionID = sessionID;
-                    }
-                    else {
-                        UserNameToSession[username.ToLower()] = new CUserSessionInfo(sessionID, DateTime.Now);
+                    lock (sessionLock) {
+                        if(UserNameToSession.ContainsKey(username.ToLower()) && !updateDateTime) {
+                            UserNameToSession[username.ToLower()].sessionID = sessionID;
+                        }
+                        else {
+                            UserNameToSession[username.ToLower()] = new CUserSessionInfo(sessionID, DateTime.Now);
+                        }
                     }
                 }
 
@@ -303,8 +307,10 @@ namespace eXPorter2Logic {
         /// False once another login of the same user has replaced the session ID in the map.
         /// </summary>
         public bool IsStillLoggedIn() {
-            return UserNameToSession.ContainsKey(username.ToLower())
-                && UserNameToSession[username.ToLower()].sessionID == SessionContainer.SessionID;
+            lock (sessionLock) {
+                return UserNameToSession.ContainsKey(username.ToLower())
+                    && UserNameToSession[username.ToLower()].sessionID == SessionContainer.SessionID;
+            }
         }
  
         /// <summary>
@@ -312,17 +318,21 @@ namespace eXPorter2Logic {
         /// does not log out a newer one.
         /// </summary>
         public void OnLogout() {
-            if(UserNameToSession.ContainsKey(username.ToLower()) 
-                && (UserNameToSession[username.ToLower()].sessionID == SessionContainer.SessionID)) {
-                UserNameToSession.Remove(username.ToLower());
+            lock (sessionLock) {
+                if(UserNameToSession.ContainsKey(username.ToLower()) 
+                    && (UserNameToSession[username.ToLower()].sessionID == SessionContainer.SessionID)) {
+                    UserNameToSession.Remove(username.ToLower());
+                }
             }
 
             LoginEvent.RaiseLogoutEvent(username);
         }
         
         public static void OnUserDeleted(string username) {
-            if(UserNameToSession.ContainsKey(username.ToLower())) {
-                UserNameToSession.Remove(username.ToLower());
+            lock (sessionLock) {
+                if(UserNameToSession.ContainsKey(username.ToLower())) {
+                    UserNameToSession.Remove(username.ToLower());
+                }
             }
 
         }
@@ -332,16 +342,20 @@ namespace eXPorter2Logic {
 
             // The break right after Remove is needed: going on with the foreach after changing the
             // dictionary would throw. Only the first entry with this session is removed.
-            foreach(KeyValuePair<string, CUserSessionInfo> item in UserNameToSession) {
-                if(item.Value.sessionID == sessionID) {
-                    UserNameToSession.Remove(item.Key);
-                    break;
+            lock (sessionLock) {
+                foreach(KeyValuePair<string, CUserSessionInfo> item in UserNameToSession) {
+                    if(item.Value.sessionID == sessionID) {
+                        UserNameToSession.Remove(item.Key);
+                        break;
+                    }
                 }
-            }            
+            }
         }
 
         public static bool IsUserLoggedIn(string username) {
-            return UserNameToSession.ContainsKey(username.ToLower());
+            lock (sessionLock) {
+                return UserNameToSession.ContainsKey(username.ToLower());
+            }
         }
         
         public bool AllowModifySql {
