@@ -29,6 +29,7 @@ namespace eXPorter2Logic
 		public static void OnAppStart()
 		{
 			mailThread.Name = "Mail Manager Thread";
+			mailThread.IsBackground = true;
 			mailThread.Start();
 		}
 

@@ -15,6 +15,7 @@ namespace eXPorter2Logic.autoUpdate
             bool clientApp = eXPorter2Common.Common.GetEAppName() == eXPorter2Common.Common.EAppName.eXPorter2Client;
             versionChecker = new VersionChecker(clientApp);
             verThread.Name = "Auto Update Manager Thread";
+            verThread.IsBackground = true;
             verThread.Start();
         }
         static void VersionThreadOnStart()
