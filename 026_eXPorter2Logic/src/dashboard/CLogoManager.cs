@@ -104,13 +104,18 @@ namespace eXPorter2Logic.dashboard
         {
             if (relTmpLogoPath != null)
             {
-                // When the temporary file is already this dashboard's logo, nothing is moved.
+                // When the temporary file is already this dashboard's logo, it is only renamed if
+                // the dashboard name changed.
                 // Otherwise the old logo is deleted before the new one is created, so a change in
                 // extension leaves no stale file.
                 if (Path.GetFileNameWithoutExtension(relTmpLogoPath).ToLower() != (dashboardLogoPrefix + oldDashboardName).ToLower())
                 {
                     OnDashboardDelete(oldDashboardName);
 
+                    OnDashboardCreate(newDashboardName, relTmpLogoPath);
+                }
+                else if (!string.Equals(oldDashboardName, newDashboardName, StringComparison.OrdinalIgnoreCase))
+                {
                     OnDashboardCreate(newDashboardName, relTmpLogoPath);
                 }
             }
