@@ -60,7 +60,10 @@ namespace eXPorter2Logic.drilldown {
         public int Set(ChartPreviewData chartPreviewData){
             // Random keys can repeat; a repeat silently replaces the earlier preview stored under
             // that key.
-            int idx = random.Next();
+            int idx;
+            lock(random) {
+                idx = random.Next();
+            }
             dict[idx] = chartPreviewData;
             return idx;
         }
