@@ -245,17 +245,17 @@ namespace eXPorter2Logic.drilldown
                     StringBuilder sbWhere = new StringBuilder();
                     sbWhere.Append("(");
 
-                    sbWhere.Append("(");
+                    sbWhere.Append("EXISTS (SELECT ");
                     string rcColName = string.Format("[{0}]", DataProvider.GetColumnName(rc).EscapeValueForSqlBrackets());
                     sbWhere.Append(rcColName);
-                    sbWhere.Append("=");
+                    sbWhere.Append(" INTERSECT ");
 
                     // Get the data level SQL for the upper level (the previous rank values) because we need it to get the value to compare with.
                     rankingValuesAux.RemoveAt(rankingValuesAux.Count - 1);
                     var upperLevelSql = GetDataLevelSql(report, rankingValuesAux, false, drilldownGroupColumns, drilldownValueColumns);
 
-                    // The scalar subquery must return a single value. If several rows share the
-                    // requested rank, SQL Server raises an error.
+                    // The subquery returns the value at the requested rank. INTERSECT treats two
+                    // NULL values as equal, so a NULL group value still matches.
                     sbWhere.Append(string.Format("( SELECT {0}", rcColName));   // ...(SELECT [colID7] FROM
                     sbWhere.Append(" FROM ");
                     sbWhere.Append("(");
