@@ -80,7 +80,11 @@ namespace eXPorter2Logic.drilldown
       {
          // Keys come from Next(), so they are non-negative; a key that is already in use is
          // overwritten and its earlier state is dropped.
-         int stateIndex = random.Next();
+         int stateIndex;
+         lock (random)
+         {
+            stateIndex = random.Next();
+         }
          dict[stateIndex] = drilldownCustState;
          return stateIndex;
       }

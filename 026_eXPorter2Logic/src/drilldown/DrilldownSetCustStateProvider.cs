@@ -53,7 +53,11 @@ namespace eXPorter2Logic.drilldown
 
       public int Set(DrilldownSetCustState drilldownSetCustState)
       {
-         int stateIndex = random.Next();
+         int stateIndex;
+         lock (random)
+         {
+            stateIndex = random.Next();
+         }
          dict[stateIndex] = drilldownSetCustState;
          return stateIndex;
       }

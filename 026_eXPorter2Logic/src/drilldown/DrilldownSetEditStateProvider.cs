@@ -72,11 +72,15 @@ namespace eXPorter2Logic.drilldown
 
         /// <summary>
         /// The index is random, not unique: a repeated value overwrites an existing state. The
-        /// shared Random is not synchronized across requests.
+        /// shared Random is locked across requests.
         /// </summary>
         public int Set(DrilldownSetEditState drilldownSetEditState)
         {
-            int stateIndex = random.Next();
+            int stateIndex;
+            lock (random)
+            {
+                stateIndex = random.Next();
+            }
             dict[stateIndex] = drilldownSetEditState;
             return stateIndex;
         }
