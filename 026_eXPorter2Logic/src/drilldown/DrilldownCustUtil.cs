@@ -296,7 +296,7 @@ namespace eXPorter2Logic.drilldown
 
             var drilldownSetItem = drilldownSet.DrilldownSetItems[chartIdx];
 
-            ResetDrilldownCust(drilldownSetItem.Drilldown, userName, repo);
+            ResetDrilldownCust(drilldownSetItem.Drilldown, userName, userIsDrilldown, repo);
 
             repo.Save();
         }
@@ -309,15 +309,15 @@ namespace eXPorter2Logic.drilldown
             if (drilldown == null)
                 throw new Exception("Drilldown not found.");
 
-            ResetDrilldownCust(drilldown, userName, repo);
+            ResetDrilldownCust(drilldown, userName, userIsDrilldown, repo);
 
             repo.Save();
         }
 
-        private static void ResetDrilldownCust(Drilldown drilldown, string userName, RepoDrilldown repoDrilldown)
+        private static void ResetDrilldownCust(Drilldown drilldown, string userName, bool userIsDrilldown, RepoDrilldown repoDrilldown)
         {            
             // The removal is only queued on the repository; the caller's Save persists it.
-            repoDrilldown.RemoveDrilldownCust(drilldown.IDDrilldown, Current.user.UserName, Current.UserIsDrilldown());
+            repoDrilldown.RemoveDrilldownCust(drilldown.IDDrilldown, userName, userIsDrilldown);
         }
 
         #endregion Reset
