@@ -287,9 +287,9 @@ namespace eXPorter2Logic.drilldown {
                     EDisplayGrid displayGrid = (EDisplayGrid)drilldownSet.DisplayGridIdx;
                     // For a grid that shows 4 charts, maxVisibleSequence is 3. If the highest
                     // existing sequence is 2, the new item gets 3; if it is 3, the next value is 4
-                    // and the item gets -1. Max throws when the set has no items.
+                    // and the item gets -1. When the set has no items, the new item gets 0.
                     int maxVisibleSequence = DrilldownSetEditOrCustState.GetMaxVisibleChartCount(displayGrid) - 1;
-                    int maxSequence = drilldownSet.DrilldownSetItems.Max(i => i.Sequence) + 1;
+                    int maxSequence = drilldownSet.DrilldownSetItems.Select(i => i.Sequence).DefaultIfEmpty(-1).Max() + 1;
                     drilldownSet.DrilldownSetItems.Add(new DrilldownSetItem {
                         Drilldown = drilldown,
                         Sequence = maxSequence <= maxVisibleSequence ? maxSequence : -1
