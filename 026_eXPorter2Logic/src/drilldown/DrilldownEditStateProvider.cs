@@ -31,7 +31,7 @@ namespace eXPorter2Logic.drilldown {
 			}
 		}
 		/// <summary>
-		/// Shared by all sessions with no locking. System.Random is not thread-safe.
+		/// Shared by all sessions. System.Random is not thread-safe, so calls lock on it.
 		/// </summary>
 		static private Random random = new Random();
 		#endregion
@@ -67,7 +67,10 @@ namespace eXPorter2Logic.drilldown {
 		public int Set(DrilldownEditState drilldownEditState) {
 			// A random key from 0 to int.MaxValue - 1. If it repeats, the state already under that
 			// key is silently replaced.
-			int key = DrilldownEditStateProvider.random.Next();
+			int key;
+			lock(DrilldownEditStateProvider.random) {
+				key = DrilldownEditStateProvider.random.Next();
+			}
 			dict[key] = drilldownEditState;
 			return key;
 		}
