@@ -73,9 +73,9 @@ namespace eXPorter2Logic.drilldown
                 drilldownSetItemCusts.Add(drilldownSetItemCust);
             }
 
-            // Items not in the chosen list have -1 and sort first; the renumbering below then
-            // pushes them ahead of chosen charts.
-            drilldownSetItemCusts = drilldownSetItemCusts.OrderBy(c => c.Sequence).ToList();
+            // Items not in the chosen list have -1 and sort last; the renumbering below then
+            // places them after the chosen charts.
+            drilldownSetItemCusts = drilldownSetItemCusts.OrderBy(c => c.Sequence < 0 ? int.MaxValue : c.Sequence).ToList();
 
             int visibleDrilldownsCount = GetMaxVisibleChartCount(displayGrid);
 
