@@ -70,6 +70,7 @@ namespace eXPorter2Logic.exportImport
 
         private static void CopyDirectory(string srcPath, string dstPath)
         {            
+            Directory.CreateDirectory(dstPath);
             //Now Create all of the directories
             foreach (string dirPath in Directory.GetDirectories(srcPath, "*", System.IO.SearchOption.AllDirectories))
             {
