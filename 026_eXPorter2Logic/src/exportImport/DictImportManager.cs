@@ -840,9 +840,11 @@ namespace eXPorter2Logic.exportImport
                             SysColumnsRow[] arrayColumnSelection = (SysColumnsRow[])dtColumns.Select(columnSelectionFilter);
                             if (arrayColumnSelection.Length > 0)
                             {
-                                // Each table overwrites the error of the one before, so only the
-                                // last validated table's result survives to the check below.
-                                dictImportResult.error = ValidateColumns(dtColumns, rowTablesViews.name);
+                                // The first table's error is kept; later tables do not overwrite
+                                // it before the check below.
+                                MyError columnsError = ValidateColumns(dtColumns, rowTablesViews.name);
+                                if (dictImportResult.error == null)
+                                    dictImportResult.error = columnsError;
                             }
                             else
                             {
