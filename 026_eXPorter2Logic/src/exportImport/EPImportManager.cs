@@ -240,6 +240,7 @@ namespace eXPorter2Logic.exportImport
             //    4) all the ones that depend on EPs or Views present in the file in our selection but not yet imported correctly (so that they will be imported).
             foreach (ReportImportItem item in reportsToImport)
             {
+                if (item.error != null) continue;
                 DepReports depRep = item.xepReport.GetChildReportNames(epImportSettings);
                 bool selectThis = true;
                 foreach (string viewName in depRep.viewNames)
@@ -345,8 +346,8 @@ namespace eXPorter2Logic.exportImport
                 catch (Exception ex)
                 {
                     // An exception thrown while picking an item is charged to the first pending
-                    // item so it gets logged and the loop can still end.
-                    if (item == null) item = reportsToImport[0];
+                    // item without an error so it gets logged and the loop can still end.
+                    if (item == null) item = reportsToImport.FirstOrDefault(r => r.error == null) ?? reportsToImport[0];
                     item.error = new MyError(ex);
                 }
                 finally
