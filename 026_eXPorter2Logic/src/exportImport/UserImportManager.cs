@@ -366,14 +366,20 @@ namespace eXPorter2Logic.exportImport
         }
 
         /// <summary>
-        /// Clears the user, fetch-view user and user group caches. Nothing is cleared when no user
-        /// is selected.
+        /// Clears the user, fetch-view user and user group caches. Nothing is cleared when neither
+        /// a user nor a user group is selected.
         /// </summary>
         private static void ClearUserBuffers(UserImportSettings userImportSettings)
         {
             foreach (var userImportItem in userImportSettings.GetSelectedUsers())
             {
                 string finalUserName = userImportItem.newUserName;
+                CManagerUsers.ClearUsersBuffer(true);
+                CManagerUsers.ClearFetchViewUsersBuffer(true);
+                CManagerUsers.ClearUsergroupsBuffer(true);
+            }
+            if (userImportSettings.GetSelectedUsergroups().Count > 0)
+            {
                 CManagerUsers.ClearUsersBuffer(true);
                 CManagerUsers.ClearFetchViewUsersBuffer(true);
                 CManagerUsers.ClearUsergroupsBuffer(true);
