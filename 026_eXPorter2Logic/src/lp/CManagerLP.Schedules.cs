@@ -475,7 +475,8 @@ namespace eXPorter2Logic.lp
                         // Remove the Task from the windows scheduler
                         RemoveFromWindowsScheduler(oldWindowsSchedulerTaskName);
                         // Add the updated Task to the windows scheduler
-                        AddToWindowsScheduler(schedulerDetails, lpName, idSchedule, oldWindowsSchedulerTaskName);
+                        if (!AddToWindowsScheduler(schedulerDetails, lpName, idSchedule, oldWindowsSchedulerTaskName))
+                            throw new Exception("Failed to register the Windows scheduler task.");
 
                         // Only instances that have not run yet are deleted, together with their
                         // dependent rows.
