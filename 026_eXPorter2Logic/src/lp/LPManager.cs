@@ -62,9 +62,10 @@ namespace eXPorter2Logic.lp {
             set
             {
                 ISessionContainer cont = Containers.SessionContainer;
+                ClearLPVariableListsIfLPChanged(cont, DesignerParamsManager.lpName);
                 cont[SKeys.LPLineSet] = value;
-                // The name key is shared with both variable lists, so storing one cache marks the
-                // others as current for this name too.
+                // The name key is shared with both variable lists, so when the name changes the
+                // variable lists are dropped and reload for the new name.
                 cont[SKeys.LPManager_LPName] = DesignerParamsManager.lpName;
             }
         }
@@ -103,6 +104,7 @@ namespace eXPorter2Logic.lp {
             set
             {
                 ISessionContainer cont = Containers.SessionContainer;
+                ClearLPVariableListsIfLPChanged(cont, DesignerParamsManager.lpName);
                 cont[SKeys.LPVariableSetList] = value;
                 cont[SKeys.LPManager_LPName] = DesignerParamsManager.lpName;
             }
@@ -142,8 +144,18 @@ namespace eXPorter2Logic.lp {
             set
             {
                 ISessionContainer cont = Containers.SessionContainer;
+                ClearLPVariableListsIfLPChanged(cont, DesignerParamsManager.lpName);
                 cont[SKeys.LPVariableSetList_Run] = value;
                 cont[SKeys.LPManager_LPName] = DesignerParamsManager.lpName;
+            }
+        }
+
+        private static void ClearLPVariableListsIfLPChanged(ISessionContainer cont, string lpName)
+        {
+            if ((cont[SKeys.LPManager_LPName] as String) != lpName)
+            {
+                cont[SKeys.LPVariableSetList] = null;
+                cont[SKeys.LPVariableSetList_Run] = null;
             }
         }
         
@@ -1225,7 +1237,11 @@ namespace eXPorter2Logic.lp {
             
 
             // update in database
-            UpdateLP(lpName, lpName, lpLineSet, varsList);
+            MyError err = UpdateLP(lpName, lpName, lpLineSet, varsList);
+            if (err != null)
+            {
+                throw new Exception(string.Format("Cannot update LP '{0}'.", lpName));
+            }
         }
     }
 }
