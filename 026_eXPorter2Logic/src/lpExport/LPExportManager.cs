@@ -611,7 +611,7 @@ namespace eXPorter2Logic.lpExport
 
             try
             {
-                if (line.paramState.data.serverPath.StartsWith(@"\\") && !AppConfiguration.AllowLPStepFileCopyToFileSystem)
+                if (!line.paramState.data.serverPath.StartsWith(@"\\") && !AppConfiguration.AllowLPStepFileCopyToFileSystem)
                     throw new Exception("Access to local filesystem in LP Steps is not allowed. Change configuration settings.");
 
                 string computerName = line.paramState.data.serverPath.StartsWith(@"\\") ?
@@ -1036,7 +1036,7 @@ namespace eXPorter2Logic.lpExport
                         errorMsg = line.paramState.data.bccPhone;
                     }
 
-                    return new CLPStepExportResult_Success(null, null, String.Format(GetResourceText("SendSMSError"), error1Msg, errorMsg ));
+                    return new CLPStepExportResult_Failure(null, null, String.Format(GetResourceText("SendSMSError"), error1Msg, errorMsg ));
                 }
                 catch (Exception exc)
                 {
@@ -1627,6 +1627,8 @@ namespace eXPorter2Logic.lpExport
                         procStartInfo.RedirectStandardOutput = true;
 
                         System.Diagnostics.Process proc = System.Diagnostics.Process.Start(procStartInfo);
+                        var outputTask = proc.StandardOutput.ReadToEndAsync();
+                        var errorTask = proc.StandardError.ReadToEndAsync();
                         proc.WaitForExit((int)timeout.TotalMilliseconds);
 
                         if (!proc.HasExited)
@@ -1636,8 +1638,8 @@ namespace eXPorter2Logic.lpExport
                             throw new Exception("SAP import process timed out and therefore was terminated.");
                         }
 
-                        var output = proc.StandardOutput.ReadToEnd();
-                        var error = proc.StandardError.ReadToEnd();
+                        var output = outputTask.Result;
+                        var error = errorTask.Result;
                         int result = proc.ExitCode;
 
                         log.AppendLine("output>>" + (String.IsNullOrEmpty(output) ? "(none)" : output));
