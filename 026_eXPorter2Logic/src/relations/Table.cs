@@ -93,13 +93,13 @@ namespace eXPorter2Logic.relations
         {
             // This table is marked as visited from the start, so it is never reported as related
             // to itself.
-            List<Table> tablesChecked = new List<Table>();
-            tablesChecked.Add(this);
+            Dictionary<Table, int> tablesChecked = new Dictionary<Table, int>();
+            tablesChecked.Add(this, 0);
 
             return this.RecursIsRelated(newTable, tablesChecked, 0);
         }
 
-        bool RecursIsRelated(Table newTable, List<Table> tablesChecked, int levelRecursion)
+        bool RecursIsRelated(Table newTable, Dictionary<Table, int> tablesChecked, int levelRecursion)
         {
             // Depth is capped by maxRecursionFindRelatedTables, so tables linked only through
             // longer chains count as unrelated.
@@ -110,11 +110,12 @@ namespace eXPorter2Logic.relations
                 foreach (Relation relation in relationList)
                 {
                     Table relTable = relation.GetRelatedTable(this);
-                    // The visited list is shared across the whole search, so each table is
-                    // expanded at most once and cycles end.
-                    if (!tablesChecked.Contains(relTable))
+                    // Each visited table keeps the lowest level it was reached at, so cycles end
+                    // while a table is expanded again when reached by a shorter path.
+                    int levelChecked;
+                    if (!tablesChecked.TryGetValue(relTable, out levelChecked) || levelChecked > levelRecursion + 1)
                     {
-                        tablesChecked.Add(relTable);
+                        tablesChecked[relTable] = levelRecursion + 1;
                         // The comparison is by reference, so newTable must be the same instance
                         // the provider hands back.
                         if (relTable == newTable)
