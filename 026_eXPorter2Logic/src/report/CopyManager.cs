@@ -43,7 +43,7 @@ namespace eXPorter2Logic.report
                     {
                         // The extension is picked from use2007FileFormat; each file is listed only
                         // if it exists.
-                        string ext = options.accessOptions.use2007FileFormat ? ".mdb" : ".accdb";
+                        string ext = options.accessOptions.use2007FileFormat ? ".accdb" : ".mdb";
                         string path = MakePath(options.accessOptions.destFolder, options.accessOptions.databaseName, ext);
                         if (File.Exists(FolderManager.GetAbsolutePath(path)))
                         {
@@ -113,14 +113,14 @@ namespace eXPorter2Logic.report
         }
 
         /// <summary>
-        /// A folder ending in a slash gets only the filename, without the extension; otherwise
+        /// A folder ending in a slash gets the filename and extension; otherwise
         /// folder, "/", filename and extension are joined.
         /// </summary>
         public static string MakePath(string folder, string filename, string ext)
         {
             if (folder.EndsWith("\\") || folder.EndsWith("/"))
             {
-                return folder + filename;
+                return folder + filename + ext;
             }
             else
             {
