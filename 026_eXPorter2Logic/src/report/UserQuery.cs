@@ -23,6 +23,7 @@ namespace eXPorter2Logic.report
             //has there been a change in report?
             if(res == null || (cResType!=null && (DesignerParamsManager.reportType!=cResType || DesignerParamsManager.reportName!=cResName)))
             {
+                res = null;
                 if(DesignerParamsManager.reportType==EReport.Report)
                 {
                     res = CManagerReport.GetEPUserQuery(DesignerManager.IDReport.Value);
