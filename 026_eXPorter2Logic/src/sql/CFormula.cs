@@ -94,9 +94,9 @@ namespace eXPorter2Logic.sql
         /// </summary>
         public static void ExtractVariableNames(CVariableRefSet varRefSet, string formula, VariableImportSettings variableImportSettings, CReportRef reportRef)
         {
-            // Words are split on whitespace only. A variable written directly against a bracket or
-            // an operator keeps that character as its first letter and is not collected.
-            string[] words = formula.Split(new char[] { '\r', '\n', '\t', ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            // Words are split on whitespace, round brackets and commas. A variable written directly
+            // against an operator keeps that character as its first letter and is not collected.
+            string[] words = formula.Split(new char[] { '\r', '\n', '\t', ' ', '(', ')', ',' }, StringSplitOptions.RemoveEmptyEntries);
             foreach (string wordNotTrimmed in words)
             {
                 // Splitting with RemoveEmptyEntries means no word is empty, so reading the first
