@@ -17,10 +17,11 @@ namespace eXPorter2Utils
     public static class Utils
     {
         /// <summary>
-        /// This is a single shared instance. Random is not thread-safe, so concurrent requests that
-        /// use it can corrupt its state.
+        /// Random is not thread-safe, so each thread that asks gets its own instance.
         /// </summary>
-        public static Random random = new Random();
+        public static Random random { get { return threadRandom ?? (threadRandom = new Random(Guid.NewGuid().GetHashCode())); } }
+        [ThreadStatic]
+        private static Random threadRandom;
 
         private static string[] hardcodedColumnNames = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
 
