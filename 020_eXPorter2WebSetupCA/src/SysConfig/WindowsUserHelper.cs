@@ -289,6 +289,9 @@ namespace eXPorter2WebSetupCA.SysConfig
       {
         // Start the process.
         p = Process.Start(startInfo);
+        // Reads the redirected output as it comes, so a full pipe cannot stop the process.
+        p.BeginOutputReadLine();
+        p.BeginErrorReadLine();
 
         // Wait until process exits.
         DateTime start = DateTime.Now;
