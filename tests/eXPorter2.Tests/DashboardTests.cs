@@ -91,6 +91,29 @@ namespace eXPorter2.Tests
                 return error == null ? null : error.Print();
             }
 
+            // The details page's OK on a rename that keeps the logo: where the logo is found under the old name and
+            // under the new one.
+            public string[] RenameKeepingTheLogo(string name, string newName)
+            {
+                string images = eXPorter2Configuration.FolderManager.GetAppDirectory() + "images";
+                bool made = !Directory.Exists(images);
+                Directory.CreateDirectory(Path.Combine(images, "dashboard"));
+                File.WriteAllText(Path.Combine(images, "dashboard", eXPorter2Logic.dashboard.CLogoManager.dashboardLogoPrefix + name + ".gif"), "GIF89a");
+                try
+                {
+                    eXPorter2Logic.dashboard.CLogoManager.OnDashboardUpdate(name, newName, eXPorter2Logic.dashboard.CLogoManager.GetDashboardLogoRelativeFilePath(name));
+                    return new[] { eXPorter2Logic.dashboard.CLogoManager.GetDashboardLogoRelativeFilePath(name),
+                        eXPorter2Logic.dashboard.CLogoManager.GetDashboardLogoRelativeFilePath(newName) };
+                }
+                finally
+                {
+                    eXPorter2Logic.dashboard.CLogoManager.OnDashboardDelete(name);
+                    eXPorter2Logic.dashboard.CLogoManager.OnDashboardDelete(newName);
+                    if (made)
+                        Directory.Delete(images, true);
+                }
+            }
+
             public bool Delete(string name, string user)
             {
                 return DashboardManager.DeleteDashboard(name, user) == null;
@@ -194,6 +217,13 @@ namespace eXPorter2.Tests
             {
                 WebStartTests.Drop(db);
             }
+        }
+
+        [Fact]
+        public void ARenamedDashboardTakesItsLogoAlong()
+        {
+            var site = Site.Create("exporter2_logo");
+            Assert.Equal(new[] { null, "~/images/dashboard/dashboardLogo_Sales2.gif" }, site.RenameKeepingTheLogo("Sales", "Sales2"));
         }
 
         [Fact]

@@ -195,6 +195,31 @@ namespace eXPorter2.Tests
         }
 
         [Fact]
+        public void TheBarOfRowsWithNoGroupValueDrillsIntoTheseRows()
+        {
+            string db = Repository();
+            try
+            {
+                using (var conn = new SqlConnection(Server + "Initial Catalog=" + db))
+                {
+                    conn.Open();
+                    Exec(conn, "INSERT INTO Drilldata_1 VALUES (NULL, 'Zeta AG', 10)");
+                }
+                var site = Site.Create(db);
+                Assert.Null(site.Design("Orders by country", "Country", "Customer"));
+                int id = site.Id("Orders by country");
+
+                // The order with no country is a bar of its own; it drills into its customer.
+                string bar = site.Level(id).Split(new[] { "; " }, StringSplitOptions.None).Single(r => r.EndsWith(" 10"));
+                Assert.Equal("1 Zeta AG 10 (last)", site.Level(id, int.Parse(bar.Split(' ')[0])));
+            }
+            finally
+            {
+                WebStartTests.Drop(db);
+            }
+        }
+
+        [Fact]
         public void AnEmptyOrTakenNameIsRefusedAndADeletedDrilldownLeavesItsSet()
         {
             string db = Repository();

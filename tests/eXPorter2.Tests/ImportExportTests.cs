@@ -128,9 +128,58 @@ namespace eXPorter2.Tests
             finally { WebStartTests.Drop(db); }
         }
 
+        // The export pages' grids (JsonExportLP, JsonExportEP) sorted by owner with the ticked column searched (the rows
+        // then sorted in memory), an LP and an EP without an owner among them.
+        [Fact]
+        public void ExportGridsSortByOwnerWithAnOwnerlessRow()
+        {
+            string db = WebStartTests.Repository("importexport");
+            try
+            {
+                var site = MakeSite(db);
+                using (var conn = new SqlConnection(Server + "Initial Catalog=" + db))
+                {
+                    conn.Open();
+                    new SqlCommand("DELETE FROM OwnershipLP WHERE LPName = 'CustomerRefresh'", conn).ExecuteNonQuery();
+                    new SqlCommand("DELETE FROM OwnershipEP WHERE EPIDReport = " + site.IdReport("customerlist"), conn).ExecuteNonQuery();
+                }
+                Assert.Equal("SalesRefresh/dana,CustomerRefresh/", site.Grid("lp", "sidx=OwnershipLP.UserName&sord=desc&Checked=0"));
+                Assert.Equal("orders/dana,customerlist/", site.Grid("ep", "sidx=Report.OwnershipEP.UserName&sord=desc&Checked=0"));
+            }
+            finally { WebStartTests.Drop(db); }
+        }
+
         // Runs in an AppDomain of its own, outside a request (the logic keeps its session as the scheduler's).
         public class Site : MarshalByRefObject
         {
+            // A grid page's answer to a request of its first page of rows: each row's name and owner, or the error.
+            public string Grid(string kind, string query)
+            {
+                // the application's path a page needs (see DrilldownTests)
+                AppDomain.CurrentDomain.SetData(".appPath", eXPorter2Configuration.FolderManager.GetAppDirectory());
+                AppDomain.CurrentDomain.SetData(".appVPath", "/");
+                var output = new StringWriter();
+                HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/admin/Json.aspx", query + "&page=1&rows=10&index=0"), new HttpResponse(output));
+                System.Web.SessionState.SessionStateUtility.AddHttpSessionStateToContext(HttpContext.Current, new System.Web.SessionState.HttpSessionStateContainer("grid",
+                    new System.Web.SessionState.SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies,
+                    System.Web.SessionState.SessionStateMode.InProc, false));
+                System.Web.UI.Page page = kind == "lp" ? (System.Web.UI.Page)new eXPorter2WebApplication.JsonExportLP() : new eXPorter2WebApplication.JsonExportEP();
+                typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { HttpContext.Current });
+                try
+                {
+                    page.GetType().GetMethod("Page_Load", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { null, EventArgs.Empty });
+                }
+                catch (TargetInvocationException e)
+                {
+                    return e.InnerException.GetType().Name + ": " + e.InnerException.Message;
+                }
+                finally { HttpContext.Current = null; }
+                // LP cells: ticked, name, owner, type; EP cells: ticked, id, name, dictionary, owner, type.
+                string cell = kind == "lp" ? "\"cell\":\\[\"[^\"]*\",\"([^\"]*)\",\"([^\"]*)\"" : "\"cell\":\\[\"[^\"]*\",\"[^\"]*\",\"([^\"]*)\",\"[^\"]*\",\"([^\"]*)\"";
+                return string.Join(",", System.Text.RegularExpressions.Regex.Matches(output.ToString(), cell).Cast<System.Text.RegularExpressions.Match>()
+                    .Select(m => m.Groups[1].Value + "/" + m.Groups[2].Value));
+            }
+
             public static Site Create(string db)
             {
                 TestServer.AppFolder();

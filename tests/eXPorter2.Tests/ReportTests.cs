@@ -438,6 +438,30 @@ namespace eXPorter2.Tests
             }
         }
 
+        // The copy page's list of an EP's export files on disk: the Access database under its format's extension, a
+        // file in a folder given with a trailing slash under its name and extension.
+        [Fact]
+        public void TheCopyPageListsTheExportFilesOfAnAccessDatabaseAndOfAFolderEndingInASlash()
+        {
+            string dir = Path.Combine(TestServer.AppFolder(), "UserData", "copylist");
+            Directory.CreateDirectory(dir);
+            try
+            {
+                File.WriteAllText(Path.Combine(dir, "sales.accdb"), "");
+                File.WriteAllText(Path.Combine(dir, "sales.csv"), "");
+                var options = new EPExportOptions((TrimCaseSettings)null)
+                {
+                    accessOptions = new EPAccessExportOptions("/UserData/copylist", "sales", "orders", EAccessReplace.replace, true),
+                    csvOptions = new EPCsvExportOptions("/UserData/copylist/", "sales", true, ",", null)
+                };
+                Assert.Equal(new[] { "/UserData/copylist/sales.accdb", "/UserData/copylist/sales.csv" }, CopyManager.GetEPRelFilePathsFromHD(options));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
         // The criterion pages' operator lists as their scripts read them (a column's operations from AjaxReportCriteria
         // and AjaxDictCriteria, the EP comparison's from ColumnCriteria): each operator once; a column's with in list,
         // not in list and between (8, 13, 14: the list and range panels); the EP's the two FetchCriteria builds it for.

@@ -94,6 +94,12 @@ namespace eXPorter2.Tests
                 CManagerDicts.AssignDictionariesToUser(new List<string> { dict }, user);
             }
 
+            // The by-group page's OK (dictionary security of a user group).
+            public void GrantDictByGroup(string dict, string group)
+            {
+                CManagerDicts.AssignDictionariesToGroup(new List<string> { dict }, group);
+            }
+
             static string[] Rows(SecurityResultSummary summary)
             {
                 return summary.rows.Select(r => string.Join(" ", r.objType, r.objName, r.username ?? r.groupname, r.action, r.parentRow)).ToArray();
@@ -171,6 +177,18 @@ namespace eXPorter2.Tests
             Assert.Equal("", site.Seen(ann));
         }
 
+        // A dictionary the user already reaches through his group, given to him on the by-user page, is his
+        // own too, and stays his when the group loses it.
+        [Fact]
+        public void ADictionaryGivenToAUserWhoseGroupHasItIsHisOwnToo()
+        {
+            string t = Tag(), bob = "bob" + t;
+            site.Objects(t, "ann" + t, bob, "dora" + t);
+            site.GrantDictByGroup("d" + t, "g" + t);
+            site.GrantDictByUser("d" + t, bob);
+            Assert.Equal("d" + t, site.Seen(bob));
+        }
+
         // A dashboard given to a user group brings the LP, EP and dictionary it runs on to the group, and shows
         // in the dashboard list of the group's user only.
         [Fact]
@@ -197,6 +215,15 @@ namespace eXPorter2.Tests
             site.Objects(t, ann, "bob" + t, dora);
             Assert.Equal(new[] { "Scorecard s" + t + " " + ann + " granted ", "Scorecard s" + t + " " + dora + " granted ", "saved" }, site.GiveOwnership("s" + t, "d" + t, ann));
             Assert.Equal(ann + ":" + ann + "," + dora + " " + ann + ":", site.Owners("s" + t, "d" + t));
+        }
+
+        // An ownership grid's hidden field ("key\nuser" lines) where one row's new owner is the empty choice:
+        // each key keeps its own value.
+        [Fact]
+        public void AnEmptyNewOwnerKeepsTheKeysAndValuesOfTheOtherRows()
+        {
+            var data = JqGridHelper.JqGrid_DDL_Parse("5\n\n7\nann");
+            Assert.Equal("5=,7=ann", string.Join(",", data.Select(d => d.Key + "=" + d.Value)));
         }
     }
 }

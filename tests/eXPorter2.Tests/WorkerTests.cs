@@ -119,6 +119,43 @@ namespace eXPorter2.Tests
         }
 
         [Fact]
+        public void XmlWriterWritesBinaryCellsAsBase64AsItsSchemaDeclares()
+        {
+            EPExportOptions options = Options();
+            options.xmlOptions = new EPXmlExportOptions(destFolder, "photos", null);
+            XmlExportWriter writer = new XmlExportWriter(options, "alice");
+            writer.Begin();
+            writer.SchemaTable(new SchemaInfo(new List<SchemaColumnInfo> {
+                new SchemaColumnInfo("Photo", OleDbType.VarBinary, SqlDbType.VarBinary, typeof(byte[]), 16, true) }), new List<SubtotalInfo>());
+            writer.Cell(new byte[] { 1, 2, 255 }, 0, "Photo");
+            writer.RowEnd();
+            writer.End();
+            string path = Assert.IsType<SingleExportResult_Success>(writer.GetResultList().Single()).GetAbsFilePath(FolderManager.GetAppDirectory());
+
+            XmlDocument doc = new XmlDocument();
+            doc.Load(path);
+            Assert.Contains("base64Binary", doc.DocumentElement.FirstChild.OuterXml);
+            Assert.Equal("AQL/", doc.SelectSingleNode("/data/DataSet/DataTable/Photo").InnerText);
+        }
+
+        [Fact]
+        public void KpiOnKpiScoreIsNotAddedToAClosedResult()
+        {
+            var kpi = new Kpi { IsKpiBased = true, AggrFun = (int)EAggrFun.Sum, ProperPot = (int)EProperTimePeriod.Monthly };
+            var kpiOnKpi = new KpiOnKpi { ProperAggrFreq = (int)EProperTimePeriod.Monthly, NextAggrTimeFrameStart = new DateTime(2024, 3, 1) };
+            kpi.KpiOnKpis.Add(kpiOnKpi);
+            kpi.KpiThresholdConfs.Add(new KpiThresholdConf());
+            var feeder = new KpiFeederOnKpi(kpi, false);
+
+            feeder.ProcessBaseKpiScore(new DateTime(2024, 3, 10), false, new KpiResult { AggrValue = 40m });
+            KpiResult march = kpi.KpiResults.Single();
+            march.Close();
+            feeder.ProcessBaseKpiScore(new DateTime(2024, 3, 20), false, new KpiResult { AggrValue = 5m });
+
+            Assert.Equal(40m, kpi.KpiResults.Single().AggrValue);
+        }
+
+        [Fact]
         public void KpiOnKpiScoreKeepsTheThresholdsOfItsTimeAndWaitsForItsTimeFrame()
         {
             // A monthly KPI summing the scores of its base KPI, next due from 1 March.
