@@ -75,7 +75,7 @@ namespace eXPorter2WebApplication
 			{
 				LPStepProc_PrintExcel1.ClearSessionParamState();
 				HistoryManager.OnCancelButtonClick();
-				if( IsLocalUrl( this.Parameters.back ) )
+				if( RuntimeVariablesCtrl.IsLocalUrl( this.Parameters.back ) )
 					Response.Redirect( this.Parameters.back );
 				else
 					HistoryManager.Redirect( LPDesigner.GetRedirectAddress( (LPDesignerParams)Parameters ) );
@@ -84,22 +84,6 @@ namespace eXPorter2WebApplication
 			{
 				WebUtils.Alert( MyError.Print( ex ), "error", sender as WebControl );
 			}
-		}
-
-		private static bool IsLocalUrl( string url )
-		{
-			if( string.IsNullOrEmpty( url ) )
-				return false;
-			foreach( char c in url )
-			{
-				if( char.IsControl( c ) || char.IsWhiteSpace( c ) )
-					return false;
-			}
-			if( url.StartsWith( "//" ) || url.StartsWith( "/\\" ) || url.StartsWith( "\\" ) )
-				return false;
-			int colon = url.IndexOf( ':' );
-			int stop = url.IndexOfAny( new[] { '/', '?', '#' } );
-			return colon < 0 || ( stop >= 0 && stop < colon );
 		}
 
 		/// <summary>

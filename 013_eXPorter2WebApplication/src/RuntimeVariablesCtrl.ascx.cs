@@ -143,7 +143,7 @@ namespace eXPorter2WebApplication
         /// Accepts only relative URLs with no whitespace or control characters and no form that a
         /// browser reads as another host.
         /// </summary>
-        private static bool IsLocalUrl(string url)
+        internal static bool IsLocalUrl(string url)
         {
             if (string.IsNullOrEmpty(url))
                 return false;

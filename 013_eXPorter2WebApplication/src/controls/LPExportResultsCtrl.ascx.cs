@@ -250,7 +250,7 @@ namespace eXPorter2WebApplication.controls
                     LPResultParams pr = (Page as LPResult).Parameters;
                     // An explicit in-app back address wins. Otherwise the user returns to the designer or
                     // the details page.
-                    if (IsLocalUrl(pr.back))
+                    if (RuntimeVariablesCtrl.IsLocalUrl(pr.back))
                     {
                         Response.Redirect(pr.back);
                     }
@@ -262,7 +262,7 @@ namespace eXPorter2WebApplication.controls
                 else
                 {
                     LPResultUserProcessParams pr2 = (Page as LPResultUserProcess).Parameters;
-                    if (IsLocalUrl(pr2.back))
+                    if (RuntimeVariablesCtrl.IsLocalUrl(pr2.back))
                     {
                         Response.Redirect(pr2.back);
                     }
@@ -280,22 +280,6 @@ namespace eXPorter2WebApplication.controls
             {
                 WebUtils.Alert(MyError.Print(ex), "error", sender as Control);
             }
-        }
-
-        private static bool IsLocalUrl(string url)
-        {
-            if (string.IsNullOrEmpty(url))
-                return false;
-            foreach (char c in url)
-            {
-                if (char.IsControl(c) || char.IsWhiteSpace(c))
-                    return false;
-            }
-            if (url.StartsWith("//") || url.StartsWith("/\\") || url.StartsWith("\\"))
-                return false;
-            int colon = url.IndexOf(':');
-            int stop = url.IndexOfAny(new[] { '/', '?', '#' });
-            return colon < 0 || (stop >= 0 && stop < colon);
         }
     }
 }
