@@ -267,6 +267,7 @@ namespace eXPorter2Logic.sql
 				if (string.IsNullOrEmpty( formula ))
 				{
 					errorMsg = "Formula cannot be empty.";
+					CVariableRuntime_Values.UseDefaultValue = false;
 					return null;
 				}
 
