@@ -216,7 +216,7 @@ namespace eXPorter2Logic.sql
 
         public static string ToSql(ECriteriaType criteriaType, double value)
         {
-            return String.Format(ToSqlFormat(criteriaType), value);
+            return String.Format(CultureInfo.InvariantCulture, ToSqlFormat(criteriaType), value);
         }
         public override string ToSql(ECriteriaType criteriaType, CTrimCase trimCase)
         {
@@ -225,9 +225,8 @@ namespace eXPorter2Logic.sql
 
         public static string ToSql(double value)
         {
-            // Formats with the current culture, so the decimal separator follows the server's
-            // culture.
-            return String.Format("{0}", value);
+            // Formats with the invariant culture, so the decimal separator is always a point.
+            return String.Format(CultureInfo.InvariantCulture, "{0}", value);
         }
         public override string ToSql(bool useQuotes, CTrimCase trimCase)
         {
