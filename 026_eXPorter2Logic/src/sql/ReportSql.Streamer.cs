@@ -69,8 +69,8 @@ namespace eXPorter2Logic.sql
         // override
         public override string GetCountQuery(SqlShrinker sqlShrinker)
         {
-            System.Text.StringBuilder sb = new System.Text.StringBuilder("SELECT COUNT(*) FROM ( SELECT ");
-            if (distinct) sb.Append("DISTINCT ");
+            System.Text.StringBuilder sb = new System.Text.StringBuilder(isUserQuery ? "SELECT COUNT(*) FROM ( " : "SELECT COUNT(*) FROM ( SELECT ");
+            if (distinct && !isUserQuery) sb.Append("DISTINCT ");
             sb.Append(sqlSelect);
             sb.Append(GetSqlBody(true));
             sb.Append(") tblDerivedForCount");
@@ -468,10 +468,11 @@ namespace eXPorter2Logic.sql
                         {
                             if (reader.LocalName.Equals("criterias"))
                             {
+                                bool isEmptyCriterias = reader.IsEmptyElement;
                                 string criteria = reader.ReadString().Trim();
-                                // Set unconditionally, assuming ReadString always advances; this
-                                // differs from the empty-string check used in ReadSql.
-                                forceReadNext = true;
+                                // Set unless the element is empty, as ReadString does not advance
+                                // on an empty element.
+                                forceReadNext = !isEmptyCriterias;
 
                                 if (criteria.Length > 0)
                                 {
@@ -529,8 +530,9 @@ namespace eXPorter2Logic.sql
                             }
                             else if (reader.LocalName.Equals("dictCriterias"))
                             {
+                                bool isEmptyDictCriterias = reader.IsEmptyElement;
                                 string criteria = reader.ReadString().Trim();
-                                forceReadNext = true;
+                                forceReadNext = !isEmptyDictCriterias;
 
                                 if (criteria.Length > 0)
                                 {
