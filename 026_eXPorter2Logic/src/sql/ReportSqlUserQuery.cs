@@ -55,12 +55,39 @@ namespace eXPorter2Logic.sql
         }
 
         /// <summary>
-        /// Cuts at the first "order by" in any case, including one inside a subquery, string
-        /// literal or longer name.
+        /// Cuts at the last "order by" in any case that lies outside parentheses, quotes,
+        /// comments and longer names.
         /// </summary>
         public static string RemoveOrderBy(string sql)
         {
-            int orderByIdx = sql.IndexOf("order by", StringComparison.InvariantCultureIgnoreCase);
+            int orderByIdx = -1;
+            int depth = 0;
+            for (int i = 0; i < sql.Length; i++)
+            {
+                char c = sql[i];
+                // A string literal, a quoted name or a comment is skipped to its end.
+                string close = c == '\'' || c == '"' || c == '`' ? c.ToString() : c == '[' ? "]"
+                    : string.CompareOrdinal(sql, i, "--", 0, 2) == 0 ? "\n" : string.CompareOrdinal(sql, i, "/*", 0, 2) == 0 ? "*/" : null;
+                if (close != null)
+                {
+                    int closeIdx = sql.IndexOf(close, i + (c == '-' || c == '/' ? 2 : 1), StringComparison.Ordinal);
+                    i = closeIdx < 0 ? sql.Length : closeIdx + close.Length - 1;
+                }
+                else if (c == '(')
+                {
+                    depth++;
+                }
+                else if (c == ')')
+                {
+                    depth--;
+                }
+                else if (depth == 0
+                    && string.Compare(sql, i, "order by", 0, 8, StringComparison.InvariantCultureIgnoreCase) == 0
+                    && (i == 0 || !(char.IsLetterOrDigit(sql[i - 1]) || sql[i - 1] == '_')))
+                {
+                    orderByIdx = i;
+                }
+            }
             if (orderByIdx >= 0)
             {
                 sql = sql.Substring(0, orderByIdx);
