@@ -110,9 +110,9 @@ namespace eXPorter2Logic.sql
             string columnPrint = eXPorter2Utils.Utils.HtmlEncode(Current.anyDB.Sql.SqlFullColumn(tableAlias, columnName, null));
             string endMarker = string.Format("<DictColumnEnd id=\"{0}\" />", idDictColumn);
 
-            // The bounds are strict here (> and <), so a value equal to valueMin or valueMax is
-            // excluded. ReportCriteriaRange uses inclusive >= and <= instead.
-            return string.Format("{0}{1}{2} &gt; {3} AND {0}{1}{2} &lt; {4}", startMarker, columnPrint, endMarker, this.valueMin.ToSql(true, null), this.valueMax.ToSql(true, null));
+            // The bounds are inclusive (>= and <=), so a value equal to valueMin or valueMax is
+            // included, as in ReportCriteriaRange.
+            return string.Format("{0}{1}{2} &gt;= {3} AND {0}{1}{2} &lt;= {4}", startMarker, columnPrint, endMarker, this.valueMin.ToSql(true, null), this.valueMax.ToSql(true, null));
         }
     }
 
