@@ -375,7 +375,7 @@ namespace eXPorter2Logic.variables
                     }
                 }
 
-                outputList.Add(new RunVarValueDataItem(idVarRuntime, variableName, manyValues, usedInCF, usedInView, thisVariable.ColumnType));
+                outputList.Add(new RunVarValueDataItem(idVarRuntime, variableName, manyValues && !usedInCF, usedInCF, usedInView, thisVariable.ColumnType));
             }
         }
 
