@@ -32,6 +32,9 @@ namespace eXPorter2DataSets
             string filter = String.Format("{0}=1", dtColumns.selectedColumn.ColumnName);
             string sort = dtColumns.ARTdescriptionColumn.ColumnName;
             dsViewDict.SysColumnsRow[] drs = (dsViewDict.SysColumnsRow[])dtColumns.Select(filter, sort);
+            foreach (dsViewDict.SysColumnsRow drTrim in drs)
+                drTrim.ARTdescription = drTrim.ARTdescription.Trim();
+            drs = (dsViewDict.SysColumnsRow[])dtColumns.Select(filter, sort);
             //
             //verifica se há algum campo selecionado:
             if (drs.Length == 0)
