@@ -749,9 +749,9 @@ namespace eXPorter2OfficeServer.helpers
             if (excelOptions.clearFormatting)
                 myCB.ClearFormats();
             myCB.Formula = formula;
-            // The number format follows the column's data type, so colIndex here is an absolute
-            // column and must lie within dataTypes.
-            EDataType dataType = this.dataTypes[colIndex];
+            // The number format follows the column's data type; colIndex here is an absolute
+            // column, so it is made relative to colStartIndex to index dataTypes.
+            EDataType dataType = this.dataTypes[colIndex - this.colStartIndex];
             SetNumberFormat(myCB, dataType);
             Marshal.ReleaseComObject(myCB);
             myCB = null;
