@@ -198,7 +198,12 @@ namespace eXPorter2OfficeServer.helpers
             string newId = "rId1";
             if (relIdList.Count > 0)
             {
-                newId = String.Format("rId{0}", relIdList.Count+1);
+                int idNum = relIdList.Count + 1;
+                while (relIdList.Contains(String.Format("rId{0}", idNum)))
+                {
+                    idNum++;
+                }
+                newId = String.Format("rId{0}", idNum);
             }
             XmlAttribute idAttr2 = xmlDoc.CreateAttribute("Id");
             idAttr2.Value = newId;
