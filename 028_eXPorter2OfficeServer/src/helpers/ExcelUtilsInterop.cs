@@ -684,10 +684,10 @@ namespace eXPorter2OfficeServer.helpers
 				var columns = used.Columns;
 				for (int i = 1; i <= rows.Count; i += 100)
 				{
-					// Each block reads rows i through i+100, so a block is 101 rows and overlaps
-					// the next block (which starts at i+100) by one row. That row is written
-					// twice. Example: with 250 rows the blocks are 1-101, 101-201 and 201-250.
-					int j = Math.Min(i + 100, rows.Count);
+					// Each block reads rows i through i+99, so a block is 100 rows and the next
+					// block starts at i+100. Example: with 250 rows the blocks are 1-100, 101-200
+					// and 201-250.
+					int j = Math.Min(i + 99, rows.Count);
 					// The range is built relative to UsedRange, so "A1" here means the first cell
 					// of the used range, not the sheet's A1. The column count is the width of the
 					// used range.
@@ -697,7 +697,14 @@ namespace eXPorter2OfficeServer.helpers
 					{
 						// Value2 on a multi-cell range gives a 1-based object[,], so both loops
 						// below start at 1 and run up to GetUpperBound.
-						object[,] datas = (object[,])values;
+						// A single-cell range gives a plain value, which is put into a 1-based
+						// 1x1 array.
+						object[,] datas = values as object[,];
+						if (datas == null)
+						{
+							datas = (object[,])Array.CreateInstance(typeof(object), new int[] { 1, 1 }, new int[] { 1, 1 });
+							datas[1, 1] = values;
+						}
 						for (int k = 1; k <= datas.GetUpperBound(0); k++)
 						{
 							var cellValues = new List<string>();
@@ -1627,12 +1634,14 @@ namespace eXPorter2OfficeServer.helpers
 		{
 			string oldFileName = Path.GetFileNameWithoutExtension(orgFilePath);
 			string oldExt = Path.GetExtension(orgFilePath);
-			// Only a .xlsm extension keeps the macro-enabled format. Every other extension is
-			// saved as a standard Open XML workbook under its original extension.
+			// A .xls file keeps the workbook's own file format, and only a .xlsm extension keeps
+			// the macro-enabled format. Every other extension is saved as a standard Open XML
+			// workbook under its original extension.
 			bool is_xlsm = (oldExt.ToLower() == ".xlsm");
+			bool is_xls = (oldExt.ToLower() == ".xls");
 			string tmpPath = TempUtils.GetTemporaryFilePath(false, oldFileName, oldExt);
 
-			XlFileFormat fileFormat = (is_xlsm ? XlFileFormat.xlOpenXMLWorkbookMacroEnabled : XlFileFormat.xlOpenXMLWorkbook);
+			XlFileFormat fileFormat = (is_xls ? oBook.FileFormat : (is_xlsm ? XlFileFormat.xlOpenXMLWorkbookMacroEnabled : XlFileFormat.xlOpenXMLWorkbook));
 			// The workbook is saved to a temporary path, closed, and then moved over the original
 			// path. The original file can't be replaced while Excel still has it open.
 			oBook.SaveAs(tmpPath, fileFormat,

@@ -2,7 +2,7 @@
 namespace Microsoft.Office.Interop.Excel
 {
     public enum XlCalculation { xlCalculationAutomatic = -4105, xlCalculationManual = -4135, xlCalculationSemiautomatic = 2 }
-    public enum XlFileFormat { xlCSV = 6, xlHtml = 44, xlOpenXMLWorkbook = 51, xlOpenXMLWorkbookMacroEnabled = 52 }
+    public enum XlFileFormat { xlCSV = 6, xlExcel8 = 56, xlHtml = 44, xlOpenXMLWorkbook = 51, xlOpenXMLWorkbookMacroEnabled = 52 }
     public enum XlSaveAsAccessMode { xlExclusive = 3, xlNoChange = 1, xlShared = 2 }
     public enum XlSourceType { xlSourceRange = 4, xlSourceSheet = 1 }
     public enum XlHtmlType { xlHtmlStatic = 0 }

@@ -20,6 +20,15 @@ namespace Microsoft.Office.Interop.Excel
 
         public string FullName { get; private set; }
         public string Name { get { return FullName == null ? "Book1" : Path.GetFileName(FullName); } }
+        /// <summary>The format the workbook's file has, by its extension.</summary>
+        public XlFileFormat FileFormat
+        {
+            get
+            {
+                string ext = FullName == null ? "" : Path.GetExtension(FullName).ToLowerInvariant();
+                return ext == ".xls" ? XlFileFormat.xlExcel8 : ext == ".xlsm" ? XlFileFormat.xlOpenXMLWorkbookMacroEnabled : XlFileFormat.xlOpenXMLWorkbook;
+            }
+        }
         public VBProject VBProject { get; } = new VBProject();
         public Sheets Sheets { get { return new Sheets(this, null); } }
         public Sheets Worksheets { get { return new Sheets(this, typeof(Worksheet)); } }
