@@ -51,6 +51,7 @@ namespace eXPorter2OfficeServer.helpers
     {
 	    private const int SERVERCALL_ISHANDLED = 0;
 	    private const int PENDINGMSG_WAITNOPROCESS = 2;
+	    private const int SERVERCALL_RETRYLATER = 2;
 	
     	/// <summary>
     	/// Registration applies only to the calling thread and fails on a thread that is not
@@ -116,14 +117,17 @@ namespace eXPorter2OfficeServer.helpers
 	    }
 
 	    /// <summary>
-	    /// Values of 0 or more mean retry. This method never cancels, so a busy Excel call is
-	    /// retried every 100 ms for as long as it stays busy.
+	    /// Values of 0 or more mean retry. A call the server rejects outright is cancelled; a busy
+	    /// Excel call is retried every 100 ms for as long as it stays busy.
 	    /// </summary>
 	    int IMessageFilter.RetryRejectedCall(IntPtr threadIDCallee,
 		    int dwTickCount, int dwRejectType)
 	    {
 		    // Return value is a delay in milliseconds after which
-		    // COM retries the rejected call.
+		    // COM retries the rejected call; -1 cancels it.
+		    if (dwRejectType != SERVERCALL_RETRYLATER) {
+			    return -1;
+		    }
 		    return 100;
 	    }
 
