@@ -264,6 +264,12 @@ namespace eXPorter2OfficeServer.helpers
                 // caption instead.
                 if (Object.Equals(hwnd, IntPtr.Zero))
                 {
+                    if (String.IsNullOrEmpty(caption))
+                    {
+                        // Without a caption FindWindow matches any window; the caller tries the
+                        // pid candidates instead.
+                        return false;
+                    }
                     hwnd = Win32.FindWindow(null, caption);
                 }
 
