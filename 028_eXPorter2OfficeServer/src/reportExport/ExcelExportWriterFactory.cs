@@ -37,17 +37,29 @@ namespace eXPorter2OfficeServer.reportExport
 		/// <returns>An unique id that identifies the new instance, to use when calling other methods</returns>
 		public static long Export_Create(EPExportOptions options, string userToRunAt, bool usingSubtotals)
 		{
-			RemoveOldInstances();
+			lock (instancesDict)
+			{
+				RemoveOldInstances();
+			}
 
 			ExportWriterThread exportWriter;
 			exportWriter = new ExportWriterThread(options, userToRunAt, usingSubtotals);
 
-			// The key doubles as the creation timestamp. Two creations in the same tick share a
-			// key, and the later one replaces the earlier entry.
-			long instanceKey = DateTime.Now.Ticks;
-			// The instance is registered before the Excel check. If the check throws, the entry
-			// stays in the dictionary until it is older than instanceLifeSpan.
-			instancesDict[instanceKey] = exportWriter;
+			// The key doubles as the creation timestamp. A key already in use is advanced one
+			// tick at a time until it is free, so each instance gets its own entry. The lock keeps
+			// concurrent creations from picking the same key.
+			long instanceKey;
+			lock (instancesDict)
+			{
+				instanceKey = DateTime.Now.Ticks;
+				while (instancesDict.ContainsKey(instanceKey))
+				{
+					instanceKey++;
+				}
+				// The instance is registered before the Excel check. If the check throws, the entry
+				// stays in the dictionary until it is older than instanceLifeSpan.
+				instancesDict[instanceKey] = exportWriter;
+			}
 
 			if (!exportWriter.IsExcelInstalled())
 			{
@@ -190,6 +202,7 @@ namespace eXPorter2OfficeServer.reportExport
 		/// <summary>
 		/// Check the date of creation of all active instances and dispose the ones that are too old.
 		/// This can happen when exceptions are thrown outside the application's Server appdomain.
+		/// Runs under the lock on instancesDict.
 		/// </summary>
 		private static void RemoveOldInstances()
 		{
