@@ -37,6 +37,13 @@ namespace eXPorter2OfficeServer.reportExport
             this.thread.CurrentUICulture = System.Threading.Thread.CurrentThread.CurrentUICulture;
             this.thread.SetApartmentState(ApartmentState.STA);
             this.thread.Start();
+
+            // The writer is created on the new thread, and if that fails the thread ends with no
+            // command ever run: the failure is thrown here instead.
+            while (this.exportWriter == null && this.thread.IsAlive)
+                Thread.Sleep(100);
+            if (this.fatalError != null)
+                throw new Exception(this.fatalError.Print());
         }
 
         private void Work()

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Threading;
 using eXPorter2Common;
@@ -20,6 +21,11 @@ namespace eXPorter2OfficeServer.reportExport
 		/// starts false and is set once.
 		/// </summary>
 		public bool done = false; //to be used with WaitUntilDone
+
+		/// <summary>
+		/// What ActualExecute threw, if anything; WaitUntilDone throws it on the caller's thread.
+		/// </summary>
+		private Exception error;
 		
 		/// <summary>
 		/// Execute the command in the current thread.
@@ -28,12 +34,19 @@ namespace eXPorter2OfficeServer.reportExport
 		protected abstract void ActualExecute(ExcelExportWriterInterop exportWriter);
 
 		/// <summary>
-		/// Must run on the thread that created the Excel instance. done is set only after
-		/// ActualExecute returns normally, so an exception leaves it false.
+		/// Must run on the thread that created the Excel instance. An exception is kept for the
+		/// waiting caller and done is still set, so the writer thread goes on with the next command.
 		/// </summary>
 		public void Execute(ExcelExportWriterInterop exportWriter)
 		{
-			this.ActualExecute(exportWriter);
+			try
+			{
+				this.ActualExecute(exportWriter);
+			}
+			catch (Exception ex)
+			{
+				this.error = ex;
+			}
 			this.done = true;
 		}
 
@@ -47,6 +60,10 @@ namespace eXPorter2OfficeServer.reportExport
 			while(!this.done)
 			{
 				Thread.Sleep(100);
+			}
+			if (this.error != null)
+			{
+				throw new Exception(this.error.Message, this.error);
 			}
 		}
 	}
