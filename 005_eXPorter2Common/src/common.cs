@@ -27,6 +27,17 @@ namespace eXPorter2Common
 		}
 
 		/// <summary>
+		/// A connection string value holding ';', '{' or '}' goes inside braces, with each '}' doubled.
+		/// </summary>
+		public static string EscapeValueForConnectionString(string value)
+		{
+			if(value == null || value.IndexOfAny(new char[] { ';', '{', '}' }) < 0)
+				return value;
+
+			return "{" + value.Replace("}", "}}") + "}";
+		}
+
+		/// <summary>
 		/// Doubles closing brackets for a name inside [...]; for example a]b becomes a]]b.
 		/// </summary>
 		public static string EscapeValueForSqlBrackets(string value)

@@ -24,8 +24,8 @@ namespace eXPorter2Driver
 
 		/// <summary>
 		/// UID is sent only when a username is given, and PWD only when both username and password
-		/// are given. Every value passes through EscapeValueForSqlQuotes before it goes into the
-		/// key=value string.
+		/// are given. Every value passes through EscapeValueForConnectionString before it goes into
+		/// the key=value string.
 		/// </summary>
 		protected string GetConnectionString(ODBCItem odbcItem, string username, string password)
 		{
@@ -33,15 +33,15 @@ namespace eXPorter2Driver
 			string dsn = odbcItem.Name;
 			if (username == null)
 			{
-				connString = string.Format("DSN={0};", Common.EscapeValueForSqlQuotes(dsn));
+				connString = string.Format("DSN={0};", Common.EscapeValueForConnectionString(dsn));
 			}
 			else if (password == null)
 			{
-                connString = string.Format("DSN={0};UID={1};", Common.EscapeValueForSqlQuotes(dsn), Common.EscapeValueForSqlQuotes(username));
+                connString = string.Format("DSN={0};UID={1};", Common.EscapeValueForConnectionString(dsn), Common.EscapeValueForConnectionString(username));
 			}
 			else
 			{
-				connString = string.Format("DSN={0};UID={1};PWD={2};", Common.EscapeValueForSqlQuotes(dsn), Common.EscapeValueForSqlQuotes(username), Common.EscapeValueForSqlQuotes(password));
+				connString = string.Format("DSN={0};UID={1};PWD={2};", Common.EscapeValueForConnectionString(dsn), Common.EscapeValueForConnectionString(username), Common.EscapeValueForConnectionString(password));
 			}
 			return connString;
 		}

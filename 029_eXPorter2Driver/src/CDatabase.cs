@@ -62,23 +62,24 @@ namespace eXPorter2Driver
 
             if (username == null)
             {
-                // Each value goes through the common SQL quote escaping before it is placed into
+                // Each value goes through the connection string quoting before it is placed into
                 // the connection string.
-                sCnnString = String.Format("DSN={0};", Common.EscapeValueForSqlQuotes(dsn));
+                sCnnString = String.Format("DSN={0};", Common.EscapeValueForConnectionString(dsn));
             }
             else
             {
                 if (password == null)
                 { //username does not require password
-                    sCnnString = String.Format("DSN={0};UID={1};", Common.EscapeValueForSqlQuotes(dsn), Common.EscapeValueForSqlQuotes(username));
+                    sCnnString = String.Format("DSN={0};UID={1};", Common.EscapeValueForConnectionString(dsn), Common.EscapeValueForConnectionString(username));
                 }
                 else
                 {
-                    sCnnString = String.Format("DSN={0};UID={1};PWD={2};", Common.EscapeValueForSqlQuotes(dsn), Common.EscapeValueForSqlQuotes(username), Common.EscapeValueForSqlQuotes(password));
+                    sCnnString = String.Format("DSN={0};UID={1};PWD={2};", Common.EscapeValueForConnectionString(dsn), Common.EscapeValueForConnectionString(username), Common.EscapeValueForConnectionString(password));
                 }
             }
             return sCnnString;
         }
+
         #endregion
 
         #region Interface Methods
