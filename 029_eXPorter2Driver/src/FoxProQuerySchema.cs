@@ -107,8 +107,8 @@ namespace eXPorter2Driver
         public override int GetColumnSize(int index)
         {
             int ProviderType = int.Parse(dtSchema.Rows[index]["ProviderType"].ToString());
-            // A size is reported only for ProviderType 1; -1 means no size is given.
-            if (ProviderType == 1)
+            // A size is reported only for ProviderType 4; -1 means no size is given.
+            if (ProviderType == 4)
             {
                 return ((int)dtSchema.Rows[index]["ColumnSize"]);
             }
