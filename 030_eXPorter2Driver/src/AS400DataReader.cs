@@ -64,8 +64,9 @@ namespace eXPorter2Driver
 
 		public bool IsDBNull(int index)
 		{
-			// Only a null Value counts as a database null here.
-			return rs.Fields[index].Value == null;
+			// A null or DBNull Value counts as a database null here.
+			object value = rs.Fields[index].Value;
+			return value == null || System.Convert.IsDBNull(value);
 		}
 
 		public AnyQuerySchema GetSchemaTable()
