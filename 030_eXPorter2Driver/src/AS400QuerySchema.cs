@@ -160,8 +160,8 @@ namespace eXPorter2Driver
 				case DataTypeEnum.adDBDate: return SqlDbType.DateTime;
 				case DataTypeEnum.adDBTime: return SqlDbType.Time;
 				// SqlDbType.Timestamp is SQL Server's row-version binary type, not a date and
-				// time.
-				case DataTypeEnum.adDBTimeStamp: return SqlDbType.Timestamp;
+				// time, so DateTime is used.
+				case DataTypeEnum.adDBTimeStamp: return SqlDbType.DateTime;
 				case DataTypeEnum.adDate: return SqlDbType.DateTime;
 				case DataTypeEnum.adDecimal: return SqlDbType.Decimal;
 				case DataTypeEnum.adDouble: return SqlDbType.Float;
