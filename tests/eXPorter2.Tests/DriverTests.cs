@@ -122,5 +122,21 @@ namespace eXPorter2.Tests
                 conn.Close();
             }
         }
+
+        [Fact]
+        public void AS400DB_TimestampColumnGoesToSqlServerAsDateTime()
+        {
+            AS400DB db = new AS400DB();
+            ODBCItem item = new ODBCItem(Env("EXPORTER2_ODBC_DSN", "exporter2_odbc"), "PostgreSQL Unicode", false, "");
+            using (IAnyConnection conn = db.GetConnection(item, PgUser, PgPassword))
+            {
+                conn.Open();
+                IAnyDataReader reader = conn.CreateCommand("SELECT CAST('2024-03-01 10:30:00' AS TIMESTAMP) AS sold").ExecuteReader();
+                // The SQL Server export creates and fills a datetime column, not a row-version binary one.
+                Assert.Equal(SqlDbType.DateTime, reader.GetSchemaTable().GetSchemaInfo().GetSqlDbType(0));
+                reader.Close();
+                conn.Close();
+            }
+        }
     }
 }

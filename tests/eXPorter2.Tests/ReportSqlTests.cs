@@ -58,6 +58,32 @@ namespace eXPorter2.Tests
         }
 
         [Fact]
+        public void DictionaryRangeCriteria_IncludesBothBounds()
+        {
+            var criteria = new DictCriteriaRange("Orders", "Total", EContinuation.and, ECriteriaType.range, new SqlNumber(10), new SqlNumber(20), 7);
+            Assert.Equal("<DictColumnStart id=\"7\" />[Orders].[Total]<DictColumnEnd id=\"7\" /> &gt;= 10 AND <DictColumnStart id=\"7\" />[Orders].[Total]<DictColumnEnd id=\"7\" /> &lt;= 20",
+                criteria.ToSql(null));
+        }
+
+        [Fact]
+        public void NumberCriteria_WritesADecimalPointWhateverTheCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                var single = new ReportCriteriaSingleValue<FieldBeingColumn>(Field(), EContinuation.and, 0, 0, ECriteriaType.isGreaterThan, new SqlNumber(5.5));
+                var range = new ReportCriteriaRange<FieldBeingColumn>(Field(), EContinuation.and, 0, 0, ECriteriaType.range, new SqlNumber(1.5), new SqlNumber(2.5));
+                Assert.Equal("[Orders].[Total] &gt; 5.5", single.ToSql(SqlSubstConf.CreateForExecution(), null, false));
+                Assert.Equal("[Orders].[Total] &gt;= 1.5 AND [Orders].[Total] &lt;= 2.5", range.ToSql(SqlSubstConf.CreateForExecution(), null, false));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void ListCriteria_NotInListBecomesNotIn()
         {
             var list = new SqlList<SqlNumber>(new List<SqlNumber> { new SqlNumber(1), new SqlNumber(2) });
@@ -83,6 +109,17 @@ namespace eXPorter2.Tests
             Assert.Equal("x &gt; 1", filtered.SelectSingleNode("/sql/where/criteriasXml").InnerXml);
             Assert.Equal("1", filtered.DocumentElement.Attributes["distinct"].Value);
             Assert.NotNull(filtered.SelectSingleNode("/sql/orderBy"));
+        }
+
+        // An EP criterion over an EP with its own query (ReportCriteriaEP): only the query's final ORDER BY goes.
+        [Fact]
+        public void UserQueryAsSubQuery_LosesOnlyItsFinalOrderBy()
+        {
+            var xml = new XmlDocument();
+            xml.LoadXml("<userQuery>SELECT name, ROW_NUMBER() OVER (ORDER BY amount) AS n FROM orders ORDER BY name</userQuery>");
+            ReportSqlStandard sql = ReportSqlStandard.Create(xml, false, "Sales");
+            sql.ClearOrderBy();
+            Assert.Equal("SELECT name, ROW_NUMBER() OVER (ORDER BY amount) AS n FROM orders ", sql.GetSqlQuery(SqlSubstConf.CreateForExecution(), null, null));
         }
 
         [Fact]
