@@ -94,7 +94,7 @@ namespace eXPorter2WebApplication
 				if (IsLocalUrl(Parameters.back))
 					Response.Redirect(Parameters.back);
 				else
-					HistoryManager.Redirect(LPDesigner.GetRedirectAddress((LPDesignerParams)Parameters), true);
+					HistoryManager.Redirect(LPDesigner.GetRedirectAddress(Parameters), true);
 			}
 			catch (Exception ex)
 			{

@@ -75,7 +75,7 @@ namespace eXPorter2WebApplication
                 else
                 {
                     HistoryManager.Redirect(
-                        LPDesigner.GetRedirectAddress((LPDesignerParams)Parameters)
+                        LPDesigner.GetRedirectAddress(Parameters)
                     );
                 }
             }

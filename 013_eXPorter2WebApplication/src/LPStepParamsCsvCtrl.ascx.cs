@@ -78,7 +78,7 @@ namespace eXPorter2WebApplication
         if (IsLocalUrl(Parameters.back))
           this.Response.Redirect(Parameters.back);
         else
-          HistoryManager.Redirect(LPDesigner.GetRedirectAddress((LPDesignerParams)Parameters));
+          HistoryManager.Redirect(LPDesigner.GetRedirectAddress(Parameters));
       }
       catch (Exception ex)
       {

@@ -78,7 +78,7 @@ namespace eXPorter2WebApplication
 				if( RuntimeVariablesCtrl.IsLocalUrl( this.Parameters.back ) )
 					Response.Redirect( this.Parameters.back );
 				else
-					HistoryManager.Redirect( LPDesigner.GetRedirectAddress( (LPDesignerParams)Parameters ) );
+					HistoryManager.Redirect( LPDesigner.GetRedirectAddress( Parameters ) );
 			}
 			catch( Exception ex)
 			{
