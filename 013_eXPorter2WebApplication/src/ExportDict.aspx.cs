@@ -296,7 +296,7 @@ namespace eXPorter2WebApplication
                         exportOptions.filename = exportOptions.filename + correctExtension;
                     }
 
-                    HistoryManager.Redirect(ExportWorking.GetRedirectAddress(newIndex,EImportType.unknown));
+                    HistoryManager.Redirect(ExportWorking.GetRedirectAddress(newIndex,EImportType.Dict));
                 }
             }
             catch (Exception ex)

@@ -57,7 +57,7 @@ namespace eXPorter2WebApplication
             {
                 titleKey = "ImportDictionariesTitle";
             }
-            else if (Parameters.importType == EImportType.program)
+            else if (Parameters.importType == EImportType.ep)
             {
                 if (Parameters.forRunVarsDict)
                 {
@@ -68,7 +68,7 @@ namespace eXPorter2WebApplication
                     titleKey = "ImportEPs1Title";
                 }
             }
-            else if (Parameters.importType == EImportType.launcher)
+            else if (Parameters.importType == EImportType.lp)
             {
                 if (Parameters.forRunVarsDict)
                 {

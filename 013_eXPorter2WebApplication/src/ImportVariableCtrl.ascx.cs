@@ -56,8 +56,8 @@ public partial class ImportVariableCtrl : eXPorter2Controls.eControl
         object titleObj = null;
         // Any other import type leaves the lookup name empty; the resource is then not found, and
         // the title is left unchanged.
-        if (Parameters.importType == EImportType.ExecutiveProject) resLookupName = "ImportEPsTitle";
-        else if (Parameters.importType == EImportType.LibraryProject) resLookupName = "ImportLPsTitle";
+        if (Parameters.importType == EImportType.EP) resLookupName = "ImportEPsTitle";
+        else if (Parameters.importType == EImportType.LP) resLookupName = "ImportLPsTitle";
         else if (Parameters.importType == EImportType.Dashboard) resLookupName = "ImportDashboardsTitle";
         titleObj = GetLocalResourceObject(resLookupName);
 
@@ -74,11 +74,11 @@ public partial class ImportVariableCtrl : eXPorter2Controls.eControl
         get
         {
             EPImportSettings epImpSet = null;
-            if (Parameters.importType == EImportType.ExecutiveProject)
+            if (Parameters.importType == EImportType.EP)
             {
                 epImpSet = SessionSettingsManager<EPImportSettings>.GetFromSession(Parameters.index);
             }
-            else if (Parameters.importType == EImportType.LibraryProject)
+            else if (Parameters.importType == EImportType.LP)
             {
                 LPImportSettings lpImpSet = SessionSettingsManager<LPImportSettings>.GetFromSession(Parameters.index);
                 if (lpImpSet != null) epImpSet = lpImpSet.epImportSettings;
