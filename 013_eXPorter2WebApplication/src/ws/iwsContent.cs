@@ -1,3 +1,0 @@
-namespace eXPorter2WebApplication.ws
-{
-}
