@@ -310,10 +310,10 @@ public class LPSchedulerDetailsCtrl : eXPorter2Controls.eControl
                         txtRepeatForADurationOf.Text = repeatForADurationOf.Value.ToString();
                     // A null unit falls back to enum value 0, so SelectedValue always matches a
                     // bound item.
-                    int x11111 = row.IsRepeatTaskEveryUnitNull() ? 0 : row.RepeatTaskEveryUnit;
-                    int x22222 = row.IsRepeatForADurationOfUnitNull() ? 0 : row.RepeatForADurationOfUnit;
-                    ddlRepeatTaskEveryUnit.SelectedValue = x11111.ToString();
-                    ddlRepeatForADurationOfUnit.SelectedValue = x22222.ToString();
+                    int repeatTaskEveryUnit = row.IsRepeatTaskEveryUnitNull() ? 0 : row.RepeatTaskEveryUnit;
+                    int repeatForADurationOfUnit = row.IsRepeatForADurationOfUnitNull() ? 0 : row.RepeatForADurationOfUnit;
+                    ddlRepeatTaskEveryUnit.SelectedValue = repeatTaskEveryUnit.ToString();
+                    ddlRepeatForADurationOfUnit.SelectedValue = repeatForADurationOfUnit.ToString();
                     chkRepeatForever.Checked = row.RepeatForever;
                 }
             }
