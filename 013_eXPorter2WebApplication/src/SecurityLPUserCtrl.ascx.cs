@@ -199,7 +199,7 @@ namespace eXPorter2WebApplication
         {
             this.Clear();
             WebLogic.HistoryManager.OnCancelButtonClick();
-            this.Response.Redirect(SecurityStep2LP.GetRedirectAddress((SecurityStep1LPParams)Parameters), true);
+            this.Response.Redirect(SecurityStep2LP.GetRedirectAddress(Parameters), true);
         }
 
         public string GetMenuTitle()
