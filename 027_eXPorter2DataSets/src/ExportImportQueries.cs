@@ -32,8 +32,6 @@ namespace eXPorter2DataSets
             try { return command.ExecuteNonQuery(); }
             finally { if (wasClosed) command.Connection.Close(); }
         }
-
-        internal const string EPBY = "(SELECT e.IDReport FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport WHERE e.EPName = @epName AND r.DictName = @dictName)";
     }
 }
 
