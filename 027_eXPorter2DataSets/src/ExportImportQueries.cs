@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 
 namespace eXPorter2DataSets
 {
-    internal static class ExportImportQuery
+    internal static class AdapterQuery
     {
         private static SqlCommand Command(SqlCommand like, string sql, object[] nameValues)
         {
@@ -37,7 +37,7 @@ namespace eXPorter2DataSets
 
 namespace eXPorter2DataSets.ds1TableAdapters
 {
-    using Q = eXPorter2DataSets.ExportImportQuery;
+    using Q = eXPorter2DataSets.AdapterQuery;
 
     public partial class ComputedFieldTableAdapter { public virtual ds1.ComputedFieldDataTable GetDataByIDComputedField(int idComputedField) { return Q.Fill(Adapter, CommandCollection[0], new ds1.ComputedFieldDataTable(), "WHERE IDComputedField = @id", "@id", idComputedField); } }
     public partial class DictTableTableAdapter { public virtual ds1.DictTableDataTable GetDataByIDDictTable(int idDictTable) { return Q.Fill(Adapter, CommandCollection[0], new ds1.DictTableDataTable(), "WHERE IDDictTable = @id", "@id", idDictTable); } }
@@ -62,7 +62,7 @@ namespace eXPorter2DataSets.ds1TableAdapters
 
 namespace eXPorter2DataSets.ds2TableAdapters
 {
-    using Q = eXPorter2DataSets.ExportImportQuery;
+    using Q = eXPorter2DataSets.AdapterQuery;
 
     public partial class UserEPTableAdapter
     {
@@ -78,7 +78,7 @@ namespace eXPorter2DataSets.ds2TableAdapters
 
 namespace eXPorter2DataSets.dsViewReportTableAdapters
 {
-    using Q = eXPorter2DataSets.ExportImportQuery;
+    using Q = eXPorter2DataSets.AdapterQuery;
 
     public partial class EPInfoTableAdapter { public virtual dsViewReport.EPInfoDataTable GetDataByEPIDReport(int idReport) { return Q.Fill(Adapter, CommandCollection[0], new dsViewReport.EPInfoDataTable(), "SELECT e.EPName, r.DictName, o.UserName AS Owner FROM dbo.EP e INNER JOIN dbo.Report r ON r.IDReport = e.IDReport LEFT OUTER JOIN dbo.OwnershipEP o ON o.EPIDReport = e.IDReport WHERE e.IDReport = @id", "@id", idReport); } }
     public partial class ViewInfoTableAdapter { public virtual dsViewReport.ViewInfoDataTable GetDataByViewIDReport(int idReport) { return Q.Fill(Adapter, CommandCollection[0], new dsViewReport.ViewInfoDataTable(), "SELECT v.ViewName, r.DictName, r.CreatorName AS Owner, v.AllowModify FROM dbo.[View] v INNER JOIN dbo.Report r ON r.IDReport = v.IDReport WHERE v.IDReport = @id", "@id", idReport); } }

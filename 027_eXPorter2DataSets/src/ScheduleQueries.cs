@@ -2,7 +2,7 @@
 // with a WHERE clause, or its own statement, with the values as parameters.
 namespace eXPorter2DataSets.ds1TableAdapters
 {
-    using Q = eXPorter2DataSets.ExportImportQuery;
+    using Q = eXPorter2DataSets.AdapterQuery;
 
     public partial class ScheduleInstTableAdapter
     {

@@ -2,7 +2,7 @@
 // the adapter's own select with a WHERE clause, with the values as parameters.
 namespace eXPorter2DataSets.ds1TableAdapters
 {
-    using Q = eXPorter2DataSets.ExportImportQuery;
+    using Q = eXPorter2DataSets.AdapterQuery;
 
     public partial class UserReportPreferencesTableAdapter
     {
