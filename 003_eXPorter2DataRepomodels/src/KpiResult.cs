@@ -1033,7 +1033,7 @@ namespace eXPorter2DataRepo.models
             }
             else if (totalMinuteTimeForExecution < totalMinuteTimeForLP)
             {
-                datetime = datetime.AddMinutes((double)(totalMinuteTimeForLP - totalMinuteTimeForExecution));
+                datetime = datetime.AddMinutes(totalMinuteTimeForLP - totalMinuteTimeForExecution);
             }
             while ((datetime.DayOfWeek == DayOfWeek.Monday && kpiLPDailyDef.Monday
                 || datetime.DayOfWeek == DayOfWeek.Tuesday && kpiLPDailyDef.Tuesday
