@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.OleDb;
 using System.Text;
 using System.Text.RegularExpressions;
-using Module = eXPorter2DataSources.AnyDB;
 
 using Microsoft.Win32;
 
@@ -16,7 +15,7 @@ namespace eXPorter2Driver
     /// SQL Server driver: builds OLE DB connection strings from registry data-source settings and
     /// emits T-SQL for row limits, trimming, casts, and date and text comparisons.
     /// </summary>
-    public class SqlServerDB : Module
+    public class SqlServerDB : AnyDB
     {
 	    private SqlServerSQL sql = new SqlServerSQL();
 
