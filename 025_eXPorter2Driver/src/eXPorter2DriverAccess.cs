@@ -90,9 +90,8 @@ namespace eXPorter2Driver
 			Int32 numericPrecision = Int32.Parse(row["NumericPrecision"].ToString());
 			Int32 numericScale = Int32.Parse(row["NumericScale"].ToString()); // Not used
 			
-			// Despite its name, columnSize holds the OLE DB ProviderType code, and the branches
-			// below select on that code rather than on a size.
-			Int32 columnSize = (Int32)row["ProviderType"];
+			// The branches below select on the OLE DB ProviderType code.
+			Int32 providerTypeCode = (Int32)row["ProviderType"];
 			bool isLong = (bool)row["IsLong"]; // Not Used
 			bool allowDBNull = (bool)row["AllowDBNull"]; // Not Used
 			bool isReadOnly = (bool)row["IsReadOnly"]; // Not Used
@@ -110,18 +109,18 @@ namespace eXPorter2Driver
 			{
 				// A byte[] column whose code matches none of 128, 204 or 205 falls through to the
 				// exception below, as does a String column outside 129, 130 and 200 to 203.
-				if (columnSize == 128)
+				if (providerTypeCode == 128)
 				{
 					if (isRowVersion)
 						return System.Data.SqlDbType.Timestamp;
 					else
 						return System.Data.SqlDbType.Binary;
 				}
-				else if (columnSize == 204)
+				else if (providerTypeCode == 204)
 				{
 					return System.Data.SqlDbType.VarBinary;
 				}
-				else if (columnSize == 205)
+				else if (providerTypeCode == 205)
 				{
 					return System.Data.SqlDbType.Image;
 				}
@@ -132,12 +131,12 @@ namespace eXPorter2Driver
 			}
 			else if (providerType == typeof(String)) 
 			{ 
-				if (columnSize == 129) { return System.Data.SqlDbType.Char; }
-				else if (columnSize == 130) { return System.Data.SqlDbType.NChar; }
-				else if (columnSize == 203) { return System.Data.SqlDbType.NText; }
-				else if (columnSize == 202) { return System.Data.SqlDbType.NVarChar; }
-				else if (columnSize == 201) { return System.Data.SqlDbType.Text; }
-				else if (columnSize == 200) { return System.Data.SqlDbType.VarChar; }
+				if (providerTypeCode == 129) { return System.Data.SqlDbType.Char; }
+				else if (providerTypeCode == 130) { return System.Data.SqlDbType.NChar; }
+				else if (providerTypeCode == 203) { return System.Data.SqlDbType.NText; }
+				else if (providerTypeCode == 202) { return System.Data.SqlDbType.NVarChar; }
+				else if (providerTypeCode == 201) { return System.Data.SqlDbType.Text; }
+				else if (providerTypeCode == 200) { return System.Data.SqlDbType.VarChar; }
 			}
 			else if (providerType == typeof(DateTime)) 
 			{ 
@@ -147,7 +146,7 @@ namespace eXPorter2Driver
 			{ 
 				// Provider code 6 is the currency type; a precision of 19 maps to Money and any
 				// other precision to SmallMoney.
-				if(columnSize == 6)
+				if(providerTypeCode == 6)
 				{
 					if (numericPrecision == 19)
 						return System.Data.SqlDbType.Money;
