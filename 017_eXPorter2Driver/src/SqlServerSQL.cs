@@ -7,19 +7,19 @@ namespace eXPorter2Driver
     /// </summary>
     public class SqlServerSQL : eXPorter2DataSources.IAnySQL
     {
-        private static string B(string name)
+        private static string Bracket(string name)
         {
             return string.Format("[{0}]", Common.EscapeValueForSqlBrackets(name));
         }
 
-        public override string SqlColumnDescWithAs(string columnDesc) { return "AS " + B(columnDesc); }
-        public override string SqlColumnName(string columnName) { return B(columnName); }
-        public override string SqlColumnDesc(string columnDesc) { return B(columnDesc); }
-        public override string SqlViewAlias(string viewAlias) { return B(viewAlias); }
-        public override string SqlColumn(string tableDesc, string columnDesc) { return B(tableDesc) + "." + B(columnDesc); }
-        public override string SqlFromTable(string schema, string tableName, string tableAlias) { return B(schema) + "." + B(tableName) + " " + B(tableAlias); }
-        public override string SqlTable(string schema, string tableName) { return B(schema) + "." + B(tableName); }
-        public override string SqlFullColumn(string tableAlias, string columnName) { return B(tableAlias) + "." + B(columnName); }
+        public override string SqlColumnDescWithAs(string columnDesc) { return "AS " + Bracket(columnDesc); }
+        public override string SqlColumnName(string columnName) { return Bracket(columnName); }
+        public override string SqlColumnDesc(string columnDesc) { return Bracket(columnDesc); }
+        public override string SqlViewAlias(string viewAlias) { return Bracket(viewAlias); }
+        public override string SqlColumn(string tableDesc, string columnDesc) { return Bracket(tableDesc) + "." + Bracket(columnDesc); }
+        public override string SqlFromTable(string schema, string tableName, string tableAlias) { return Bracket(schema) + "." + Bracket(tableName) + " " + Bracket(tableAlias); }
+        public override string SqlTable(string schema, string tableName) { return Bracket(schema) + "." + Bracket(tableName); }
+        public override string SqlFullColumn(string tableAlias, string columnName) { return Bracket(tableAlias) + "." + Bracket(columnName); }
 
         /// <summary>
         /// Same wrapping as SqlServerDB.PutInForceTrimCase: UPPER outside LTRIM(RTRIM()).
