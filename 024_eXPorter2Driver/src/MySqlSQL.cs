@@ -8,22 +8,22 @@ namespace eXPorter2Driver
     /// </summary>
     public class MySqlSQL : eXPorter2DataSources.IAnySQL
     {
-        private static string Q(string name)
+        private static string Backtick(string name)
         {
             return "`" + name.Replace("`", "``") + "`";
         }
 
-        public override string SqlColumnDescWithAs(string columnDesc) { return "AS " + Q(columnDesc); }
-        public override string SqlColumnName(string columnName) { return Q(columnName); }
-        public override string SqlColumnDesc(string columnDesc) { return Q(columnDesc); }
-        public override string SqlViewAlias(string viewAlias) { return Q(viewAlias); }
-        public override string SqlColumn(string tableDesc, string columnDesc) { return Q(tableDesc) + "." + Q(columnDesc); }
-        public override string SqlFromTable(string schema, string tableName, string tableAlias) { return SqlTable(schema, tableName) + " " + Q(tableAlias); }
+        public override string SqlColumnDescWithAs(string columnDesc) { return "AS " + Backtick(columnDesc); }
+        public override string SqlColumnName(string columnName) { return Backtick(columnName); }
+        public override string SqlColumnDesc(string columnDesc) { return Backtick(columnDesc); }
+        public override string SqlViewAlias(string viewAlias) { return Backtick(viewAlias); }
+        public override string SqlColumn(string tableDesc, string columnDesc) { return Backtick(tableDesc) + "." + Backtick(columnDesc); }
+        public override string SqlFromTable(string schema, string tableName, string tableAlias) { return SqlTable(schema, tableName) + " " + Backtick(tableAlias); }
         public override string SqlTable(string schema, string tableName)
         {
-            return string.IsNullOrEmpty(schema) ? Q(tableName) : Q(schema) + "." + Q(tableName);
+            return string.IsNullOrEmpty(schema) ? Backtick(tableName) : Backtick(schema) + "." + Backtick(tableName);
         }
-        public override string SqlFullColumn(string tableAlias, string columnName) { return Q(tableAlias) + "." + Q(columnName); }
+        public override string SqlFullColumn(string tableAlias, string columnName) { return Backtick(tableAlias) + "." + Backtick(columnName); }
 
         public override string SqlFullColumn(string tableAlias, string columnName, CTrimCase trimCase)
         {
