@@ -71,8 +71,8 @@ static class Program
     public static void CreateDatabase(string pgName, string name, string owner)
     {
         using var c = Admin();
-        new NpgsqlCommand($"CREATE DATABASE {Tx.Q(pgName)}", c).ExecuteNonQuery();
-        new NpgsqlCommand($"COMMENT ON DATABASE {Tx.Q(pgName)} IS {Tx.Lit(name + "|" + owner)}", c).ExecuteNonQuery();
+        new NpgsqlCommand($"CREATE DATABASE {Translator.Q(pgName)}", c).ExecuteNonQuery();
+        new NpgsqlCommand($"COMMENT ON DATABASE {Translator.Q(pgName)} IS {Translator.Lit(name + "|" + owner)}", c).ExecuteNonQuery();
     }
 
     public static void DropDatabase(string pgName)
@@ -80,7 +80,7 @@ static class Program
         NpgsqlConnection.ClearAllPools();
         lock (Ready) Ready.Remove(pgName);
         using var c = Admin();
-        new NpgsqlCommand($"DROP DATABASE IF EXISTS {Tx.Q(pgName)} WITH (FORCE)", c).ExecuteNonQuery();
+        new NpgsqlCommand($"DROP DATABASE IF EXISTS {Translator.Q(pgName)} WITH (FORCE)", c).ExecuteNonQuery();
     }
 
     /// <summary>The password of a login made by CREATE LOGIN (kept in master), "" for a Windows login, null when there is none.</summary>

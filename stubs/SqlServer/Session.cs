@@ -135,7 +135,7 @@ sealed class Session
         var old = _db; _pg?.Dispose();
         _pg = Program.Open(PgDb(name));
         _db = Program.Scalar(_pg, "SELECT sys.db_name()") as string ?? name;
-        using (var c = new NpgsqlCommand($"SELECT set_config('standin.login', {Tx.Lit(_user)}, false), set_config('standin.user', {Tx.Lit(_cfg.User)}, false)", _pg)) c.ExecuteNonQuery();
+        using (var c = new NpgsqlCommand($"SELECT set_config('standin.login', {Translator.Lit(_user)}, false), set_config('standin.user', {Translator.Lit(_cfg.User)}, false)", _pg)) c.ExecuteNonQuery();
         _w.EnvChange(1, _db, old);
         _w.Message(false, 5701, 2, 0, $"Changed database context to '{_db}'.", _cfg.ServerName);
     }
@@ -172,7 +172,7 @@ sealed class Session
             case 5: Begin(); break;
             case 7: m.BVarChar(); var fc = m.Pos < m.Data.Length ? m.U8() : 0; Commit(); if ((fc & 1) != 0) Begin(); break;
             case 8: m.BVarChar(); var fr = m.Pos < m.Data.Length ? m.U8() : 0; Rollback(); if ((fr & 1) != 0) Begin(); break;
-            case 9: Pg("SAVEPOINT " + Tx.Q("sv_" + m.BVarChar())); break;
+            case 9: Pg("SAVEPOINT " + Translator.Q("sv_" + m.BVarChar())); break;
             default: throw new SqlError(8509, "Distributed transactions are not supported by the stand-in.");
         }
         _w.Done(0xFD, 0, 0, 0);
@@ -265,7 +265,7 @@ sealed class Session
                 if ((p.Options & SetOptions.NoCount) != 0) _nocount = p.IsOn;
                 return true;
             case SetIdentityInsertStatement si:
-                if (!si.IsOn) Scalar("SELECT sys.sync_identity(" + Tx.Lit(Tx.Name(si.Table)) + ")", null);
+                if (!si.IsOn) Scalar("SELECT sys.sync_identity(" + Translator.Lit(Translator.Name(si.Table)) + ")", null);
                 return true;
             case CreateLoginStatement cl:
                 if (LoginExists(cl.Name.Value)) throw new SqlError(15025, $"The server principal '{cl.Name.Value}' already exists.");
@@ -284,8 +284,8 @@ sealed class Session
             case RollbackTransactionStatement: Rollback(); return true;
             case IfStatement i:
                 {
-                    var tx = new Tx(i.Predicate, false);
-                    var ok = Convert.ToInt32(Scalar("SELECT CASE WHEN " + tx.Emit(i.Predicate) + " THEN 1 ELSE 0 END", tx)) == 1;
+                    var translator = new Translator(i.Predicate, false);
+                    var ok = Convert.ToInt32(Scalar("SELECT CASE WHEN " + translator.Emit(i.Predicate) + " THEN 1 ELSE 0 END", translator)) == 1;
                     var next = ok ? i.ThenStatement : i.ElseStatement;
                     return next == null || Exec(next);
                 }
@@ -296,27 +296,27 @@ sealed class Session
                 foreach (var e in d.Declarations)
                 {
                     var v = new Var { Name = e.VariableName.Value.ToLowerInvariant(), Col = ColOf(e.DataType) };
-                    if (e.Value != null) { var tx = new Tx(e.Value, false); v.Value = Scalar("SELECT " + tx.Emit(e.Value), tx); }
+                    if (e.Value != null) { var translator = new Translator(e.Value, false); v.Value = Scalar("SELECT " + translator.Emit(e.Value), translator); }
                     _vars[v.Name] = v;
                 }
                 return true;
             case SetVariableStatement sv:
                 {
-                    var tx = new Tx(sv.Expression, false);
-                    Lookup(sv.Variable.Name).Value = Scalar("SELECT " + tx.Emit(sv.Expression), tx);
+                    var translator = new Translator(sv.Expression, false);
+                    Lookup(sv.Variable.Name).Value = Scalar("SELECT " + translator.Emit(sv.Expression), translator);
                     return true;
                 }
             case PrintStatement pr:
                 {
-                    var tx = new Tx(pr.Expression, false);
-                    _w.Message(false, 0, 1, 0, Convert.ToString(Scalar("SELECT " + tx.Emit(pr.Expression), tx)), _cfg.ServerName);
+                    var translator = new Translator(pr.Expression, false);
+                    _w.Message(false, 0, 1, 0, Convert.ToString(Scalar("SELECT " + translator.Emit(pr.Expression), translator)), _cfg.ServerName);
                     return true;
                 }
             case RaiseErrorStatement re: // severity up to 10 is an informational message (the drilldown's missing-table check), above it an error
                 {
-                    var tx = new Tx(re.FirstParameter, false);
-                    var text = Convert.ToString(Scalar("SELECT " + tx.Emit(re.FirstParameter), tx));
-                    var sx = new Tx(re.SecondParameter, false);
+                    var translator = new Translator(re.FirstParameter, false);
+                    var text = Convert.ToString(Scalar("SELECT " + translator.Emit(re.FirstParameter), translator));
+                    var sx = new Translator(re.SecondParameter, false);
                     var cls = Convert.ToInt32(Scalar("SELECT " + sx.Emit(re.SecondParameter), sx));
                     if (cls > 10) throw new SqlError(50000, text, (byte)Math.Min(cls, 18));
                     _w.Message(false, 50000, 1, (byte)cls, text, _cfg.ServerName);
@@ -328,21 +328,21 @@ sealed class Session
                 {
                     var pn = ((ProcedureStatementBody)s).ProcedureReference.Name.BaseIdentifier.Value;
                     var text = string.Concat(s.ScriptTokenStream.Skip(s.FirstTokenIndex).Take(s.LastTokenIndex - s.FirstTokenIndex + 1).Select(t => t.Text));
-                    var tx = new Tx(s, false); tx.Vars.Add("@name"); tx.Vars.Add("@def");
-                    _vars["@name"] = new Var { Col = new Col { Kind = K.NVarChar }, Value = pn }; _vars["@def"] = new Var { Col = new Col { Kind = K.NVarChar }, Value = text };
-                    Scalar(s is CreateProcedureStatement ? "INSERT INTO sys.modules (name, type, definition) VALUES ($1, 'P ', $2)" : "UPDATE sys.modules SET definition = $2 WHERE name = $1", tx);
+                    var translator = new Translator(s, false); translator.Vars.Add("@name"); translator.Vars.Add("@def");
+                    _vars["@name"] = new Var { Col = new Col { Kind = ColKind.NVarChar }, Value = pn }; _vars["@def"] = new Var { Col = new Col { Kind = ColKind.NVarChar }, Value = text };
+                    Scalar(s is CreateProcedureStatement ? "INSERT INTO sys.modules (name, type, definition) VALUES ($1, 'P ', $2)" : "UPDATE sys.modules SET definition = $2 WHERE name = $1", translator);
                     Done(0, 0, false); return true;
                 }
             case DropProcedureStatement dp:
-                foreach (var o in dp.Objects) { var tx = new Tx(dp, false); tx.Vars.Add("@name"); _vars["@name"] = new Var { Col = new Col { Kind = K.NVarChar }, Value = o.BaseIdentifier.Value }; Scalar("DELETE FROM sys.modules WHERE name = $1", tx); }
+                foreach (var o in dp.Objects) { var translator = new Translator(dp, false); translator.Vars.Add("@name"); _vars["@name"] = new Var { Col = new Col { Kind = ColKind.NVarChar }, Value = o.BaseIdentifier.Value }; Scalar("DELETE FROM sys.modules WHERE name = $1", translator); }
                 Done(0, 0, false); return true;
             case CreateFunctionStatement cf when cf.ReturnType is ScalarFunctionReturnType rt && SingleReturn(cf.StatementList) is ReturnStatement rs:
                 {
-                    var tx = new Tx(rs.Expression, false);
-                    foreach (var p in cf.Parameters) tx.Vars.Add(p.VariableName.Value.ToLowerInvariant());
-                    var args = string.Join(", ", cf.Parameters.Select(p => Tx.PgType(p.DataType)));
-                    var body = tx.Emit(rs.Expression);
-                    Scalar($"CREATE FUNCTION public.{Tx.Q(cf.Name.BaseIdentifier.Value)}({args}) RETURNS {Tx.PgType(rt.DataType)} LANGUAGE sql STABLE AS {Tx.Lit("SELECT " + body)}", null);
+                    var translator = new Translator(rs.Expression, false);
+                    foreach (var p in cf.Parameters) translator.Vars.Add(p.VariableName.Value.ToLowerInvariant());
+                    var args = string.Join(", ", cf.Parameters.Select(p => Translator.PgType(p.DataType)));
+                    var body = translator.Emit(rs.Expression);
+                    Scalar($"CREATE FUNCTION public.{Translator.Q(cf.Name.BaseIdentifier.Value)}({args}) RETURNS {Translator.PgType(rt.DataType)} LANGUAGE sql STABLE AS {Translator.Lit("SELECT " + body)}", null);
                     Done(0, 0, false); return true;
                 }
             default: RunStatement(s); return true;
@@ -355,12 +355,12 @@ sealed class Session
         var pr = ex.ExecuteSpecification.ExecutableEntity as ExecutableProcedureReference;
         var name = pr?.ProcedureReference?.ProcedureReference?.Name?.BaseIdentifier?.Value ?? "";
         var args = pr?.Parameters.Select(p => (p.ParameterValue as Literal)?.Value).ToList() ?? new();
-        Col S(string n) => new Col { Name = n, Kind = K.NVarChar, Len = 128 };
+        Col S(string n) => new Col { Name = n, Kind = ColKind.NVarChar, Len = 128 };
         switch (name.ToLowerInvariant())
         {
             case "sp_addrolemember": case "sp_droprolemember": Done(0, 0, false); return;
             case "xp_instance_regread" when args.Count > 2 && args[2].Equals("LoginMode", StringComparison.OrdinalIgnoreCase):
-                SendRows(new() { S("Value"), new Col { Name = "Data", Kind = K.Int } }, new() { new object[] { "LoginMode", 2 } }); return; // SQL logins accepted
+                SendRows(new() { S("Value"), new Col { Name = "Data", Kind = ColKind.Int } }, new() { new object[] { "LoginMode", 2 } }); return; // SQL logins accepted
             case "sp_helplogins":
                 {
                     var login = args.FirstOrDefault() ?? _user;
@@ -391,7 +391,7 @@ sealed class Session
                     foreach (var p in pr.Parameters)
                     {
                         var v = p.ParameterValue is VariableReference vr ? Lookup(vr.Name) : null;
-                        if (v == null) { var tx = new Tx(p.ParameterValue, false); v = VarOf(Scalar("SELECT " + tx.Emit(p.ParameterValue), tx)); }
+                        if (v == null) { var translator = new Translator(p.ParameterValue, false); v = VarOf(Scalar("SELECT " + translator.Emit(p.ParameterValue), translator)); }
                         given.Add((p.Variable?.Name, v));
                     }
                     RunProc(name, given); return;
@@ -402,7 +402,7 @@ sealed class Session
     Var ArgOf(ScalarExpression e)
     {
         if (e is VariableReference vr) return Lookup(vr.Name);
-        var tx = new Tx(e, false); return VarOf(Scalar("SELECT " + tx.Emit(e), tx));
+        var translator = new Translator(e, false); return VarOf(Scalar("SELECT " + translator.Emit(e), translator));
     }
 
     /// <summary>The configured login, the one of this session, or one made by CREATE LOGIN.</summary>
@@ -411,10 +411,10 @@ sealed class Session
     /// <summary>Runs a procedure kept in sys.modules: its T-SQL body is executed here, statement by statement.</summary>
     void RunProc(string name, List<(string Name, Var Value)> given)
     {
-        var tx = new Tx(null, false); tx.Vars.Add("@n");
+        var translator = new Translator(null, false); translator.Vars.Add("@n");
         var saved = _vars;
-        _vars = new() { ["@n"] = new Var { Col = new Col { Kind = K.NVarChar }, Value = name.Split('.').Last().Trim('[', ']') } };
-        var def = Scalar("SELECT definition FROM sys.modules WHERE name = $1 AND type = 'P '", tx) as string
+        _vars = new() { ["@n"] = new Var { Col = new Col { Kind = ColKind.NVarChar }, Value = name.Split('.').Last().Trim('[', ']') } };
+        var def = Scalar("SELECT definition FROM sys.modules WHERE name = $1 AND type = 'P '", translator) as string
             ?? throw new SqlError(2812, $"Could not find stored procedure '{name}'.");
         var script = new TSql150Parser(true).Parse(new StringReader(def), out _) as TSqlScript;
         var cp = (ProcedureStatementBody)script.Batches[0].Statements[0];
@@ -424,7 +424,7 @@ sealed class Session
             var p = cp.Parameters[i]; var n = p.VariableName.Value.ToLowerInvariant();
             var g = given.FirstOrDefault(x => x.Name?.ToLowerInvariant() == n).Value ?? (i < given.Count && given[i].Name == null ? given[i].Value : null);
             if (g == null && p.Value == null) throw new SqlError(201, $"Procedure or function '{name}' expects parameter '{p.VariableName.Value}', which was not supplied.");
-            if (g == null) { var dt = new Tx(p.Value, false); g = new Var { Col = ColOf(p.DataType), Value = Scalar("SELECT " + dt.Emit(p.Value), dt) }; }
+            if (g == null) { var dt = new Translator(p.Value, false); g = new Var { Col = ColOf(p.DataType), Value = Scalar("SELECT " + dt.Emit(p.Value), dt) }; }
             _vars[n] = g;
         }
         try { foreach (var st in cp.StatementList.Statements) if (!Exec(st)) break; }
@@ -456,18 +456,18 @@ sealed class Session
 
     Var Lookup(string name) => name.ToLowerInvariant() switch
     {
-        "@@rowcount" => new Var { Col = new Col { Kind = K.Int }, Value = (int)_rowcount },
-        "@@trancount" => new Var { Col = new Col { Kind = K.Int }, Value = _tranCount },
-        "@@error" => new Var { Col = new Col { Kind = K.Int }, Value = 0 },
+        "@@rowcount" => new Var { Col = new Col { Kind = ColKind.Int }, Value = (int)_rowcount },
+        "@@trancount" => new Var { Col = new Col { Kind = ColKind.Int }, Value = _tranCount },
+        "@@error" => new Var { Col = new Col { Kind = ColKind.Int }, Value = 0 },
         _ => _vars.TryGetValue(name.ToLowerInvariant(), out var v) ? v : throw new SqlError(137, $"Must declare the scalar variable \"{name}\".")
     };
 
-    NpgsqlCommand Cmd(string sql, Tx tx)
+    NpgsqlCommand Cmd(string sql, Translator translator)
     {
         if (Program.Trace) Program.Log("pg: " + sql);
         var c = new NpgsqlCommand(sql, _pg) { CommandTimeout = 0 };
-        if (tx != null)
-            foreach (var n in tx.Vars)
+        if (translator != null)
+            foreach (var n in translator.Vars)
             {
                 var v = Lookup(n); var t = v.Col.PgType;
                 var val = v.Value;
@@ -504,13 +504,13 @@ sealed class Session
         {
             Kind = v switch
             {
-                short => K.SmallInt, int => K.Int, long => K.BigInt, decimal => K.Decimal, double => K.Float, float => K.Real, bool => K.Bit,
-                DateTime => K.DateTime, Guid => K.Guid, byte[] => K.VarBinary, _ => K.NVarChar
+                short => ColKind.SmallInt, int => ColKind.Int, long => ColKind.BigInt, decimal => ColKind.Decimal, double => ColKind.Float, float => ColKind.Real, bool => ColKind.Bit,
+                DateTime => ColKind.DateTime, Guid => ColKind.Guid, byte[] => ColKind.VarBinary, _ => ColKind.NVarChar
             }
         }
     };
 
-    object Scalar(string sql, Tx tx) => Guarded(() => { using var c = Cmd(sql, tx); var r = c.ExecuteScalar(); return r is DBNull ? null : r; });
+    object Scalar(string sql, Translator translator) => Guarded(() => { using var c = Cmd(sql, translator); var r = c.ExecuteScalar(); return r is DBNull ? null : r; });
 
     /// <summary>Runs PostgreSQL work; inside a transaction a savepoint keeps an error from dooming it, as SQL Server does.</summary>
     T Guarded<T>(Func<T> f)
@@ -559,20 +559,20 @@ sealed class Session
     // ---- plain statements ----
     void RunStatement(TSqlStatement s)
     {
-        var tx = new Tx(s, s is SelectStatement);
-        var ddl = Ddl.Translate(s, tx);
+        var translator = new Translator(s, s is SelectStatement);
+        var ddl = Ddl.Translate(s, translator);
         if (ddl != null)
         {
-            Guarded(() => { foreach (var q in ddl) { using var c = Cmd(q, tx); c.ExecuteNonQuery(); } return 0; });
+            Guarded(() => { foreach (var q in ddl) { using var c = Cmd(q, translator); c.ExecuteNonQuery(); } return 0; });
             Meta.Clear(); Done(0, 0, false); return;
         }
-        var sql = tx.Emit(s);
+        var sql = translator.Emit(s);
         var assign = (s as SelectStatement)?.QueryExpression is QuerySpecification qs && qs.SelectElements.All(e => e is SelectSetVariable)
             ? qs.SelectElements.Cast<SelectSetVariable>().ToList() : null;
         List<object[]> rows = new(); System.Collections.ObjectModel.ReadOnlyCollection<Npgsql.Schema.NpgsqlDbColumn> schema = null; int affected = 0;
         Guarded(() =>
         {
-            using var c = Cmd(sql, tx);
+            using var c = Cmd(sql, translator);
             using var r = c.ExecuteReader();
             if (r.FieldCount > 0)
             {
@@ -594,8 +594,8 @@ sealed class Session
         while (outer is QueryParenthesisExpression op) outer = op.QueryExpression;
         if (outer is QuerySpecification spec && spec.SelectElements.Count == cols.Count && spec.SelectElements.All(e => e is SelectScalarExpression))
             for (int i = 0; i < cols.Count; i++)
-                if (cols[i].Kind == K.SmallInt && schema[i].TableOID == 0 && IsBit(((SelectScalarExpression)spec.SelectElements[i]).Expression, spec))
-                    cols[i].Kind = K.Bit;
+                if (cols[i].Kind == ColKind.SmallInt && schema[i].TableOID == 0 && IsBit(((SelectScalarExpression)spec.SelectElements[i]).Expression, spec))
+                    cols[i].Kind = ColKind.Bit;
         SendRows(cols, rows);
     }
 
@@ -623,7 +623,7 @@ sealed class Session
             if (t is NamedTableReference n && (alias == null || Eq(alias, n.Alias?.Value ?? n.SchemaObject.BaseIdentifier.Value)))
             {
                 using var c = new NpgsqlCommand("SELECT split_part(col_description(attrelid, attnum), '|', 2) FROM pg_attribute WHERE attrelid = to_regclass($1) AND attname = $2", _pg);
-                c.Parameters.AddWithValue(Tx.Name(n.SchemaObject)); c.Parameters.AddWithValue(col.ToLowerInvariant());
+                c.Parameters.AddWithValue(Translator.Name(n.SchemaObject)); c.Parameters.AddWithValue(col.ToLowerInvariant());
                 if (c.ExecuteScalar() is string type && type == "bit") return true;
                 if (alias != null) return false;
             }
@@ -672,16 +672,16 @@ sealed class Session
         var sqlType = meta?[1] ?? "";
         var col = (d.TypeOID, sqlType) switch
         {
-            (21, "tinyint") => new Col { Kind = K.TinyInt }, (21, "bit") => new Col { Kind = K.Bit }, (21, _) => new Col { Kind = K.SmallInt },
-            (23, _) or (26, _) => new Col { Kind = K.Int }, (20, _) => new Col { Kind = K.BigInt }, (16, _) => new Col { Kind = K.Bit },
-            (1700, var t) when t.StartsWith("money") || t.StartsWith("smallmoney") => new Col { Kind = K.Money },
-            (1700, _) => new Col { Kind = K.Decimal, Prec = (byte)(d.NumericPrecision ?? 38), Scale = (byte)(d.NumericScale ?? rows.Max(r => r[i] is decimal x ? (decimal.GetBits(x)[3] >> 16) & 0xFF : 0)) },
-            (701, _) => new Col { Kind = K.Float }, (700, _) => new Col { Kind = K.Real },
-            (1114, _) or (1184, _) => new Col { Kind = K.DateTime }, (1082, _) => new Col { Kind = K.Date },
-            (17, _) => new Col { Kind = K.VarBinary }, (2950, _) => new Col { Kind = K.Guid },
-            _ => new Col { Kind = K.NVarChar, Len = d.ColumnSize is int n && n > 0 ? n : -1 }
+            (21, "tinyint") => new Col { Kind = ColKind.TinyInt }, (21, "bit") => new Col { Kind = ColKind.Bit }, (21, _) => new Col { Kind = ColKind.SmallInt },
+            (23, _) or (26, _) => new Col { Kind = ColKind.Int }, (20, _) => new Col { Kind = ColKind.BigInt }, (16, _) => new Col { Kind = ColKind.Bit },
+            (1700, var t) when t.StartsWith("money") || t.StartsWith("smallmoney") => new Col { Kind = ColKind.Money },
+            (1700, _) => new Col { Kind = ColKind.Decimal, Prec = (byte)(d.NumericPrecision ?? 38), Scale = (byte)(d.NumericScale ?? rows.Max(r => r[i] is decimal x ? (decimal.GetBits(x)[3] >> 16) & 0xFF : 0)) },
+            (701, _) => new Col { Kind = ColKind.Float }, (700, _) => new Col { Kind = ColKind.Real },
+            (1114, _) or (1184, _) => new Col { Kind = ColKind.DateTime }, (1082, _) => new Col { Kind = ColKind.Date },
+            (17, _) => new Col { Kind = ColKind.VarBinary }, (2950, _) => new Col { Kind = ColKind.Guid },
+            _ => new Col { Kind = ColKind.NVarChar, Len = d.ColumnSize is int n && n > 0 ? n : -1 }
         };
-        if (col.Kind == K.Decimal && col.Prec == 0) col.Prec = 38;
+        if (col.Kind == ColKind.Decimal && col.Prec == 0) col.Prec = 38;
         col.Identity = meta?[2] is "d" or "a";
         var name = d.ColumnName ?? "";
         if (meta != null && meta[0].Length > 0 && meta[0].ToLowerInvariant() == name) name = meta[0];

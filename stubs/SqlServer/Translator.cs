@@ -9,18 +9,18 @@ namespace SqlServerStandIn;
 /// AST nodes that need a different shape in PostgreSQL register overrides for their token range.
 /// Variables become $n placeholders (Vars lists their names in order).
 /// </summary>
-sealed class Tx : TSqlFragmentVisitor
+sealed class Translator : TSqlFragmentVisitor
 {
-    sealed class Ov { public int End; public Func<string> F; public bool Active; }
+    sealed class Override { public int End; public Func<string> F; public bool Active; }
     readonly IList<TSqlParserToken> _t;
-    readonly Dictionary<int, List<Ov>> _ov = new();
+    readonly Dictionary<int, List<Override>> _overrides = new();
     readonly HashSet<QuerySpecification> _outer = new();
     public readonly List<string> Vars = new();
     /// <summary>Original-case names of the outermost select list (for view column comments).</summary>
     public readonly List<string> OuterNames = new();
     bool _keepAliasCase;
 
-    public Tx(TSqlFragment root, bool resultSet)
+    public Translator(TSqlFragment root, bool resultSet)
     {
         if (root == null) return;
         _t = root.ScriptTokenStream; _keepAliasCase = resultSet;
@@ -39,8 +39,8 @@ sealed class Tx : TSqlFragmentVisitor
     void Set(TSqlFragment f, Func<string> fn)
     {
         if (f == null || f.FirstTokenIndex < 0) return;
-        if (!_ov.TryGetValue(f.FirstTokenIndex, out var l)) _ov[f.FirstTokenIndex] = l = new();
-        l.Add(new Ov { End = f.LastTokenIndex, F = fn });
+        if (!_overrides.TryGetValue(f.FirstTokenIndex, out var l)) _overrides[f.FirstTokenIndex] = l = new();
+        l.Add(new Override { End = f.LastTokenIndex, F = fn });
         l.Sort((a, b) => b.End.CompareTo(a.End));
     }
 
@@ -58,7 +58,7 @@ sealed class Tx : TSqlFragmentVisitor
         var sb = new StringBuilder();
         for (int i = from; i <= to; i++)
         {
-            if (_ov.TryGetValue(i, out var l))
+            if (_overrides.TryGetValue(i, out var l))
             {
                 var o = l.FirstOrDefault(x => !x.Active && x.End <= to);
                 if (o != null) { o.Active = true; try { sb.Append(o.F()); } finally { o.Active = false; } i = o.End; continue; }
