@@ -81,7 +81,7 @@ static class Ddl
                 foreach (var c in di.DropIndexClauses.OfType<DropIndexClause>())
                     l.Add($"DROP INDEX IF EXISTS {IndexName(c.Object, c.Index.Value)}");
                 return l;
-            case CreateViewStatement cv:
+            case CreateViewStatement:
             case AlterViewStatement:
                 {
                     var vs = (ViewStatementBody)s; var v = Translator.Name(vs.SchemaObjectName);
