@@ -41,9 +41,9 @@ namespace eXPorter2.Tests
                 Exec(conn, "INSERT INTO OwnershipEP (EPIDReport, UserName) VALUES (1, 'drill')");
                 Exec(conn, "INSERT INTO ReportTable (IDReport, Sequence) VALUES (1, 0)");
                 string column = "INSERT INTO ReportColumn (IDReportTable, Description, GroupByOrder, GroupFunction, Sequence, OutputSequence, IsSelected, ColumnType) VALUES (1, @p0, @p1, @p2, @p1, @p1, 1, 0)";
-                Exec(conn, column, "Country", 0, 0);
-                Exec(conn, column, "Customer", 1, 0);
-                Exec(conn, column, "Amount", 2, 5);   // SUM
+                Exec(conn, column, "Country", 0, (int)eXPorter2Common.EColumnFunction.groupBy);
+                Exec(conn, column, "Customer", 1, (int)eXPorter2Common.EColumnFunction.groupBy);
+                Exec(conn, column, "Amount", 2, (int)eXPorter2Common.EColumnFunction.sum);
                 Exec(conn, "CREATE TABLE Drilldata_1 (c1 nvarchar(2000), c2 nvarchar(2000), c3 float)");
                 Exec(conn, "INSERT INTO Drilldata_1 VALUES ('DE', 'Beta GmbH', 495.25), ('UK', 'Alpha Ltd', 200.5), ('US', 'Delta Inc', 500), ('US', 'Echo LLC', 45.75)");
             }
