@@ -51,11 +51,11 @@ namespace eXPorter2.Tests
                 string name = "kpi" + Guid.NewGuid().ToString("N").Substring(0, 6);
                 UserManager.AddUser(name, name, CryptUtil.Encrypt("Secret1"), false, false, false, false, false, false, false, true, false, false, false,
                     EUserType.advanced, null, null, null, false, true);
-                Current.user = Row(name);
+                Current.user = UserFromRow(name);
             }
 
             // User.Construct would raise the login event (see ExportImportTests); the user is built from its row.
-            static eXPorter2Logic.User Row(string name)
+            static eXPorter2Logic.User UserFromRow(string name)
             {
                 return (eXPorter2Logic.User)Activator.CreateInstance(typeof(eXPorter2Logic.User), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic,
                     null, new object[] { eXPorter2DataAccess.CManagerUsers.GetUser(name) }, null);
@@ -67,7 +67,7 @@ namespace eXPorter2.Tests
             public string SaveKpiLP(bool newDaily, DayOfWeek? weekly)
             {
                 var designer = Current.user;
-                Current.user = Row(Constants.sysAdminUserName);
+                Current.user = UserFromRow(Constants.sysAdminUserName);
                 try
                 {
                     var repo = new RepoBasic();
