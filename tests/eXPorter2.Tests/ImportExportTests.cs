@@ -23,7 +23,7 @@ namespace eXPorter2.Tests
 {
     // The export and import managers the Export*/Import* pages call, on reports, LPs and dashboards made as
     // their pages make them over the sample data source (tests/services.sh: PostgreSQL exporter2_sample,
-    // System DSN exporter2_sample). Dictionaries alone: ExportImportTests.
+    // System DSN exporter2_sample). Dictionaries alone: DictionaryExportImportTests.
     public class ImportExportTests
     {
         static readonly string Server = "Data Source=" + TestServer.Address + ";User ID=exporter;Password=exporter;";

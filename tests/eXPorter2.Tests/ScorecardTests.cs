@@ -54,7 +54,7 @@ namespace eXPorter2.Tests
                 Current.user = UserFromRow(name);
             }
 
-            // User.Construct would raise the login event (see ExportImportTests); the user is built from its row.
+            // User.Construct would raise the login event (see DictionaryExportImportTests); the user is built from its row.
             static eXPorter2Logic.User UserFromRow(string name)
             {
                 return (eXPorter2Logic.User)Activator.CreateInstance(typeof(eXPorter2Logic.User), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic,

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace eXPorter2.Tests
 {
-    public class ExportImportTests
+    public class DictionaryExportImportTests
     {
         // The adapters take the repository from their settings, which Mono's provider leaves at the
         // default; they get the repository that App.config names.
