@@ -23,7 +23,6 @@ namespace eXPorter2DataRepo.models {
         protected T biDBContext { get { return dataContext; } }
         protected T biData { get { return dataContext; } }
         protected T dc { get { return dataContext; } }
-        protected T iy { get { return dataContext; } }
 
         /// <summary>
         /// T must have a public constructor taking one string, else GetConstructor returns null and

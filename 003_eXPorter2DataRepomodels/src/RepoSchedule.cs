@@ -12,7 +12,7 @@ namespace eXPorter2DataRepo.models
         public Schedule GetSchedule(int idSchedule)
         {
             // Returns null when no schedule has this id.
-            return iy.Schedules.Where(s => s.IDSchedule == idSchedule).SingleOrDefault();
+            return dataContext.Schedules.Where(s => s.IDSchedule == idSchedule).SingleOrDefault();
         }
 
         public IQueryable<int> GetIDSchedules(string currentUserName, string lpName)
@@ -33,7 +33,7 @@ namespace eXPorter2DataRepo.models
 
             // Nothing runs until the result is enumerated; all filters and sorting are composed
             // into a single SQL query.
-            scheduleInstances = iy.ScheduleInsts.Where(si => idSchedules.Any(i => i == si.IDSchedule));
+            scheduleInstances = dataContext.ScheduleInsts.Where(si => idSchedules.Any(i => i == si.IDSchedule));
             
             if (startDate != null)
             {
@@ -129,9 +129,9 @@ namespace eXPorter2DataRepo.models
             IQueryable<string> lpNames;            
 
             // Plans without an ownership record are never reached through this route.
-            IQueryable<string> lpsOwner = iy.LPs.Where(lp => lp.OwnershipLP != null && (lp.OwnershipLP.UserName == userName)).Select(lp => lp.LPName);
-            IQueryable<string> lpsUser = iy.UserLPs.Where(userLP => userLP.UserName == userName).Select(userLP => userLP.LPName);
-            IQueryable<string> lprUsergroup1 = iy.UsergroupLPs.SelectMany(groupLP => groupLP.Usergroup.Users, (groupLP, user) => new { groupLP = groupLP, user = user }).Where(groupUser => groupUser.user.UserName == userName).Select(groupUser => groupUser.groupLP.LPName);
+            IQueryable<string> lpsOwner = dataContext.LPs.Where(lp => lp.OwnershipLP != null && (lp.OwnershipLP.UserName == userName)).Select(lp => lp.LPName);
+            IQueryable<string> lpsUser = dataContext.UserLPs.Where(userLP => userLP.UserName == userName).Select(userLP => userLP.LPName);
+            IQueryable<string> lprUsergroup1 = dataContext.UsergroupLPs.SelectMany(groupLP => groupLP.Usergroup.Users, (groupLP, user) => new { groupLP = groupLP, user = user }).Where(groupUser => groupUser.user.UserName == userName).Select(groupUser => groupUser.groupLP.LPName);
             // Combines three routes of access: ownership, direct assignment, and membership of a
             // group that has the plan.
             lpNames = lpsOwner.Union(lpsUser).Union(lprUsergroup1).Distinct();            
@@ -143,7 +143,7 @@ namespace eXPorter2DataRepo.models
         {
             IQueryable<int> idSchedules;
 
-            var lpSchedules = iy.LPs.SelectMany(lp => lp.Schedules, (lp, s) => new { lp = lp, s = s });
+            var lpSchedules = dataContext.LPs.SelectMany(lp => lp.Schedules, (lp, s) => new { lp = lp, s = s });
             idSchedules = lpSchedules.Where(lpSchedule => lpNames.Any(i => i == lpSchedule.lp.LPName)).Select(lpSchedule => lpSchedule.s.IDSchedule);
             
             return idSchedules;

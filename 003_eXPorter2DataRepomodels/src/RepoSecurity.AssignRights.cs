@@ -19,7 +19,7 @@ namespace eXPorter2DataRepo.models
             // The dictionary must exist. SingleOrDefault gives null when no name matches, and the
             // next steps read from it. It throws if more than one name matches when case is
             // ignored. ToLower on both sides makes the lookup case-insensitive.
-            var d = iy.Dictionaries.Where(x => x.DictName.ToLower() == dictName.ToLower()).SingleOrDefault();
+            var d = dataContext.Dictionaries.Where(x => x.DictName.ToLower() == dictName.ToLower()).SingleOrDefault();
 
             var usernames = usersAssigned.Select(u => u.UserName).ToList();
             var groupnames = groupsAssigned.Select(u => u.UsergroupName).ToList();
@@ -102,7 +102,7 @@ namespace eXPorter2DataRepo.models
 
             // The report must exist. A missing IDReport makes SingleOrDefault return null, and the
             // next line reads its UserEPs.
-            var r = iy.Reports.Where(x => x.IDReport == idReport).SingleOrDefault();
+            var r = dataContext.Reports.Where(x => x.IDReport == idReport).SingleOrDefault();
             var usersNoLongerAssigned = r.UserEPs.Where(u => !usernames.Contains(u.UserName)).ToList();
             var groupsNoLongerAssigned = r.UsergroupEPs.Where(g => !groupnames.Contains(g.UsergroupName)).ToList();
 
@@ -173,7 +173,7 @@ namespace eXPorter2DataRepo.models
         {
             // The LP must exist. If no name matches, lp is null and the link lists below cannot be
             // read.
-            var lp = iy.LPs.Where(d => d.LPName.ToLower() == lpName.ToLower()).SingleOrDefault();
+            var lp = dataContext.LPs.Where(d => d.LPName.ToLower() == lpName.ToLower()).SingleOrDefault();
             
             var usernames = usersAssigned.Select(u => u.UserName).ToList();
             var groupnames = groupsAssigned.Select(u => u.UsergroupName).ToList();
@@ -246,7 +246,7 @@ namespace eXPorter2DataRepo.models
         {
             // The dashboard must exist. If no name matches, d is null. If two names differ only in
             // case, SingleOrDefault throws.
-            var d = iy.Dashboards.Where(x => x.DashboardName.ToLower() == dashName.ToLower()).SingleOrDefault();
+            var d = dataContext.Dashboards.Where(x => x.DashboardName.ToLower() == dashName.ToLower()).SingleOrDefault();
 
             var usernames = usersAssigned.Select(u => u.UserName).ToList();
             var groupnames = groupsAssigned.Select(u => u.UsergroupName).ToList();
@@ -324,7 +324,7 @@ namespace eXPorter2DataRepo.models
 
             // The drilldown must exist for the given id. Otherwise d is null when its link lists
             // are read.
-            var d = iy.Drilldowns.Where(x => x.IDDrilldown == idDrilldown).SingleOrDefault();
+            var d = dataContext.Drilldowns.Where(x => x.IDDrilldown == idDrilldown).SingleOrDefault();
             var usersNoLongerAssigned = d.UserDrilldowns.Where(u => !usernames.Contains(u.UserName)).ToList();
             var groupsNoLongerAssigned = d.UsergroupDrilldowns.Where(g => !groupnames.Contains(g.UsergroupName)).ToList();
 
@@ -396,7 +396,7 @@ namespace eXPorter2DataRepo.models
             var groupnames = groupsAssigned.Select(u => u.UsergroupName).ToList();
 
             // The drilldown set must exist for the given id. Otherwise d is null.
-            var d = iy.DrilldownSets.Where(x => x.IDDrilldownSet == idDrilldownSet).SingleOrDefault();
+            var d = dataContext.DrilldownSets.Where(x => x.IDDrilldownSet == idDrilldownSet).SingleOrDefault();
             var usersNoLongerAssigned = d.UserDrilldownSets.Where(u => !usernames.Contains(u.UserName)).ToList();
             var groupsNoLongerAssigned = d.UsergroupDrilldownSets.Where(g => !groupnames.Contains(g.UsergroupName)).ToList();
 
@@ -464,7 +464,7 @@ namespace eXPorter2DataRepo.models
             var groupnames = groupsAssigned.Select(u => u.UsergroupName).ToList();
 
             // The KPI must exist for the given id. Otherwise d is null when UserKpis is read.
-            var d = iy.Kpis.Where(x => x.KpiId == idKpi).SingleOrDefault();
+            var d = dataContext.Kpis.Where(x => x.KpiId == idKpi).SingleOrDefault();
             var usersNoLongerAssigned = d.UserKpis.Where(u => !usernames.Contains(u.UserName)).ToList();
             var groupsNoLongerAssigned = d.UsergroupKpis.Where(g => !groupnames.Contains(g.UsergroupName)).ToList();
 
@@ -532,7 +532,7 @@ namespace eXPorter2DataRepo.models
             var groupnames = groupsAssigned.Select(u => u.UsergroupName).ToList();
 
             // The scorecard must exist for the given id. Otherwise d is null.
-            var d = iy.Scorecards.Where(x => x.ScorecardId == idScorecard).SingleOrDefault();
+            var d = dataContext.Scorecards.Where(x => x.ScorecardId == idScorecard).SingleOrDefault();
             var usersNoLongerAssigned = d.UserScorecards.Where(u => !usernames.Contains(u.UserName)).ToList();
             var groupsNoLongerAssigned = d.UsergroupScorecards.Where(g => !groupnames.Contains(g.UsergroupName)).ToList();
 

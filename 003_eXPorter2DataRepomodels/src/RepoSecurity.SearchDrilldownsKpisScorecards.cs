@@ -10,7 +10,7 @@ public partial class RepoSecurity : RepoBase<biDataContext>
 
     public List<Usergroup> SearchDashUsergroups(string dashName, string[] arrName, bool? searchChecked, bool? allSelected, Dictionary<string, bool> rowSelectionInfo)
       {
-      IQueryable<Usergroup> context = iy.Usergroups.AsQueryable();
+      IQueryable<Usergroup> context = dataContext.Usergroups.AsQueryable();
 
       if (arrName != null && arrName.Length > 0)
         {
@@ -74,7 +74,7 @@ public partial class RepoSecurity : RepoBase<biDataContext>
     /// </summary>
     public IQueryable<Drilldown> SearchAllDrilldowns(string[] arrName, string[] arrOwner)
       {
-      IQueryable<Drilldown> context = iy.Drilldowns.AsQueryable();
+      IQueryable<Drilldown> context = dataContext.Drilldowns.AsQueryable();
 
       if (arrName != null && arrName.Length > 0)
         {
@@ -157,7 +157,7 @@ public partial class RepoSecurity : RepoBase<biDataContext>
 
     public List<Usergroup> SearchDrilldownUsergroups(int idDrilldown, string[] arrName, bool? searchChecked, bool? allSelected, Dictionary<string, bool> rowSelectionInfo)
       {
-      IQueryable<Usergroup> context = iy.Usergroups.AsQueryable();
+      IQueryable<Usergroup> context = dataContext.Usergroups.AsQueryable();
 
       if (arrName != null && arrName.Length > 0)
         {
@@ -205,7 +205,7 @@ public partial class RepoSecurity : RepoBase<biDataContext>
 
     public IQueryable<DrilldownSet> SearchAllDrilldownSets(string[] arrName, string[] arrOwner)
       {
-      IQueryable<DrilldownSet> context = iy.DrilldownSets.AsQueryable();
+      IQueryable<DrilldownSet> context = dataContext.DrilldownSets.AsQueryable();
 
       if (arrName != null && arrName.Length > 0)
         {
@@ -278,7 +278,7 @@ public partial class RepoSecurity : RepoBase<biDataContext>
 
     public List<Usergroup> SearchDrilldownSetUsergroups(int idDrilldownSet, string[] arrName, bool? searchChecked, bool? allSelected, Dictionary<string, bool> rowSelectionInfo)
       {
-      IQueryable<Usergroup> context = iy.Usergroups.AsQueryable();
+      IQueryable<Usergroup> context = dataContext.Usergroups.AsQueryable();
 
       if (arrName != null && arrName.Length > 0)
         {
@@ -326,7 +326,7 @@ public partial class RepoSecurity : RepoBase<biDataContext>
 
     public IQueryable<Kpi> SearchAllKpis(string[] arrName, string[] arrOwner)
       {
-      IQueryable<Kpi> context = iy.Kpis.AsQueryable();
+      IQueryable<Kpi> context = dataContext.Kpis.AsQueryable();
 
       if (arrName != null && arrName.Length > 0)
         {
@@ -397,7 +397,7 @@ public partial class RepoSecurity : RepoBase<biDataContext>
 
     public List<Usergroup> SearchKpiUsergroups(int idKpi, string[] arrName, bool? searchChecked, bool? allSelected, Dictionary<string, bool> rowSelectionInfo)
       {
-      IQueryable<Usergroup> context = iy.Usergroups.AsQueryable();
+      IQueryable<Usergroup> context = dataContext.Usergroups.AsQueryable();
 
       if (arrName != null && arrName.Length > 0)
         {
@@ -448,7 +448,7 @@ public partial class RepoSecurity : RepoBase<biDataContext>
     /// </summary>
     public IQueryable<Scorecard> SearchAllScorecards(string[] arrName, string[] arrOwner)
       {
-      IQueryable<Scorecard> context = iy.Scorecards.AsQueryable();
+      IQueryable<Scorecard> context = dataContext.Scorecards.AsQueryable();
 
       if (arrName != null && arrName.Length > 0)
         {
@@ -520,7 +520,7 @@ public partial class RepoSecurity : RepoBase<biDataContext>
 
     public List<Usergroup> SearchScorecardUsergroups(int idScorecard, string[] arrName, bool? searchChecked, bool? allSelected, Dictionary<string, bool> rowSelectionInfo)
       {
-      IQueryable<Usergroup> context = iy.Usergroups.AsQueryable();
+      IQueryable<Usergroup> context = dataContext.Usergroups.AsQueryable();
 
       if (arrName != null && arrName.Length > 0)
         {
