@@ -4,7 +4,6 @@ using System.Linq;
 using eXPorter2Configuration;
 using eXPorter2DataSources;
 using eXPorter2Common;
-using ESystemProcess = eXPorter2Common.ELPLineProcessType;
 using eXPorter2Utils;
 using eXPorter2DataSets;
 
@@ -44,7 +43,7 @@ namespace eXPorter2Logic.lp
         }
 
         public LPLineProcessDownloadFtpFile(ParamStateDownloadFtpFile paramState)
-            : base((int)ESystemProcess.DownloadFtpFile)
+            : base((int)ELPLineProcessType.DownloadFtpFile)
         {
             this.paramState = paramState;
         }

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using eXPorter2Configuration;
 using eXPorter2DataSources;
 using eXPorter2Common;
-using ESystemProcess = eXPorter2Common.ELPLineProcessType;
 using eXPorter2Utils;
 using eXPorter2DataSets;
 
@@ -44,7 +43,7 @@ namespace eXPorter2Logic.lp
         }
 
         public LPLineProcessEmail(ParamStateEmail paramState)
-            : base((int)ESystemProcess.Email)
+            : base((int)ELPLineProcessType.Email)
         {
             this.paramState = paramState;
         }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using eXPorter2Configuration;
 using eXPorter2DataSources;
 using eXPorter2Common;
-using ESystemProcess = eXPorter2Common.ELPLineProcessType;
 using eXPorter2Utils;
 using eXPorter2DataSets;
 
@@ -43,7 +42,7 @@ namespace eXPorter2Logic.lp
         }
 
         public LPLineProcessUploadFtpFile(ParamStateUploadFtpFile paramState)
-            : base((int)ESystemProcess.UploadFtpFile)
+            : base((int)ELPLineProcessType.UploadFtpFile)
         {
             this.paramState = paramState;
         }

@@ -13,7 +13,6 @@ using System.Web;
 using System.Xml;
 using eXPorter2Configuration;
 using eXPorter2Common;
-using ESystemProcess = eXPorter2Common.ELPLineProcessType;
 using eXPorter2DataAccess;
 using eXPorter2DataRepo.models;
 using static eXPorter2DataSets.ds1;
@@ -1417,27 +1416,27 @@ namespace eXPorter2Logic.lpExport
             // check whether custom function is a system function
             if (systemProcId != null)
             {
-                if (systemProcId == (int)ESystemProcess.OpenTextFile)
+                if (systemProcId == (int)ELPLineProcessType.OpenTextFile)
                 {
                     return ExportLineProcessCustomOpenTextFile(line, userToRunAt);
                 }
-                if (systemProcId == (int)ESystemProcess.RenameFile)
+                if (systemProcId == (int)ELPLineProcessType.RenameFile)
                 {
                     return ExportLineProcessCustomRenameFile(line, userToRunAt);
                 }
-                if (systemProcId == (int)ESystemProcess.ZipFile)
+                if (systemProcId == (int)ELPLineProcessType.ZipFile)
                 {
                     return ExportLineProcessCustomZip(line, userToRunAt);
                 }
-                if (systemProcId == (int)ESystemProcess.XslTransform)
+                if (systemProcId == (int)ELPLineProcessType.XslTransform)
                 {
                     return ExportLineProcessCustomXsl(line, userToRunAt);
                 }
-                if (systemProcId == (int)ESystemProcess.OpenHtmlFile)
+                if (systemProcId == (int)ELPLineProcessType.OpenHtmlFile)
                 {
                     return ExportLineProcessCustomOpenHtmlFile(line, userToRunAt);
                 }
-                if (systemProcId == (int)ESystemProcess.SapImport)
+                if (systemProcId == (int)ELPLineProcessType.SapImport)
                 {
                     return ExportLineProcessCustomSapImport(line, userToRunAt);
                 }
