@@ -92,7 +92,7 @@ namespace eXPorter2Logic
         v1_5_1_9 = 15001009,
         v1_5_1_12 = 15001012,
         v1_5_1_17 = 15001017,
-        v1_5_1_18 = 15001018, Older = NoAction
+        v1_5_1_18 = 15001018
     }
 
     public enum EUserRolesMissing
@@ -100,6 +100,6 @@ namespace eXPorter2Logic
         /// <summary>
         /// both stands for dbCreator and securityAdmin missing together.
         /// </summary>
-        none, dbCreator, securityAdmin, both, None = none
+        none, dbCreator, securityAdmin, both
     }
 }

@@ -14,7 +14,6 @@ using eXPorter2Utils;
 using eXPorter2DataAccess;
 using eXPorter2DataSources;
 using eXPorter2Worker;
-using UserRolesState = eXPorter2Logic.EUserRolesMissing;
 
 
 namespace eXPorter2Logic
@@ -136,7 +135,7 @@ namespace eXPorter2Logic
                     retVal = new CInstallState_InstallFull("Error configuring database", checkDBResult.errorMsg);
                     return retVal;
                 }
-                else if(checkDBResult.dbResult.userRolesMissing == UserRolesState.None && checkDBResult.dbMissingRoles.missingDBRoles == null) 
+                else if(checkDBResult.dbResult.userRolesMissing == EUserRolesMissing.none && checkDBResult.dbMissingRoles.missingDBRoles == null) 
                 {
                     // Any state not listed here, such as a current database version, leaves retVal
                     // as OK.
@@ -148,7 +147,7 @@ namespace eXPorter2Logic
                         case EDatabaseState.NewerOrUnknown:
                             retVal = new CInstallState_InstallFull("The database is newer or unknown.", null);
                             break;
-                        case EDatabaseState.Older:
+                        case EDatabaseState.NoAction:
                             retVal = new CInstallState_InstallSilent("The database version is older than the application version.", null);
                             break;
                     }
@@ -470,7 +469,7 @@ namespace eXPorter2Logic
                 {
                     if (dbResult != null)
                     {
-                        if (dbResult.dbResult.userRolesMissing != UserRolesState.None)
+                        if (dbResult.dbResult.userRolesMissing != EUserRolesMissing.none)
                         {
                             return InstallManagerSqlServer.MakeMissingServerRolesErrorMessage(dbResult.dbResult);
                         }
