@@ -147,7 +147,7 @@ namespace eXPorter2Logic
 		{
 			// Standard mode writes the value straight into the SQL; the other modes write a
 			// placeholder that resolves the variable again by its id.
-			if (sqlSubstConf.variableOutMode == sql.EVariableOutMode.standard)
+			if (sqlSubstConf.variableOutMode == sql.EVariableOutMode.value)
 			{
 				return this.Value.ToSql(criteriaType, trimCase);
 			}
@@ -170,7 +170,7 @@ namespace eXPorter2Logic
 
 		public override string ToSqlSingleValue(eXPorter2Logic.sql.SqlSubstConf sqlSubstConf, bool useQuotes, eXPorter2Common.CTrimCase trimCase, bool throwIfNoValue)
 		{
-			if (sqlSubstConf.variableOutMode == sql.EVariableOutMode.standard)
+			if (sqlSubstConf.variableOutMode == sql.EVariableOutMode.value)
 			{
 				return this.Value.ToSql(useQuotes, trimCase);
 			}

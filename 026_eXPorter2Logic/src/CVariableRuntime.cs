@@ -180,7 +180,7 @@ namespace eXPorter2Logic
 
 		public override string ToSqlSingleValue(eXPorter2Logic.sql.SqlSubstConf sqlSubstConf, bool useQuotes, eXPorter2Common.CTrimCase trimCase, eXPorter2Common.ECriteriaType criteriaType)
 		{
-			if (sqlSubstConf.variableOutMode == sql.EVariableOutMode.standard)
+			if (sqlSubstConf.variableOutMode == sql.EVariableOutMode.value)
 			{
 				// Only the first selected value is used; an empty but non-null list throws on the
 				// index.
@@ -221,7 +221,7 @@ namespace eXPorter2Logic
 
 		public override string ToSqlSingleValue(eXPorter2Logic.sql.SqlSubstConf sqlSubstConf, bool useQuotes, eXPorter2Common.CTrimCase trimCase, bool throwIfNoValue)
 		{
-			if (sqlSubstConf.variableOutMode == sql.EVariableOutMode.standard)
+			if (sqlSubstConf.variableOutMode == sql.EVariableOutMode.value)
 			{
 				if (this.SelectedValues != null)
 				{
@@ -282,7 +282,7 @@ namespace eXPorter2Logic
 
 		public override string ToSqlList(eXPorter2Logic.sql.SqlSubstConf sqlSubstConf, bool useQuotes, eXPorter2Common.CTrimCase trimCase)
 		{
-			if (sqlSubstConf.variableOutMode == sql.EVariableOutMode.standard)
+			if (sqlSubstConf.variableOutMode == sql.EVariableOutMode.value)
 			{
 				// Builds an SQL list from every selected value, typed by the column type.
 				if (this.SelectedValues != null)

@@ -22,6 +22,6 @@ namespace eXPorter2Logic.sql
         /// <summary>
         /// Variable text is output as a formula for computing the variable.
         /// </summary>
-        ident, adHocDirect = value, standard = value
+        ident
     }
 }

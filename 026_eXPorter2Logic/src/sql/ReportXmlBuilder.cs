@@ -142,7 +142,7 @@ namespace eXPorter2Logic.sql {
 
 
         private string GetCriterias(SqlSubstConf sqlSubstConf, CTrimCase trimCase, bool forUseInUserQuery) {
-            if (sqlSubstConf.variableOutMode == EVariableOutMode.adHocDirect) {
+            if (sqlSubstConf.variableOutMode == EVariableOutMode.value) {
                 if (this.sqlReportCriterias != null) {
                     if (this.sqlReportCriterias.Count > 0) {
                         List<ReportCriteria<IField>> sqlReportCriteriasActive = new List<ReportCriteria<IField>>();
