@@ -144,7 +144,7 @@ namespace eXPorter2WebApplication
                             // The first visitor that is not on InstallCancelled.aspx tries to
                             // claim the installation using its session and address.
                             InstallManager.EStartInstallResult result = InstallManager.TryStartInstall(this.Session.SessionID, this.Request.UserHostAddress, false);
-                            if(result == InstallManager.EStartInstallResult.ok)
+                            if(result == InstallManager.EStartInstallResult.OK)
                             {
                                 if(InstallManager.InstallState is CInstallState_InstallSilent)
                                 {
@@ -163,12 +163,12 @@ namespace eXPorter2WebApplication
                                 // any other result lets the request through.
                                 if(fileName != checkPath)
                                 {
-                                    if(result == InstallManager.EStartInstallResult.inProgress)
+                                    if(result == InstallManager.EStartInstallResult.SomeoneIsInstalling)
                                     {
                                         HistoryManager.Redirect(NotInstalled.GetRedirectAddressForInProgress());
                                         return false;
                                     }
-                                    else if(result == InstallManager.EStartInstallResult.notLocal)
+                                    else if(result == InstallManager.EStartInstallResult.RemoteInstallForbidden)
                                     {
                                         HistoryManager.Redirect(NotInstalled.GetRedirectAddressForNotLocal());
                                         return false;

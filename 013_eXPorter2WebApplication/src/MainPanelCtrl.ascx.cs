@@ -307,7 +307,7 @@ namespace eXPorter2WebApplication
                         this.Session.SessionID, Request.UserHostAddress, false);
 
                 // Any other result, not just success, continues to the first install step.
-                if (result == InstallManager.EStartInstallResult.NONLOCALIP)
+                if (result == InstallManager.EStartInstallResult.RemoteInstallForbidden)
                 {
                     string message = string.Empty;
                     // If the resource is missing, the alert is shown with an empty message instead

@@ -35,7 +35,7 @@ namespace eXPorter2Logic
         {
             OK,
             RemoteInstallForbidden,
-            SomeoneIsInstalling, ok = OK, inProgress = SomeoneIsInstalling, notLocal = RemoteInstallForbidden, NOT_LOCAL_ERROR = RemoteInstallForbidden, NONLOCALIP = RemoteInstallForbidden
+            SomeoneIsInstalling
         }
 
         /// <summary>

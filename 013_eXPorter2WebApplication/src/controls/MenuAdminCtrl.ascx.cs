@@ -109,7 +109,7 @@ namespace eXPorter2WebApplication.controls
                 InstallManager.EStartInstallResult result = InstallManager.TryStartInstall(Session.SessionID, this.Request.UserHostAddress, false);
 
                 switch (result) {
-                    case InstallManager.EStartInstallResult.NOT_LOCAL_ERROR:
+                    case InstallManager.EStartInstallResult.RemoteInstallForbidden:
                         // The message starts empty and stays empty when the resource key is
                         // missing, so the alert is still raised with blank text rather than
                         // failing on a null lookup.
