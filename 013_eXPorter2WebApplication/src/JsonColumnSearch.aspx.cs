@@ -60,7 +60,7 @@ namespace eXPorter2WebApplication
                 JavaScriptSerializer serializer = new JavaScriptSerializer();
                 string msg;
 
-                if (validationResult == ColumnDescChanger.EReportColumnNewDescValidationResult.Ok)
+                if (validationResult == ColumnDescChanger.EReportColumnNewDescValidationResult.OK)
                 {
                     // The description is changed on the stored object, so later searches against
                     // the same storeIdx see the new value without any other save step.
@@ -70,9 +70,9 @@ namespace eXPorter2WebApplication
                 else
                 {
                     string errMsg;
-                    if (validationResult == ColumnDescChanger.EReportColumnNewDescValidationResult.ErrEmptyDesc) { errMsg = "Column description cannot be left blank."; }
-                    else if (validationResult == ColumnDescChanger.EReportColumnNewDescValidationResult.ErrIllegalChars) { errMsg = @"Description field contains some characters that are not allowed (& < > ; : ? @ #)."; }
-                    else if (validationResult == ColumnDescChanger.EReportColumnNewDescValidationResult.ErrAlreadyExists) { errMsg = "There already is a column described \"{0}\" in this table/view. \r\nPlease specify a different description."; errMsg = string.Format(errMsg, newColumnReportDesc); }
+                    if (validationResult == ColumnDescChanger.EReportColumnNewDescValidationResult.errEmpty) { errMsg = "Column description cannot be left blank."; }
+                    else if (validationResult == ColumnDescChanger.EReportColumnNewDescValidationResult.errInvalidChars) { errMsg = @"Description field contains some characters that are not allowed (& < > ; : ? @ #)."; }
+                    else if (validationResult == ColumnDescChanger.EReportColumnNewDescValidationResult.errTaken) { errMsg = "There already is a column described \"{0}\" in this table/view. \r\nPlease specify a different description."; errMsg = string.Format(errMsg, newColumnReportDesc); }
                     else { throw new Exception("Unknown EReportColumnNewDescValidationResult value."); }
 
 

@@ -184,7 +184,7 @@ namespace eXPorter2WebApplication.controls
             // Every rejection script starts with this scroll restore so the partial postback does
             // not leave the panel scrolled back to the top.
             string script = string.Format("exp_scrollManager.SetScrollPos('{0}', '{1}');\r\n", PanelItem.ClientID, scrollPosHiddenField.ClientID);
-            if (result == ColumnDescChanger.EReportColumnNewDescValidationResult.BlankDescription)
+            if (result == ColumnDescChanger.EReportColumnNewDescValidationResult.errEmpty)
             {
                 string message = string.Empty;
                 object description = GetLocalResourceObject("BlankColumnDescriptionMessage");
@@ -196,14 +196,14 @@ namespace eXPorter2WebApplication.controls
                     "EXP_required", script.ToString(), true);
                 return false;
             }
-            if (result == ColumnDescChanger.EReportColumnNewDescValidationResult.InvalidDescription)
+            if (result == ColumnDescChanger.EReportColumnNewDescValidationResult.errInvalidChars)
             {
                 script += string.Format("exp_epDesigner.OfferDescriptionCleanup('{0}');\r\n", TableItem.ClientID);
                 ScriptManager.RegisterStartupScript(this.GridViewColumns, typeof(string),
                     "EXP_invalid", script, true);
                 return false;
             }
-            if (result == ColumnDescChanger.EReportColumnNewDescValidationResult.DescriptionInUse)
+            if (result == ColumnDescChanger.EReportColumnNewDescValidationResult.errTaken)
             {
                 string message = string.Empty;
                 object description = GetLocalResourceObject("ColumnDescriptionMessage");

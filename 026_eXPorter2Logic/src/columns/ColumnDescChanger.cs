@@ -16,7 +16,7 @@ namespace eXPorter2Logic.columns {
             OK,
             errEmpty,
             errInvalidChars,
-            errTaken, Ok = OK, ErrEmptyDesc = errEmpty, ErrIllegalChars = errInvalidChars, ErrAlreadyExists = errTaken, BlankDescription = errEmpty, InvalidDescription = errInvalidChars, DescriptionInUse = errTaken
+            errTaken
         }
 
         public static EReportColumnNewDescValidationResult ValidateReportColumnNewDesc(string newDesc, string oldDesc, string reportItemDesc) 
