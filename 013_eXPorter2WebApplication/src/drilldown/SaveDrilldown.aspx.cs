@@ -142,7 +142,7 @@ namespace eXPorter2WebApplication.drilldown
             {
                 FetchData();
                 DrilldownEditState.ESaveResult saveResult = drilldownEditState.Save();
-                if (saveResult == DrilldownEditState.ESaveResult.already_exists)
+                if (saveResult == DrilldownEditState.ESaveResult.NameTaken)
                 {
                     drilldownEditState.saveException =
                         new Exception("There already exists a drilldown with that name.");

@@ -120,7 +120,7 @@ namespace eXPorter2WebApplication.drilldown
                 FetchData();
                 DrilldownSetEditOrCustState.ESaveResult result = ActualSaveDrilldownSet();
                 
-                if (result == DrilldownSetEditOrCustState.ESaveResult.repeatedName)
+                if (result == DrilldownSetEditOrCustState.ESaveResult.NameTaken)
                 {
                     drilldownSetEditState.saveException = new Exception("There already exists a drilldown set with that name.");
                     // Passing false lets the request finish without the thread abort that

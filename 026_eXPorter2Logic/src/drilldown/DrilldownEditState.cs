@@ -321,7 +321,7 @@ namespace eXPorter2Logic.drilldown {
 
         public enum ESaveResult {
             OK,
-            NameTaken, already_exists = NameTaken
+            NameTaken
         }
 
         /// <summary>

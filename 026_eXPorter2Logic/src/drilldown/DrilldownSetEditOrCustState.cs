@@ -17,7 +17,7 @@ namespace eXPorter2Logic.drilldown
         public enum ESaveResult
         {
             OK,
-            NameTaken, repeatedName = NameTaken
+            NameTaken,
         }
 
         public abstract string drilldownSetName { get; }
