@@ -244,7 +244,7 @@ namespace eXPorter2WebApplication.drilldown
             var chartType = layerOptions.itemLevel.chartType;
             var basicChartType = ChartType.GetBasicChartType(chartType);
             var showDataLabels = layerOptions.itemLevel.showDataLabels;
-            var isPie = basicChartType == EBasicChartType.Pie;
+            var isPie = basicChartType == EBasicChartType.pie;
             var innerSizes = new List<string> { "20%", "45%" };
             for (var i = 0; i < valueListArr.Length; i++)
             {
@@ -306,7 +306,7 @@ namespace eXPorter2WebApplication.drilldown
                     // The first value column gets a 20% inner size and every later column gets
                     // 45%, so only two ring sizes exist.
                     var innerSize = innerSizes[Math.Min(i, innerSizes.Count - 1)];
-                    var donutMode = (chartType == EChartType.Donut);
+                    var donutMode = (chartType == EChartType.donut);
                     // Only the first pie or donut series shows data labels, so stacked rings do
                     // not repeat them.
                     var serieShowDataLabels = showDataLabels && i == 0;
@@ -532,7 +532,7 @@ namespace eXPorter2WebApplication.drilldown
                 defineValueColumnColors
             };
 
-            if (basicChartType == EBasicChartType.Pie)
+            if (basicChartType == EBasicChartType.pie)
             {
                 return new
                 {

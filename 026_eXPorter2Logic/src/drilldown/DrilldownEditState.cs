@@ -151,7 +151,7 @@ namespace eXPorter2Logic.drilldown {
                 if (layer == null)
                     layer = new DrilldownLayer {
                         DrilldownGroupColumn = drillGroupColumn,
-                        ChartType = (int)EChartType.Bar,
+                        ChartType = (int)EChartType.bar,
                         Legend = true,
                         Rotation = 0,
                         Title = drillGroupColumn.DisplayName,
