@@ -1269,8 +1269,8 @@ namespace eXPorter2WebApplication
             {
                 // The key and display variants are built from the same builder and substitution
                 // configuration.
-                ReportXml reportXml_Key = rXBR.reportXmlBuilder.MakeReportXml(substConf, reportExportOptions, ReportXmlBuilder.EUseType.key);
-                ReportXml reportXml_Display = rXBR.reportXmlBuilder.MakeReportXml(substConf, reportExportOptions, ReportXmlBuilder.EUseType.display);
+                ReportXml reportXml_Key = rXBR.reportXmlBuilder.MakeReportXml(substConf, reportExportOptions, ReportXmlBuilder.EUseType.normal);
+                ReportXml reportXml_Display = rXBR.reportXmlBuilder.MakeReportXml(substConf, reportExportOptions, ReportXmlBuilder.EUseType.userQuery);
                 ReportXml reportXml_DuplicatesRemoval = null;
                 GroupIDReportColumnList groupIDList = null;
 

@@ -17,7 +17,7 @@ namespace eXPorter2Logic.sql {
 
         public enum EUseType {
             normal,
-            userQuery, key = normal, display = userQuery
+            userQuery
         }
 
         private List<SqlColumn> sqlColumns;
