@@ -1265,7 +1265,7 @@ namespace eXPorter2WebApplication
                 substConf,
                 DesignerManager.Distinct);
 
-            if (rXBR.result == ReportXmlBuilderResult.EResult.success)
+            if (rXBR.result == ReportXmlBuilderResult.EResult.ok)
             {
                 // The key and display variants are built from the same builder and substitution
                 // configuration.

@@ -144,13 +144,13 @@ namespace eXPorter2WebApplication {
                     if (result_ActualSaveAsView == null) {
                         messageError = error.Msg;
                     }
-                    else if (result_ActualSaveAsView == ReportXmlBuilderResult.EResult.NOCOLUMNS) {
+                    else if (result_ActualSaveAsView == ReportXmlBuilderResult.EResult.noColumns) {
                         messageError = ReportOperations.errNoColumnsView;
                     }
-                    else if (result_ActualSaveAsView == ReportXmlBuilderResult.EResult.UNJOINEDTABLES) {
+                    else if (result_ActualSaveAsView == ReportXmlBuilderResult.EResult.unjoinedTables) {
                         messageError = ReportOperations.errUnjoinedTablesView;
                     }
-                    else if (result_ActualSaveAsView == ReportXmlBuilderResult.EResult.SQLBUILDERERROR) {
+                    else if (result_ActualSaveAsView == ReportXmlBuilderResult.EResult.unknownError) {
                         messageError = ReportOperations.errSqlGenError;
                     }
 
@@ -197,7 +197,7 @@ namespace eXPorter2WebApplication {
                 );
 
                 if (error == null) {
-                    return ReportXmlBuilderResult.EResult.OK;
+                    return ReportXmlBuilderResult.EResult.ok;
                 }
                 else {
                     return null;

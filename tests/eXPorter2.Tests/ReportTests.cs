@@ -424,9 +424,9 @@ namespace eXPorter2.Tests
                 Assert.Null(site.Prepare(user, db));
                 // What SaveEP shows as errNoColumns and errUnjoinedTables, then its name check's message.
                 site.Design(true, false);
-                Assert.Equal(ReportXmlBuilderResult.EResult.no_columns.ToString(), site.Save("Sales", null));
+                Assert.Equal(ReportXmlBuilderResult.EResult.noColumns.ToString(), site.Save("Sales", null));
                 site.Design(false, true);
-                Assert.Equal(ReportXmlBuilderResult.EResult.unjoined_tables.ToString(), site.Save("Sales", null));
+                Assert.Equal(ReportXmlBuilderResult.EResult.unjoinedTables.ToString(), site.Save("Sales", null));
                 site.Design(true, true);
                 Assert.Null(site.Save("Sales", null));
                 site.Design(true, true);

@@ -647,11 +647,11 @@ namespace eXPorter2WebApplication.controls
                         // generic SQL generation error.
                         switch (reportXmlResult.reportXmlBuilderResult.result)
                         {
-                            case ReportXmlBuilderResult.EResult.ColumnsNotSpecified:
+                            case ReportXmlBuilderResult.EResult.noColumns:
                                 LabelExportResult.Text = errNoColumns;
                                 break;
 
-                            case ReportXmlBuilderResult.EResult.TablesNotJoined:
+                            case ReportXmlBuilderResult.EResult.unjoinedTables:
                                 LabelExportResult.Text = errUnjoinedTables;
                                 break;
 

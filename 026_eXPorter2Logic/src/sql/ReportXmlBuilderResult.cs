@@ -12,7 +12,7 @@ namespace eXPorter2Logic.sql
             ok,
             noColumns,
             unjoinedTables,
-            unknownError, success = ok, OK = ok, NOCOLUMNS = noColumns, UNJOINEDTABLES = unjoinedTables, SQLBUILDERERROR = unknownError, no_error = ok, no_columns = noColumns, unjoined_tables = unjoinedTables, sql_generation = unknownError, ColumnsNotSpecified = noColumns, TablesNotJoined = unjoinedTables
+            unknownError, no_error = ok, no_columns = noColumns, unjoined_tables = unjoinedTables, sql_generation = unknownError
         }
 
         public EResult result;
