@@ -227,13 +227,13 @@ namespace eXPorter2WebApplication
                 DashImportManager.EImportDashboardsResult sts = DashImportManager.ImportDashboards(dashImportSettings, userImportSettings, userMapSettings, importSettings.tmpDir, importProgress, true, true);
                 switch(sts)
                 {
-                    case DashImportManager.EImportDashboardsResult.Dictionary: return ImportDictResult.GetRedirectAddressForJavascript(Parameters.index, Parameters.importType);
-                    case DashImportManager.EImportDashboardsResult.Variable: return ImportVariableResult.GetRedirectAddressForJavascript(Parameters.index, Parameters.importType);
-                    case DashImportManager.EImportDashboardsResult.Subreports: return ImportSubReportResult.GetRedirectAddressForJavascript(Parameters.index, Parameters.importType);
-                    case DashImportManager.EImportDashboardsResult.ExcelProcesses: return ImportEPResult.GetRedirectAddressForJavascript(Parameters.index, Parameters.importType);
-                    case DashImportManager.EImportDashboardsResult.LogicProcesses: return ImportUserProcessResult.GetRedirectAddressForJavascript(Parameters.index, Parameters.importType);
-                    // The ScheduledReports result opens the logic process result page.
-                    case DashImportManager.EImportDashboardsResult.ScheduledReports: return ImportLPResult.GetRedirectAddressForJavascript(Parameters.index, Parameters.importType);
+                    case DashImportManager.EImportDashboardsResult.dictImportFailed: return ImportDictResult.GetRedirectAddressForJavascript(Parameters.index, Parameters.importType);
+                    case DashImportManager.EImportDashboardsResult.variableImportFailed: return ImportVariableResult.GetRedirectAddressForJavascript(Parameters.index, Parameters.importType);
+                    case DashImportManager.EImportDashboardsResult.viewImportFailed: return ImportSubReportResult.GetRedirectAddressForJavascript(Parameters.index, Parameters.importType);
+                    case DashImportManager.EImportDashboardsResult.epImportFailed: return ImportEPResult.GetRedirectAddressForJavascript(Parameters.index, Parameters.importType);
+                    case DashImportManager.EImportDashboardsResult.userProcessImportFailed: return ImportUserProcessResult.GetRedirectAddressForJavascript(Parameters.index, Parameters.importType);
+                    // The lpImportFailed result opens the logic process result page.
+                    case DashImportManager.EImportDashboardsResult.lpImportFailed: return ImportLPResult.GetRedirectAddressForJavascript(Parameters.index, Parameters.importType);
                     default: return ImportDashResult.GetRedirectAddressForJavascript(Parameters.index);
                 }
             }
@@ -258,11 +258,11 @@ namespace eXPorter2WebApplication
                 LPImportManager.EImportLPsResult sts = LPImportManager.ImportLPs(lpImportSettings, userImportSettings, userMapSettings, importProgress, true, true);
                 switch(sts)
                 {
-                    case LPImportManager.EImportLPsResult.Dictionary: return ImportDictResult.GetRedirectAddressForJavascript(Parameters.index, Parameters.importType);
-                    case LPImportManager.EImportLPsResult.Variable: return ImportVariableResult.GetRedirectAddressForJavascript(Parameters.index, Parameters.importType);
-                    case LPImportManager.EImportLPsResult.Subreports: return ImportSubReportResult.GetRedirectAddressForJavascript(Parameters.index, Parameters.importType);
-                    case LPImportManager.EImportLPsResult.ExcelProcesses: return ImportEPResult.GetRedirectAddressForJavascript(Parameters.index, Parameters.importType);
-                    case LPImportManager.EImportLPsResult.LogicProcesses: return ImportUserProcessResult.GetRedirectAddressForJavascript(Parameters.index, Parameters.importType);
+                    case LPImportManager.EImportLPsResult.dictImportFailed: return ImportDictResult.GetRedirectAddressForJavascript(Parameters.index, Parameters.importType);
+                    case LPImportManager.EImportLPsResult.variableImportFailed: return ImportVariableResult.GetRedirectAddressForJavascript(Parameters.index, Parameters.importType);
+                    case LPImportManager.EImportLPsResult.viewImportFailed: return ImportSubReportResult.GetRedirectAddressForJavascript(Parameters.index, Parameters.importType);
+                    case LPImportManager.EImportLPsResult.epImportFailed: return ImportEPResult.GetRedirectAddressForJavascript(Parameters.index, Parameters.importType);
+                    case LPImportManager.EImportLPsResult.userProcessImportFailed: return ImportUserProcessResult.GetRedirectAddressForJavascript(Parameters.index, Parameters.importType);
                     default: return ImportLPResult.GetRedirectAddressForJavascript(Parameters.index, Parameters.importType);
                 }
             }
@@ -287,9 +287,9 @@ namespace eXPorter2WebApplication
                 EPImportManager.EImportEPsResult sts = EPImportManager.ImportEPs(epImportSettings, userImportSettings, userMapSettings, importProgress, true, true);
                 switch(sts)
                 {
-                    case EPImportManager.EImportEPsResult.Dictionary: return ImportDictResult.GetRedirectAddressForJavascript(Parameters.index, Parameters.importType);
-                    case EPImportManager.EImportEPsResult.Variable: return ImportVariableResult.GetRedirectAddressForJavascript(Parameters.index, Parameters.importType);
-                    case EPImportManager.EImportEPsResult.Subreports: return ImportSubReportResult.GetRedirectAddressForJavascript(Parameters.index, Parameters.importType);
+                    case EPImportManager.EImportEPsResult.dictImportFailed: return ImportDictResult.GetRedirectAddressForJavascript(Parameters.index, Parameters.importType);
+                    case EPImportManager.EImportEPsResult.variableImportFailed: return ImportVariableResult.GetRedirectAddressForJavascript(Parameters.index, Parameters.importType);
+                    case EPImportManager.EImportEPsResult.viewImportFailed: return ImportSubReportResult.GetRedirectAddressForJavascript(Parameters.index, Parameters.importType);
                     default: return ImportEPResult.GetRedirectAddressForJavascript(Parameters.index, Parameters.importType);
                 }
             }

@@ -46,7 +46,7 @@ namespace eXPorter2Logic.exportImport
             lpImportFailed,
 
             dashImportFailed,
-            success, Dictionary = dictImportFailed, Variable = variableImportFailed, Subreports = viewImportFailed, ExcelProcesses = epImportFailed, LogicProcesses = userProcessImportFailed, ScheduledReports = lpImportFailed
+            success
         }
 
         #endregion

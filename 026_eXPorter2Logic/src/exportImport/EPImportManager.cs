@@ -32,7 +32,7 @@ namespace eXPorter2Logic.exportImport
             variableImportFailed, 
             viewImportFailed, 
             epImportFailed, 
-            success, Dictionary = dictImportFailed, Variable = variableImportFailed, Subreports = viewImportFailed 
+            success 
         }
 
         public static EPImportSettings LoadImportSettings(ImportSettings importSettings)

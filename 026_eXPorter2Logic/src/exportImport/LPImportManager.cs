@@ -27,7 +27,7 @@ namespace eXPorter2Logic.exportImport
             epImportFailed,
             userProcessImportFailed,
             lpImportFailed,
-            success, Dictionary = dictImportFailed, Variable = variableImportFailed, Subreports = viewImportFailed, ExcelProcesses = epImportFailed, LogicProcesses = userProcessImportFailed
+            success
         }
 
         public static LPImportSettings LoadImportSettings(ImportSettings importSettings)
