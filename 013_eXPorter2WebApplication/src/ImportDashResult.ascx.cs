@@ -118,7 +118,7 @@ namespace eXPorter2WebApplication
         private void DisplayWarning(DictImportSettings dictImportSettings)
         {
             System.Text.StringBuilder message = new System.Text.StringBuilder();
-            foreach (var dictImportItem in dictImportSettings.GetSelectedItems(DictImportSettings.ESelectionMode.UseSelectedDSN))
+            foreach (var dictImportItem in dictImportSettings.GetSelectedItems(DictImportSettings.ESelectionMode.all))
             {
                 // Only dictionaries that imported without error are checked for missing objects.
                 if (dictImportItem.ErrorMsg == null)

@@ -220,11 +220,11 @@ namespace eXPorter2WebApplication
             {
                 if (this.Parameters.forRunVarsDict)
                 {
-                    return settings.GetSelectedItems(DictImportSettings.ESelectionMode.Second);
+                    return settings.GetSelectedItems(DictImportSettings.ESelectionMode.second);
                 }
                 else
                 {
-                    return settings.GetSelectedItems(DictImportSettings.ESelectionMode.First);
+                    return settings.GetSelectedItems(DictImportSettings.ESelectionMode.first);
                 }
             }
 
@@ -362,7 +362,7 @@ namespace eXPorter2WebApplication
 
             if (Parameters.forRunVarsDict)
             {
-                List<DictImportItem> items = this.sessionDictImportSettings.GetSelectedItems(DictImportSettings.ESelectionMode.First);
+                List<DictImportItem> items = this.sessionDictImportSettings.GetSelectedItems(DictImportSettings.ESelectionMode.first);
                 foreach (DictImportItem item in items)
                 {
                     // New dictionaries from the first pass do not exist yet, but they are added to
@@ -726,7 +726,7 @@ namespace eXPorter2WebApplication
                 List<DictImportItem> list2 = new List<DictImportItem>(items);
                 if (Parameters.forRunVarsDict)
                 {
-                    list2.AddRange(settings.GetSelectedItems(DictImportSettings.ESelectionMode.First));
+                    list2.AddRange(settings.GetSelectedItems(DictImportSettings.ESelectionMode.first));
                 }
 
                 foreach (DictImportItem item in list2)

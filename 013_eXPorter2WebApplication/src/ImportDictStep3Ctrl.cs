@@ -135,7 +135,7 @@ namespace eXPorter2WebApplication
         private List<DictImportItem> TryLogin(DictImportSettings dictImportSettings)
         {
             List<DictImportItem> passProtectedItems = new List<DictImportItem>();
-            foreach (DictImportItem item in dictImportSettings.GetSelectedItems(DictImportSettings.ESelectionMode.pass)) 
+            foreach (DictImportItem item in dictImportSettings.GetSelectedItems(DictImportSettings.ESelectionMode.first)) 
             {
                 AnyDB db = CDBManager.TestConnection(
                     item.NewDSNName, item.DriverName, 
@@ -225,7 +225,7 @@ namespace eXPorter2WebApplication
                     // objects that MyDataBind reads again below.
                     DictImportSettings dictImportSettings = this.GetDictImportSettings();
 
-                    foreach (DictImportItem item in dictImportSettings.GetSelectedItems(DictImportSettings.ESelectionMode.pass))
+                    foreach (DictImportItem item in dictImportSettings.GetSelectedItems(DictImportSettings.ESelectionMode.first))
                     {
                         if (item.NewDictName == newDSN) {
                             item.credentials.username = username;

@@ -160,8 +160,8 @@ namespace eXPorter2WebApplication
         public static void RemoveMapping(int index, EImportType importType, bool forRunVarsDict)
         {
             var importSettings = JsonImportDictStep5.GetSessionDictImportSettings(index, importType);
-            var dictImportItems = forRunVarsDict ? importSettings.GetSelectedItems(DictImportSettings.ESelectionMode.forRunVarsDict)
-                                                    : importSettings.GetSelectedItems(DictImportSettings.ESelectionMode.forTableMapping);
+            var dictImportItems = forRunVarsDict ? importSettings.GetSelectedItems(DictImportSettings.ESelectionMode.second)
+                                                    : importSettings.GetSelectedItems(DictImportSettings.ESelectionMode.first);
             foreach (var dictImportItem in dictImportItems)
             {
                 foreach (var table in dictImportItem.xdiDictImport.xdiDictTables)
@@ -200,8 +200,8 @@ namespace eXPorter2WebApplication
         {
             var bld = new System.Text.StringBuilder();
             var importSettings = JsonImportDictStep5.GetSessionDictImportSettings(Parameters.index, Parameters.importType);
-            var dictImportItems = Parameters.forRunVarsDict ? importSettings.GetSelectedItems(DictImportSettings.ESelectionMode.forRunVarsDict)
-                                                               : importSettings.GetSelectedItems(DictImportSettings.ESelectionMode.forTableMapping);
+            var dictImportItems = Parameters.forRunVarsDict ? importSettings.GetSelectedItems(DictImportSettings.ESelectionMode.second)
+                                                               : importSettings.GetSelectedItems(DictImportSettings.ESelectionMode.first);
             foreach (var dictImportItem in dictImportItems)
             {
                 var s = ValidateTableMapping(dictImportItem);

@@ -179,7 +179,7 @@ namespace eXPorter2WebApplication
         private void DisplayWarning(DictImportSettings dictImportSettings)
         {
             StringBuilder sb = new StringBuilder();
-            foreach (DictImportItem item in dictImportSettings.GetSelectedItems(DictImportSettings.ESelectionMode.ALL_SUCCESS))
+            foreach (DictImportItem item in dictImportSettings.GetSelectedItems(DictImportSettings.ESelectionMode.all))
             {
                 if (item.ErrorMsg == null)
                 {

@@ -192,7 +192,7 @@ namespace eXPorter2WebApplication
             StringBuilder sb = new StringBuilder();
             // Only items that succeeded can report missing objects; items that failed have already
             // been shown as failures.
-            foreach (DictImportItem item in dictImportSettings.GetSelectedItems(DictImportSettings.ESelectionMode.ALL_SUCCESS))
+            foreach (DictImportItem item in dictImportSettings.GetSelectedItems(DictImportSettings.ESelectionMode.all))
             {
                 if (item.ErrorMsg == null)
                 {

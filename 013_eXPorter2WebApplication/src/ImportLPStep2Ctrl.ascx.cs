@@ -664,7 +664,7 @@ namespace eXPorter2WebApplication
 			EPImportSettings epImportSettings = lpImportSettings.epImportSettings;
 			if (!ReferenceEquals(epImportSettings,null)) {
 				epImportSettings.DeselectAll();
-				epImportSettings.dictImportSettings.DeselectAll(DictImportSettings.ESelectionMode.AllWeld);
+				epImportSettings.dictImportSettings.DeselectAll(DictImportSettings.ESelectionMode.all);
 				foreach (LPImportItem lpiItem in lpImportSettings.GetSelectedItems()) {
 					// Items that reuse an existing LP bring in no processes or dictionaries.
 					if (lpiItem.action.Value != ELPImportAction.UseExisting) {

@@ -159,7 +159,7 @@ namespace eXPorter2WebApplication
                 // This reads dictImportSettings without a null check. It assumes any profile with
                 // selected variables also carries dictionary settings.
                 if (epImportSettings.dictImportSettings.GetSelectedItems(
-                        DictImportSettings.ESelectionMode.ForEP).Count > 0)
+                        DictImportSettings.ESelectionMode.all).Count > 0)
                 {
                     // The true flag reopens the dictionary steps in the variables-dictionary mode,
                     // the same mode GoNext_Variable entered them in.
@@ -764,7 +764,7 @@ namespace eXPorter2WebApplication
 
             // Dictionaries used by the imported profiles are shown in the variables-dictionary
             // mode (true). That mode returns to Importing after step 5.
-            if (epImportSettings.dictImportSettings.GetSelectedItems(DictImportSettings.ESelectionMode.ForEP).Count > 0)
+            if (epImportSettings.dictImportSettings.GetSelectedItems(DictImportSettings.ESelectionMode.all).Count > 0)
             {
                 HistoryManager.Redirect(
                     ImportDictStep2.GetRedirectAddress(this.importParams.index, this.importParams.importType, true));

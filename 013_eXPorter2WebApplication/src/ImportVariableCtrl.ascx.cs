@@ -696,7 +696,7 @@ public partial class ImportVariableCtrl : eXPorter2Controls.eControl
     {
         // Only the second selection is cleared and rebuilt, so running this again after going back
         // does not stack up old automatic choices. The first, user-made selection is left alone.
-        epImportSettings.dictImportSettings.DeselectAll(DictImportSettings.ESelectionMode.Second);
+        epImportSettings.dictImportSettings.DeselectAll(DictImportSettings.ESelectionMode.second);
 
         foreach (VariableImportItem vii in epImportSettings.variableImportsSettings.GetSelectedItems())
         {

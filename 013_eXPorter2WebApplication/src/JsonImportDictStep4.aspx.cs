@@ -58,8 +58,8 @@ namespace eXPorter2WebApplication
                                   string dictName, string tableSchemaOrg, string tableSchemaNew)
         {
             var importSettings = JsonImportDictStep5.GetSessionDictImportSettings(index, importType);
-            var dictImportItems = forRunVarsDict ? importSettings.GetSelectedItems(DictImportSettings.ESelectionMode.forRunVarsDict)
-                                                    : importSettings.GetSelectedItems(DictImportSettings.ESelectionMode.forTableMapping);
+            var dictImportItems = forRunVarsDict ? importSettings.GetSelectedItems(DictImportSettings.ESelectionMode.second)
+                                                    : importSettings.GetSelectedItems(DictImportSettings.ESelectionMode.first);
 
             // ToList runs the query once before the loop changes the tables it filtered on.
             var importDictTables = GetImportDictTables(dictImportItems, dictName, tableSchemaOrg).ToList();
@@ -77,8 +77,8 @@ namespace eXPorter2WebApplication
                                    string sidx, string sord, int page, int rows)
         {
             var importSettings = JsonImportDictStep5.GetSessionDictImportSettings(index, importType);
-            var dictImportItems = forRunVarsDict ? importSettings.GetSelectedItems(DictImportSettings.ESelectionMode.forRunVarsDict)
-                                                    : importSettings.GetSelectedItems(DictImportSettings.ESelectionMode.forTableMapping);
+            var dictImportItems = forRunVarsDict ? importSettings.GetSelectedItems(DictImportSettings.ESelectionMode.second)
+                                                    : importSettings.GetSelectedItems(DictImportSettings.ESelectionMode.first);
 
             var query = SearchImportDictSchemas(dictImportItems, arrDictName, arrTableSchemaOrg, arrTableSchemaNew);
             // The grid's page number is 1-based; Skip needs a 0-based page index.

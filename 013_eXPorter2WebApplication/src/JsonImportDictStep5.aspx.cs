@@ -60,7 +60,7 @@ namespace eXPorter2WebApplication
          DictImportSettings dictImportSettings = GetSessionDictImportSettings(index, importType);
          // The selection mode must match the one used when listing, or the table shown in the grid
          // may not be found for renaming.
-         List<DictImportItem> dictImportItems = forRunVarsDict ? dictImportSettings.GetSelectedItems(DictImportSettings.ESelectionMode.SelectRunVarsDict) : dictImportSettings.GetSelectedItems(DictImportSettings.ESelectionMode.SelectOnlyDict);
+         List<DictImportItem> dictImportItems = forRunVarsDict ? dictImportSettings.GetSelectedItems(DictImportSettings.ESelectionMode.second) : dictImportSettings.GetSelectedItems(DictImportSettings.ESelectionMode.first);
          XDIDictTable_Import dictTable = GetImportDictTable(dictImportItems, dictName, schemaNameOrg, tableNameOrg);
          // A rename that matches no table fails the request instead of being ignored, so the grid
          // sees an error.
@@ -76,7 +76,7 @@ namespace eXPorter2WebApplication
       private void WriteResponse(int index, EImportType importType, bool forRunVarsDict, string[] arrDictName, string[] arrTableSchemaOrg, string[] arrTableNameOrg, string[] arrTableSchemaNew, string[] arrTableNameNew,string sidx, string sord, int page, int rows)
       {
          DictImportSettings dictImportSettings = GetSessionDictImportSettings(index, importType);
-         List<DictImportItem> dictImportItems = forRunVarsDict ? dictImportSettings.GetSelectedItems(DictImportSettings.ESelectionMode.SelectRunVarsDict) : dictImportSettings.GetSelectedItems(DictImportSettings.ESelectionMode.SelectOnlyDict);
+         List<DictImportItem> dictImportItems = forRunVarsDict ? dictImportSettings.GetSelectedItems(DictImportSettings.ESelectionMode.second) : dictImportSettings.GetSelectedItems(DictImportSettings.ESelectionMode.first);
          IQueryable<XDIDictTable_Import> table = SearchImportDictTables(dictImportItems, arrDictName, arrTableSchemaOrg, arrTableNameOrg, arrTableSchemaNew, arrTableNameNew);
          int pageIndex = Convert.ToInt32(page) - 1;
          int pageSize = rows;

@@ -597,7 +597,7 @@ namespace eXPorter2WebApplication
                     lpImportSettings.epImportSettings.DeselectAll();
                     // Class selection in the dictionary settings is kept. Only the other
                     // dictionary entries are cleared.
-                    lpImportSettings.epImportSettings.dictImportSettings.DeselectAll(DictImportSettings.ESelectionMode.dontDeselectClass);
+                    lpImportSettings.epImportSettings.dictImportSettings.DeselectAll(DictImportSettings.ESelectionMode.all);
                 }
 
                 //Select purposly

@@ -24,7 +24,7 @@ namespace eXPorter2Logic.exportImport
         {
             all,
             first,
-            second, First = first, pass = first, SelectOnlyDict = first, forTableMapping = first, Second = second, SelectRunVarsDict = second, forRunVarsDict = second, ALL_SUCCESS = all, UseSelectedDSN = all, ForEP = all, AllWeld = all, dontDeselectClass = all
+            second
         }
 
         public List<DictImportItem> items;
