@@ -169,8 +169,8 @@ namespace eXPorter2WebApplication
             EPImportSettings importSettings = this.sessionEPImportSettings;
             // The list is only sized here; it is filled from a second call with the same filter
             // below.
-            List<string> selectedValues = new List<string>(importSettings.GetSelectedItems(EPImportItem.ESel.unselected).Count);
-            foreach (EPImportItem importItem in importSettings.GetSelectedItems(EPImportItem.ESel.unselected))
+            List<string> selectedValues = new List<string>(importSettings.GetSelectedItems(EPImportItem.ESel.selected).Count);
+            foreach (EPImportItem importItem in importSettings.GetSelectedItems(EPImportItem.ESel.selected))
             {
                 selectedValues.Add(this.GetKey(importItem.xepEPImport.epName, importItem.xepEPImport.xepReport.dictName));
             }
@@ -316,7 +316,7 @@ namespace eXPorter2WebApplication
                 {
                     // Every item gets the blockSelectionChange state, which the unselected filter
                     // in MyDataBind does not treat as unselected, so these items are not checked.
-                    item.selectionState = EPImportItem.ESel.blockSelectionChange;
+                    item.selectionState = EPImportItem.ESel.none;
                 }
                 MyDataBind();
             }

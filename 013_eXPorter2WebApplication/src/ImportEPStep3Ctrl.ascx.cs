@@ -74,7 +74,7 @@ namespace eXPorter2WebApplication {
 
                 EPImportSettings epImportSettings = this.sessionEPImportSettings;
                 LPImportSettings lpImportSettings = this.sessionLPImportSettings;
-                EPImportItem epImportItem = epImportSettings.GetSelectedItems(EPImportItem.ESel.SELECTED).ElementAt(i);
+                EPImportItem epImportItem = epImportSettings.GetSelectedItems(EPImportItem.ESel.selected).ElementAt(i);
                 DictImportItem dictImportItem = epImportSettings.dictImportSettings.GetDictItem(epImportItem.xepEPImport.xepReport.dictName, true);
 
                 var rbCreate = this.GetRBCreate(e.Row);
@@ -387,7 +387,7 @@ namespace eXPorter2WebApplication {
 
             // Only selected items are listed, in the same order as GetSelectedItems, so data-row
             // positions line up with the absolute row indexes used elsewhere.
-            foreach(var epimportItem in epImportSettings.GetSelectedItems(EPImportItem.ESel.SELECTED)) {
+            foreach(var epimportItem in epImportSettings.GetSelectedItems(EPImportItem.ESel.selected)) {
                 DataRow datarow = datatable.NewRow();
                 datarow["EPName"] = epimportItem.xepEPImport.epName;
                 datarow["Owner"] = epimportItem.xepEPImport.xepReport.owner;
@@ -763,7 +763,7 @@ namespace eXPorter2WebApplication {
 
             EPImportSettings epImportSettings = this.sessionEPImportSettings;
             LPImportSettings lpImportSettings = this.sessionLPImportSettings;
-            EPImportItem epImportItem = epImportSettings.GetSelectedItems(EPImportItem.ESel.SELECTED).ElementAt(rowIndex);
+            EPImportItem epImportItem = epImportSettings.GetSelectedItems(EPImportItem.ESel.selected).ElementAt(rowIndex);
             DictImportItem dictImportItem = epImportSettings.dictImportSettings.GetDictItem(epImportItem.xepEPImport.xepReport.dictName, true);
 
             /*
@@ -865,7 +865,7 @@ namespace eXPorter2WebApplication {
             try {
                 Regex nameRegex = new Regex("^" + Resources.RegexStrings.ValidObjectName + "$");
                 EPImportSettings epImportSettings = this.sessionEPImportSettings;
-                List<EPImportItem> epImportItems = epImportSettings.GetSelectedItems(EPImportItem.ESel.SELECTED);
+                List<EPImportItem> epImportItems = epImportSettings.GetSelectedItems(EPImportItem.ESel.selected);
                 List<RowInfo> rowInfos = new List<RowInfo>();
                 for(int i = 0; i < epImportItems.Count; i++) {
                     RowInfo rowInfo = this.GetOrGatherData(i);

@@ -681,8 +681,8 @@ namespace eXPorter2WebApplication
 									EPImportItem epItem = epImportSettings.GetEPItem(processName,dictName,true);
 									// The dictionary is marked only when the process first becomes
 									// selected, so shared dictionaries are marked once.
-									if (epItem.selectionState != EPImportItem.ESel.Yes) {
-										epItem.selectionState = EPImportItem.ESel.Yes;
+									if (epItem.selectionState != EPImportItem.ESel.selected) {
+										epItem.selectionState = EPImportItem.ESel.selected;
 										DictImportItem dictItem = epImportSettings.dictImportSettings.GetDictItem(dictName,true);
 										dictItem.selectedForImport_first = true;
 										//there is nothing more to do (If the processes selection changes later,

@@ -211,7 +211,7 @@ namespace eXPorter2WebApplication
                 importSettings.lpImportSettings.GetSelectedItems().Count > 0)
             {
                 if (importSettings.lpImportSettings.epImportSettings != null &&
-                    importSettings.lpImportSettings.epImportSettings.GetSelectedItems(EPImportItem.ESel.ForDash).Count > 0)
+                    importSettings.lpImportSettings.epImportSettings.GetSelectedItems(EPImportItem.ESel.selected).Count > 0)
                 {
                     GoBackToEP(importSettings.lpImportSettings.epImportSettings);
                 }
@@ -581,7 +581,7 @@ namespace eXPorter2WebApplication
 
             if (lpImportSettings.epImportSettings != null && 
                 lpImportSettings.epImportSettings.GetSelectedItems(
-                    EPImportItem.ESel.ForDash).Count > 0)
+                    EPImportItem.ESel.selected).Count > 0)
             {
                 this.GoBackToEP(lpImportSettings.epImportSettings);
             }
@@ -646,7 +646,7 @@ namespace eXPorter2WebApplication
             {
                 EPImportSettings epImportSettings = lpImportSettings.epImportSettings;
                 if (epImportSettings != null &&
-                    epImportSettings.GetSelectedItems(EPImportItem.ESel.ForDash).Count > 0)
+                    epImportSettings.GetSelectedItems(EPImportItem.ESel.selected).Count > 0)
                 {
                     HistoryManager.Redirect(ImportDictStep2.GetRedirectAddress(this.importParams.index, this.importParams.importType));
                 }
@@ -678,7 +678,7 @@ namespace eXPorter2WebApplication
 
             if (lpImportSettings.epImportSettings != null && 
                 lpImportSettings.epImportSettings.GetSelectedItems(
-                    EPImportItem.ESel.ForDash).Count > 0)
+                    EPImportItem.ESel.selected).Count > 0)
             {
                 HistoryManager.Redirect(
                     ImportDictStep2.GetRedirectAddress(this.importParams.index,this.importParams.importType));
@@ -705,7 +705,7 @@ namespace eXPorter2WebApplication
             }
 
             if (lpImportSettings.epImportSettings != null 
-                && lpImportSettings.epImportSettings.GetSelectedItems(EPImportItem.ESel.ForDash).Count > 0)
+                && lpImportSettings.epImportSettings.GetSelectedItems(EPImportItem.ESel.selected).Count > 0)
             {
                 this.GoBackToEP(lpImportSettings.epImportSettings);
             }

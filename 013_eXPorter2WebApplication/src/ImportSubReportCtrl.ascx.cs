@@ -303,7 +303,7 @@ namespace eXPorter2WebApplication
             List<ViewImportItem> viewImportItems = viewImportSettings.GetSelectedItems();
             // Only EPs selected as sub-EPs are listed here; the main EPs are not rows of this
             // grid.
-            List<EPImportItem> epImportItems = epImportSettings.GetSelectedItems(EPImportItem.ESel.SUB);
+            List<EPImportItem> epImportItems = epImportSettings.GetSelectedItems(EPImportItem.ESel.selectedAsSubReport);
 
             // now we will create all subreports/subeps list (relative to EP)
             List<SubReportItem> subReportItems = SubReportItem.CreateList(viewImportItems, epImportItems,
@@ -366,7 +366,7 @@ namespace eXPorter2WebApplication
             string viewStr = GetLocalResourceObject("View").ToString();
 
             List<ViewImportItem> viewImportItems = viewImportSettings.GetSelectedItems();
-            List<EPImportItem> epImportItems = epImportSettings.GetSelectedItems(EPImportItem.ESel.SUB);
+            List<EPImportItem> epImportItems = epImportSettings.GetSelectedItems(EPImportItem.ESel.selectedAsSubReport);
 
             // now we will create all subreports/subeps list (relative to EP)
             List<SubReportItem> subReportItems = SubReportItem.CreateList(viewImportItems, epImportItems,
@@ -421,7 +421,7 @@ namespace eXPorter2WebApplication
             }
             #endregion
 
-            List<EPImportItem> mainEPImportItems = epImportSettings.GetSelectedItems(EPImportItem.ESel.MAIN);
+            List<EPImportItem> mainEPImportItems = epImportSettings.GetSelectedItems(EPImportItem.ESel.selected);
             StringBuilder javaScript = new StringBuilder("exp_subReportImportManager.usedReports = new Array();\r\n");
             javaScript.Append("var exp_parentReportIds;\r\n");
             for (int i = 0; i < subReportItems.Count; i++)
@@ -770,7 +770,7 @@ namespace eXPorter2WebApplication
             // will point at the wrong item.
             ViewImportSettings viewImportSettings = epImportSettings.viewImportsSettings;
             List<ViewImportItem> viewImportItems = viewImportSettings.GetSelectedItems();
-            List<EPImportItem> epImportItems = epImportSettings.GetSelectedItems(EPImportItem.ESel.SUB);
+            List<EPImportItem> epImportItems = epImportSettings.GetSelectedItems(EPImportItem.ESel.selectedAsSubReport);
             int viewsCount = viewImportItems.Count;
             int epsCount = epImportItems.Count;
             DecodeRowIndex(rowIndex, viewsCount, epsCount, out isEP, out relIndex);
@@ -839,7 +839,7 @@ namespace eXPorter2WebApplication
             // import settings; the existing report lists are still worked out again each time.
             if (isEP)
             {
-                EPImportItem epImportItem = epImportSettings.GetSelectedItems(EPImportItem.ESel.SUB)[relIndex];
+                EPImportItem epImportItem = epImportSettings.GetSelectedItems(EPImportItem.ESel.selectedAsSubReport)[relIndex];
                 dictImportItem = epImportSettings.dictImportSettings.GetDictItem(epImportItem.xepEPImport.xepReport.dictName, true);
                 if (!this.subReportRowInfoDict.ContainsKey(rowIndex))
                 {
@@ -1010,7 +1010,7 @@ namespace eXPorter2WebApplication
                 DictImportItem dictImportItem;
                 if (isEP)
                 {
-                    EPImportItem epImportItem = epImportSettings.GetSelectedItems(EPImportItem.ESel.SUB)[relIndex];
+                    EPImportItem epImportItem = epImportSettings.GetSelectedItems(EPImportItem.ESel.selectedAsSubReport)[relIndex];
                     dictImportItem = epImportSettings.dictImportSettings.GetDictItem(epImportItem.xepEPImport.xepReport.dictName, true);
                     ddlUseExisting.EmptyItemText = GetLocalResourceObject("SelectEP").ToString();
                     ddlReplace.EmptyItemText = GetLocalResourceObject("SelectEP").ToString();
@@ -1221,7 +1221,7 @@ namespace eXPorter2WebApplication
             {
                 EPImportSettings epImportSettings = sessionEPImportSettings;
                 List<ViewImportItem> viewImportItems = epImportSettings.viewImportsSettings.GetSelectedItems();
-                List<EPImportItem> epImportItems = epImportSettings.GetSelectedItems(EPImportItem.ESel.SUB);
+                List<EPImportItem> epImportItems = epImportSettings.GetSelectedItems(EPImportItem.ESel.selectedAsSubReport);
                 List<int> skips = GetSkipIndices(hfSkip.Value);
                 Regex nameRegex = new Regex("^" + Resources.RegexStrings.ValidObjectName + "$");
                 for (int i = 0; i < viewImportItems.Count + epImportItems.Count; i++)

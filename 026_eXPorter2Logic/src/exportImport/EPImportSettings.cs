@@ -421,7 +421,7 @@ namespace eXPorter2Logic.exportImport
         {
             selected,
             selectedAsSubReport,
-            none, SUB = selectedAsSubReport, MAIN = selected, SELECTED = selected, Yes = selected, ForDash = selected, unselected = selected, blockSelectionChange = none
+            none,
         }
 
         public string newEPName;
