@@ -42,7 +42,7 @@ namespace eXPorter2WebApplication
                 // included.
                 if (Parameters.chooseFolder) //choose folder
                 {
-                    this.FileManagerControl1.extFilter = new ExtFilterKnown(EFSEntryType.directory);
+                    this.FileManagerControl1.extFilter = new ExtFilterKnown(EFSEntryType.folder);
                     this.LabelFile.Visible = false;
                     this.LabelFolder.Visible = true;
                 }

@@ -24,7 +24,7 @@ namespace eXPorter2WebApplication
 				if(Current.user.IsBasic)
 					FileManagerControl1.readOnly = true;
 				if(Parameters.chooseFolder)
-					FileManagerControl1.extFilter = new ExtFilterKnown(EFSEntryType.Folder);
+					FileManagerControl1.extFilter = new ExtFilterKnown(EFSEntryType.folder);
 				else if(Parameters.fsEntryType.HasValue)
 					FileManagerControl1.extFilter = new ExtFilterKnown(Parameters.fsEntryType.Value);
 				// A folder wins over a file. For a file the start folder is its path up to and

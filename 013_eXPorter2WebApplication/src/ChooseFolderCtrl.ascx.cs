@@ -24,7 +24,7 @@ namespace eXPorter2WebApplication
 
 				// The filter and start folder are set only on first load; the file manager keeps
 				// its own state across postbacks.
-				this.FileManagerControl1.extFilter = new ExtFilterKnown(EFSEntryType.Directory);
+				this.FileManagerControl1.extFilter = new ExtFilterKnown(EFSEntryType.folder);
 
                 // When no folder was passed, the file manager keeps its default start directory.
                 if (this.Parameters.folder != null) {

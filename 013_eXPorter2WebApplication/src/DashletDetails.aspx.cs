@@ -210,7 +210,7 @@ namespace eXPorter2WebApplication
         {
             try
             {
-                OnButtonBrowseClick(-1, eXPorter2Logic.fileManager.EFSEntryType.ImageFile);
+                OnButtonBrowseClick(-1, eXPorter2Logic.fileManager.EFSEntryType.image);
             }
             catch (Exception exc)
             {

@@ -160,7 +160,7 @@ namespace eXPorter2WebApplication {
             Int32 rnd = Utils.random.Next();
             SetExportOptionsToSession(rnd, options);
 			String returnAddress = ((ExportDash)Page).GetRedirectAddressForReturnFromFileSelection(rnd);
-			HistoryManager.Redirect(ChooseAnyFileAdmin.GetRedirectAddress(EFSEntryType.Dashboard_Export, options.folder, options.filename, returnAddress));
+			HistoryManager.Redirect(ChooseAnyFileAdmin.GetRedirectAddress(EFSEntryType.exportDash, options.folder, options.filename, returnAddress));
 		}
 
 		protected void ButtonBrowseFolder_Click(object sender, EventArgs e) {
@@ -223,7 +223,7 @@ namespace eXPorter2WebApplication {
                         // stored, so the added extension is still seen through the session.
                         SetExportOptionsToSession(index, options);
                         String fileExtension = System.IO.Path.GetExtension(options.filename).ToLower();
-                        String exportExtension = FileManagerControl.GetExportFileExtension(EFSEntryType.Dashboard_Export);
+                        String exportExtension = FileManagerControl.GetExportFileExtension(EFSEntryType.exportDash);
                         // The comparison is on the lower-cased extension, so "Report.EXT" and
                         // "report.ext" both match; any other extension gets the export extension
                         // appended, e.g. "data.txt" becomes "data.txt" plus the export extension.

@@ -158,7 +158,7 @@ namespace eXPorter2WebApplication
             string nextAddress = ((ExportDict)Page).GetRedirectAddressForReturnFromFileSelection(newIndex);
             HistoryManager.Redirect(
                 ChooseAnyFileAdmin.GetRedirectAddress(
-                                    EFSEntryType.exportDictionaryFile,
+                                    EFSEntryType.exportDict,
                                     exportOptions.folder,
                                     exportOptions.filename,
                                     nextAddress));
@@ -287,7 +287,7 @@ namespace eXPorter2WebApplication
                     SetExportOptionsToSession(newIndex, exportOptions);
 
                     string filenameExtension = Path.GetExtension(exportOptions.filename).ToLower();
-                    string correctExtension = FileManagerControl.GetExportFileExtension(EFSEntryType.exportDictionaryFile);
+                    string correctExtension = FileManagerControl.GetExportFileExtension(EFSEntryType.exportDict);
                     // The comparison is on the lowercased extension, so "X.XML" is accepted if the
                     // required extension is ".xml". Otherwise the extension is appended, so "dict"
                     // becomes "dict" plus the required extension.

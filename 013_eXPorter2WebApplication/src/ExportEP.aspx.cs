@@ -160,7 +160,7 @@ namespace eXPorter2WebApplication
                 // The comparison is case-insensitive only on the typed side, so requiredExt must
                 // be lower case for a name like "A.EXP" to match.
                 string filecheckExt = System.IO.Path.GetExtension(exportOptions.filename).ToLower();
-                string requiredExt = FileManagerControl.GetExportFileExtension(EFSEntryType.EP_EXPORT);
+                string requiredExt = FileManagerControl.GetExportFileExtension(EFSEntryType.exportEP);
                 if (filecheckExt != requiredExt)
                 {
                     // Example: with a required extension ".ext", "report" becomes "report.ext",
@@ -335,7 +335,7 @@ namespace eXPorter2WebApplication
             SetExportOptionsToSession(newIndex, exportOptions);
 
             string returnAddress = (this.Page as ExportEP).GetRedirectAddressForReturnFromFileSelection(newIndex);
-            HistoryManager.Redirect(ChooseAnyFileAdmin.GetRedirectAddress(EFSEntryType.EP_EXPORT, exportOptions.folder, exportOptions.filename, returnAddress));
+            HistoryManager.Redirect(ChooseAnyFileAdmin.GetRedirectAddress(EFSEntryType.exportEP, exportOptions.folder, exportOptions.filename, returnAddress));
         }
 
         protected void ButtonBrowseFolder_Click(object sender, EventArgs e)

@@ -228,7 +228,7 @@ namespace eXPorter2WebApplication
             SetExportOptionsToSession(newIndex, exportOptions);
             string returnUrl = ((ExportLP)Page).GetRedirectAddressForReturnFromFileSelection(newIndex);
 
-            HistoryManager.Redirect(ChooseAnyFileAdmin.GetRedirectAddress(EFSEntryType.ExportLP, exportOptions.folder, exportOptions.filename, returnUrl));
+            HistoryManager.Redirect(ChooseAnyFileAdmin.GetRedirectAddress(EFSEntryType.exportLP, exportOptions.folder, exportOptions.filename, returnUrl));
         }
 
         protected void ButtonBrowseFolder_Click(object sender, EventArgs e)
@@ -314,7 +314,7 @@ namespace eXPorter2WebApplication
                     // supported extension. This runs after the options are stored and changes the
                     // same stored object.
                     string ext = Path.GetExtension(exportOptions.filename).ToLower();
-                    string supportedExt = eXPorter2WebApplication.controls.FileManagerControl.GetExportFileExtension(EFSEntryType.ExportLP);
+                    string supportedExt = eXPorter2WebApplication.controls.FileManagerControl.GetExportFileExtension(EFSEntryType.exportLP);
                     if (ext != supportedExt)
                     {
                         exportOptions.filename += supportedExt;

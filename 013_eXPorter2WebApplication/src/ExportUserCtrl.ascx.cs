@@ -201,7 +201,7 @@ namespace eXPorter2WebApplication
                     // becomes "staff" plus that extension, while "staff.txt" keeps ".txt" and
                     // gains the extension after it.
                     string options_filename_Ext = System.IO.Path.GetExtension(options.filename).ToLower();
-                    string needExternion = FileManagerControl.GetExportFileExtension(EFSEntryType.usr);
+                    string needExternion = FileManagerControl.GetExportFileExtension(EFSEntryType.exportUser);
                     if (options_filename_Ext != needExternion)
                     {
                         options.filename = options.filename + needExternion;
@@ -375,7 +375,7 @@ namespace eXPorter2WebApplication
             SetExportOptionsToSession(index, options);
 
             string retUrl = ((ExportUser)this.Page).GetRedirectAddressForReturnFromFileSelection(index);
-            HistoryManager.Redirect(ChooseAnyFileAdmin.GetRedirectAddress(EFSEntryType.usr, options.folder, options.filename, retUrl));
+            HistoryManager.Redirect(ChooseAnyFileAdmin.GetRedirectAddress(EFSEntryType.exportUser, options.folder, options.filename, retUrl));
         }
 
         protected void ButtonBrowseFolder_Click(object sender, EventArgs e)

@@ -78,7 +78,7 @@ namespace eXPorter2WebApplication
 
 
             string prefix = "";
-            string url = ChooseAnyFileAdmin.GetRedirectAddress(EFSEntryType.DictionaryExportFile, "", prefix, lasturl);
+            string url = ChooseAnyFileAdmin.GetRedirectAddress(EFSEntryType.exportDict, "", prefix, lasturl);
             HistoryManager.Redirect(url);
         }
 
@@ -126,7 +126,7 @@ namespace eXPorter2WebApplication
                     {
                         string FileName = FileUpload1.FileName;
                         string ext = Path.GetExtension(FileName).ToLower();
-                        string extDict = FileManagerControl.GetExportFileExtension(EFSEntryType.DictionaryExportFile);
+                        string extDict = FileManagerControl.GetExportFileExtension(EFSEntryType.exportDict);
 
                         // The extension is compared after lower-casing, so ".XML" and ".xml" match
                         // the same expected extension.

@@ -109,7 +109,7 @@ namespace eXPorter2WebApplication
             // returns to the import page.
             HistoryManager.Redirect(
                 ChooseAnyFileAdmin.GetRedirectAddress(
-                    eXPorter2Logic.fileManager.EFSEntryType.LegacyFolderLP,
+                    eXPorter2Logic.fileManager.EFSEntryType.exportEP,
                     "", startFolder,
 					redirectAddress
                 )
@@ -184,7 +184,7 @@ namespace eXPorter2WebApplication
                         // legacy process export extension, compared in lower case.
                         string fileNamePlain = FileUpload1.FileName;//sempre su server non refresca
                         string extension = Path.GetExtension(fileNamePlain).ToLower();
-                        string fileExtension = FileManagerControl.GetExportFileExtension(EFSEntryType.LegacyFolderLP);
+                        string fileExtension = FileManagerControl.GetExportFileExtension(EFSEntryType.exportEP);
                         if (extension != fileExtension)
                         {
                             string upLoadErrorMessage = string.Empty;

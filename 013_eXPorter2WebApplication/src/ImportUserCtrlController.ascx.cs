@@ -98,7 +98,7 @@ namespace eXPorter2WebApplication
         {
             string nextUrl = ImportUser.GetRedirectAddress();
             string cancelUrl = string.Empty;
-            HistoryManager.Redirect( ChooseAnyFileAdmin.GetRedirectAddress( EFSEntryType.ImpUserFile, string.Empty, cancelUrl, nextUrl ) );
+            HistoryManager.Redirect( ChooseAnyFileAdmin.GetRedirectAddress( EFSEntryType.exportUser, string.Empty, cancelUrl, nextUrl ) );
         }
 
         protected void ButtonCancel_Click( object sender, EventArgs e )
@@ -140,7 +140,7 @@ namespace eXPorter2WebApplication
                         string fileName = FileUpload1.FileName;
                         // The extension is lowercased before it is compared with the expected one.
                         string extension = Path.GetExtension( fileName ).ToLower();
-                        string correctExtension = FileManagerControl.GetExportFileExtension( EFSEntryType.ImpUserFile );
+                        string correctExtension = FileManagerControl.GetExportFileExtension( EFSEntryType.exportUser );
                         if ( extension != correctExtension ) {
                             string resourceString = string.Empty;
                             object o = GetGlobalResourceObject( "WebResources", "FileExtensionMessage" );

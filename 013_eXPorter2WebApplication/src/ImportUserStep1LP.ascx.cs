@@ -80,7 +80,7 @@ namespace eXPorter2WebApplication
             // through Parameters.path.
             string retAction = ImportLP.GetRedirectAddress(); // Go Back
             string forWhat = "";
-            HistoryManager.Redirect(ChooseAnyFileAdmin.GetRedirectAddress(EFSEntryType.File, "", forWhat, retAction));
+            HistoryManager.Redirect(ChooseAnyFileAdmin.GetRedirectAddress(EFSEntryType.exportLP, "", forWhat, retAction));
         }
 
         protected void ButtonCancel_Click(object sender, EventArgs e)
@@ -140,7 +140,7 @@ namespace eXPorter2WebApplication
                         // Lower-cased before comparing, so an upper-case extension is accepted;
                         // the required extension is compared exactly as returned.
                         string extension = Path.GetExtension(name).ToLower();
-                        string extensionReq = FileManagerControl.GetExportFileExtension(EFSEntryType.File);
+                        string extensionReq = FileManagerControl.GetExportFileExtension(EFSEntryType.exportLP);
                         if (extension != extensionReq)
                         {
                             string text = string.Empty;

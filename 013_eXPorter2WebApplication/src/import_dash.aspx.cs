@@ -191,7 +191,7 @@ namespace eXPorter2WebApplication
             string returnAddress = ImportDash.GetRedirectAddress();
             // An empty filter is passed, so the chooser applies no file-name restriction.
             string fileNameFilters = "";
-            HistoryManager.Redirect(ChooseAnyFileAdmin.GetRedirectAddress(EFSEntryType.Dash, "", fileNameFilters, returnAddress));
+            HistoryManager.Redirect(ChooseAnyFileAdmin.GetRedirectAddress(EFSEntryType.exportDash, "", fileNameFilters, returnAddress));
         }
 
         protected void ButtonCancel_Click(object sender, EventArgs e)
@@ -246,7 +246,7 @@ namespace eXPorter2WebApplication
                         // The extension is compared in lower case, so the configured export
                         // extension is expected to be lower case.
                         string fileExt = System.IO.Path.GetExtension(file).ToLower();
-                        string allowedExt = FileManagerControl.GetExportFileExtension(EFSEntryType.Dash);
+                        string allowedExt = FileManagerControl.GetExportFileExtension(EFSEntryType.exportDash);
                         if (fileExt != allowedExt)
                         {
                             string str1 = string.Empty;

@@ -31,7 +31,7 @@ namespace eXPorter2WebApplication.controls
         { get { return this.fsEntryTypeValidate == null ? null : eXPorter2Logic.fileManager.FileSystemProvider.GetFSEntryTypeName((eXPorter2Logic.fileManager.EFSEntryType)this.fsEntryTypeValidate); } }
 
         public bool isDir
-        { get { return this.fsEntryTypeGridFilter == eXPorter2Logic.fileManager.EFSEntryType.Dir; } }
+        { get { return this.fsEntryTypeGridFilter == eXPorter2Logic.fileManager.EFSEntryType.folder; } }
 
         /// <summary>
         /// Known filters never supply a custom extension filter.

@@ -174,15 +174,15 @@ namespace eXPorter2WebApplication.controls
         {
             switch (fsEntryType)
             {
-                case EFSEntryType.Xus:
+                case EFSEntryType.exportUser:
                     return ".xus";
-                case EFSEntryType.Xdi:
+                case EFSEntryType.exportDict:
                     return ".xdi";
-                case EFSEntryType.Xep:
+                case EFSEntryType.exportEP:
                     return ".xep";
-                case EFSEntryType.Xlp:
+                case EFSEntryType.exportLP:
                     return ".xlp";
-                case EFSEntryType.Xda:
+                case EFSEntryType.exportDash:
                     return ".xda";
                 // Returns null for entry types that are not export formats.
                 default:

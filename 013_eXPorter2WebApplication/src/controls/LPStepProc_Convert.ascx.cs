@@ -475,7 +475,7 @@ namespace eXPorter2WebApplication.controls
                 }
                 else
                 {
-                    HistoryManager.Redirect(ChooseAnyFile.GetRedirectAddressFS(EFSEntryType.Folder, null, file, popSubmitCommand));
+                    HistoryManager.Redirect(ChooseAnyFile.GetRedirectAddressFS(EFSEntryType.folder, null, file, popSubmitCommand));
                 }
             }
             catch (Exception ex)

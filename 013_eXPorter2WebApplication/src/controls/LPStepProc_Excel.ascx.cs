@@ -39,7 +39,7 @@ namespace eXPorter2WebApplication.controls
                 // address carries that key back as Index, so LocalState can restore it.
                 int tempIndex = SaveState();
                 string returnPath = (this.Page as ILPStepProc).GetRedirectAddressForReturn(0, tempIndex, 0);
-                HistoryManager.Redirect(ChooseAnyFile.GetRedirectAddressFS(EFSEntryType.DIR, null, relDir,
+                HistoryManager.Redirect(ChooseAnyFile.GetRedirectAddressFS(EFSEntryType.folder, null, relDir,
                     returnPath));
             }
             catch (Exception ex)

@@ -116,7 +116,7 @@ namespace eXPorter2WebApplication.controls
                 }
                 int index = SaveState();
                 string name = ((ILPStepProc)Page).GetRedirectAddressForReturn(0, index, 0);
-                HistoryManager.Redirect(ChooseAnyFile.GetRedirectAddressFS(EFSEntryType.ReportFileAndDir, null, initPath, name));
+                HistoryManager.Redirect(ChooseAnyFile.GetRedirectAddressFS(EFSEntryType.unknown, null, initPath, name));
             }
             catch (Exception ex)
             {
@@ -167,7 +167,7 @@ namespace eXPorter2WebApplication.controls
                 int index = SaveState();
                 string name = ((ILPStepProc)Page).GetRedirectAddressForReturn(0, index, 2);
 
-                HistoryManager.Redirect(ChooseAnyFile.GetRedirectAddressFS(EFSEntryType.NewReportFileAndDir, null, initPath, name));
+                HistoryManager.Redirect(ChooseAnyFile.GetRedirectAddressFS(EFSEntryType.pdf, null, initPath, name));
             }
             catch (Exception ex)
             {

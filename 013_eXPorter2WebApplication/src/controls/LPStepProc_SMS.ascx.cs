@@ -42,7 +42,7 @@ namespace eXPorter2WebApplication.controls
 
                 int index = SaveState();
                 String addrBack = ((ILPStepProc)Page).GetRedirectAddressForReturn(0, index, 0);
-                HistoryManager.Redirect(ChooseAnyFile.GetRedirectAddressFS(EFSEntryType.EXPORTSOURCEFILE, null, folder, addrBack));
+                HistoryManager.Redirect(ChooseAnyFile.GetRedirectAddressFS(EFSEntryType.unknown, null, folder, addrBack));
             }
             catch (Exception exc)
             {

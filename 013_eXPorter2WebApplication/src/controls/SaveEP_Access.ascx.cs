@@ -133,7 +133,7 @@ namespace eXPorter2WebApplication.controls
             try
             {
                 SaveEP page = (SaveEP)Page;
-                page.GetSaveEPCtrl().OnChooseFile(eXPorter2Logic.fileManager.EFSEntryType.AccessFile, EPExportOptions.EExportType.MsAccess);
+                page.GetSaveEPCtrl().OnChooseFile(eXPorter2Logic.fileManager.EFSEntryType.access, EPExportOptions.EExportType.MsAccess);
             }
             catch (Exception ex)
             {

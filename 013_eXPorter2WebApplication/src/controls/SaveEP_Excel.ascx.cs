@@ -283,7 +283,7 @@ namespace eXPorter2WebApplication.controls
             try
             {
                 SaveEP savePage = (SaveEP)this.Page;
-                savePage.GetSaveEPCtrl().OnChooseFile(EFSEntryType.fileServerXls, EPExportOptions.EExportType.fileServer);
+                savePage.GetSaveEPCtrl().OnChooseFile(EFSEntryType.excel, EPExportOptions.EExportType.fileServer);
             }
             catch (Exception ex)
             {

@@ -232,7 +232,7 @@ public partial class SaveEP_TextCsv : eControl
 
             // Only the text file chooser passes true as the third argument; the CSV chooser uses
             // the default.
-            si.GetSaveEPCtrl().OnChooseFile(eXPorter2Logic.fileManager.EFSEntryType.eTextFile, EPExportOptions.EExportType.Text, true);            
+            si.GetSaveEPCtrl().OnChooseFile(eXPorter2Logic.fileManager.EFSEntryType.text, EPExportOptions.EExportType.Text, true);            
         }
         catch (Exception ex)
         {
@@ -260,7 +260,7 @@ public partial class SaveEP_TextCsv : eControl
         {
             SaveEP si = (SaveEP)Page;
             
-            si.GetSaveEPCtrl().OnChooseFile(eXPorter2Logic.fileManager.EFSEntryType.eCsvFile, EPExportOptions.EExportType.Csv);            
+            si.GetSaveEPCtrl().OnChooseFile(eXPorter2Logic.fileManager.EFSEntryType.csv, EPExportOptions.EExportType.Csv);            
         }
         catch (Exception ex)
         {

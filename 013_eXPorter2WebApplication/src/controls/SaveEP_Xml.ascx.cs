@@ -89,7 +89,7 @@ namespace eXPorter2WebApplication.controls
 			try
 			{
 				var savePDF = (SaveEP)this.Page;
-				savePDF.GetSaveEPCtrl().OnChooseFile(EFSEntryType.Xml, EPExportOptions.EExportType.XML);
+				savePDF.GetSaveEPCtrl().OnChooseFile(EFSEntryType.xml, EPExportOptions.EExportType.XML);
 			}
 			catch(Exception exc)
 			{
