@@ -1,7 +1,6 @@
 using eXPorter2DataSources;
 using System.Collections.Generic;
 using System.Linq;
-using XEPReportTableFromDict = eXPorter2Logic.exportImport.XEPReportTableFromDict;
 
 namespace eXPorter2Logic.exportImport
 {

@@ -7,9 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
-using XEPReport = eXPorter2Logic.exportImport.XEPReport;
-using XEPReportTableFromDict = eXPorter2Logic.exportImport.XEPReportTableFromDict;
-using XEPVariableSequence = eXPorter2Logic.exportImport.XEPVariableSequence;
 
 namespace eXPorter2Logic.exportImport
 {
