@@ -569,7 +569,7 @@ namespace eXPorter2Logic.sql
         public override string ToSql(SqlSubstConf sqlSubstConf, eXPorter2Common.CTrimCase trimCase, bool forUseInUserQuery)
         {
             CVariable dictVar = eXPorter2Logic.variables.ManagerVariables.GetVariableById(this.idVariable, this.variableType);
-            eXPorter2Common.CTrimCase casetrim = ((eXPorter2Common.EColumnType)dictVar.ColumnType == eXPorter2Common.EColumnType.TypeAlpha) ? trimCase : null;
+            eXPorter2Common.CTrimCase casetrim = (dictVar.ColumnType == eXPorter2Common.EColumnType.TypeAlpha) ? trimCase : null;
 
             return string.Format("{0} {1}",
                 this.field.ToSql(sqlSubstConf, casetrim),
