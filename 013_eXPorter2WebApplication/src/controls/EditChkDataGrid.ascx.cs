@@ -431,7 +431,7 @@ namespace eXPorter2WebApplication.controls {
             // Item 0 of the search type list is the prefix search; any other choice is a substring
             // search.
             filterSettings.search = RadioListSearchType.Items[0].Selected ?
-                FilterSettings.ESearch.left : FilterSettings.ESearch.anywhere;
+                FilterSettings.ESearch.startsWith : FilterSettings.ESearch.anywhere;
 
             if (!WorkingWithColumns) {
                 if (RadioListTableType.Items[0].Selected) {
@@ -493,7 +493,7 @@ namespace eXPorter2WebApplication.controls {
             // filtering
             string drFilter = String.Empty;
             if (filterSettings.text != null && filterSettings.text != String.Empty) {
-                if (filterSettings.search == FilterSettings.ESearch.left) {
+                if (filterSettings.search == FilterSettings.ESearch.startsWith) {
                     // Matches the name or the remarks. The search text is escaped for LIKE, so
                     // wildcard characters typed by the user are matched literally.
                     drFilter = Utils.AddFilterPart(drFilter, String.Format(

@@ -14,7 +14,7 @@ namespace eXPorter2WebApplication.controls
         public enum ESearch
         {
             startsWith = 0,
-            anywhere = 1, left = startsWith
+            anywhere = 1,
         }
 
         public enum EType
