@@ -31,12 +31,12 @@ namespace eXPorter2WebApplication
         /// </summary>
         public static string GetRedirectAddressForEdit(string userName)
         {
-            return string.Format("~/admin/UserDetails.aspx?userName={0}&mode={1}", Utils.UrlEncode(userName), (int)UserDetailsParams.EMode.edition);
+            return string.Format("~/admin/UserDetails.aspx?userName={0}&mode={1}", Utils.UrlEncode(userName), (int)UserDetailsParams.EMode.edit);
         }
 
         public static string GetRedirectAddressForAdd()
         {
-            return string.Format("~/admin/UserDetails.aspx?mode={0}", (int)UserDetailsParams.EMode.creation);
+            return string.Format("~/admin/UserDetails.aspx?mode={0}", (int)UserDetailsParams.EMode.add);
         }
         /// <summary>
         /// The index is passed to pars.Print as an extra query parameter.

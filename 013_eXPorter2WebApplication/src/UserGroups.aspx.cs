@@ -52,7 +52,7 @@ namespace eXPorter2WebApplication
         public enum EMode
         {
             add = 0,
-            edit = 1, creation = add, edition = edit
+            edit = 1
         }
 
         public EMode mode;
