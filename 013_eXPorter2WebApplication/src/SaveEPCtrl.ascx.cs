@@ -775,15 +775,15 @@ namespace eXPorter2WebApplication
 					{
 						switch (result2.Value)
 						{
-							case ReportXmlBuilderResult.EResult.no_columns:
+							case ReportXmlBuilderResult.EResult.noColumns:
 								epDefErrorMsg = errNoColumns;
 								break;
 
-							case ReportXmlBuilderResult.EResult.unjoined_tables:
+							case ReportXmlBuilderResult.EResult.unjoinedTables:
 								epDefErrorMsg = errUnjoinedTables;
 								break;
 
-							case ReportXmlBuilderResult.EResult.sql_generation:
+							case ReportXmlBuilderResult.EResult.unknownError:
 								epDefErrorMsg = errSqlGenError;
 								break;
 						}
@@ -1367,10 +1367,10 @@ namespace eXPorter2WebApplication
 				// the two named cases is reported as a SQL generation error.
 				switch (r.reportXmlBuilderResult.result)
 				{
-					case ReportXmlBuilderResult.EResult.no_columns:
+					case ReportXmlBuilderResult.EResult.noColumns:
 						return new SaveResult(errNoColumns, r.refreshNeeded);
 
-					case ReportXmlBuilderResult.EResult.unjoined_tables:
+					case ReportXmlBuilderResult.EResult.unjoinedTables:
 						return new SaveResult(errUnjoinedTables, r.refreshNeeded);
 
 					default:
@@ -1437,7 +1437,7 @@ namespace eXPorter2WebApplication
 					// ---------- Handle possible kpiLP re-allocation
 
 					eXPorter2Logic.kpiLP.KpiLPManager.HandleEP(DesignerParamsManager.dictName, epExportOptions.epName);
-					return ReportXmlBuilderResult.EResult.no_error;
+					return ReportXmlBuilderResult.EResult.ok;
 				}
 				else
 				{

@@ -12,7 +12,7 @@ namespace eXPorter2Logic.sql
             ok,
             noColumns,
             unjoinedTables,
-            unknownError, no_error = ok, no_columns = noColumns, unjoined_tables = unjoinedTables, sql_generation = unknownError
+            unknownError
         }
 
         public EResult result;
