@@ -25,7 +25,7 @@ namespace eXPorter2WebApplication
         {
             // The import type is fixed at 1 for this page. The index value is passed through
             // unchanged, with no check on range.
-            return string.Format("~/admin/ImportEPStep2.aspx?index={0}&importType={1}", index, 1);
+            return string.Format("~/admin/ImportEPStep2.aspx?index={0}&importType={1}", index, (int)eXPorter2Common.EImportType.ep);
         }
     }
 }
