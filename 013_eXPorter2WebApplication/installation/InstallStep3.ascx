@@ -18,7 +18,7 @@
 <asp:CustomValidator ID="CustomValidatorUserID" runat="server" />
 <ajaxToolkit:ValidatorCalloutExtender ID="ValidatorCalloutExtenderUserID" runat="server" TargetControlID="CustomValidatorUserID" />
 <asp:Label ID="sqllblPassword" runat="server" />
-<ex:eTextBox ID="TextBoxPassword" runat="server" />
+<ex:eTextBox ID="TextBoxPassword" runat="server" TextMode="Password" />
 <ajaxToolkit:CollapsiblePanelExtender ID="CollapsiblePanelExt" runat="server" TargetControlID="PanelCollapseBody" ExpandControlID="PanelCollapseHeader" CollapseControlID="PanelCollapseHeader" Collapsed="true" />
 <asp:Label ID="Label2" runat="server" />
 <asp:RadioButton ID="rbDBSelect" runat="server" GroupName="Database" Text="DBSelect" />

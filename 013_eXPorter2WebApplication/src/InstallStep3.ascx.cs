@@ -289,8 +289,9 @@ namespace eXPorter2WebApplication
 
             // userAndPass
             string userID = TextBoxUserID.Text.Trim();
-            // The password is not trimmed, so leading or trailing spaces stay part of it.
-            string userPass = TextBoxPassword.Text;
+            // The password is not trimmed, so leading or trailing spaces stay part of it. The page never
+            // shows a password again, so a box left empty keeps the saved one.
+            string userPass = TextBoxPassword.Text.Length > 0 ? TextBoxPassword.Text : GetSettings().password;
 
             return new SqlServerSettings(server,
                                          database,
@@ -327,14 +328,6 @@ namespace eXPorter2WebApplication
             // The delay lets the toolkit extenders finish initialising before OnLoad looks them up
             // by ID.
             scriptValues.Append("setTimeout('exp_installStep3Manager.OnLoad();', 100);\r\n");
-
-            // Browsers do not re-render password inputs with their value, so the password is put
-            // back by script to survive postbacks.
-            if (TextBoxPassword.Text.Length > 0)
-            {
-                scriptValues.Append(string.Format("document.getElementById('{0}').value = '{1}';\r\n",
-                    this.TextBoxPassword.ClientID, Common.EscapeValueForJavascript(this.TextBoxPassword.Text)));                
-            }
 
             
             ScriptManager.RegisterStartupScript(this, typeof(string), "EXP_startValues", scriptValues.ToString(), true);

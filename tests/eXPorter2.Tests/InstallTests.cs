@@ -1,8 +1,12 @@
 using System;
 using System.Data.SqlClient;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Web;
 using System.Web.SessionState;
+using System.Web.UI;
+using System.Web.UI.WebControls;
 using eXPorter2Configuration;
 using eXPorter2DataAccess;
 using eXPorter2Logic;
@@ -38,6 +42,25 @@ namespace eXPorter2.Tests
                 HttpContext.Current.Session[SKeys.InstallImpersonationSettings] = new InstallImpersonationSettings(Environment.UserDomainName, Environment.UserName, null);
                 var settings = new SqlServerSettings(server, db, SqlServerSettings.ESecurity.impAuth);
                 return InstallManagerSqlServer.SetInstallSqlServerSettings(settings, false, dbMustExist, false);
+            }
+
+            // Step 3 after Next with Local User and the password typed (Next refused, the step shows again): the
+            // scripts that the step registers for its page.
+            public string LoginStepScriptsAfterNext(string password)
+            {
+                HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/installation/InstallStep3.aspx", ""), new HttpResponse(TextWriter.Null));
+                var step = new eXPorter2WebApplication.InstallStep3Ctrl();
+                foreach (FieldInfo field in typeof(eXPorter2WebApplication.InstallStep3Ctrl).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+                    if (typeof(Control).IsAssignableFrom(field.FieldType))
+                        field.SetValue(step, Activator.CreateInstance(field.FieldType));
+                ((TextBox)typeof(eXPorter2WebApplication.InstallStep3Ctrl).GetField("TextBoxPassword", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(step)).Text = password;
+                var page = new Page();
+                var scripts = new ScriptManager();
+                page.Controls.Add(scripts);
+                page.Controls.Add(step);
+                typeof(ScriptManager).GetMethod("OnInit", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(scripts, new object[] { EventArgs.Empty });
+                typeof(eXPorter2WebApplication.InstallStep3Ctrl).GetMethod("OnPreRender", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(step, new object[] { EventArgs.Empty });
+                return string.Concat(scripts.GetRegisteredStartupScripts().Select(script => script.Script));
             }
 
             // The wizard runs in an AppDomain of its own, as in the web application (its path set), so that Mono's
@@ -82,6 +105,14 @@ namespace eXPorter2.Tests
         public void AnExistingDatabaseIsRequiredWhereTheWizardAsksForOne()
         {
             Assert.Equal("The selected database doesn't exist.", Wizard.Create().Check(Server, "exporter2_missing_" + Guid.NewGuid().ToString("N").Substring(0, 8), true));
+        }
+
+        [Fact]
+        public void TheLoginStepDoesNotWriteTheDatabasePasswordIntoItsPage()
+        {
+            string scripts = Wizard.Create().LoginStepScriptsAfterNext("Db-Secret-1");
+            Assert.Contains("exp_installStep3Manager.TextBoxPassword_Id", scripts);
+            Assert.DoesNotContain("Db-Secret-1", scripts);
         }
     }
 }
