@@ -85,7 +85,7 @@ namespace eXPorter2WebApplication
             int totalPages = (int)Math.Ceiling((float)totalRecords / (float)pageSize);
 
             // apply sorting params
-            string sortMethod = string.Format("{0} {1}", sidx, sord);
+            string sortMethod = JsonProposeRepTablesSummary.BuildOrdering(typeof(Table), sidx, sord);
 
 
             // apply sorting and pagination params

@@ -46,7 +46,7 @@ namespace eXPorter2WebApplication {
     /// Only public instance members of the row type (case ignored) may be sorted on, and only
     /// asc/desc or their long forms, for example "dictTableDesc asc"; anything else throws.
     /// </summary>
-    private static string BuildOrdering(Type rowType, string sidx, string sord) {
+    internal static string BuildOrdering(Type rowType, string sidx, string sord) {
       const BindingFlags flags = BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase;
       string member = sidx == null ? null : sidx.Trim();
       if (string.IsNullOrEmpty(member) ||
