@@ -276,6 +276,22 @@ namespace eXPorter2.Tests
             {
                 return new KpiForm().Save(name);
             }
+
+            // A KPI designer page posted back (__EVENTTARGET) by SysAdmin, who is no KPI designer: the page's address
+            // when it loaded, else where it was sent.
+            public string PostBackAsNonDesigner()
+            {
+                var designer = Current.user;
+                Current.user = UserFromRow(Constants.sysAdminUserName);
+                AppDomain.CurrentDomain.SetData(".appVPath", "/");   // the redirect's "~/"
+                var response = new System.Web.HttpResponse(TextWriter.Null);
+                var page = new eXPorter2WebApplication.scorecards.KpiDesignerFrm();
+                bool loaded = false;
+                page.Load += (sender, e) => loaded = true;
+                try { page.ProcessRequest(new System.Web.HttpContext(new System.Web.HttpRequest("", "http://127.0.0.1/scorecards/CreateKPI.aspx", "__EVENTTARGET="), response)); }
+                finally { Current.user = designer; }
+                return loaded ? "/scorecards/CreateKPI.aspx" : response.RedirectLocation;
+            }
         }
 
         static readonly Site site = Site.Create();
@@ -363,6 +379,14 @@ namespace eXPorter2.Tests
             site.CreateScorecard("Board " + ep, kpiId, weeklyId);
             Assert.Null(site.DelKpi(weeklyId));
             Assert.Equal(new[] { kpiId }, site.ScorecardKpiIds("Board " + ep));
+        }
+
+        // A postback to a KPI designer page by a user without the KPI designer role is sent to the scorecards' main page,
+        // as the page's first request is.
+        [Fact]
+        public void APostBackToAKpiDesignerPageByANonDesignerIsSentToTheMainPage()
+        {
+            Assert.Equal("/scorecards/ScMain.aspx?", site.PostBackAsNonDesigner());
         }
     }
 }

@@ -14,15 +14,12 @@ namespace eXPorter2WebApplication.drilldown
     {
         protected override void OnLoad(EventArgs e)
         {
-            if (!IsPostBack)
-            {
-                bool okay = Current.UserIsDrilldownDesigner();
+            bool okay = Current.UserIsDrilldownDesigner();
 
-                if (!okay)
-                {
-                    Response.Redirect(OpenDrilldown.GetRedirectAddress(OpenDrilldown.ETab.drilldowns));
-                    return;
-                }
+            if (!okay)
+            {
+                Response.Redirect(OpenDrilldown.GetRedirectAddress(OpenDrilldown.ETab.drilldowns));
+                return;
             }
 
             base.OnLoad(e);

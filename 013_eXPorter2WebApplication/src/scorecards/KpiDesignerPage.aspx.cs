@@ -20,15 +20,11 @@ namespace eXPorter2WebApplication.scorecards
 
         protected override void OnLoad(EventArgs e)
         {
-            // The check runs only on the first request, not on postbacks.
-            if (!IsPostBack)
+            bool isKpiDesigner = Current.UserIsKpiDesigner();
+            if( !isKpiDesigner)
             {
-                bool isKpiDesigner = Current.UserIsKpiDesigner();
-                if( !isKpiDesigner)
-                {
-                    Response.Redirect(ScMain.GetRedirectAddress());
-                    return;
-                }
+                Response.Redirect(ScMain.GetRedirectAddress());
+                return;
             }
             base.OnLoad(e);
         }
