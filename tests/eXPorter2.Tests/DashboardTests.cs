@@ -188,6 +188,43 @@ namespace eXPorter2.Tests
             {
                 Directory.Delete(Path.Combine(eXPorter2Configuration.FolderManager.GetAppDirectory(), "UserData", Current.user.UserName), true);
             }
+
+            // The signed-in user, in a session of the remote access service (its Login after the password check), asks it
+            // for a new administrator; each call on a thread of its own, as the service's host runs a request. Gives its message.
+            public string CreateAdminThroughRemoteAccess()
+            {
+                AppDomain.CurrentDomain.SetData(".appPath", eXPorter2Configuration.FolderManager.GetAppDirectory());   // its session timeout, from web.config
+                AppDomain.CurrentDomain.SetData(".appVPath", "/");
+                var service = new eXPorter2WebApplication.ws.RemoteAccess();
+                string user = Current.user.UserName, message = null;
+                eXPorter2WebApplication.ws.ResponseLogin login = null;
+                var thread = new System.Threading.Thread(() => login = (eXPorter2WebApplication.ws.ResponseLogin)typeof(eXPorter2WebApplication.ws.RemoteAccess)
+                    .GetMethod("Login", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(service, new object[] { user, true, null }));
+                thread.Start();
+                thread.Join();
+                thread = new System.Threading.Thread(() => message = service.CreateUser(new eXPorter2WebApplication.ws.RequestCreateUser { sessionId = login.sessionId.Value,
+                    username = user + "2", fullUsername = user, isAdmin = true, isDesigner = true, userType = EUserType.advanced }).errorMsg);
+                thread.Start();
+                thread.Join();
+                return message;
+            }
+        }
+
+        // The remote access service creates no user for a user who is no administrator.
+        [Fact]
+        public void TheRemoteAccessServiceCreatesNoUserForAUserWhoIsNoAdministrator()
+        {
+            string db = WebStartTests.Repository("dashboards");
+            try
+            {
+                var site = Site.Create(db);
+                site.SignIn("remoteuser");
+                Assert.Equal("Only an administrator can create users.", site.CreateAdminThroughRemoteAccess());
+            }
+            finally
+            {
+                WebStartTests.Drop(db);
+            }
         }
 
         [Fact]

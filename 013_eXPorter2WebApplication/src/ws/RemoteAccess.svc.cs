@@ -174,6 +174,12 @@ namespace eXPorter2WebApplication.ws {
           };
         }
 
+        if (!Current.UserIsAdmin()) {
+          return new ResponseCreateUser {
+            errorMsg = "Only an administrator can create users."
+          };
+        }
+
         bool isSuperRMLocal = requestCreateUser.isDesigner == true;
         bool isRMLocal = requestCreateUser.isDesigner == false;
         bool isDDDesignerLocal = requestCreateUser.isDashboardDesigner == true;
