@@ -184,6 +184,13 @@ namespace eXPorter2.Tests
                 return new[] { list == null ? null : string.Join(",", list.Select(r => r.DashboardName)), File.Exists(report) ? File.ReadAllText(report) : null };
             }
 
+            // Whether the service lists the dashboards for the user name, encrypted with the repository's key and a time stamp.
+            public bool ListsFor(string user)
+            {
+                string timeStamp = DateTime.Now.Ticks.ToString();
+                return new DashletService().GetDashboardList(HelperEncryption.Encrypt(user, WebServiceAuthorizationClass.GetAuthenticationKey() + timeStamp), timeStamp) != null;
+            }
+
             public void RemoveUserFolder()
             {
                 Directory.Delete(Path.Combine(eXPorter2Configuration.FolderManager.GetAppDirectory(), "UserData", Current.user.UserName), true);
@@ -207,6 +214,24 @@ namespace eXPorter2.Tests
                 thread.Start();
                 thread.Join();
                 return message;
+            }
+        }
+
+        // The dashlet service answers only a user that the repository has.
+        [Fact]
+        public void TheServiceAnswersAUserOfTheRepositoryAndRefusesANameItDoesNotKnow()
+        {
+            string db = WebStartTests.Repository("dashboards");
+            try
+            {
+                var site = Site.Create(db);
+                site.SignIn("dashlister");
+                Assert.True(site.ListsFor("dashlister"));
+                Assert.False(site.ListsFor("nosuchuser"));
+            }
+            finally
+            {
+                WebStartTests.Drop(db);
             }
         }
 

@@ -26,7 +26,8 @@ namespace eXPorter2WebApplication.WebLogic
             bool result = false;
             String decryptionKey = GetDecryptionKey(timeStamp);
             String decryptedUserName = HelperEncryption.Decrypt(userName, decryptionKey);
-            if (decryptedUserName != null)
+            eXPorter2DataSets.ds1.UserRow user = decryptedUserName == null ? null : eXPorter2DataAccess.CManagerUsers.GetUser(decryptedUserName);
+            if (user != null && user.Active)
             {
                 result = true;
             }
