@@ -272,12 +272,6 @@ namespace eXPorter2WebApplication
                             (sunday ? 1 : 0);
                                 
                     bool cantDaysChanged = (oldCantDays != newCantDays);
-                    if (cantDaysChanged)
-                    {
-                        // The recalculation runs while the entity still has the old days, and
-                        // RecalcKpiTargetValues counts days from the entity.
-                        RecalcKpiTargetValues(kpiLPDailyDef, repo);
-                    }
 
                     kpiLPDailyDef.Hour24 = hour24;
                     kpiLPDailyDef.Minute = min;
@@ -288,6 +282,12 @@ namespace eXPorter2WebApplication
                     kpiLPDailyDef.Friday = friday;
                     kpiLPDailyDef.Saturday = saturday;
                     kpiLPDailyDef.Sunday = sunday;
+                    if (cantDaysChanged)
+                    {
+                        // The recalculation runs once the entity has the new days, as
+                        // RecalcKpiTargetValues counts days from the entity.
+                        RecalcKpiTargetValues(kpiLPDailyDef, repo);
+                    }
                 }                
                 
 

@@ -91,6 +91,39 @@ namespace eXPorter2.Tests
                 finally { Current.user = designer; }
             }
 
+            // SysAdmin's Edit of the default daily KPI LP (KpiLPDailyEdit.btnSave_Click), at midnight on the days ticked,
+            // Monday first; the page's message, if any.
+            class DailyEdit : eXPorter2WebApplication.KpiLPDailyEdit
+            {
+                public string Save(bool[] days)
+                {
+                    typeof(System.Web.UI.Page).GetMethod("SetContext", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(this, new object[] { System.Web.HttpContext.Current });
+                    ddlHours = new eXPorter2Controls.bDropDownList { Items = { "12" } };
+                    ddlMin = new eXPorter2Controls.bDropDownList { Items = { "0" } };
+                    ddlAMPM = new eXPorter2Controls.bDropDownList { Items = { "AM" } };
+                    var boxes = days.Select(d => new CheckBox { Checked = d }).ToArray();
+                    chkMonday = boxes[0]; chkTuesday = boxes[1]; chkWednesday = boxes[2]; chkThursday = boxes[3]; chkFriday = boxes[4]; chkSaturday = boxes[5]; chkSunday = boxes[6];
+                    chkIsDefault = new CheckBox();
+                    pnlError = new Panel();
+                    lblError = new Label();
+                    btnSave_Click(null, EventArgs.Empty);
+                    return lblError.Text == "" ? null : lblError.Text;
+                }
+            }
+
+            public string EditDailyKpiLP(params bool[] days)
+            {
+                var designer = Current.user;
+                Current.user = UserFromRow(Constants.sysAdminUserName);
+                // A page reads the web configuration of the application's path (set as WebStartTests sets it), in a request.
+                AppDomain.CurrentDomain.SetData(".appPath", eXPorter2Configuration.FolderManager.GetAppDirectory());
+                AppDomain.CurrentDomain.SetData(".appVPath", "/");
+                System.Web.HttpContext.Current = new System.Web.HttpContext(new System.Web.HttpRequest("", "http://127.0.0.1/admin/KpiLPDailyEdit.aspx",
+                    "id=" + new RepoBasic().db.Settings.First().KpiLPDailyDefId), new System.Web.HttpResponse(TextWriter.Null));
+                try { return new DailyEdit().Save(days); }
+                finally { System.Web.HttpContext.Current = null; Current.user = designer; }
+            }
+
             // The first day the default KPI LP of the period is scheduled on.
             public DateTime KpiLPStart(bool weekly)
             {
@@ -231,6 +264,11 @@ namespace eXPorter2.Tests
                 return new RepoKpi().GetKpiForce(kpiId).PrintAggrFreq();
             }
 
+            public decimal? Target(int kpiId)
+            {
+                return new RepoKpi().GetKpiForce(kpiId).TargetValue;
+            }
+
             public int WeeklyKpiId(int kpiId)
             {
                 return new RepoKpi().db.KpiOnKpis.Single(k => k.FamilyEPBasedKpiId == kpiId && k.FamilySimpleAF == (int)ESimpleKpiAF.Weekly).KpiId;
@@ -339,6 +377,19 @@ namespace eXPorter2.Tests
 
             Assert.Null(site.SaveKpiLP(false, DateTime.Today.AddDays(2).DayOfWeek));
             Assert.Equal(DateTime.Today.AddDays(2).AddHours(23).AddMinutes(30), site.KpiLPStart(true));
+        }
+
+        // SysAdmin edits the default daily KPI LP from every day to three: the target of the weekly KPI on one of its EPs'
+        // KPIs, seven times the daily target, is worked out again for three days.
+        [Fact]
+        public void EditingTheDailyKpiLPsDaysRescalesTheWeeklyKpisTarget()
+        {
+            Assert.Null(site.SaveKpiLP(true, null));
+            string ep = "Orders" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            int weeklyId = site.WeeklyKpiId(site.CreateKPI("Sales " + ep, site.NewEP(ep), 100, "Sales weekly " + ep));
+            Assert.Equal(700m, site.Target(weeklyId));
+            Assert.Null(site.EditDailyKpiLP(true, true, true, false, false, false, false));
+            Assert.Equal(300m, site.Target(weeklyId));
         }
 
         // A weekly KPI initialised from its daily KPI's past scores counts each score in the week that
