@@ -113,13 +113,13 @@ namespace eXPorter2WebApplication
 
             //2. try to open the Report
             string errMsg = DesignerManager.ActualOpenEP(epName, dictName);
-            // Loaded for the requested dictionary and report even when opening failed, so it is
-            // replaced before errMsg is checked.
-            eXPorter2Logic.variables.ManagerVariables.RunVarSequence = eXPorter2Logic.variables.ManagerVariables.GetVariableSequence(dictName, epName);
 
             //3. if ok redirect to the EPDesigner.aspx
             if (errMsg == null)
             {
+                // Loaded for the requested dictionary and report only when it opened, so a failed
+                // open keeps the sequence of the report before.
+                eXPorter2Logic.variables.ManagerVariables.RunVarSequence = eXPorter2Logic.variables.ManagerVariables.GetVariableSequence(dictName, epName);
                 //3.1.- if it is a owner report from a different user
                 if (Current.user.UserName != DesignerParamsManager.reportOwner)
                 {

@@ -242,6 +242,16 @@ namespace eXPorter2.Tests
                 return DesignerManager.ActualOpenEP(name, "Sales");
             }
 
+            // Open EP (OpenEPCtrl) of an EP deleted since Open listed it, while the designer holds the open EP's variable
+            // sequence (VarSequence): whether it opened, and the sequence it leaves.
+            public string OpenGone(string name)
+            {
+                Current.user.DefaultDictionary = "Sales";
+                eXPorter2Logic.variables.ManagerVariables.RunVarSequence = new List<int> { 7, 3 };
+                string error = OpenEPCtrl.ActualOpenEP(name, "Sales");
+                return (error == null ? "opened" : "failed") + ": " + string.Join(",", eXPorter2Logic.variables.ManagerVariables.RunVarSequence ?? new List<int>());
+            }
+
             // Export (EPExportResultsCtrl): the open EP's options, its copy names, its SQL, the worker; each
             // result's file or error.
             public string[] Export()
@@ -406,6 +416,24 @@ namespace eXPorter2.Tests
                 Assert.Equal("1|name|order_date|amount|2|Alpha Ltd|2026-01-05|120|3|Alpha Ltd|2026-02-11|80.50|4|Alpha Ltd Total|=SUBTOTAL(9,R2C3:R3C3)|" +
                     "5|Beta GmbH|2026-03-15|150|6|Beta GmbH Total|=SUBTOTAL(9,R5C3:R5C3)|7|Delta Inc|2026-03-30|75.75|8|Delta Inc Total|=SUBTOTAL(9,R7C3:R7C3)|" +
                     "9|Grand Total|=SUBTOTAL(9,R2C3:R8C3)", string.Join("|", site.Preview()));
+            }
+            finally
+            {
+                WebStartTests.Drop(db);
+            }
+        }
+
+        // Open EP of an EP deleted meanwhile fails with its message, and the designer keeps the variable sequence of the EP
+        // open before it.
+        [Fact]
+        public void AFailedOpenKeepsTheVariableSequenceOfTheOpenEP()
+        {
+            string db = WebStartTests.Repository();
+            try
+            {
+                var site = WebStartTests.Site.Create<Site>(db);
+                Assert.Null(site.Prepare("reports_" + Guid.NewGuid().ToString("N").Substring(0, 8), db));
+                Assert.Equal("failed: 7,3", site.OpenGone("Deleted"));
             }
             finally
             {
