@@ -171,10 +171,10 @@ namespace eXPorter2WebApplication
                 string err = eXPorter2DataAccess.CManagerDictRelations.AddDictRelations(eXPorter2Logic.DesignerParamsManager.dictName, addrows);
                 if (err == null)
                 {
-                    // After a successful add every filtered row is marked as not addable,
-                    // including rows the user left unselected, and the updated table is handed
+                    // After a successful add the added rows are marked as not addable, while
+                    // rows the user left unselected stay addable, and the updated table is handed
                     // back.
-                    foreach (dsViewReport.ViewReportRelationRow r in rows)
+                    foreach (dsViewReport.ViewReportRelationRow r in addrows)
                     {
                         r.CanAddToDictionary = false;
                     }

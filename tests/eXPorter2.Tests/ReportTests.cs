@@ -252,6 +252,32 @@ namespace eXPorter2.Tests
                 return (error == null ? "opened" : "failed") + ": " + string.Join(",", eXPorter2Logic.variables.ManagerVariables.RunVarSequence ?? new List<int>());
             }
 
+            // AddRelationsToDict's OK with these rows ticked (row positions among the relations it offers).
+            class AddRelationsProbe : AddRelationsToDictCtrl
+            {
+                public string Add(params string[] ticked)
+                {
+                    new System.Web.UI.Page().Controls.Add(this);
+                    GridViewRelations = new eXPorter2Controls.CheckBoxGridView { SelectedValues = ticked.ToList() };
+                    return (string)typeof(AddRelationsToDictCtrl).GetMethod("AddToDictionary", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(this, null);
+                }
+            }
+
+            // Relations: two relations the dictionary lacks (customers' number to the order's number, then to its amount),
+            // OK, Yes to adding them to the dictionary, and only the first ticked: each relation's column and whether it
+            // is still offered.
+            public string AddFirstRelationToDictionary()
+            {
+                Design(false, false);
+                var relations = new dsViewReport.ViewReportRelationDataTable();
+                foreach (string column in new[] { "order_id", "amount" })
+                    RelationManager.AddRelation("customers", "orders", "customer_id", column, EOperator.Equal, ERelationType.InnerJoin, false, relations);
+                RelationManager.SetRelations(relations);
+                HttpContext.Current.Session[eXPorter2WebApplication.WebLogic.oldWSKeys.EP_RelationsTemp] = relations;
+                string error = new AddRelationsProbe().Add("0");
+                return error ?? string.Join("|", RelationManager.GetRelations().Select(r => r.SecondaryColumnName + " " + r.CanAddToDictionary));
+            }
+
             // Export (EPExportResultsCtrl): the open EP's options, its copy names, its SQL, the worker; each
             // result's file or error.
             public string[] Export()
@@ -434,6 +460,23 @@ namespace eXPorter2.Tests
                 var site = WebStartTests.Site.Create<Site>(db);
                 Assert.Null(site.Prepare("reports_" + Guid.NewGuid().ToString("N").Substring(0, 8), db));
                 Assert.Equal("failed: 7,3", site.OpenGone("Deleted"));
+            }
+            finally
+            {
+                WebStartTests.Drop(db);
+            }
+        }
+
+        // Adding an EP's relations to its dictionary adds the ticked ones; those left unticked are offered again.
+        [Fact]
+        public void RelationsLeftUntickedWhenAddingToTheDictionaryAreStillOffered()
+        {
+            string db = WebStartTests.Repository();
+            try
+            {
+                var site = WebStartTests.Site.Create<Site>(db);
+                Assert.Null(site.Prepare("reports_" + Guid.NewGuid().ToString("N").Substring(0, 8), db));
+                Assert.Equal("order_id False|amount True", site.AddFirstRelationToDictionary());
             }
             finally
             {
