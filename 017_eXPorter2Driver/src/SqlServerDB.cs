@@ -391,14 +391,13 @@ namespace eXPorter2Driver
                     }
                     else if(columnType == EColumnType.Text)
                     {
-                        // Text is limited to 1000 characters when NULL replacement is used; the
-                        // plain cast below uses nvarchar with no length.
+                        // Text is limited to 1000 characters, as in the plain cast below.
                         return string.Format("(COALESCE(CAST({0} AS nvarchar(1000)), ''))", strSqlFormula);
                     }
                 }
 
                 string dataType = columnType == EColumnType.DateTime ? "datetime" :
-                    (columnType == EColumnType.Numeric ? "real" : "nvarchar");
+                    (columnType == EColumnType.Numeric ? "real" : "nvarchar(1000)");
 
                 return string.Format("(CAST({0} AS {1}))", strSqlFormula, dataType);
             }

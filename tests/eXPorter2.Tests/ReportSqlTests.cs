@@ -122,6 +122,16 @@ namespace eXPorter2.Tests
             Assert.Equal("SELECT name, ROW_NUMBER() OVER (ORDER BY amount) AS n FROM orders ", sql.GetSqlQuery(SqlSubstConf.CreateForExecution(), null, null));
         }
 
+        // SQL Server's nvarchar without a length holds 30 characters.
+        [Fact]
+        public void ComputedTextField_ForcedToTextCastsToATextLongerThanThirty()
+        {
+            var formula = new XmlDocument();
+            formula.LoadXml("<f>[Orders].[Name] + [Orders].[City]</f>");
+            Assert.Equal("(CAST([Orders].[Name] + [Orders].[City] AS nvarchar(1000)))",
+                SqlComputedField.PrintSql(false, true, EColumnType.text, formula, SqlSubstConf.CreateForExecution()));
+        }
+
         [Fact]
         public void VariableValue_NumberThatDoesNotParseGivesNull()
         {
