@@ -565,8 +565,8 @@ namespace eXPorter2DataAccess
             // Holds every cache lock that the dashboard, data path, dictionary and report managers
             // share for group data until commit or rollback. Readers on other threads cannot cache
             // rows mid-change.
-            groupDashMutex.WaitOne();
             viewDashboardListMutex.WaitOne();
+            groupDashMutex.WaitOne();
             viewDashViaGroupMutex.WaitOne();
 
             CManagerLP.groupLPsMutex.WaitOne();

@@ -114,6 +114,22 @@ namespace eXPorter2.Tests
                 }
             }
 
+            // The details page's OK (UpdateDashboard locks the dashboard list, then the group assignments) while the
+            // security page assigns a group's dashboards: whether the edit gets both locks and the assignment ends.
+            public bool EditLocksWhileAGroupIsAssigned(string group)
+            {
+                CManagerDashboard.GetDashNamesAssignedToGroup(group);
+                CManagerDashboard.viewDashboardListMutex.WaitOne();
+                var assign = new System.Threading.Thread(() => CManagerDashboard.AssignDashToGroup(new List<string>(), group, null));
+                assign.Start();
+                System.Threading.Thread.Sleep(1000);
+                bool locked = CManagerDashboard.groupDashMutex.WaitOne(5000);
+                if (locked)
+                    CManagerDashboard.groupDashMutex.ReleaseMutex();
+                CManagerDashboard.viewDashboardListMutex.ReleaseMutex();
+                return assign.Join(30000) && locked;
+            }
+
             public bool Delete(string name, string user)
             {
                 return DashboardManager.DeleteDashboard(name, user) == null;
@@ -274,6 +290,20 @@ namespace eXPorter2.Tests
                 Assert.Null(site.Describe("Sales2"));
                 // The dashlets, LPs and owner went with it: the same name can be used again.
                 Assert.Null(site.Create("Sales2", "Orders"));
+            }
+            finally
+            {
+                WebStartTests.Drop(db);
+            }
+        }
+
+        [Fact]
+        public void AnEditAndAGroupAssignmentAtOnceTakeTheirLocksInOneOrder()
+        {
+            string db = WebStartTests.Repository("dashboards");
+            try
+            {
+                Assert.True(Site.Create(db).EditLocksWhileAGroupIsAssigned("Sales"));
             }
             finally
             {
