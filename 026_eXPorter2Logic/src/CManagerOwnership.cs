@@ -132,13 +132,13 @@ namespace eXPorter2Logic
             {
                 try
                 {
-                    CManagerReport.epDetailsMutex.WaitOne();
-                    CManagerReport.viewEPListMutex.WaitOne();
-                    CManagerReport.viewEPListMutex_byUser.WaitOne();
-                    CManagerReport.viewEPsViaGroupMutex.WaitOne();
                     CManagerDicts.viewDictsByUserMutex.WaitOne();
                     CManagerDicts.viewDictsByUserNameOnlyMutex.WaitOne();
                     CManagerDicts.viewDictsViaGroupMutex.WaitOne();
+                    CManagerReport.viewEPListMutex.WaitOne();
+                    CManagerReport.viewEPListMutex_byUser.WaitOne();
+                    CManagerReport.viewEPsViaGroupMutex.WaitOne();
+                    CManagerReport.epDetailsMutex.WaitOne();
 
                     Dictionary<int, string>.Enumerator iter = epToUser.GetEnumerator();
                     using (OwnershipEPTableAdapter a = AdapterManager.Create<OwnershipEPTableAdapter>())
@@ -375,15 +375,15 @@ namespace eXPorter2Logic
                     CManagerDashboard.viewWholeDashboardListMutex.WaitOne();
                     CManagerDashboard.viewDashViaGroupMutex.WaitOne();
 
+                    CManagerLP.viewLPListMutex.WaitOne();
+                    CManagerLP.viewLPsViaGroupMutex.WaitOne();
+
                     CManagerDicts.viewDictsByUserMutex.WaitOne();
                     CManagerDicts.viewDictsByUserNameOnlyMutex.WaitOne();
                     CManagerDicts.viewDictsViaGroupMutex.WaitOne();
 
                     CManagerReport.viewEPListMutex_byUser.WaitOne();
                     CManagerReport.viewEPsViaGroupMutex.WaitOne();
-
-                    CManagerLP.viewLPListMutex.WaitOne();
-                    CManagerLP.viewLPsViaGroupMutex.WaitOne();
 
                     Dictionary<string, string>.Enumerator iter = dashToUser.GetEnumerator();
                     using (OwnershipDashboardTableAdapter a = AdapterManager.Create<OwnershipDashboardTableAdapter>())

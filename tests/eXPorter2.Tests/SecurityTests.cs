@@ -138,6 +138,24 @@ namespace eXPorter2.Tests
                 return Rows(summary.securityResultSummary).Concat(new[] { error == null ? "saved" : error.Print() }).ToArray();
             }
 
+            // An ownership page's Save (EP or dashboard) while another's (dictionary or LP) holds a dictionary or LP
+            // cache and wants an EP or dictionary cache next: does the first Save leave that cache free while it waits?
+            public bool CacheFreeWhileOwnershipWaits(string kind)
+            {
+                System.Threading.Mutex held = kind == "ep" ? CManagerDicts.viewDictsByUserMutex : CManagerLP.viewLPListMutex;
+                System.Threading.Mutex wanted = kind == "ep" ? CManagerReport.epDetailsMutex : CManagerDicts.viewDictsByUserMutex;
+                held.WaitOne();
+                var save = new System.Threading.Thread(() => { if (kind == "ep") CManagerOwnership.SetOwnershipEPs(new Dictionary<int, string>(), null, null);
+                    else CManagerOwnership.SetOwnershipDashboards(new Dictionary<string, string>(), null); }) { IsBackground = true };
+                save.Start();
+                System.Threading.Thread.Sleep(500);
+                bool free = wanted.WaitOne(1000);
+                if (free) wanted.ReleaseMutex();
+                held.ReleaseMutex();
+                save.Join();
+                return free;
+            }
+
             // Owner and the users holding a right, of the scorecard and of the dictionary.
             public string Owners(string scorecard, string dict)
             {
@@ -215,6 +233,15 @@ namespace eXPorter2.Tests
             site.Objects(t, ann, "bob" + t, dora);
             Assert.Equal(new[] { "Scorecard s" + t + " " + ann + " granted ", "Scorecard s" + t + " " + dora + " granted ", "saved" }, site.GiveOwnership("s" + t, "d" + t, ann));
             Assert.Equal(ann + ":" + ann + "," + dora + " " + ann + ":", site.Owners("s" + t, "d" + t));
+        }
+
+        // Ownership saved at the same moment on two pages: each takes the LP caches before the dictionary caches
+        // and those before the EP caches, so neither holds what the other waits for.
+        [Fact]
+        public void OwnershipTakesTheLPThenDictionaryThenEPCaches()
+        {
+            Assert.True(site.CacheFreeWhileOwnershipWaits("ep"));
+            Assert.True(site.CacheFreeWhileOwnershipWaits("dash"));
         }
 
         // An ownership grid's hidden field ("key\nuser" lines) where one row's new owner is the empty choice:
