@@ -487,7 +487,8 @@ namespace eXPorter2Logic
                         if (varTypeFromIdent.Value == varType)
                         {
                             //Hay q meter la variable solo si no existe ya en la lista, porq como los ids se calculan por cada columna en la consulta del usuario, se repetirían en caso de q haya 2 columnas con la misma variable (necesario en algunos informes exportados)
-                            int IDVar = ManagerVariables.GetRuntimeVar(varIdent, owner).IDVarRuntime;
+                            int IDVar = varType == EVariableType.runtime ? ManagerVariables.GetRuntimeVar(varIdent, owner).IDVarRuntime
+                                : (computeFieldAlias ? ManagerVariables.GetSystemVariableByName(varIdent) : ManagerVariables.GetPredefinedVar(varIdent, owner)).IDVarPredefined;
                             // The same variable can appear in several columns of the user query,
                             // so duplicates are filtered to keep each id once.
                             if (idVars.IndexOf(IDVar) < 0)

@@ -78,6 +78,14 @@ namespace eXPorter2.Tests
                 return ManagerVariables.SortVariables(items).Select(i => i.VariableName).ToArray();
             }
 
+            // The predefined variables (their identifiers) that CVariableManager collects from an EP's user query.
+            public string PredefinedInUserQuery(string userQuery)
+            {
+                var ids = new List<int>();
+                CVariableManager.GetPredefinedVariablesFromUserQuery(ids, userQuery, Owner);
+                return string.Join(", ", ids.Select(id => ManagerVariables.GetPredefinedVar(id).PrintIdentifier()));
+            }
+
             // VariableDetails' name validator: is the name taken (runtime names by the owner's runtime variables,
             // predefined ones by the owner's predefined and the system variables)?
             public bool[] NameTaken(string runtimeName, string predefinedName)
@@ -155,6 +163,7 @@ namespace eXPorter2.Tests
                 // By description unless a sequence was saved.
                 Assert.Equal(new[] { "Country", "Customer" }, site.AskedOrder());
                 Assert.Equal(new[] { "Customer", "Country" }, site.AskedOrder("Customer", "Country"));
+                Assert.Equal("#MINAMOUNT, $TODAY", site.PredefinedInUserQuery("SELECT * FROM orders WHERE amount >= #MinAmount AND country = @Country AND order_date <= $Today"));
             }
             finally
             {
