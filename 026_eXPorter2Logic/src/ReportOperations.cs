@@ -3012,10 +3012,14 @@ namespace eXPorter2Logic
                 // Fallback trim settings when the EP has no export options.
                 TrimCaseSettings trimCaseSettings = (epExportOptions != null ?
                     epExportOptions.trimCaseSettings : new TrimCaseSettings(false, false, true, true));
+                // The saved runtime variable sequence is kept, each variable by the id of its copy for the new owner.
+                List<int> runVarSequence = ManagerVariables.GetVariableSequence(drEP.DictName, drEP.EPName);
+                if (runVarSequence != null && results != null)
+                    runVarSequence = runVarSequence.Select(id => results.Where(r => !r.predefined && r.idVarSrc == id).Select(r => r.idVarDest).DefaultIfEmpty(id).First()).ToList();
                 ReportUpdateResult updateResult = UpdateEP(DesignerParamsManager.dictName, modificatorName, drEP.EPName, drEP.EPName, 
                     queryText, queryTextForUserQuery, queryForDrilldown,
                     CReportItemManager.GetReportItems(), CReportColumnsManager.reportColumns, RelationManager.GetRelations(),
-                    ReportCriteriaManager.Criterias, null, DesignerManager.Distinct, trimCaseSettings, userQuery, epExportOptions, 
+                    ReportCriteriaManager.Criterias, runVarSequence, DesignerManager.Distinct, trimCaseSettings, userQuery, epExportOptions, 
                     null, newOwner, false);
                 if (updateResult != null)
                 {

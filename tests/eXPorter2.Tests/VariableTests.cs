@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using eXPorter2Common;
+using eXPorter2DataAccess;
 using eXPorter2Logic;
 using eXPorter2Logic.sql;
 using eXPorter2Logic.variables;
@@ -139,6 +140,23 @@ namespace eXPorter2.Tests
                 return error == null ? null : error.Print();
             }
 
+            // The saved report's runtime-variables sequence saved (VarSequence), then the Ownership wizard's Save
+            // handing the report to another EP designer: the sequence's variables (owner/name) afterwards.
+            // (The LINQ contexts the wizard's Save reaches read the repository from the configuration: see ScheduleTests.)
+            public string SequenceAfterOwnerChange(string newOwner)
+            {
+                TestServer.WebConfiguration((string)((System.Configuration.ApplicationSettingsBase)typeof(eXPorter2DataSets.TableAdapterBase).Assembly
+                    .GetType("eXPorter2DataSets.Properties.Settings").GetProperty("Default").GetValue(null))["exporter2ConnectionString"]);
+                int idReport = CManagerReport.GetEPDetails("sample", "orders").IDReport;
+                using (var adapter = AdapterManager.Create<eXPorter2DataSets.ds1TableAdapters.VariableSequenceTableAdapter>())
+                    adapter.InsertQuery(idReport, ManagerVariables.GetRuntimeVar("Country", Owner).IDVarRuntime, 0);
+                UserManager.AddUser(newOwner, "Heir", eXPorter2Utils.CryptUtil.Encrypt("pw"), false, true, true, false, false, false, false, false, false, false, false,
+                    EUserType.advanced, null, null, null, true, true);
+                MyError error = CManagerOwnership.SetOwnershipEPs(new Dictionary<int, string> { { idReport, newOwner } }, null, null);
+                return error != null ? error.Print() : string.Join(", ", (ManagerVariables.GetVariableSequence("sample", "orders") ?? new List<int>())
+                    .Select(id => ManagerVariables.GetRuntimeVar(id)).Select(v => v.Owner + "/" + v.Name));
+            }
+
             // The LP designer's Predefined Variables: the variables of the LP's reports whose value may be edited.
             public string LPPredefinedVariables()
             {
@@ -183,6 +201,23 @@ namespace eXPorter2.Tests
                 Assert.Equal("This variable cannot be removed, as it is used by criterias in the following reports:\r\n[EP] orders, Dictionary: sample", site.Delete("Country", false));
                 // $TODAY has no value to edit: only the designer's #MINAMOUNT is offered.
                 Assert.Equal("#MinAmount 100", site.LPPredefinedVariables());
+            }
+            finally
+            {
+                WebStartTests.Drop(db);
+            }
+        }
+
+        [Fact]
+        public void AReportHandedToANewOwnerKeepsItsVariableSequenceWithTheOwnersCopies()
+        {
+            string db = WebStartTests.Repository();
+            try
+            {
+                var site = WebStartTests.Site.Create<Site>(db);
+                site.AddVariables();
+                Assert.Null(site.SaveReportAndAddItToAnLP());
+                Assert.Equal("vheir/Country", site.SequenceAfterOwnerChange("vheir"));
             }
             finally
             {
