@@ -283,5 +283,16 @@ namespace eXPorter2.Tests
                 WebStartTests.Drop(db);
             }
         }
+
+        [Fact]
+        public void AStepResultKeepsItsLineBreaksForTheResultPageAndWritesThemAsNewLinesInText()
+        {
+            // The result page and the scheduler put Print() into their html; text takes Print(false).
+            var success = new CLPStepExportResult_Success(null, null, "EP 'Orders' was exported.<br />Its files are listed below.");
+            var noData = new CLPStepExportResult_NoData("EP 'Orders' returned no data.<br />Nothing was written.");
+            Assert.Equal("EP 'Orders' was exported.<br />Its files are listed below.", success.Print());
+            Assert.Equal("EP 'Orders' was exported." + Environment.NewLine + "Its files are listed below.", success.Print(false));
+            Assert.Equal("EP 'Orders' returned no data.<br />Nothing was written.", noData.Print());
+        }
     }
 }

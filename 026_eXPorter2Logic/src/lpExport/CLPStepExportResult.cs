@@ -43,11 +43,11 @@ namespace eXPorter2Logic.lpExport {
         }
         
         /// <summary>
-        /// The html flag turns stored "&lt;br /&gt;" breaks into Environment.NewLine; without it
+        /// Without the html flag stored "&lt;br /&gt;" breaks turn into Environment.NewLine; with it
         /// the summary is returned exactly as stored. A null summary throws here.
         /// </summary>
         public override string Print(bool html) { 
-            if (html) {
+            if (!html) {
                 return summary.Replace("<br />", Environment.NewLine);
             }
             else {
@@ -103,7 +103,7 @@ namespace eXPorter2Logic.lpExport {
         /// Same conversion as the success result; a null message throws.
         /// </summary>
         public override string Print(bool html) { 
-            if (html) {
+            if (!html) {
                 return message.Replace("<br />", Environment.NewLine);
             }
             else {
