@@ -181,6 +181,22 @@ namespace eXPorter2.Tests
                 return File.ReadAllText(FolderManager.GetAbsolutePath("/UserData/lpdesigner/log/" + eXPorter2Logic.lpExport.MainLog.fileName));
             }
 
+            // The running page's worker (RunningLPCtrl) sending script actions while the page polls GetNewActions;
+            // returns the actions the page got.
+            public string[] PollWhileTheWorkerSendsScripts(int count)
+            {
+                var pars = new LPWorkerThreadParams(new LPLineSet(), null, "poll", true, "exp_runningLP");
+                var info = new LPWorkerThreadInfo(pars);
+                var worker = new System.Threading.Thread(() => { for (int i = 0; i < count; i++) pars.onScriptDelegate("step" + i + "();"); });
+                worker.Start();
+                var polled = new System.Text.StringBuilder();
+                while (worker.IsAlive)
+                    polled.Append(info.GetNewActions());
+                polled.Append(info.GetNewActions());
+                info.Dispose();
+                return polled.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.None).Where(a => a.StartsWith("step")).ToArray();
+            }
+
             public bool[] SaveChecks(string takenName)
             {
                 var probe = new SaveProbe();
@@ -277,6 +293,21 @@ namespace eXPorter2.Tests
                 Assert.Null(site.Delete("Taken"));
                 Assert.Equal(new[] { true, true, false }, site.SaveChecks("Taken"));
                 Assert.Null(site.Save("Taken", new[] { new[] { "copy", file, Path.GetTempPath() } }));
+            }
+            finally
+            {
+                WebStartTests.Drop(db);
+            }
+        }
+
+        [Fact]
+        public void ThePagePollingWhileTheWorkerAddsActionsGetsEachActionOnceInOrder()
+        {
+            TestServer.AppFolder();
+            string db = WebStartTests.Repository("lps");
+            try
+            {
+                Assert.Equal(Enumerable.Range(0, 1000000).Select(i => "step" + i + "();"), Site.Create(db).PollWhileTheWorkerSendsScripts(1000000));
             }
             finally
             {

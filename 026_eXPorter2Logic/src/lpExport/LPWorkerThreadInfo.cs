@@ -60,14 +60,20 @@ namespace eXPorter2Logic.lpExport
                 int? progressBarPercent = (lineCount <= 0) ? null : (int?)(((lineIndex + 1) * 100) / lineCount);
                 // Only produces actions when a page object name is given; otherwise the line is
                 // dropped.
-                this.actions.Add(String.Format("{0}AddLine('{1}. {2}');", jsObjectName, lineIndex + 1, Common.EscapeValueForJavascript(text)));
-                this.actions.Add(String.Format("{0}UpdatePercent({1});", jsObjectName, progressBarPercent.HasValue ? progressBarPercent.Value.ToString() : "null"));
+                lock (this.actions)
+                {
+                    this.actions.Add(String.Format("{0}AddLine('{1}. {2}');", jsObjectName, lineIndex + 1, Common.EscapeValueForJavascript(text)));
+                    this.actions.Add(String.Format("{0}UpdatePercent({1});", jsObjectName, progressBarPercent.HasValue ? progressBarPercent.Value.ToString() : "null"));
+                }
             }
         }
 
         private void OnScript(string javascript)
         {
-            this.actions.Add(javascript);
+            lock (this.actions)
+            {
+                this.actions.Add(javascript);
+            }
         }
 
         private void OnLPStepFinished(CLPStepExportResult lpStepExportResult)
@@ -81,15 +87,18 @@ namespace eXPorter2Logic.lpExport
         /// </summary>
         public String GetNewActions()
         {
-            if (this.actions.Count > this.nextActionToFlushIndex)
+            lock (this.actions)
             {
-                StringBuilder sb = new StringBuilder();
-                while (this.nextActionToFlushIndex < this.actions.Count)
+                if (this.actions.Count > this.nextActionToFlushIndex)
                 {
-                    sb.AppendLine(this.actions[this.nextActionToFlushIndex]);
-                    this.nextActionToFlushIndex++;
+                    StringBuilder sb = new StringBuilder();
+                    while (this.nextActionToFlushIndex < this.actions.Count)
+                    {
+                        sb.AppendLine(this.actions[this.nextActionToFlushIndex]);
+                        this.nextActionToFlushIndex++;
+                    }
+                    return sb.ToString();
                 }
-                return sb.ToString();
             }
 
             return null;
