@@ -87,6 +87,21 @@ namespace eXPorter2.Tests
         }
 
         [Fact]
+        public void TextWriterReportsTheErrorTheExportPassedItAsAFailureInsteadOfASuccess()
+        {
+            EPExportOptions options = Options();
+            options.textOptions = new EPTextExportOptions(destFolder, "broken", "\\t", "\\n", ".txt", null);
+            TextExportWriter writer = new TextExportWriter(options, "alice");
+            writer.Begin();
+            writer.Cell("Ann", 0, "Name");
+            // What ExportManager passes when reading the rows fails part way.
+            writer.Error("Connection is down.");
+
+            SingleExportResult_Failure failure = Assert.IsType<SingleExportResult_Failure>(writer.GetResultList().Single());
+            Assert.Equal("Connection is down.", failure.ErrorMessage);
+        }
+
+        [Fact]
         public void HtmlWriterWritesATableWithEncodedCells()
         {
             EPExportOptions options = Options();

@@ -706,6 +706,7 @@ namespace eXPorter2Worker.reportExport
 
         public override void Error(string errorMessage)
         {
+            this.errorMessage = errorMessage;
             if (oleDBConn != null)
             {
                 if (oleDBConn.State == ConnectionState.Open)

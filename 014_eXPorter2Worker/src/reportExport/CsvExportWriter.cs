@@ -206,10 +206,11 @@ namespace eXPorter2Worker.reportExport {
         }
 
         /// <summary>
-        /// The failure message is kept by ExportListener; here only the temporary file is removed,
-        /// and errors during that cleanup are ignored.
+        /// The failure message is kept for GetResultList and the temporary file is removed; errors
+        /// during that cleanup are ignored.
         /// </summary>
         public override void Error(string errorMessage) {
+            this.errorMessage = errorMessage;
             if (writer != null) {
                 try {
                     writer.Close();

@@ -211,11 +211,12 @@ namespace eXPorter2Worker.reportExport
         }
 
         /// <summary>
-        /// Closes the writer, ignoring failures; the message is kept by ExportListener, which
-        /// calls no End after it.
+        /// Keeps the message for GetResultList and closes the writer, ignoring failures;
+        /// ExportListener calls no End after it.
         /// </summary>
         public override void Error(string errorMessage)
         {
+            this.errorMessage = errorMessage;
             if (xw != null)
             {
                 try

@@ -374,6 +374,7 @@ namespace eXPorter2Worker.reportExport
 
         public override void Error(string errorMessage)
         {
+            this.errorMessage = errorMessage;
             if (sqlConnection != null)
             {
                 if (sqlConnection.State == ConnectionState.Open)

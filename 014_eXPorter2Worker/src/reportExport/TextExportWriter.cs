@@ -171,6 +171,7 @@ namespace eXPorter2Worker.reportExport
 
         public override void Error(string errorMessage)
         {
+            this.errorMessage = errorMessage;
             if (writer != null)
             {
                 try

@@ -249,11 +249,11 @@ namespace eXPorter2Worker.reportExport
         }
 
         /// <summary>
-        /// Only releases the writers. The errorMessage parameter hides the field and is not stored
-        /// here.
+        /// Stores the message, which GetResultList reports as the failure, and releases the writers.
         /// </summary>
         public override void Error(string errorMessage)
         {
+            this.errorMessage = errorMessage;
             if (xw != null)
             {
                 try
