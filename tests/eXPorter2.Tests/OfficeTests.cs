@@ -142,6 +142,17 @@ namespace eXPorter2.Tests
         }
 
         [Fact]
+        public void CompatibilityPackCheckGivesFalseWhenTheRegistrySearchForExcelFails()
+        {
+            // Mono's registry does not open a machine's hive by name (OpenRemoteBaseKey throws),
+            // as the registry can fail on a server; the check is internal to the Office server.
+            Type workerType = typeof(ExcelExportWriterFactory).Assembly.GetType("eXPorter2OfficeServer.helpers.ExcelCompatibilityPackWorker");
+            object worker = Activator.CreateInstance(workerType, true);
+
+            Assert.False((bool)workerType.GetMethod("CheckForCompatibilityPack").Invoke(worker, null));
+        }
+
+        [Fact]
         public void ExcelClientExportsThroughTheStartedOfficeServer()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);

@@ -75,8 +75,8 @@ namespace eXPorter2OfficeServer.helpers
         /// Any exception during the search gives false.
         /// </summary>
         public bool CheckForCompatibilityPack() {
-            var excelPossibleFolder = GetOfficeAppPaths("Excel.Application");
             try {
+                var excelPossibleFolder = GetOfficeAppPaths("Excel.Application");
                 foreach (var excelLocalServerPath in excelPossibleFolder) {
                     var excelFolderInfo = new DirectoryInfo(Path.GetDirectoryName(excelLocalServerPath));
                     if (excelFolderInfo != null && excelFolderInfo.Exists) {
