@@ -327,18 +327,15 @@ exp_relations.SpanSecondaryType_Id = '" + SpanSecondaryType.ClientID + @"';
             dsViewReport.ViewReportRelationRow reportRelation = TableReportRelations[EditedRowid.Value];
 
             // Same tables and columns as the stored row: only the operator or the join type can
-            // have changed. If both changed in one submit, only the operator is written because of
-            // the else-if.
+            // have changed. If both changed in one submit, both are written; the operator only
+            // once the join type has passed its conflict check, so a declined confirm writes
+            // neither.
             if (reportRelation.ARTtablePrimaryDesc == primaryTableDesc &&
                 reportRelation.ARTtableSecondaryDesc == secondaryTableDesc &&
                 reportRelation.ARTcolumnPrimaryDesc == primaryColumnDesc &&
                 reportRelation.ARTcolumnSecondaryDesc == secondaryColumnDesc)
             {
-                if (reportRelation.Operator != (short)xoperator)
-                {
-                    reportRelation.Operator = (short)xoperator;
-                }
-                else if (reportRelation.RelationType != (short)relatype)
+                if (reportRelation.RelationType != (short)relatype)
                 {
                     // Changing the join type can conflict with other relations between the same
                     // tables. When unconfirmed, the user is asked, and HiddenFieldUpdate posts
@@ -351,6 +348,10 @@ exp_relations.SpanSecondaryType_Id = '" + SpanSecondaryType.ClientID + @"';
                     }
 
                     reportRelation.RelationType = (short)relatype;
+                }
+                if (reportRelation.Operator != (short)xoperator)
+                {
+                    reportRelation.Operator = (short)xoperator;
                 }
             }
             else

@@ -278,6 +278,86 @@ namespace eXPorter2.Tests
                 return error ?? string.Join("|", RelationManager.GetRelations().Select(r => r.SecondaryColumnName + " " + r.CanAddToDictionary));
             }
 
+            // The Relations page's control (designer/RelationsCtrl.ascx) inside its page, with the controls of its markup
+            // and its working copy of the design's relations, taken as its first load takes it.
+            class RelationsProbe : RelationsCtrl
+            {
+                public RelationsProbe()
+                {
+                    ID = "Relations1";
+                    new Relations().Controls.Add(this);
+                    ddlPrimaryTable = new eXPorter2Controls.eDropDownList { ID = "ddlPrimaryTable" };
+                    ddlSecondaryTable = new eXPorter2Controls.eDropDownList { ID = "ddlSecondaryTable" };
+                    ddlPrimaryColumn = new eXPorter2Controls.bDropDownList { ID = "ddlPrimaryColumn" };
+                    ddlSecondaryColumn = new eXPorter2Controls.bDropDownList { ID = "ddlSecondaryColumn" };
+                    ddlOperator = new eXPorter2Controls.bDropDownList { ID = "ddlOperator" };
+                    rblJoin = new RadioButtonList { ID = "rblJoin" };
+                    for (int i = 0; i < 6; i++)
+                        ddlOperator.Items.Add(i.ToString());
+                    for (int i = 0; i < 4; i++)
+                        rblJoin.Items.Add(i.ToString());
+                    GridViewRelations = new Grid { ID = "GridViewRelations", AutoGenerateColumns = false };
+                    foreach (System.Web.UI.Control control in new System.Web.UI.Control[] { ddlPrimaryTable, ddlSecondaryTable, ddlPrimaryColumn, ddlSecondaryColumn, ddlOperator, rblJoin, GridViewRelations })
+                        Controls.Add(control);
+                    ((Grid)GridViewRelations).Init();
+                    ButtonAdd = new Button(); ButtonUpdate = new Button(); ButtonEdit = new Button(); ButtonOk = new Button();
+                    ButtonRemove = new Button(); ButtonRemoveAll = new Button();
+                    HiddenFieldAdd = new HiddenField(); HiddenFieldUpdate = new HiddenField(); HiddenFieldOK_Yes = new HiddenField(); HiddenFieldOK_No = new HiddenField();
+                    Session[eXPorter2WebApplication.WebLogic.oldWSKeys.EP_RelationsTemp] = RelationManager.GetRelations().Copy();
+                    // The page's postbacks: the column lists filled by the browser with the first relation's columns.
+                    row = RelationManager.GetRelations()[0];
+                    var session = System.Web.SessionState.SessionStateUtility.GetHttpSessionStateFromContext(HttpContext.Current);
+                    HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/designer/Relations.aspx",
+                        "dictName=Sales&" + HttpUtility.UrlEncode(ddlPrimaryColumn.UniqueID) + "=" + HttpUtility.UrlEncode(row.ARTcolumnPrimaryDesc) +
+                        "&" + HttpUtility.UrlEncode(ddlSecondaryColumn.UniqueID) + "=" + HttpUtility.UrlEncode(row.ARTcolumnSecondaryDesc)),
+                        new HttpResponse(TextWriter.Null));
+                    System.Web.SessionState.SessionStateUtility.AddHttpSessionStateToContext(HttpContext.Current, session);
+                    // the request the page serves (Mono's Page takes it in ProcessRequest)
+                    typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Page, new object[] { HttpContext.Current });
+                }
+
+                readonly dsViewReport.ViewReportRelationRow row;
+
+                // Edit on the first relation, this operator and join type chosen (its tables and columns as they are),
+                // Update.
+                public void Update(EOperator relOperator, ERelationType relationType)
+                {
+                    ViewState["EditedRowid"] = 0;
+                    ddlPrimaryTable.Items.Add(row.ARTtablePrimaryDesc);
+                    ddlPrimaryTable.SelectedValue = row.ARTtablePrimaryDesc;
+                    ddlSecondaryTable.Items.Add(row.ARTtableSecondaryDesc);
+                    ddlSecondaryTable.SelectedValue = row.ARTtableSecondaryDesc;
+                    ddlOperator.SelectedValue = ((int)relOperator).ToString();
+                    rblJoin.SelectedValue = ((int)relationType).ToString();
+                    ButtonUpdate_Click(ButtonUpdate, EventArgs.Empty);
+                }
+
+                public void Ok()
+                {
+                    ButtonOk_Click(ButtonOk, EventArgs.Empty);
+                }
+
+                // The grid as the page's Init leaves it (its radio column added).
+                class Grid : eXPorter2Controls.RadioGridView
+                {
+                    public void Init()
+                    {
+                        OnInit(EventArgs.Empty);
+                    }
+                }
+            }
+
+            // Relations (the design's tables joined by the dictionary's relation): Edit, a new operator and join type
+            // together, Update, OK: the design's relations, each as operator and join type.
+            public string EditRelation(EOperator relOperator, ERelationType relationType)
+            {
+                Design(true, false);
+                var page = new RelationsProbe();
+                page.Update(relOperator, relationType);
+                page.Ok();
+                return string.Join("|", RelationManager.GetRelations().Select(r => r.Operator + " " + r.RelationType));
+            }
+
             // Export (EPExportResultsCtrl): the open EP's options, its copy names, its SQL, the worker; each
             // result's file or error.
             public string[] Export()
@@ -477,6 +557,23 @@ namespace eXPorter2.Tests
                 var site = WebStartTests.Site.Create<Site>(db);
                 Assert.Null(site.Prepare("reports_" + Guid.NewGuid().ToString("N").Substring(0, 8), db));
                 Assert.Equal("order_id False|amount True", site.AddFirstRelationToDictionary());
+            }
+            finally
+            {
+                WebStartTests.Drop(db);
+            }
+        }
+
+        // Editing a relation on the Relations page, changing its operator and its join type in one Update, keeps both.
+        [Fact]
+        public void ARelationEditedToANewOperatorAndANewJoinTypeAtOnceKeepsBoth()
+        {
+            string db = WebStartTests.Repository();
+            try
+            {
+                var site = WebStartTests.Site.Create<Site>(db);
+                Assert.Null(site.Prepare("reports_" + Guid.NewGuid().ToString("N").Substring(0, 8), db));
+                Assert.Equal((int)EOperator.lessOrEqual + " " + (int)ERelationType.leftJoin, site.EditRelation(EOperator.lessOrEqual, ERelationType.leftJoin));
             }
             finally
             {
