@@ -615,9 +615,9 @@ exp_relations.SpanSecondaryType_Id = '" + SpanSecondaryType.ClientID + @"';
         {
             try
             {
-                // An empty table is used when the session copy is gone, so OK then saves no
-                // relations.
-                dsViewReport.ViewReportRelationDataTable TableReportRelations = RelationsTemp ?? new dsViewReport.ViewReportRelationDataTable();
+                // The stored relations are used when the session copy is gone, so OK then keeps
+                // them as they are.
+                dsViewReport.ViewReportRelationDataTable TableReportRelations = RelationsTemp ?? RelationManager.GetRelations();
                 RelationManager.SetRelations(TableReportRelations);
                 DesignerManager.SelectColumnsUsedInRelations(TableReportRelations);
 

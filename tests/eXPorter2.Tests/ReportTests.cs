@@ -337,6 +337,11 @@ namespace eXPorter2.Tests
                     ButtonOk_Click(ButtonOk, EventArgs.Empty);
                 }
 
+                public void Cancel()
+                {
+                    ButtonCancel_Click(new Button(), EventArgs.Empty);
+                }
+
                 // The grid as the page's Init leaves it (its radio column added).
                 class Grid : eXPorter2Controls.RadioGridView
                 {
@@ -356,6 +361,18 @@ namespace eXPorter2.Tests
                 page.Update(relOperator, relationType);
                 page.Ok();
                 return string.Join("|", RelationManager.GetRelations().Select(r => r.Operator + " " + r.RelationType));
+            }
+
+            // Relations (the design's tables joined by the dictionary's relation) opened, then opened again in a second
+            // window of the same session and cancelled there (which drops the working copy), then OK in the first: the
+            // design's relations, each as its columns.
+            public string OkAfterTheWorkingCopyIsGone()
+            {
+                Design(true, false);
+                var page = new RelationsProbe();
+                new RelationsProbe().Cancel();
+                page.Ok();
+                return string.Join("|", RelationManager.GetRelations().Select(r => r.PrimaryColumnName + "=" + r.SecondaryColumnName));
             }
 
             // Export (EPExportResultsCtrl): the open EP's options, its copy names, its SQL, the worker; each
@@ -574,6 +591,24 @@ namespace eXPorter2.Tests
                 var site = WebStartTests.Site.Create<Site>(db);
                 Assert.Null(site.Prepare("reports_" + Guid.NewGuid().ToString("N").Substring(0, 8), db));
                 Assert.Equal((int)EOperator.lessOrEqual + " " + (int)ERelationType.leftJoin, site.EditRelation(EOperator.lessOrEqual, ERelationType.leftJoin));
+            }
+            finally
+            {
+                WebStartTests.Drop(db);
+            }
+        }
+
+        // OK on the Relations page after its working copy was dropped (the page opened again in another window and
+        // cancelled there) keeps the design's relations instead of deleting them all.
+        [Fact]
+        public void OkOnTheRelationsPageAfterItsWorkingCopyIsGoneKeepsTheDesignsRelations()
+        {
+            string db = WebStartTests.Repository();
+            try
+            {
+                var site = WebStartTests.Site.Create<Site>(db);
+                Assert.Null(site.Prepare("reports_" + Guid.NewGuid().ToString("N").Substring(0, 8), db));
+                Assert.Equal("customer_id=customer_id", site.OkAfterTheWorkingCopyIsGone());
             }
             finally
             {
