@@ -23,9 +23,6 @@ namespace eXPorter2Logic.relations
 
         public RelationDetails(ViewReportRelationRow dr, bool existsInReport, int relDetailsId, Table tablePrimary, Table tableSecondary, Relation relation)
         {
-            // This runs before any field is assigned, so isAchievable is still false here and
-            // selectedGlobally always starts as true.
-            if (!isAchievable || this.existsInReport) selectedGlobally = true;
             this.relDetailsId = relDetailsId;
             this.dictColumnDescPrimary = dr.PrimaryColumnName;
             this.dictColumnDescSecondary = dr.SecondaryColumnName;
@@ -35,6 +32,9 @@ namespace eXPorter2Logic.relations
             // The relation is achievable only when the primary table has the primary column and
             // the secondary table has the secondary column.
             this.isAchievable = tablePrimary.HasColumn(dictColumnDescPrimary) && tableSecondary.HasColumn(dictColumnDescSecondary);
+            // Runs after isAchievable and existsInReport are assigned: a detail starts selected when it
+            // is already in the report or cannot be achieved.
+            if (!isAchievable || this.existsInReport) selectedGlobally = true;
             this.relation = relation;
         }
 
