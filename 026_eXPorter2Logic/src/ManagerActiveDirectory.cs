@@ -490,10 +490,11 @@ namespace eXPorter2Logic
                 List<eXPorter2DataRepo.models.Usergroup> dbGroups = repoBasic.GetUsergroups();
                 foreach (ADGroup adGroup in adGroups)
                 {
-                    // Names are compared case-insensitively against the groups already in the
-                    // database. Groups added during this loop are not in dbGroups, so duplicate
-                    // names within the incoming list are both added.
-                    Boolean exists = dbGroups.Where(g => g.UsergroupName.ToLower() == adGroup.groupName.ToLower()).Count() > 0;
+                    // Names are compared case-insensitively, as they are stored (cut to 25
+                    // characters below), against the groups already in the database. Groups
+                    // added during this loop are not in dbGroups, so duplicate names within the
+                    // incoming list are both added.
+                    Boolean exists = dbGroups.Where(g => g.UsergroupName.ToLower() == adGroup.groupName.Substring(0, Math.Min(adGroup.groupName.Length, 25)).ToLower()).Count() > 0;
                     if (!exists)
                     {
                         eXPorter2DataRepo.models.Usergroup usergroup = new eXPorter2DataRepo.models.Usergroup()

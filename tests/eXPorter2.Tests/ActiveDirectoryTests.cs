@@ -102,6 +102,20 @@ namespace eXPorter2.Tests
             }
         }
 
+        // A change to the stand-in's directory in LDIF (ldapmodify through its LDAP, as the directory's administrator).
+        static void ChangeDirectory(string ldif)
+        {
+            var start = new System.Diagnostics.ProcessStartInfo("ldapmodify", "-x -H " + Ldap.Replace("LDAP://", "ldap://").TrimEnd('/') + " -D \"" + Account + "\" -w Admin#2024")
+                { UseShellExecute = false, RedirectStandardInput = true };
+            using (var process = System.Diagnostics.Process.Start(start))
+            {
+                process.StandardInput.Write(ldif);
+                process.StandardInput.Close();
+                process.WaitForExit();
+                Assert.Equal(0, process.ExitCode);
+            }
+        }
+
         [Fact]
         public void FullSyncAddsTheDirectorysGroupsAndUsersOnceAndFindsThemPresentAfter()
         {
@@ -130,6 +144,34 @@ namespace eXPorter2.Tests
             }
             finally
             {
+                WebStartTests.Drop(db);
+            }
+        }
+
+        [Fact]
+        public void AGroupWithANameLongerThan25CharactersIsAddedCutOnceAndFoundPresentOnTheNextSync()
+        {
+            string db = WebStartTests.Repository("ad");
+            const string dn = "CN=Regional Sales Team Northwest,OU=Staff,DC=corp,DC=local";
+            ChangeDirectory("dn: " + dn + "\nchangetype: add\nobjectClass: group\ncn: Regional Sales Team Northwest\nname: Regional Sales Team Northwest\n");
+            try
+            {
+                var site = Site.Create(db, "Admin#2024");
+                Assert.Contains("Regional Sales Team Northwest", site.Read(EADMode.Full, null)[1]);
+                string[][] first = site.SyncAll();
+                Assert.Contains("Regional Sales Team Northwest", first[0]);
+                Assert.Equal("Finance, Regional Sales Team North, Sales", Query(db, "SELECT UsergroupName FROM dbo.Usergroup"));
+
+                // The group is stored under its first 25 characters and known by them on the next run.
+                string[][] second = site.SyncAll();
+                Assert.Empty(second[0]);
+                Assert.Equal(first[0], second[1]);
+                Assert.Empty(second[2]);
+                Assert.Equal("Finance, Regional Sales Team North, Sales", Query(db, "SELECT UsergroupName FROM dbo.Usergroup"));
+            }
+            finally
+            {
+                ChangeDirectory("dn: " + dn + "\nchangetype: delete\n");
                 WebStartTests.Drop(db);
             }
         }
