@@ -116,14 +116,14 @@ namespace eXPorter2WebApplication
 		#endregion
 
 		/// <summary>
-		/// The name checks are skipped on update, because the existing dictionary name is always
-		/// taken.
+		/// The name checks are skipped on an update that keeps the dictionary's own name, because
+		/// that name is always taken; a changed name is checked as a new one.
 		/// </summary>
 		protected void CustomValidator1_ServerValidate(object source, ServerValidateEventArgs args)
 		{
 			args.IsValid = true;
 
-			if (this.Parameters != null && this.Parameters.cmd == ECmd.Update)
+			if (this.Parameters != null && this.Parameters.cmd == ECmd.Update && string.Equals(this.TextBoxName.Text.Trim(), this.Parameters.dictName, StringComparison.OrdinalIgnoreCase))
 			{
 				return;
 			}

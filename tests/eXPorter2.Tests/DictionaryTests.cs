@@ -7,12 +7,14 @@ using System.IO;
 using System.Linq;
 using System.Web;
 using System.Web.SessionState;
+using System.Web.UI.WebControls;
 using eXPorter2Common;
 using eXPorter2DataAccess;
 using eXPorter2DataSets;
 using eXPorter2DataSources;
 using eXPorter2Logic;
 using eXPorter2Utils;
+using eXPorter2WebApplication;
 using eXPorter2WebApplication.ExtDecimalFix;
 using eXPorter2Worker;
 using Xunit;
@@ -25,6 +27,30 @@ namespace eXPorter2.Tests
     {
         static readonly string Server = "Data Source=" + TestServer.Address + ";User ID=exporter;Password=exporter;";
         const string PgUser = "exporter2", PgPassword = "exporter2";
+
+        // The save page's check of the name (its custom validator), on the page of the request.
+        class SaveProbe : SaveDictionaryCtrl
+        {
+            public bool NameValid(string name)
+            {
+                var page = new SaveDictionary();
+                Page = page;
+                AppRelativeVirtualPath = "~/admin/SaveDictionaryExpCtrl.ascx";
+                TextBoxName = new eXPorter2Controls.eTextBox { Text = name };
+                ButtonFinish = new Button { Page = page };
+                var args = new ServerValidateEventArgs(name, true);
+                try
+                {
+                    CustomValidator1_ServerValidate(null, args);
+                }
+                catch (System.Resources.MissingManifestResourceException)
+                {
+                    // A refused name's message is read from the page's local resources, which System.Web compiles
+                    // only in a host; IsValid is set before it is read.
+                }
+                return args.IsValid;
+            }
+        }
 
         // Runs in an AppDomain of its own with the application's path set and a request (see WebStartTests).
         public class Site : MarshalByRefObject
@@ -89,6 +115,22 @@ namespace eXPorter2.Tests
                 error = DictionaryOperations.CreateDictionary(name, "SysAdmin", "exporter2_sample", PgUser, CryptUtil.Encrypt(PgPassword), "PostgreSQL",
                     tables, columns, criterias, new List<CRelation> { relation }, cfs, "SysAdmin");
                 return error == null ? null : error.Print();
+            }
+
+            // Save dictionary at the end of the update wizard of dictName (its query): whether the name typed passes.
+            public bool UpdateNameValid(string dictName, string name)
+            {
+                HttpContext context = HttpContext.Current;
+                HttpContext.Current = new HttpContext(new System.Web.Hosting.SimpleWorkerRequest("admin/SaveDictionary.aspx",
+                    "cmd=update&dictName=" + dictName + "&dsnName=exporter2_sample&driverName=PostgreSQL", TextWriter.Null));
+                try
+                {
+                    return new SaveProbe().NameValid(name);
+                }
+                finally
+                {
+                    HttpContext.Current = context;
+                }
             }
 
             // What opening the dictionary again shows: its tables, relations, computed fields and criteria.
@@ -176,6 +218,27 @@ namespace eXPorter2.Tests
                     site.Describe("sample"));
                 // A second dictionary of the same name is refused.
                 Assert.NotNull(site.CreateSampleDictionary("sample"));
+            }
+            finally
+            {
+                WebStartTests.Drop(db);
+            }
+        }
+
+        [Fact]
+        public void AnUpdateMayKeepTheDictionarysOwnNameButNotTakeTheNameOfAnotherDictionaryOrAKeyword()
+        {
+            string db = WebStartTests.Repository("dictionaries");
+            try
+            {
+                var site = Site.Create(db);
+                Assert.Null(site.CreateSampleDictionary("sales"));
+                Assert.Null(site.CreateSampleDictionary("orders"));
+                Assert.True(site.UpdateNameValid("sales", "sales"));
+                Assert.True(site.UpdateNameValid("sales", "Sales"));
+                Assert.True(site.UpdateNameValid("sales", "sales_uk"));
+                Assert.False(site.UpdateNameValid("sales", "orders"));
+                Assert.False(site.UpdateNameValid("sales", "*Computed"));
             }
             finally
             {
