@@ -207,6 +207,13 @@ namespace eXPorter2.Tests
                 return new DashletService().GetDashboardList(HelperEncryption.Encrypt(user, WebServiceAuthorizationClass.GetAuthenticationKey() + timeStamp), timeStamp) != null;
             }
 
+            // iBuilder's request for a file of another user's folder: the same file in the folder of the user it asks for.
+            public string RelFilePathThroughTheService(string relFileSrc)
+            {
+                string timeStamp = DateTime.Now.Ticks.ToString();
+                return new DashletService().GetRelFilePathAtAnotherUser(HelperEncryption.Encrypt(Current.user.UserName, WebServiceAuthorizationClass.GetAuthenticationKey() + timeStamp), timeStamp, relFileSrc);
+            }
+
             public void RemoveUserFolder()
             {
                 Directory.Delete(Path.Combine(eXPorter2Configuration.FolderManager.GetAppDirectory(), "UserData", Current.user.UserName), true);
@@ -244,6 +251,22 @@ namespace eXPorter2.Tests
                 site.SignIn("dashlister");
                 Assert.True(site.ListsFor("dashlister"));
                 Assert.False(site.ListsFor("nosuchuser"));
+            }
+            finally
+            {
+                WebStartTests.Drop(db);
+            }
+        }
+
+        [Fact]
+        public void TheServiceGivesTheFileOfAnotherUsersFolderAtThePathOfTheSameFileInTheFolderOfTheUserWhoAsks()
+        {
+            string db = WebStartTests.Repository("dashboards");
+            try
+            {
+                var site = Site.Create(db);
+                site.SignIn("dashpaths");
+                Assert.Equal("/UserData/dashpaths/reports/orders.html", site.RelFilePathThroughTheService("/UserData/dashdesigner/reports/orders.html"));
             }
             finally
             {

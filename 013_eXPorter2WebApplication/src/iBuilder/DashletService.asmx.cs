@@ -700,6 +700,8 @@ namespace eXPorter2WebApplication.iBuilder
 
             if (ManagerWebService.RequestIsAuthorized( userName, timeStamp ))
             {
+                userName = ManagerWebService.Decrypt(userName, timeStamp);
+
                 relFileSrcChanged = FolderUtils.GetRelFilePathAtAnotherUser(relFileSrc, userName);
             }
 
